@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Client.Models.Grids
+{
+    public interface ISupportGridGroupingByUser
+    {
+        string UserName { get; }
+    }
+}

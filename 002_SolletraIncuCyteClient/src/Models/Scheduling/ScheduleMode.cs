@@ -1,0 +1,12 @@
+namespace Solletra.IncuCyte.Client.Models.Scheduling
+{
+    /// <summary>
+    /// Unknown is the default value.
+    /// </summary>
+    public enum ScheduleMode
+    {
+        Unknown,
+        Vessel,
+        Scheduling
+    }
+}

@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Client.Models.Tracking
+{
+    public interface ITrackedItem
+    {
+        string TrackedItemDescription { get; }
+    }
+}

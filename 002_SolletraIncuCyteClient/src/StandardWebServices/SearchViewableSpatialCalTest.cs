@@ -1,0 +1,14 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Solletra.IncuCyte.Client.StandardWebServices {
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.2612.0")]
+	[DebuggerStepThrough()]
+	[DesignerCategory("code")]
+	public class SearchViewableSpatialCalTest : ViewableCalTestState {
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Solletra.IncuCyte.Client.StandardWebServices {
+	[Serializable]
+	[GeneratedCode("System.Xml", "4.7.2612.0")]
+	[DebuggerStepThrough()]
+	[DesignerCategory("code")]
+	public class SnPointState {
+		private int xField;
+		private int yField;
+
+		public int X {
+			get { return this.xField; }
+			set { this.xField = value; }
+		}
+
+		public int Y {
+			get { return this.yField; }
+			set { this.yField = value; }
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace Solletra.IncuCyte.Client.WebServices.Requests
+{
+    using Solletra.IncuCyte.Client.StandardWebServices;
+    using Solletra.Messaging.WebServices;
+
+    /// <summary> Request to add a calibration test results log entry. </summary>
+    public class AddCalTestReq : WebServicesRequest
+    {
+        /// <summary> Initializes a new instance of the <see cref="AddCalTestReq"/> class. </summary>
+        /// <param name="aDeviceDescriptor"> The device to log on. </param>
+        public AddCalTestReq(string aDeviceDescriptor)
+            : base(aDeviceDescriptor)
+        {
+        }
+
+        /// <summary> Performs the request. </summary>
+        /// <param name="entry"> The log entry. </param>
+        /// <returns> The response. </returns>
+        public AddLogEntriesResp Do(string entry)
+        {
+            // The call is passed as a lambda, so RetryableDo decides when and how often it runs.
+            // Every run sends the same captured entry string, which is not checked here.
+            return this.RetryableDo(() => this.Services.AddCalTest(entry));
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using Solletra.IncuCyte.Client.WebServices.Requests.JobStoreRequests;
+using Solletra.JobStoreDataContracts;
+
+namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
+	/// <summary>
+	/// These requests derive from JobReq, which supplies the route prefix; only suffixes are set
+	/// here.
+	/// </summary>
+	public class AllJobScanDateTimesReq : JobReq {
+		public override string RouteSuffix => "AllJobScanDateTimes"; 
+	}
+
+
+	public class AllSearchJobsReq : JobReq  {
+		public override string RouteSuffix => "AllSearchJobs";
+	}
+
+
+	public class AllSearchJobsForVesselIdReq : JobReq  {
+		/// <summary>
+		/// The route spells the final letters as "ID" in upper case while the class name uses "Id";
+		/// keep the route as written.
+		/// </summary>
+		public override string RouteSuffix => "AllSearchJobsForVesselID"; 
+	}
+
+
+	public class DeleteAlysJobReq : JobReq  {
+		public override string RouteSuffix => "DeleteAlysJob"; 
+	}
+
+
+	public class FetchAlysJobObjectInfoDataReq : JobReq {
+		/// <summary>
+		/// The class name says Fetch, but the route is "GetAlysJobObjectInfo"; go by the suffix
+		/// string, not the class name, when matching controller routes.
+		/// </summary>
+		public override string RouteSuffix => "GetAlysJobObjectInfo";
+	}
+
+
+	public class FetchCompleteSsaObjectDataReq : JobReq {
+		/// <summary>
+		/// The class name and route differ here as well; the controller's route is
+		/// "GetSsaCompleteObjectData".
+		/// </summary>
+		public override string RouteSuffix => "GetSsaCompleteObjectData";
+	}
+
+
+	public class GetAlysJobStatusesReq : JobReq  {
+		public override string RouteSuffix => "GetAlysJobStatuses";
+	}
+
+
+	public class GetSearchJobByIdReq : JobReq  {
+		public override string RouteSuffix => "GetSearchJobByID";
+	}
+
+
+	public class IsJobDeletedReq : JobReq {
+		public override string RouteSuffix => "IsJobDeleted";
+	}
+
+
+	public class IsJobSomeCompleteForNowReq : JobReq  {
+		public override string RouteSuffix => "IsJobSomeCompleteForNow"; 
+	}
+
+
+	public class RenameJobReq : JobReq  {
+		public override string RouteSuffix => "RenameJob";
+	}
+
+
+	public class UpdateJobNotesReq : JobReq  {
+		public override string RouteSuffix => "UpdateJobNotes";                
+	}
+
+}

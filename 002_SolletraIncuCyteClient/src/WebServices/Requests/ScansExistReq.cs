@@ -1,0 +1,31 @@
+using Solletra.Data;
+using Solletra.Data.Collections;
+using Solletra.Data.Collections.Spec;
+using Solletra.Data.Spec;
+using Solletra.Data.Spec.Exceptions;
+using Solletra.Diagnostics;
+using Solletra.Essentials;
+using Solletra.Exceptions;
+using Solletra.IncuCyte.Client.StandardWebServices;
+using Solletra.Messaging.WebServices;
+using Solletra.Threading;
+using Solletra.Time;
+using Solletra.IO;
+using Solletra.Messaging;
+
+namespace Solletra.IncuCyte.Client.WebServices.Requests
+{
+	/// <summary>
+	/// Asks the server whether any scans exist at all; takes no arguments and goes through the same
+	/// retry path.
+	/// </summary>
+	public class ScansExistReq : WebServicesRequest
+	{
+		public ScansExistResp Do()
+		{
+			// Passes the service method group directly, since no arguments need capturing in a
+			// lambda.
+			return RetryableDo( Services.ScansExist );
+		}
+	}
+}

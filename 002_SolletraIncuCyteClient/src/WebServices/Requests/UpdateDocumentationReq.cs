@@ -1,0 +1,35 @@
+using Solletra.Data;
+using Solletra.Data.Collections;
+using Solletra.Data.Collections.Spec;
+using Solletra.Data.Spec;
+using Solletra.Data.Spec.Exceptions;
+using Solletra.Diagnostics;
+using Solletra.Essentials;
+using Solletra.Exceptions;
+using Solletra.IncuCyte.Client.StandardWebServices;
+using Solletra.Messaging.WebServices;
+using Solletra.Threading;
+using Solletra.Time;
+using Solletra.IO;
+using Solletra.Messaging;
+
+namespace Solletra.IncuCyte.Client.WebServices.Requests
+{
+	/// <summary>
+	/// Sends the new documentation together with the state it was edited from, so the server can
+	/// compare the two.
+	/// </summary>
+	public class UpdateDocumentationReq : WebServicesRequest
+	{
+		public UpdateDocumentationResp Do( VesselDocumentationState v, VesselDocumentationState preUpdateBaseline )
+		{
+			return RetryableDo( () =>
+			{
+				// Both states are sent on every retry attempt, so the baseline must be the one the
+				// edit started from.
+				return Services.UpdateDocumentation( v, preUpdateBaseline );
+			}
+			);
+		}
+	}
+}

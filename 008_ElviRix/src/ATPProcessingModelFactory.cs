@@ -1,0 +1,9 @@
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - ATP
+    /// </summary>
+    public class ATPProcessingModelFactory
+    {
+    }
+}

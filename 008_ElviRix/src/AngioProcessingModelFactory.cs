@@ -1,0 +1,9 @@
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Angiogenesis
+    /// </summary>
+    public class AngioProcessingModelFactory
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Chemotaxis Top Analyzer
+    /// </summary>
+    public class ChemoTopAnalyzerProcessingModelFactory
+    {
+        /// <summary>
+        /// Striped Processing check
+        /// </summary>
+        /// <returns>Striped processing or not flag</returns>
+        public static Boolean StripedProcessing(Int32 nPhasePixels /*in*/, Int32 nColor1Pixels /*in*/, Int32 nColor2Pixels /*in*/)
+        {
+            // Striping is assumed until all three channel counts pass the check below.
+            Boolean isStriped = true;
+            // The comparison is strict: 4,000,000 pixels or more in any channel keeps striping on.
+            if (nPhasePixels < 4000000 &&
+                nColor1Pixels < 4000000 &&
+                nColor2Pixels < 4000000)
+            {
+                isStriped = false;
+            }
+            return isStriped;        // 4M pixel
+        }
+    }
+}

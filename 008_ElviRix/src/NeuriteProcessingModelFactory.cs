@@ -1,0 +1,9 @@
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Neurite
+    /// </summary>
+    public class NeuriteProcessingModelFactory
+    {
+    }
+}

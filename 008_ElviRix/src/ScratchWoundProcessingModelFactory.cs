@@ -1,0 +1,9 @@
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Scratch Wound
+    /// </summary>
+    public class ScratchWoundProcessingModelFactory
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Spheroid
+    /// </summary>
+    public class SpheroidProcessingModelFactory
+    {
+        /// <summary>
+        /// Striped Processing check
+        /// </summary>
+        /// <returns>Striped processing or not flag</returns>
+        public static Boolean StripedProcessing(Int32 nPhasePixels /*in*/, Int32 nColor1Pixels /*in*/, Int32 nColor2Pixels /*in*/)
+        {
+            // Striping is the default and is cleared only if all three channels are small.
+            Boolean isStriped = true;
+            // Each count must be strictly under 4,000,000, so exactly 4,000,000 pixels means
+            // striped.
+            if (nPhasePixels < 4000000 &&
+                nColor1Pixels < 4000000 &&
+                nColor2Pixels < 4000000)
+            {
+                isStriped = false;
+            }
+            return isStriped;        // 4M pixel
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElviRix
+{
+    /// <summary>
+    /// Analysis model - Sub Population Gating
+    /// </summary>
+    public class SubPopGatingProcessingModelFactory
+    {
+    }
+}

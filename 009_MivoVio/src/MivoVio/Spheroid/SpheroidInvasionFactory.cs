@@ -1,0 +1,12 @@
+using NativeLayouts;
+
+/*======================================================================================*/
+
+namespace MivoVio.Spheroid
+{
+    // CLASS DEFINITION
+    public class SpheroidInvasionFactory
+    {
+    }
+}
+//*****************************************************************************

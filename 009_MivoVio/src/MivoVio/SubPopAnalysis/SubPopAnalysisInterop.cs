@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent;
+
+namespace MivoVio.SubPopAnalysis
+{
+	/// <summary>	Sub population analysis engine interop. </summary>
+	public partial class SubPopAnalysisEngineInteropA : ISubPopAnalysisEngine
+    {
+		/// <summary>	The engine. </summary>
+		private unsafe SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine* _engine;
+
+		/// <summary>	Initializes a new instance of the SubPopAnalysisEngineInteropA class, taking
+		/// 			ownership of the native engine. </summary>
+		/// <param name="eng">	If non-null, the eng. </param>
+		public unsafe SubPopAnalysisEngineInteropA(NativeLayouts.SubPopAnalysisEngineSharedPtr* eng)
+        {
+            // Same hand-off as the SSA engine: the pointer is taken from the first slot of the
+            // shared-pointer layout and that slot is nulled, leaving this object the only owner.
+            SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine* e = *(SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine**)eng;
+            *(SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine**)eng = null;
+            _engine = e;
+        }
+
+		/// <summary>	Finalises an instance of the SubPopAnalysisEngineInteropA class. </summary>
+        ~SubPopAnalysisEngineInteropA()
+        {
+            // Frees the native engine when the object is collected without Dispose.
+            this.Dispose(false);
+        }
+
+		/// <summary>	Disposes this object. </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            // Stops the finalizer from calling Dispose and FreeEngine again after an explicit
+            // dispose.
+            GC.SuppressFinalize(this);
+        }
+
+		/// <summary>	Disposes of the resources (other than memory) used by the
+		/// 			SubPopAnalysisEngineInteropA. </summary>
+		/// <param name="disposing">	true to release both managed and unmanaged resources; false to
+		/// 							release only unmanaged resources. </param>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            // Free any unmanaged objects here. 
+            FreeEngine();
+        }
+    }
+
+    /// <summary>	Factory for creating subpop analysis objects. </summary>
+    public class SubPopAnalysisFactory
+    {
+        public SubPopAnalysisFactory()
+        {
+        }
+    }
+}

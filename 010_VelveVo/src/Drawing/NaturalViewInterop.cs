@@ -1,0 +1,10 @@
+namespace VelveVo.Drawing
+
+{
+    public class NaturalViewInterop
+
+    {
+
+    }
+
+}

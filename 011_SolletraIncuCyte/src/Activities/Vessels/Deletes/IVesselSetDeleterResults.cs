@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.Threading;
+
+namespace Solletra.IncuCyte.Activities.Vessels.Deletes
+{
+/// <summary>
+/// Read-only view of how each vessel in a delete request ended up.
+/// </summary>
+public interface IVesselSetDeleterResults
+    {
+        IEnumerable<SearchVessel>                       Vessels { get; }
+        IEnumerable<SearchVessel>                       DeletedVessels { get; }
+        IEnumerable<SearchVessel>                       LongDeleteVessels { get; }
+        IEnumerable<Tuple<SearchVessel, Exception>>     DeleteFailedVessels { get; }
+    }
+}

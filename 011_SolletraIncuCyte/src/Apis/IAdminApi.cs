@@ -1,0 +1,49 @@
+using Solletra.IncuCyte.Models.Domain.AdminBackend;
+using Solletra.IncuCyte.Models.Domain.Diagnostics.ApiOperationTraps;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.UserSessions;
+using Solletra.IncuCyte.Models.Devices.CartExchanges;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Vessels.SavedVesselTypes;
+using Solletra.IncuCyte.Models.Domain.Vessels.TemplateVesselTypes;
+using Solletra.IncuCyte.Models.Devices.Vesselware;
+using Solletra.IncuCyte.Models.Domain.SingleImageAcquisitions;
+using Solletra.IncuCyte.Models.IncucyteInternals.Diagnostics;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.TransferLookUps;
+
+namespace Solletra.IncuCyte.Apis
+{
+	/// <summary>
+	/// Entry point for instrument administration; each accessor hands out a narrower control
+	/// surface so callers only reach the area they need.
+	/// </summary>
+	public interface IAdminApi
+	{
+		/// <summary>
+		/// The user acting in this admin session, as opposed to the device-level identifiers below.
+		/// </summary>
+		User User();
+		DeviceActivity DeviceActivity();
+		string DeviceDescriptor();
+		string SessionIdentifier();
+
+		/// <summary>
+		/// Optics changes go through their own API, which also exposes the user and device activity
+		/// it needs.
+		/// </summary>
+		IOpticsReconfigurationControlApi OpticsReconfigurationControlApi();
+		ISetDeviceTimeControlApi SetDeviceTimeApi();
+		IUpdateVesselwareApi UpdateVesselwareApi();
+		ICalTestsApi CalTestsApi();
+		IShutdownRestartApi ShutdownRestartApi();
+		IUpdateSoftwareApi UpdateSoftwareApi();
+		IUpdateLicensesApi UpdateLicensesApi();
+		ILogControlApi LogControlApi();
+		IArchiveVesselsApi ArchiveVesselsApi();
+		IDeviceExportApi DeviceExportApi();
+		IFilterModuleApi FilterModuleApi();
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Solletra.Diagnostics;
+using Solletra.Diagnostics.Progress;
+using Solletra.IncuCyte.Models.Data.Commands;
+using Solletra.IncuCyte.Models.Domain.Scans.Choosing;
+using System;
+
+namespace Solletra.IncuCyte.Apis
+{
+    /// <summary>
+    /// Scan years and per-vessel scan times, obtained through the device status contract.
+    /// </summary>
+    public interface IDeviceConnectionScanDateTimeEventArgsApi
+    {
+        IEnumerable<int> AllScanYears();
+        IEnumerable<DateTime> ScanVesselTimes( int vesselID );
+    }
+}

@@ -1,0 +1,10 @@
+namespace Solletra.IncuCyte.Drawing.DeepView {
+  /// <summary>
+  /// Values start at 1, so a default zero value is not a named member.
+  /// </summary>
+  public enum DvAutoScaleModeCode {
+    None = 0x01, // Should not happen
+    Swell = 0x02,
+    Vessel = 0x03
+  }
+}

@@ -1,0 +1,8 @@
+namespace Solletra.IncuCyte.Drawing.DeepView
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class DvPhaseDisplayMode
+    {}
+}

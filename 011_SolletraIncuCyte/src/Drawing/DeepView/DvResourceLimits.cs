@@ -1,0 +1,11 @@
+namespace Solletra.IncuCyte.Drawing.DeepView
+{
+    /// <summary>
+    /// Thread and memory (in MB) limits.
+    /// </summary>
+    public class DvResourceLimits
+    {
+        public uint Threads;
+        public uint MemoryMB;
+    }
+}

@@ -1,0 +1,18 @@
+using Solletra.IncuCyte.Drawing.DeepView.Controls;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+
+namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
+{
+    /// <summary>
+    /// NeuroTrack mask type whose deep-view blending control is always an outlined mask control,
+    /// whatever the processing definition.
+    /// </summary>
+    public abstract class NtNeuriteMaskImageType : NtMaskImageType
+    {
+        public override IDvBlendControl CreateDvBlendingControl(IDvBlendControlFactory factory, ProcDef pdef)
+        {
+            return factory.CreateOutlinedMaskControl(this);
+        }
+    }
+}

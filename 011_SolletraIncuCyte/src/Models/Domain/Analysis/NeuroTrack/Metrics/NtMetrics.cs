@@ -1,0 +1,42 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNeurites;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus;
+
+namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Metrics
+{
+    /// <summary>
+    /// Per-channel results; a channel that was not analysed may hold null here.
+    /// </summary>
+    public class NtMetrics
+    {
+        public INtNeuriteMetrics PhaseNeuriteMetrics;
+        public INtNeuriteMetrics ColorNeuriteMetrics;
+        public INtNucleusMetrics  NucleusMetrics;
+
+        /// <summary>
+        /// Parameterless constructor kept private, so outside code cannot create an empty instance
+        /// but a serializer that allows private constructors can.
+        /// </summary>
+        private NtMetrics()
+        {
+
+        }
+
+        public NtMetrics(NtNeuriteMetrics aPhaseNeuriteMetrics,NtNeuriteMetrics aColorNeuriteMetrics, NtNucleusMetrics aNucleusMetrics)
+        {
+            PhaseNeuriteMetrics = aPhaseNeuriteMetrics;
+            ColorNeuriteMetrics = aColorNeuriteMetrics;
+            NucleusMetrics  = aNucleusMetrics;
+        }
+
+        /// <summary>
+        /// Rebuilds each channel with the Create factories; source must not be null.
+        /// </summary>
+        public NtMetrics(INtMetricsState source)
+        {
+            PhaseNeuriteMetrics = NtNeuriteMetrics.Create(source.PhaseNeuriteMetrics);
+            ColorNeuriteMetrics = NtNeuriteMetrics.Create(source.ColorNeuriteMetrics);
+            NucleusMetrics  = NtNucleusMetrics.Create(source.NucleusMetrics);
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs {
+    /// <summary>
+    ///   Ent9Bright9 Implementation.
+    /// </summary>
+    public class Ent9Bright9 : PhaseModelType {
+        /// <summary>
+        ///   Gets PhaseModelType=Ent9Bright9.
+        /// </summary>
+        public override PhaseModelTypeCode TypeCode => PhaseModelTypeCode.Ent9Bright9;
+
+        /// <summary>
+        ///   Gets "Ent9Bright9" - to Client services.
+        /// </summary>
+        public override string Name => "Ent9Bright9";
+    }
+}

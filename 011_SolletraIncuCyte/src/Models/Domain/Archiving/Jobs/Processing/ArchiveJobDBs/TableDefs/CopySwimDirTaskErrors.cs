@@ -1,0 +1,14 @@
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.ArchiveJobDBs.FilteredByTableDefs;
+
+namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.ArchiveJobDBs.TableDefs
+{
+    /// <summary>
+    /// The rows of this table are selected by ArchiveJobID.
+    /// </summary>
+    public class CopySwimDirTaskErrors : ArchiveJobDbFilteredByArchJobIdArchivedTable
+    {
+        public CopySwimDirTaskErrors() : base()
+        {
+        }
+    }
+}

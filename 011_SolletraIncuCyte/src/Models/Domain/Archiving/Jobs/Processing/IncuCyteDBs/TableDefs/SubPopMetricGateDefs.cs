@@ -1,0 +1,15 @@
+using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.FilteredByTableDefs;
+
+namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
+{
+    public class SubPopMetricGateDefs : IncuCyteDbFilteredByAlysJobIDArchivedTable
+    {
+        public override string GetBaseCommandString(IArchivePredicate predicate) 
+        {
+            // Matches rows by the ProcDefID of the given job.
+            return "select {0} from SubPopMetricGateDefs where ProcDefID = (select top 1 ProcDefID from AlysJobs where AlysJobID=" + predicate.SqlValue + ")";
+        }
+    }
+}

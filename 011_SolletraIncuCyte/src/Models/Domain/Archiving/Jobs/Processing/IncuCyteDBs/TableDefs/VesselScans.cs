@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Data.EntityFramework;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
+
+namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
+{
+    /// <summary>
+    /// Copies the scans of the vessels being archived. After the copy it removes rows whose scan
+    /// time is not in the archived Scans.
+    /// </summary>
+    public class VesselScans : IncuCyteDbFilteredArchivedTable, IRequiresPostCopyCleanupTable
+    {
+        public override string GetBaseCommandString(IArchivePredicate predicate)
+        {
+            return "SELECT {0} FROM {1} WHERE {2} = {3}"
+                .FormatSafe("{0}", GetType().Name, nameof(VesselScan.VesselID), predicate.SqlValue);
+        }
+
+        public override IEnumerable<IArchivePredicate> GetPredicates(PredicateContainer container)
+        {
+            return container.VesselIdPredicates;
+        }
+
+        /// <summary>
+        /// The SQL is built by concatenation. The column name comes from CountBasedMetricResult, so
+        /// it only matches this table while both use the name ScanDateTime.
+        /// </summary>
+        public IEnumerable<string> GetCleanUpCommandStrings(PredicateContainer predicates)
+        {
+            yield return "DELETE FROM " + GetType().Name + " WHERE " + nameof(CountBasedMetricResult.ScanDateTime) +
+                         " NOT IN (SELECT s." + nameof(Scan.ScanDateTime) + " FROM " + nameof(Scan) + "s s)";
+        }
+    }
+}

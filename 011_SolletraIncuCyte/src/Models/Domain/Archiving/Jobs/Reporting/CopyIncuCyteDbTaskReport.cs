@@ -1,0 +1,14 @@
+namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting
+{
+// *************************************************************************
+//♠ CopyIncuCyteDbTaskReport
+public class CopyIncuCyteDbTaskReport : StartStopError
+{
+  //-----------------------------------------------------------------------
+  //♦ CopyIncuCyteDbTaskReport
+  public CopyIncuCyteDbTaskReport(ICopyIncuCyteDbTaskReportState value)
+    : base(value)
+  {
+  }
+}
+}

@@ -1,0 +1,10 @@
+namespace Solletra.IncuCyte.Models.Domain.Graphing
+{
+    public enum MetricExportRecordLayout
+    {
+        SingleRowColumnMajor = 0,
+        SingleRowRowMajor,
+        SingleRowByPlateMap,
+        Table
+    }
+}

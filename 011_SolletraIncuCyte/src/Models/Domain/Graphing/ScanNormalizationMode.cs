@@ -1,0 +1,9 @@
+namespace Solletra.IncuCyte.Models.Domain.Graphing
+{
+    public enum ScanNormalizationMode
+	{
+		None = 0,
+		ByDivision = 1,
+		BySubtraction = 2
+	}
+}

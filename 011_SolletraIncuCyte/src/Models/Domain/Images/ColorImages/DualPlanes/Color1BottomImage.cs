@@ -1,0 +1,31 @@
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
+using Solletra.IO;
+using System;
+
+namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.DualPlanes
+{
+    /// <summary>
+    /// Bottom plane of a dual-plane Color1 pair. Its channel name is the cube color followed by "
+    /// Bottom".
+    /// </summary>
+    public abstract class Color1BottomImage : Color1DualPlaneImage
+    {
+        protected Color1BottomImage(
+            Color1BottomImageType imageType,
+            IScanVesselImageServices services,
+            ColorImageSetLoadingContext loadContext,
+            IScanVesselImageStackIdentifier identifier,
+            String cubeColorName,
+            IReadOnlyRetrySpec retrySpec,
+            ProcDefImageUseConfig useConfig=null)
+         : base(imageType, services, loadContext, identifier, cubeColorName, retrySpec, useConfig)
+        {}
+
+        /// <summary>
+        /// The cast holds because the constructor only accepts a Color1BottomImageType.
+        /// </summary>
+        public Color1BottomImageType ImageType => (Color1BottomImageType)base.ImageType;
+
+        public override String ChannelName => _cubeColorName + " Bottom";
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Xml.Linq;
+using Solletra.IncuCyte.Models.Domain.Plates;
+using Solletra.Runtime.Serialization;
+using Solletra.Xml.Linq;
+
+using Category = Solletra.IncuCyte.Models.Domain.PlateMaps.CategorySourceCode;
+using DCode = Solletra.IncuCyte.Models.Domain.PlateMaps.DefaultAdaptiveCategoryCode;
+using System.Drawing;
+
+namespace Solletra.IncuCyte.Models.Domain.PlateMaps
+{
+	/// <summary>
+	/// A reference item for a compound. Its type code is always Compound.
+	/// </summary>
+	public class Compound : ReferenceItem
+	{
+        public Compound() : this(null, null, default(Color)) { }
+        public Compound(string aDescription, string aDisplayName, Color aColor) : base(aDescription, aDisplayName, aColor) { }
+
+		public Compound(XElement xe) : base(xe) { }
+
+        /// <summary>
+        /// Makes a copy from the description, display name and color.
+        /// </summary>
+        public Compound(Compound source) :
+            this(source.Description, source.DisplayName, source.Color) { }
+
+        public override ItemTypeCode TypeCode { get { return ItemTypeCode.Compound; } }
+	}
+}

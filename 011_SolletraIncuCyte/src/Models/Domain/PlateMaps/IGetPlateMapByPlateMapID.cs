@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Models.Domain.PlateMaps
+{
+	public interface IGetPlateMapByPlateMapID
+	{
+		IExperimentWithUpdatablePlateMapInfo GetByPlateMapID(int plateMapID);
+	}
+}

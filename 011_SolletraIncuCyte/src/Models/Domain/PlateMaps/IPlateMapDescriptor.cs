@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Models.Domain.PlateMaps
+{
+    public interface IPlateMapDescriptor : IPlateMapIDAndName
+    {
+        int? ExperimentID { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Solletra.IncuCyte.Models.Domain.PlateMaps
+{
+    public interface IPlateMapIDAndName
+    {
+        int PlateMapID { get; }
+        string Name { get; }
+    }
+}

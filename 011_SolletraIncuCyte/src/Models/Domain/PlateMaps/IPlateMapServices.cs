@@ -1,0 +1,8 @@
+namespace Solletra.IncuCyte.Models.Domain.PlateMaps
+{
+    public interface IPlateMapServices
+    {
+        string SessionIdentifier();
+        PlateMapLoadContext GetPlateMap(int plateMapID);
+    }
+}

@@ -1,0 +1,49 @@
+using Newtonsoft.Json;
+using VelveVo.Drawing;
+using Solletra.Colors;
+using Solletra.Evaluator;
+using Solletra.SpherePacking;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Analysis;
+using Solletra.IncuCyte.Models.Domain.Images.Rules;
+using Solletra.IncuCyte.Models.Domain.Images.Channels;
+using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Images.Masks;
+using Solletra.IncuCyte.Models.Domain.Images.Masks.QuantitationPreview;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Graphing.Metrics;
+using Solletra.IncuCyte.Models.Domain.Images.Histograms;
+using Solletra.IncuCyte.Models.Domain.Scanning;
+
+namespace Solletra.IncuCyte.Models.Domain.Scans.Channels
+{
+    /// <summary>
+    /// Scan specialization of ImageChannel
+    /// </summary>
+    public abstract class ScanImageChannel : ImageChannel
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Constructor for deserialization
+        /// </summary>
+        [JsonConstructor]
+        protected ScanImageChannel() : base()
+        {
+        }
+
+        /// <summary>
+        /// Base for scan channels; the vessel must be a scan vessel because Vessel casts to that
+        /// interface.
+        /// </summary>
+        protected ScanImageChannel(ImageChannelState aState, IImageChannelScanVessel aVessel, ImageChannelType aImageChannelType)
+            : base(aState, aVessel, aImageChannelType)
+        {
+        }
+
+        #endregion
+
+        public new IImageChannelScanVessel Vessel { get { return (IImageChannelScanVessel)base.Vessel; } }
+    }
+}

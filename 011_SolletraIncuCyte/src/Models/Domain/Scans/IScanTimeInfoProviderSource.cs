@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Models.Domain.Scans
+{
+    public interface IScanTimeInfoProviderSource
+    {
+        IScanTimeInfoProvider ScanTimeInfoProvider { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Solletra.IncuCyte.Models.Domain.VesselWares
+{
+    public enum VesselTypeTerminology
+    {
+          Microplate
+        , Flask
+    }
+}

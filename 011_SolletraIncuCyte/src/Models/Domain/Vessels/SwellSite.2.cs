@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Solletra.IncuCyte.Models.Domain.Vessels
+{
+	/// <summary>
+	/// Serializable form of a site index; equality, hashing and text all go through SwellSite, so a
+	/// state equals a SwellSite with the same zero-based value.
+	/// </summary>
+	public class SwellSiteState
+	{
+		public SwellSiteState() { }
+
+		public SwellSiteState(int aValueZeroBased)
+		{
+			ValueZeroBased = aValueZeroBased;
+		}
+
+		public SwellSiteState(SwellSite s) : this(s.ValueZeroBased) { }
+
+		public int ValueZeroBased { get; set; }
+
+		public override string ToString()
+		{
+			return new SwellSite(this).ToString();
+		}
+
+		public override bool Equals(object obj)
+		{
+			return new SwellSite(this).Equals(obj);
+		}
+
+		public override int GetHashCode()
+		{
+			return new SwellSite(this).GetHashCode();
+		}
+	}
+
+	public static class SwellSiteExtensions
+	{
+		/// <summary>
+		/// Returns null for a null or empty sequence rather than throwing as Max would.
+		/// </summary>
+		public static SwellSite GetMax(this IEnumerable<SwellSite> values)
+		{
+			if (values == null || !values.Any())
+				return null;
+
+			var rVal = new SwellSite(values.Max(ss => ss.ValueZeroBased));
+
+			return rVal;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Models.UIs
+{
+    public interface IMaskBlendChannelAdjusterPosition
+    {
+        int ChannelIndex { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Solletra.IncuCyte.Repositories.Locals.Factories
+{
+    public interface ILocalRepositorySetFactory
+    {
+        LocalRepositorySet CreateLocalRepositorySet();
+    }
+}

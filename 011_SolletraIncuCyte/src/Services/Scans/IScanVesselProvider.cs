@@ -1,0 +1,9 @@
+using Solletra.IncuCyte.Models.Domain.Scans;
+
+namespace Solletra.IncuCyte.Services.Scans
+{
+  public interface IScanVesselProvider
+  {
+    ScanVessel Vessel { get; }
+  }
+}

@@ -1,0 +1,32 @@
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.PelreVia.Models.Domain.DataWare;
+using Solletra.PelreVia.Models.Domain.Images;
+using Solletra.PelreVia.Models.Domain.Jobs;
+using Solletra.PelreVia.Models.Domain.Jobs.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Jobs.JobImages;
+using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
+
+namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
+{
+    /// <summary>
+    /// Nucleus mask image; it reads its objects and metrics from the task result's Nucleus channel.
+    /// </summary>
+    public class AngNucleusMask : AlysJobMask<IBasicColorObject, IAngNucleusMetrics>
+    {
+        private static readonly AngNucleusMaskImageType MyImageType = new AngNucleusMaskImageType();
+
+        public AngNucleusMask(IJobImageServices aServices, JobTaskIdentifier aIdentifier) : base(MyImageType, aServices, aIdentifier)
+        {
+        }
+
+        /// <summary>
+        /// Builds the mask from a finished task and takes the Nucleus channel result. That channel
+        /// can be null when no nucleus result was produced.
+        /// </summary>
+        public AngNucleusMask(ScanVesselImageInfo aSourceInfo, AngTaskResult aResult) : base(MyImageType, aSourceInfo, aResult.Status, aResult.ChannelTaskResults.Nucleus)
+        {
+        }
+    }
+}

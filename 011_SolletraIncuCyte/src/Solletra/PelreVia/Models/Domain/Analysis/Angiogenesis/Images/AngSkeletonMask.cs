@@ -1,0 +1,31 @@
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.PelreVia.Models.Domain.DataWare;
+using Solletra.PelreVia.Models.Domain.Images;
+using Solletra.PelreVia.Models.Domain.Jobs;
+using Solletra.PelreVia.Models.Domain.Jobs.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Jobs.JobImages;
+
+namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
+{
+    /// <summary>
+    /// Skeleton mask image; it shares the tube object and metric types but reads the Skeleton
+    /// channel, not the Tube channel.
+    /// </summary>
+    public class AngSkeletonMask : AlysJobMask<IAngTubeObject, IAngTubeMetrics>
+    {
+        private static readonly AngSkeletonMaskImageType MyImageType = new AngSkeletonMaskImageType();
+
+        public AngSkeletonMask(IJobImageServices aServices, JobTaskIdentifier aIdentifier) : base(MyImageType, aServices, aIdentifier)
+        {
+        }
+
+        /// <summary>
+        /// Uses the task status together with the Skeleton channel result of the same task.
+        /// </summary>
+        public AngSkeletonMask(ScanVesselImageInfo aSourceInfo, AngTaskResult aResult) : base(MyImageType, aSourceInfo, aResult.Status, aResult.ChannelTaskResults.Skeleton)
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.PelreVia.Models.Domain.DataWare;
+using Solletra.PelreVia.Models.Domain.Images;
+using Solletra.PelreVia.Models.Domain.Jobs;
+using Solletra.PelreVia.Models.Domain.Jobs.ImageTypes;
+using Solletra.PelreVia.Models.Domain.Jobs.JobImages;
+using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
+
+namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
+{
+    /// <summary>
+    /// Tube mask image built from the Tube channel result of an angiogenesis task.
+    /// </summary>
+    public class AngTubeMask : AlysJobMask<IAngTubeObject, IAngTubeMetrics>
+    {
+        private static readonly AngTubeMaskImageType MyImageType = new AngTubeMaskImageType();
+
+        public AngTubeMask(IJobImageServices aServices, JobTaskIdentifier aIdentifier) : base(MyImageType, aServices, aIdentifier)
+		{
+		}
+
+        /// <summary>
+        /// Uses the task status together with the Tube channel result of the same task.
+        /// </summary>
+        public AngTubeMask(ScanVesselImageInfo aSourceInfo, AngTaskResult aResult) : base(MyImageType, aSourceInfo, aResult.Status, aResult.ChannelTaskResults.Tube)
+		{
+		}
+    }
+}

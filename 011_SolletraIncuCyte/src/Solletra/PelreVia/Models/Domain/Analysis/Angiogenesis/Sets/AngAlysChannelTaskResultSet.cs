@@ -1,0 +1,60 @@
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.PelreVia.Models.Domain.Analysis.TaskResults;
+using Solletra.PelreVia.Models.Domain.Jobs;
+using Solletra.PelreVia.Models.Domain.Analysis.TaskResults.Sets;
+using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
+
+namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets
+{
+    /// <summary>
+    /// Typed view over the base channel result set. Tube, Skeleton and Nucleus each live under
+    /// their own key, and every getter casts the stored entry to the matching result type.
+    /// </summary>
+    public class AngAlysChannelTaskResultSet : AlysChannelTaskResultSet
+	{
+		// == Properties
+
+		public new AlysChannelTaskResult<IAngTubeObject, SegmentTube.IAngTubeMetrics> Tube
+		{
+			get
+			{
+				// The cast throws if a result of a different type was stored under AngTube.
+				return (AlysChannelTaskResult<IAngTubeObject, SegmentTube.IAngTubeMetrics>)this[AngTube];
+			}
+			set
+			{
+				this[AngTube] = value;
+			}
+		}
+
+		public new AlysChannelTaskResult<IAngTubeObject, SegmentTube.IAngTubeMetrics> Skeleton
+		{
+			get
+			{
+				return (AlysChannelTaskResult<IAngTubeObject, SegmentTube.IAngTubeMetrics>)this[AngSkeleton];
+			}
+			set
+			{
+				this[AngSkeleton] = value;
+			}
+		}
+
+		public new AlysChannelTaskResult<IBasicColorObject, SegmentNucleus.IAngNucleusMetrics> Nucleus
+		{
+			get
+			{
+				return (AlysChannelTaskResult<IBasicColorObject, SegmentNucleus.IAngNucleusMetrics>)this[AngNuc];
+			}
+			set
+			{
+				this[AngNuc] = value;
+			}
+		}
+
+		public override AlysChannelTaskResultStateSet ToState() 
+		{
+            return new AngAlysChannelTaskResultStateSet(this);
+		}
+	}
+}

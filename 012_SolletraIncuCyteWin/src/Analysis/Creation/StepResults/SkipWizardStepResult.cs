@@ -1,0 +1,5 @@
+namespace Solletra.IncuCyte.Win.Analysis.Creation.StepResults
+{
+    public class SkipWizardStepResult : MoveNextWizardStepResult
+    { }
+}

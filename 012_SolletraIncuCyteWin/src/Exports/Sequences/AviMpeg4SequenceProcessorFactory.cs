@@ -1,0 +1,124 @@
+using System.Drawing;
+using Solletra.Drawing;
+using Solletra.IncuCyte.Exports;
+using Solletra.IncuCyte.Exports.Sequences;
+using Solletra.IncuCyte.Models.Domain.Images.Exports;
+using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
+using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
+using Solletra.IncuCyte.Win.Exports.FormatProviders;
+using Solletra.Movies;
+
+namespace Solletra.IncuCyte.Win.Exports.Sequences
+{
+    /// <summary>
+    /// Builds AVI MPEG-4 movie processors, passing quality through to the encoder.
+    /// </summary>
+    public class AviMpeg4SequenceProcessorFactory : IMovieSequenceProcessorFactory
+    {
+        public ISequenceProcessor Create
+        (
+            SequenceSpec spec,
+            ExportFilenameContext exportFilenameContext,
+            bool showTimestamp,
+            bool showLegend,
+            bool showPois,
+            RectangleF cropPercent,
+            Size destinationSize,
+            int quality,
+            double framesPerSecond,
+            string referenceFormatTypeCode,
+            PoiExportServices poiServices,
+            ColorMapCode colorMap,
+            bool showColorMap,
+            bool? colorMapAutoScale,
+            string colorMapMax,
+            string colorMapMin
+        )
+        {
+            // Spec, filename context and format code must be non-null before anything is mutated.
+            SnAssert.NotNull(spec, exportFilenameContext, referenceFormatTypeCode);
+
+            // Overwrites the caller's context extension, so later previews and counts see the AVI
+            // extension.
+            if (!string.IsNullOrEmpty(OverriddenDotlessExtension))
+                exportFilenameContext.DotlessExtension = OverriddenDotlessExtension;
+
+            return new AviMpeg4MovieProcessor
+                (spec, referenceFormatTypeCode, framesPerSecond, quality, exportFilenameContext, showTimestamp,
+                showLegend, showPois, cropPercent, destinationSize, poiServices, colorMap, showColorMap,
+                colorMapAutoScale, colorMapMax, colorMapMin);
+        }
+
+        public bool AcceptsExportFormat(IExportFormatProviderDescription provider)
+        {
+            return provider.ExportFormatGroup.SupportsMovieExport();
+        }
+
+        public bool ShowOutputFormatDescriptionShort
+            { get { return false; } }
+        public bool ShowOutputFormatDescriptionLong
+            { get { return false; } }
+
+        /// <summary>
+        /// Quality appears here because this encoder takes it.
+        /// </summary>
+        public ExportDesignerShowSettings SettingsToShow
+        {
+            get
+            {
+                return ExportDesignerShowSettings.ShowSourceCropping |
+                    ExportDesignerShowSettings.ShowScale |
+                    ExportDesignerShowSettings.ShowMovieQuality |
+                    ExportDesignerShowSettings.ShowAddingTimestamp |
+                    ExportDesignerShowSettings.ShowAddingLegend;
+            }
+        }
+        public string ExportDesignerName
+            { get { return "Movie"; } }
+
+        /// <summary>
+        /// Frames are capped at 2048 x 2048, defaulting to 1280 x 1024.
+        /// </summary>
+        public ExportSizeLimits SizeLimits
+        {
+            get
+            {
+                return new ExportSizeLimits
+                    (maximumWidth: 2048, maximumHeight: 2048, defaultWidth: 1280, defaultHeight: 1024);
+            }
+        }
+
+        public bool RequiresCroppingControls
+            { get { return true; } }
+        /// <summary>
+        /// A movie needs more than one scan date.
+        /// </summary>
+        public bool RequiresMultipleDates
+            { get { return true; } }
+
+        public string OverriddenDotlessExtension
+            { get { return AviMpeg4MovieProcessor.DotlessExtension; } }
+
+        public string GetPreviewFilename(ExportFilenameContext exportFilenameContext, bool withoutDirectory)
+        {
+            return MovieProcessorBase.GetFilename(exportFilenameContext, withoutDirectory);
+        }
+
+        public int GetFileCount(ExportFilenameContext exportFilenameContext)
+            { return MovieProcessorBase.GetFileCount(exportFilenameContext); }
+
+        public bool IsFileCountEstimated(ExportFilenameContext exportFilenameContext)
+            { return MovieProcessorBase.IsFileCountEstimated(exportFilenameContext); }
+
+        public override string ToString()
+            { return VideoExtensions.ToDescription(VideoWriter.Encoding.Avi); }
+
+        public bool IsMovieProcessor
+            { get { return true; } }
+        /// <summary>
+        /// One movie spans all times, so no times are put in the name.
+        /// </summary>
+        public bool IncludesTimesInFilenames
+            { get { return false; } }
+    }  // AviMpeg4SequenceProcessorFactory
+}  // Solletra.IncuCyte.Win.Exports.Sequences

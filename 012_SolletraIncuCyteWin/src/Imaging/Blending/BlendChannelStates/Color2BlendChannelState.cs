@@ -1,0 +1,17 @@
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra;
+
+namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
+{
+    /// <summary>
+    /// Sets ImageType at construction so the blender index is ready.
+    /// </summary>
+    public abstract class Color2BlendChannelState : ColorBlendChannelState
+    {
+        public Color2BlendChannelState(IIncuCyteImageBlender blender, string colorName, IncuCyteUserPreferences prefs, IImageType iType)
+            : base(blender, colorName, prefs)
+        {
+            this.ImageType = iType;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistory;
+
+namespace Solletra.IncuCyte.Win.Models.GraphingExporting
+{
+	public class GraphBuilderBase
+	{
+		private const string WasNotCalled = "was not called.";
+
+		
+		/// <summary>
+		/// This returns the exception instead of throwing it, so the caller must throw it. For
+		/// example, "Build" gives the message "Build was not called."
+		/// </summary>
+		public InvalidOperationException WasNotCalledException( string methodName )
+		{
+			return new InvalidOperationException( methodName + " was not called." );
+		}
+	}
+}

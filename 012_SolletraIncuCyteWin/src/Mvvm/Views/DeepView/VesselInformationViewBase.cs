@@ -1,0 +1,21 @@
+using DevExpress.Utils.MVVM.UI;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
+using Solletra.IncuCyte.Common.Auth;
+using Solletra.IncuCyte.Client.Data.Auth;
+using Solletra.IncuCyte.Server.Data.Auth;
+using Solletra.Mvvm.Services;
+
+namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
+{
+	// <summary>
+	// BASE CLASS
+	// </summary>
+	public class VesselInformationViewBase : IcControlViewBase< VesselInformationViewModel >
+	{
+		/// <summary>
+		/// Non-generic base deriving from the generic IcControlViewBase with
+		/// VesselInformationViewModel, so the partial view class can inherit it directly.
+		/// </summary>
+		public VesselInformationViewBase() : base() { }
+	}
+}

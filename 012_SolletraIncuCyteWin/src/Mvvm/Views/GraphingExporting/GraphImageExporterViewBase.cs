@@ -1,0 +1,27 @@
+using DevExpress.Utils;
+using DevExpress.Utils.MVVM;
+using DevExpress.Utils.MVVM.UI;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
+using Solletra.IncuCyte.Client.Mvvm.Views;
+using Solletra.IncuCyte.Client.Mvvm.Views.GraphingExporting;
+using Solletra.IncuCyte.Models.Analysis;
+using Solletra.IncuCyte.Models.Graphing;
+using Solletra.IncuCyte.Models.Graphing.GraphContainers;
+using Solletra.IncuCyte.Win.Mvvm.ViewModels.WorkflowWizard;
+using Solletra.Win.Controls;
+using Solletra.Win.Controls.Graphing;
+
+namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
+{
+    /// <summary>
+    /// Non-generic base that fixes the view model type to GraphImageExporterViewModel.
+    /// GraphImageExporterView derives from it and uses that view model.
+    /// </summary>
+    public class GraphImageExporterViewBase : IcControlViewBase<GraphImageExporterViewModel>
+    {
+        
+    }
+}

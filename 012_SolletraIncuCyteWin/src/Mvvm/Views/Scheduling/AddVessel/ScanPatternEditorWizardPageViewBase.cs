@@ -1,0 +1,20 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
+using Solletra.Win.Mvvm.UserControls;
+using Solletra.Win.Mvvm.Views;
+
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
+{
+    /// <summary>
+    /// Closes the generic base over this view model, since the WinForms designer cannot load
+    /// generic bases.
+    /// </summary>
+    public class ScanPatternEditorWizardPageViewBase : IcControlViewBase<ScanPatternEditorWizardPageViewModel>
+    {
+        /// <summary>
+        /// Parameterless constructor lets the designer instantiate this base.
+        /// </summary>
+        public ScanPatternEditorWizardPageViewBase()
+        {
+        }
+    }
+}

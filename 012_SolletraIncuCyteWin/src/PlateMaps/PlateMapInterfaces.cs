@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Data;
+using Solletra.IncuCyte.Models.Domain.Plates;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Win.Labware.Drawing;
+using Solletra.IncuCyte.Win.PlateMaps.ContextMenus;
+
+namespace Solletra.IncuCyte.Win.PlateMaps
+{
+    /// <summary>
+    /// Print mode is there so drawing can differ from what appears on screen.
+    /// </summary>
+    public enum PlateMapPaintMode
+    {
+        Screen,
+        Print,
+    }
+
+    /// <summary>
+    /// wells holds the grid positions of the wells affected by the mouse event.
+    /// </summary>
+    public delegate void WellsEventHandler( object sender, System.Windows.Forms.MouseEventArgs e, IEnumerable<Point> wells );
+}

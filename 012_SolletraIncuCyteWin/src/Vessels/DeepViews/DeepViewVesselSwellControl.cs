@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraLayout;
+using Solletra.IncuCyte.Win.Extensions;
+using Solletra.IncuCyte.Win.Vessels.DeepViewThumbnails.ColumnHeaders;
+using Solletra.IncuCyte.Win.Vessels.VesselSwell;
+using Solletra.IncuCyte.Win.Extensions.Strings;
+using Solletra.IncuCyte.Models.Extensions.Strings;
+
+namespace Solletra.IncuCyte.Win.Vessels.DeepViews
+{
+    public class DeepViewVesselSwellControl : VesselSwellControl
+    {
+        private System.ComponentModel.IContainer components;
+
+        public DeepViewVesselSwellControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The control registers with the container before its components are built, so disposing
+        /// the container also disposes this control.
+        /// </summary>
+        public DeepViewVesselSwellControl(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The private components container is disposed only on an explicit Dispose, not when
+        /// called from a finalizer.
+        /// </summary>
+        protected override void Dispose(Boolean disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+    }
+}

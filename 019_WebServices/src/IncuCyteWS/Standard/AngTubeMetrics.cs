@@ -1,0 +1,96 @@
+namespace WebServices.IncuCyteWS.Standard {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://alviro.com/IncuCyteWS/")]
+    public class AngTubeMetrics {
+
+        private float cellArea_umSqField;
+
+        private float meanWidthUniformityField;
+
+        private float tubeLength_umField;
+
+        private float tubeArea_umSqField;
+
+        private int networkCountField;
+
+        private int branchPointCountField;
+
+        private float processedArea_umSqField;
+
+        /// <remarks/>
+        public float CellArea_umSq {
+            get {
+                return this.cellArea_umSqField;
+            }
+            set {
+                this.cellArea_umSqField = value;
+            }
+        }
+
+        /// <remarks/>
+        public float MeanWidthUniformity {
+            get {
+                return this.meanWidthUniformityField;
+            }
+            set {
+                this.meanWidthUniformityField = value;
+            }
+        }
+
+        /// <remarks/>
+        public float TubeLength_um {
+            get {
+                return this.tubeLength_umField;
+            }
+            set {
+                this.tubeLength_umField = value;
+            }
+        }
+
+        /// <remarks/>
+        public float TubeArea_umSq {
+            get {
+                return this.tubeArea_umSqField;
+            }
+            set {
+                this.tubeArea_umSqField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int NetworkCount {
+            get {
+                return this.networkCountField;
+            }
+            set {
+                this.networkCountField = value;
+            }
+        }
+
+        /// <remarks/>
+        public int BranchPointCount {
+            get {
+                return this.branchPointCountField;
+            }
+            set {
+                this.branchPointCountField = value;
+            }
+        }
+
+        /// <remarks/>
+        public float ProcessedArea_umSq {
+            get {
+                return this.processedArea_umSqField;
+            }
+            set {
+                this.processedArea_umSqField = value;
+            }
+        }
+    }
+}
