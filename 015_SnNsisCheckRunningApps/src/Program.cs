@@ -39,6 +39,9 @@ namespace SnNsisCheckRunningApps
                     // Reading MainModule can throw for processes this one may not inspect, such as
                     // system or other-bitness processes; the catch skips those.
                     var processLocation = Path.GetDirectoryName(process.MainModule.FileName);
+                    // A kernel thread's module name has no folder; "" would prefix every path.
+                    if (processLocation.Length == 0)
+                        continue;
 
                     if ((processLocation == locationToCheck)
                         || (processLocation.StartsWith(locationToCheck))
