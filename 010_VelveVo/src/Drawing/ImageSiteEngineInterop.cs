@@ -70,6 +70,28 @@ namespace VelveVo.Drawing
 
 
 
+        /// <summary>
+        /// Allocates the 288-byte engine block and constructs the engine in it; if construction
+        /// throws, the block is freed and the exception is rethrown.
+        /// </summary>
+        unsafe public ImageSiteEngineInterop (bool bCircular, double dblWidthOrDiameter_mm, double dblHeight_mm, int nVesselTypeID, int nExperimentType, [MarshalAs (UnmanagedType.U1)] bool bWideMode, int nSwellCount, int nMagnification, double dblObjMagFactor, double dblCorrectedFovHeight_mm, double dblCorrectedFovWidth_mm, [MarshalAs (UnmanagedType.U1)] bool bRotate90, [MarshalAs (UnmanagedType.U1)] bool bFlipX, [MarshalAs (UnmanagedType.U1)] bool bFlipY)
+        {
+            ImageSiteEngine* pise = (ImageSiteEngine*) Module1.@new (288UL);
+            try
+            {
+                if (pise != null)
+                    engine = ImageSiteEngine.Construct (pise, bCircular, dblWidthOrDiameter_mm, dblHeight_mm, nVesselTypeID, nExperimentType, bWideMode, nSwellCount, nMagnification, dblObjMagFactor, dblCorrectedFovHeight_mm, dblCorrectedFovWidth_mm, bRotate90, bFlipX, bFlipY);
+            }
+            catch
+            {
+                if (pise != null)
+                    Module1.delete ((void*) pise, 288UL);
+                throw;
+            }
+        }
+
+
+
         private void DestroyEngine ()
         {
             this.DeleteEngine ();
@@ -135,6 +157,76 @@ namespace VelveVo.Drawing
         unsafe public int GetSavedImageRotation (int nExperimentTypeID)
         {
             return Module1.chm (this.engine, nExperimentTypeID);
+        }
+
+        [return: MarshalAs (UnmanagedType.U1)]
+        unsafe public bool IsValidVessel ()
+        {
+            return this.engine->IsValidVessel ();
+        }
+
+        /// <summary>
+        /// The number of image densities (site layouts) the vessel's wells allow.
+        /// </summary>
+        unsafe public int GetSiteConfigurations ()
+        {
+            return this.engine->GetSiteConfigurations ();
+        }
+
+        unsafe public TotalSitesResult GetTotalSites (int nConfiguration)
+        {
+            int total = 0, xSites = 0, ySites = 0;
+            bool ok = this.engine->GetTotalSites (nConfiguration, &total, &xSites, &ySites);
+            return new TotalSitesResult { succeeded = ok, totalSites = total, xBoundingSites = xSites, yBoundingSites = ySites, ConfigurationID = nConfiguration };
+        }
+
+        /// <summary>
+        /// X and Y are the site's centre in millimetres from the well centre.
+        /// </summary>
+        unsafe public SpecificSiteResult GetSpecificSite (int nConfiguration, int nSite)
+        {
+            double x = 0, y = 0;
+            int xIndex = 0, yIndex = 0;
+            bool ok = this.engine->GetSpecificSite (nConfiguration, nSite, &x, &y, &xIndex, &yIndex);
+            return new SpecificSiteResult { succeeded = ok, X = x, Y = y, xSiteIndex = xIndex, ySiteIndex = yIndex, ConfigurationID = nConfiguration, SiteID = nSite };
+        }
+
+        unsafe public ImageSize_pixels GetSavedImageSize_pixels (int nImageType)
+        {
+            int width = 0, height = 0;
+            this.engine->GetSavedImageSize_pixels (nImageType, &width, &height);
+            return new ImageSize_pixels { Width = width, Height = height };
+        }
+
+        unsafe public ImageSize_mm OrientForDrawing (double dblWidth_mm, double dblHeight_mm)
+        {
+            double width = 0, height = 0;
+            this.engine->OrientForDrawing (dblWidth_mm, dblHeight_mm, &width, &height);
+            return new ImageSize_mm { Width = width, Height = height };
+        }
+
+        /// <summary>
+        /// The tiled-FOV (mosaic) members give all zeros when the scan takes no mosaic.
+        /// </summary>
+        unsafe public TileLayout GetTiledFovTileLayout ()
+        {
+            int columns = 0, rows = 0;
+            this.engine->GetTiledFovTileLayout (&columns, &rows);
+            return new TileLayout { ColumnCount = columns, RowCount = rows };
+        }
+
+        unsafe public TileOverlap GetTiledFovTileOverlap_pixels (int nTiledFovType)
+        {
+            int columnOverlap = 0, rowOverlap = 0;
+            this.engine->GetTiledFovTileOverlap_pixels (&columnOverlap, &rowOverlap);
+            return new TileOverlap { ColumnOverlap = columnOverlap, RowOverlap = rowOverlap };
+        }
+
+        unsafe public ImageSize_pixels GetTiledFovTileSize_pixels (int nTiledFovType)
+        {
+            int width = 0, height = 0;
+            this.engine->GetTiledFovTileSize_pixels (&width, &height);
+            return new ImageSize_pixels { Width = width, Height = height };
         }
 
         /// <summary>

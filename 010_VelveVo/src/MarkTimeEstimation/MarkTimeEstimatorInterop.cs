@@ -1,5 +1,6 @@
 using System;
 
+using System.Collections.Generic;
 
 using System.Runtime.ExceptionServices;
 
@@ -55,6 +56,24 @@ namespace VelveVo.MarkTimeEstimation
                 throw;
             }
         }
+        /// <summary>
+        /// Writes the seconds to print the marks, in the order given, through the last argument.
+        /// </summary>
+        [return: MarshalAs (UnmanagedType.U1)]
+        unsafe public bool EstimateMarkTime (int nVesselTypeID, double dblSwellWidth_mm, double dblSwellHeight_mm, double dblSwellSeparation_mm, List<MarkLocation> markLocations, float* fltMarkTimeInSeconds)
+        {
+            MarkSpot[] marks = new MarkSpot[markLocations.Count];
+            for (int i = 0; i < marks.Length; i++)
+            {
+                MarkLocation m = markLocations[i];
+                marks[i] = new MarkSpot { Row = m.RowZeroBased, Column = m.ColumnZeroBased, WidthOffset_um = m.WidthOffsetFromCenter_Microns, HeightOffset_um = m.HeightOffsetFromCenter_Microns, Dimension_mm = m.MarkDimension_MM };
+            }
+            fixed (MarkSpot* pMarks = marks)
+            {
+                return MarkTimeEstimator.EstimateMarkTime (this.estimator, nVesselTypeID, dblSwellWidth_mm, dblSwellHeight_mm, dblSwellSeparation_mm, pMarks, marks.Length, fltMarkTimeInSeconds);
+            }
+        }
+
         private void DestroyEstimator ()
         {
             this.DeleteEstimator ();

@@ -56,6 +56,14 @@ namespace VelveVo.Processing
         {
             get { return VersionRepository._adherentSubPopulation; }
         }
+        public static ISupportedVersionSet OrganoidQC
+        {
+            get { return VersionRepository._organoidQC; }
+        }
+        public static ISupportedVersionSet SpheroidInvasion
+        {
+            get { return VersionRepository._spheroidInvasion; }
+        }
 
         private static SupportedVersionSet _atp = null;
         private static SupportedVersionSet _angiogenesis = null;
@@ -73,6 +81,8 @@ namespace VelveVo.Processing
         private static TrainedSupportedVersionSet _subPopulation = null;
         private static TrainedSupportedVersionSet _subPopulationGating = null;
         private static TrainedSupportedVersionSet _adherentSubPopulation = null;
+        private static TrainedSupportedVersionSet _organoidQC = null;
+        private static TrainedSupportedVersionSet _spheroidInvasion = null;
 
         /// <summary>
         /// This runs once, before the first access to any property, so no property returns one of
@@ -179,6 +189,18 @@ namespace VelveVo.Processing
 			defaultAffectedVersions.Clear();
 			defaultAffectedVersions.Add(1);
 			VersionRepository._adherentSubPopulation.AddVersion(new JobVersion(1, "1.0", defaultAffectedVersions));
+
+            // Organoid QC
+            VersionRepository._organoidQC = new TrainedSupportedVersionSet();
+            defaultAffectedVersions.Clear();
+            defaultAffectedVersions.Add(1);
+            VersionRepository._organoidQC.AddVersion(new JobVersion(1, "1.0", defaultAffectedVersions));
+
+            // Spheroid Invasion
+            VersionRepository._spheroidInvasion = new TrainedSupportedVersionSet();
+            defaultAffectedVersions.Clear();
+            defaultAffectedVersions.Add(1);
+            VersionRepository._spheroidInvasion.AddVersion(new JobVersion(1, "1.0", defaultAffectedVersions));
         }
     }
 }
