@@ -22,5 +22,16 @@ namespace VelveVo.SubPopGating
 
             return nFlr2ID + nFlr1ID + nEccId + nAreaID;
         }
+
+        /// <summary>
+        /// With a third fluorescence channel, flr3 sets the next bit, 16, so ids run from 0 to 31.
+        /// </summary>
+        public static int getClassId(bool area, bool eccentricity, bool flr1MeanIntensity, bool flr2MeanIntensity, bool flr3MeanIntensity)
+        {
+            int nFlr3ID = 0;
+            if (flr3MeanIntensity) nFlr3ID = 1 << 4;
+
+            return nFlr3ID + getClassId(area, eccentricity, flr1MeanIntensity, flr2MeanIntensity);
+        }
     }
 }

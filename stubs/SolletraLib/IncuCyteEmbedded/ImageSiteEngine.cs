@@ -174,14 +174,17 @@ namespace SolletraLib.IncuCyteEmbedded
         /// <summary>Enough overlapping tiles to cover the well; none when the scan takes no mosaic.</summary>
         public void GetTiledFovTileLayout(int* pnColumns, int* pnRows)
         {
-            *pnColumns = IsTiled && IsValidVessel() ? TilesToCover(SwellWidthOrDiameter_mm, SiteWidth_mm) : 0;
-            *pnRows = IsTiled && IsValidVessel() ? TilesToCover(SwellHeight_mm, SiteHeight_mm) : 0;
+            int w, h, ow, oh;
+            GetTiledFovTileSize_pixels(&w, &h);
+            GetTiledFovTileOverlap_pixels(&ow, &oh);
+            bool tiled = IsTiled && IsValidVessel();
+            *pnColumns = tiled ? TilesToCover(ToPixels(SwellWidthOrDiameter_mm, MagnificationFactor), w, ow) : 0;
+            *pnRows = tiled ? TilesToCover(ToPixels(SwellHeight_mm, MagnificationFactor), h, oh) : 0;
         }
 
-        private static int TilesToCover(double span_mm, double tile_mm)
+        private static int TilesToCover(int span, int tile, int overlap)
         {
-            double step = tile_mm * (1 - MosaicOverlap);
-            return Math.Max(1, (int)Math.Ceiling((span_mm - tile_mm * MosaicOverlap) / step));
+            return Math.Max(1, (int)Math.Ceiling((span - overlap) / (double)(tile - overlap)));
         }
 
         /// <summary>One field of view, or for a mosaic the stitched tiles.</summary>

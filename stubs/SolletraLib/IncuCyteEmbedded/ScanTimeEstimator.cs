@@ -50,7 +50,7 @@ namespace SolletraLib.IncuCyteEmbedded
             if (self == null || !geometry->IsValidVessel() || !geometry->IsValidExperimentType() || nWells < 0)
                 return false;
             int configuration = -1, total = 0, nx, ny;
-            for (int c = 0; c < geometry->GetSiteConfigurations(); c++)
+            for (int c = 0; c < geometry->GetSiteConfigurations() && configuration < 0; c++)
             {
                 if (geometry->GetTotalSites(c, &total, &nx, &ny) && total == nImagesPerWell)
                     configuration = c;
