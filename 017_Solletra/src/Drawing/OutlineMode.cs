@@ -1,4 +1,3 @@
-using Solletra.EnumerableHelpers;
 using System.Collections.Generic;
 
 namespace Solletra.Drawing

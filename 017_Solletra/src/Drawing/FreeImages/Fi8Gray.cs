@@ -10,7 +10,7 @@ namespace Solletra.Drawing.FreeImages
     /// An 8-bit single-channel image held in a FreeImage bitmap, with JPEG, PNG and TIFF loading
     /// and saving.
     /// </summary>
-    public class Fi8Gray : FiBase, IImage8uC1Data
+    public class Fi8Gray : FiBase, IImage8uC1Data, I8BitGrayImage, ILockingImage8uC1Data
     {
         public override int BitsPerPixel => 8;
 
