@@ -35,6 +35,29 @@ namespace VelveVo.Processing
 
         }
 
+        /// <summary>
+        /// Copies source[row, column] into the locked rows.
+        /// </summary>
+        public unsafe LockedImage_16u_C1 (ushort[,] source)
+
+                : this ((uint) source.GetLength (0), (uint) source.GetLength (1))
+
+        {
+
+            for (int row = 0; row < source.GetLength (0); row++)
+
+            {
+
+                ushort* pRow = (ushort*) ((byte*) PData + row * StepBytes);
+
+                for (int col = 0; col < source.GetLength (1); col++)
+
+                    pRow[col] = source[row, col];
+
+            }
+
+        }
+
 
 
     }
