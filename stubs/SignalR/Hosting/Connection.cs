@@ -148,7 +148,8 @@ namespace Microsoft.AspNet.SignalR.Hosting
         public static readonly TimeSpan KeepAlive = TimeSpan.FromSeconds(10);
         public static readonly TimeSpan KeepAliveTimeout = TimeSpan.FromSeconds(20);
         public static readonly TimeSpan DisconnectTimeout = TimeSpan.FromSeconds(30);
-        public static readonly TimeSpan ConnectionTimeout = TimeSpan.FromSeconds(110);
+        /// <summary>How long a poll is held; the .NET client gives a request up after 100 s.</summary>
+        public static readonly TimeSpan ConnectionTimeout = TimeSpan.FromSeconds(60);
 
         private static readonly ConcurrentDictionary<string, Connection> _byToken = new ConcurrentDictionary<string, Connection>();
         private static readonly Timer _sweep = new Timer(Sweep, null, TimeSpan.FromSeconds(5), TimeSpan.FromSeconds(5));
