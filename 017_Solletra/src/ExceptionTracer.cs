@@ -45,6 +45,11 @@ namespace Solletra
             return finalText;
         }
 
+        public void WriteLine(Exception ex, string handlingLocationDescription = null)
+        {
+            SnTrace.WriteLine("{0}", Format(ex, handlingLocationDescription));
+        }
+
         #endregion
 
         #region Private Methods

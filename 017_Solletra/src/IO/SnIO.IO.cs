@@ -327,7 +327,7 @@ namespace Solletra.IO
                 // Only the first failure is reported or traced; the rest are dropped.
                 FailedDirDelete failure = failures.First();
                 if (suppressException == false)
-                    throw ExceptionFactory.NewIOException(failure.Ex, "Failed to delete dir {0}.", failure.Dir);
+                    throw SnExFactory.NewIOException(failure.Ex, "Failed to delete dir {0}.", failure.Dir);
 
                 SnTrace.WriteLine(failure.Ex);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Diagnostics;
-using Solletra.RootNamespaceTypes.Extensions.TypedExtensions;
 
 namespace Solletra.Reflections
 {

@@ -1,5 +1,4 @@
 using System;
-using Solletra.Utils;
 
 namespace Solletra.Drawing.FreeImages
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text;
-using Solletra.Validate;
 using Solletra.IO;
 using System.Xml;
 using BitMiracle.LibTiff.Classic;

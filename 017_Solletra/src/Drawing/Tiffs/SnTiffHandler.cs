@@ -6,7 +6,6 @@ using System.IO;
 using Newtonsoft.Json;
 using NLog;
 using Solletra.IO;
-using Solletra.Diagnostics;
 using BitMiracle.LibTiff.Classic;
 using FreeImageAPI;
 using Solletra.Drawing.FreeImages;

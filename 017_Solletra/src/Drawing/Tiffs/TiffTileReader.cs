@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using Solletra.Diagnostics;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IO;
-using Solletra.Utils;
 using System.IO;
 using BitMiracle.LibTiff.Classic;
 

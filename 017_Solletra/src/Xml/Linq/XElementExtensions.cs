@@ -166,7 +166,7 @@ namespace Solletra.Xml.Linq
         {
             SnAssert.NotNull(xe);
             if(xe.Name.LocalName != expectedLocalName)
-                throw ExceptionFactory.NewInvalidOperationException("Expected XName.LocalName {0} but got {1}.", expectedLocalName, xe.Name.LocalName);
+                throw SnExFactory.NewInvalidOperationException("Expected XName.LocalName {0} but got {1}.", expectedLocalName, xe.Name.LocalName);
         }
 
         #endregion
