@@ -52,6 +52,31 @@ namespace Solletra.Commands
     }
 
     /// <summary>
+    /// Copies a file.
+    /// </summary>
+    public class FileCopyCommand : ISnCommand
+    {
+        private readonly FileInfo _source;
+        private readonly FileInfo _destination;
+        private readonly bool _overwrite;
+
+        public FileCopyCommand(FileInfo source, FileInfo destination, bool overwrite)
+        {
+            SnAssert.NotNull(source, destination);
+            _source = source;
+            _destination = destination;
+            _overwrite = overwrite;
+        }
+
+        public string DebugDescription => "Copy " + _source + " to " + _destination;
+
+        public void Execute()
+        {
+            _source.CopyTo(_destination.FullName, _overwrite);
+        }
+    }
+
+    /// <summary>
     /// Saves an image to a file in the given format (see <see cref="ImageSaveExtensions.Save"/>).
     /// </summary>
     public class WriteImageFileCommand : ISnCommand

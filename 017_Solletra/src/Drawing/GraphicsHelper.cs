@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
-using Solletra.ExceptionHandling;
 
 namespace Solletra.Drawing
 {

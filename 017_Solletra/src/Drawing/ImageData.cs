@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using Solletra.InteropServices;
 
 namespace Solletra.Drawing
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using Solletra;
 
 namespace Solletra.IO
@@ -56,7 +56,7 @@ namespace Solletra.IO
                 Directory.CreateDirectory(outputDirectoryPath);
             }
 
-            using (ZipFile zip = Ionic.Utils.Zip.ZipFile.Read(zipPath))
+            using (ZipFile zip = ZipFile.Read(zipPath))
             {
                 string basePath = Path.GetFullPath(outputDirectoryPath);
                 // The trailing separator stops a sibling such as "out2" from passing the prefix

@@ -1,4 +1,3 @@
-using Solletra.Exceptions;
 
 namespace Solletra.Movies
 {

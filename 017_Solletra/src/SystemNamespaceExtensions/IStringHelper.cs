@@ -14,6 +14,7 @@ namespace Solletra.SystemNamespaceExtensions
         string Delimit(IList list, string delimiter);
         string FormatSafely(string format, params object[] args);
         void AppendSafely(StringBuilder sb, string format, params object[] args);
+        void AppendLineSafely(StringBuilder sb, string format, params object[] args);
         void AppendPrefixingAorAn(StringBuilder sb, string s, bool capitalLetterPrefix);
         int MaxWidth(IEnumerable<string> strings, Font f, Graphics g);
     }

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using DevExpress.Mvvm;
 
 namespace Solletra.Drawing.Sizes
 {

@@ -264,7 +264,7 @@ namespace Solletra.Drawing.Tiffs
         /// metadata with the crop rectangle as metadata version 1.0; Job takes its guid from the
         /// job data and writes job and engine details as version 1.1.
         /// </summary>
-        public SnTiffTags(ManipulationType manipulationType, object manipulationData, SnTiffTags[] snTiffTagsArray) : this()
+        public SnTiffTags(ManipulationType manipulationType, object manipulationData, params SnTiffTags[] snTiffTagsArray) : this()
         {
             switch (manipulationType)
             {
