@@ -43,9 +43,10 @@ namespace Core
         /// <summary>
         /// Static readonly fields initialise in the order they are written. Each URL here uses the
         /// one above, so moving a field above its source concatenates null as an empty string and
-        /// drops the prefix. The trailing slash lets each segment be appended directly.
+        /// drops the prefix. The trailing slash lets each segment be appended directly. The
+        /// FRONTPANEL_SERVER environment variable (host[:port]) points the panel at another machine.
         /// </summary>
-        public static readonly string ServerBaseUrl = "http://" + ServerIpAddress + "/incucytews/";
+        public static readonly string ServerBaseUrl = "http://" + (System.Environment.GetEnvironmentVariable("FRONTPANEL_SERVER") ?? ServerIpAddress) + "/incucytews/";
 
         public static readonly string ApiUrl = ServerBaseUrl + "Api/";
 
