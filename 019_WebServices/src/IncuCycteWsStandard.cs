@@ -1,3 +1,4 @@
+using Core;
 using WebServices.Interfaces;
 
 namespace WebServices
@@ -8,9 +9,8 @@ namespace WebServices
         public IncuCycteWsStandard()
         {
             _standardWs = new IncuCyteWS.Standard.Standard();
-            // Only a literal "localhost" in the proxy's default URL is swapped; any other host is
-            // left as is.
-            _standardWs.Url = _standardWs.Url.Replace("localhost", "192.168.72.4");
+            // The service sits beside the front-panel API on the configured server.
+            _standardWs.Url = Constants.ServerBaseUrl + "standard.asmx";
             _standardWs.UseDefaultCredentials = true;
         }
 

@@ -90,8 +90,8 @@ namespace WebServices.DTO
         OpticsMismatchError = 16,
         FrontPanelOpen = 17,
         BadControllerFan = 18,
-        HighCpuTmprtr = 19,
-        NorthbridgeTmprtr = 20,
+        HighCpuTemp = 19,
+        HighPchTemp = 20,
         RaidDegraded = 21,
         RaidOffline = 22,
         RaidRebuilding = 23,
@@ -103,7 +103,7 @@ namespace WebServices.DTO
         FrontSpatialConfirmTest = 29,
         MiddleSpatialConfirmTest = 30,
         RearSpatialConfirmTest = 31,
-        LamphouseMismatchError = 32
+        LampHouseMismatchError = 32
     }
 
     public class DashboardSystemStatusDto

@@ -8,7 +8,7 @@ using WebServices.DTO;
 using WebServices.IncuCyteWS.Standard;
 using WebServices.Interfaces;
 using WebServices.Implementations.Utilities;
-using DeviceActivityTypeCode = WebServices.IncuCyteWS.Standard.DeviceActivityTypeCode;
+using DeviceActivityTypeCode = WebServices.DTO.DeviceActivityTypeCode;
 
 namespace WebServices.Implementations
 {
@@ -157,20 +157,21 @@ namespace WebServices.Implementations
         }
 
         /// <summary>
-        /// Any activity other than the three listed, including busy states, maps to Passed.
+        /// Any activity other than the three listed, including busy states, maps to Success; warming up
+        /// means the check has no result yet.
         /// </summary>
         private OpticsTestResults GetCurrentOpticsTestResult(DeviceActivityTypeCode currentStatus)
         {
             if (currentStatus == DeviceActivityTypeCode.LampHouseMismatchError)
-                return OpticsTestResults.LampHouseMismatch;
+                return OpticsTestResults.LamphouseMismatch;
 
             if (currentStatus == DeviceActivityTypeCode.OpticsMismatchError)
-                return OpticsTestResults.OpticsMismatch;
+                return OpticsTestResults.Failed;
 
             if (currentStatus == DeviceActivityTypeCode.WarmingUp)
-                return OpticsTestResults.WarmingUp;
+                return OpticsTestResults.Unknown;
 
-            return OpticsTestResults.Passed;
+            return OpticsTestResults.Success;
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ namespace WebServices.Interfaces
     #region Using Statements
     using System.Threading.Tasks;
 
-    using CallResults;
     using DTO;
     #endregion
 

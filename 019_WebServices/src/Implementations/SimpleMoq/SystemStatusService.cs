@@ -112,21 +112,21 @@ namespace WebServices.Implementations.SimpleMoq
 	    {
 			//wait for one second and returns fake results
 			await Task.Delay(1000);
-			// Values 0..4: 0 and 4 both map to PASSED, so a pass comes up about two times in five
+			// Values 0..4: 0 and 4 both map to Success, so a pass comes up about two times in five
 			// and each other state one in five.
 			var random = new System.Random().Next(0, 5);
 			switch (random)
 			{ 
 				case 0:
-					return OpticsTestResults.PASSED;
+					return OpticsTestResults.Success;
 				case 1:
-					return OpticsTestResults.UNAVAILABLE;
+					return OpticsTestResults.ServerDetectionFailed;
 				case 2:
-					return OpticsTestResults.FAILED;
+					return OpticsTestResults.Failed;
 				case 3:
-					return OpticsTestResults.NOT_RUN;
+					return OpticsTestResults.Unknown;
 				default:
-					return OpticsTestResults.PASSED;
+					return OpticsTestResults.Success;
 			}
 	    }
     }

@@ -18,10 +18,10 @@ namespace WebServices.Implementations.SimpleMoq
 
             var testResultsDto = new TestResultsDto();
 
-            // Results come back in the fixed order Twenty, Ten, Four, one entry each.
-            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.Twenty));
-            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.Ten));
-            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.Four));
+            // Results come back in the fixed order x20, x10, x04, one entry each.
+            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.x20));
+            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.x10));
+            testResultsDto.Results.Add(GetRandomResult(randomGen, ObjectiveMagnificationCode.x04));
 
             return testResultsDto;
         }

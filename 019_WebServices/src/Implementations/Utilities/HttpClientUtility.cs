@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using Core.OutputLoggers;
-using ModernHttpClient;
 using Newtonsoft.Json;
 
 
@@ -19,7 +18,7 @@ namespace WebServices.Implementations.Utilities
         {
 #pragma warning disable RCS1118
             // Not being disposed of since it gets passed to a wrapper
-            var handler = new NativeMessageHandler();
+            var handler = new HttpClientHandler();
 #pragma warning restore RCS1118
 
             return new HttpClient(handler)

@@ -6,32 +6,8 @@ namespace WebServices.IncuCyteWS.Standard {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using System.ComponentModel;
-    using Models;
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="StandardSoap", Namespace="http://alviro.com/IncuCyteWS/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.NtNeuriteTaskResultState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.BaColorMetricSetState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ImageChannelState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.VesselState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ViewableCalTestState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.JobWideSpecState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ImageChannelCoreSpecState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ImpliedTypeVesselTypeState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.JobDetailsState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.JobTaskSpecState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ProcDefImageStackChipBaseState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ProcDefImageStackSetStateBase))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ProcDefState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.JobState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.NtCellMaskTaskResultState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.AngImageChannelTaskResultState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Models.ImageInfoState))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
     public partial class Standard : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback GetCountingMarksForIDOperationCompleted;
@@ -264,34 +240,6 @@ namespace WebServices.IncuCyteWS.Standard {
         
         private System.Threading.SendOrPostCallback RemoveNtProcDefOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetSphBrightFieldMaskPayloadOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphBrightFieldMaskPayloadLiteOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor1MaskPayloadOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor1MaskPayloadLiteOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor2MaskPayloadOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor2MaskPayloadLiteOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphJobOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SaveSphTaskResultOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback AddNewSphJobOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphJobDetailsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphJobWideSpecOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphBrightFieldMetricsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor1MetricsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSphColor2MetricsOperationCompleted;
-        
         private System.Threading.SendOrPostCallback GetSphPassFilterBrightFieldObjectsOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetSphPassFilterColor1ObjectsOperationCompleted;
@@ -411,38 +359,6 @@ namespace WebServices.IncuCyteWS.Standard {
         private System.Threading.SendOrPostCallback AllScanYearsOperationCompleted;
         
         private System.Threading.SendOrPostCallback AllScanMonthsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback AllScanDaysOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback AllScanTimesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback AllJobScanDateTimesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetVesselScanTimesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetTimeRangeScanPatternsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetScanOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetReferenceScanLayoutOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DoesScanExistOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback ScansExistOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetScanUltraLightOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback UpdateDocumentationOperationCompleted;
-
-        private System.Threading.SendOrPostCallback GetScanVesselOperationCompleted;
-
-        private System.Threading.SendOrPostCallback GetScanVesselForAlysJobOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetVesselUnmixOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetSearchVesselOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetLatestDeviceTemperatureOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetDeviceTemperaturesOperationCompleted;
         
