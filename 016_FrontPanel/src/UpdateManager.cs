@@ -2,13 +2,9 @@ using System;
 using Android.App;
 using Core.OutputLoggers;
 using FrontPanel.Dialogs;
-using FrontPanel.Fragments.ActionFragments;
-using FrontPanel.Fragments.InformationFragments;
 using WebServices.Interfaces;
-using WebServices.Messages;
 using Java.IO;
 using System.Threading.Tasks;
-using Android.App.Admin;
 using Android.Content;
 using Android.Content.PM;
 

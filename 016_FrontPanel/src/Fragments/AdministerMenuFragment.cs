@@ -1,7 +1,6 @@
 using System;
 using FrontPanel.Fragments.BaseFragments;
 using FrontPanel.Fragments.Tests;
-using FrontPanel.Fragments.Todo;
 using FrontPanel.Fragments.Tools;
 using FrontPanel.ListItems;
 

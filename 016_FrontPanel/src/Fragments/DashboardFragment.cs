@@ -515,7 +515,7 @@ namespace FrontPanel.Fragments
         {
             HandleStatus(deviceStatus);
 
-            if (deviceStatus.SystemStatus.PrimaryStatus != DeviceActivityTypeCode.Ok && deviceStatus.SystemStatus.DrawerIsOpen)
+            if (deviceStatus.SystemStatus.PrimaryStatus != DeviceActivityTypeCode.Idle && deviceStatus.SystemStatus.DrawerIsOpen)
             {
                 _deviceStatus2Text.Text = _drawerOpen;
                 _deviceStatus2Text.SetTextColor(_cautionColor);
@@ -542,7 +542,7 @@ namespace FrontPanel.Fragments
 
             switch (deviceStatus.SystemStatus.PrimaryStatus)
             {
-                case DeviceActivityTypeCode.Ok:
+                case DeviceActivityTypeCode.Idle:
                     SetDeviceOkStyles(drawerIsOpen);
                     if (drawerIsOpen)
                     {
@@ -565,7 +565,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.Processing:
+                case DeviceActivityTypeCode.GatheringMetrics:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _processing;
                     _scanStatusTitleText.Text = _deviceProcessingTitle;
@@ -573,7 +573,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.StitchingOpticalImages:
+                case DeviceActivityTypeCode.StitchingImages:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _processing;
                     _scanStatusTitleText.Text = _deviceProcessingTitle;
@@ -581,7 +581,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.DeviceErrorStatus:
+                case DeviceActivityTypeCode.DeviceError:
                     SetDeviceErrorStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _deviceError;
                     SetScanDisabled();
@@ -596,7 +596,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialCalibrationFront:
+                case DeviceActivityTypeCode.FrontSpatialCalibration:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _calibrating;
                     _scanStatusTitleText.Text = _frontSpatialCalibrationTitle;
@@ -604,7 +604,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialCalibrationMiddle:
+                case DeviceActivityTypeCode.MiddleSpatialCalibration:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _calibrating;
                     _scanStatusTitleText.Text = _middleSpatialCalibrationTitle;
@@ -612,7 +612,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialCalibrationRear:
+                case DeviceActivityTypeCode.RearSpatialCalibration:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _calibrating;
                     _scanStatusTitleText.Text = _rearSpatialCalibrationTitle;
@@ -620,7 +620,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.ScanningPaused:
+                case DeviceActivityTypeCode.ActivityPaused:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _activityPaused;
                     _scanStatusTitleText.Text = _nextScanTitle;
@@ -644,7 +644,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialConfirmTestFront:
+                case DeviceActivityTypeCode.FrontSpatialConfirmTest:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _testing;
                     _scanStatusTitleText.Text = _frontSpatialConfirmTestTitle;
@@ -652,7 +652,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialConfirmTestMiddle:
+                case DeviceActivityTypeCode.MiddleSpatialConfirmTest:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _testing;
                     _scanStatusTitleText.Text = _middleSpatialConfirmTestTitle;
@@ -660,7 +660,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.SpatialConfirmTestRear:
+                case DeviceActivityTypeCode.RearSpatialConfirmTest:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _testing;
                     _scanStatusTitleText.Text = _rearSpatialConfirmTestTitle;
@@ -675,14 +675,14 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.DiskSpaceAlert:
+                case DeviceActivityTypeCode.DiskNearlyFull:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _diskNearlyFull;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseCautionStyles();
                     break;
 
-                case DeviceActivityTypeCode.DiskSpaceError:
+                case DeviceActivityTypeCode.DiskFull:
                     SetDeviceErrorStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _diskFull;
                     SetScanDisabled();
@@ -697,21 +697,21 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.InstallingUpdate:
+                case DeviceActivityTypeCode.Updating:
                     SetDeviceOkStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _updating;
                     SetScanDisabled();
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.DatabaseSpaceAlert:
+                case DeviceActivityTypeCode.DatabaseNearlyFull:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _databaseNearlyFull;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseCautionStyles();
                     break;
 
-                case DeviceActivityTypeCode.DatabaseSpaceError:
+                case DeviceActivityTypeCode.DatabaseFull:
                     SetDeviceErrorStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _databaseFull;
                     SetScanDisabled();
@@ -725,7 +725,7 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.FrontPanelError:
+                case DeviceActivityTypeCode.FrontPanelOpen:
                     // Always passes true, so front-panel errors show the edge icon whatever the
                     // drawer state is.
                     SetDeviceCautionStyles(true);
@@ -734,35 +734,35 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.FanError:
+                case DeviceActivityTypeCode.BadControllerFan:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _badFan;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.CpuTempError:
+                case DeviceActivityTypeCode.HighCpuTemp:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _badCpuTemperature;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.ChipsetTempError:
+                case DeviceActivityTypeCode.HighPchTemp:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _badPchTemperature;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseOkStyles();
                     break;
 
-                case DeviceActivityTypeCode.DiskDegradedError:
+                case DeviceActivityTypeCode.RaidDegraded:
                     SetDeviceCautionStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _raidDegraded;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
                     SetDatabaseCautionStyles();
                     break;
 
-                case DeviceActivityTypeCode.DiskOfflineError:
+                case DeviceActivityTypeCode.RaidOffline:
                     SetDeviceErrorStyles(drawerIsOpen);
                     _deviceStatus1Text.Text = _raidOffline;
                     SetNextOrNoActionScheduledText(deviceStatus.ScanStatus, deviceStatus.SystemStatus.ControllerTime);
@@ -783,8 +783,8 @@ namespace FrontPanel.Fragments
                     SetDatabaseOkStyles();
                     break;
 
-                // Unknown leaves everything from the previous update on screen.
-                case DeviceActivityTypeCode.Unknown:
+                // An unset (zero) code leaves everything from the previous update on screen.
+                case 0:
                     break;
 
                 default:
@@ -957,7 +957,7 @@ namespace FrontPanel.Fragments
                     _lastScanText.SetTextColor(_errorColor);
                     break;
 
-                case LastScanStatusCode.SlidesNotReady:
+                case LastScanStatusCode.NotReady:
                     _lastScanText.Text = _notReady;
                     _lastScanText.SetTextColor(_errorColor);
                     break;
@@ -980,7 +980,7 @@ namespace FrontPanel.Fragments
         {
             _freeSpaceText.Text = configurationData.FreeDiskSpace + " / " + configurationData.TotalDiskSpace;
 
-            var cubeConfigurationText = _cubeMessageBuilder.TrimCubeName(cubeName, trimForDashboardConfigDisplay: true);
+            var cubeConfigurationText = _cubeMessageBuilder.TrimCubeName(cubeName, limitTextLength: true);
 
             if (!string.IsNullOrWhiteSpace(configurationData.ActiveObjective))
             {
@@ -1089,6 +1089,14 @@ namespace FrontPanel.Fragments
                     return;
                 _statusTimer.Start();
             }
+        }
+
+        /// <summary>
+        /// The dashboard shows the device name in its own header instead.
+        /// </summary>
+        protected override int GetHeaderTextResource()
+        {
+            return Resource.String.menu_status;
         }
 
         /// <summary>

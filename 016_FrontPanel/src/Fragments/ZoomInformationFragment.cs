@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Autofac;
 using FrontPanel.Fragments.BaseFragments;
-using FrontPanel.Resources;
 using WebServices.Interfaces;
 
 namespace FrontPanel.Fragments
@@ -62,6 +61,11 @@ namespace FrontPanel.Fragments
         protected override int GetLayoutResourceId()
         {
             return Resource.Layout.information_screen_layout;
+        }
+
+        private Func<Task<WebServices.DTO.DeviceInformationDto>> DataFetchAction()
+        {
+            return _systemStatusService.GetZoomInformation;
         }
 
         private void ApplyData(WebServices.DTO.DeviceInformationDto results)

@@ -59,19 +59,19 @@ namespace FrontPanel.Fragments.BaseFragments
             var runTime = view.FindViewById<TextView>(Resource.Id.run_time);
             var resultDescription = view.FindViewById<TextView>(Resource.Id.result_description);
 
-            // Any status outside Passed, Failed and Skipped throws here and the screen is never
+            // Any status outside Pass, Fail and NotAvailable throws here and the screen is never
             // built.
             switch (_result.Status)
             {
-                case TestResultStatus.Passed:
+                case TestResultStatus.Pass:
                     resultText.SetText(Resource.String.diag_result_pass);
                     resultText.SetTextColor(Resources.GetColor(Resource.Color.foreground_green));
                     break;
-                case TestResultStatus.Failed:
+                case TestResultStatus.Fail:
                     resultText.SetText(Resource.String.diag_result_fail);
                     resultText.SetTextColor(Resources.GetColor(Resource.Color.foreground_red));
                     break;
-                case TestResultStatus.Skipped:
+                case TestResultStatus.NotAvailable:
                     resultText.SetText(Resource.String.diag_result_skip);
                     resultText.SetTextColor(Resources.GetColor(Resource.Color.foreground_black));
                     break;

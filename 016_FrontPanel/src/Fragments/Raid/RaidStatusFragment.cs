@@ -59,8 +59,13 @@ namespace FrontPanel.Fragments.Raid
 			return Resource.Layout.InformationFooterWithScrollableContent;
 		}
 
+		private Func<Task<RaidStatusDto>> DataFetchAction()
+		{
+			return _raidService.GetResults;
+		}
+
 		/// <summary>
-		/// Colour and text follow status: Active green, Silenced warning, Inactive red; unknown or
+		/// Colour and text follow status: Optimal green, SubOptimal warning, Fail red; unknown or
 		/// null status hides the information section.
 		/// </summary>
 		private void ApplyData(RaidStatusDto results)
@@ -73,17 +78,17 @@ namespace FrontPanel.Fragments.Raid
 				{
 					switch ((RaidStatus)results.RaidStatus)
 					{
-						case RaidStatus.Active:
+						case RaidStatus.Optimal:
 							_raidStatusView.SetText(Resource.String.raidStatusActive);
 							_raidStatusView.SetTextColor(Resources.GetColor(Resource.Color.statusGood));
 							_informationSection.Visibility = ViewStates.Visible;					
 							break;
-						case RaidStatus.Silenced:
+						case RaidStatus.SubOptimal:
 							_raidStatusView.SetText(Resource.String.raidStatusSilenced);
 							_raidStatusView.SetTextColor(Resources.GetColor(Resource.Color.statusWarning));
 							_informationSection.Visibility = ViewStates.Visible;					
 							break;
-						case RaidStatus.Inactive:
+						case RaidStatus.Fail:
 							_raidStatusView.SetText(Resource.String.raidStatusInactive);
 							_raidStatusView.SetTextColor(Resources.GetColor(Resource.Color.statusBad));
 							_informationSection.Visibility = ViewStates.Visible;					

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Autofac;
 using FrontPanel.Fragments.BaseFragments;
-using FrontPanel.Communication;
 using WebServices.Interfaces;
 using Task = System.Threading.Tasks.Task;
 
@@ -34,6 +33,11 @@ namespace FrontPanel.Fragments.Raid
 		protected override void ActionClickAction()
 		{
 			ShowConfirmDialog();
+		}
+
+		protected override Func<Task> RunAction()
+		{
+			return _raidService.SilenceAlarm;
 		}
 
 		protected override void OnSuccessfulAction()

@@ -44,11 +44,11 @@ namespace FrontPanel.Fragments.Tests
 		private void SetDescriptionText()
 		{
 			// Single vessel wins over whole plate, as in SpatialCalibrationActionFragment.
-			if (BuildType == BuildTypeCode.SingleVessel)
+			if (BuildType == BuildTypeCode.Automation)
 			{
 				_descriptionText.SetText(Resource.String.CalibrationAllSingleVesselDescriptionText);
 			}
-			else if (Edition == IcEditionCode.WholePlate)
+			else if (Edition == IcEditionCode.LimitedFeatures)
 			{
 				_descriptionText.SetText(Resource.String.CalibrationAllWholePlateDescriptionText);
 			}

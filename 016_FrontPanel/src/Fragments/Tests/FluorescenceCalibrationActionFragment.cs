@@ -25,25 +25,25 @@ namespace FrontPanel.Fragments.Tests
 
 		private void SetDescriptionText()
 		{
-			// Unknown and any unlisted build type fall back to SixPlateOrCustom and get the plate
-			// description; only SingleVessel gets its own text.
+			// Unknown and any unlisted build type fall back to Standard2Colors and get the plate
+			// description; only Automation gets its own text.
 			switch (BuildType)
 			{
 				case BuildTypeCode.Unknown:
 					// This overwrites the inherited BuildType, so any later read in this fragment
-					// sees SixPlateOrCustom.
-					BuildType = BuildTypeCode.SixPlateOrCustom;
+					// sees Standard2Colors.
+					BuildType = BuildTypeCode.Standard2Colors;
 					_descriptionText.SetText(Resource.String.CalibrationFluorescenceDescriptionText);
 					break;
-				case BuildTypeCode.SixPlateOrCustom:
-				case BuildTypeCode.TenPlate:
+				case BuildTypeCode.Standard2Colors:
+				case BuildTypeCode.Standard3Colors:
 					_descriptionText.SetText(Resource.String.CalibrationFluorescenceDescriptionText);
 					break;
-				case BuildTypeCode.SingleVessel:
+				case BuildTypeCode.Automation:
 					_descriptionText.SetText(Resource.String.CalibrationFluorescenceSingleVesselDescriptionText);
 					break;
 				default:
-					BuildType = BuildTypeCode.SixPlateOrCustom;
+					BuildType = BuildTypeCode.Standard2Colors;
 					_descriptionText.SetText(Resource.String.CalibrationFluorescenceDescriptionText);
 					break;
 			}

@@ -8,6 +8,11 @@ namespace FrontPanel.Fragments.Tests
 	{
 		private readonly IFluorescenceCalibrationService _calibrationService = App.Container.Resolve<IFluorescenceCalibrationService>();
 
+		protected override System.Func<System.Threading.Tasks.Task<WebServices.DTO.TestResultsDto>> DataFetchAction()
+		{
+			return _calibrationService.GetResults;
+		}
+
 		protected override int GetHeaderTextResource()
 		{
 			return Resource.String.FluorescenceQualityControlResultsText;

@@ -37,26 +37,26 @@ namespace FrontPanel.Fragments.Tests
 
         private void SetDescriptionText()
         {
-            // None and unknown build types are changed to IMAX and get the standard description;
-            // only HFR gets the alternate text.
+            // Unknown and unlisted build types are changed to Standard2Colors and get the standard
+            // description; only Automation gets the alternate text.
             switch (BuildType)
             {
-                case BuildTypeCode.None:
-                    BuildType = BuildTypeCode.IMAX;
+                case BuildTypeCode.Unknown:
+                    BuildType = BuildTypeCode.Standard2Colors;
                     _descriptionText.SetText(Resource.String.opticsTestDescription);
                     break;
 
-                case BuildTypeCode.IMAX:
-                case BuildTypeCode.Dual:
+                case BuildTypeCode.Standard2Colors:
+                case BuildTypeCode.Standard3Colors:
                     _descriptionText.SetText(Resource.String.opticsTestDescription);
                     break;
 
-                case BuildTypeCode.HFR:
+                case BuildTypeCode.Automation:
                     _descriptionText.SetText(Resource.String.opticsTestDescriptionMight2D);
                     break;
 
                 default:
-                    BuildType = BuildTypeCode.IMAX;
+                    BuildType = BuildTypeCode.Standard2Colors;
                     _descriptionText.SetText(Resource.String.opticsTestDescription);
                     break;
             }

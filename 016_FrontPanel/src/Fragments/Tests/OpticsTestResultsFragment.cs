@@ -11,6 +11,11 @@ namespace FrontPanel.Fragments.Tests
 	{
 		private readonly IOpticsTestService _calibrationService = App.Container.Resolve<IOpticsTestService>();
 
+		protected override System.Func<System.Threading.Tasks.Task<WebServices.DTO.TestResultsDto>> DataFetchAction()
+		{
+			return _calibrationService.GetResults;
+		}
+
 		protected override int GetHeaderTextResource()
 		{
 			return Resource.String.QualityControlResultsText;

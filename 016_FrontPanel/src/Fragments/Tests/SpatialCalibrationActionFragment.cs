@@ -60,9 +60,9 @@ namespace FrontPanel.Fragments.Tests
 
 		private void SetBuildDependentItems()
 		{
-			// Single-vessel or whole-plate builds have no drawer choice, so the description widens
+			// Automation builds and the limited edition have no drawer choice, so the description widens
 			// into the space the radio buttons would use.
-			if (BuildType == BuildTypeCode.SingleVessel || Edition == IcEditionCode.WholePlate)
+			if (BuildType == BuildTypeCode.Automation || Edition == IcEditionCode.LimitedFeatures)
 			{
 				_descriptionText.LayoutParameters.Width = ViewGroup.LayoutParams.MatchParent;
 			}
@@ -76,16 +76,16 @@ namespace FrontPanel.Fragments.Tests
 		}
 
 		/// <summary>
-		/// Single vessel is checked before whole plate, so a build that is both gets the
+		/// Automation is checked before the limited edition, so a build that is both gets the
 		/// single-vessel text.
 		/// </summary>
 		private void SetDescriptionText()
 		{
-			if (BuildType == BuildTypeCode.SingleVessel)
+			if (BuildType == BuildTypeCode.Automation)
 			{
 				_descriptionText.SetText(Resource.String.CalibrationSingleVesselDescriptionText);
 			}
-			else if (Edition == IcEditionCode.WholePlate)
+			else if (Edition == IcEditionCode.LimitedFeatures)
 			{
 				_descriptionText.SetText(Resource.String.CalibrationWholePlateDescriptionText);
 			}
@@ -103,13 +103,13 @@ namespace FrontPanel.Fragments.Tests
 			// Front is the default. It is used for builds without drawers and when no radio button
 			// is checked.
 			var selectedTray = DrawerPositionCode.Front;
-			// Only six-plate and ten-plate builds read the radio buttons; any other build type
+			// Only the standard builds read the radio buttons; any other build type
 			// always sends Front.
-			if (BuildType == BuildTypeCode.SixPlateOrCustom || BuildType == BuildTypeCode.TenPlate)
+			if (BuildType == BuildTypeCode.Standard2Colors || BuildType == BuildTypeCode.Standard3Colors)
 			{
 				if (_frontRadioButton.Checked) selectedTray = DrawerPositionCode.Front;
-				else if (_middleRadioButton.Checked) selectedTray = DrawerPositionCode.Center;
-				else if (_backRadioButton.Checked) selectedTray = DrawerPositionCode.Back;
+				else if (_middleRadioButton.Checked) selectedTray = DrawerPositionCode.Middle;
+				else if (_backRadioButton.Checked) selectedTray = DrawerPositionCode.Rear;
 			}
 			// The checkbox value is read when the returned delegate runs.
 			return () => _testsService.RunTest(selectedTray, _confirmTestsCheckbox.Checked);

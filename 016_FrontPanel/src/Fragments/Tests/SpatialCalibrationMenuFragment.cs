@@ -45,10 +45,10 @@ namespace FrontPanel.Fragments.Tests
 				};
 			}
 
-			// Only a standard-edition six-plate or ten-plate build gets the front/middle/rear
+			// Only a full-features standard build gets the front/middle/rear
 			// menu. Every other build goes straight to the front results.
-			if ((config.BuildType != BuildTypeCode.SixPlateOrCustom && config.BuildType != BuildTypeCode.TenPlate) ||
-			    config.Edition != IcEditionCode.Standard)
+			if ((config.BuildType != BuildTypeCode.Standard2Colors && config.BuildType != BuildTypeCode.Standard3Colors) ||
+			    config.Edition != IcEditionCode.FullFeatures)
 			{
 				resultsMenuItem.ClickAction = () =>
 				{

@@ -13,6 +13,11 @@ namespace FrontPanel.Fragments.Tests
 	{
 		private readonly ISpatialCalibrationTestsService _calibrationService = App.Container.Resolve<ISpatialCalibrationTestsService>();
 
+		protected override System.Func<System.Threading.Tasks.Task<WebServices.DTO.TestResultsDto>> DataFetchAction()
+		{
+			return _calibrationService.GetFrontResults;
+		}
+
 		protected override int GetHeaderTextResource()
 		{
 			return GetHeaderText();
@@ -28,7 +33,7 @@ namespace FrontPanel.Fragments.Tests
 			// The same single-vessel or whole-plate test is used in
 			// SpatialCalibrationActionFragment and SpatialCalibrationMenuFragment; keep all three
 			// in step.
-			if (config.BuildType == BuildTypeCode.SingleVessel || config.Edition == IcEditionCode.WholePlate)
+			if (config.BuildType == BuildTypeCode.Automation || config.Edition == IcEditionCode.LimitedFeatures)
 			{
 				return Resource.String.SingleVesselResultsHeader;
 			}

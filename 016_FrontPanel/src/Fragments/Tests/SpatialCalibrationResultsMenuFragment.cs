@@ -4,8 +4,8 @@ using FrontPanel.ListItems;
 namespace FrontPanel.Fragments.Tests
 {
 	/// <summary>
-	/// Lets the user pick front, middle or rear results; reached only on standard-edition six-plate
-	/// or ten-plate builds.
+	/// Lets the user pick front, middle or rear results; reached only on full-features standard
+	/// builds.
 	/// </summary>
 	public class SpatialCalibrationResultsMenuFragment : BaseMenuFragment
 	{

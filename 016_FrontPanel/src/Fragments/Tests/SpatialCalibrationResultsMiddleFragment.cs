@@ -11,6 +11,11 @@ namespace FrontPanel.Fragments.Tests
 	{
 		private readonly ISpatialCalibrationTestsService _calibrationService = App.Container.Resolve<ISpatialCalibrationTestsService>();
 
+		protected override System.Func<System.Threading.Tasks.Task<WebServices.DTO.TestResultsDto>> DataFetchAction()
+		{
+			return _calibrationService.GetMiddleResults;
+		}
+
 		protected override int GetHeaderTextResource()
 		{
 			return Resource.String.CalibrationMiddleResultsHeaderText;

@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Autofac;
-using FrontPanel.Core;
+using Core;
 using FrontPanel.Fragments.BaseFragments;
 using WebServices.DTO;
 using WebServices.Interfaces;
@@ -59,6 +59,11 @@ namespace FrontPanel.Fragments.Tools
 		protected override int GetLayoutResourceId()
 		{
 			return Resource.Layout.InformationFooterWithScrollableContent;
+		}
+
+		private Func<Task<DetectFilterModuleDto>> DataFetchAction()
+		{
+			return _systemToolsService.DetectFilterModule;
 		}
 
 		private void ApplyData(DetectFilterModuleDto results)

@@ -31,6 +31,11 @@ namespace FrontPanel.Fragments.Tools
 	        return Resource.String.gantryLockName;
 		}
 
+        protected override Func<Task> RunAction()
+        {
+            return _toolsService.DisengageGantryLockPin;
+        }
+
         protected override async void ActionClickAction()
         {
             ShowCheckingStatusDialog();

@@ -1,6 +1,5 @@
 using System;
 using FrontPanel.Fragments.BaseFragments;
-using FrontPanel.Fragments.Todo;
 using FrontPanel.ListItems;
 
 namespace FrontPanel.Fragments.Tools

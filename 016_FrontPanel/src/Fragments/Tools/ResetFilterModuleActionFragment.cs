@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Autofac;
 using WebServices.Interfaces;
-using FrontPanel.Core;
+using Core;
 using FrontPanel.Fragments.BaseFragments;
 using FrontPanel.Dialogs;
 using WebServices.DTO;
@@ -47,6 +47,11 @@ namespace FrontPanel.Fragments.Tools
 	    protected override int ActionNameResource()
 	    {
 		    return Resource.String.cubeImplementActionName;
+	    }
+
+	    protected override Func<Task> RunAction()
+	    {
+		    return _toolsService.ResetFilterModule;
 	    }
 
 	    /// <summary>
@@ -111,7 +116,7 @@ namespace FrontPanel.Fragments.Tools
         }
 
         /// <summary>
-        /// The optics check runs only when the reset reported Complete; otherwise the failure
+        /// The optics check runs only when the reset reported Success; otherwise the failure
         /// dialog is already shown and the footer is re-enabled.
         /// </summary>
         private async Task SignalOpticsCheck(OpticsTestResults status)
@@ -140,7 +145,7 @@ namespace FrontPanel.Fragments.Tools
         /// </summary>
         private async Task<OpticsTestResults> RunActionSignalOpticsCheck()
         {
-            var resultsWhenSignalTestingFails = OpticsTestResults.Fail;
+            var resultsWhenSignalTestingFails = OpticsTestResults.Failed;
             if (!await _toolsService.SignalOpticsCheck())
             {
                 return resultsWhenSignalTestingFails;
@@ -157,8 +162,8 @@ namespace FrontPanel.Fragments.Tools
                 await Task.Delay(recheckDelayAmountSecs * 1000);
 
                 var status = await StatusService.GetStatusResultsOfOpticsTest();
-                // None means the test is still running; any other value ends the wait.
-                if (status != OpticsTestResults.None)
+                // Unknown means the test is still running; any other value ends the wait.
+                if (status != OpticsTestResults.Unknown)
                     return status;
 
                 attempt += recheckDelayAmountSecs;
@@ -170,7 +175,7 @@ namespace FrontPanel.Fragments.Tools
 
         private void ShowResultsFromSignalOpticsCheck(OpticsTestResults result)
         {
-            if (result == OpticsTestResults.Complete)
+            if (result == OpticsTestResults.Success)
             {
                 OnSuccessfulResetCubeAndScheduleAction();
                 return;
@@ -189,10 +194,10 @@ namespace FrontPanel.Fragments.Tools
         {
             if (!await ExecuteCubeIsDifferentCheck())
             {
-                return OpticsTestResults.CubeNotChanged;
+                return OpticsTestResults.CubeUnchanged;
             }
 
-            return await _toolsService.ResetFilterModule() ? OpticsTestResults.Complete : OpticsTestResults.Fail;
+            return await _toolsService.ResetFilterModule() ? OpticsTestResults.Success : OpticsTestResults.Failed;
         }
         
         /// <summary>
@@ -222,7 +227,7 @@ namespace FrontPanel.Fragments.Tools
 
         private bool ShowResultsOfFilterModuleReset(OpticsTestResults result)
         {
-            if (result == OpticsTestResults.Complete)
+            if (result == OpticsTestResults.Success)
             {
                 return true;
             }
@@ -239,7 +244,7 @@ namespace FrontPanel.Fragments.Tools
         }
 
         /// <summary>
-        /// None and Fail, along with any unlisted value, fall back to the generic failure text.
+        /// Unknown and Failed, along with any unlisted value, fall back to the generic failure text.
         /// </summary>
         private void ShowOpticsTestFailureDialog(OpticsTestResults result)
         {
@@ -248,7 +253,7 @@ namespace FrontPanel.Fragments.Tools
             
             switch (result)
             {
-                case OpticsTestResults.CubeNotChanged:
+                case OpticsTestResults.CubeUnchanged:
                     title = _messageBuilder.GetDetectedCubeHasNotChangedTitle();
                     message = _messageBuilder.GetDetectedCubeHasNotChangedMessage(_detectedCube);
 	                break;
@@ -258,13 +263,13 @@ namespace FrontPanel.Fragments.Tools
 					message = _messageBuilder.GetLamphouseMismatchMessage();
 	                break;
 
-                case OpticsTestResults.FailedCubeDetection:
+                case OpticsTestResults.ServerDetectionFailed:
 					title = _messageBuilder.GetFailedCubeDetectionTitle();
 					message = _messageBuilder.GetFailedCubeDetectionMessage();
 	                break;
 
-                case OpticsTestResults.None:
-                case OpticsTestResults.Fail:
+                case OpticsTestResults.Unknown:
+                case OpticsTestResults.Failed:
 	            default:
 					title = _messageBuilder.ResetScheduleAndCubeFailTitle();
 		            message = _messageBuilder.ResetScheduleAndCubeFailMessage();

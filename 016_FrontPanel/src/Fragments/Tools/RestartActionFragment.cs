@@ -5,7 +5,7 @@ using Android.Views;
 using WebServices.Interfaces;
 using Autofac;
 using Android.Widget;
-using FrontPanel.Core;
+using Core;
 
 namespace FrontPanel.Fragments.Tools
 {
@@ -35,6 +35,11 @@ namespace FrontPanel.Fragments.Tools
         protected override int GetPromptWordResourceId()
         {
             return Resource.String.restartPromptWord;
+        }
+
+        protected override Func<Task> RunAction()
+        {
+            return _toolsService.RestartController;
         }
     }
 }

@@ -26,5 +26,10 @@ namespace FrontPanel.Fragments.Tools
         {
             view.FindViewById<TextView>(Resource.Id.textView_activityDescription).SetText(Resource.String.warmupDescription);
         }
+
+        protected override Func<Task> RunAction()
+        {
+            return _toolsService.WarmupController;
+        }
     }
 }
