@@ -71,6 +71,7 @@ namespace Android.App
     internal sealed class HostContext : Context
     {
         private static Activity _resumed;
+        private static string _lastScreen;
         private readonly Resources _resources;
         private readonly PackageManager _packageManager;
 
@@ -78,6 +79,21 @@ namespace Android.App
         {
             _resources = new Resources(table);
             _packageManager = new PackageManager(table.ManifestPath);
+            Looper.Idle -= WriteScreen;
+            Looper.Idle += WriteScreen;
+        }
+
+        /// <summary>
+        /// With no screen, the shown activity's visible text is written to the log whenever it changes.
+        /// </summary>
+        private static void WriteScreen()
+        {
+            var screen = _resumed == null ? null : string.Join(" | ", View.VisibleTexts(_resumed.ContentView));
+            if (!string.IsNullOrEmpty(screen) && screen != _lastScreen)
+            {
+                Util.Log.Info("Screen", screen);
+            }
+            _lastScreen = screen;
         }
 
         public override Resources Resources => _resources;
@@ -144,6 +160,8 @@ namespace Android.App
         public bool IsDestroyed { get; private set; }
 
         internal bool IsResumed { get; private set; }
+
+        internal View ContentView => _content;
 
         internal void Attach(Context context)
         {
@@ -320,7 +338,7 @@ namespace Android.App
         public void Show()
         {
             IsShowing = true;
-            Util.Log.Info("Dialog", string.Join(" | ", VisibleTexts(ContentView)));
+            Util.Log.Info("Dialog", string.Join(" | ", View.VisibleTexts(ContentView)));
         }
 
         public void Dismiss()
@@ -339,28 +357,6 @@ namespace Android.App
         public void Cancel()
         {
             Dismiss();
-        }
-
-        private static IEnumerable<string> VisibleTexts(View view)
-        {
-            if (view == null || view.Visibility != ViewStates.Visible)
-            {
-                yield break;
-            }
-            if (view is TextView text && !string.IsNullOrEmpty(text.Text))
-            {
-                yield return text.Text;
-            }
-            if (view is ViewGroup group)
-            {
-                for (var i = 0; i < group.ChildCount; i++)
-                {
-                    foreach (var child in VisibleTexts(group.GetChildAt(i)))
-                    {
-                        yield return child;
-                    }
-                }
-            }
         }
     }
 

@@ -32,6 +32,11 @@ namespace Android.OS
 
         public static Looper MainLooper { get; private set; }
 
+        /// <summary>
+        /// Raised on the main thread each time its queue has run empty.
+        /// </summary>
+        internal static event Action Idle;
+
         public Thread Thread => _thread;
 
         public static void PrepareMainLooper()
@@ -52,6 +57,10 @@ namespace Android.OS
                 try
                 {
                     action();
+                    if (looper._queue.Count == 0)
+                    {
+                        Idle?.Invoke();
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -120,6 +120,31 @@ namespace Android.Views
         {
             return Id == id ? this : null;
         }
+
+        /// <summary>
+        /// The text of the visible text views in the tree, in order.
+        /// </summary>
+        internal static IEnumerable<string> VisibleTexts(View view)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                yield break;
+            }
+            if (view is Widget.TextView text && !string.IsNullOrEmpty(text.Text))
+            {
+                yield return text.Text;
+            }
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    foreach (var child in VisibleTexts(group.GetChildAt(i)))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
     }
 
     public class ViewGroup : View
