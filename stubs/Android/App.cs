@@ -157,8 +157,6 @@ namespace Android.App
 
         public LayoutInflater LayoutInflater { get; private set; }
 
-        public bool IsDestroyed { get; private set; }
-
         internal bool IsResumed { get; private set; }
 
         internal View ContentView => _content;
@@ -234,7 +232,6 @@ namespace Android.App
         internal void PerformDestroy()
         {
             OnDestroy();
-            IsDestroyed = true;
         }
     }
 
@@ -313,10 +310,7 @@ namespace Android.App
 
         public Dialog(Context context)
         {
-            Context = context;
         }
-
-        public Context Context { get; }
 
         public bool IsShowing { get; private set; }
 

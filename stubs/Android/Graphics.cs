@@ -13,14 +13,6 @@ namespace Android.Graphics
             _argb = argb;
         }
 
-        public byte A => (byte)(_argb >> 24);
-
-        public byte R => (byte)(_argb >> 16);
-
-        public byte G => (byte)(_argb >> 8);
-
-        public byte B => (byte)_argb;
-
         public int ToArgb()
         {
             return _argb;
@@ -43,11 +35,6 @@ namespace Android.Graphics
             }
             return new Color(unchecked((int)value));
         }
-
-        public override string ToString()
-        {
-            return "#" + _argb.ToString("X8");
-        }
     }
 
     public enum TypefaceStyle
@@ -68,7 +55,5 @@ namespace Android.Graphics
         }
 
         public TypefaceStyle Style { get; }
-
-        public bool IsBold => Style == TypefaceStyle.Bold;
     }
 }

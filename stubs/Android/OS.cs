@@ -28,7 +28,7 @@ namespace Android.OS
     public sealed class Looper : Java.Lang.Object
     {
         private readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
-        private Thread _thread;
+        private System.Threading.Thread _thread;
 
         public static Looper MainLooper { get; private set; }
 
@@ -36,8 +36,6 @@ namespace Android.OS
         /// Raised on the main thread each time its queue has run empty.
         /// </summary>
         internal static event Action Idle;
-
-        public Thread Thread => _thread;
 
         public static void PrepareMainLooper()
         {

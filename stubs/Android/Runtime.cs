@@ -37,19 +37,11 @@ namespace Java.Lang
 {
     public class Object : IDisposable
     {
-        public Object()
-        {
-        }
-
-        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer)
-        {
-        }
-
-        public bool IsDisposed { get; private set; }
-
+        /// <summary>
+        /// There is no Java peer here whose handle would be released.
+        /// </summary>
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 
@@ -99,14 +91,6 @@ namespace Java.Lang
         }
 
         public Stream ErrorStream => _process.StandardError.BaseStream;
-
-        public Stream InputStream => _process.StandardOutput.BaseStream;
-
-        public int WaitFor()
-        {
-            _process.WaitForExit();
-            return _process.ExitCode;
-        }
     }
 }
 

@@ -34,12 +34,10 @@ namespace Android.Views
             Action = action;
         }
 
+        /// <summary>
+        /// There is no touch screen here to deliver events.
+        /// </summary>
         public MotionEventActions Action { get; }
-
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
-        {
-            return new MotionEvent(action);
-        }
     }
 
     public class View : Java.Lang.Object
@@ -80,11 +78,6 @@ namespace Android.Views
         public void SetOnTouchListener(IOnTouchListener l)
         {
             _touchListener = l;
-        }
-
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            return Enabled && _touchListener != null && _touchListener.OnTouch(this, e);
         }
 
         public void SetBackgroundResource(int resid)

@@ -170,15 +170,6 @@ namespace Android.Widget
         {
         }
 
-        public int CheckedRadioButtonId
-        {
-            get
-            {
-                var button = Enumerable.Range(0, ChildCount).Select(GetChildAt).OfType<RadioButton>().FirstOrDefault(b => b.Checked);
-                return button?.Id ?? NoId;
-            }
-        }
-
         internal void OnChildChecked(RadioButton checkedButton)
         {
             foreach (var button in Enumerable.Range(0, ChildCount).Select(GetChildAt).OfType<RadioButton>().Where(b => b != checkedButton))
