@@ -1,12 +1,9 @@
 using System;
 using System.Reflection;
-using Solletra.IncuCyte.DataFiles.Jobs;
-using Solletra.IncuCyte.DeviceApplication;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
-using Solletra.IncuCyte.Services.Utilities;
 
 namespace Solletra.IncuCyte.Server
 {

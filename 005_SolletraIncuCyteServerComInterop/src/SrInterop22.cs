@@ -6,7 +6,6 @@ using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
-using Solletra.IncuCyte.Models.Data.LinqToSql.Main;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Optics;

@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte;
 using Solletra.IncuCyte.Server;
 using Solletra.IncuCyte.Models.Domain.Licenses;
-using Solletra.OSes.Windows.DriveSetManagers;
 
 namespace Solletra.IncuCyte.Web
 {

@@ -31,7 +31,6 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Locals.Databases;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound;
 using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
 using Solletra.IncuCyte.Server;

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.FLR;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
 using System;
 

@@ -5,7 +5,6 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
-using b;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using VelveVo;
 using SolletraLib.ATP;

@@ -1,9 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.FLR;
 using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
-using Solletra.IncuCyte.Models.Domain.Analysis.Runtimes.Ssa;
-using Solletra.IncuCyte.Models.Domain.Camera.Info;
 using Solletra.IncuCyte.Models;
 
 namespace ElviRix

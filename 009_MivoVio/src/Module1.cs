@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Security;
 using Solletra.Drawing;
-using MivoVio.Processing;
 using SolletraLib.Imaging;
 using SolletraLib.SubPopAnalysis;
 using NativeLayouts;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Solletra.IncuCyte.Models.Experiments;
 using Solletra.OSes;
 
 namespace Solletra.IncuCyte

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Solletra.Extensions;
 using Solletra.SystemNamespaceExtensions;
 
 namespace Solletra.IncuCyte {

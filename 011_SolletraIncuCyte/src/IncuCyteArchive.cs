@@ -11,15 +11,12 @@ using Solletra.IncuCyte.Models.Domain.Archiving;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Domain.Valis;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Settings;
 using Solletra.IncuCyte.Stores.Archives;
 using Solletra.IncuCyte.WebServices;
 using Solletra.OSes;
 using Solletra.Reflections;
 using Solletra.Text;
-using Solletra.Win32.WinDevices;
 using IcCppLib;
 using SearchOption = System.IO.SearchOption;
 

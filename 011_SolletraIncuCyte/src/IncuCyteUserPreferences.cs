@@ -10,9 +10,7 @@ using Solletra.Statistics;
 using Models;
 using Solletra.Drawing;
 using System.Drawing;
-using Solletra.Interop;
 using IncuCyte.Models.Domain.Data;
-using Solletra.Os;
 /// <summary>
 /// A thin typed wrapper over the static StaticUserPreferences store. Each property maps to one
 /// string key with a built-in default, and defaults are not written until a value is set. A handful

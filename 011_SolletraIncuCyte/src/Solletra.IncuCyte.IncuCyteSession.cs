@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Apis.Implementations;
 using Solletra.IncuCyte.Stores;
-using Solletra.Win32.DateTimeManagement;
 using System;
 using System.Collections.Generic;
 using System.IO;

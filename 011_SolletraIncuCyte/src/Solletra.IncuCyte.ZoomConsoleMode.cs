@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Solletra.OSes.Windows;
 using Solletra.Reflections;
-using Solletra.Threading;
 
 namespace Solletra.IncuCyte
 {

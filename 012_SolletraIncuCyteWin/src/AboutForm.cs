@@ -18,7 +18,6 @@ using Solletra.IncuCyte.Win.Forms;
 using Solletra.OSes;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.Win.Externals;
 
 namespace Solletra.IncuCyte.Win
 {

@@ -26,7 +26,6 @@ using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
 using Solletra.Eventing.EventArguments;
-using Solletra.IncuCyte.Client.DeviceServices;
 
 #pragma warning disable 1591
 

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Notification;
 using Solletra.Messaging;
 
 namespace Solletra.IncuCyte.Win

@@ -3,10 +3,6 @@ using Solletra.Messaging;
 using Solletra.IncuCyte.Analysis;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.Imaging.AnalysisAlgorithms;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcAlgs.Score;
-using Solletra.Imaging.AnalysisAlgorithms.Mfl;
-using Solletra.IncuCyte.Analysis.Processing;
 
 namespace Solletra.IncuCyte.Win
    {

@@ -2,23 +2,13 @@ using System;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using Solletra.Data;
-using Solletra.Data.EF;
-using Solletra.DisposableExtensions;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Auth;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.PopNorm;
-using Solletra.IncuCyte.Settings;
-using Solletra.IncuCyte.Win.Controls.Graphs;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts;
-using Solletra.IncuCyte.Win.Jobs.Reporting;
-using Solletra.IncuCyte.Win.Reports;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
-using Solletra.Settings.Win;
 
 namespace Solletra.IncuCyte.Win {
     /// <summary>

@@ -7,12 +7,10 @@ using DevExpress.Skins;
 using DevExpress.UserSkins;
 using DevExpress.LookAndFeel;
 
-using Solletra.CodeContracts;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
 using Solletra.IncuCyte.Win.VesselViewing;
 using Solletra.IncuCyte.Client.Mvvm.Services.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModel;
 
 namespace Solletra.IncuCyte.Win
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Solletra.Win.TreeViews;
 using System.Drawing;
 
 namespace Solletra.IncuCyte.Win {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
-using Solletra.Win.Drawing.Colors;
 
 namespace Solletra.IncuCyte.Win
 {

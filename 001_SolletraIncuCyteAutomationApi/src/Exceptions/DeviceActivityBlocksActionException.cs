@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 
-using Solletra.Instruments.NC1000.Client.Contracts;
 
 namespace Solletra.IncuCyte.AutomationApi.Exceptions
 {

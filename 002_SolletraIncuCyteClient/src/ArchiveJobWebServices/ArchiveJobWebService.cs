@@ -6,14 +6,9 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     using System.ComponentModel;
     using System.Web.Services.Protocols;
     using System.Xml.Schema;
-    using Solletra.IncuCyte.Models.Domain.Working;
-    using Solletra.IncuCyte.Models.Domain.Version;
     using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
     using Solletra.IncuCyte.Models.Domain.Users;
-    using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Tasks;
     using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting;
-    using Solletra.IncuCyte.Models.Domain.Archiving.Estimate;
-    using Solletra.IncuCyte.Models.Domain.Dirs;
 
     [System.SerializableAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]

@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Server.DAL;
 using Solletra.IncuCyte.Server.DomainModel;
 using System.Transactions;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Equipment;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
 
 namespace Solletra.IncuCyte.Server.BLL

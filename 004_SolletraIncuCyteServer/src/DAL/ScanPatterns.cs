@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Server.DomainModel;
-using Solletra.IncuCyte.Server.Business_Logic;
 
 
 namespace Solletra.IncuCyte.Server.DAL

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.Common;
 using Solletra.IncuCyte.Server.DomainModel;
 using System.Drawing;
-using Solletra.Linq;
 
 namespace Solletra.IncuCyte.Server.DAL
 {

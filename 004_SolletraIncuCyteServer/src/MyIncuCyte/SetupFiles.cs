@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.IO;
-using Solletra.IO.SnIO;
 using IO = Solletra.IncuCyte.Server.MyIncuCyte.IO;
 
 namespace Solletra.IncuCyte.Server.MyIncuCyte

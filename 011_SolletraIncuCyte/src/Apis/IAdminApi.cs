@@ -1,18 +1,8 @@
-using Solletra.IncuCyte.Models.Domain.AdminBackend;
-using Solletra.IncuCyte.Models.Domain.Diagnostics.ApiOperationTraps;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Domain.UserSessions;
-using Solletra.IncuCyte.Models.Devices.CartExchanges;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.SavedVesselTypes;
-using Solletra.IncuCyte.Models.Domain.Vessels.TemplateVesselTypes;
-using Solletra.IncuCyte.Models.Devices.Vesselware;
-using Solletra.IncuCyte.Models.Domain.SingleImageAcquisitions;
-using Solletra.IncuCyte.Models.IncucyteInternals.Diagnostics;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.TransferLookUps;
 
 namespace Solletra.IncuCyte.Apis
 {

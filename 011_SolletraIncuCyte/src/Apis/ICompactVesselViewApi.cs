@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.CompactViewPlateMaps;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Analysis.SingleVesselNeighborhoods;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating;
 using Solletra.IncuCyte.Models.Devices;
@@ -11,7 +10,6 @@ using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Data.Commands;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 

@@ -1,16 +1,12 @@
 using System.Collections.Generic;
-using Solletra.Debugging;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.Wares;
-using Solletra.IncuCyte.Models.Domain.Scans.Choosing;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Stores;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Schedules;
-using Solletra.IncuCyte.Models.Domain.Schedules.CachedAchy;
 
 namespace Solletra.IncuCyte.Apis
 {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Solletra.Diagnostics;
-using Solletra.Diagnostics.Progress;
-using Solletra.IncuCyte.Models.Data.Commands;
-using Solletra.IncuCyte.Models.Domain.Scans.Choosing;
 using System;
 
 namespace Solletra.IncuCyte.Apis

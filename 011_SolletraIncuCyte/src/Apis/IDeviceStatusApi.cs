@@ -1,7 +1,5 @@
 using System.Threading.Tasks;
-using Solletra.IncuCyte.Models.Data.Commands;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Devices.Diagnostics;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Devices.Models;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Configuration;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Imaging;
 using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;

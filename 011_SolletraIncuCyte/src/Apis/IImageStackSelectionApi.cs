@@ -4,10 +4,8 @@ using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.Addition;
 using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Devices.Gui.Charts.Fitting;
 
 namespace Solletra.IncuCyte.Apis
 {

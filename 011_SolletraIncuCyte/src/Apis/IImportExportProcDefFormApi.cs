@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.Addition;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.Capability;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Apis

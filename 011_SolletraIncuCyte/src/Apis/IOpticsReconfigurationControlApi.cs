@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devices.Media;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.IncucyteInternals.Diagnostics;
 
 namespace Solletra.IncuCyte.Apis
 {

@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Devices.Gui.Charts.Fitting;
 using Solletra.IncuCyte.Models.Domain.Images;
 
 namespace Solletra.IncuCyte.Apis

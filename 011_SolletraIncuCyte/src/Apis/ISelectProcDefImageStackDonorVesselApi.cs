@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Devices.Models;
 
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 
 namespace Solletra.IncuCyte.Apis

@@ -1,7 +1,5 @@
 using System;
-using Solletra.IncuCyte.Models.Domain.Logging;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.Win32.DateTimeManagement;
 using Solletra.IncuCyte.Models.Devices;
 
 namespace Solletra.IncuCyte.Apis

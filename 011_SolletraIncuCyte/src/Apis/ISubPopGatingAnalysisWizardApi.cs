@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.Addition;
 using System.Threading.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos;
 

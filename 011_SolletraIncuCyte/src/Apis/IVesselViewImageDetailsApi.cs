@@ -2,7 +2,6 @@ namespace Solletra.IncuCyte.Apis {
   using System.Collections.Generic;
 
   using Solletra.IncuCyte.Models.Domain.Images;
-  using Solletra.IncuCyte.Models.Domain.Images.DeepView.Movie;
   using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
   using Solletra.IncuCyte.Models.Domain.Jobs;
   using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;

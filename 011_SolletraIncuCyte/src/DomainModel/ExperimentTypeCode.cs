@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.DomainModel;
-using Solletra.IncuCyte.Models.Data.EntityFramework.Images;
 
 namespace Solletra.IncuCyte.DomainModel
 {

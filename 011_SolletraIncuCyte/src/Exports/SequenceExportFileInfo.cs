@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 
-using Solletra.IncuCyte.Models.Domain.Images.IO;
-using Solletra.IncuCyte.Models.Domain.Images.Exports.SolletraFormat;
 
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;

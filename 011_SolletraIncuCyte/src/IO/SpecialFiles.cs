@@ -2,8 +2,6 @@ using System.IO;
 using Solletra;
 using Solletra.IO;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.Device;
-using Solletra.IncuCyte.Models.Board;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;

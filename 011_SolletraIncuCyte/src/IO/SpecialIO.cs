@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Currentifiables;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
-using Solletra.IncuCyte.Models.Domain.Vessels.Synthetics;
 namespace Solletra.IncuCyte.IO
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Solletra.Diagnostics;
-using Solletra.Gears;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 
 using Solletra.IncuCyte.Models.Devices.Editions;

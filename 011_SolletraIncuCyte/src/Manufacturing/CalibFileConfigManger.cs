@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Data.SqlServers;
 using Solletra.SystemNamespaceExtensions;
-using Solletra.Utility;
 using System;
 using System.IO;
 

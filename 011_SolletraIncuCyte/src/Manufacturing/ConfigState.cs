@@ -1,9 +1,7 @@
-using Solletra.Resources;
 using Solletra.Xml.Linq;
 using System;
 using System.Xml;
 using System.Xml.Linq;
-using Solletra.Utility;
 
 namespace Solletra.IncuCyte.Manufacturing
 {

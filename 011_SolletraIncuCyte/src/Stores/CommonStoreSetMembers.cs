@@ -13,7 +13,6 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.SchemaBase;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,6 +1,3 @@
-using Solletra.IncuCyte.Models.Data.DTO.Model;
-using Solletra.IncuCyte.Models.Data.DTO;
-using Solletra.IncuCyte.Models.Device;
 namespace Solletra.IncuCyte.Texts
 {
     public class MessageFormatter {

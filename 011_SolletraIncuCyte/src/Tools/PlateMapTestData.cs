@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-using Solletra.IncuCyte.Models.Dao;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Files;
 using Solletra.IncuCyte.Stores;
 
 namespace Solletra.IncuCyte.Tools

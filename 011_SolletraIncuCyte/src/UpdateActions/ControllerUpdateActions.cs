@@ -9,25 +9,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using Solletra.IncuCyte.Data.SqlServers;
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.Models.Data.File;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Devices.AutoLiCORs;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
-using Solletra.IncuCyte.Models.Devices.Updates.SoftwareUpdates;
-using Solletra.IncuCyte.Models.RDs.CommunicationSettings.Simple;
-using Solletra.IncuCyte.Models.RDs.FluorescenceSettings;
-using Solletra.IncuCyte.Models.RDs.Tasks.Generic;
-using Solletra.IncuCyte.Models.RDs.Texts;
-using Solletra.IncuCyte.Models.RDs.Vessels;
-using Solletra.IncuCyte.Models.Server.AssayPluginDefinitions;
-using Solletra.IncuCyte.Models.Server.AssayPlugins;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Locals.DBOs;
 using Solletra.IncuCyte.Services.AppWindowsServices;
-using Solletra.IncuCyte.UI;
-using Solletra.Test.TestInterface;
 using Solletra.Text;
 
 

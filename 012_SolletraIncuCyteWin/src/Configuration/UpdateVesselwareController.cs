@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Solletra.Win.Forms;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using Solletra.IncuCyte.Apis;
 using Ionic.Utils.Zip;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Models.Domain.FluorescenceData;
 using Solletra.IncuCyte.Win.Controls.Grids;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -9,16 +8,11 @@ using DevExpress.XtraGrid.Blending;
 using System.ComponentModel;
 using DevExpress.XtraPrinting;
 using DevExpress.Utils;
-using Solletra.IncuCyte.Win.Protocols;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Columns;
-using Solletra.IncuCyte.Win.Services;
-using Solletra.IncuCyte.Models.Domain.PlateData;
 using DevExpress.XtraEditors.Controls;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Win.Publication;
 using SnBitmaps = Solletra.Win.Controls.Bitmaps.Bitmaps;
-using Solletra.IncuCyte.Models.Domain.ExperimentData;
 using System.Windows.Media;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Controls;
@@ -26,8 +20,6 @@ using Field = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Fi
 using Op = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Op;
 using DevExpress.XtraEditors.Menu;
 using DevExpress.XtraLayout;
-using Solletra.IncuCyte.Client.Models.Meta;
-using Solletra.IncuCyte.Client.Utils;
 using Solletra.IncuCyte.Win.Controls.Main;
 
 namespace Solletra.IncuCyte.Win.Controls

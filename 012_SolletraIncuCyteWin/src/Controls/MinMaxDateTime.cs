@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraEditors;
-using Solletra.IncuCyte.Win.Common;
 
 namespace Solletra.IncuCyte.Win.Controls
 {

@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Solletra.Win;
-using Solletra.IncuCyte.Models.Domain.Plates;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System;
 using System.Collections.Generic;

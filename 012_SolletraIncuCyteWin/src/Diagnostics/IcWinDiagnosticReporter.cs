@@ -1,9 +1,7 @@
 using System.Text;
-using Solletra.SolletraConstants;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
-using Solletra.UXWin.Diagnostics.WinApp;
 using Solletra.Win.WinOSs;
 
 namespace Solletra.IncuCyte.Win.Diagnostics

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Drawing.DeepView;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Exports.DeepViews;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Solletra.IncuCyte.Models.Domain.Analysis.Reporting;
 using Solletra.IncuCyte.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Exports

@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Drawing;
 using Solletra.IncuCyte.Exports;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.IncuCyte.Misc;
 
 namespace Solletra.IncuCyte.Win.Exports
 {

@@ -1,8 +1,5 @@
-using Solletra.IncuCyte.Defines;
-using Solletra.IncuCyte.Misc;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Settings;
 using Solletra.IncuCyte.Exports;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Exports.Sequences;

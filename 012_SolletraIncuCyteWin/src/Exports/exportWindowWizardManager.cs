@@ -1,6 +1,5 @@
 using Solletra;
 using Solletra.Win.Forms;
-using Solletra.IncuCyte.Defines;
 using Solletra.IncuCyte.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using System;

@@ -1,8 +1,5 @@
-using Solletra.Collections.Generic.Extensions;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Models.Domain.Build.EdAnalysis;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.MainViews.Admin.Build.EdAnalysis;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 

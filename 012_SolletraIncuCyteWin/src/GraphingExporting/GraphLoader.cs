@@ -1,9 +1,6 @@
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Services.Caching;
-using Solletra.IncuCyte.Client.Services.Files;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Win.Extensions;
 using System.Windows.Forms;
 
 namespace Solletra.IncuCyte.Win.GraphingExporting

@@ -16,7 +16,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Win.Imaging.ImageMarking;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Messaging;
-using Solletra.Winforms;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win;
 using DevExpress.Utils;

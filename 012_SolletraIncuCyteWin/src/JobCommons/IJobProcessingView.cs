@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
-using Solletra.IncuCyte.Controllers;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Users.Acl;
-using Solletra.IncuCyte.Win.WindowPositions;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.JobCommons

@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.Validation;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
 using Solletra.IncuCyte.Models.Domain.JobCommons;
-using Solletra.IncuCyte.Threading;
 using System.Diagnostics;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using System.Linq;
 
-using Solletra.IncuCyte.Client.Domain.Adorners;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Domain.JobCommons;
 

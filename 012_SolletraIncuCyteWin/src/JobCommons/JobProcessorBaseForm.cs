@@ -8,7 +8,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Domain.Adorners;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Win.Forms;

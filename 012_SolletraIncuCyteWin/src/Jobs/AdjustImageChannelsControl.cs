@@ -34,7 +34,6 @@ namespace Solletra.IncuCyte.Win.Jobs
 	using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 	using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
 	using Solletra.IncuCyte.Win.Vessels;
-	using Solletra.IncuCyte.Win.AnalysisForm.ChartDisplay.Gauging;
 	using ProgressChangedEventHandler = Solletra.Win.Controls.ProgressChangedEventHandler;
 	using ProgressChangedEventArgs = Solletra.Win.Controls.ProgressChangedEventArgs;
 

@@ -30,7 +30,6 @@ namespace Solletra.IncuCyte.Win.Jobs
 
     using Services;
 
-    using UserControls;
 
     using Client.Mvvm.ViewModels.Common;
 

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Win.Imaging.ImageCollections;
-using Solletra.IncuCyte.Win.Image.AdjustmentControl;
 
 #endregion
 

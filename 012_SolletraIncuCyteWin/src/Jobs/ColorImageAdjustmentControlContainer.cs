@@ -13,17 +13,11 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraTab;
 using Solletra.Diagnostics;
 using Solletra.FlowControl;
-using Solletra.IncuCyte.Application;
-using Solletra.IncuCyte.Client.Services.Translatables;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Win.Dialog;
 using Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates;
-using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Image;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
-using Solletra.Threading.Parallel;
 using Solletra.Win.Controls;
-using Solletra.Win.Dialog;
 using Solletra.Win.Forms;
 
 namespace Solletra.IncuCyte.Win.Jobs

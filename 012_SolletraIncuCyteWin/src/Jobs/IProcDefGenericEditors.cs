@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Users.Acl;
 using Solletra.IncuCyte.Win.Controls;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;

@@ -3,31 +3,19 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using Solletra.Shapes;
-using Solletra.Utility;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
-using Solletra.Win.Forms.Base;
 using Solletra.Win.PictureShowing;
 using Solletra.Win.PictureShowing.Interfaces;
-using Solletra.IncuCyte.Win.Util;
-using Solletra.Imaging.Payloads.Collections;
-using Solletra.Shapes.Collection.UniqueId;
-using Solletra.Win.Forms.Collections.Provider;
-using Solletra.IncuCyte.Models.CustomDataTypes;
-using Solletra.Forms.Messaging.Implementations;
-using Solletra.Exceptions.Applications.LongRunning;
 
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Images.ScanProfiles;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Win.Imaging.ImageCollections;
-using Solletra.IncuCyte.Win.Imaging.AdvancedDisplayConfig;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing;
 

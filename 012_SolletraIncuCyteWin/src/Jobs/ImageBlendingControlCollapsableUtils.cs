@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
-using Solletra.Win.Layout;
 using Solletra.IncuCyte.Win.Imaging;
 using Solletra.IncuCyte.Win.Vessels;
 

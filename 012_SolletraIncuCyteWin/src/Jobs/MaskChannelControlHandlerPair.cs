@@ -1,6 +1,5 @@
 #region DATA
 
-using Solletra.IncuCyte.Win.Image.AdjustmentControl;
 
 #endregion
 

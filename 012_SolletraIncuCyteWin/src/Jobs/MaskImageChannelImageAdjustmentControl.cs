@@ -1,12 +1,8 @@
-using Solletra.IncuCyte.Models.Common.Images;
-using Solletra.IncuCyte.Models.Common.Presets;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Services.Services.Authorisation;
-using Solletra.IncuCyte.Win.Vessels.Handlers;
 using Solletra.Win.Forms;
 using System;
 using System.Drawing;
@@ -16,7 +12,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
-using Solletra.IncuCyte.Models.Common.Images.KeyStructures;
 
 namespace Solletra.IncuCyte.Win.Jobs
 {

@@ -1,12 +1,7 @@
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using Solletra.Datasets;
-using Solletra.DevExpress;
-using Solletra.SolletraLINQ;
-using Solletra.IncuCyte.Analysis.Scripting.Machinize;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Graphing;

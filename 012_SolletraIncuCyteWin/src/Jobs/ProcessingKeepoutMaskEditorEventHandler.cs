@@ -1,8 +1,6 @@
 using System;
 using Solletra.Eventing.EventArguments;
 using Solletra.FlowControl;
-using Solletra.Win.DevExpresses.Extensions;
-using Solletra.Win.DevExpresses.SlackNotifiers.RangeTrackBarSlackNotifiers;
 using Solletra.Win.DevExpresses.SlackNotifiers;
 using Solletra.IncuCyte.Win.Imaging.Blending.ChannelEditors;
 

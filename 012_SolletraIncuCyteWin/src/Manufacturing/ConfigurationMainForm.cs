@@ -16,7 +16,6 @@ using Solletra.IncuCyte.Repositories;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.Win;
 using Solletra.Win.Forms;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;

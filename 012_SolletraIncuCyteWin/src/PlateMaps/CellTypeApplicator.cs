@@ -11,16 +11,10 @@ using Solletra.IncuCyte.Win.Forms;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraEditors.Repository;
-using Solletra.IncuCyte.Win.Resources;
-using Solletra.IncuCyte.Models.Domain.Samples;
-using Solletra.IncuCyte.Win.Identifiers;
-using Solletra.IncuCyte.Win.Commands;
 using Solletra.IncuCyte.Client;
 using Newtonsoft.Json.Linq;
 using Solletra.Win;
-using Solletra.IncuCyte.Win.Utilities;
 using Newtonsoft.Json;
-using Solletra.IncuCyte.Client.Arguments;
 
 
 namespace Solletra.IncuCyte.Win.PlateMaps

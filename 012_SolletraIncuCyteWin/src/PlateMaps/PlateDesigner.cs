@@ -9,7 +9,6 @@ using DevExpress.Mvvm;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.OSes.Windows;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Forms;

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Data;
-using Solletra.IncuCyte.Models.Domain.Plates;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Win.Labware.Drawing;
-using Solletra.IncuCyte.Win.PlateMaps.ContextMenus;
 
 namespace Solletra.IncuCyte.Win.PlateMaps
 {

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
-using Solletra.IncuCyte.Client.OSes.Windows;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Win.PlateMaps.StandAlone;
 using Solletra.Win;
-using Solletra.Win.UI;
 
 namespace Solletra.IncuCyte.Win.PlateMaps
 {

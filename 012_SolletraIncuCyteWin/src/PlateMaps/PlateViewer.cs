@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Client.Models.PlateMaps ;
 using Solletra.IncuCyte.Models.Domain.PlateMaps ;
-using Solletra.IncuCyte.Client.OSes.Windows;
 using Solletra.IncuCyte.Win.Forms;
 
 namespace Solletra.IncuCyte.Win.PlateMaps

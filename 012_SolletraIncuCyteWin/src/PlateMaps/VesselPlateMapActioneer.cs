@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
 

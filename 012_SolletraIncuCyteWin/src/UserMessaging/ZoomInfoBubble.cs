@@ -2,13 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Solletra;
-using Solletra.Imaging;
-using Solletra.Imaging.AnalysisAlgorithms;
 using Solletra.IncuCyte;
-using Solletra.IncuCyte.Analysis.Processing;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcAlgs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcAlgs.Score;
-using Solletra.IncuCyte.Win.GroupingOptions;
 using Solletra.Messaging;
 using DevExpress.XtraEditors.Controls;
 

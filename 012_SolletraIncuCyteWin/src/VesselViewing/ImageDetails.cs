@@ -1,31 +1,15 @@
-using Solletra.Messages;
 using System.ComponentModel;
-using Solletra.IncuCyte.Win.Common.WindowsUI;
-using Solletra.IncuCyte.Win.Common;
 using Solletra.IncuCyte.Win.Controls;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Win.VesselViewing.Analysis;
-using Solletra.IncuCyte.Win.ContainerFamilies;
-using Solletra.IncuCyte.Common;
 using Solletra.IncuCyte.Win.Jobs;
-using Solletra.IncuCyte.Win.VesselViewing.hud;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.ContainerFamilies;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.Logging;
-using Solletra.IncuCyte.Win.Scans.Import;
-using Solletra.Windows.Forms;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.VesselViewing.BlenderControls;
-using Solletra.IncuCyte.Models.Domain.Vessels.Containers.Families;
-using Solletra.IncuCyte.Models.Domain.Scans.Datasets;
-using Solletra.Windows.Forms.Extensions;
-using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.hud.ControlsLayout;
-using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.Transformers;
-using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.hud.InformationProvider;
 
 namespace Solletra.IncuCyte.Win.VesselViewing
 {

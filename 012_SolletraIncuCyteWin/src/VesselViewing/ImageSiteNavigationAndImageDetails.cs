@@ -1,6 +1,3 @@
-using Solletra.IncuCyte.Win.Common.WindowsUI;
-using Solletra.IncuCyte.Win.Controllers;
-using Solletra.IncuCyte.Win.VesselViewing.hud;
 using System.ComponentModel;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Controls;

@@ -1,16 +1,11 @@
-using Solletra.IncuCyte.Win.BackgroundTasks;
-using Solletra.IncuCyte.Win.Common.WindowsUI;
-using Solletra.IncuCyte.Win.VesselViewing.hud;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.Win.Controls.Icons;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IncuCyte.Win.Drawing;
 using DevExpress.XtraEditors;
-using Solletra.IncuCyte.Win.Drawing.MouseTools;
 
 namespace Solletra.IncuCyte.Win.VesselViewing
 {

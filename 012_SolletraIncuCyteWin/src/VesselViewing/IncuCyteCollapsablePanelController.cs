@@ -1,7 +1,6 @@
 using Solletra.Win.Controls;
 using System;
 using DevExpress.XtraEditors;
-using Solletra.IncuCyte.Models.Domain.Vessels.Containers.Families;
 
 namespace Solletra.IncuCyte.Win.VesselViewing
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Documentation;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Win.DragDrop;

@@ -2,13 +2,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Models.Domain.Documentation;
-using Solletra.IncuCyte.Win.Common.WindowsUI;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IncuCyte.Win.Experiments;
 using Solletra.IncuCyte.Win.Vessels;
-using Solletra.IncuCyte.Win.VesselViewing.Analysis;
 using Solletra.IncuCyte.Win.Analysis;
 
 namespace Solletra.IncuCyte.Win.VesselViewing

@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win.Controls;
-using Solletra.Win.Util;
 using System.ComponentModel;
 
 #endregion

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devices.Scanners;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Controls;

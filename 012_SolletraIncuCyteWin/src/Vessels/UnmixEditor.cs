@@ -14,7 +14,6 @@ using Solletra.FlowControl;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Messaging;
 using Solletra.Win.Forms;
-using Solletra.Win.UserControls;
 using CoreResources = Solletra.IncuCyte.Win.Properties.Resources;
 using Solletra.Win.Forms.Collections;
 

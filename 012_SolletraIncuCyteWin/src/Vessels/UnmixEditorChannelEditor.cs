@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.FlowControl;
 using Solletra.Win.Forms.Collections;
-using Solletra.Win.Forms.Controls;
 using Solletra.Win.Controls;
 using DevExpress.Utils;
 using Solletra.Win.Forms;

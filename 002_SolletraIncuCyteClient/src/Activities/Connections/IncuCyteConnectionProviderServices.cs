@@ -4,7 +4,6 @@ using System.Net;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Activities.Connections;
-using Solletra.Net.NetworkInformation;
 
 namespace Solletra.IncuCyte.Client.Activities.Connections
 {

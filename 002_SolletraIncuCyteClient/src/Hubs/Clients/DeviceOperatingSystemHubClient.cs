@@ -1,8 +1,6 @@
 using Microsoft.AspNet.SignalR.Client;
 using Solletra.IncuCyte.Hubs.Clients;
-using Solletra.Win32.DateTimeManagement;
 using Solletra.IncuCyte.Models.Services;
-using Solletra.IncuCyte.Hubs.Contexts;
 
 namespace Solletra.IncuCyte.Client.Hubs.Clients
 {

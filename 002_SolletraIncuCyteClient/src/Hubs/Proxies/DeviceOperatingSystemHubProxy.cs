@@ -2,7 +2,6 @@ using System;
 
 using Microsoft.AspNet.SignalR.Client;
 
-using Solletra.Win32.DateTimeManagement;
 
 using Solletra.IncuCyte.Hubs;
 using Solletra.IncuCyte.Models.Services;

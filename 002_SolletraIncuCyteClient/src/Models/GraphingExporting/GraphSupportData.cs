@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Linq;
 using Solletra.IncuCyte.Client.Models.GraphingSave;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Client.Models.Graphing;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Tissues;
 using Solletra.IncuCyte.Models.Domain.Users;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting

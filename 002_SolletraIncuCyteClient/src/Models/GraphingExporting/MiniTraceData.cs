@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Data.Management;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

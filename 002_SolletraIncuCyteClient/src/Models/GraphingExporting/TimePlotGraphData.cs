@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using Solletra;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.Scanning;
 using Solletra.IncuCyte.Client.Models.GraphingSave;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Solletra.IncuCyte;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
-using Solletra.IncuCyte.Models.Domain.Preferences;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {

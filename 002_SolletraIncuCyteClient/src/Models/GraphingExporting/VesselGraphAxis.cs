@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Domain.Preferences;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
-using Solletra.IncuCyte.Models.Domain.Preferences;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
-using Solletra.IncuCyte.Models.Domain.Preferences;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Preferences;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {

@@ -1,4 +1,3 @@
-using Solletra.Graphing;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Users;

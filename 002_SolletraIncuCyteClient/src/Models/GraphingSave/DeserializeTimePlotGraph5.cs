@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Client.Extensions.Xml;
-using Solletra.IncuCyte.Client.GraphSupport;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Newtonsoft.Json;

@@ -1,13 +1,7 @@
 using System;
-using Solletra.IncuCyte.Client.Models.Spec;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Plates;
-using Solletra.IncuCyte.Models.Domain.Adjustments;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Devices;
-using Solletra.IncuCyte.Models.Domain.Plates;
-using Solletra.IncuCyte.Models.Domain.Timing;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.Mvvm.Services;

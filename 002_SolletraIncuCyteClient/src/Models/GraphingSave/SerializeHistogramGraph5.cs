@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
-using Solletra.IncuCyte.Client.Models.ScanResults;
 using Solletra.Statistics;
 using System;
 using System.Xml.Linq;

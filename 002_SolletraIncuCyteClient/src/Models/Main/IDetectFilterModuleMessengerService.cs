@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.Models.Devices;
 
 namespace Solletra.IncuCyte.Client.Models.Main
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Models.Domain.Users;

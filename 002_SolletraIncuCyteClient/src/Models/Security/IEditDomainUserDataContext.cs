@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using System.Collections.Generic;
 
 namespace Solletra.IncuCyte.Client.Models.Security

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
-using Solletra.IncuCyte.Client.Mvvm.Services.UserInterface;
 using Solletra.Log;
 
 namespace Solletra.IncuCyte.Client.Models.Security

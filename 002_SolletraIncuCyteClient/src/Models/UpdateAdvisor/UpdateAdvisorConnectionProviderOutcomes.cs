@@ -1,6 +1,5 @@
 using System;
 using Solletra.IncuCyte.Activities.Connections;
-using Solletra.IncuCyte.Client.Mvvm.Services.Plates;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
 

@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Activities.Connections;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.Net.NetworkInformation;
 
 namespace Solletra.IncuCyte.Client.Models.UpdateAdvisor
 {

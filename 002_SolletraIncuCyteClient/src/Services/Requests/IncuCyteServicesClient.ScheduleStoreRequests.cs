@@ -1,29 +1,14 @@
 using System;
 using System.Threading.Tasks;
-using Solletra.Data;
-using Solletra.Data.Collections;
-using Solletra.Data.Collections.Spec;
-using Solletra.Data.Spec;
-using Solletra.Data.Spec.Exceptions;
 using Solletra.Diagnostics;
-using Solletra.Essentials;
-using Solletra.Exceptions;
 using Solletra.IncuCyte.Client.WebServices;
 using Solletra.Messaging.WebServices;
-using Solletra.Threading;
-using Solletra.Time;
 
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Analyses;
-using Solletra.IncuCyte.Models.Domain.Scanning;
-using Solletra.IncuCyte.Models.Domain.Scanning.Analysis.Metrics;
-using Solletra.IncuCyte.Models.Domain.Documentation;
-using Solletra.IncuCyte.Client.Caching;
-using Solletra.IncuCyte.Users;
 using Solletra.IO;
 using Solletra.Messaging;
 

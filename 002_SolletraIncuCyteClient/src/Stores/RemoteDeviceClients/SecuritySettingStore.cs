@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.Services.Requests;
-using Solletra.IncuCyte.Frameworks.Services.Requests;
 using Solletra.IncuCyte.Stores;
 using Solletra.IncuCyte.WebServices;
 using Solletra.IO;

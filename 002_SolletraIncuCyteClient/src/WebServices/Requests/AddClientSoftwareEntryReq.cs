@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.UtilityWebServices;
 using Solletra.Messaging.WebServices;
 using Solletra.IO;
 using Solletra.Messaging;

@@ -1,6 +1,5 @@
 using Solletra.IO;
 using Solletra.Messaging.WebServices;
-using Solletra.IncuCyte.Client.ClientManagers;
 using Solletra.IncuCyte.Client.StandardWebServices;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.ArchiveJobWebServices;        
-using Solletra.IncuCyte.Client.Ref;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests
 {

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.StandardWebServices;
-using Solletra.IncuCyte.Client.Ref;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests
 {

@@ -1,7 +1,6 @@
 namespace Solletra.IncuCyte.Client.WebServices.Requests
 {
     using Solletra.IncuCyte.Client.FastInitialWebServices;
-    using Solletra.IncuCyte.Client.WebServices.Responses;
 
     /// <summary> Request to perform a user login. </summary>
     public class DoUserLoginReq : FastInitialConnectionWebRequest

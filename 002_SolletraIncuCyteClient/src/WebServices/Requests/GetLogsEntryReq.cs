@@ -1,6 +1,5 @@
 using System;
 using Solletra.IncuCyte.Client.StandardWebServices;
-using Solletra.IncuCyte.Client.Ref;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests
 {

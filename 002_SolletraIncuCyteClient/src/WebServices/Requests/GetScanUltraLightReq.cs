@@ -1,16 +1,7 @@
 using System;
-using Solletra.Data;
-using Solletra.Data.Collections;
-using Solletra.Data.Collections.Spec;
-using Solletra.Data.Spec;
-using Solletra.Data.Spec.Exceptions;
 using Solletra.Diagnostics;
-using Solletra.Essentials;
-using Solletra.Exceptions;
 using Solletra.IncuCyte.Client.StandardWebServices;
 using Solletra.Messaging.WebServices;
-using Solletra.Threading;
-using Solletra.Time;
 using Solletra.IO;
 using Solletra.Messaging;
 

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.WebServices.Responses;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests
 {

@@ -1,5 +1,4 @@
 using Solletra.Messaging.WebServices;
-using Solletra.IncuCyte.Client.ClientManagers;
 using Solletra.IO;
 using Solletra.IncuCyte.Client.StandardWebServices;
 

@@ -1,6 +1,5 @@
 using System;
 using Solletra;
-using Solletra.IncuCyte.Client.Common;
 using Solletra.IncuCyte.Client.StandardWebServices;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests

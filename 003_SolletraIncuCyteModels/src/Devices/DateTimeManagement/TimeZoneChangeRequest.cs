@@ -1,7 +1,6 @@
 #region
 
 using System.Runtime.Serialization;
-using Solletra.Win32.DateTimeManagement;
 
 #endregion
 

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.DataFiles.Hardware;
-using Solletra.IncuCyte.DeviceApplication;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.DateTimeManagement;
 

@@ -1,29 +1,18 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Exporting.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Images.Payloads;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Metrics.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Metrics.Sets;
-using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Parameters;
 using ValidationResult = Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs.ImageAnalysisJobTaskSpecState;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.SegmentPhase.Parameters;
-using Solletra.IncuCyte.Models.Domain.Jobs.Counting;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Metrics.Parameters;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Metrics.Sets;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentWound.Parameters;
-using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Parameters;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Metrics.Sets;
-using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube.Parameters;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus.Paramters;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
-using Solletra.IncuCyte.Server.Processors.HighContent.ObjectCounters;
 using Solletra.IncuCyte.Models.Domain.Images;
 
 namespace Solletra.IncuCyte.Server.WebServices.Responses

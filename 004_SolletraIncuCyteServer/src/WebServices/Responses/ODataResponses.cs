@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Metrics;
 using Solletra.IncuCyte.Models.Data.TableRows;
-using Solletra.IncuCyte.Models.Domain.Graphing.Metrics;
 namespace Solletra.IncuCyte.Server.WebServices.Responses
 {
     /// <summary>

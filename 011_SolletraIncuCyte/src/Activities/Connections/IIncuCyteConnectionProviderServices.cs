@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.Net.NetworkInformation;
 
 namespace Solletra.IncuCyte.Activities.Connections
 {

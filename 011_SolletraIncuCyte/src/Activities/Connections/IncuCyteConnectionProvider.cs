@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Automations.ConnectionProviders;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.Net.NetworkInformation;
 using System;
 
 namespace Solletra.IncuCyte.Activities.Connections

@@ -2,7 +2,6 @@ using System;
 using Solletra.IncuCyte;
 using Solletra.IncuCyte.Activities;
 using Solletra.IncuCyte.Activities.Connections;
-using Solletra.IncuCyte.Instrumentation;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
 

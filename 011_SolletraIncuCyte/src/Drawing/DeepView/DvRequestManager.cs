@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using Solletra.Drawing;
-using Solletra.Services;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Images;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Wells;
 using System;
 using System.Drawing;
 

@@ -1,9 +1,6 @@
-using Solletra.IncuCyte.Models.Domain.Exports.Sequences;
-using Solletra.IncuCyte.Models.Domain.Images.Export;
 
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Models.Domain.Images.Exports.ImageSetProviders;
 using Solletra.IncuCyte.Models.Domain.Images;
 
 namespace Solletra.IncuCyte.Exports.FormatProviders {

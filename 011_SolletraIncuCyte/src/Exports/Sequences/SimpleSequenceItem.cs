@@ -2,7 +2,6 @@ using System.Drawing;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.ImageSets;
 
 namespace Solletra.IncuCyte.Exports.Sequences
 {

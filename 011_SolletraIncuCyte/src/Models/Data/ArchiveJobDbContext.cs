@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
-using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving.TableWraps;
 using System.Data.Common;
 
 

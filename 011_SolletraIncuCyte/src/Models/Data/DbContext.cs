@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Data.PostCommitTasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.LicensedSdk.Repositories;
 
 namespace Solletra.IncuCyte.Models.Data
 {

@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
-using Solletra.IncuCyte.Models.Domain.Archiving.Scans;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps.Services;
 using System.Data.SqlClient;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using System.Data.Common;

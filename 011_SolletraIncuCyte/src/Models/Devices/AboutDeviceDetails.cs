@@ -1,7 +1,6 @@
 namespace Solletra.IncuCyte.Models.Devices
 {
     using System;
-    using Solletra.IncuCyte.Models.Devices.Hubble;
     using Newtonsoft.Json;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Task.BlendMask;
 
 namespace Solletra.IncuCyte.Models.UIs
 {

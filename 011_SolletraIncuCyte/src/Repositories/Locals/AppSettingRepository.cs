@@ -7,13 +7,9 @@ using Solletra.IncuCyte.Models.Data.Management.DBs.Reflections;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Devices.Archive;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ImportExports;
 using Solletra.IncuCyte.Repositories.AppSettingRepositories;
-using Solletra.IncuCyte.Repositories.SqlProviders;
-using Solletra.Sql.SqlCe;
-using Solletra.Sql.SqlCe.JetCeConversions;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

@@ -8,7 +8,6 @@ using Solletra.Collections;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
-using Solletra.IncuCyte.Models.Domain.Analytics;
 using Solletra.IncuCyte.Models.Domain.Archiving;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;

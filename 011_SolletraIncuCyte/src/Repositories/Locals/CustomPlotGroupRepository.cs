@@ -1,14 +1,10 @@
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.DatabaseContext;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Security;
-using Solletra.IncuCyte.Models.Logging;
 using Solletra.IncuCyte.Models.Services;
-using Solletra.IncuCyte.Models.Global;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using System;
 using System.Collections.Generic;

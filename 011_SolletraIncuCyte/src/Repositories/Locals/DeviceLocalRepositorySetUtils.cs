@@ -1,5 +1,4 @@
 using Solletra.OSes.IO;
-using Solletra.SQLServerQuery;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System;
 using System.IO;
-using Solletra.IncuCyte.BuildConstants;
 using VelveVo;
 
 namespace Solletra.IncuCyte.Repositories.Locals

@@ -6,8 +6,6 @@ using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Domain.Schedules;
-using Solletra.IncuCyte.Repositories.Locals.Translation;
-using Solletra.IncuCyte.Threading;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

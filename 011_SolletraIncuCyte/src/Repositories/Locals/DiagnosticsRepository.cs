@@ -12,7 +12,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
-using Solletra.IncuCyte.Models.Domain.Labware;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
-using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving.TableWraps;
 using Solletra.IncuCyte.Models.Data.PreEntityFramework;
 using Solletra.IncuCyte.Models.Devices;
 

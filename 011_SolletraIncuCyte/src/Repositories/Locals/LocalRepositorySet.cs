@@ -2,11 +2,8 @@ using Solletra;
 using System.Data.Linq;
 
 using Solletra.Logging;
-using Solletra.Logging.LogItems;
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.Models.Config;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Domain.Devices;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.Diagnostics;

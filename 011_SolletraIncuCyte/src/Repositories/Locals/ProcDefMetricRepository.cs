@@ -12,8 +12,6 @@ using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using System.Security.Cryptography.X509Certificates;
-using Solletra.IncuCyte.Models.Global;
-using Solletra.IncuCyte.Models.Logging;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

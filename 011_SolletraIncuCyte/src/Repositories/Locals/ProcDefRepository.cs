@@ -9,18 +9,11 @@ using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Images;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefSwitchDefs;
-using Solletra.IncuCyte.Models.Domain.Scans.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Scans.Cubes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs;
-using Solletra.Lang;
-using Solletra.LinQ;
-using Solletra.LinQ.EF;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
 namespace Solletra.IncuCyte.Repositories.Locals

@@ -1,13 +1,11 @@
 using Solletra.IO;
 using Solletra.OSes.IO;
-using Solletra.SQLServerQuery;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Solletra.Log;
-using Solletra.IncuCyte.BuildConstants;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

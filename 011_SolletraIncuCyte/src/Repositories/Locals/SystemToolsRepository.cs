@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Contracts;
-using Solletra.IncuCyte.Models.Logging;
 using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Data;

@@ -1,4 +1,3 @@
-using Solletra.Extensions;
 using Solletra.IO;
 using Solletra.IncuCyte.LicenseValidation;
 using Solletra.IncuCyte.Models.Data.EntityFramework;

@@ -1,10 +1,7 @@
-using Solletra.Data;
-using Solletra.IncuCyte.BuildConstants;
 using Solletra.IncuCyte.LicenseValidation;
 using Solletra.IncuCyte.UpdateActions;
 using IO = Solletra.IncuCyte.IO;
 using Solletra.Log;
-using Solletra.SQLServerQuery;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
@@ -13,7 +10,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Transactions;
-using Solletra.Extensions;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

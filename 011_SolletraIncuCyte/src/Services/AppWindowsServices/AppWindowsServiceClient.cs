@@ -1,7 +1,6 @@
 using System.ServiceModel;
 
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
-using Solletra.Win32.DateTimeManagement;
 
 namespace Solletra.IncuCyte.Services.AppWindowsServices
 {

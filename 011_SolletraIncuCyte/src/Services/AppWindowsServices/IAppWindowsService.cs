@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
-using Solletra.Win32.DateTimeManagement;
 using System;
 using System.ServiceModel;
 

@@ -1,8 +1,6 @@
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Shared;
-using Solletra.IncuCyte.Version;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

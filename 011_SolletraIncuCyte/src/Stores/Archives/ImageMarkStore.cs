@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Images.ImageMarking.MarkSubTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;

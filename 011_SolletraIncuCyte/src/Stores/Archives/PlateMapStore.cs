@@ -1,10 +1,7 @@
-using Solletra.IncuCyte.Models.Domain.Grids;
-using Solletra.IncuCyte.Models.Domain.Metadata;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 
 using Solletra.IncuCyte.Repositories.Locals;
 
-using Solletra.IncuCyte.Utilities;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 
 using Solletra.IncuCyte.Repositories.Locals;
 
-using Solletra.IncuCyte.Utilities;
 using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
 
 namespace Solletra.IncuCyte.Stores.Archives

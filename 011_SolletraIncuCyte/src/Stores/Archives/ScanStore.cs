@@ -8,9 +8,7 @@ using Solletra.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Extensions;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.ReferenceData.Relationships;
 
 #endregion
 

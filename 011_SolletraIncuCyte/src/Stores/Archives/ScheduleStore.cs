@@ -6,25 +6,14 @@ using System.Threading.Tasks;
 using Solletra.Diagnostics;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Erance;
-using Solletra.IncuCyte.Models.Domain.Erance.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Exporting.Statuses;
-using Solletra.IncuCyte.Models.Domain.Jobs.Objects;
-using Solletra.IncuCyte.Models.Domain.Jobs.Progress.Checkers.Steps;
-using Solletra.IncuCyte.Models.Domain.Jobs.Requests;
-using Solletra.IncuCyte.Models.Domain.Jobs.Statuses;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
-using Solletra.IncuCyte.Models.Domain.Scripts;
-using Solletra.IncuCyte.Models.Domain.Statuses;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Extensions;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.ServerGoRunner;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

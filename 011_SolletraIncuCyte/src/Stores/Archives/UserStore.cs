@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using Solletra.IncuCyte.Models.Data.Files;
-using Solletra.IncuCyte.Models.Data.RecoveryInfos;
-using Solletra.IncuCyte.Models.Data.Repositories;
 using Solletra.IncuCyte.Models.Data.TableRows;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Schedules;
-using Solletra.IncuCyte.Models.Domain.Schedules.Configs;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
-using Solletra.IncuCyte.Models.Domain.Templates;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Locals.Data;
-using Solletra.IncuCyte.Repositories.Locals.Resources;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

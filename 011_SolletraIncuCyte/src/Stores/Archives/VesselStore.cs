@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Solletra.IncuCyte.Models.Data;
-using Solletra.IncuCyte.Models.Data.Repositories;
 using Solletra.IncuCyte.Models.Data.TableRows;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Metrics;
@@ -18,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Locals.Resources;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

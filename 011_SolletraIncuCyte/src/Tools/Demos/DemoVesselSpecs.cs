@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.Dao;
-using Solletra.IncuCyte.Models.Devices.Instruments;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Members;
-using Solletra.IncuCyte.Models.Files;
 
 using Solletra.IncuCyte.Stores;
 using Solletra.IncuCyte.Repositories;

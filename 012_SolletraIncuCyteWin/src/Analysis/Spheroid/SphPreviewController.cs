@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Solletra.Enums;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor;
@@ -20,10 +19,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.SegmentColor.Segmentatio
 using Solletra.Win.Controls;
 using Solletra.Win;
 using DevExpress.XtraEditors.Mask;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ObjectProcDef;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Solletra.IncuCyte.Models.Domain.BaseReadings;
-using Solletra.UIs;
 
 namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 {

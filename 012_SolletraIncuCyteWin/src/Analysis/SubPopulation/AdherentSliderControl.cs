@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Solletra.Messaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 using Solletra.IncuCyte.Win.Controls;

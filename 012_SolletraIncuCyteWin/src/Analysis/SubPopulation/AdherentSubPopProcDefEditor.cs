@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using Solletra.Win.Controls;
 using System;

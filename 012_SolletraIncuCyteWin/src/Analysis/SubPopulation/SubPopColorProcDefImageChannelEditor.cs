@@ -6,12 +6,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Editors;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.UserMessaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Analysis.SubPopulation

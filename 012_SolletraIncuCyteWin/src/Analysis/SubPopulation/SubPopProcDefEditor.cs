@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Initialization;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Win.UserMessaging;

@@ -25,7 +25,6 @@ using Solletra.Validation;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
-using Solletra.Win.LocalSystem.FolderBrowsing;
 using Solletra.IO;
 
 

@@ -9,10 +9,6 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.ControlCreation;
-using Solletra.Win.Controls.ControlCreation.HyperLinks;
-using Solletra.Win.Controls.Core;
-using Solletra.Win.CustomHeaderUiControls.WinViewingArchitecture.Resources;
 using ScanPattern = Solletra.IncuCyte.Models.Domain.VesselWares.ScanPattern;
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs {

@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.Win.Controls;
-using Solletra.Win.CustomHeaderUiControls.WinViewingArchitecture.Resources;
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs {
     public partial class SelectScansAndSwellsForm : IcFormBase {

@@ -1,9 +1,7 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Solletra.IncuCyte.Client.DeepView.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.FolderStructure;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Scan;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Models;
 using Solletra.Win.Controls;

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Solletra.IO.FileSystems;
 using Solletra.IncuCyte.Client.DeepView.FileManager;
-using Solletra.IncuCyte.Client.DeepView.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.FolderStructure;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.Win.LocalSystem.FolderBrowsing;
 
 namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
 {

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Solletra.IncuCyte.Client.Models.Grids;
-using Solletra.IncuCyte.Models.Settings;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using SnBitmaps = Solletra.Win.Controls.Bitmaps.Bitmaps;

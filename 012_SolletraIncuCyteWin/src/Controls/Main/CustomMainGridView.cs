@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
-using Solletra.IncuCyte.Models.Domain.Experiments;
 using DevExpress.XtraGrid.Views.Grid;
-using Solletra.IncuCyte.Client.Models.ExperimentData;
 
 namespace Solletra.IncuCyte.Win.Controls.Main
 {

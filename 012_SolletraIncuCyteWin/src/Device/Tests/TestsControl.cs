@@ -4,20 +4,15 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer;
 using Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests;
-using Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests.AllCalTestPosition;
-using Solletra.IncuCyte.Win.MainViews.Admin.OpticDeviceTests;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Mvvm.Services;
 using DevExpress.Mvvm;
-using SolletraCalibrationLib;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Editions;
-using Solletra.IncuCyte.Models.Devices.Fluorescence;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Win.MainViews.Admin;
-using Solletra.Mvvm.Messages;
 
 namespace Solletra.IncuCyte.Win.Device.Tests
 {

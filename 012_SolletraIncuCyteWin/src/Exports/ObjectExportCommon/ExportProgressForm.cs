@@ -1,6 +1,5 @@
 using System;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.Win.Controls;
 

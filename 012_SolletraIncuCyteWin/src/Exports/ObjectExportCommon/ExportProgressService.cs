@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Client.Mvvm.Services.Exports;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using System;
 
 namespace Solletra.IncuCyte.Win.Exports.ObjectExportCommon

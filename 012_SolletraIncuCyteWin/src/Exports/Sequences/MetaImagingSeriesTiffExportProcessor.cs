@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Exports.Sequences;
 using Solletra.IncuCyte.Exports.Sequences.ImageSets;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Win.Exports.FormatProviders;
 
 namespace Solletra.IncuCyte.Win.Exports.Sequences
 {

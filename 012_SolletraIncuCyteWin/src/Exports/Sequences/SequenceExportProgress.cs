@@ -6,7 +6,6 @@ using Solletra;
 using Solletra.IncuCyte;
 using Solletra.IncuCyte.Exports;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.IncuCyte.Mvvm;
 using Solletra.IncuCyte.Win.Mvvm.Services.Common;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win.Controls;

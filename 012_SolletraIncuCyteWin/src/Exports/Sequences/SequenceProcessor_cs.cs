@@ -4,29 +4,19 @@ using System.Collections;
 using System.Linq;
 using Solletra.Drawing;
 using Solletra.Drawing.Tiffs;
-using Solletra.Drawing.Animations;
 using Solletra.Log;
 using Solletra.IncuCyte.Client.Models.Domain.Images;
-using Solletra.IncuCyte.Exports.Avi;
-using Solletra.IncuCyte.Exports.Zips;
 using Solletra.IncuCyte.Exports.Sequences;
 using Solletra.IncuCyte.Exports.Sequences.ImageSets;
 using Solletra.IncuCyte.Exports.Sequences.Movies;
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Win.Images;
 using Solletra.Win.PictureShowing;
 using Solletra.IncuCyte.Win.PictureShowing;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Models.Domain.Vessels.Swells;
 using Solletra.IncuCyte.Win.Imaging.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Institutes;
-using Solletra.IncuCyte.Win.Exports.Sequences.ImageSets.SingleFiles;
-using Solletra.IncuCyte.Win.Scripting;
-using Solletra.IncuCyte.Models.Domain.Vessels.VesselLayouts;
-using Solletra.InformationPackages;
 
 
 namespace Solletra.IncuCyte.Win.Exports.Sequences

@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Exports.Sequences;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
-using Solletra.IncuCyte.Win.Exports.FormatProviders;
 using Solletra.Movies;
 
 namespace Solletra.IncuCyte.Win.Exports.Sequences

@@ -8,22 +8,9 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Solletra.Drawing;
 
-using Solletra.IncuCyte.Controllers.Images.Annotations;
-using Solletra.IncuCyte.Map;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Analysis.Legends;
-using Solletra.IncuCyte.Models.Domain.Imaging;
-using Solletra.IncuCyte.Models.Domain.Imaging.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Imaging.ImageMarking.ContourMarking;
-using Solletra.IncuCyte.Models.Domain.Imaging.ImageMarking.LineMarking;
-using Solletra.IncuCyte.Models.Domain.Imaging.ImageMarking.OutlineMarking;
-using Solletra.IncuCyte.Models.Domain.Imaging.ImageMarking.RectangleMarking;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
-using Solletra.IncuCyte.Models.Domain.Users.Acl;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
-using Solletra.IncuCyte.Win.Imaging.ImageMarking.LineMarking;
-using Solletra.IncuCyte.Win.Imaging.ImageMarking.OutlineMarking;
-using Solletra.IncuCyte.Win.Imaging.ImageMarking.RectangleMarking;
 
 namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.UI.ImageMarking;
 
 namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 {

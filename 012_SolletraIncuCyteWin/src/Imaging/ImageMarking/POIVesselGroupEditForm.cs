@@ -13,7 +13,6 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 
-using Solletra.IncuCyte.Client.Bussiness.Constants;
 
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 

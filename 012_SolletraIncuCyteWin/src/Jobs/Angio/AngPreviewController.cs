@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;

@@ -16,7 +16,6 @@ using Solletra.IncuCyte.Win.Jobs.SegmentColor;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.IncuCyte.Models.Service;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 

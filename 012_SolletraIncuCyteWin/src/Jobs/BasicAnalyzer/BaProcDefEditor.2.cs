@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Win.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using Solletra.Win;

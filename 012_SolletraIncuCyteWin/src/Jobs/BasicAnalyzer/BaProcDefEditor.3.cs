@@ -11,30 +11,17 @@ using ICControls = Solletra.IncuCyte.Win.Controls;
 
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Win.Controls.Accordions.NavBars;
 using DevExpress.XtraRichEdit.Services;
-using Solletra.IncuCyte.Settings;
-using Solletra.IncuCyte.Win.Controls.Modals;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
-using Solletra.DataAdaptor;
 using static System.FormattableString;
 using System.Drawing.Printing;
 using DevExpress.XtraWaitForm;
-using Solletra.IncuCyte.Settings.Licensing;
 using System.Windows;
-using Solletra.IncuCyte.Win.AutofocusSSV;
-using Solletra.IncuCyte.Settings.UserExportFiles.Csv;
-using Solletra.IncuCyte.Settings.AutomaticExports;
 using System.IO;
 using System.Xml.Linq;
-using Solletra.IncuCyte.Settings.Jobs.Imports;
-using Solletra.IncuCyte.Settings.Jobs.Imports.Files;
-using Solletra.IncuCyte.Settings.Jobs.Models;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Analysis.Engine;
-using Solletra.Mvvm.SymbolTable;
 using Solletra.Mvvm;
 using Solletra.Drawing;
 using static Solletra.IncuCyte.Win.Solletra.TileDriver.SolletraTileDriver;
@@ -42,7 +29,6 @@ using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors.Mvvm;
-using Solletra.Control.TileDriver;
 using DevExpress.XtraBars;
 
 namespace Solletra.IncuCyte.Win.Jobs.BasicAnalyzer

@@ -3,8 +3,6 @@ using System.Drawing;
 using DevExpress.XtraEditors.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 using Resources = Solletra.IncuCyte.Win.Properties.Resources;

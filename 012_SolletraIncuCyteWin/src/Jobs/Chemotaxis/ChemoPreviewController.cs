@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;

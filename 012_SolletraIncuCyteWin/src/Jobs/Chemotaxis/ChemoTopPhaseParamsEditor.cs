@@ -15,8 +15,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Forms;
-using Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 

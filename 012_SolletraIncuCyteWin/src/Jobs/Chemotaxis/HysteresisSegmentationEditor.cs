@@ -2,7 +2,6 @@ using System;
 using DevExpress.Utils;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using SnToolTipController = Solletra.Win.Forms.SnTrackBarToolTipController; 
 

@@ -11,13 +11,10 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Solletra.Accessories;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Cient.Models.Jobs;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -26,14 +23,12 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.ProcDefs.ImportExports;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Controls.Grids;
-using Solletra.IncuCyte.Win.Windows.User;
 using Solletra.Log;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 using DevExpress.XtraBars;
-using Solletra.IncuCyte.Win.Jobs.Forms;
 
 namespace Solletra.IncuCyte.Win.Jobs.Grids
 {

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using Padding=DevExpress.XtraLayout.Utils.Padding;
 using SizeType=System.Windows.Forms.SizeType;
-using Solletra.IncuCyte.Models.Domain.Jobs.BuiltInJobs;
 
 namespace Solletra.IncuCyte.Win.Jobs.Neurite
 {

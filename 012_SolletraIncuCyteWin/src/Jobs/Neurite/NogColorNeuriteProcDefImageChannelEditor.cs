@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.Win.Forms;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.Messaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using System.Windows.Forms;
 

@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.Extensions;
 using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNeurites.Filters;
 using Solletra.IncuCyte.Models.Domain.Users;

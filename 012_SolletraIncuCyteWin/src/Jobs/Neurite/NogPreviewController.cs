@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Win.Jobs.Neurite

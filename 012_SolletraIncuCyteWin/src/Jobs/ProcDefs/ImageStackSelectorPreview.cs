@@ -1,26 +1,20 @@
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 {
 	using Controls;
-	using Devices.Observatory;
 	using DevExpress.XtraBars.Navigation;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraNavBar;
 	using DevExpress.XtraWaitForm;
-	using Solletra.IncuCyte.Models.Domain.Devices.Observatory;
 	using ImageStacks;
-	using Images;
-	using Jobs.Modification;
 	using Logging;
 	using Models.Domain.Analysis.ProcDefs;
 	using Models.Domain.Images;
 	using Models.Domain.Jobs.ProcDefs.ImageStacks;
-	using Models.Domain.Plates.Minimal;
 	using Models.Domain.Vessels;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Windows.Forms;
-	using Windows;
 	using Action = System.Action;
 	using MZoomCtrl = Imaging.MosaicImages.MZoomCtrl;
 

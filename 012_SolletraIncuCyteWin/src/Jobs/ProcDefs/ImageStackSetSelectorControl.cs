@@ -1,12 +1,10 @@
 using DevExpress.XtraEditors;
-using Solletra.IncuCyte.Models.Domain.Devices.Observatory;
 using Solletra.IncuCyte.Win.Imaging.ImageCollections;
 
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 {
 	using Controls;
 	using DevExpress.XtraWaitForm;
-	using Solletra.LicenseManagement;
 	using Models.Domain.Analysis.ProcDefs;
 	using Models.Domain.Images;
 	using Models.Domain.Jobs.ProcDefs.ImageStacks;

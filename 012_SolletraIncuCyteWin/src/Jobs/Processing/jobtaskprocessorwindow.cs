@@ -12,7 +12,6 @@ using Solletra.IncuCyte.Models.Devices.HardwareControls;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
-using Solletra.IncuCyte.Threading;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win.Forms;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;

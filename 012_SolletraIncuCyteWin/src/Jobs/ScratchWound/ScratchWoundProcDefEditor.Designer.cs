@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Win.Jobs.SegmentArea;
 using Solletra.IncuCyte.Win.Jobs.SegmentColor;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
 using System;
-using Solletra.UIs;
 
 using static Solletra.StringExtensions;
 

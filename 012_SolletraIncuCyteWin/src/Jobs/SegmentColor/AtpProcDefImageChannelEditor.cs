@@ -18,7 +18,6 @@ using Solletra.IncuCyte.Win.Analysis.Previews.Controls;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.Messaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentColor

@@ -9,11 +9,9 @@ using Solletra.IncuCyte.Win.Analysis.Previews.Controls;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Jobs.SegmentColor;
 using Solletra.Messaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using DevExpress.Utils;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.SegmentColor.SegmentationTypes;
-using Solletra.IncuCyte.Win.Jobs.SegmentColor.HysteresisThreshold;
 using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.IncuCyte.Win.Properties;
 

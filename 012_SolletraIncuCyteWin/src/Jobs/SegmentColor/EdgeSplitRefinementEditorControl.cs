@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using System;
 using System.Windows.Forms;
 

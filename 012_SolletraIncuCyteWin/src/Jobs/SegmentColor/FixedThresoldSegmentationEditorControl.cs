@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors.DXErrorProvider;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using System;
 
 using static Solletra.StringExtensions;

@@ -1,7 +1,6 @@
 namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 {
     using Solletra.IncuCyte.Win.Controls;
-    using Solletra.UIs;
     using System;
     using System.ComponentModel;
 

@@ -2,7 +2,6 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 {
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
     using Solletra.IncuCyte.Win.Controls;
-    using Solletra.UIs;
     using Solletra.Win.Controls;
     using System;
     using System.ComponentModel;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors.DXErrorProvider;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using System;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentColor

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using System;
 using System.ComponentModel;
 using System.Drawing;

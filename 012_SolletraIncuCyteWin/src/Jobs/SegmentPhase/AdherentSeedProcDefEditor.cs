@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Win.Analysis.SubPopulation;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.ProcDefs;
 using Solletra.IncuCyte.Win.UserMessaging;
-using Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase {
     public class AdherentSeedProcDefEditor : IcControlBase, IProcDefChannelEditor {

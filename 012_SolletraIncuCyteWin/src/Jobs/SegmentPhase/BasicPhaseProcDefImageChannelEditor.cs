@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase

@@ -5,7 +5,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Messaging;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase

@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.UIs;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 

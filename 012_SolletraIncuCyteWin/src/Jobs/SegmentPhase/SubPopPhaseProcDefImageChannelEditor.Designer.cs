@@ -13,8 +13,6 @@ using DevExpress.Data.Mask;
 using DevExpress.Utils.Editors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
-using Solletra.IncuCyte.Models.Delegates;
-using Solletra.IncuCyte.Win.ImageUtils;
 using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.Win.Controls;
 using CheckState = System.Windows.Forms.CheckState;

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.DeviceServices;
 using Solletra.IncuCyte.Models.Devices.Logs.System;
-using Solletra.IncuCyte.Models.Sessions;
 using Solletra.IncuCyte.Win.Diagnostics;
 using Solletra.IO;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using Solletra.Log;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 

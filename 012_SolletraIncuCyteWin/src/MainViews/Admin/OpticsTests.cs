@@ -11,7 +11,6 @@ using DevExpress.Mvvm;
 using DevExpress.XtraGrid.Views.Grid;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.Mvvm.Services;
-using Solletra.Shared;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using System;

@@ -13,7 +13,6 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
 
     using Solletra.IncuCyte.Apis;
     using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-    using Solletra.IncuCyte.Client.Mvvm.Services.Presentation;
     using Solletra.IncuCyte.IO;
     using Solletra.IncuCyte.LicenseValidation;
     using Solletra.IncuCyte.Models.Devices;
@@ -25,7 +24,6 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
     using Solletra.Log;
     using Solletra.Win.Controls;
     using Solletra.Win.Forms;
-    using Solletra.Win.LocalSystem.FolderBrowsing;
 
     /// <summary>
     /// A control that is used by an administrator to load a new license onto the IncuCyte DD.

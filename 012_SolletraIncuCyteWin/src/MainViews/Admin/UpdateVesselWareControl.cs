@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Win.Configuration;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win.Controls;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using System;
 
 namespace Solletra.IncuCyte.Win.MainViews.Admin

@@ -9,11 +9,7 @@ using Solletra.Win.Controls;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.VesselWares.Prototypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.Prototypes;
-using Solletra.IncuCyte.Win.JobList;
-using Solletra.IncuCyte.Win.JobList.LoadableControls;
 using Solletra.Win;
 using Solletra.Win.Controls;
 

@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IncuCyte.Win.Mvvm.Services.Common;
-using Solletra.IncuCyte.Win.UserPrefs;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms.SlackNotifiers;
 using Solletra.Statistics;

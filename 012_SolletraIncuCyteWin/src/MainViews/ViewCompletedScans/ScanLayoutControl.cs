@@ -1,6 +1,5 @@
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Devices.Drawers;
-using Solletra.IncuCyte.Models.Domain.Plates;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Controls;

@@ -4,18 +4,11 @@ using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Solletra.IncuCyte.Client.Mvvm.Reports;
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Mvvm.Enums;
-using Solletra.IncuCyte.Client.Mvvm.Providers;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistory;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.WorksetOverview;
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Analysis;
-using Solletra.IncuCyte.Models.Definitions.Workset;
-using Solletra.IncuCyte.Win.Mvvm.Views.WorksetOverview;
 
 
 

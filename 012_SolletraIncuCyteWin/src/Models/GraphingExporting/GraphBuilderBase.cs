@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistory;
 
 namespace Solletra.IncuCyte.Win.Models.GraphingExporting
 {

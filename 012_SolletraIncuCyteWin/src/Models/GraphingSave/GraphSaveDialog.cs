@@ -1,4 +1,3 @@
-using Solletra.Win.LocalSystem.FileBrowsing;
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using Solletra.IncuCyte.Win.DragDrop;
-using Solletra.SnGDIPlusCopies;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;

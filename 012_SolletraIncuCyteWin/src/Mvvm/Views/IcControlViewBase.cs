@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.Mvvm.Services;
-using Solletra.Threading;
 
 using DevExpress.XtraSplashScreen;
 

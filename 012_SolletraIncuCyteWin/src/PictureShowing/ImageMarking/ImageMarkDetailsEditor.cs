@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Win.Common;
 
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Models.Domain.Experiments;
 using DevExpress.XtraEditors;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;

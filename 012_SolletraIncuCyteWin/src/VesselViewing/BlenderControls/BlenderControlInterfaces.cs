@@ -6,19 +6,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 
 using DevExpress.XtraCharts;
-using Solletra.IncuCyte.Controllers;
-using Solletra.IncuCyte.Data.Domain.BlendMaps;
-using Solletra.IncuCyte.Data.Domain.Scans;
-using Solletra.IncuCyte.Enums;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Vessels.Kneading;
-using Solletra.IncuCyte.Win.Astro;
-using Solletra.IncuCyte.Win.Auto.JobProcedures;
-using Solletra.IncuCyte.Win.Controls.Main.ScanBrowsing;
-using Solletra.IncuCyte.Win.WindowPositions;
 using Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls

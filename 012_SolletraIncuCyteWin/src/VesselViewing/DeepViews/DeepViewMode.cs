@@ -7,10 +7,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Solletra.IncuCyte.Drawing.TrackDrawers;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Models.Analysis;
-using Solletra.IncuCyte.Drawing.DeepView.Models;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
 {

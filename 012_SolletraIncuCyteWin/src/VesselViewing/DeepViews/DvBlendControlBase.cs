@@ -5,8 +5,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraBars.Navigation;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
-using Solletra.IncuCyte.Drawing.DeepView.ImageBlending;
-using Solletra.IncuCyte.Images.DeepView.Caching.Keys;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;

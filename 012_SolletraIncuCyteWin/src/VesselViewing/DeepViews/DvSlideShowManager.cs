@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Image;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System;
 using System.Windows.Forms;

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
-using Solletra.IncuCyte.Win.Extensions;
-using Solletra.IncuCyte.Win.Vessels.DeepViewThumbnails.ColumnHeaders;
-using Solletra.IncuCyte.Win.Vessels.VesselSwell;
-using Solletra.IncuCyte.Win.Extensions.Strings;
-using Solletra.IncuCyte.Models.Extensions.Strings;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {

@@ -20,7 +20,6 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Navigation;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {

@@ -26,7 +26,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ImageTypes;
-using Solletra.IncuCyte.Models.Domain.Analysis.SSA.kNN;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
@@ -45,10 +44,8 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
-using Solletra.IncuCyte.Modules;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Exports.Sequences;
-using Solletra.IncuCyte.Win.Vessels.DeepViews.Footers;
 using Solletra.IncuCyte.Win.Vessels.DeepViews.KeyboardHandlers;
 using Solletra.IncuCyte.Win.Vessels.DeepViews.Layers;
 using Solletra.IncuCyte.Win.Vessels.DeepViews.Modes;
@@ -56,7 +53,6 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
-using Solletra.Win.LocalSystem.FolderBrowsing;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {

@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;
-using Solletra.IncuCyte.Win.Vessels.DeepViewThumbnails;
-using Solletra.IncuCyte.Win.Controls.VirtualDeepViewPauseRender;
-using Solletra.IncuCyte.Win.Vessels.VesselThumbnailRows;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {

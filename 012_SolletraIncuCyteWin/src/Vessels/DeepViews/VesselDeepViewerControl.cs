@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.forms;
 using Solletra.IncuCyte.Win.Vessels.DeepViews.KeyboardHandlers;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews

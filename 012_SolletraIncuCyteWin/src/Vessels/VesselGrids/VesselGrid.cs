@@ -17,24 +17,19 @@ using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating;
-using Solletra.IncuCyte.Models.Domain.IcUi;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Archives.Jobs;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Controls.Grids;
-using Solletra.IncuCyte.Win.Images.ProcessoDefs;
-using Solletra.IncuCyte.Win.MainForms;
 using Solletra.IncuCyte.Win.MainViews.Admin;
 using Solletra.IncuCyte.Win.Vessels.VesselGrids.Columns;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
-using Solletra.Win.SnWin;
 
 namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
 {

@@ -1,7 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Preferences;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Stores;
 
 namespace Solletra.IncuCyte.Client.Models.Domain.Jobs

@@ -2,8 +2,6 @@ using System;
 using Solletra.IncuCyte.Client.Activities.Connections;
 using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.Error;
-using Solletra.Net.NetworkInformation;
 using Solletra.Log;
 
 namespace Solletra.IncuCyte.Client.Mvvm.DataService.Main

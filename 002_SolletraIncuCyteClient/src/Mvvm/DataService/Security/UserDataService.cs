@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.Log;

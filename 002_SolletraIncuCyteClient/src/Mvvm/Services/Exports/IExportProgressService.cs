@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using System;
 
 namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Apis;
 using System.ComponentModel;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 using Solletra.IncuCyte.Exports;
 using Solletra.IncuCyte.Exports.DeepViews;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -1,11 +1,7 @@
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Utility.Enums;
 using System.Linq;
 using Solletra.Validation;
-using Solletra.IncuCyte.Utility;
-using Solletra.DirectoryServices.AccountManagement;
 using StringResources = Solletra.IncuCyte.Client.Resources.StringResources;
-using Solletra.IncuCyte.Util.BioProRunner;
 
 namespace Solletra.IncuCyte.Client.Mvvm.Services.Security
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Solletra.DomainModel;
 using Solletra.Eventing.EventArguments;
 using Solletra.IncuCyte.Client.Models.Domain;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Main;
 using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;

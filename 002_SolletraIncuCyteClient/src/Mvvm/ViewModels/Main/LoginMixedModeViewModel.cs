@@ -1,7 +1,6 @@
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.DomainModel;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Main;
 using Solletra.IncuCyte.Client.Models.Main;
 using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;

@@ -2,7 +2,6 @@ using System;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Client.Models.Main;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Main;
 using Solletra.IncuCyte.Client.Mvvm.Services.Common;
 using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;

@@ -1,11 +1,7 @@
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Mvvm.Attributes;
-using Solletra.IncuCyte.Client.Mvvm.Models.Users;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Resources;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Utility.Enums;
 using Solletra.Mvvm.Services;
 using Solletra.Mvvm.ViewModels;
 

@@ -9,15 +9,10 @@ using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.POCO;
 
 using Solletra.IncuCyte.Client.Models.Security;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewServices;
-using Solletra.IncuCyte.Client.Properties;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Security;
 using Solletra.Log;
 using Solletra.Text;
 using Solletra.Validation;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Solletra.Validation;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;

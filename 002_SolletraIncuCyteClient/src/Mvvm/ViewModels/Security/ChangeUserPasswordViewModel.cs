@@ -1,8 +1,6 @@
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.POCO;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
@@ -12,8 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Solletra.IncuCyte.Client.Models.MessageBox;
-using Solletra.IncuCyte.Models.Domain.Messages;
 using Solletra.Log;
 using Solletra.Validation;
 using Solletra.IncuCyte.Models.Domain.Users;

@@ -7,14 +7,11 @@ using System.Threading.Tasks;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.POCO;
 using Solletra.IncuCyte.Client.Models.Security;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Security;
 using DevExpress.Mvvm;
 using Solletra.Log;
 

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.Models.Security;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
 {

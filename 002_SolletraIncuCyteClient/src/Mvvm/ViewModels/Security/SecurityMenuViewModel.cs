@@ -5,7 +5,6 @@ using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.Log;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
 {

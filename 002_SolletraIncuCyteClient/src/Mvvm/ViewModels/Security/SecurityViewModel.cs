@@ -1,13 +1,8 @@
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.Native;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Access;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Common;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Management;
-using Solletra.IncuCyte.Client.Mvvm.Messages.Security;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Access;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.Log;
 using System;

@@ -1,18 +1,11 @@
 using System.Runtime.CompilerServices;
-using Solletra.IncuCyte.Client.Commands;
-using Solletra.IncuCyte.Client.Mvvm.Models;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Resources;
-using Solletra.IncuCyte.Client.Utils;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Logs;
-using Solletra.IncuCyte.Models.Domain.Operations;
-using Solletra.IncuCyte.Utility.Operations;
 using Solletra.Mvvm.Services;
 using Solletra.Mvvm.ViewModels;
 

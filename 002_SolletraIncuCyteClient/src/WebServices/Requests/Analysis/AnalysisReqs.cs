@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Client.WebServices.Requests.JobStoreRequests;
-using Solletra.JobStoreDataContracts;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
 	/// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Web.Http;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Domain.Schedule;
-using Solletra.IncuCyte.Models.Values;
 using Solletra.IncuCyte.Models.Services;
 
 #pragma warning disable 1591

@@ -1,9 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
-using Solletra.IncuCyte.Models.Dtos;
-using Solletra.IncuCyte.Models.Exceptions;
 using Solletra.IncuCyte.Repositories;
 using Solletra.IncuCyte.Server;
-using Solletra.IncuCyte.Server.Services;
 using Solletra.IncuCyte.Web.Models.FrontPanel;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Exceptions;
-using Solletra.IncuCyte.Repositories.Interfaces;
 using Solletra.IncuCyte.Server;
-using Solletra.IncuCyte.Server.Services;
 using Solletra.IncuCyte.Web.Models.FrontPanel;
 using System;
 using System.Globalization;

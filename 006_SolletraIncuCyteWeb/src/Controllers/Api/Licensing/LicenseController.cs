@@ -4,15 +4,11 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Web.Http;
 using Solletra.IncuCyte.Models.Devices.Editions;
-using Solletra.IncuCyte.Models.Services.Users;
 using Solletra.IncuCyte.Models.Services;
 using System.Web;
 using System.Web.Http.Description;
 using Solletra.IncuCyte.WebServices.WebApiRequests;
-using Solletra.IncuCyte.Web.Cache;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.WebServices.WebApiRequests.Imaging;
-using Solletra.IncuCyte.Models.Services.HardwareControllers;
 using System.Net;
 
 namespace Solletra.IncuCyte.Web.Controllers.Api.Licensing

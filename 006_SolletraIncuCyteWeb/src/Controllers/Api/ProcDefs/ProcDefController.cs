@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Services;
-using Solletra.IncuCyte.Models.Services.Users;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation;
 using Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs.SubPopulation;
 using Solletra.IncuCyte.WebServices.WebApiRequests;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.Threading;
 
 namespace Solletra.IncuCyte.Activities.Vessels.Deletes
 {

@@ -2,7 +2,6 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-    using Solletra.IncuCyte.Models.SysDefinitionData;
     using System;
     using System.Data.Linq;
     using System.Data.Linq.Mapping;

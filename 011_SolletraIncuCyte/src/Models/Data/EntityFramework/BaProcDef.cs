@@ -8,7 +8,6 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
     using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
     using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-    using Solletra.IncuCyte.Models.Domain.DataAccessLayer.Conversion;
     
     /// <summary>
     /// Basic-analysis row whose primary key is also the foreign key to ProcDef. ProcDef.BaProcDef

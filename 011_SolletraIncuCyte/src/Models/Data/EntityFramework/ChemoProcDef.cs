@@ -6,7 +6,6 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
     using System.Data.Linq.Mapping;
     using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-    using Solletra.IncuCyte.Models.Domain.DataAccessLayer.Conversion;
     using System.Collections.Generic;
     using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
     using Solletra.IncuCyte.Models.Domain.Jobs;

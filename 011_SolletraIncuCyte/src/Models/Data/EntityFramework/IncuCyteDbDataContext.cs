@@ -12,33 +12,13 @@ using System.ServiceModel;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Shared.Mixing;
 using VelveVo;
 using System.Drawing;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Gc;
-using Solletra.IncuCyte.Models.Domain.Analysis.ISolatorTube;
-using Solletra.IncuCyte.Models.Domain.Analysis.Phase;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.RefinementProcDefs.Ws8;
-using Solletra.IncuCyte.Models.Domain.Analysis.Segmentation;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPop;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPop.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPop.ProcDefs.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Ws3.ProcDefs.Metrics;
-using Solletra.IncuCyte.Models.Hardware;
-using Solletra.IncuCyte.Models.Data.EntityFramework.DTO;
-using Solletra.IncuCyte.Models.Domain.Analysis.Metric;
-using Solletra.IncuCyte.Models.Domain.Design;
 using Ionic.Utils.Zip;
-using Solletra.IncuCyte.Models.Shared;
-using Self_Contained_Viewer;
 using BitMiracle.LibTiff.Classic;
-using Solletra.IncuCyte.Models.Domain.Analysis.Ang;
-using Solletra.IncuCyte.Models.Mapping;
-using Solletra.IncuCyte.Models.Persistence;
-using Solletra.IncuCyte.Models.SystemSupport;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {

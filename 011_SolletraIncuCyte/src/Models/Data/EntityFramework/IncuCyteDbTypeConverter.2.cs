@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using Solletra.Data.EntityFramework;
 using Solletra.Drawing.Sizes;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Devices.AutoFocusing;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Acquisition.MutliAcquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
@@ -22,11 +19,9 @@ using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
-using Solletra.IncuCyte.Models.Domain.UnmixingMatrix;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using IncuCyte.Maths;
 
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework

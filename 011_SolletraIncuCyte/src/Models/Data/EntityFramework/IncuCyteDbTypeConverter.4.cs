@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Xml.Linq;
 
-using Solletra.IncuCyte.Models.Data.Search;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain;

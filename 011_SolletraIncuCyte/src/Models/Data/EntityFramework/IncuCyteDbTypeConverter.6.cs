@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.Linq;
 
 using Solletra.Drawing.Sizes;
-using Solletra.Shapes.Line;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
@@ -26,7 +25,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
-using Solletra.IncuCyte.Models.Domain.Images.Meta;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
 

@@ -3,28 +3,17 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using Solletra.Drawing.Sizes;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Data.EntityFramework.Base;
-using Solletra.IncuCyte.Models.Data.EntityFramework.IncuCyte;
-using Solletra.IncuCyte.Models.Data.EntityFramework.JobDB;
-using Solletra.IncuCyte.Models.Data.Information.Types.CriticalParameters.WhatHasChanged.Type;
 using Solletra.IncuCyte.Models.Data.Interfaces;
 using Solletra.IncuCyte.Models.Data.TableRows;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingDefinitions;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Software;
-using Solletra.IncuCyte.Models.Domain.User;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Resources;
 using Solletra.IncuCyte.Models.Data.Management;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Jobs.Specialties;
-using Solletra.IncuCyte.Models.Data.Interfaces.EntityFramework;
-using Solletra.IncuCyte.Models.Data.TableRows.Vessels;
-using Solletra.IncuCyte.Models.Data.Management.Entities;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {

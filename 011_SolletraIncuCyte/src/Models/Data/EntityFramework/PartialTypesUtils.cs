@@ -1,7 +1,6 @@
 namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-    using Solletra.IncuCyte.Models.Domain.DataAccessLayer.Conversion;
 
     public static class PartialTypesUtils
     {

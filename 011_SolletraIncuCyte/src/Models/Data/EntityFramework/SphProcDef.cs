@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
-using Solletra.IncuCyte.Models.Domain.ClassifierObjects;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {

@@ -3,15 +3,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using Solletra.IncuCyte.Models.Domain.Analysis.Neurites;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.Atp;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.Chemotaxis;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.ColocalizationOverlap;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.Neurites;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
-using Solletra.IncuCyte.Models.Domain.Jobs.Segmentation;
 using BackgroundImageInfos = Solletra.IncuCyte.Models.Domain.Jobs.BackgroundImageInfos;
 
 namespace Solletra.IncuCyte.Models.Data.JobEntityFramework

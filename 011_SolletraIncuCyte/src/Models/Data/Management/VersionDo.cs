@@ -1,5 +1,4 @@
 using System.Linq;
-using SnExtensionMethods;
 
 namespace Solletra.IncuCyte.Models.Data.Management
 {

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Models.Data.Records;
-using Solletra.IncuCyte.Models.Web.Wcf;
 using System;
 using System.Data.SqlClient;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Linq;
 using System.Linq;
 using Solletra.Collections;
-using Solletra.ExceptionUtilities;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Schedules;

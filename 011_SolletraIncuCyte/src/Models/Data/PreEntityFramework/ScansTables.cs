@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using Solletra.ExceptionUtilities;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;

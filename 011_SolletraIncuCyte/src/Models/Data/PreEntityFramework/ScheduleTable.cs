@@ -1,16 +1,11 @@
-using Solletra.SolletraLibPlusExtensions;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.PreEntityFramework;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Application;
-using Solletra.IncuCyte.Models.Domain.Locations;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Repositories.Locals.EntityDB;
-using Solletra.IncuCyte.Repositories.Locals.TableWraps;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;

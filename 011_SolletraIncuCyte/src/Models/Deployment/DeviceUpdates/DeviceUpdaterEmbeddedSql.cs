@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Solletra.Data.SqlClient.SystemViews.InformationSchemas;
 
 namespace Solletra.IncuCyte.Models.Deployment.DeviceUpdates
 {

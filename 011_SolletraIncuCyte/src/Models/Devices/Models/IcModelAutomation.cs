@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.AcquisitionTriggering;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Editions;
 

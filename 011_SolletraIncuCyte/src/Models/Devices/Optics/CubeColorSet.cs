@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.AcquisitionTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Logs.PerformanceLogs;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

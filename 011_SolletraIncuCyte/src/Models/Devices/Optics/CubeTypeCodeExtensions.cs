@@ -1,7 +1,5 @@
-using Solletra.OSes.Extensions;
 using System;
 using System.Linq;
-using Solletra.IncuCyte.Models.Domain.Biologic;
 
 namespace Solletra.IncuCyte.Models.Devices.Optics
 {

@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Devices.HardwareDevice;
 using System.Runtime.Serialization;
 
 namespace Solletra.IncuCyte.Models.Devices.Optics

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Biologic;
-using Solletra.IncuCyte.Models.Devices.HardwareDevice;
 
 namespace Solletra.IncuCyte.Models.Devices.Optics
 {

@@ -1,6 +1,5 @@
 using Solletra.Diagnostics;
 using Solletra.Drawing.Sizes;
-using Solletra.IncuCyte.Models.Devices.AcquisitionTriggering;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Newtonsoft.Json;
 using System;

@@ -1,6 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.AcquisitionTypes;
-using Solletra.IncuCyte.Models.Domain.Logs.PerformanceLogs;
-using Solletra.OSes.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.AcquisitionTriggering;
 using System;
 using System.Runtime.Serialization;
 

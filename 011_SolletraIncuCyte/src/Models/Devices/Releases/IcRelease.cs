@@ -1,12 +1,8 @@
-using Solletra.IncuCyte.Licensing;
-using Solletra.IncuCyte.Licensing.Features;
 using Solletra.OSes;
-using Solletra.OSes.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Solletra.IncuCyte.Resources;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Devices.Releases;
 

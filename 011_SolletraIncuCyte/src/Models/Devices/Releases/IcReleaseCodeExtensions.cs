@@ -1,4 +1,3 @@
-using Solletra.OSes.Extensions;
 using System;
 using System.Linq;
 

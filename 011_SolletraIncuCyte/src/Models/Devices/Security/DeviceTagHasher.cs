@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Security;
 using Solletra.IncuCyte.LicenseValidation;
 
 namespace Solletra.IncuCyte.Models.Devices.Security

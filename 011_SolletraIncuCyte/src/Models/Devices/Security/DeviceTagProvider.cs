@@ -1,5 +1,4 @@
 using Solletra.OSes;
-using Solletra.IncuCyte.Security;
 
 namespace Solletra.IncuCyte.Models.Devices.Security
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.AbstractDevices;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Optics;

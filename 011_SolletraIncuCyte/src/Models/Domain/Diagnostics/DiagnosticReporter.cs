@@ -8,14 +8,7 @@ using System.Text;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
-using Solletra.Mathematics;
-using Solletra.IIS;
 
-using Solletra.IncuCyte.Utils.Crc32;
-using Solletra.IncuCyte.Utils.IO;
-using Solletra.IncuCyte.Models.Utils;
-using Solletra.IncuCyte.Models.Utils.Trace;
-using Solletra.IncuCyte.Models.Utils.LogDatabase;
 
 using site = Solletra.IncuCyte.Models.ServiceDefinitions.WebClient;
 using str = Solletra.IncuCyte.Models.SafeStrings;

@@ -1,7 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Utils.Trace;
-using Solletra.IncuCyte.Models.Utils.LogDatabase;
-using Solletra.Mathematics;
 
 using Solletra.IncuCyte.Models.Devices.Optics;
 

@@ -1,17 +1,10 @@
 using System;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Models.Database.Reading.TestData;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Database.Reading.TestData;
-using Solletra.IncuCyte.Models.Domain.Database.Writing.TestData;
 using Solletra.IncuCyte.Models.Domain.Diagnostics.DeepView;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Reading.TestData;
-using Solletra.IncuCyte.Models.Domain.Transactions;
-using Solletra.IncuCyte.Models.Domain.Writing.TestData;
-using Solletra.IncuCyte.Models.Type;
 using System.ComponentModel;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 

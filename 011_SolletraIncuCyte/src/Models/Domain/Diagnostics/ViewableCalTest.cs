@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.Diagnostics;
-using Solletra.IncuCyte.Instrument.DeepView;
-using Solletra.IncuCyte.Models.Database.Reading.TestData;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Diagnostics.DeepView;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Type;
 
 namespace Solletra.IncuCyte.Models.Domain.Diagnostics
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Solletra.IncuCyte.Models.Domain.ScanAcquisitions.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.FolderStructure
 {

@@ -8,7 +8,6 @@ using Solletra;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Statistics;
-using Solletra.Graphing;
 
 using Measurement = Solletra.IncuCyte.Models.Domain.Measurement;
 using Solletra.IncuCyte.Models.Domain.VesselWares;

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Solletra.Graphing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.Graphing

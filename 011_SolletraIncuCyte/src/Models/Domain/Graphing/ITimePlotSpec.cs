@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Persistence;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.Statistics;
 

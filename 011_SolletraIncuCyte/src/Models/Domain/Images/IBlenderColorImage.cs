@@ -1,6 +1,5 @@
 using System.Drawing;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Domain.Services;
 using Solletra.IncuCyte.Models.Domain.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Adjustments;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.Drawing.Tiffs;
-using Solletra.Drawing.Tiffs.Save;
 
 namespace Solletra.IncuCyte.Models.Domain.Images {
 	/// <summary>

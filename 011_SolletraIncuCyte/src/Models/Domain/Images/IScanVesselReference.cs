@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.Scanning;
 using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
 using Solletra.Statistics;
 

@@ -1,6 +1,4 @@
 using System.Drawing;
-using Solletra.Text.Json;
-using Solletra.Xml.Serialize;
 
 namespace Solletra.IncuCyte.Models.Domain.Images
 {

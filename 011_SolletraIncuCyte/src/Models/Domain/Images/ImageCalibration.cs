@@ -1,5 +1,4 @@
 using BitMiracle.LibTiff.Classic;
-using Solletra.Diagnostics.Contracts;
 using System;
 
 namespace Solletra.IncuCyte.Models.Domain.Images

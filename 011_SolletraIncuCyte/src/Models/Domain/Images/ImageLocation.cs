@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.PathProviders;
 
 namespace Solletra.IncuCyte.Models.Domain.Images
 {

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Models.Devices.Magellan;
-using Solletra.Text.Json;
 using Newtonsoft.Json;
 
 namespace Solletra.IncuCyte.Models.Domain.Images

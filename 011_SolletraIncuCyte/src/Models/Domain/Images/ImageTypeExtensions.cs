@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.BaseClasses;
-using Solletra.IncuCyte.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using System.Text.RegularExpressions;
 

@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images
     using System.Linq;
     using Solletra.IncuCyte.Models.Devices.Optics;
     using Solletra.IncuCyte.Models.Domain.Acquisition;
-    using Solletra.Type;
 
     /// <summary>
     /// An image stack that owns its images and disposes them when the stack is disposed.

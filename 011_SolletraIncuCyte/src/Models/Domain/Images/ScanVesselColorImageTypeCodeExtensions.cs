@@ -5,7 +5,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
     using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-    using Solletra.Type;
 
     public static class ScanVesselColorImageTypeCodeExtensions
     {

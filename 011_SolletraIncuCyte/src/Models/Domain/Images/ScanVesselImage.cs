@@ -6,7 +6,6 @@ using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IO;
-using Solletra.Drawing.Scn;
 using Solletra.Drawing.Tiffs;
 
 namespace Solletra.IncuCyte.Models.Domain.Images

@@ -17,7 +17,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images
     using Solletra.IncuCyte.Models.Domain.Images.StorageTypes;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IO;
-    using Solletra.Type;
 
     /// <summary>
     /// Base type for scan vessel image types, identified by TypeCode.

@@ -2,14 +2,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Actions.ColorSeg;
-using Solletra.IncuCyte.Models.Domain.Jobs.Actions.ColorSeg.Ssa;
-using Solletra.IncuCyte.Models.Domain.Jobs.Actions.ColorSeg.Ssa.Actions;
-using Solletra.IncuCyte.Models.Domain.Jobs.Actions.PhaseSeg;
-using Solletra.IncuCyte.Models.Domain.Jobs.Actions.PhaseSeg.Methods.FsiPhaseSeg;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageOutput;
-using Solletra.IncuCyte.Models.Domain.JobTypes;
-using Solletra.IncuCyte.Models.Domain.PloidyResponse.BLC.Jobs;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
 namespace Solletra.IncuCyte.Models.Domain.Images

@@ -1,6 +1,5 @@
 namespace Solletra.IncuCyte.Models.Domain.Images
 {
-    using Solletra.Type;
 
     public static class ScanVesselImageTypeCodeExtensions
     {

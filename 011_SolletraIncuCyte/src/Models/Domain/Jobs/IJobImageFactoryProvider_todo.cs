@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Processing.Acq;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs

@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.UIs;
-using Solletra.IncuCyte.Models.Domain.UIs.Conversions;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs {

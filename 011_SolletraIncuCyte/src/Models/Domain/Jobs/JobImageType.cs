@@ -14,8 +14,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageFactories;
-using Solletra.IncuCyte.Models.Domain.Jobs.Serialization;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using System.Collections.Concurrent;
 using Solletra.IncuCyte.Models.Domain.Vessels;

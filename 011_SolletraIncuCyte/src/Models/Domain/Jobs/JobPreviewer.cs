@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Serialization;
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
 using System;
 using System.Collections.Generic;

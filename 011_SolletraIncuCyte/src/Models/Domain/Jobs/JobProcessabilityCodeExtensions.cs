@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Jobs.Scheduling;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs
 {

@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using SolletraHelpers.ExtensionMethods;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using SolletraHelpers.ExtensionMethods;
 using System.Collections.Generic;
 
 namespace Solletra.IncuCyte.Models.Domain.Metrics

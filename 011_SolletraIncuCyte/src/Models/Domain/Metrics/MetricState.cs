@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Persistence;
 
 namespace Solletra.IncuCyte.Models.Domain.Metrics
 {

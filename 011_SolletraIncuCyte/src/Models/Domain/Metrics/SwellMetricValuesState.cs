@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Persistence;
 
 namespace Solletra.IncuCyte.Models.Domain.Metrics
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.Diagnostics;
-using Solletra.IncuCyte.Models.Domain.Plates;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps

@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Linq;
-using Solletra.IncuCyte.Models.Domain.Plates;
-using Solletra.Runtime.Serialization;
 using Solletra.Xml.Linq;
 
 using Category = Solletra.IncuCyte.Models.Domain.PlateMaps.CategorySourceCode;

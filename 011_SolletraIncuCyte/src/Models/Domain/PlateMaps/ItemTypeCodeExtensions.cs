@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 
-using Solletra.IncuCyte.Models.Domain.Plates;
-using Solletra.Runtime.Serialization;
 using Solletra.Xml.Linq;
 
 using Category = Solletra.IncuCyte.Models.Domain.PlateMaps.CategorySourceCode;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Xml.Linq;
 using Solletra.SystemNamespaceExtensions;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Security;
 using Solletra.Xml.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps

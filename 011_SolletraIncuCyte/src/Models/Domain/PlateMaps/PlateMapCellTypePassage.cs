@@ -1,4 +1,3 @@
-using Solletra.Data;
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 {
     public class PlateMapCellTypePassage

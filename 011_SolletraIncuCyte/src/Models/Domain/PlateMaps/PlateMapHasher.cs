@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Security;
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 {

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using Solletra.IncuCyte.Models.Domain.Products;
-using Solletra.IncuCyte.Security;
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using System.Xml.Linq;
-using Solletra.IncuCyte.Security;
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using System.Drawing;
-using Solletra.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 {

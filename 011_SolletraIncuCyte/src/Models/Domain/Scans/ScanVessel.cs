@@ -21,7 +21,6 @@ using Solletra.IncuCyte.Models.Domain.Scans.Rules;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
 using Solletra.IO;
-using Solletra.Services;
 using Solletra.Drawing.Sizes;
 using Solletra.Statistics;
 

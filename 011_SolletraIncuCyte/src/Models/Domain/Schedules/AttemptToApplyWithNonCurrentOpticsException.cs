@@ -2,7 +2,6 @@
 
 using System;
 using System.Runtime.Serialization;
-using Solletra.IncuCyte.Models.Domain.Optics;
 
 #endregion
 

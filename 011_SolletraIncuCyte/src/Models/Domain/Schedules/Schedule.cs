@@ -2,18 +2,10 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Solletra.SystemNamespaceExtensions;
-using Solletra.SystemRuntimeSerialization;
-using Solletra.IncuCyte.Models.Implementation.BusinessObjects;
-using Solletra.IncuCyte.Models.Implementation.BuSql;
-using Solletra.IncuCyte.Models.Implementation.Db;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devices.ScanCycle;
-using Solletra.IncuCyte.Models.Domain.Acquisition.NoVessel;
-using Solletra.IncuCyte.Models.Domain.Labelling.Fields;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.Samples;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
     /// <summary> A schedule. </summary>

@@ -5,12 +5,8 @@ using System.Drawing.Imaging;
 using System.Collections.Generic;
 using System.Data.Linq.Mapping;
 using Solletra.SystemNamespaceExtensions;
-using Solletra.SystemDataLinq;
 using Solletra.IncuCyte.Models.Devices.Drawers;
-using Solletra.IncuCyte.Models.Domain.Samples;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Implementation.Db;
-using Solletra.IncuCyte.Models.Implementation.BusinessObjects;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
     /// <summary> Represents a cutout in a tray, which may hold a vessel. </summary>

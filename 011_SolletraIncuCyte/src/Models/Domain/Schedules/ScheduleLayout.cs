@@ -6,13 +6,9 @@ using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Solletra.SystemNamespaceExtensions;
 using SystemRuntimeSerialization = Solletra.SystemRuntimeSerialization;
-using Solletra.IncuCyte.Models.Implementation.BusinessObjects;
-using Solletra.IncuCyte.Models.Implementation.BuSql;
-using Solletra.IncuCyte.Models.Implementation.Db;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Samples;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {

@@ -1,15 +1,8 @@
 using System;
 using Solletra.SystemNamespaceExtensions;
-using Solletra.IncuCyte.Models.Application;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devices.ScanCycle;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.Samples;
-using Solletra.IncuCyte.Models.Implementation.Db;
-using Solletra.IncuCyte.Models.Implementation.BusinessObjects;
-using Solletra.IncuCyte.Models.Implementation.BuSql;
-using Solletra.IncuCyte.MachineDeps;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
     /// <summary> Base class for representing a vessel type, and a schedule/acquisition situation. </summary>

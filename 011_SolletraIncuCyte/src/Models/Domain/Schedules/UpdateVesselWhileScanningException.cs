@@ -1,6 +1,5 @@
 using System;
 using Solletra.SystemNamespaceExtensions;
-using Solletra.SystemRuntimeSerialization;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
 

@@ -6,7 +6,6 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.MaxTime.AutomationQueue;
 using Solletra.SystemNamespaceExtensions;
 using Newtonsoft.Json;
 

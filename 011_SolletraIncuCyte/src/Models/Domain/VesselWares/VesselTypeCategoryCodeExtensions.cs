@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.IO;
 using Solletra.IncuCyte.Models.Devices.Optics;
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Security.Cryptography;
  
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {

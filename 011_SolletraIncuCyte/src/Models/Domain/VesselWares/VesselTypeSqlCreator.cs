@@ -1,7 +1,5 @@
 #region Includes
 // IncuCyte Classes
-using CallToAction.Logging;
-using Solletra.Extensions.Devices;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Extensions;
@@ -9,20 +7,11 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 
 // Solletra Extensions
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Acquisition.Apriori;
-using Solletra.IncuCyte.Models.Domain.Devices;
-using Solletra.IncuCyte.Models.Domain.Enums;
-using Solletra.IncuCyte.Models.Domain.VesselWares.Enums;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.XmlWrappers;
 
 //Extension Methods
-using Solletra.Extensions.DoubleExtensions2;
-using Solletra.Extensions.Generation;
-using Solletra.Extensions.IntExtensions2;
 
 // Standard Printing Classes
-using Solletra.IncuCyte.Models.Domain.Printing;
 
 //Standard Classes
 using System;

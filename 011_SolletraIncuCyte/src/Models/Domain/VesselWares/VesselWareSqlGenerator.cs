@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Security.Cryptography;
 using Solletra.Validation;
 using Solletra.IncuCyte.LicenseValidation;
 using Ionic.Utils.Zip;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Security.Cryptography;
  
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {

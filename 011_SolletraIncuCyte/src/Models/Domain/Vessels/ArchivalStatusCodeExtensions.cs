@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using System.Drawing;
-using Solletra.IncuCyte.Models.Domain.Scans.Archiving;
 using Solletra.IncuCyte.Models.Domain.Scans;
 
 namespace Solletra.IncuCyte.Models.Domain.Vessels

@@ -4,7 +4,6 @@ using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Drawing.Trays;
 
 namespace Solletra.IncuCyte.Models.Domain.Vessels
 {

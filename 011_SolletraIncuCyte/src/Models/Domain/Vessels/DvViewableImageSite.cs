@@ -5,15 +5,9 @@ using Solletra.Drawing;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Image;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-using Solletra.IncuCyte.Common.Tracing;
-using Solletra.IncuCyte.Models.Domain.Jobs.Archiving;
-using Solletra.IncuCyte.Common.Helpers;
-using Solletra.IncuCyte.Common.Storage.Database;
-using Solletra.IncuCyte.Models.Domain.Scans.Archiving;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Vessels

@@ -1,19 +1,9 @@
 namespace Solletra.IncuCyte.Models.Domain.Vessels {
-    using Solletra.IncuCyte.Application;
-    using Solletra.IncuCyte.Models.Assays.ScanPatterns;
-    using Solletra.IncuCyte.Models.AssayTypes;
-    using Solletra.IncuCyte.Models.ColorCorrection.Tints;
-    using Solletra.IncuCyte.Models.ColorSpaces;
     using Solletra.IncuCyte.Models.Devices.BuildTypes;
     using Solletra.IncuCyte.Models.Domain.Acquisition;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Images.Channels;
     using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-    using Solletra.IncuCyte.Models.Domain.Instrument;
-    using Solletra.IncuCyte.Models.Domain.Vessels.StampIcons;
-    using Solletra.IncuCyte.Models.Exceptions;
-    using Solletra.IncuCyte.Models.VesselGeometries;
-    using Solletra.IncuCyte.Shared;
     using VelveVo.ScanTimeEstimation;
     using Newtonsoft.Json;
     using System;

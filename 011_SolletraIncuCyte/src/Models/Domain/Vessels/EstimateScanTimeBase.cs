@@ -1,7 +1,6 @@
 using VelveVo.ScanTimeEstimation;
 using System.Collections.Generic;
 using System;
-using Solletra.IncuCyte.Models.Acquisition;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images;

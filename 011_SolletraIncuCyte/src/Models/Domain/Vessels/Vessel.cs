@@ -5,8 +5,6 @@ using System.Linq;
 
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Data.Tables;
-using Solletra.IncuCyte.Models.Domain.Instruments;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
@@ -14,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing.UnmixBleed;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
 using Solletra.IncuCyte.Models.Data;

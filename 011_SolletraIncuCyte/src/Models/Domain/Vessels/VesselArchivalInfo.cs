@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Jobs.Archiving;
-using Solletra.IncuCyte.Models.Domain.Scans.Archiving;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using System.ServiceModel;
@@ -10,17 +8,10 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Jobs.Archives;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.Drawing;
 using System.Collections.Concurrent;
-using Solletra.IncuCyte.Entities.Helpers;
-using Solletra.IncuCyte.Models.Domain.Jobs.MovieExport;
-using Solletra.IncuCyte.Models.MovieExport;
-using Solletra.IncuCyte.Models.Domain.Scans.MovieExport;
 using System.Security.Cryptography;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Movies;
-using Solletra.IncuCyte.Models.Repos;
 namespace Solletra.IncuCyte.Models.Domain.Vessels
 {
     public class VesselArchivalInfo

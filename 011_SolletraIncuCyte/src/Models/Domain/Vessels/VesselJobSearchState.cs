@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.Jobs.Image;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 namespace Solletra.IncuCyte.Models.Domain.Vessels
 {

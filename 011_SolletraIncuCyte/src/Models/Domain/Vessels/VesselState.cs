@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
@@ -10,7 +9,6 @@ using System;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Jobs.Image;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 
 namespace Solletra.IncuCyte.Models.Domain.Vessels

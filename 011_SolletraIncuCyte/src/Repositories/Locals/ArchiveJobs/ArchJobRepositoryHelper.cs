@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Solletra.StringTools;
-using Solletra.Encoding;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Creation;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Export;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Export.Exceptions;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Import.Results;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Import.Specials;
 using Solletra.IncuCyte.Models.Domain.Vessels.Specialties;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.Cool;
-using Solletra.Cool.Timing.CustomClocks;
 
 namespace Solletra.IncuCyte.Repositories.Locals.ArchiveJobs
 {

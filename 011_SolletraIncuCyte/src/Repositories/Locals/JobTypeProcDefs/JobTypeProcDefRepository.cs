@@ -13,15 +13,10 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
-using Solletra.IncuCyte.Models.Domain.Images.Headers;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
-using Solletra.IncuCyte.Repositories.Locals.Jobs.JobTypes;
-using Solletra.IncuCyte.Repositories.Locals.Users;
-using SnUtils.Xml;
-using SnUtils.InputOutput;
 
 namespace Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs
 {

@@ -1,4 +1,3 @@
-using Solletra.Threading;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 {

@@ -3,13 +3,10 @@ using System.Linq;
 using System.IO;
 
 using Solletra.IO;
-using Solletra.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
-using Solletra.IncuCyte.Models.Data.TableWrapping;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.DomainState;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
@@ -17,7 +14,6 @@ using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Screens;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
 

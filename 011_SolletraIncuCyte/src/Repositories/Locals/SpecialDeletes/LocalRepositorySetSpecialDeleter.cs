@@ -2,7 +2,6 @@ using Solletra.IO.Deleting;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
-using Solletra.IncuCyte.Models.Domain.Notifications;
 using Solletra.IncuCyte.Repositories.Locals.Factories;
 using System;
 using System.Collections.Generic;

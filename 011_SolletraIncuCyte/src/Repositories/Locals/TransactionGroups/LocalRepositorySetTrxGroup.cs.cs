@@ -1,6 +1,5 @@
 using Solletra.Commands;
 using Solletra.IncuCyte.Commands.AbortTypesCmdRetryExecs;
-using Solletra.IncuCyte.Models.Data.LinqToSql.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Tasks;

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Masks;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Win.Analysis.Creation.Steps;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
@@ -10,7 +9,6 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
-using Solletra.IncuCyte.Models.EntityFramework;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 {

@@ -1,12 +1,10 @@
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Inspection.Shared;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Win.Common.Infrastructure.Services.Wait;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using DevExpress.Mvvm;
 

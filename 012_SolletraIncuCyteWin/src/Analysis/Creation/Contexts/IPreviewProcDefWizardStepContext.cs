@@ -4,10 +4,7 @@ using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Analysis.Creation;
-using Solletra.IncuCyte.Models.Domain.Analysis.Creation.Wells;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcessingTargets;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Scans.Wells;
 using Solletra.Messaging;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 

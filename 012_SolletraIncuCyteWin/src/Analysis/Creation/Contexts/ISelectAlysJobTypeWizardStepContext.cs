@@ -3,10 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Analysis.Creation;
-using Solletra.IncuCyte.Models.Domain.Analysis.Creation.Wells;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcessingTargets;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Scans.Wells;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
    {

@@ -18,7 +18,6 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using Solletra.IncuCyte.Win.Analysis.Creation.Steps;
-using Solletra.IncuCyte.Win.SharedServices;
 using DevExpress.Mvvm;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts

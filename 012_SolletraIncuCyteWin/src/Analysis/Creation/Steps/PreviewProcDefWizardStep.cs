@@ -1,12 +1,7 @@
 using System;
 using System.Linq;
 using Solletra;
-using Solletra.IncuCyte.Models.Domain.Analysis.PhaseModelTrainingImageSets;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefChannels;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcedureDefinitions;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
-using Solletra.IncuCyte.Win.Analysis.Creation.Param;
-using Solletra.IncuCyte.Win.Analysis.Creation.Param.NewOrExisting;
 using Solletra.IncuCyte.Win.Analysis.Creation.StepResults;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;

@@ -1,11 +1,9 @@
 using Solletra.IncuCyte.Apis.Implementations.StandardDevitations.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
-using Solletra.IncuCyte.VesselScanResults;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
 using Solletra.IncuCyte.Win.Analysis.Creation.StepResults;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
-using Solletra.IncuCyte.Win.Common.Infrastructure.Services.Wait;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -1,9 +1,6 @@
 using System.Linq;
 using Solletra;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefChannels;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
-using Solletra.IncuCyte.Win.Analysis.Creation.Param;
-using Solletra.IncuCyte.Win.Analysis.Creation.Param.NewOrExisting;
 using Solletra.IncuCyte.Win.Analysis.Creation.StepResults;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 

@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Creation;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
-using Solletra.IncuCyte.Win.Analysis.Creation.Param;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Steps

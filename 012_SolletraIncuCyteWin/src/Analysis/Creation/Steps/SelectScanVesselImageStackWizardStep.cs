@@ -1,8 +1,6 @@
-using Solletra.IncuCyte.Win.Analysis.ImageStackSelector;
 using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
 using Solletra.IncuCyte.Win.Analysis.Creation.StepResults;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
-using Solletra.IncuCyte.Win.Common.Infrastructure.Services.Wait;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Win.Analysis.Creation.Contexts;
 using Solletra.Mvvm.Services;
 using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using Solletra.IncuCyte.Win.Analysis.Creation.Steps;
-using Solletra.IncuCyte.Logging;
 using Solletra.Log;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Views

@@ -1,9 +1,6 @@
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.Helpers;
 using Solletra.IncuCyte.Win.Properties;
-using Solletra.SafeNotify;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Helpers;
 using Solletra.Win.Helpers;
 using DevExpress.Utils;
 using DevExpress.Utils.Win;

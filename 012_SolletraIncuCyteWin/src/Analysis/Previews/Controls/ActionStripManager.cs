@@ -1,8 +1,5 @@
-using Solletra.IncuCyte.Win.Helpers;
 using Solletra.IncuCyte.Win.Properties;
-using Solletra.SafeNotify;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Helpers;
 using Solletra.Win.Helpers;
 using DevExpress.Utils.Win;
 using DevExpress.XtraBars.Navigation;

@@ -14,14 +14,12 @@ using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ImportExports;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.PlateHolders;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.IO;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
-using VelveVo.Images.Lite2Ts;
 
 namespace Solletra.IncuCyte.Win.Analysis.ProcDefs.ImportExports
 {

@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Jobs;
-using Solletra.UIs;
 
 namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
 {

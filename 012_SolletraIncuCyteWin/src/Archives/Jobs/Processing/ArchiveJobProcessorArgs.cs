@@ -2,9 +2,6 @@ using Solletra.IncuCyte.Win.JobCommons;
 
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Domain.JobCommons;
-using Solletra.IncuCyte.Win.JobCommons.Forms;
-using Solletra.IncuCyte.Models.Domain.Resources;
-using Solletra.IncuCyte.Client.Mvvm.Archiving.Jobs.Processing;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing;
 using Windows = System.Windows;

@@ -8,7 +8,6 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList.Nodes;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Win.Mvvm.Models;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.IncuCyte.Win.Models.Graphs.DoseResponse;
 using Solletra.IncuCyte.Win.Models.Graphs.KineticEc50;

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraTreeList.Nodes;
-using Solletra.Arrays;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Views.Layout;

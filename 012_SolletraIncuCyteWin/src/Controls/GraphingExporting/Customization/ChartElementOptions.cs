@@ -11,9 +11,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Win.Mvvm.Models.GraphingExporting;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
-using Solletra.Utilities;
 using Solletra.Win.Controls;
 using DevExpress.XtraCharts.Native;
 

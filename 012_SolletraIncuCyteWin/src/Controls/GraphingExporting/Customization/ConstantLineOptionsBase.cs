@@ -1,5 +1,4 @@
 namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
-    using Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization.Editors;
     using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
     using DevExpress.XtraCharts;
 

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTreeList.Nodes;
-using Solletra.Arrays;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.Win.Controls;
 

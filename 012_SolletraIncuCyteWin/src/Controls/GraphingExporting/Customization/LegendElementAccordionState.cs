@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList.Nodes;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.IncuCyte.Win.Properties;
-using Solletra.IncuCyte.Win.Controls.Misc;
 using System.ComponentModel.DataAnnotations;
 using Solletra.IncuCyte.Win.Controls;
 

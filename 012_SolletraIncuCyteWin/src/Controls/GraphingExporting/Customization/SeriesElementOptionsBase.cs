@@ -1,7 +1,6 @@
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Solletra.IncuCyte.Win.Controls.Pickers;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 
 namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Client.Platform;
 using Solletra;
 
 namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates

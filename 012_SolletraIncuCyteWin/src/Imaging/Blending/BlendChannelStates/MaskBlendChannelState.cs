@@ -1,6 +1,4 @@
 using System.Drawing;
-using Solletra.IncuCyte.Models.Domain.Analysis.Common.Kits;
-using Solletra.IncuCyte.Models.Domain.Analysis.Common.QuantDetails;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 

@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Domain.Users.Acl;
 using Solletra.IncuCyte.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts

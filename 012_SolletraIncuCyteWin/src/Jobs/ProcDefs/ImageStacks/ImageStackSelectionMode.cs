@@ -1,15 +1,11 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-using Solletra.IncuCyte.Controllers.DataObjectXmlManagement;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Users.Acl;
-using Solletra.IncuCyte.Win.Controls.ObjectXmlManagement;
-using Solletra.IncuCyte.Win.Jobs.ProcDefs.Metrics;
 
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Solletra.FlowControl;
-using Solletra.FlowControl.Events;
 using Solletra.IncuCyte.Apis;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -22,7 +21,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ImageStacks;
 using Solletra.IncuCyte.Rules;
 using Solletra.IncuCyte.Models.Data.Interfaces;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.Convert;
 
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks
 {

@@ -20,10 +20,8 @@ using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing;
-using Solletra.IncuCyte.Drawing.DrawingTools;
 using Solletra.IncuCyte.Exports.DeepViews;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Bsl.Info;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Diagnostics.DeepView;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -37,10 +35,8 @@ using Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.IO;
-using Solletra.Monads.Trying;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.Win.LocalSystem.FileBrowsing;
 using Solletra.Win.Text;
 
 namespace Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer

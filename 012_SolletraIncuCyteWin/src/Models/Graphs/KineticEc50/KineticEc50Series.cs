@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Models.Graphs;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Win.Models.Graphs.DoseResponse;
-using Solletra.IncuCyte.Client.Helpers;
 
 namespace Solletra.IncuCyte.Win.Models.Graphs.KineticEc50
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.XtraCharts;
 
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
-using Solletra.IncuCyte.Win.Common.Analyses;
 using Solletra.IncuCyte.Win.Models.GraphingExporting;
 using Solletra.IncuCyte.Win.Models.Graphs.DoseResponse;
 

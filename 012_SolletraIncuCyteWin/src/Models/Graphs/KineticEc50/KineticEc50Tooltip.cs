@@ -6,7 +6,6 @@ using DevExpress.XtraCharts;
 
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Win.Models.Graphs.DoseResponse;
-using Solletra.IncuCyte.Client.Helpers;
 using System.Data;
 
 namespace Solletra.IncuCyte.Win.Models.Graphs.KineticEc50

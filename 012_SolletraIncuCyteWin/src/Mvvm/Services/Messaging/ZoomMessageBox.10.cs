@@ -6,20 +6,14 @@ using System.Text;
 using Solletra.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Models.Experiment;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Models.Schedule;
 using Solletra.IncuCyte.Win.Controls;
 using DevExpress.XtraEditors.Controls;
-using Solletra.Windows.Forms;
-using Solletra.IncuCyte.Helpers;
 using DevExpress.Utils.Text;
 using DevExpress.Utils;
-using Solletra.IncuCyte.Licensing;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.Diagnostics;
 using Solletra.IncuCyte.Client;
-using Solletra.Windows.IO;
 using DevExpress.Mvvm;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging

@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Drawing.DeepView;
 using MType = DevExpress.Mvvm.MessageButton;
 using MResult = DevExpress.Mvvm.MessageResult;
 using MIcon = DevExpress.Mvvm.MessageIcon;
-using Solletra.IncuCyte.Client.Mvvm.Services.Gui;
 using Solletra.Mvvm.Services;
 using System.IO;
 using Solletra.IncuCyte.Models;

@@ -1,10 +1,7 @@
 using DevExpress.Mvvm;
 using Solletra.Drawing;
-using Solletra.Helpers;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Models.ViewModels;
-using Solletra.IncuCyte.Win.Helpers;
 using Solletra.Mvvm.Services;
 using System;
 using System.Collections.Generic;

@@ -9,9 +9,6 @@ using System.Windows.Forms;
 
 using DevExpress.Mvvm;
 using Solletra.Win.Mvvm.Services;
-using Solletra.IncuCyte.Client.Models.Analysis;
-using Solletra.IncuCyte.Client.Models.Configuration;
-using Solletra.IncuCyte.Client.Models.Management;
 using Solletra.IncuCyte.Client.Models.Tracking;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing.DeepView;

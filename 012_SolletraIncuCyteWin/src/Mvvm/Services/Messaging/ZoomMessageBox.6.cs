@@ -7,16 +7,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Client.Models.Messaging;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
-using Solletra.IncuCyte.Client.Models.Exporting;
 using System.IO;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.IncuCyte.Models.Service;
-using Solletra.IncuCyte.Win.Commands;
 using Solletra.Win;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Client.Models.SoftwareMarketing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 {

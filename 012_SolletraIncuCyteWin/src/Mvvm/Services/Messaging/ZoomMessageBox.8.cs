@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Mvvm.Services;
-using Solletra.IncuCyte.Models.Archives;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
 

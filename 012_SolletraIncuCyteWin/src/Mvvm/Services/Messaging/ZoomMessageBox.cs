@@ -1,36 +1,18 @@
 using DevExpress.Mvvm;
-using Solletra.Input;
-using Solletra.IncuCyte.Client.Entities;
-using Solletra.IncuCyte.Client.Entities.JobStats;
-using Solletra.IncuCyte.Client.Entities.ProcDefs;
 using Solletra.Mvvm.Services;
-using Solletra.Mvvm.ViewModels.Management;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Management;
 using Solletra.Win.Forms;
 using Solletra.Win.UserMessaging;
 using System;
 using System.Text;
-using Solletra.IncuCyte.Drawing.DeepView.Hit;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Entities.ProcDefs;
-using Solletra.IncuCyte.Models.Entities.ProcDefs.CellClassifier;
 using Solletra.IncuCyte.Drawing.DeepView;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using Solletra.Devices.NetworkInterface.AdditionalActions;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ManagementScheduler;
-using Solletra.Mvvm.Services.Messages;
-using Solletra.IncuCyte.Client.KeyInput;
 using Keys = System.Windows.Forms.Keys;
-using Solletra.IncuCyte.Devices.DevicePowerState;
-using Solletra.IncuCyte.Models.Devices.IncuCyteHardware;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.PlateManager;
-using Solletra.IncuCyte.Models.Archives;
-using Solletra.IncuCyte.Models.UtilityText;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 {

@@ -1,7 +1,6 @@
 using DevExpress.Mvvm;
 using DevExpress.XtraSplashScreen;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.Infrastructure.Fundamentals;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Common {
 	/// <summary>

@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common {
 
     using DevExpress.Utils.MVVM;
 
-    using Solletra.IncuCyte.Client.Mvvm.Descriptors.Common;
     using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 
     using Solletra.Win.Controls;

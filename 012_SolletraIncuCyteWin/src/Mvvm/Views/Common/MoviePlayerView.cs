@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Solletra.DateTimeManagement;
-using Solletra.IncuCyte.Win.Mvvm.Views.Layout;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Layout;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 

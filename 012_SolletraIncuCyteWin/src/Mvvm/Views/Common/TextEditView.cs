@@ -13,17 +13,9 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Solletra.Diagnostics;
-using Solletra.IncuCyte.Client.Constants;
-using Solletra.IncuCyte.Client.Mvvm.Utils.Converters;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Utils;
 using Solletra.Win;
-using Solletra.Win.Common;
 using Solletra.Win.Controls;
-using Solletra.Win.Constants;
-using Solletra.Win.Diagnostics;
-using Solletra.Win.Mvvm.Bindings;
-using Solletra.Win.Utils;
 using Ionic.Utils.Zip;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Common

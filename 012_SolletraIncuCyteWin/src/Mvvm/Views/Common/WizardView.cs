@@ -14,8 +14,6 @@ using Solletra.FlowControl;
 using Solletra.IncuCyte.Client.Mvvm.Services.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.Mvvm.Services;
-using Solletra.Mvvm.Validation;
-using Solletra.Mvvm.ViewModels.Validation;
 using Solletra.Win.Forms;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Common

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Win.Mvvm.UserControls;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
 {

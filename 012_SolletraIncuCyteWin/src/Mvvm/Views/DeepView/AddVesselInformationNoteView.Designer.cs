@@ -13,7 +13,6 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Win;
 using Solletra.Win.Controls;
 

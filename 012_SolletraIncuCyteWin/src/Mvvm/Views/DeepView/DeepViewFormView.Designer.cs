@@ -14,7 +14,6 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Win;
 using Solletra.IncuCyte.Win.VesselViewing;
 using DevExpress.XtraSplashScreen;

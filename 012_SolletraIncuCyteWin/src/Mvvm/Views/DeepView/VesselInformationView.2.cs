@@ -4,8 +4,6 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Utils;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
-using Solletra.IncuCyte.Client.OSes.Windows;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.Mvvm.Services;

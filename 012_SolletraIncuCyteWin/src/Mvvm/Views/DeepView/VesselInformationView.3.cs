@@ -3,16 +3,8 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Data.Helpers;
-using Solletra.IncuCyte.Client.Models.Extensions;
-using Solletra.IncuCyte.Client.Models.Reports;
-using Solletra.IncuCyte.Common.Auth;
-using Solletra.IncuCyte.Common.Utility;
-using Solletra.IncuCyte.Models.Domain.Auth;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
-using Solletra.IncuCyte.Models.Domain.Templates;
-using Solletra.IncuCyte.Win.Mvvm.Controls;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.Win.Controls;
 

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTreeList;
 using Solletra.IncuCyte.Client.Mvvm;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Win.MainViews.Jobs;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Mvvm.Services;

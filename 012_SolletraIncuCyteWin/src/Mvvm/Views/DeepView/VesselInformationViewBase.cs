@@ -1,8 +1,4 @@
 using DevExpress.Utils.MVVM.UI;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
-using Solletra.IncuCyte.Common.Auth;
-using Solletra.IncuCyte.Client.Data.Auth;
-using Solletra.IncuCyte.Server.Data.Auth;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView

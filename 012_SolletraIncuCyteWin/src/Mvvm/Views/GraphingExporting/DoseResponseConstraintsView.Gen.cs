@@ -10,7 +10,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting {
     using Solletra;
     using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
     using Solletra.Log;
-    using Solletra.Model;
     using Solletra.Win.Controls;
     
     

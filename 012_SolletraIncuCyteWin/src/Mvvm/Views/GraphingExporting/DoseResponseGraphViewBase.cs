@@ -2,8 +2,6 @@ using System.Windows.Media.Animation;
 using DevExpress.XtraCharts;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Win.Plugins.ExportGraphsToPdf;
-using Solletra.IncuCyte.Win.Util;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {

@@ -6,17 +6,9 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Client.Mvvm.Views;
-using Solletra.IncuCyte.Client.Mvvm.Views.GraphingExporting;
 using Solletra.IncuCyte.Models.Analysis;
-using Solletra.IncuCyte.Models.Graphing;
-using Solletra.IncuCyte.Models.Graphing.GraphContainers;
-using Solletra.IncuCyte.Win.Mvvm.ViewModels.WorkflowWizard;
-using Solletra.IncuCyte.Win.Mvvm.Views.WorkflowWizard;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Graphing;
-using Solletra.IncuCyte.Win.Controls.GradientColorProperyGrid;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {

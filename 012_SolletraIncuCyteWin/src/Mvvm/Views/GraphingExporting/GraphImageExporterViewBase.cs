@@ -5,14 +5,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Client.Mvvm.Views;
-using Solletra.IncuCyte.Client.Mvvm.Views.GraphingExporting;
 using Solletra.IncuCyte.Models.Analysis;
-using Solletra.IncuCyte.Models.Graphing;
-using Solletra.IncuCyte.Models.Graphing.GraphContainers;
-using Solletra.IncuCyte.Win.Mvvm.ViewModels.WorkflowWizard;
 using Solletra.Win.Controls;
-using Solletra.Win.Controls.Graphing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {

@@ -24,15 +24,12 @@ using Solletra.Win.Controls;
 
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.Hardware;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
-using Solletra.IncuCyte.Win.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.Win.Controls.Drawing;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList.Data;
 using DevExpress.Utils;

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.Controls.ZoomableControls;
 using DevExpress.XtraTreeList;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting

@@ -8,9 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraPrinting;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.HumanAssayAnalysis;
-using Solletra.IncuCyte.Win.Mvvm.Views.Controls;
-using Solletra.IncuCyte.Win.Mvvm.Views.HumanAssayAnalysis;
 using Newtonsoft.Json.Linq;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting

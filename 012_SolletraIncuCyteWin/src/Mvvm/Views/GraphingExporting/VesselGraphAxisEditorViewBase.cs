@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.IncuCyte.Win.Mvvm.Views.Base;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {

@@ -5,7 +5,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 	using DevExpress.XtraBars.Docking2010.Views;
 	using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 	using Solletra.Win;
-	using Solletra.Win.DockViews;
 	using IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 
 	/// <summary>

@@ -1,20 +1,15 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM.UI;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using DevExpress.Utils.MVVM;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.ComponentFactory.Impl;
 using Solletra.IncuCyte.Exports.DeepViews;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.IncuCyte.Log.Impl;
-using Solletra.IncuCyte.Management.CrossCommon;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Management.Config.UserPrefs;
 using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
@@ -22,7 +17,6 @@ using System.Security.Permissions;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Exports;
-using Solletra.IncuCyte.Win.VesselViewing.Base;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 {

@@ -29,7 +29,6 @@ using Solletra.IncuCyte.Client.Models.Domain.Images;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport

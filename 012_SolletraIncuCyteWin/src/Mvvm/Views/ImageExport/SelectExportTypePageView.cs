@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
     #region SelectExportTypePageViewBase

@@ -4,8 +4,6 @@ using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;

@@ -7,8 +7,6 @@ using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsStored;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Win.Exports;
 using Solletra.IncuCyte.Win.Exports.Sequences;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using Solletra.FlowControl;
 using Solletra.Log;
 
@@ -18,7 +17,6 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 {
     using DevExpress.Utils.MVVM.UI;
-    using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 
     [ViewType("ImageAndMoveExport.SelectTimeAndSequence")]
     public partial class SelectTimeAndSequenceTypePageView : SelectTimeAndSequenceTypePageViewBase

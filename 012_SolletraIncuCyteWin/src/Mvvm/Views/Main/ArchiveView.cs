@@ -8,7 +8,6 @@ using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Models.Archives;
 using Solletra.IncuCyte.Client.Mvvm.Services.Archive;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;

@@ -8,7 +8,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors.Repository;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Main;
-using Solletra.IncuCyte.Win.Mvvm.Controls;
 using Solletra.Win;
 using Solletra.Win.Controls;
 // -- PROGRAMMER-MODIFIED CODE END -- //

@@ -16,17 +16,14 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
 
 using Solletra.FlowControl;
-using Solletra.IncuCyte.Archiving;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Main;
 using Solletra.IncuCyte.Win.WinForms.Archiving;
-using Solletra.IncuCyte.Win.WinForms.Common;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 {

@@ -9,11 +9,8 @@ using DevExpress.Utils.MVVM.UI;
 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Manage;
-using Solletra.IncuCyte.Win.Common;
 using Solletra.IncuCyte.Win.Mvvm.Services;
-using Solletra.IncuCyte.Win.Mvvm.Services.DialogueServices.SimpleMessageBoxDialogueService;
 using Solletra.Win.Controls;
-using Solletra.Win.Utility;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage
 {

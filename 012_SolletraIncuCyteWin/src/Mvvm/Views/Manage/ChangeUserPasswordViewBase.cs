@@ -2,7 +2,6 @@ using DevExpress.Mvvm.UI;
 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Manage;
-using Solletra.IncuCyte.Win.Common;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage
 {

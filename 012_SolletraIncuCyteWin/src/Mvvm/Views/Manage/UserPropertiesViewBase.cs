@@ -8,10 +8,7 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraRichEdit;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Manage;
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.Util;
 using Solletra.IncuCyte.Win;
-using Solletra.IncuCyte.Win.Form;
-using Solletra.IncuCyte.Win.UserControl;
 using ToolTipIcon = DevExpress.Utils.ToolTipIcon;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage {

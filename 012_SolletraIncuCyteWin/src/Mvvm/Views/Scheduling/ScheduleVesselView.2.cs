@@ -6,11 +6,7 @@ using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.Utils;
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Client.Services.Devices.Biotek;
-using Solletra.IncuCyte.Models.Core.Scanning;
-using Solletra.IncuCyte.Models.Core.Vessel;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.Win.Controls;
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Models.Domain.Scheduling;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling

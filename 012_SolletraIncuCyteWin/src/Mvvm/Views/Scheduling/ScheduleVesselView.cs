@@ -17,13 +17,11 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Solletra;
 using Solletra.Win.Controls;
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.IncuCyte.Win.Vessels;
-using Solletra.IncuCyte.Win.Vessels.Access;
 
 #endregion
 

@@ -1,6 +1,4 @@
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Shared;
-using Solletra.IncuCyte.Models.Domain.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {

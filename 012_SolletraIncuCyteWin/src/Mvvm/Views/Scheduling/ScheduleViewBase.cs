@@ -1,7 +1,6 @@
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling {
     #region usings
     using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-    using Solletra.IncuCyte.Win.Mvvm.Views.IncuCyteAdmin.SecurityManagement;
     #endregion
 
     /// <summary>

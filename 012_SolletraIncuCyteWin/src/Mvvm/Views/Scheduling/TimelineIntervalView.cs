@@ -7,7 +7,6 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.Base;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using DevExpress.Utils.MVVM.UI;
 using Solletra.Win.Controls;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Win.Mvvm.ViewModelControlBinding;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling {
     public class TimelineIntervalViewBase : IcControlViewBase<TimelineIntervalViewModel> {

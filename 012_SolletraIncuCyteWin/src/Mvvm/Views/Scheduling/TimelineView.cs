@@ -1,11 +1,9 @@
-using Solletra.IncuCyte.Client.Helpers;
 using Solletra.IncuCyte.Client.Models.Scheduling;
 using Solletra.IncuCyte.Client.Models.Scheduling.Timeline;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
 using Solletra.IncuCyte.Win.Controls.Main.Scheduling;
-using Solletra.IncuCyte.Win.Helpers; 
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.Win.Helpers;

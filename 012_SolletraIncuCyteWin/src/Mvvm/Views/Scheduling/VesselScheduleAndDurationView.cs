@@ -16,20 +16,11 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Utils;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
-using Solletra.IncuCyte.Win.Common;
-using Solletra.IncuCyte.Win.Common.Extensions;
-using Solletra.IncuCyte.Win.Mvvm.Views.Utils;
-using Solletra.IncuCyte.Win.Services.Printing;
 using Solletra.Win.Controls;
-using Solletra.Win.Utils;
 
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
-using Solletra.IncuCyte.Win.Common.Utils;
 using DevExpress.XtraEditors.Controls;
 
 #endregion

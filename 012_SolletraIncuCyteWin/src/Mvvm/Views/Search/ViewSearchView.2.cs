@@ -1,13 +1,7 @@
-using Solletra.IncuCyte.Cient.Models.Jobs;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
 using Solletra.IncuCyte.Client.Models.Vessels;
-using Solletra.IncuCyte.Client.Mvvm.Services.Search;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.ToolsMenu.JobMetrics;
-using Solletra.IncuCyte.ModelDefinitions.Enums;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Controls.Grids;
-using Solletra.IncuCyte.Win.Mvvm.Views.ToolsMenu.JobMetrics;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using System;

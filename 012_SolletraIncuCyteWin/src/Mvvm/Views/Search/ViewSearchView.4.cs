@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Mvvm.Services.Search;
-using Solletra.IncuCyte.Cient.Models.Jobs;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Controls.Grids;
-using Solletra.IncuCyte.Win.Controls.Search;
-using Solletra.IncuCyte.Win.Mvvm.ViewModels.Search;
 using DevExpress.XtraBars;
 using DevExpress.Utils;
 using DevExpress.Utils.MVVM.UI;

@@ -5,7 +5,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Client.Mvvm.Services.ImageHandler;
     using Controls;
     using DevExpress.Mvvm;
     using DevExpress.Mvvm.POCO;
@@ -27,37 +26,12 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
     using DevExpress.XtraWaitForm;
     using Solletra.Win.Controls;
     using IncuCyte.Client;
-    using IncuCyte.Client.Mvvm.Services.Dialog;
     using IncuCyte.Client.Mvvm.Services.Jobs;
-    using IncuCyte.Client.Mvvm.Services.Search;
-    using IncuCyte.Client.Mvvm.ViewModels.Search;
     using IncuCyte.Models;
-    using Models.Job;
-    using Models.Layer;
-    using Models.Vessel;
-    using MVVM.Views;
     using System.Linq;
     using Solletra.IncuCyte.Win.Controls.Grids;
-    using Solletra.IncuCyte.Win.Controls.Image;
-    using Solletra.IncuCyte.Win.Controls.Jobs;
     using Solletra.IncuCyte.Win.Forms;
     using Solletra.IncuCyte.Win.Mvvm.Services;
-    using Solletra.IncuCyte.Win.Mvvm.Views.Jobs;
-    using Forms.Search;
-    using Json;
-    using Json.Analysis.Job;
-    using Json.Analysis.Vessel;
-    using Json.JobDefinition;
-    using Json.Session.Preferences;
-    using Json.VesselMetric;
-    using JSON.Session.Preferences;
-    using Result;
-    using Message;
-    using Models.Session;
-    using Mvvm.ViewModels.Grid;
-    using Forms.Job;
-    using Solletra.IncuCyte.Client.Mvvm.Services.Forms;
-    using Infrastructure;
     using Forms;
 
     [ViewType("Search.ViewSearch")]

@@ -12,16 +12,11 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGauges.Base;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using Solletra.IncuCyte.Archives.Jobs.Statusing;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Models.Status;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
-using Solletra.IncuCyte.Jobs.Statusing;
-using Solletra.IncuCyte.Measures.Optical;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Temperatures;
-using Solletra.IncuCyte.Win.Mvvm.Views.Status.Base;
 using Solletra.Text;
 using Solletra.Win.Controls;
 

@@ -4,13 +4,10 @@ using DevExpress.Utils.MVVM;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Solletra.Extensions;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Models.Status;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
-using Solletra.IncuCyte.Plugins.UiPlugin;
-using Solletra.IncuCyte.Win.Mvvm.Framework;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Text;
 using System;
@@ -19,12 +16,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Framework;
 
 
 
 using System.ComponentModel;
-using Solletra.IncuCyte.Models.ApiV1.Instrument.InstrumentStatus;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 {

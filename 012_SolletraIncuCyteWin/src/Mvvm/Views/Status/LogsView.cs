@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Diagnostics;
 using Solletra.Mvvm.ViewModels;
 using Solletra.Win.Controls;
-using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 {

@@ -1,10 +1,6 @@
 using DevExpress.Mvvm.UI;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Win.Insight;
-using Solletra.IncuCyte.Win.StatusStrip;
-using solletra.Win.Support;
-using Solletra.Win.Support;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 {

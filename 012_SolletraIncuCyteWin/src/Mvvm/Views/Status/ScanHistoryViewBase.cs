@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.Status;
 
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status

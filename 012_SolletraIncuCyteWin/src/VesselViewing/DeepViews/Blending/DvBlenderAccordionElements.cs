@@ -1,6 +1,5 @@
 using DevExpress.XtraBars.Navigation;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
-using Solletra.IncuCyte.Drawing.DeepView.Models;
 using Solletra.IncuCyte.Models.Domain;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending

@@ -30,7 +30,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.AllWells;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.Rollups;
-using Solletra.IncuCyte.Win.VesselViewing.DeepViews.PersonalView;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;
 

@@ -9,7 +9,6 @@ using DevExpress.XtraGauges.Core.Drawing;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
-using Solletra.IncuCyte.Drawing.DeepView.Controls.Rollups;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;

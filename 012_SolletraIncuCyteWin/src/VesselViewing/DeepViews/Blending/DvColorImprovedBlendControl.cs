@@ -8,15 +8,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
 using Solletra.FlowControl;
-using Solletra.IncuCyte.Drawing.Charting;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
-using Solletra.IncuCyte.Drawing.Charting.Ranges;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Images.ImagePackages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.Rollups;

@@ -12,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.AllWells;
 using Solletra.IncuCyte.Win.VesselViewing.BlenderControls.Rollups;
 using Solletra.Win.Controls;
-using Solletra.Win.Extensions;
 using Solletra.Win.Forms;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Solletra;
-using Solletra.SolletraImage;
 using Solletra.Drawing;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;

@@ -8,7 +8,6 @@ using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using Solletra;
-using Solletra.SolletraImage;
 using Solletra.Drawing;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;

@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending.Layout;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;
 using DevExpress.XtraBars.Navigation;
 using Solletra.Drawing;
-using Solletra.IncuCyte.Models.DeepView;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.Win.Controls;

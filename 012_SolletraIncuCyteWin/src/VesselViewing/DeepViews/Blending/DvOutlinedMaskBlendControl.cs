@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using Solletra.Drawing;
-using Solletra.Drawing.Gdi.Misc;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes;

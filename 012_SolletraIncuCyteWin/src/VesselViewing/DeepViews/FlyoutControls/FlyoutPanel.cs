@@ -1,6 +1,4 @@
-using Solletra.Win.VesselViewing.DeepViews.DateTimes;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
-using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending.Render;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Tools;
 using System;
 using System.Collections.Generic;
@@ -12,10 +10,7 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Exceptions;
 using DevExpress.XtraBars.Navigation;
-using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending.Layers;
-using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Tools.Metrics;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls {
     public partial class FlyoutPanel : DevExpress.Utils.FlyoutPanel, IDvFlyoutAccordionElementList {

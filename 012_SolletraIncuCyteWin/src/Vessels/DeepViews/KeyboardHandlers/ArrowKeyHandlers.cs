@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Models.Domain.Measurements;
 using Solletra.Win;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews.KeyboardHandlers

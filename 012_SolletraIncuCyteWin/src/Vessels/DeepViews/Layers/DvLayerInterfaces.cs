@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Drawing.DeepView.CursorLayout;
-using Solletra.IncuCyte.Map;
-using Solletra.IncuCyte.Models.Domain.Plates;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews;

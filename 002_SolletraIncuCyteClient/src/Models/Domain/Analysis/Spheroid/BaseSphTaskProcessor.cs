@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Solletra.Diagnostics;
-using Solletra.Diagnostics.Logging;
-using Solletra.Diagnostics.Profiling;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.BackgroundCorrection;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
@@ -14,10 +10,8 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImageTags;
 using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
-using Solletra.Tools;
 
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
 {

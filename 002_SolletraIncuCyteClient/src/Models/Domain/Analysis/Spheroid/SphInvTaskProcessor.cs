@@ -1,6 +1,5 @@
 using System;
 using Solletra.Drawing;
-using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Sets;
@@ -8,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImageTags;
 using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
 using MivoVio.Spheroid;

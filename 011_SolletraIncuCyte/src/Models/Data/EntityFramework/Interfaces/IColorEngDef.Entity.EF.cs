@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Data.EntityFramework.Common;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces
 {

@@ -1,6 +1,5 @@
 namespace Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps
 {
-	using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.SubPopulations;
   using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
   using System;
 	using System.Collections.Generic;

@@ -20,8 +20,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Selections;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageAcquisition.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageAcquisition.PlateLayouts;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
@@ -33,13 +31,6 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Planes;
-using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs.Metric.Providers;
-using Solletra.IncuCyte.Models.Domain.Archiving.IcrPackages.Jobs;
-using Solletra.IncuCyte.Models.Domain.Archiving.IcrPackages.Phases.ProcDefInfo;
-using Solletra.IncuCyte.Models.Domain.Base.Conversion;
-using Solletra.IncuCyte.Models.Domain.Base.Conversion.Updates;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Ba;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.TableDefs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Solletra.Collections.Generic;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;

@@ -15,7 +15,6 @@ using Solletra.IncuCyte.Repositories.Locals.Jobs.AtpJobRepository;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.Angiogenesis;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.Chemotaxis;
-using Solletra.IncuCyte.Repositories.Locals.Jobs.HypoxiaChemoattractant;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.NeuroTrack;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.Spheroid;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Overlaps;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
 {

@@ -2,7 +2,6 @@ using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing;
 using Solletra.Logging;
-using Solletra.Threading.SingletonProcesses;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos
 {

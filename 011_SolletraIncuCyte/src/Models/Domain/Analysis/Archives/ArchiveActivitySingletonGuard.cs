@@ -1,4 +1,3 @@
-using Solletra.Threading.SingletonProcesses;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Archives
 {

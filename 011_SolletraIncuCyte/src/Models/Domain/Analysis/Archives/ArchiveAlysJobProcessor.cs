@@ -2,7 +2,6 @@ using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.Archives.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing;
 using Solletra.Logging;
-using Solletra.Threading.SingletonProcesses;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Archives
 {

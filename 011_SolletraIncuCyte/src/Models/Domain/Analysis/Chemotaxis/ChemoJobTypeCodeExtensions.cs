@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Images;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis
     {

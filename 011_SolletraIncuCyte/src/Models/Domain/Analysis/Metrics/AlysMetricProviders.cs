@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
-using Solletra.IncuCyte.Models.Domain.Jobs.Statistics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -14,7 +13,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.UIs;
-using Solletra.IncuCyte.Models.Domain.UIs.CustomPages;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Metrics

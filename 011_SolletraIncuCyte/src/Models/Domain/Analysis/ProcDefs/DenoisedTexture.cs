@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.PhaseTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs
 {

@@ -1,4 +1,3 @@
-using Solletra.Application;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Foundation.DataProcessing.Linq;
-using Solletra.IncuCyte.Foundation.Ser2.JsonNet;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.EntityCaches;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
@@ -21,7 +18,6 @@ using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
-using Solletra.IncuCyte.Models.Domain.Machines;
 using Newtonsoft.Json;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs {

@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Domain.Images.MetadataEntities;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels
 {

@@ -22,7 +22,6 @@ using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs.Unions;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Planes;
-using Solletra.IncuCyte.Models.Domain.Licensing;
 using System.Linq;
 using System;
 using Solletra.IncuCyte.Models.Domain.Vessels;

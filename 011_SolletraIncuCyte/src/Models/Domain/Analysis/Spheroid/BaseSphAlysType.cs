@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Analysis.Creation;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes;

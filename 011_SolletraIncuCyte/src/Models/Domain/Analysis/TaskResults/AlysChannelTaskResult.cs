@@ -5,7 +5,6 @@ using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageJobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 

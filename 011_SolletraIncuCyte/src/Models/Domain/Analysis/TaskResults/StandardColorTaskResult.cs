@@ -1,7 +1,6 @@
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.AdvancedConfluence;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Solletra.Drawing.FreeImages;
-using Solletra.Drawing.SaveFormats;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;

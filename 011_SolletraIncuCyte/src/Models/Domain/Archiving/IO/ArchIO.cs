@@ -1,11 +1,9 @@
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Data.Management;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Reflections;
-using Solletra.IncuCyte.Models.Data.Management.DBs.Schemas;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Archives;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs;
-using Solletra.IncuCyte.Models.PlatformAgnostic.SqlCe;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IO;
 using Solletra.OSes.Windows;

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
-using Solletra.IncuCyte.Models.Data.LinqToSql.System;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IO;
 using System;

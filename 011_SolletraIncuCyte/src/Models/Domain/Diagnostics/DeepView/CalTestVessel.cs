@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Devices.Optics.Cubes;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.DrawingShapes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;

@@ -2,7 +2,6 @@ using Solletra.Drawing;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Devices.Optics.Cubes;
-using Solletra.IncuCyte.Models.Devices.Optics.Cubes.Dichroics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;

@@ -1,11 +1,9 @@
-using Solletra.CppLib.SwTest;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IO;
-using Solletra.LicenseKernel;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Data.Linq.Mapping;
 using Newtonsoft.Json;
 
-using Solletra.Utilities;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
 {

@@ -2,13 +2,9 @@ using System;
 using System.Xml.Serialization;
 using System.Data.Linq.Mapping;
 
-using Solletra.Data;
-using Solletra.Utilities;
 using Solletra.Diagnostics;
 
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.Data.DataService;
-using Solletra.IncuCyte.Data.DataService.ChartServer;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
 {

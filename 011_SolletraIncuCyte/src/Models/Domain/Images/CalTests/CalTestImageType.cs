@@ -1,8 +1,6 @@
 using System.Drawing;
 
-using Solletra.Data.SqlServerCe;
 using Solletra.Diagnostics;
-using Solletra.IncuCyte.Data.DataService;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Data;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;

@@ -1,8 +1,6 @@
-using Solletra.CppLib.SwTest;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.LicenseKernel;
 using SwColorU16_C1 = Solletra.StylWareDotNet.SwColorU16_C1;
 using SwXYd = Solletra.StylWareDotNet.SwXYd;
 using System.Drawing;

@@ -1,10 +1,8 @@
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Exports;
-using Solletra.IncuCyte.Models.ExportSequences;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IO;
-using Solletra.ImageProc.ImageAcq;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Images.CalTests

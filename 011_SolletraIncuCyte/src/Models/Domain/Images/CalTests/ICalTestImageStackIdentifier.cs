@@ -1,8 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Exports;
-using Solletra.IncuCyte.Models.ExportSequences;
-using Solletra.IncuCyte.Models.Proxy.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.CalTests {

@@ -1,9 +1,7 @@
-using Solletra.CppLib.SwTest;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Drawing;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.LicenseKernel;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Data.TypeBindings.Equality;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Schedules.Channels;
 using Solletra.IncuCyte.Models.Domain.Scans.Channels;

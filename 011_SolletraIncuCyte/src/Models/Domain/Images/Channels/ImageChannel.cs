@@ -1,15 +1,10 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Data.Interfaces;
-using Solletra.IncuCyte.Models.Data.TypeBindings.DocumentDB.Schedule;
-using Solletra.IncuCyte.Models.Data.TypeBindings.DocumentDB.Scheduled;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.Computations.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Scans.Channels;
 using Solletra.IncuCyte.Models.Domain.Schedules.Channels;
-using Solletra.Json;
-using Solletra.Json.Serialization;
 using Newtonsoft.Json;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Channels

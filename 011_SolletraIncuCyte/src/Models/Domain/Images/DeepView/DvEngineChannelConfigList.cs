@@ -13,7 +13,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
     using Solletra.IncuCyte.Models.Domain.Images.PhaseImages;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
-    using Solletra.IncuCyte.Models.Domain.Jobs.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
     using Solletra.IncuCyte.Models.Domain.Scans;
     using Solletra.IncuCyte.Models.Domain.Scans.Channels;

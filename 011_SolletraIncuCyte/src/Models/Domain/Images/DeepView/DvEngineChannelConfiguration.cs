@@ -14,7 +14,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
     using Solletra.IncuCyte.Models.Domain.Images.PhaseImages;
     using Solletra.IncuCyte.Models.Domain.Jobs;
-    using Solletra.IncuCyte.Models.Domain.Jobs.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
     using Solletra.IncuCyte.Models.Domain.Scans;
 

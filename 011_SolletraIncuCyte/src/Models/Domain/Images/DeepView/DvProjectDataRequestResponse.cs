@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Domain.Analysis.Histograms;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;

@@ -1,9 +1,6 @@
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Apis.ExportApis;
-using Solletra.IncuCyte.Models.Domain.Images.AdjustedImages;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.WebApis.FittingApis;
 using System;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Exports

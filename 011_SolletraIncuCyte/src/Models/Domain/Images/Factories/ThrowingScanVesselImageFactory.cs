@@ -1,10 +1,7 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Images.PersistedDatum;
 using Solletra.IncuCyte.Models.Domain.Images.Services;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
-using Solletra.IncuCyte.Models.Orm;
-using Solletra.IncuCyte.Models.Orm.LinqToSql;
 using System;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Factories

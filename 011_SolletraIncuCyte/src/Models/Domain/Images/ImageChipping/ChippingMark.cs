@@ -1,18 +1,12 @@
 using System;
 using System.Drawing;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Database.Model;
 using Solletra.IncuCyte.Drawing;
-using Solletra.IncuCyte.Drawing.Annotations;
-using Solletra.IncuCyte.Drawing.Cameras;
-using Solletra.IncuCyte.Models.Domain.Combos;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ImageChipping.Drawing;
 using Solletra.IncuCyte.Models.Domain.Images.Polygons;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.LogUtils;
-using Solletra.Std.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ImageChipping
 {

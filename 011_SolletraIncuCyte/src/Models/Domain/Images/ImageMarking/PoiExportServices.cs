@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Apis;
-using SolletraUtilities;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking.Drawing;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using SolletraUtilities;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.Drawing.FreeImages;
-using Solletra.Extensions;
 using Solletra.IO;
 using System.Drawing;
 

@@ -4,10 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Images.Adjustments;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Loading;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.LiveCell.Mosaics;
-using Solletra.IncuCyte.Models.Domain.Images.ImageIO;
 using Solletra.DateTimeManagement;
-using Solletra.Logging.Events;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Rules
 {

@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using System;
 using BitMiracle.LibTiff.Classic;
-using Solletra.Diagnostics.Performance;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Rules
 {

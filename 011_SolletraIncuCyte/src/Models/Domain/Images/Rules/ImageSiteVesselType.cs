@@ -1,10 +1,8 @@
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.Domain.LiveCell.Mosaics;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using System;
 using System.Drawing;
 using BitMiracle.LibTiff.Classic;
-using Solletra.Diagnostics.Performance;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Rules

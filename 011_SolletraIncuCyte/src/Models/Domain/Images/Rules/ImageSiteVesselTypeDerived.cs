@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Models;
 using System;
 using System.Drawing;
 using BitMiracle.LibTiff.Classic;
-using Solletra.Diagnostics.Performance;
 
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 

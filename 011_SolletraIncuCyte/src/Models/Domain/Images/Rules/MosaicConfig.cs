@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models;
 using System.Drawing;
 using BitMiracle.LibTiff.Classic;
-using Solletra.Diagnostics.Performance;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Rules

@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
 
-using Solletra.IncuCyte.Data.DataService;
 using Solletra.IncuCyte.IO;
 using Solletra.Diagnostics;
-using Solletra.IncuCyte.Models.Domain.Files;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages
 {

@@ -2,9 +2,6 @@ using System;
 using System.Xml.XPath;
 
 using Solletra.Diagnostics;
-using Solletra.Utilities;
-using Solletra.IncuCyte.Data.DataService;
-using Solletra.IncuCyte.Data.DataService.ChartServer;
 using Solletra.IncuCyte.IO;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages

@@ -1,16 +1,12 @@
 using System;
 using Solletra;
-using Solletra.Drawing.Bitmaps;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Sizes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Images.AdjustedImages;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;
-using Solletra.IncuCyte.Models.Domain.Images.ImageData;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorRanges;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
 using Solletra.IncuCyte.Models.Devices.Optics;

@@ -1,7 +1,6 @@
 using System;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.LogUtils;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.StorageTypes
 {

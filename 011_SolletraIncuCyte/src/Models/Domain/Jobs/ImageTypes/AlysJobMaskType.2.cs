@@ -1,15 +1,11 @@
 using System.Drawing;
-using Solletra.IncuCyte.BaseClasses;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Exceptions;
-using Solletra.IncuCyte.Models.Config;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Jobs.Tasks;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
 

@@ -13,13 +13,10 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
-using Solletra.IncuCyte.Models.Domain.Jobs.Modifications;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using VelveVo.Processing;
-using VelveVo.Shims;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
-using Solletra.RestUtilities;
 using Solletra.Text;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {

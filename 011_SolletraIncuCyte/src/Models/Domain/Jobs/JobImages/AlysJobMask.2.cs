@@ -5,31 +5,21 @@ using System.Diagnostics.Contracts;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.IO.MpQueries;
-using Solletra.IncuCyte.IO.IcArchive;
 using Solletra.Reflections;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Base;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Models.Domain.Instrument;
-using Solletra.IncuCyte.Models.Domain.Instrument.Stages;
-using Solletra.IncuCyte.Models.Domain.IO;
-using Solletra.IncuCyte.Models.Domain.MpQuery;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Ionic.Utils.Zip;
-using Solletra.IncuCyte.Models.Domain.ProcDefPack.Objects;
-using Solletra.IncuCyte.Models.Domain.ProcDefPack.Operators;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using VelveVo.Processing;
-using VelveVo.Processing.Objects;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages

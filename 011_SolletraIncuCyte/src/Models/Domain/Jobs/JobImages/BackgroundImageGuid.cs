@@ -1,11 +1,8 @@
 using System;
 using System.Diagnostics.Contracts;
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Analysis.SoftwareVersions;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
-using Solletra.IncuCyte.Models.Domain.Instrument;
-using Solletra.IncuCyte.Models.Domain.Instrument.Stages;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 

@@ -2,8 +2,6 @@ using System.Diagnostics.Contracts;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
-using Solletra.IncuCyte.Models.Domain.Instrument;
-using Solletra.IncuCyte.Models.Domain.Instrument.Stages;
 
 
 

@@ -3,8 +3,6 @@ using System.Diagnostics.Contracts;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
-using Solletra.IncuCyte.Models.Domain.Instrument;
-using Solletra.IncuCyte.Models.Domain.Instrument.Stages;
 using Solletra.IncuCyte.IO;
 
 

@@ -4,15 +4,10 @@ using Solletra.Drawing.FreeImages;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Models.Domain.Analysis.Helper;
 using Solletra.IncuCyte.Models.Domain.Analysis.Histograms;
-using Solletra.IncuCyte.Models.Domain.Analysis.Overlay;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Images.PseudoColor;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Jobs.Tasks;
-using Solletra.IncuCyte.Models.Domain.StructuralData;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System;
 using System.Collections.Concurrent;
@@ -22,7 +17,6 @@ using System.Threading.Tasks;
 using Microsoft.VisualBasic;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
-using Solletra.IncuCyte.Models.Domain.UserPreferences;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.Previewing
 {

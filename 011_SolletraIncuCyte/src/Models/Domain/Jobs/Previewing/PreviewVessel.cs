@@ -3,26 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using Solletra.Drawing.Sizes;
-using Solletra.IncuCyte.DB;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Analysis.Nuclear.ProcDefs.Sequences.Passes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Images.MasksEtc;
 using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Tasks.GeneralTasks;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.VesselWares.Drawing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.ImageBaseClasses;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.Previewing
 {

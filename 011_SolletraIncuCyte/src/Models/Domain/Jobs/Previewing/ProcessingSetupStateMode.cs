@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Primitives.Cloning;
 
 using System.Drawing;
 

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.JobAnalysis;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.Utilities.Storage;
 
 namespace Solletra.IncuCyte.Models.Domain.Metrics.MetricProviders
 {

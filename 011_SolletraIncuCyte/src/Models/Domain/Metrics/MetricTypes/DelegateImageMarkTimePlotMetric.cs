@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.Data.Domain;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Models.Domain.UIs;

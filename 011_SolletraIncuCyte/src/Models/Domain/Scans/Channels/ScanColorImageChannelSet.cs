@@ -2,24 +2,12 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
-using Solletra.Colors;
-using Solletra.Expressions;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
-using Solletra.IncuCyte.Models.Domain.Images.Analysis;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.Masks;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.BinaryExpressions;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.Expressions;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.QuantitationPreview;
-using Solletra.IncuCyte.Models.Domain.Images.Metrics;
-using Solletra.IncuCyte.Models.Domain.Images.Scanning;
-using Solletra.IncuCyte.Models.Domain.Images.SingleChannelImageAlgorithms;
-using Solletra.IncuCyte.Models.Domain.Scanning;
-using Solletra.IncuCyte.Utilities;
 
 namespace Solletra.IncuCyte.Models.Domain.Scans.Channels
 {

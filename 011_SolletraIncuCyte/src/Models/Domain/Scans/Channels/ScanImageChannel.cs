@@ -1,20 +1,11 @@
 using Newtonsoft.Json;
 using VelveVo.Drawing;
-using Solletra.Colors;
-using Solletra.Evaluator;
-using Solletra.SpherePacking;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.Analysis;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.Masks;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.QuantitationPreview;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.Graphing.Metrics;
-using Solletra.IncuCyte.Models.Domain.Images.Histograms;
-using Solletra.IncuCyte.Models.Domain.Scanning;
 
 namespace Solletra.IncuCyte.Models.Domain.Scans.Channels
 {

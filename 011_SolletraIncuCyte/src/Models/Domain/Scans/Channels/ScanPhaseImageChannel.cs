@@ -1,18 +1,12 @@
 using Newtonsoft.Json;
 using VelveVo.Drawing;
-using Solletra.Colors;
-using Solletra.Evaluator;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Graphing;
-using Solletra.IncuCyte.Models.Domain.Graphing.Metrics;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.Histograms;
-using Solletra.IncuCyte.Models.Domain.Images.Scanning;
-using Solletra.SpherePacking;
 
 namespace Solletra.IncuCyte.Models.Domain.Scans.Channels
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.IncuCyte.Models.Devices.Configs.Trays;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules.Repeating

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 
 using Solletra.IncuCyte.Models.Domain;
-using Solletra.IncuCyte.Models.Domain.Devices.DeviceOperations;
 using Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling;
 
 

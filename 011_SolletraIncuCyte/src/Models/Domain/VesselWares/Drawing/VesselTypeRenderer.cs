@@ -1,11 +1,8 @@
 namespace Solletra.IncuCyte.Models.Domain.VesselWares.Drawing {
     using Solletra.IncuCyte.Drawing;
-    using Solletra.IncuCyte.Models.Assays.ScanPatterns;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
     using Solletra.IncuCyte.Models.Domain.Vessels;
-    using Solletra.IncuCyte.Models.Domain.Views;
-    using Solletra.IncuCyte.Models.Presentation.Drawing;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -2,7 +2,6 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ColorSegmentation;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs.Angiogenesis

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
-using Solletra.IncuCyte.Repositories.Locals.Users;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using System.IO.Compression;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.IncuCyte.Acquisitions.Imaging;
-using Solletra.IncuCyte.Exceptions;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;

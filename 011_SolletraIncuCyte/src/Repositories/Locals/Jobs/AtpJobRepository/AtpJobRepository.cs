@@ -7,38 +7,25 @@ using System.Linq;
 using System.Text;
 
 using Solletra.Diagnostics;
-using Solletra.Diagnostics.Tracing;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.ABFP.Steps;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
-using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks.ObjectGroups;
-using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks.ObjectGroups.Members;
-using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks.ObjectGroups.Measurables;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
-using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Tasks.ObjectGroups.Members;
-using Solletra.IncuCyte.Models.Domain.Analysis.Tasks;
-using Solletra.IncuCyte.Models.Domain.Analysis.Tasks.Registrations;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
-using Solletra.IncuCyte.Models.Domain.Images.GrayscaleImages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Scanning;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.Geometry;
-using Solletra.IncuCyte.Models.Domain.Vessels.Geometry.Shapes;
-using Solletra.IncuCyte.Models.ThinClients;
 
 #endregion
 

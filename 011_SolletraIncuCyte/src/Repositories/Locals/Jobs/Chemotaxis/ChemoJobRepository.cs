@@ -24,7 +24,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Repositories.Locals.Jobs.TaskRecords;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.Chemotaxis
 {

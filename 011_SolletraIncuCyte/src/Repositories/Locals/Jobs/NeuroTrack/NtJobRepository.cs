@@ -8,8 +8,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
-using Solletra.IncuCyte.Models.Domain.Images.Masks;
-using Solletra.IncuCyte.Models.Domain.Jobs.TaskConfigs;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus;

@@ -4,46 +4,22 @@ using System.Data.SqlServerCe;
 
 using Newtonsoft.Json;
 
-using Solletra.BitCurve;
-using Solletra.Collections.Generic;
-using Solletra.Data.SqlServerCe;
 
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
-using Solletra.IncuCyte.Models.Domain.Acquisitions;
-using Solletra.IncuCyte.Models.Domain.Acquisitions.Archive;
-using Solletra.IncuCyte.Models.Domain.Acquisitions.Execution;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.Archive;
-using Solletra.IncuCyte.Models.Domain.Analysis.Events;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Tasks;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Modes.Definitions;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Modes.Results;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
-using Solletra.IncuCyte.Models.Domain.Common;
-using Solletra.IncuCyte.Models.Domain.Devices;
-using Solletra.IncuCyte.Models.Domain.Devices.Planes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Subjects;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Analysis;
 
-using Solletra.IncuCyte.Algorithms.Acquisition.Modes;
 
-using Solletra.IncuCyte.Modules.ArchiveAccess.Templates.Archive.Protocol;
-using Solletra.IncuCyte.Modules.ArchiveAccess.Templates.Archive.Session;
-using Solletra.IncuCyte.Modules.ArchiveAccess.Adapters.ExportSchedules.LosslessImages.ICsvSchedule;
 
-using Solletra.IncuCyte.Repositories.Locals.Acquisitions;
-using Solletra.IncuCyte.Repositories.Locals.Images;
-using Solletra.IncuCyte.Repositories.Locals.Productions.Archives;
-using Solletra.IncuCyte.Repositories.Locals.Subjects;
-using Solletra.IncuCyte.Repositories.Temporals;
 
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.Spheroid

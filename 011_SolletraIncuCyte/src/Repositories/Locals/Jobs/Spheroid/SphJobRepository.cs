@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Repositories.Temporals;
 
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;

@@ -5,11 +5,8 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Data.AlysJobDBs.Accessing;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
-using Solletra.IncuCyte.Models.Data.EntityFramework.SubPopulation;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
-using Solletra.IncuCyte.Models.Data.EntityFramework.Tables;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
-using Solletra.IncuCyte.Models.Data.SubPopulation.Gating.EntityFramework;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
@@ -23,7 +20,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.States;
 using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation

@@ -3,9 +3,7 @@ using System.Data.SqlServerCe;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Repositories.Temporals;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
 {

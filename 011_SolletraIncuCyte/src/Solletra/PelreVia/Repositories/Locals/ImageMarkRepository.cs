@@ -1,21 +1,9 @@
 using Solletra.PelreVia.Models.Data.EntityFramework;
-using Solletra.PelreVia.Models.Data.EntityFramework.TableWraps;
-using Solletra.PelreVia.Models.Devices;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Images.Polygons;
-using Solletra.PelreVia.Models.Domain.Metrics;
-using Solletra.PelreVia.Models.Domain.Metrics.MetricTypes;
-using Solletra.PelreVia.Models.Domain.Users;
-using Solletra.PelreVia.Models.Domain.Vessels;
-using Solletra.PelreVia.Models.Domain.VesselWares;
-using Solletra.PelreVia.Models.Domain.Images.ImageMarking;
-using Solletra.PelreVia.Repositories.RepositorySets;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using VelveVo.MarkTimeEstimation;
-using Solletra.PelreVia.Models.Domain.Scans;
 using TemplateImageMarkGroup = Solletra.PelreVia.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
 using VesselImageMarkGroup = Solletra.PelreVia.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
 

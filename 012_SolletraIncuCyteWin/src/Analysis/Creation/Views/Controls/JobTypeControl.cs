@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Win.Extensions;
-using Solletra.IncuCyte.Win.Extensions.JobTypeExtensions;
 using System.Windows.Forms;
 using System.Drawing;
 using Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes;
-using Solletra.WinApp.Extensions.ImageMapper;
 using Solletra.IncuCyte.Win.Analysis.Models;
 using DevExpress.XtraEditors;
 using Solletra.Win;

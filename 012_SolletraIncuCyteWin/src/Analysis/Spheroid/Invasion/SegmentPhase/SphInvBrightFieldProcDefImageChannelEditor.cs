@@ -2,8 +2,6 @@ using DevExpress.XtraNavBar;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
-using Solletra.IncuCyte.Models.Domain.Categories;
-using Solletra.IncuCyte.Models.Domain.UserSettings;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;

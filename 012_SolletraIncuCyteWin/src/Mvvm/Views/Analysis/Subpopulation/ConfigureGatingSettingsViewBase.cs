@@ -5,13 +5,9 @@ using Solletra.IncuCyte.Models;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid;
-using Solletra.Win.Controls.Charting;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client;
-using Solletra.Charting;
-using Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation.GateScreens;
 using Solletra.IncuCyte.Client.Services;
-using Solletra.IncuCyte.ViewModels;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {

@@ -1,6 +1,4 @@
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
-using Solletra.IncuCyte.Wpf.Mvvm.ViewModels;
-using Solletra.IncuCyte.Win.Mvvm.UI;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {

@@ -1,7 +1,6 @@
 #region using 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 using Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation;
-using Solletra.IncuCyte.Win.Mvvm.Views.Library;
 #endregion
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation

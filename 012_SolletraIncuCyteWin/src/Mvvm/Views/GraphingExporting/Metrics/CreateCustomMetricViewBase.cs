@@ -1,5 +1,4 @@
 using DevExpress.Mvvm;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using Solletra.IncuCyte.Win.Mvvm;
 using Solletra.IncuCyte.Win.Mvvm.Services;
 

@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics {
     /// <summary>

@@ -5,7 +5,6 @@ using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
-using Solletra.IncuCyte.Client.Mvvm.Services.Exports.ObjectExportTypes;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 
 #endregion
 

@@ -1,33 +1,14 @@
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraEditors;
-using Solletra.IncuCyte.Win.Analysis.Creation.Presets.Columns;
-using Solletra.IncuCyte.Win.Analysis.Creation.Presets.Grids;
-using Solletra.IncuCyte.Win.Analysis.Creation.Presets.Grids.Styles;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views.Controls;
-using Solletra.IncuCyte.Win.Analysis.Creation.Views.Interfaces;
-using Solletra.IncuCyte.Win.Base;
-using Solletra.IncuCyte.Win.Controls.Buttons;
-using Solletra.IncuCyte.Win.Misc.UserControlLocal;
-using Solletra.IncuCyte.Win.Mvvm.Additional;
-using Solletra.IncuCyte.Win.Views.Base;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
-using Solletra.IncuCyte.Client.Mvvm.Services.Dialogs;
-using Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ViewModelServices;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using DevExpress.Utils.MVVM;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using DevExpress.XtraTreeList.Nodes;
-using Solletra.IncuCyte.Client.Mvvm.Utilities;
 using Solletra.IncuCyte.Win.Controls;
-using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SCAS;
-using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SCAS.ObjectData;
-using Solletra.IncuCyte.Win.Analysis.Creation.Views.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.SCAS.ObjectData.Column.Custom.CustomList;
-using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SCAS.ObjectData.Column.Custom.CustomList;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.SSA;
 using DevExpress.XtraSplashScreen;
 
 

@@ -4,23 +4,16 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
     using DevExpress.Utils.MVVM.UI;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTreeList.Nodes;
-    using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
     using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-    using Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ViewModelServices;
-    using Solletra.IncuCyte.Client.Mvvm.Utilities;
     using Solletra.IncuCyte.Models.Domain.Scans;
     using Solletra.IncuCyte.Models.Domain.Vessels;
     using Solletra.IncuCyte.Win.Analysis.Creation.Views.Controls;
-    using Solletra.IncuCyte.Win.Base;
-    using Solletra.IncuCyte.Win.Mvvm.Additional;
-    using Solletra.IncuCyte.Win.Views.Base;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
     using Solletra.IncuCyte.Win.Controls;
-    using Solletra.IncuCyte.Win.Controls.Buttons;
 
     [ViewType("SsaDataExport.SelectScansAndWells")]
     public partial class SsaSelectScansAndWellsPageView : SsaSelectScansAndWellsPageViewBase

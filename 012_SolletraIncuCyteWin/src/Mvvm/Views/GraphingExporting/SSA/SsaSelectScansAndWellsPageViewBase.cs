@@ -1,11 +1,6 @@
 namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
 {
-    using Solletra.IncuCyte.Client.Mvvm.Services.Dialogs;
-    using Solletra.IncuCyte.Win.Base;
-    using Solletra.IncuCyte.Win.Mvvm.Additional;
     using System.Windows.Forms;
-    using Solletra.IncuCyte.Win.Views.Base;
-    using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 
     /// <summary>
     /// A non-generic base class, because the Windows Forms designer cannot load controls with a

@@ -1,13 +1,7 @@
 using DevExpress.Mvvm.UI;
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.Assays;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.SettingsV2;
-using Solletra.IncuCyte.Client.Mvvm.Views;
-using Solletra.IncuCyte.Client.Utils;
 using Solletra.IncuCyte.Models;
-using Solletra.IncuCyte.Models.Extensions;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel {
   /// <summary>

@@ -14,10 +14,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 
-using Solletra.Expressions;
 using Solletra.IncuCyte.Apis;
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling.AddVessel;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
-using Solletra.Win.Mvvm.UserControls;
 using Solletra.Win.Mvvm.Views;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel

@@ -13,15 +13,11 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Solletra.Collections;
-using Solletra.DotNetExtensions;
-using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling.AddVessel;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.Xaml;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -19,8 +19,6 @@ using Solletra.IncuCyte.Win.Properties;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {
-    using Client.Mvvm.ViewModels.Scheduling.AddVessel;
-    using Client.Mvvm.Services.Scheduling.AddVessel;
     
     /// <summary>
     /// The MVVM framework resolves this view by this type name.

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Client.Models.Vessels;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Win.Controls;
 using DevExpress.Data.ExpressionEditor;
 using DevExpress.XtraEditors;
@@ -24,10 +23,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraPrinting.Shape;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.MainWindow;
-using Solletra.IncuCyte.Win.Controls.Generic;
 using Solletra.IncuCyte.Win.Mvvm.Views.Common;
-using Solletra.IncuCyte.Win.Mvvm.Views.Common.ToolBars.MainToolbar;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

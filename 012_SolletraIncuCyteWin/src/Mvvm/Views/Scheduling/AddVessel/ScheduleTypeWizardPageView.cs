@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using DevExpress.Mvvm;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;

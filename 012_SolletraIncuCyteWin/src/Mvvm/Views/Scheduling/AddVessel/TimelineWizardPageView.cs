@@ -5,7 +5,6 @@ using DevExpress.Utils.MVVM.Services;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraLayout;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.Win;
 using Solletra.Win.Controls;
 

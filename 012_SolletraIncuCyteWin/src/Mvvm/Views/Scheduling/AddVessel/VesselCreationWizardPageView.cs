@@ -1,16 +1,13 @@
 #region using
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.MainWindow;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Solletra.Win;
 using System.Windows.Forms;
-using Solletra.IncuCyte.Client.Sessions;
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;

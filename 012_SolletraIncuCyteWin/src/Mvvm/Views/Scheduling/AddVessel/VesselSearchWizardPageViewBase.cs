@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Client;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.Win;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel

@@ -13,7 +13,6 @@ using DevExpress.XtraLayout;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win.Controls;
 

@@ -1,8 +1,6 @@
 using System;
 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
-using Solletra.IncuCyte.Win.Common;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

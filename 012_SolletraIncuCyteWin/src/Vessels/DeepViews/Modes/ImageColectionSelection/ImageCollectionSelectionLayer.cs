@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Solletra.IncuCyte.Models.Domain.Measurements;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
-using Solletra.IncuCyte.Models.Domain.Assays;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Vessels.DeepViews.Layers;

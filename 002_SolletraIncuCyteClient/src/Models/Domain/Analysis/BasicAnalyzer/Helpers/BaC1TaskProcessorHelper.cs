@@ -1,7 +1,6 @@
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Containers;
 
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer.Helpers
 {

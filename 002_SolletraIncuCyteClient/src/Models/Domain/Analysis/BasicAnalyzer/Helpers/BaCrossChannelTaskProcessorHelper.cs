@@ -2,9 +2,6 @@ using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Containers;
-using Solletra.IncuCyte.Models.Protocols.Metadata;
-using Solletra.IncuCyte.Models.Settings.Modules;
 
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer.Helpers
 {

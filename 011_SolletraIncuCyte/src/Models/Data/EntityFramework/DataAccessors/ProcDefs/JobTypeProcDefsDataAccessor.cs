@@ -4,7 +4,6 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
 using System.Runtime.CompilerServices;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.EnumTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain;

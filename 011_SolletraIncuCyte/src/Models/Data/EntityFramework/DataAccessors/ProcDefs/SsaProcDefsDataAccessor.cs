@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
 using Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces;
-using Solletra.IncuCyte.Models.Domain.EnumTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
 using Solletra.IncuCyte.Models.Domain;

@@ -1,4 +1,3 @@
-using SnExtensionMethods;
 using System;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
@@ -48,7 +47,6 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
   using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs;
   using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.UtilityDBs;
   using Solletra.IncuCyte.Models.Domain;
-  using SnExtensionMethods;
   using System;
   using System.Collections.Generic;
   using System.IO;

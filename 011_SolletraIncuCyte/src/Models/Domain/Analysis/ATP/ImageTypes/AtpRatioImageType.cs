@@ -1,6 +1,5 @@
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
-using Solletra.Drawing.Defaults;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Drawing.DeepView;
@@ -14,7 +13,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Histograms;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Images.ObjectImages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Scans;

@@ -6,9 +6,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Results.ObjectResults;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.Threading.Locking;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Images
 {

@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Exporting;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
 {

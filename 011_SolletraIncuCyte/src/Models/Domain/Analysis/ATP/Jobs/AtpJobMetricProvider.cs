@@ -1,5 +1,4 @@
 using System;
-using Basics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Metrics.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
@@ -13,9 +12,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Linq;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Histograms;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Metrics.Conditionals;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
 {

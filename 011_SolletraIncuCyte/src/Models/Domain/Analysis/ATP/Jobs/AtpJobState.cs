@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Devices.Cameras;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Scans;

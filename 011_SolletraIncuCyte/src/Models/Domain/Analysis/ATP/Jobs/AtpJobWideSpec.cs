@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
-using Solletra.IncuCyte.Models.Domain.Hardware.ScanHeads.Cameras;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 

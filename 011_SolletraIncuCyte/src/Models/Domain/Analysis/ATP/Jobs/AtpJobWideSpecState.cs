@@ -1,9 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.OpticalCalibrations.Crosstalk;
-using Solletra.IncuCyte.Models.Domain.Optics;
-using Solletra.IncuCyte.Models.Domain.Processes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Solletra.IncuCyte.Models.Analysis.ATP.Mods.Tiling;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;

@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using Solletra.IncuCyte.Models.Data;
-using Solletra.IncuCyte.Models.Domain.Devices.Cameras;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Layers;
-using Solletra.IncuCyte.Models.Domain.Segmentations;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs {
     /// <summary>

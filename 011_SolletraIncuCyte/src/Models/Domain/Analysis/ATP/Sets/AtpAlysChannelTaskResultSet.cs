@@ -1,16 +1,12 @@
 using System.Drawing;
 
 using Solletra.Drawing;
-using Solletra.Collections.Generic;
 
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.TableDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Sets;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
-using Solletra.IncuCyte.Models.Domain.Analysis.States;
 
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;

@@ -1,8 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;
-using Solletra.IncuCyte.Models.Domain.Analysis.States;
-using Solletra.IncuCyte.Models.Domain.InputOutput.Xml;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using VelveVo.Processing;

@@ -1,23 +1,18 @@
 using System.Collections.Generic;
 
 using Solletra.Diagnostics;
-using SolletraInterop.Inc;
 using VelveVo.Processing;
 
-using Solletra.Collections.Generic;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
 
-using Solletra.IncuCyte.Models.Devices.Cameras;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
-using Solletra.IncuCyte.Models.Domain.Images.Channels.States;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Images.Channels.Collectors;
 using Solletra.IncuCyte.Models.Domain.Users;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks

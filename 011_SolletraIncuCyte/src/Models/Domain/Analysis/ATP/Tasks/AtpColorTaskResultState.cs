@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Domain.Files;
-using Solletra.IncuCyte.Models.Domain.Images.Channels.States;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;
-using Solletra.IncuCyte.Models.InputOutput.Tiff;
-using Solletra.IncuCyte.Models.Domain.Files.Serialization;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 

@@ -2,26 +2,16 @@ using System.Diagnostics.CodeAnalysis;
 
 using Solletra.Diagnostics;
 using Solletra.IO;
-using Solletra.IO.Events;
-using Solletra.Messaging.Messengers;
-using Solletra.Tasks.Listeners;
-using Solletra.Windows.Forms;
-using Solletra.WinLib.DirectoryHelpers;
 
-using Solletra.IncuCyte.Models.Devices.Cameras;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Favorites.VesselImages.Lists;
-using Solletra.IncuCyte.Models.Domain.Runs;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Domain.Events.TableDefs.Unions;
 using Solletra.IncuCyte.Models.Devices;
 
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Sets;
-using Solletra.IncuCyte.Models.Domain.Jobs.ImageAcquisition.Jobs.TaskSpecs;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;

@@ -1,17 +1,10 @@
 using System;
 using System.Drawing;
-using Solletra.Collections.Generic;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Domain.Files;
-using Solletra.IncuCyte.Models.Domain.Files.Serialization;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Sets;
-using Solletra.IncuCyte.Models.Domain.Analysis.ColorSegmentation.Tasks;
-using Solletra.IncuCyte.Models.Domain.Analysis.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
-using Solletra.IncuCyte.Models.Domain.InputOutput.Csv.Files.Classes;
-using Solletra.IncuCyte.Models.Domain.Images.Channels.States;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Sectors;
 using Solletra.IncuCyte.Models.Domain.Scans;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Jobs {

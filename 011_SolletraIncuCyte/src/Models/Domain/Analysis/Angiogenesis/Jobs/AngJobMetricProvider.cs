@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.IncuCyte.Models.Domain.Basics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

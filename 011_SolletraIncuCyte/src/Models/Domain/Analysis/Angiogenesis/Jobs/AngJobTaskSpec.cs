@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Planes;
-using Solletra.IncuCyte.Models.Domain.Sectors;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Jobs {
   /// <summary>

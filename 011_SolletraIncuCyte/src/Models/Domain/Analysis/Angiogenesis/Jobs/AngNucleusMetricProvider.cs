@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
-using Solletra.IncuCyte.Models.Domain.Analysis.Graphing;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Graphing;

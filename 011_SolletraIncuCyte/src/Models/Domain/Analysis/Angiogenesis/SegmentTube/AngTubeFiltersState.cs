@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.TubeFss;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {

@@ -1,7 +1,5 @@
-using Solletra.Data;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs.Unions;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuPix;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {

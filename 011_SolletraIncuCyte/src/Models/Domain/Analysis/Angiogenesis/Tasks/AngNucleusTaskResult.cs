@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using VelveVo.Filters;
 using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
 

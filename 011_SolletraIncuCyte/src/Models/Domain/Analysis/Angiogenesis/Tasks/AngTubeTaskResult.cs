@@ -3,7 +3,6 @@ using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using VelveVo.Filters;
 using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks

@@ -3,18 +3,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes {
 
 	using Analysis.AlysChannelTypes;
 	using Images;
-	using Images.Masks;
 	using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 	using Solletra.IncuCyte.Models.Domain.Jobs;
 	using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 	using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-	using Processes.Loggers;
 	using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 	using Analysis.SegmentColor;
-	using BitManipulation;
-	using CellBasics;
-	using Scripting;
-	using Scripting.Assert;
 
 	/// <summary>
 	/// Base for colour object masks, which derive their names from the channel's friendly name.

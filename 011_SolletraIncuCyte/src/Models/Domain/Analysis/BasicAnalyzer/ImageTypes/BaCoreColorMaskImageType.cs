@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes {
 
 	using Solletra.Collections;
 	using AlysChannelTypes;
-	using Airlock;
 	using Analysis;
 	using Devices.Optics;
 	using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -13,10 +12,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes {
 	using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 	using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 	using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-	using Permissions;
 	using Planes;
-	using Scripting;
-	using Scripting.Assert;
 	using SegmentColor;
 
 	/// <summary>

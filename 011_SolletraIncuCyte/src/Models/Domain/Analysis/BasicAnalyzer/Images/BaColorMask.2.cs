@@ -5,23 +5,18 @@ using System.Linq;
 using VelveVo.Processing;
 using SolletraCppLiteAdapters.Processing;
 
-using Solletra.Data.Queries;
-using Solletra.Data.Queries.SqlCe;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
 
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Images.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
-using Solletra.IncuCyte.Models.Domain.Devices;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
-using Solletra.IncuCyte.Repositories.Locals.Images;
-using Solletra.IncuCyte.Repositories.Locals.JobTypes;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes;
 using Solletra.IncuCyte.Drawing.DeepView;

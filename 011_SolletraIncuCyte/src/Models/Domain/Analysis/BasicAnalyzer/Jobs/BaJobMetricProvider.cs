@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
-using Solletra.SolletraUtility3;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Graphing;

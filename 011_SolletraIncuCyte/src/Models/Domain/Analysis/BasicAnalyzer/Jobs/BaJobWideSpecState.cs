@@ -1,11 +1,7 @@
 using System;
 
-using Solletra.Csv;
-using Solletra.Data.Queries;
-using Solletra.Data.Queries.SqlCe;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
-using Solletra.Wpf;
 
 using VelveVo.Processing;
 using SolletraCppLiteAdapters.Processing;
@@ -19,10 +15,6 @@ using Fi32 = System.UInt32;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDefItems;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDefItems.Enums;
-using Solletra.IncuCyte.Models.Domain.Colors;
-using Solletra.IncuCyte.Models.Domain.Devices;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
@@ -35,7 +27,6 @@ using SqlStatement = Solletra.Data.Queries.SqlStatement;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Repositories.Locals.JobTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Drawing;
-using Solletra.Dependencies;
-using Solletra.Drawing.Blender;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
@@ -14,20 +12,11 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Validation;
-using Solletra.IncuCyte.Models.Domain.Analysis.ValidationAps;
-using Solletra.IncuCyte.Models.Domain.Analysis.Masks.Restricted;
-using Solletra.IncuCyte.Models.Domain.Analysis.Masks.Restricted.Colors;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.Drawing;
-using Solletra.IncuCyte.Models.Domain.Analysis.ValidationServers;
-using Solletra.IncuCyte.Models.Domain.Jobs.Alys;
-using Solletra.IncuCyte.Models.Domain.Images.Calibration;
-using Solletra.Dependencies.ImageProcessing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes {
   /// <summary>Color Channel 1 Top Pre-processed Image Type</summary>

@@ -8,7 +8,6 @@ using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Tooltips;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes
 {

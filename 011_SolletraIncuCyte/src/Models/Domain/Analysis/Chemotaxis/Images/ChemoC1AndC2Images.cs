@@ -1,28 +1,21 @@
 using System;
 using Solletra.Drawing.FreeImages;
-using Solletra.Dependencies;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Tasks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Alignment;
 using Solletra.Drawing.Tiffs;
 using System.Drawing;
-using Solletra.IncuCyte.Models.Devices.Vessels;
 using System.Diagnostics.Contracts;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using VelveVo.Processing;
-using Solletra.IncuCyte.Models.Domain.Images.Calibration;
 using System.Xml.Serialization;
-using Solletra.Drawing.DataBackedImages.Exports;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images {
   /// <summary>C3 bottom objects.</summary>

@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.TaskResults;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images

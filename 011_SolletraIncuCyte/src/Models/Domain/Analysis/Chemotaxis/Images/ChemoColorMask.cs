@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.TaskResults;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images
 {

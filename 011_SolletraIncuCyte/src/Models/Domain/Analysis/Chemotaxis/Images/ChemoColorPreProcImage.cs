@@ -12,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.TaskResults;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

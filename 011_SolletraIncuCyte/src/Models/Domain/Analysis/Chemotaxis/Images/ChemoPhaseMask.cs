@@ -3,9 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase.TaskResults;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images
 {

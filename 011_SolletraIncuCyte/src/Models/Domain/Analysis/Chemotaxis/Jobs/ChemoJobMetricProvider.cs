@@ -8,7 +8,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-    using Solletra.IncuCyte.Models.Domain.Measurement;
     using Solletra.IncuCyte.Models.Domain.Metrics;
     using Solletra.IncuCyte.Models.Domain.UIs;
     using Solletra.IncuCyte.Models.Domain.Vessels;

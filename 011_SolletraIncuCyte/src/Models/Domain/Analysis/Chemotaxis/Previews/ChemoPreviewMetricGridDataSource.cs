@@ -4,15 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Metrics.Gridables;
 using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Image.AcquisitionTypes.Helpers.Interfaces;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis.Interfaces;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Helpers.Interfaces;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Database.Contexts.Processing.Preview;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics;
@@ -13,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.TieredEvts;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Previews {
     /// <summary>

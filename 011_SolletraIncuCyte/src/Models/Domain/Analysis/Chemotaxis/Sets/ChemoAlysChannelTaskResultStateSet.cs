@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.ServiceModel.DataContracts;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Sets
 {

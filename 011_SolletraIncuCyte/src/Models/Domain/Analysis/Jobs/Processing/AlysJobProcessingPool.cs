@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Solletra.Eventing.EventArguments;
-using Solletra.Exceptions;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Eventing;
 using Solletra.IncuCyte.Models.Domain.Images;

@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Domain.PortableMachines;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Tasks

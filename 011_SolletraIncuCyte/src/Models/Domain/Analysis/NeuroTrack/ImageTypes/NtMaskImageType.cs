@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SrjChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.IncuCyte.Models.Devices.Measurements;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;

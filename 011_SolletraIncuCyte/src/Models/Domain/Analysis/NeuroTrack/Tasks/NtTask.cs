@@ -1,4 +1,3 @@
-using Solletra.DotNet.Utils;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 

@@ -1,18 +1,12 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Algos;
-using Solletra.IncuCyte.Models.Domain.Jobs.Algos.Common;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Jobs.Voidability;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Annotations;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes;
-using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs.Obsoletable;
-using Solletra.IncuCyte.Models.Domain.Analysis.SegmentationBase.ProcDef;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks

@@ -9,9 +9,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Masking.AutoInclusionMasks;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Masking.Keepout;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentBrightField;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ImageTypes
 {

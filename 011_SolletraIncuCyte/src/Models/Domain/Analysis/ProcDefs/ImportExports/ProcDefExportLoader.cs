@@ -1,7 +1,6 @@
 using System.IO;
 using Solletra.IncuCyte.Models.Data.Management;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Currentifiables;
-using Solletra.IncuCyte.Repositories.Defaults;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IO;
 using Solletra.IO.Deleting;

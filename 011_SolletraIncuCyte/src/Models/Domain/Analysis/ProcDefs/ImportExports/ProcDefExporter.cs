@@ -2,7 +2,6 @@ using System.IO;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Currentifiables;
 using Solletra.IncuCyte.Models.Devices;
-using Solletra.IncuCyte.Repositories.Archives;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IO;
 

@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using VelveVo.Math;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.ImageTypes
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using VelveVo.Math;
 using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;

@@ -3,8 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Sinks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Source;
 using Images = Solletra.IncuCyte.Models.Domain.Images;
 using IO = System.IO;
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Drawing.DeepView;
-using Solletra.IncuCyte.Drawing.DeepView.MetricsUIs;
-using Solletra.IncuCyte.Localization;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.SSA;

@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using LcmAssertionSystem;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Previews
 {

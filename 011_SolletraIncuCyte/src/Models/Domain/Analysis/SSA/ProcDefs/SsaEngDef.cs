@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using LcmAssertionSystem;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs
 {

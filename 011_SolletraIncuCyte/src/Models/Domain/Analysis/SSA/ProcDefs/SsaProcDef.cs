@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Factories;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
-using LcmAssertionSystem;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
-using LcmAssertionSystem;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor
 {

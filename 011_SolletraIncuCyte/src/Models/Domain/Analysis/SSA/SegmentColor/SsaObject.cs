@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Solletra.BuiltInTypes.Imaging.Areas;
-using LcmAssertionSystem;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using VelveVo.Processing;
-using Solletra.Excel.Data;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor
 {

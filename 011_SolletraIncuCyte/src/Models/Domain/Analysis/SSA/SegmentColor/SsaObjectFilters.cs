@@ -1,5 +1,4 @@
 using Solletra.BuiltInTypes.Floats.Asserts;
-using LcmAssertionSystem;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.SegmentColor
 {

@@ -1,6 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentMask;
-using Solletra.IncuCyte.Models.Domain.Jobs.Shared;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks {
 	/// <summary>

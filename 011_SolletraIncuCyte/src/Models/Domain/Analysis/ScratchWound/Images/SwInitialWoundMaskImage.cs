@@ -1,4 +1,3 @@
-using Solletra.BuiltInTypes.Strings;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;

@@ -4,9 +4,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs;
-    using Solletra.IncuCyte.Models.Domain.Projects;
     using Solletra.IncuCyte.Models.Domain.Vessels;
-    using Solletra.IncuCyte.Repositories.Locals.Projects;
     using Solletra.IncuCyte.Repositories.Locals.Jobs;
     using Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound;
 

@@ -5,7 +5,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
     using Solletra.IncuCyte.Models.Domain.Metrics;
-    using Solletra.IncuCyte.Models.Domain.Projects;
     using Solletra.IncuCyte.Models.Domain.Vessels;
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound;
     using Solletra.IncuCyte.Models.Domain.UIs;

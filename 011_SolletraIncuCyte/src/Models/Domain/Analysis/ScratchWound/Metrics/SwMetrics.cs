@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.AreaMatrices.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;
 

@@ -1,7 +1,5 @@
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Devices.Cameras;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Analysis.AreaMatrices;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
@@ -11,7 +9,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Optics.Fluorophores;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Previews

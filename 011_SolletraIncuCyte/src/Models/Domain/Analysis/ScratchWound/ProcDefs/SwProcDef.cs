@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Vessels;
-using Solletra.IncuCyte.Models.Domain.Photometry;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
@@ -12,11 +10,8 @@ using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
-using Solletra.IncuCyte.Models.Domain.Jobs.EngineProcessing;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
-using Solletra.IncuCyte.Models.Domain.Localization;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.QueryServices.Analysis;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs
 {

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using System.Diagnostics.CodeAnalysis;
-using Solletra.IncuCyte.Models.Domain.Jobs.HWSegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor

@@ -1,18 +1,15 @@
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks
 {
-    using VelveVo.Desc;
     using VelveVo.Processing;
 
     using Solletra.Drawing;
     using Solletra.Drawing.DataBackedImages;
     using Solletra.Drawing.FreeImages;
     using Solletra.Drawing.Tiffs;
-    using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor.Operations;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-    using Solletra.IncuCyte.Models.Domain.Projects;
     using Solletra.IncuCyte.Models.Domain.Vessels;
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound;
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Solletra.Data;
-using Solletra.Injection;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor;
@@ -9,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.HWSegmentPhase;
 using Solletra.Logging;
 using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
 

@@ -4,7 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Spheres.Jobs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -4,15 +4,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes
 
     using Solletra.Drawing.FreeImages;
     using Solletra.IncuCyte.Drawing.DeepView;
-    using Solletra.IncuCyte.Drawing.UITypes;
-    using Solletra.IncuCyte.Models.Builtins.Profiles.Domain.Analysis.Syncytial.Images;
     using Solletra.IncuCyte.Models.Devices.Optics;
-    using Solletra.IncuCyte.Models.Domain.AlysRz;
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images;
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images.Payloads;
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
-    using Solletra.IncuCyte.Models.Domain.DiskFiles;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;

@@ -1,8 +1,6 @@
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Metrics.Jobs.JobImageAttributes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.Jobs.JobTasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;

@@ -5,27 +5,19 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images
     using Solletra.Drawing.FreeImages;
     using Solletra.Drawing.Tiffs;
     using Solletra.IncuCyte.Drawing.DeepView;
-    using Solletra.IncuCyte.Drawing.UITypes;
     using Solletra.IncuCyte.Models.Devices.Optics;
-    using Solletra.IncuCyte.Models.Domain.AlysRz;
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
-    using Solletra.IncuCyte.Models.Domain.Drawable;
     using Solletra.IncuCyte.Models.Domain.Images;
-    using Solletra.IncuCyte.Models.Domain.Images.Processing;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-    using Solletra.IncuCyte.Models.Domain.Masking;
-    using Solletra.IncuCyte.Models.Domain.Projects;
-    using Solletra.IncuCyte.Repositories.Locals.Processing.Backgrounds;
 
     using System;
     using System.Drawing;
     using System.Linq;
 
-    using Solletra.IncuCyte.Models.Builtins.Profiles.Domain.Analysis.Syncytial.Images;
     using Solletra.IncuCyte.Models.Domain.Metrics;
     using Solletra.IncuCyte.Models.Domain.Vessels;
 

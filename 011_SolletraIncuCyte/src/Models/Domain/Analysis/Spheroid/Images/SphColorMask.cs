@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor.Jobs.JobTasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -1,17 +1,12 @@
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images
 {
     using Solletra.Drawing;
-    using Solletra.Drawing.Color;
-    using Solletra.IncuCyte.Analog;
     using Solletra.IncuCyte.Drawing.DeepView;
-    using Solletra.IncuCyte.Models.Domain.AlysRz;
     using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
     using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
-    using Solletra.IncuCyte.Models.Domain.Drawable;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-    using Solletra.IncuCyte.Repositories.Locals.Processing.Backgrounds;
 
     using System.Collections.Generic;
 

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Solletra.Collections.Generic;
-using Solletra.IncuCyte.Models.Devises.Sensors;
-using Solletra.IncuCyte.Models.Devises.Sensors.ImageFactories;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
@@ -19,7 +16,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IO;
-using Infrastructure.Primitives;
 using Solletra.IncuCyte.Models.Devices.Optics;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion

@@ -1,15 +1,10 @@
-using Solletra.IncuCyte.Common;
-using Solletra.IncuCyte.Models.CellCounting.Services;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes.Ons;
-using Solletra.IncuCyte.Models.Domain.Analysis.Features.FeatureCtxIds;
-using Solletra.IncuCyte.Models.Domain.Analysis.Features.Formatting;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Resources;
 
 using IMAGE_CHANNEL_DATATYPE = Solletra.IncuCyte.Models.Domain.Images.IMAGE_CHANNEL_DATATYPE;
 using IMAGE_CHANNEL_ORDER_TYPE = Solletra.IncuCyte.Models.Domain.Images.IMAGE_CHANNEL_ORDER_TYPE;

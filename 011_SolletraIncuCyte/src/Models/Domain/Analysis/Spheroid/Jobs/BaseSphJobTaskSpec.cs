@@ -1,10 +1,8 @@
 using System;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devises.Sensors;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.CameraImageSourceResults;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
@@ -14,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Planes;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IO;
-using Infrastructure.Primitives;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs
 {

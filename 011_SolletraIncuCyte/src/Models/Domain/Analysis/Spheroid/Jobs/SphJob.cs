@@ -13,8 +13,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Jobs.Specs;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds.BackgroundImageSetCreators;
 using Solletra.IncuCyte.Models.Domain.Metrics;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;

@@ -16,7 +16,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs
 	using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 	using Solletra.IncuCyte.Models.Domain.Images.ColorImages.BasicChannelTypes;
 	using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
-	using Solletra.IncuCyte.Models.Domain.Analysis.Masks;
 
 	/// <summary>
 	/// Jobs::MetricProvider

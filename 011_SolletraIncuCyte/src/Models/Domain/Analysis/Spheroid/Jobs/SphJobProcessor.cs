@@ -11,9 +11,6 @@ using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Interfaces;
 using Solletra.IO;
-using Solletra.Table;
-using Solletra.Tasking;
-using Solletra.Windows.Threading;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs
 {

@@ -1,4 +1,3 @@
-using Solletra.Data;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;

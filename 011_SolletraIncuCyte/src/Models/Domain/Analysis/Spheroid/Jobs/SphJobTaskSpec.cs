@@ -1,4 +1,3 @@
-using Solletra.CppTextTools.TiffMarkup;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;

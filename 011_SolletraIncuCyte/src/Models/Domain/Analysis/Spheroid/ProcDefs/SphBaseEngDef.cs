@@ -1,7 +1,5 @@
-using Solletra.IncuCyte.Common;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes.Ons;
-using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs.Counting;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;

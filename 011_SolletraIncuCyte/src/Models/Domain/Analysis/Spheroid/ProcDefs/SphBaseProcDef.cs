@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Common;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes.Ons;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
@@ -7,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Training;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs

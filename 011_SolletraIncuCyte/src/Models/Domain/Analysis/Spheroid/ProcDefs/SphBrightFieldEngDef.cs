@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using Solletra.IncuCyte.Common;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs

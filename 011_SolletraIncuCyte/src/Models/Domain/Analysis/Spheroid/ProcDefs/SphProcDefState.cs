@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;
-using Solletra.IncuCyte.Models.Persistence;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
 {

@@ -1,4 +1,3 @@
-using VelveVo.Utilities;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using IcMari.Base.Projections;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.Core.Assertions;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs.Unions;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -27,7 +26,6 @@ using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Previews;
 using Solletra.Drawing.DataBackedImages;
-using Solletra.Core.Helpers;
 using Solletra.Validation;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Acquisition;

@@ -1,4 +1,3 @@
-using Solletra.Core.Helpers;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;

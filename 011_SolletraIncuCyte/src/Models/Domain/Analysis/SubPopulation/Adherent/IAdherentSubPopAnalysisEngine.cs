@@ -3,7 +3,6 @@ using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Util;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent
 {

@@ -2,11 +2,9 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Devices.Controllers;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Configs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using System.Collections.Generic;
@@ -14,7 +12,6 @@ using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Analysis.Colors;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating
 {

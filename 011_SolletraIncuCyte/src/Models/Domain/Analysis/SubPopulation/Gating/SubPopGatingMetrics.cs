@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs.Steps;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using System;

@@ -1,5 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Primary.Jobs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Primary.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Newtonsoft.Json;
 using System.Collections.Generic;

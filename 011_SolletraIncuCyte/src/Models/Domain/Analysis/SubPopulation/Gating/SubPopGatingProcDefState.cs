@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs.Steps;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;
 

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ImageTypes;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Metrics.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;

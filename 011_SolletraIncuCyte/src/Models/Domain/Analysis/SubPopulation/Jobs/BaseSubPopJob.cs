@@ -6,8 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Factories;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.ExceptionClasses;
-using Solletra.IncuCyte.Models.Persisters;
 using System.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs

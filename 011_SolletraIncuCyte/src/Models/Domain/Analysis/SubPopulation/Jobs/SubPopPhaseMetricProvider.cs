@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Colors.RoiSets;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
@@ -7,8 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.ExceptionClasses;
-using Solletra.IncuCyte.Models.Domain.Analysis.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using System;
 using System.Collections.Generic;

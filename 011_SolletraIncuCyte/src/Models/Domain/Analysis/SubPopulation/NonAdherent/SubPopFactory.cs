@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
 using Solletra.IncuCyte.Models.Domain.Images.Rules;
 using VelveVo.Processing;
-using Solletra.IncuCyte.Models.Domain.Jobs.Processing.JobEngines;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs.Unions;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Scans;

@@ -1,6 +1,4 @@
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Common;
-using Solletra.IncuCyte.Models.Common.Helpers;
 using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;

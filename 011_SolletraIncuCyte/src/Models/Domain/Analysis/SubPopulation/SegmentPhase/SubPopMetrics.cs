@@ -1,7 +1,6 @@
 using Solletra.BuiltInTypes;
 using Solletra.IncuCyte.Models.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Common.Helpers;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

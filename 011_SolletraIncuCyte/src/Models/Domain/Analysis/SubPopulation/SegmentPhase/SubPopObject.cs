@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Common.Helpers;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -1,6 +1,5 @@
 using Solletra.BuiltInTypes.Floats;
 using Solletra.BuiltInTypes.Floats.Asserts;
-using Solletra.IncuCyte.Models.Common.Helpers;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase
 {

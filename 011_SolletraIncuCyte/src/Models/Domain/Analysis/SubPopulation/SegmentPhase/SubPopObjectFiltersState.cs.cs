@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Helpers;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.Drawing.DOM;
-using Solletra.IncuCyte.Models.Domain.Util;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks
 {

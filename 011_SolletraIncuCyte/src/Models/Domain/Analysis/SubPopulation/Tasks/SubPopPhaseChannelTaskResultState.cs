@@ -1,5 +1,4 @@
 using Solletra.Drawing.FreeImages;
-using Solletra.Drawing.SaveFormats;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
-using Solletra.Data.SqlClient.StoredProcedures;
 using Solletra.DateTimeManagement;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating;

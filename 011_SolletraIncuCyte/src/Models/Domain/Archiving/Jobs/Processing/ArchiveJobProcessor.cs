@@ -10,8 +10,6 @@ using Solletra.DateTimeManagement;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Tasks;
-using Solletra.IncuCyte.Models.Domain.ArchiveSystem;
-using Solletra.IncuCyte.Models.Domain.Comms;
 using Solletra.IncuCyte.Models.Domain.JobCommons;
 using Solletra.IncuCyte.Models.Domain.Licenses;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
@@ -20,7 +18,6 @@ using Solletra.SystemNamespaceExtensions;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting;
 using Solletra.IncuCyte.Repositories.Locals;
-using Solletra.IncuCyte.Models.Services.SnWebService.Archiving.ArchiveJobProcessor;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing
 {

@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Data.LinqToSql.Archiving;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,16 +1,9 @@
 using Solletra.Collections;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Layouts;
 using Solletra.IncuCyte.Models.Domain.Metrics;
-using Solletra.IncuCyte.Models.Domain.Plates;
-using Solletra.IncuCyte.Models.Domain.ScanOptics;
-using Solletra.IncuCyte.Models.Domain.ScanPatterns;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.Specialties;
-using Solletra.IncuCyte.Models.Domain.VesselDocumentations;
-using Solletra.IncuCyte.Models.Domain.VesselDocumentations.Specialties;
-using Solletra.IncuCyte.Models.Domain.VesselTypes;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.SystemNamespaceExtensions;
 

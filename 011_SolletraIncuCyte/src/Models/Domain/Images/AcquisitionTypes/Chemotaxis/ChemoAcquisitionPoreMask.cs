@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Models.Domain.Analysis.DeepView.KeyValue;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes;
@@ -20,7 +19,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IO;
-using Solletra.IncuCyte.Models.System;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Security.Principal;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images;
-using Solletra.IncuCyte.Models.Domain.Analysis.DeepView.KeyValue;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis.Interfaces;
@@ -20,7 +19,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Models.System;
 using Solletra.IO;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis

@@ -1,6 +1,5 @@
 namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis
 {
-    using Solletra.IncuCyte.Common;
     using Solletra.IncuCyte.Drawing.DeepView;
     using Solletra.IncuCyte.Models.Devices.Optics;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;

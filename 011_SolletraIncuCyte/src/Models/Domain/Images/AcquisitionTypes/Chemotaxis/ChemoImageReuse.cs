@@ -15,7 +15,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.DualPlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
-using Solletra.IncuCyte.Models.System;
 using Solletra.IO;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis

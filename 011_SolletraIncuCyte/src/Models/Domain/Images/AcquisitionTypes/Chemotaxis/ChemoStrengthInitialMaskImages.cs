@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 
-using Solletra.CircularLogic;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
-using Solletra.IncuCyte.Drawing.Incuyte.Services;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain.Acquisition;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Data.TypeBindings.Equality;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Channels.Ons

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Collections.Images.ChannelTypes.Sets;
-using Solletra.IncuCyte.Models.Data.TypeBindings.Equality;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
 

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Data.TypeBindings.Equality;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Channels.Ons
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading {
     /// <summary>

@@ -1,5 +1,4 @@
 using Solletra.Drawing;
-using Solletra.Drawing.Images.Rendering;
 using Solletra.IO;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs;
@@ -9,17 +8,10 @@ using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.Sinks;
 using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Jobs.Source;
-using Solletra.IncuCyte.Models.Application.Analysis;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Images.Histograms;
-using Solletra.IncuCyte.Models.Domain.Images.HistoTests.PairedMetrics;
-using Solletra.Imaging.Rasters;
-using Solletra.IncuCyte.Models.Domain.Images.Rendering;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes {
 	/// <summary>

@@ -1,6 +1,5 @@
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.LicenseKernel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.ImageProc.ImageAcq;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders

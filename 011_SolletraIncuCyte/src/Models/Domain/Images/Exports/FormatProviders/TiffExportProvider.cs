@@ -1,7 +1,6 @@
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Exports.Sequences;
-using Solletra.LicenseKernel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,8 +3,6 @@ using System.Drawing.Drawing2D;
 using Solletra.Drawing.Extensions;
 using Solletra.IncuCyte.Drawing.Controls;
 using Solletra.IncuCyte.Models.Domain.Images.Polygons;
-using Solletra.LogUtils;
-using Solletra.Std.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ImageChipping.Drawing
 {

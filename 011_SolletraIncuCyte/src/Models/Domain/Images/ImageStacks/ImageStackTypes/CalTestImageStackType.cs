@@ -10,12 +10,8 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Telemetry.RunNode;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Files.FileNameComponents;
-using Solletra.IncuCyte.Models.Domain.Files.Folders;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.Types;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ImageStacks.ImageStackTypes

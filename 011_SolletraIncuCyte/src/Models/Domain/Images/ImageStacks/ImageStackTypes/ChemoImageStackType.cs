@@ -6,8 +6,6 @@ using Solletra;
 using Solletra.IO;
 
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Files.FileNameComponents;
-using Solletra.IncuCyte.Models.Domain.Files.Folders;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
@@ -16,10 +14,7 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Kernels.Calculations;
-using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis.Finders.Pores;
 using Solletra.IncuCyte.Models.Domain.Planes;
-using Solletra.IncuCyte.Models.Domain.Telemetry.RunNode;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Files.Folders;
 using Solletra.IncuCyte.Models.Domain.Scans;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ImageStacks.ImageStackTypes

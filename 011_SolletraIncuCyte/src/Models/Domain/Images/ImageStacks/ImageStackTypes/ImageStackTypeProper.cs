@@ -6,28 +6,18 @@ using Solletra;
 using Solletra.IO;
 
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Files;
-using Solletra.IncuCyte.Models.Domain.Files.FileNameComponents;
-using Solletra.IncuCyte.Models.Domain.Files.Folders;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.KeepOutMasks;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
-using Solletra.IncuCyte.Models.Domain.Images.Masks.Types;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.Processings.Processors;
-using Solletra.IncuCyte.Models.Domain.Kernels.Calculations;
 using Solletra.IncuCyte.Models.Domain.Planes;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Telemetry.RunNode;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Vessels.Keepouts;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Devices.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ImageStacks.ImageStackTypes
 {

@@ -1,11 +1,8 @@
-using Solletra.Drawing.DataContainers.VesselMaps;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.ImageHandles;
 using Solletra.IncuCyte.Models.Domain.Images.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
-using Solletra.IncuCyte.Models.Domain.Instrument.Stages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
@@ -13,15 +10,9 @@ using Newtonsoft.Json;
 using System.Diagnostics.Contracts;
 using System.Drawing;
 using VelveVo.Processing;
-using Solletra.Extensions;
-using Solletra.IncuCyte.DataMgr.Scanning.Data;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.ImageCounting;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
-using Solletra.IncuCyte.Models.Domain.Images.Lives;
-using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages.Locations;
-using Solletra.IncuCyte.Drawing.DeepView.Paints.ImageTypes;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.AllWells

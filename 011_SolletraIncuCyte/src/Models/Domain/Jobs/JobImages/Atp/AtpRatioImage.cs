@@ -4,17 +4,12 @@ using Solletra.Diagnostics;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
-using Solletra.Exceptions;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using Solletra.IncuCyte.Models.Domain.Images.Timestamping;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using Solletra.Drawing.SolidColors;
-using Solletra.Drawing.ColorPalettes;
-using Solletra.Exceptions.IO;
 using Solletra.Text;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Atp {

@@ -5,7 +5,6 @@ using BitMiracle.LibTiff.Classic;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis;
-using Solletra.IncuCyte.Models.Domain.Analysis.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.Text;
 using Solletra.Diagnostics;
@@ -15,13 +14,8 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Histograms;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
-using Solletra.IncuCyte.Models.Domain.Jobs.Modifications;
 using Solletra.Collections;
-using Solletra.Delegates.Archive;
-using Solletra.Diagnostics.Performance;
 using Solletra.Drawing;
-using Solletra.Threading.Tasks;
-using Solletra.RestUtilities;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
@@ -30,7 +24,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
-using Solletra.IncuCyte.Repositories.Locals.Jobs.Devops.Archive;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds {
     /// <summary>

@@ -4,7 +4,6 @@ using Solletra.Diagnostics;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
-using Solletra.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC;
 using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;

@@ -1,4 +1,3 @@
-using Solletra.PelreVia.Models.Devices.Optics;
 
 namespace Solletra.PelreVia.Models.Domain.Graphing
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Solletra.PelreVia.Properties;
 using static Solletra.PelreVia.Models.Domain.Graphing.MetricClassification;
 
 namespace Solletra.PelreVia.Models.Domain.Graphing

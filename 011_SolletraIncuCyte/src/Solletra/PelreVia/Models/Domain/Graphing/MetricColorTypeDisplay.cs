@@ -1,5 +1,3 @@
-using Solletra.PelreVia.Models.Devices.Optics;
-using Solletra.PelreVia.Models.Domain.Jobs;
 
 namespace Solletra.PelreVia.Models.Domain.Graphing
 {

@@ -1,6 +1,3 @@
-using Solletra.PelreVia.Models.Devices.Optics;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Vessels;
 using System.Collections.Generic;
 using System.Linq;
 

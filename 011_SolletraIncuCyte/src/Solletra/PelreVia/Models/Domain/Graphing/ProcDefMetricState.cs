@@ -1,7 +1,4 @@
 using System;
-using Solletra.PelreVia.Models.Devices.Optics;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Vessels;
 
 namespace Solletra.PelreVia.Models.Domain.Graphing
 {

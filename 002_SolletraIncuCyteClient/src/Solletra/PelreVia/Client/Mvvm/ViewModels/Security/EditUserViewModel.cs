@@ -1,16 +1,6 @@
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Mvvm.POCO;
-using Solletra.PelreVia.Client.Models.Security;
-using Solletra.PelreVia.Client.Mvvm.Messages.Security;
-using Solletra.PelreVia.Client.Mvvm.Models.Security;
-using Solletra.PelreVia.Client.Mvvm.Services;
-using Solletra.PelreVia.Client.Mvvm.Services.Messaging;
-using Solletra.PelreVia.Client.Mvvm.Services.Security;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.Common;
-using Solletra.PelreVia.Client.Mvvm.Views.Security;
-using Solletra.PelreVia.Client.Mvvm.Views.Shared;
-using Solletra.PelreVia.Models.Domain.Users;
 using System;
 using System.Collections.Generic;
 using System.Linq;

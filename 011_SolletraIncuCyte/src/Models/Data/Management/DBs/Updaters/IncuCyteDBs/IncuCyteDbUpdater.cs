@@ -1,8 +1,6 @@
 using System;
-using Solletra.Data.Management.DBs.Updaters;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters;
 using System.Collections.Generic;
-using Solletra.Data;
 using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs

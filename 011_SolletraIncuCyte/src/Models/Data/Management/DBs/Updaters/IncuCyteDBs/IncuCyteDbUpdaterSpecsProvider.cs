@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-using Solletra.Data;
 using Solletra.IncuCyte.Models.Devices.Releases;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 

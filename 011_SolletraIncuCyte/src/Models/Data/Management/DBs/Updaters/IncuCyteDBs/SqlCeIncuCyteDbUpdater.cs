@@ -1,5 +1,3 @@
-using Solletra.Data.Management.DBs.Updaters;
-using Solletra.Data.Management.DBs.Updaters.Reflections;
 using System;
 using System.Data;
 using System.Data.SqlServerCe;

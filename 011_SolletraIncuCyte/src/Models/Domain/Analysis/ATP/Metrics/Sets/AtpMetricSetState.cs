@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Solletra.Data.Queries;
 
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Vessels;

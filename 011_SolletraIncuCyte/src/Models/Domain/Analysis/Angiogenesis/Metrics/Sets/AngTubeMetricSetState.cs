@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.IncuCyte.Models.Domain.Analysis.Vasculogenesis.Metrics.SegmentEc;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 

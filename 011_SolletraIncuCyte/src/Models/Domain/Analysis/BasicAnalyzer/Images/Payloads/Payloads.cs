@@ -1,10 +1,7 @@
 using Ionic.Utils.Zip;
 
-using Solletra.Inform.Repositories;
 
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
-using Solletra.IncuCyte.Models.Domain.Devices;
-using Solletra.IncuCyte.Models.Domain.Colors;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Solletra.DateTimeManagement;
 using Solletra.IncuCyte.IO;
-using Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Collections;
 using Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Histograms.Collection;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Jobs.Tasks

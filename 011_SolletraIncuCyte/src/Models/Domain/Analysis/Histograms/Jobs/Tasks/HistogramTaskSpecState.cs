@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.Utils;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Jobs.Tasks
     {

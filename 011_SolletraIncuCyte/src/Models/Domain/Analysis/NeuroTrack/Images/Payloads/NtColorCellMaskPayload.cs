@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.IO.Payload;
 using Solletra.IncuCyte.Models.Domain.Jobs.Specialties;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads

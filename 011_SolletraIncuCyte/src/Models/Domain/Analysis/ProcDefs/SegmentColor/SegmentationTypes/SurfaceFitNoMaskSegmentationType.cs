@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.SegmentColor.Params;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.SegmentColor.SegmentationTypes
 {

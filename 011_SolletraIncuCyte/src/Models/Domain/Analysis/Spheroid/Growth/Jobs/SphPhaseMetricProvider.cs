@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Segment;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Descriptions;

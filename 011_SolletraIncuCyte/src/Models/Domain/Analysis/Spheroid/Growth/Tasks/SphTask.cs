@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Spheres.Jobs.JobTasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

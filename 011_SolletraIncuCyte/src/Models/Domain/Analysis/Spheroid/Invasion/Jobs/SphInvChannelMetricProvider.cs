@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Spots;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Channels;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Descriptions;

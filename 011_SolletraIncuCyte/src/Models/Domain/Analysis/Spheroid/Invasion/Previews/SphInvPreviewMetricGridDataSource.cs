@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Previews
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Previews;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Jobs;
-    using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Previews.MetricGridDataSources;
     using System.ComponentModel;
 
     [DesignerCategory("Code")]

@@ -14,7 +14,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Previews
     using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
     using Solletra.IncuCyte.Models.Domain.Images;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
-    using Solletra.IncuCyte.Models.Domain.Images.IntensityImages.SinglePlanes;
     using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
     using Solletra.IncuCyte.Models.Domain.Jobs;
     using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;

@@ -1,12 +1,9 @@
-using Solletra.IncuCyte.Models.Devises.Sensors;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphInvasion;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Planes;
-using Solletra.IO.Serialization;
-using Infrastructure.Primitives;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs
 {

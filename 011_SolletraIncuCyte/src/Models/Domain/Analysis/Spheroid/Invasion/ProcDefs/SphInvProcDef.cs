@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devises.Sensors;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
@@ -8,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IO;
-using Infrastructure.Primitives;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs
 {

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Devises.Sensors;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphInvasion;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;

@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Segmenters;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;

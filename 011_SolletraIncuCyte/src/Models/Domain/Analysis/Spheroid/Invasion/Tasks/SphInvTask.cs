@@ -5,9 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
-using Solletra.IncuCyte.Models.Domain.Inspectors.Nucleus.Nuclei;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Previews;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Tasks
 {

@@ -3,15 +3,10 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Sets;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Results;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
-using Solletra.IncuCyte.Models.Domain.Exporting;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Inspectors.Nucleus.Nuclei;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.Previews;
-using Solletra.Utils;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Tasks
 {

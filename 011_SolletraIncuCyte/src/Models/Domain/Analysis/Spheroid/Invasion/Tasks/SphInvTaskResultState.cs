@@ -2,7 +2,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Sets;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.PostProcessing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Tasks
 {

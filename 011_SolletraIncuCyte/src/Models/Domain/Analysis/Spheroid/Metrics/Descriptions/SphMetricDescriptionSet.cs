@@ -1,8 +1,6 @@
 using System.Linq.Expressions;
 using System.ServiceModel;
-using Solletra.IncuCyte.Common;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Resources;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Descriptions
 {

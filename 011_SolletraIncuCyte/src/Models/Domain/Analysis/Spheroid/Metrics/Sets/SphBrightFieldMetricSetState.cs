@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metric;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Scalars;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;

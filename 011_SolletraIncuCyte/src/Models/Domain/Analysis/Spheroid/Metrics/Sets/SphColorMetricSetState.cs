@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Analysis.Count.Segment.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metric;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;

@@ -1,11 +1,5 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metric;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Scalars;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.Metrics.Scalar;
-using Solletra.IncuCyte.Models.Domain.Jobs.Analysis.Metrics.Sets;
-using Solletra.IncuCyte.Models.Domain.Jobs.Scans.ByVessel;
 using Solletra.IncuCyte.Models.Domain.Users;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets

@@ -2,14 +2,11 @@
 
 using System;
 using Solletra;
-using Solletra.IncuCyte.Models.Devices.CarriageTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ChannelTasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ScanVesselData;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
@@ -19,7 +16,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Planes;
 using Solletra.IncuCyte.Models.Domain.Scans;
-using Solletra.IncuCyte.Models.Domain.Scans.TimeZero;
 
 #endregion using
 

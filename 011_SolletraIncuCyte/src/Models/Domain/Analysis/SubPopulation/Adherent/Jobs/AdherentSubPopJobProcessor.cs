@@ -1,20 +1,12 @@
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Profiles;
-using Solletra.IncuCyte.Models.Domain.Analysis.Profiles.NucCount;
-using Solletra.IncuCyte.Models.Domain.Analysis.Profiles.NucCount.Profile;
-using Solletra.IncuCyte.Models.Domain.Analysis.Profiles.ProcDefModelHandlers;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
-using Solletra.IncuCyte.Models.Domain.Jobs.Loading;
-using Solletra.IncuCyte.Models.Domain.Jobs.Loading.ImagesToLoad;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
-using Solletra.IncuCyte.Models.Domain.Optics;
-using Solletra.IncuCyte.Models.Domain.Processing.Engines;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 

@@ -1,12 +1,10 @@
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhaseNoFl;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
 using System;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Solletra.Core;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Jobs {
   public class AdherentSubPopJobWideSpec : StandardAlysJobWideSpec {

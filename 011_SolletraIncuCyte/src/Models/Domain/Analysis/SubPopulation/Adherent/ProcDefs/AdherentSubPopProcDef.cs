@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes.Ons;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ColorObjectDetectors;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ImageTypes;

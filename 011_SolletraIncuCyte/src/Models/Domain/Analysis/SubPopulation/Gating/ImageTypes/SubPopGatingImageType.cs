@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Configs;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Images.ImageTypes;
-using Solletra.IncuCyte.Base.Extensions;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;

@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
-using Solletra.IncuCyte.Models.Domain.Analysis.Metrics.Descriptions;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs

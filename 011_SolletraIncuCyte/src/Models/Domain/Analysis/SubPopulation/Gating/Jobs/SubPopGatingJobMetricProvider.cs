@@ -15,7 +15,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Metrics;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Domain.Analysis.Metrics.Sorting;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs {
     public class SubPopGatingJobMetricProvider

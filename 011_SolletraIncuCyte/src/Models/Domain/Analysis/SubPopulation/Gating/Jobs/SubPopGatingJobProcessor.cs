@@ -1,4 +1,3 @@
-using VelveVo.PropLogging;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;

@@ -6,14 +6,8 @@ using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Security.UserPreferences;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Validation.MeasuredPopulations;
-using Solletra.IncuCyte.Models.Domain.Analysis.TimePlots;
-using Solletra.IncuCyte.Models.Domain.Launching;
-using Solletra.IncuCyte.Models.Domain.Results;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Shared.Exceptions;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
 {

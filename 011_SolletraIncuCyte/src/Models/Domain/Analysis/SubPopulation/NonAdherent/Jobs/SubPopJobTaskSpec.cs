@@ -7,7 +7,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
-using Solletra.IncuCyte.Models.Domain.Images.AlginmentConfigs;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;

@@ -1,6 +1,5 @@
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Profiles;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;

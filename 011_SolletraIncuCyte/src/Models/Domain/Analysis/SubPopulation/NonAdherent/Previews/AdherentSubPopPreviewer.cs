@@ -15,7 +15,6 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
-using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.SegmentationResults.Binary;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Previews

@@ -1,5 +1,4 @@
 using Solletra;
-using Solletra.Core.Helpers;
 using Solletra.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;

@@ -1,18 +1,14 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.Models.Domain.Acqs.WellPlates;
-using Solletra.IncuCyte.Models.Domain.Analysis.Loading;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
-using Solletra.IncuCyte.Models.Domain.Engine.Masking;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
-using Solletra.IncuCyte.Models.Domain.Zip.Export.Xml;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs {
     public class SubPopProcDef : BaseSubPopProcDef {

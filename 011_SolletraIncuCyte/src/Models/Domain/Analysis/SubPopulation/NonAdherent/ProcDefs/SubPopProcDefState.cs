@@ -1,10 +1,8 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.Loading;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;
-using Solletra.IncuCyte.Models.Domain.Zip;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs {
     public class SubPopProcDefState : ProcDefState {

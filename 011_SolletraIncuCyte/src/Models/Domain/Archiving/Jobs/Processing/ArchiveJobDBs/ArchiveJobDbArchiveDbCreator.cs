@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Creation.CopyJobDBs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Utilities;
-using Solletra.IncuCyte.Models.Utilities.Windows;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.ArchiveJobDBs
 {

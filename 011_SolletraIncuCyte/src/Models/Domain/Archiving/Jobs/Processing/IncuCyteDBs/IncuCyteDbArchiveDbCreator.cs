@@ -10,7 +10,6 @@ using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Vessels;
-using Solletra.IncuCyte.Models.Infrastructure;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs;
 

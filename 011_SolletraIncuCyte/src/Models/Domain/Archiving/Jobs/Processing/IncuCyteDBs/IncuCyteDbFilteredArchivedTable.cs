@@ -4,7 +4,6 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs.Unions;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
 using Solletra.IncuCyte.Models.Domain.Jobs;
-using Solletra.IncuCyte.Models.Utilities.Windows;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs
 {

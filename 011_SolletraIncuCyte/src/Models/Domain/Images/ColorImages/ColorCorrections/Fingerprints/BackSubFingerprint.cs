@@ -1,5 +1,4 @@
 using System;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Fingerprints {
     /// <summary>

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates;
 
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Inputs
 {

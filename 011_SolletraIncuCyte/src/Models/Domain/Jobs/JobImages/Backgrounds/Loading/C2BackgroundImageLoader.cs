@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Channels;
 using Solletra.IncuCyte.Models.Domain.Images;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds.Loading

@@ -4,8 +4,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Devices.Optics;
-using Solletra.IncuCyte.ModelsBase;
-using Solletra.IncuCyte.Primitives;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs

@@ -13,18 +13,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Drawing;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.PelreVia.Win.Services;
-using Solletra.PelreVia.DataAccess;
-using Solletra.PelreVia.IO;
-using Solletra.PelreVia.Client.Mvvm.Extensions;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.DeepView;
-using Solletra.PelreVia.Client.Models;
-using Solletra.PelreVia.Client.Models.PlateMaps;
 using Solletra.PelreVia.Models;
-using Solletra.PelreVia.Models.Scans;
-using Solletra.PelreVia.Win.Images;
-using Solletra.PelreVia.Win.PlateMaps;
-using Solletra.PelreVia.Win.MainViews.Jobs;
 using Solletra.Mvvm.Services;
 using SpinEdit = DevExpress.XtraEditors.SpinEdit;
 

@@ -16,16 +16,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
-using Solletra.PelreVia.Client.Models.GraphingExporting;
-using Solletra.PelreVia.Client.Mvvm.Services.GraphingExporting;
-using Solletra.PelreVia.Client.Mvvm.Services.Messaging;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.GraphingExporting;
-using Solletra.PelreVia.Models.Domain.UIs;
-using Solletra.PelreVia.Win.Controls.GraphingExporting.Customization;
-using Solletra.PelreVia.Win.GraphingExporting;
-using Solletra.PelreVia.Win.Models.GraphingExporting;
-using Solletra.PelreVia.Win.Models.Graphs.KineticEc50;
-using Solletra.PelreVia.Win.Properties;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
 

@@ -1,9 +1,6 @@
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
-using Solletra.PelreVia.Client.Mvvm.Services.Search;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.Search;
-using Solletra.PelreVia.Win.Controls.Grids;
 
 
 namespace Solletra.PelreVia.Win.Mvvm.Views.Search {

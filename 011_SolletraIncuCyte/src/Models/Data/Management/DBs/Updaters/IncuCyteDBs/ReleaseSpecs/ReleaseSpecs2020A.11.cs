@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.VersionDBs;
 using Solletra.IncuCyte.Models.Devices.Releases;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.ReleaseSpecs

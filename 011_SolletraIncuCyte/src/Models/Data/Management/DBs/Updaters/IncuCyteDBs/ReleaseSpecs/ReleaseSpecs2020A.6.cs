@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Solletra.IncuCyte.Models.Devices.CubeComponents;
 using Solletra.IncuCyte.Models.Devices.Releases;
-using Solletra.IncuCyte.Models.Devices.Sensors;
-using Solletra.IncuCyte.Models.Logs.Collectors;
-using Solletra.IncuCyte.Models.Run.Processing;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.ReleaseSpecs
 {

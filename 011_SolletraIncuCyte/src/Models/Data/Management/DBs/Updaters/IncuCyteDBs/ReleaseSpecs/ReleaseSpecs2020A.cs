@@ -1,12 +1,8 @@
-using Solletra.IncuCyte.DataProduction.Specifications;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using Solletra.IncuCyte.Models.Devices.Releases;
-using Solletra.Attributes;
-using Solletra.IncuCyte.Models.Data.LocalDB.POCO.SchemaBase;
-using Solletra.Utils;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.ReleaseSpecs
 {

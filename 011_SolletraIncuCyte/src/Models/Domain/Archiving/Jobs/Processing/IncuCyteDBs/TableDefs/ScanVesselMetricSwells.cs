@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {

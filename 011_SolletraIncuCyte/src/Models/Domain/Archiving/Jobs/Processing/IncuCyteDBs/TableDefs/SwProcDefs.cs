@@ -1,7 +1,6 @@
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.FilteredByTableDefs;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {

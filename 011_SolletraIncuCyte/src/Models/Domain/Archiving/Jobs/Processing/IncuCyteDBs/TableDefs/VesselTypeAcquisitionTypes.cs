@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {

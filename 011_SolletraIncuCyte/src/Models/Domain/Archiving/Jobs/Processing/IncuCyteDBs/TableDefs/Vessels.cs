@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
-using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {

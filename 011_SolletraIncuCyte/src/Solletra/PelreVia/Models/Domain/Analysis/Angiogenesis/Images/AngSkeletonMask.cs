@@ -1,11 +1,5 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.ImageTypes;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
-using Solletra.PelreVia.Models.Domain.DataWare;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Jobs.ImageTypes;
-using Solletra.PelreVia.Models.Domain.Jobs.JobImages;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
 {

@@ -1,5 +1,3 @@
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs.Metrics;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {

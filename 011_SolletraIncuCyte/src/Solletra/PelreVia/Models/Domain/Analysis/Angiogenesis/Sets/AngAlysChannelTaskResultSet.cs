@@ -1,9 +1,5 @@
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.PelreVia.Models.Domain.Analysis.TaskResults;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Analysis.TaskResults.Sets;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
-using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets
 {

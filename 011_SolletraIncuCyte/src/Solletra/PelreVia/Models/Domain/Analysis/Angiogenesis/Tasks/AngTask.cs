@@ -1,8 +1,4 @@
-using Solletra.Common;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks.Results;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
 {

@@ -1,7 +1,3 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.ProcDefs;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
 {

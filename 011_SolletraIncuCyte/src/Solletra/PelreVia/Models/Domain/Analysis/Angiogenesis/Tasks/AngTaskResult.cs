@@ -1,9 +1,4 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Previews;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
-using Solletra.PelreVia.Models.Domain.Analysis.Previews;
-using Solletra.PelreVia.Models.Domain.Analysis.TaskResults;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs;
 using System.Collections.Generic;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks

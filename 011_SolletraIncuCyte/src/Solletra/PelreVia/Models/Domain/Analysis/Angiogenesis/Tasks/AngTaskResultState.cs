@@ -1,9 +1,6 @@
-using Solletra.Common;
 using Solletra.Drawing.FreeImages;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
 using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
-using Solletra.PelreVia.Models.Domain.Analysis.TaskResults;
-using Solletra.PelreVia.Models.Domain.Jobs;
 using System;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraEditors;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 using Solletra.Win;
 using Solletra.Win.Controls;
 

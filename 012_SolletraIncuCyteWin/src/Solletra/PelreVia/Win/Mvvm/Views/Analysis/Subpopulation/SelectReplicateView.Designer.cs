@@ -6,8 +6,6 @@ namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation {
     using DevExpress.Utils.MVVM;
     using DevExpress.XtraBars;
     using DevExpress.XtraLayout;
-    using Solletra.PelreVia.Win.Models.GraphingView;
-    using Solletra.PelreVia.Win.PlateMaps;
     using Solletra.Win.Controls;
     using Solletra.Win.Mvvm.Views;
 

@@ -8,15 +8,6 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation;
-using Solletra.PelreVia.Client.OSes.Windows;
-using Solletra.PelreVia.Client.Models.PlateMaps;
-using Solletra.PelreVia.Models.Domain.PlateMaps;
-using Solletra.PelreVia.Models.Domain.Vessels;
-using Solletra.PelreVia.Win.Mvvm.ViewModels.Analysis.Subpopulation;
-using Solletra.PelreVia.Win.Mvvm.ViewModels;
-using Solletra.PelreVia.Win.PlateMaps;
-using Solletra.PelreVia.Win.Models.GraphingView;
 using Solletra.Win.Controls;
 
 namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation

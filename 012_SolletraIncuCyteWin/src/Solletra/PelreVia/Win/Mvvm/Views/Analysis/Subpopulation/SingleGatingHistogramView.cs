@@ -9,13 +9,8 @@ using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation;
-using Solletra.PelreVia.Client.Models.GraphingView;
-using Solletra.PelreVia.Win.Models.GraphingView;
-using Solletra.PelreVia.Win.Mvvm.Services;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
-using Solletra.PelreVia.Win.Models;
 using DevExpress.Utils.Paint;
 using System.Globalization;
 

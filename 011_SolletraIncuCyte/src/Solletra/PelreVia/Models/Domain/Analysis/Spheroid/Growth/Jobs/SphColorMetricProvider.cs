@@ -1,17 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.PelreVia.Models.Domain.Analysis.AlysChannelTypes;
-using Solletra.PelreVia.Models.Domain.Analysis.Metrics;
-using Solletra.PelreVia.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
-using Solletra.PelreVia.Models.Domain.Analysis.Spheroid.Metrics.Descriptions;
-using Solletra.PelreVia.Models.Domain.Analysis.Spheroid.SegmentColor;
 using Solletra.PelreVia.Models.Domain.Graphing;
-using Solletra.PelreVia.Models.Domain.Images;
-using Solletra.PelreVia.Models.Domain.Jobs;
-using Solletra.PelreVia.Models.Domain.Jobs.SegmentColor;
-using Solletra.PelreVia.Models.Domain.UIs;
-using Solletra.PelreVia.Models.Domain.Vessels;
-using Solletra.PelreVia.Properties;
 
 namespace Solletra.PelreVia.Models.Domain.Analysis.Spheroid.Growth.Jobs
 {
