@@ -1,6 +1,6 @@
 namespace Solletra.IncuCyte.Models.Domain
 {
-    using Drawing.FreeImages;
+    using Solletra.Drawing.FreeImages;
     using Analysis.Histograms;
     using Images;
     using Images.ColorImages.Unmixing;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SqlServerCe;
 using System.Diagnostics.Contracts;
 using System.Text;
 
@@ -10,8 +9,6 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 
 
 
-using site = Solletra.IncuCyte.Models.ServiceDefinitions.WebClient;
-using str = Solletra.IncuCyte.Models.SafeStrings;
 using Solletra.OSes;
 using Solletra.IncuCyte.Utils.UsageLogging;
 using Solletra.Globalization;

@@ -8,8 +8,8 @@ using Solletra;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Statistics;
+using Solletra.Graphing;
 
-using Measurement = Solletra.IncuCyte.Models.Domain.Measurement;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Models.Domain.Graphing

@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 
         private ulong DebugID = 0;
         public string DebugName;
-        static Collections.NextULong DebugIdProvider = new Collections.NextULong();
+        static Solletra.Collections.NextULong DebugIdProvider = new Solletra.Collections.NextULong();
 
         private ImageStack(
             IScanVesselImageStackIdentifier aIdentifier,

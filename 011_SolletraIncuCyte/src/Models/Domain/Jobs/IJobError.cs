@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
     /// <summary>
     ///     Job error abstraction that describes a <see cref="Job" /> that is either job-wide
@@ -7,18 +9,23 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
     public interface IJobError {
 
         /// <summary>Job status string for grid display. </summary>
+        [DisplayName("Error")]
         string StatusString { get; }
 
-        /// <summary>Job id string. </summary>
+        /// <summary>Job id string, hidden from the grid. </summary>
+        [Browsable(false)]
         string JobIdString { get; }
 
         /// <summary>Scan date time string. </summary>
+        [DisplayName("Scan")]
         string ScanDateTimeString { get; }
 
         /// <summary>Swell string. </summary>
+        [DisplayName("Well\\Sector")]
         string SwellString { get; }
 
         /// <summary>Swell site string. </summary>
+        [DisplayName("Image")]
         string SwellSiteString { get; }
     }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Drawing;
+using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;

@@ -1,5 +1,5 @@
 using Solletra.IncuCyte.Models.Domain.Acquisition;
-using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Channels;
 
 namespace Solletra.IncuCyte.Models.Domain.Scans {
 

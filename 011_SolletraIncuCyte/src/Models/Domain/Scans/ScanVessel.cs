@@ -123,6 +123,8 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
 			return _ScanTime;
 		}
 
+		public AcquisitionTypeCode? AcquisitionTypeCodeValue() => AcquisitionType()?.TypeCode;
+
 		protected override IImageChannelSet GetImageChannels()
 		{
 			return _ImageChannels;

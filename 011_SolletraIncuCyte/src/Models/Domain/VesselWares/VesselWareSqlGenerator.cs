@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.Validation;
 using Solletra.IncuCyte.LicenseValidation;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using Solletra.IncuCyte.IO;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares

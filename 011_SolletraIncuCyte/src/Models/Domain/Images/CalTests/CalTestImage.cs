@@ -148,6 +148,29 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
 		}
 
 		/// <summary>
+		/// A cal test image exports only its layer of the composite; its own file goes out through
+		/// ExportBytes.
+		/// </summary>
+		public override System.Collections.Generic.IEnumerable<GenericImageFormatProviderDescription> ExportFormatProviderDescriptions(bool blendedImageAvailable)
+		{
+			return CommonExportFormatProviderDescriptions(ImageType.TypeCode.ToString().ToLower(), blendedImageAvailable);
+		}
+
+		public override IExportFormatProvider ExportFormatProvider(GenericImageFormatProviderDescription description, BlenderExportDelayLoader blenderDelayLoader)
+		{
+			SnAssert.NotNull(description, blenderDelayLoader);
+			if (Info == null) return null;
+			Image blendedImage = null;
+			IExportBlenderHeadless blender = blenderDelayLoader.CreateExportAdjustedImageCopyHeadless(ImageType);
+			if (blender != null)
+			{
+				blendedImage = blender.GetBlendedImage(true);
+				blender.ClearContext();
+			}
+			return CommonExportFormatProvider(description, ImageCalibration.FromMicrons(Info.Size.MicronsPerPixel), Info.DateTime, blendedImage);
+		}
+
+		/// <summary>
 		/// Original Image Bytes.
 		/// </summary>
 		public byte[] OriginalImageBytes

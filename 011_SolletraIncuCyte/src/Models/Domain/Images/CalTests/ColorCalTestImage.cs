@@ -1,9 +1,8 @@
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
-using SwColorU16_C1 = Solletra.StylWareDotNet.SwColorU16_C1;
-using SwXYd = Solletra.StylWareDotNet.SwXYd;
 using System.Drawing;
+using Solletra.IO;
 using System.Drawing.Imaging;
 using System.Security.Permissions;
 

@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Drawing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using System;
 using System.Drawing;
+using Solletra.IO;
 using System.Drawing.Imaging;
 using System.Security.Permissions;
 

@@ -30,6 +30,14 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Channels
       ChannelType = code;
     }
 
+    /// <summary>
+    /// Acquisition details are read only for collected channels; otherwise they keep their defaults.
+    /// </summary>
+    public ColorImageChannelState(IColorImageChannel aChannel)
+      : this(aChannel.GetCollected(), aChannel.GetAcquisitionTime(), aChannel.ColorName, aChannel.GetStareTime(), aChannel.GetFrameCount(), aChannel.ChannelType.CodeColor)
+    {
+    }
+
     public ColorImageChannelState(ColorImageChannelState val) : this(val?.Collected, val?.AcquisitionTime, val?.ColorName, val?.StareTime, val?.FrameCount, val?.ChannelType)
     {
     }

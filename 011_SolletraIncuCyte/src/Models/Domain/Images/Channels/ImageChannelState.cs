@@ -22,5 +22,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Channels
     public ImageChannelState(ImageChannelState val) : this(val?.Collected)
     {
     }
+
+    public ImageChannelState(IImageChannel aChannel) : this(aChannel.GetCollected())
+    {
+    }
   }
 }

@@ -134,5 +134,14 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageChipping
         {
             get { return "Chipping Mark"; }
         }
+
+        /// <summary>
+        /// A chip selector only raises ChipCreated or ChipCancelled; it is never stored as a mark.
+        /// </summary>
+        public override void Delete(int vesselID, IImageMarkApi api) { throw new NotSupportedException(); }
+
+        public override void Save(ScanVesselImageStackIdentifier id, IImageMarkApi api) { throw new NotSupportedException(); }
+
+        public override void UpdateMark(int vesselID, IImageMarkApi api) { throw new NotSupportedException(); }
     }
 }

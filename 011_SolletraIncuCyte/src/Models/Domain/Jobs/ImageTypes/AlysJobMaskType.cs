@@ -1,4 +1,5 @@
 using System;
+using Solletra.Drawing.FreeImages;
 using System.Collections.Generic;
 using System.Linq;
 using BitMiracle.LibTiff.Classic;

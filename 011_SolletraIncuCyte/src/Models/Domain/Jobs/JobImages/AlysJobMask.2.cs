@@ -17,7 +17,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Exports;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
-using Ionic.Utils.Zip;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using VelveVo.Processing;
 

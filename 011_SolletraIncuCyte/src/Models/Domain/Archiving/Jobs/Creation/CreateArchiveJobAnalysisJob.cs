@@ -29,7 +29,7 @@ public class CreateArchiveJobAnalysisJob
     IsScratchWound = aIsScratchWound;
     // A Set keeps each scan time once, even when AddScanDateTimeRange receives the same time
     // again.
-    _ScanDateTimes = new Collections.Set<DateTime>();
+    _ScanDateTimes = new Solletra.Collections.Set<DateTime>();
   }
   //-----------------------------------------------------------------------
   //♦ JobID
@@ -39,7 +39,7 @@ public class CreateArchiveJobAnalysisJob
   public bool IsScratchWound { get; private set; }
   //-----------------------------------------------------------------------
   //♦ ScanDateTimes
-  private Collections.Set<DateTime> _ScanDateTimes;
+  private Solletra.Collections.Set<DateTime> _ScanDateTimes;
   /// <summary>
   /// Yields the set's live values, so callers see later additions.
   /// </summary>

@@ -21,8 +21,8 @@ public class CreateArchiveJobVessel
     // PlateMapID is null when the vessel has no plate map.
     VesselID = aVesselID;
     PlateMapID = aPlateMapID; 
-    _ScanDateTimes = new Collections.Set<DateTime>();
-    _layoutIDs = new Collections.Set<int>();
+    _ScanDateTimes = new Solletra.Collections.Set<DateTime>();
+    _layoutIDs = new Solletra.Collections.Set<int>();
     _AnalysisJobs = new List<CreateArchiveJobAnalysisJob>();
     _scanPatternIDs = new Set<int>();
     // All collections start empty, so the getters never return null.
@@ -36,7 +36,7 @@ public class CreateArchiveJobVessel
   public int? PlateMapID { get; private set; }
   //-----------------------------------------------------------------------
   //♦ ScanDateTimes
-  private Collections.Set<DateTime> _ScanDateTimes;
+  private Solletra.Collections.Set<DateTime> _ScanDateTimes;
   public IEnumerable<DateTime> ScanDateTimes
   { get { return _ScanDateTimes.Values; } } 
   //-----------------------------------------------------------------------

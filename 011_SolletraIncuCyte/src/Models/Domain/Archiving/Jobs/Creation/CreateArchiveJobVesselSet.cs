@@ -20,11 +20,11 @@ public class CreateArchiveJobVesselSet
   public CreateArchiveJobVesselSet()
   {
     // The aggregate sets merge values across vessels, so an ID shared by two vessels appears once.
-    _jobIDs = new Collections.Set<int>();
-    _layoutIDs = new Collections.Set<int>();
-    _ScanDateTimes = new Collections.Set<DateTime>();
-    _scanOpticsConfigIDs = new Collections.Set<int>();
-    _scanPatternIDs = new Collections.Set<int>();
+    _jobIDs = new Solletra.Collections.Set<int>();
+    _layoutIDs = new Solletra.Collections.Set<int>();
+    _ScanDateTimes = new Solletra.Collections.Set<DateTime>();
+    _scanOpticsConfigIDs = new Solletra.Collections.Set<int>();
+    _scanPatternIDs = new Solletra.Collections.Set<int>();
     _Vessels = new List<CreateArchiveJobVessel>();
     // Missing vessel IDs go in a plain list, so a repeated ID is recorded each time it is added.
     _VesselsNotFound = new List<int>();
@@ -72,12 +72,12 @@ public class CreateArchiveJobVesselSet
   }
   //-----------------------------------------------------------------------
   //♦ ScanDateTimes
-  private Collections.Set<DateTime> _ScanDateTimes;
+  private Solletra.Collections.Set<DateTime> _ScanDateTimes;
   public IEnumerable<DateTime> ScanDateTimes
   { get { return _ScanDateTimes.Values; } }
   //-----------------------------------------------------------------------
   //♦ LayoutIDs
-  private Collections.Set<int> _layoutIDs;
+  private Solletra.Collections.Set<int> _layoutIDs;
   public IEnumerable<int> LayoutIDs
   { get { return _layoutIDs.Values; } }
   //-----------------------------------------------------------------------
@@ -91,7 +91,7 @@ public class CreateArchiveJobVesselSet
   { get { return _scanOpticsConfigIDs.Values; } }
   //-----------------------------------------------------------------------
   //♦ JobIDs
-  private Collections.Set<int> _jobIDs;
+  private Solletra.Collections.Set<int> _jobIDs;
   public IEnumerable<int> JobIDs
   { get { return _jobIDs.Values; } }
   //-----------------------------------------------------------------------

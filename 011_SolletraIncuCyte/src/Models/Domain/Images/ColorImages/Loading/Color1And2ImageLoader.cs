@@ -50,7 +50,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading {
             Solletra.Drawing.FreeImages.LoadFliprFactory fliprFac = new Solletra.Drawing.FreeImages.LoadFliprFactory();
             // One combined state is built from both payloads, both UseBackSub flags and both
             // backgrounds. The same instance is passed to both images.
-            Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.ColorImagePairInnerState c1State = ColorImagePairInnerState.LoadedC1AndC2(c1imgLoader, c2imgLoader, c1img.UseBackSub, c1back, c2img.UseBackSub, c2back, Unmixer, fliprFac, Pair.ImprovedImageKeepout, _opticsConfig);
+            Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorImagePairInnerState c1State = ColorImagePairInnerState.LoadedC1AndC2(c1imgLoader, c2imgLoader, c1img.UseBackSub, c1back, c2img.UseBackSub, c2back, Unmixer, fliprFac, Pair.ImprovedImageKeepout, _opticsConfig);
             c1img.LoadImage(c1State);
             c2img.LoadImage(c1State);
         }

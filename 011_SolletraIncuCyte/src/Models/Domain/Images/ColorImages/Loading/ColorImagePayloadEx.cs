@@ -22,17 +22,17 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading {
         /// It never returns null. A missing result, image or coefficient yields a
         /// default-constructed coefficient.
         /// </summary>
-        public static Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient GetC1Unmix( ColorImagePayloadEx val ) {
+        public static Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient GetC1Unmix( ColorImagePayloadEx val ) {
             if ( val != null && val.Image != null && val.Image.Color1Unmix != null )
                 return val.Image.Color1Unmix;
             else
-                return new Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient();
+                return new Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient();
         }
         /// <summary>
         /// Same fallback as GetC1Unmix, for the color 2 coefficient.
         /// </summary>
-        public static Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient GetC2Unmix( ColorImagePayloadEx val ) {
+        public static Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient GetC2Unmix( ColorImagePayloadEx val ) {
             if ( val != null && val.Image != null && val.Image.Color2Unmix != null )
                 return val.Image.Color2Unmix;
             else
-                return new Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient(); } } }
+                return new Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient(); } } }

@@ -1,8 +1,7 @@
 using System;
-using IcMath = Solletra.Math;
 
 
-namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing
+namespace Solletra.IncuCyte.Models.Domain.Images
 {
     /// <summary>
     /// This base class should not be used directly. Instead use one of the derived classes, which provide strong typing.

@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 
-namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing
+namespace Solletra.IncuCyte.Models.Domain.Images
 {
     public class UnmixChangedEventArgs : EventArgs
     {

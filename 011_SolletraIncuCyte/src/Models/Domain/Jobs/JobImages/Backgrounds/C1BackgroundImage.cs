@@ -207,7 +207,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds {
             if(j == null) { return 0; }
             return j.ParentID != 0 ? j.ParentID : j.ID;
         }
-        public abstract ScanVesselImageTypeCode MySourceImageTypeCode { get; }
+        public abstract override ScanVesselImageTypeCode MySourceImageTypeCode { get; }
     }
 
     public class C1BackgroundSinglePlaneImage : C1BackgroundImage {

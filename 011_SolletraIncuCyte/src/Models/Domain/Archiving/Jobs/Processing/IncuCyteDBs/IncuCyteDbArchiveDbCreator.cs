@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Swell = Solletra.IncuCyte.Models.Domain.Vessels.Swell;
 using Solletra.IncuCyte.Models.Devices.Models;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs;
 

@@ -18,10 +18,10 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Fi
             if ( val == null )
                 return false;
             return val.BackSubFingerprint.HasLoadException; }
-        public ColorCorrectChannelInputsFingerprint( Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient aUnmix, BackSubFingerprint aBackSubFingerprint ) {
+        public ColorCorrectChannelInputsFingerprint( Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient aUnmix, BackSubFingerprint aBackSubFingerprint ) {
             Unmix = aUnmix;
             BackSubFingerprint = aBackSubFingerprint; }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient Unmix { get; private set; }
+        public Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient Unmix { get; private set; }
         public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Fingerprints.BackSubFingerprint BackSubFingerprint {
             // A lazily created empty fingerprint stands in for null, so Equals and GetHashCode
             // never meet a null background fingerprint.
@@ -36,7 +36,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Fi
             if ( other == null )
                 return false;
             // The unmix comparison goes through HasEqualUnmix rather than reference equality.
-            bool umEq = Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient.HasEqualUnmix(Unmix, other.Unmix);
+            bool umEq = Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient.HasEqualUnmix(Unmix, other.Unmix);
             bool bsfpEq = BackSubFingerprint.Equals( other.BackSubFingerprint );
             return umEq && bsfpEq; }
         public override int GetHashCode() {

@@ -11,10 +11,10 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Fi
         /// ColorCorrectInputs.GetFingerprint passes C2.Unmix with C1's state, so the order of
         /// arguments matters.
         /// </summary>
-        public ColorCorrectInputsFingerprint( Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient aC1Unmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.IColorImageInnerState aC1InnerState, Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient aC2Unmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.IColorImageInnerState aC2InnerState ) :
+        public ColorCorrectInputsFingerprint( Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient aC1Unmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.IColorImageInnerState aC1InnerState, Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient aC2Unmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.IColorImageInnerState aC2InnerState ) :
             this( MakeChanFp( aC1Unmix, aC1InnerState ), MakeChanFp( aC2Unmix, aC2InnerState ) ) {
         }
-        private static ColorCorrectChannelInputsFingerprint MakeChanFp( Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient aUnmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.IColorImageInnerState aInnerState ) {
+        private static ColorCorrectChannelInputsFingerprint MakeChanFp( Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient aUnmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.IColorImageInnerState aInnerState ) {
             var fp = new BackSubFingerprint(aInnerState);
             var ret = new ColorCorrectChannelInputsFingerprint(aUnmix, fp);
             return ret; }

@@ -15,9 +15,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.In
         /// Hides the base Unmix with the typed coefficient. The cast cannot fail, because the
         /// constructor only accepts Color2.
         /// </summary>
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient Unmix {
+        public Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient Unmix {
             get {
-                return (Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient)base.Unmix; } }
+                return (Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient)base.Unmix; } }
         public C1ResolvedColorCorrectChannelInputs GetResolvedInputs() {
             // A null inner state yields empty inputs instead of throwing.
             if ( InnerState.IsNullInnerState )

@@ -10,9 +10,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.In
         public C2ColorCorrectChannelInputs( Color1SpectralUnmixingCoefficient aUnmix, IColorImageInnerState aC ) :
             base( Color1SpectralUnmixingCoefficient.EnsureNonNull( aUnmix ), aC ) {
         }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient Unmix {
+        public Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient Unmix {
             get {
-                return (Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient)base.Unmix; } }
+                return (Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient)base.Unmix; } }
         /// <summary>
         /// A null inner state gives empty inputs.
         /// </summary>

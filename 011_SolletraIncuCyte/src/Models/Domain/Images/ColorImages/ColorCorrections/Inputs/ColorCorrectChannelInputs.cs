@@ -4,13 +4,13 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.In
     /// Neither may be null.
     /// </summary>
     public abstract class ColorCorrectChannelInputs {
-        private Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient _Unmix;
-        protected ColorCorrectChannelInputs( Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient aUnmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.IColorImageInnerState aInnerState ) {
+        private Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient _Unmix;
+        protected ColorCorrectChannelInputs( Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient aUnmix, Solletra.IncuCyte.Models.Domain.Images.ColorImages.IColorImageInnerState aInnerState ) {
             SnAssert.NotNull( aUnmix, aInnerState );
             InnerState = aInnerState;
             _Unmix = aUnmix; }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.ImageStates.IColorImageInnerState InnerState { get; private set; }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.SpectralUnmixingCoefficient Unmix {
+        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.IColorImageInnerState InnerState { get; private set; }
+        public Solletra.IncuCyte.Models.Domain.Images.SpectralUnmixingCoefficient Unmix {
             get { return _Unmix; } }
         /// <summary>
         /// True only when the state is real, back sub is requested, and a background exists that

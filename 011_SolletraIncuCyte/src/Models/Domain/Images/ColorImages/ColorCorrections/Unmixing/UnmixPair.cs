@@ -22,8 +22,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Un
         /// </summary>
         public UnmixPair( UnmixPair val ) : this( val.C1, val.C2 ) { }
         public UnmixPair( Solletra.IncuCyte.Models.Domain.Scans.ScanVessel val ) : this( val.Color1Unmix, val.Color2Unmix ) { }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color1SpectralUnmixingCoefficient C1 { get; private set; }
-        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing.Color2SpectralUnmixingCoefficient C2 { get; private set; }
+        public Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient C1 { get; private set; }
+        public Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient C2 { get; private set; }
         public override string ToString() {
             return StringExtensions.FormatSafe( "C1={0} C2={1}", C1, C2 ); } }
 }
