@@ -92,15 +92,25 @@ public static class alglib
             Vector<double>.Build.Dense(state.Y),
             weights);
 
-        Vector<double> lower = Bounds(state.Lower, k, double.MinValue);
-        Vector<double> upper = Bounds(state.Upper, k, double.MaxValue);
-        Vector<double> start = Vector<double>.Build.Dense(state.C.Select((c, i) => Math.Min(Math.Max(c, lower[i]), upper[i])).ToArray());
+        // A parameter whose bounds meet is held at that value; one without bounds gets wide ones.
+        Vector<double> lower = Bounds(state.Lower, k, -FreeBound);
+        Vector<double> upper = Bounds(state.Upper, k, FreeBound);
+        var isFixed = Enumerable.Range(0, k).Select(i => lower[i] >= upper[i]).ToList();
+        Vector<double> start = Vector<double>.Build.Dense(state.C.Select((c, i) => isFixed[i] ? lower[i] : Math.Min(Math.Max(c, lower[i]), upper[i])).ToArray());
+        for (int i = 0; i < k; i++)
+        {
+            if (isFixed[i])
+            {
+                lower[i] -= 1;
+                upper[i] += 1;
+            }
+        }
         var minimizer = new LevenbergMarquardtMinimizer(
             stepTolerance: state.EpsX > 0 ? state.EpsX : 1e-8,
             maximumIterations: state.MaxIterations > 0 ? state.MaxIterations : -1);
         try
         {
-            NonlinearMinimizationResult result = minimizer.FindMinimum(objective, start, lower, upper);
+            NonlinearMinimizationResult result = minimizer.FindMinimum(objective, start, lower, upper, null, isFixed);
             state.Result = result;
             state.Info = ToInfo(result.ReasonForExit);
             state.R2 = RSquared(state.Y, Model(result.MinimizingPoint, Vector<double>.Build.Dense(n, i => i)));
@@ -121,6 +131,8 @@ public static class alglib
             errpar = state.Result?.StandardErrors?.ToArray() ?? new double[state.C.Length]
         };
     }
+
+    private const double FreeBound = 1e6;
 
     private static Vector<double> Bounds(double[] bounds, int k, double free)
     {

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using BitMiracle.LibTiff.Classic;
+using Solletra.Drawing.FreeImages;
+using Solletra.Drawing.Tiffs;
+using Xunit;
+
+namespace Solletra.Tests
+{
+    public class TiffTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "tiff-" + Guid.NewGuid().ToString("N"));
+
+        public TiffTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        // A 16-bit image saved as a Solletra TIFF comes back with its pixels, its baseline tags
+        // and its Solletra tags (guid and metadata), from a file and from memory.
+        [Fact]
+        public void Fi16GrayTiffKeepsPixelsAndTags()
+        {
+            string file = Path.Combine(_folder, "image.tif");
+            var tags = new SnTiffTags { SolletraImageGuid = "dev\\scan\\A1-1", SolletraMetadata = "<ImageInfo><ConversionScale>2.5</ConversionScale></ImageInfo>" };
+            byte[] memory;
+            using (var image = new Fi16Gray(300, 20, tags))
+            {
+                image.ReplaceColors(0, 1000);
+                image.Save(Solletra.Drawing.SaveFormat16BitGray.Gray16Tiff, true, file);
+                memory = image.SaveToMemory(Solletra.Drawing.SaveFormat16BitGray.Gray16Tiff, true);
+            }
+
+            TiffHandler.TiffTags read = TiffHandler.ReadTiffTagsOfFirstPage(file);
+            Assert.Equal(300, read.ImageWidth);
+            Assert.Equal(20, read.ImageLength);
+            Assert.Equal((short)16, read.BitsPerSample);
+            Assert.Equal(Photometric.MINISBLACK, read.PhotometricInterpretation);
+            Assert.Equal(TiffHandler.TiffCompression.AdobeDeflate, TiffHandler.ReadCompressionOfFirstPage(file).Compression);
+
+            SnTiffTags snTags = SnTiffTags.ReadTags(file);
+            Assert.Equal("dev\\scan\\A1-1", snTags.SolletraImageGuid);
+            Assert.Equal(2.5f, snTags.SolletraMetadataReader.ConversionScale);
+
+            using (Fi16Gray fromFile = Fi16Gray.FromFilename(file))
+            using (Fi16Gray fromMemory = Fi16Gray.FromInMemoryFile(memory))
+            {
+                Assert.Equal(300, fromFile.Width);
+                Assert.Equal((ushort)1000, fromFile.GetPixel(299, 19));
+                Assert.Equal((ushort)1000, fromMemory.GetPixel(0, 0));
+                Assert.Equal("dev\\scan\\A1-1", fromMemory.Tags.SolletraImageGuid);
+            }
+        }
+
+        // Tiles are read back one by one, raw (still deflated) and inflated again.
+        [Fact]
+        public void TilesAreReadBackRawAndDecompressed()
+        {
+            string file = Path.Combine(_folder, "tiled.tif");
+            using (var image = new Fi8Gray(300, 10))
+            {
+                image.Save(Solletra.Drawing.SaveFormat8BitGray.Gray8Tiff, true, file);
+            }
+
+            Assert.Equal(2, TiffTileReader.ReadNumberOfTiles(file, 0));
+            CompressedTiffTileData raw = TiffTileReader.LoadTiffTileCompressedData(file, 1, 0, 8);
+            Assert.Equal(300 - 256, raw.ImageWidth);
+            Assert.Equal(10, raw.ImageLength);
+            var inflated = TiffTileReader.DecompressTiffTileData(raw);
+            Assert.Equal(256 * 256, inflated.Bytes.Length);
+            Assert.Equal(TiffTileReader.LoadTiffTile8uC1Data(file, 1, 0).NCols, inflated.NCols);
+        }
+
+        // Images compiled into one multi-directory TIFF keep one directory each.
+        [Fact]
+        public void ImageListCompilesToOneDirectoryPerImage()
+        {
+            string file = Path.Combine(_folder, "list.tif");
+            var images = new[] { new Fi32Labeled(64, 64), new Fi32Labeled(32, 32) };
+            File.WriteAllBytes(file, MultiDirectoryTiffHandler.CompileToByteArrayTiff(images));
+            Assert.Equal(2, TiffTileReader.ReadNumberOfDirectories(file));
+            Assert.Equal(new System.Drawing.Size(32, 32), TiffTileReader.GetImageSizeForLevel(file, 1));
+            foreach (var image in images)
+            {
+                image.Dispose();
+            }
+        }
+    }
+}
