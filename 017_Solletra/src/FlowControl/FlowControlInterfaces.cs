@@ -38,6 +38,13 @@ namespace Solletra.FlowControl
         bool IsCanceled { get; set; }
     }
 
+    public enum YesNoCancelCode
+    {
+        Yes,
+        No,
+        Cancel
+    }
+
     public enum ProcessStatus
     {
         NotStarted,
