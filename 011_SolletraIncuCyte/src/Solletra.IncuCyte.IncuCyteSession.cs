@@ -1,6 +1,7 @@
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Apis.Implementations;
 using Solletra.IncuCyte.Stores;
+using Solletra.Win32.DateTimeManagement;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Devices.DateTimeManagement;
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Server;
+using Solletra.Win32.DateTimeManagement;
 
 namespace Solletra.IncuCyte.Web.Hubs
 {

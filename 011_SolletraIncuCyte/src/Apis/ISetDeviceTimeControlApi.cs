@@ -1,5 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.Win32.DateTimeManagement;
 using Solletra.IncuCyte.Models.Devices;
 
 namespace Solletra.IncuCyte.Apis

@@ -1,5 +1,6 @@
 using System;
 
+using Solletra.Win32.DateTimeManagement;
 using Microsoft.AspNet.SignalR.Client;
 
 

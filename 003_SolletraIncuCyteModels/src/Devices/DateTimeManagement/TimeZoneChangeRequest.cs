@@ -1,6 +1,7 @@
 #region
 
 using System.Runtime.Serialization;
+using Solletra.Win32.DateTimeManagement;
 
 #endregion
 

@@ -21,6 +21,7 @@ using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
 using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
+using Solletra.Win32.DateTimeManagement;
 using Solletra.IncuCyte.Models.Domain.Metrics;
 using System.IO;
 using System.Linq;

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
+using Solletra.Win32.DateTimeManagement;
 using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;

@@ -1,6 +1,7 @@
 using System.ServiceModel;
 
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
+using Solletra.Win32.DateTimeManagement;
 
 namespace Solletra.IncuCyte.Services.AppWindowsServices
 {

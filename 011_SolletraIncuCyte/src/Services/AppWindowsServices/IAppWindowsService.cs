@@ -1,4 +1,5 @@
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
+using Solletra.Win32.DateTimeManagement;
 using System;
 using System.ServiceModel;
 

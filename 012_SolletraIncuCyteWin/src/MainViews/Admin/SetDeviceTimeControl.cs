@@ -9,6 +9,7 @@ using Solletra.Win.Forms;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.Win.Controls;
+using Solletra.Win32.DateTimeManagement;
 using e = Solletra;
 using ic = Solletra.IncuCyte;
 using Solletra.DateTimeManagement;

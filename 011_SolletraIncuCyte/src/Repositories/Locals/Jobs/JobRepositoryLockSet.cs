@@ -1,3 +1,4 @@
+using Solletra.Threading;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 {
