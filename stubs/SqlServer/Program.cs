@@ -5,6 +5,8 @@
 //   mono SqlServerStandIn.exe [--port 1433] [--data DIR] [--schema DIR]
 //
 // --schema DIR: for each NAME.sql in DIR whose database does not exist yet, creates database NAME from it.
+//   mono SqlServerStandIn.exe --sdf-templates SCRIPTDIR OUTDIR
+// makes OUTDIR/NAME.sdf (a SQL Server Compact file of the stand-in) from each SCRIPTDIR/NAME.sql, then exits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,12 +76,27 @@ namespace SqlServerStandIn
                 string db = Path.GetFileNameWithoutExtension(script);
                 if (Exists(db)) continue;
                 Create(db);
-                using (var s = Open(db))
-                {
-                    foreach (var batch in System.Text.RegularExpressions.Regex.Split(File.ReadAllText(script), @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
-                        foreach (var r in s.Execute(batch, null)) if (r.Reader != null) r.Reader.Dispose();
-                }
+                using (var s = Open(db)) RunScript(s, script);
                 Console.WriteLine("created database " + db + " from " + script);
+            }
+        }
+
+        static void RunScript(SqliteSession s, string script)
+        {
+            foreach (var batch in System.Text.RegularExpressions.Regex.Split(File.ReadAllText(script), @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                foreach (var r in s.Execute(batch, null)) if (r.Reader != null) r.Reader.Dispose();
+        }
+
+        static void MakeSdfTemplates(string scriptDir, string outDir)
+        {
+            Directory.CreateDirectory(outDir);
+            foreach (var script in Directory.GetFiles(scriptDir, "*.sql").OrderBy(f => f))
+            {
+                string sdf = Path.Combine(outDir, Path.GetFileNameWithoutExtension(script) + ".sdf");
+                if (File.Exists(sdf)) File.Delete(sdf);
+                SqliteSession.CreateFile(sdf);
+                using (var s = new SqliteSession(sdf, Path.GetFileNameWithoutExtension(sdf), 2000)) RunScript(s, script);
+                Console.WriteLine("made " + sdf);
             }
         }
 
@@ -88,6 +105,7 @@ namespace SqlServerStandIn
             int port = 1433;
             string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SqlServerStandIn");
             string schema = null;
+            if (args.Length == 3 && args[0] == "--sdf-templates") { MakeSdfTemplates(args[1], args[2]); return 0; }
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") port = int.Parse(args[i + 1]);
