@@ -19,7 +19,7 @@ namespace TSqlOnSqlite
 
         public static TSqlException From(SqliteException ex)
         {
-            string m = Regex.Replace(ex.Message, @"^SQLite error\s*", "");
+            string m = ex.Message.Split('\n').Last().Trim();   // Mono's text is "stock message\r\nSQLite's message"
             int n = m.Contains("UNIQUE") ? 2627 : m.Contains("NOT NULL") ? 515 : m.Contains("FOREIGN KEY") ? 547
                   : m.Contains("no such table") ? 208 : m.Contains("no such column") ? 207 : m.Contains("syntax error") ? 102
                   : m.Contains("locked") || m.Contains("busy") ? 1222 : 50000;

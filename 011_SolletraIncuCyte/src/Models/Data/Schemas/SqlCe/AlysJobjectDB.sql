@@ -1,5 +1,5 @@
 -- Base schema of the SQL Server Compact template AlysJobjectDB.sdf (ProgSolletra\DB) that SpecialIO copies,
--- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework); object tables get their key after their rows (JobTypeRepository).
+-- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework); object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
 CREATE TABLE [dbo].[DbUpdates] (
     [DbUpdateID] Int IDENTITY(1,1) NOT NULL,
     [UpdateName] NVarChar(200) NOT NULL,
@@ -8,119 +8,119 @@ CREATE TABLE [dbo].[DbUpdates] (
 )
 GO
 CREATE TABLE [dbo].[AngNucleusObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [CentroidX] Real NOT NULL,
-    [CentroidY] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [IntegratedIntensity] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[AngTubeObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [Length] Real NOT NULL,
-    [MeanIntensity] Real NOT NULL,
-    [BranchPointCount] Int NOT NULL,
-    [WidthUniformity] Real NOT NULL,
+    [Index0] Int,
+    [Area] Real,
+    [Length] Real,
+    [MeanIntensity] Real,
+    [BranchPointCount] Int,
+    [WidthUniformity] Real,
     [NucleusCount] INT,
-    [IsCluster] Bit NOT NULL
+    [IsCluster] Bit
 )
 GO
 CREATE TABLE [dbo].[AtpObjects] (
-    [Index0] Int NOT NULL,
-    [CentroidX] Real NOT NULL,
-    [CentroidY] Real NOT NULL,
-    [Area] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [FretIntegratedIntensity] Real NOT NULL,
-    [AcceptorIntegratedIntensity] Real NOT NULL
+    [Index0] Int,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Area] Real,
+    [Eccentricity] Real,
+    [FretIntegratedIntensity] Real,
+    [AcceptorIntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[AtpPhaseObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [MeanEntropy] Real NOT NULL,
-    [MeanBrightness] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanEntropy] Real,
+    [MeanBrightness] Real
 )
 GO
 CREATE TABLE [dbo].[BaColor1Objects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [CentroidX] Real NOT NULL,
-    [CentroidY] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [IntegratedIntensity] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[BaColor2Objects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [CentroidX] Real NOT NULL,
-    [CentroidY] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [IntegratedIntensity] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[BaCrossChannelObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL
+    [Index0] Int,
+    [Area] Real
 )
 GO
 CREATE TABLE [dbo].[BaPhaseObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [MeanBrightness] Real NOT NULL,
-    [MeanEntropy] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanBrightness] Real,
+    [MeanEntropy] Real
 )
 GO
 CREATE TABLE [dbo].[NtNucleusObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [CentroidX] Real NOT NULL,
-    [CentroidY] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [IntegratedIntensity] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[NtPhaseObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [MeanBrightness] Real NOT NULL,
-    [MeanEntropy] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanBrightness] Real,
+    [MeanEntropy] Real
 )
 GO
 CREATE TABLE [dbo].[SsaColorObject] (
-    [Index0] int NOT NULL,
-    [Area_um2] real NOT NULL,
-    [Eccentricity] real NOT NULL,
-    [MeanIntensity_au] real NOT NULL,
-    [BurstRate_min] real NOT NULL,
-    [BurstDuration] real NOT NULL,
-    [BurstStrength_au] real NOT NULL,
-    [MaxBurstIntensity_au] real NOT NULL
+    [Index0] int,
+    [Area_um2] real,
+    [Eccentricity] real,
+    [MeanIntensity_au] real,
+    [BurstRate_min] real,
+    [BurstDuration] real,
+    [BurstStrength_au] real,
+    [MaxBurstIntensity_au] real
 )
 GO
 CREATE TABLE [dbo].[SsaObjectIntensities] (
-    [Index0] int NOT NULL,
-    [ObjectIndex0] int NOT NULL,
-    [Value] real NOT NULL
+    [Index0] int,
+    [ObjectIndex0] int,
+    [Value] real
 )
 GO
 CREATE TABLE [dbo].[SwPhaseObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL,
-    [Eccentricity] Real NOT NULL,
-    [MeanBrightness] Real NOT NULL,
-    [MeanEntropy] Real NOT NULL
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanBrightness] Real,
+    [MeanEntropy] Real
 )
 GO
 CREATE TABLE [dbo].[SwWoundObjects] (
-    [Index0] Int NOT NULL,
-    [Area] Real NOT NULL
+    [Index0] Int,
+    [Area] Real
 )
 GO
 -- The tables above are at the version of the release steps in this code (the DbUpdater specs): each is recorded as applied.
