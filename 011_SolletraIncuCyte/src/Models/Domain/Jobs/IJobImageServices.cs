@@ -1,3 +1,4 @@
+using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Images;

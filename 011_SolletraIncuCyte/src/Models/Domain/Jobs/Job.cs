@@ -1,3 +1,4 @@
+using VelveVo.Processing;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

@@ -1,5 +1,6 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
     using System.Collections.Generic;
+    using JetBrains.Annotations;
 
     /// <summary>Job Processor Settings. </summary>
     public class JobProcessorSettings : IJobProcessorSettings {

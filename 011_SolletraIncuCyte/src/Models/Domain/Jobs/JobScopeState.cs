@@ -1,5 +1,6 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
     using System;
+    using JetBrains.Annotations;
     using System.Collections.Generic;
     using Vessels;
 

@@ -1,3 +1,4 @@
+using VelveVo.Processing;
 using System.Collections.Generic;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs

@@ -2,8 +2,6 @@ using System;
 using System.Xml.Linq;
 using Solletra.Xml.Linq;
 
-using Category = Solletra.IncuCyte.Models.Domain.PlateMaps.CategorySourceCode;
-using DCode = Solletra.IncuCyte.Models.Domain.PlateMaps.DefaultAdaptiveCategoryCode;
 using System.Drawing;
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps

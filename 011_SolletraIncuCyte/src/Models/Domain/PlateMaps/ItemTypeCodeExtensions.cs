@@ -3,8 +3,6 @@ using System.Xml.Linq;
 
 using Solletra.Xml.Linq;
 
-using Category = Solletra.IncuCyte.Models.Domain.PlateMaps.CategorySourceCode;
-using DCode = Solletra.IncuCyte.Models.Domain.PlateMaps.DefaultAdaptiveCategoryCode;
 
 
 namespace Solletra.IncuCyte.Models.Domain.PlateMaps

@@ -2,6 +2,7 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Devices.Drawers;
+using DrawerCutoutPosition = Solletra.IncuCyte.Models.Devices.Drawers.DrawerCutoutPosition;
 using Solletra.SystemNamespaceExtensions;
 using System;
 using System.Collections.Generic;

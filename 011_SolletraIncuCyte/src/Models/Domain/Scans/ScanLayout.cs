@@ -1,5 +1,6 @@
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Drawers;
+using DrawerCutoutPosition = Solletra.IncuCyte.Models.Devices.Drawers.DrawerCutoutPosition;
 using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Solletra.SystemNamespaceExtensions;
-using SystemRuntimeSerialization = Solletra.SystemRuntimeSerialization;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Optics;

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.CalVals;
 using Solletra.IncuCyte.Models.Domain.Images.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using ProcDefImageStackChip = Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.ProcDefImageStackChip;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Newtonsoft.Json;

@@ -1,3 +1,4 @@
+using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;

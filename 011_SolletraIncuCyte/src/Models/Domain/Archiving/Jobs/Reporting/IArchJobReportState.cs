@@ -27,6 +27,26 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting
         string[] OtherErrors { get; }
     }
 
+    public interface ICopyIncuCyteDbTaskReportState :
+        IStartStopErrorState
+    {
+    }
+
+    public interface ICopyJobDbTaskReportState :
+        IJobIdTaskReportState
+    {
+    }
+
+    public interface ICopyLicenseFilesTaskReportState :
+        IStartStopErrorState
+    {
+    }
+
+    public interface ICopySwimDirTaskReportState :
+        IJobIdTaskReportState
+    {
+    }
+
     public interface ICopyJobScanDirTaskReportState :
         IStartStopErrorState
     {
