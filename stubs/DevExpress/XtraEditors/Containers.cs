@@ -1,0 +1,462 @@
+// Stand-in for the DevExpress.XtraEditors containers and simple controls: each is the nearest
+// Windows Forms control (Form, UserControl, Panel, GroupBox-like panel, SplitContainer, Label,
+// ListBox, CheckedListBox, ScrollableControl) with the appearance members the parts set.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public DefaultBoolean AllowFormGlass { get; set; }
+        public bool AllowMdiBar { get; set; }
+        public Image IconOptionsImage { get; set; }
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        public XtraUserControl()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>A panel whose border follows BorderStyle and whose colours follow Appearance.</summary>
+    public class PanelControl : Panel
+    {
+        private BorderStyles _borderStyle;
+
+        public PanelControl()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) => { Appearance.ApplyTo(this); Invalidate(); };
+            SetStyle(ControlStyles.ResizeRedraw, true);
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public new BorderStyles BorderStyle { get => _borderStyle; set { _borderStyle = value; Invalidate(); } }
+
+        public bool ShowBorder => BorderStyle != BorderStyles.NoBorder;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ShowBorder)
+            {
+                using (var pen = new Pen(Appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : Appearance.BorderColor))
+                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+            }
+        }
+    }
+
+    /// <summary>A panel with a caption bar at its top.</summary>
+    public class GroupControl : PanelControl
+    {
+        private bool _showCaption = true;
+
+        public GroupControl()
+        {
+            AppearanceCaption.Changed += (s, e) => { PerformLayout(); Invalidate(); };
+        }
+
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+
+        public bool ShowCaption { get => _showCaption; set { _showCaption = value; PerformLayout(); Invalidate(); } }
+
+        public GroupStyle GroupStyle { get; set; }
+
+        private int CaptionHeight => ShowCaption ? AppearanceCaption.Font.Height + 6 : 0;
+
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = base.DisplayRectangle;
+                int caption = CaptionHeight;
+                return new Rectangle(r.X + 2, r.Y + caption + 2, Math.Max(0, r.Width - 4), Math.Max(0, r.Height - caption - 4));
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!ShowCaption)
+                return;
+            var caption = new Rectangle(0, 0, Width, CaptionHeight);
+            Color back = AppearanceCaption.BackColor.IsEmpty ? SystemColors.ControlLight : AppearanceCaption.BackColor;
+            using (var brush = new SolidBrush(back))
+                e.Graphics.FillRectangle(brush, caption);
+            Color fore = AppearanceCaption.ForeColor.IsEmpty ? ForeColor : AppearanceCaption.ForeColor;
+            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.HasFont ? AppearanceCaption.Font : Font, new Rectangle(4, 0, Width - 8, CaptionHeight), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+        }
+    }
+
+    public enum GroupStyle { Default, Title, Card, Light, Inherited }
+
+    public enum LabelAutoSizeMode { Default, Horizontal, Vertical, None }
+
+    /// <summary>A label whose colours, font and alignment follow Appearance.</summary>
+    public class LabelControl : Label
+    {
+        private readonly ToolTipBinding _toolTips;
+        private LabelAutoSizeMode _autoSizeMode = LabelAutoSizeMode.Default;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            _toolTips = new ToolTipBinding(this);
+            Appearance.Changed += (s, e) => ApplyAppearance();
+            AppearanceDisabled.Changed += (s, e) => ApplyAppearance();
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
+        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(this));
+        private UserLookAndFeel _lookAndFeel;
+
+        public bool AllowHtmlString { get; set; }
+        public object StyleController { get; set; }
+        public bool ShowLineShadow { get; set; }
+        public bool LineVisible { get; set; }
+
+        public string ToolTip { get => _toolTips.ToolTip; set => _toolTips.ToolTip = value; }
+        public SuperToolTip SuperTip { get => _toolTips.SuperTip; set => _toolTips.SuperTip = value; }
+        public ToolTipController ToolTipController { get => _toolTips.Controller; set => _toolTips.Controller = value; }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get => _autoSizeMode;
+            set
+            {
+                _autoSizeMode = value;
+                AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
+                if (value == LabelAutoSizeMode.Vertical)
+                    Height = GetPreferredSize(new Size(Width, 0)).Height;
+            }
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+            {
+                int height = GetPreferredSize(new Size(Width, 0)).Height;
+                if (height != Height)
+                    Height = height;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+                Height = GetPreferredSize(new Size(Width, 0)).Height;
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            ApplyAppearance();
+        }
+
+        private void ApplyAppearance()
+        {
+            Appearance.ApplyTo(this);
+            if (!Enabled)
+                AppearanceDisabled.ApplyTo(this);
+            if (Appearance.Options.UseTextOptions || Appearance.TextOptions.HAlignment != HorzAlignment.Default || Appearance.TextOptions.VAlignment != VertAlignment.Default)
+                TextAlign = TextOptions.ToContentAlignment(Appearance.TextOptions.HAlignment, Appearance.TextOptions.VAlignment);
+            if (Appearance.TextOptions.HotkeyPrefix == HKeyPrefix.None)
+                UseMnemonic = false;
+        }
+    }
+
+    public delegate void XtraScrollEventHandler(object sender, XtraScrollEventArgs e);
+
+    public class XtraScrollEventArgs : EventArgs
+    {
+        public XtraScrollEventArgs(ScrollEventType type, int oldValue, int newValue, ScrollOrientation orientation)
+        {
+            Type = type;
+            OldValue = oldValue;
+            NewValue = newValue;
+            ScrollOrientation = orientation;
+        }
+
+        public ScrollEventType Type { get; }
+        public int OldValue { get; }
+        public int NewValue { get; }
+        public ScrollOrientation ScrollOrientation { get; }
+    }
+
+    /// <summary>Scroll bar state of a scrollable control; ActualVisible is whether the bar shows.</summary>
+    public abstract class ScrollBarViewInfoWithHandler
+    {
+        private bool _actualVisible;
+
+        protected ScrollBarViewInfoWithHandler(XtraScrollableControl owner)
+        {
+            Owner = owner;
+        }
+
+        public XtraScrollableControl Owner { get; }
+
+        public virtual bool ActualVisible
+        {
+            get => _actualVisible;
+            protected set => _actualVisible = value;
+        }
+    }
+
+    public class HScrollBarViewInfoWithHandler : ScrollBarViewInfoWithHandler
+    {
+        public HScrollBarViewInfoWithHandler(XtraScrollableControl owner) : base(owner) { }
+    }
+
+    public class VScrollBarViewInfoWithHandler : ScrollBarViewInfoWithHandler
+    {
+        public VScrollBarViewInfoWithHandler(XtraScrollableControl owner) : base(owner) { }
+    }
+
+    /// <summary>
+    /// A scrollable panel; its bar handlers say whether each scroll bar is always shown, and
+    /// scrolling raises the Scroll event with the old and new positions.
+    /// </summary>
+    public class XtraScrollableControl : ScrollableControl
+    {
+        private HScrollBarViewInfoWithHandler _hScroll;
+        private VScrollBarViewInfoWithHandler _vScroll;
+
+        public XtraScrollableControl()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public new event XtraScrollEventHandler Scroll;
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool FireScrollEventOnMouseWheel { get; set; }
+        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+
+        protected HScrollBarViewInfoWithHandler HScrollBar => _hScroll ?? (_hScroll = CreateHScrollBar());
+        protected VScrollBarViewInfoWithHandler VScrollBar => _vScroll ?? (_vScroll = CreateVScrollBar());
+
+        protected virtual HScrollBarViewInfoWithHandler CreateHScrollBar() => new HScrollBarViewInfoWithHandler(this);
+        protected virtual VScrollBarViewInfoWithHandler CreateVScrollBar() => new VScrollBarViewInfoWithHandler(this);
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            // A bar whose handler is always visible keeps the scroll bar shown, even when the content fits.
+            if (HScrollBar.ActualVisible && !HScroll)
+                HScroll = true;
+            if (VScrollBar.ActualVisible && !VScroll)
+                VScroll = true;
+        }
+
+        protected override void OnScroll(ScrollEventArgs se)
+        {
+            base.OnScroll(se);
+            Scroll?.Invoke(this, new XtraScrollEventArgs(se.Type, se.OldValue, se.NewValue, se.ScrollOrientation));
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            int old = -AutoScrollPosition.Y;
+            base.OnMouseWheel(e);
+            if (FireScrollEventOnMouseWheel)
+                Scroll?.Invoke(this, new XtraScrollEventArgs(ScrollEventType.ThumbPosition, old, -AutoScrollPosition.Y, ScrollOrientation.VerticalScroll));
+        }
+    }
+
+    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+    /// <summary>
+    /// Two panels with a splitter. Horizontal puts them side by side; Collapsed hides the
+    /// CollapsePanel.
+    /// </summary>
+    public class SplitContainerControl : SplitContainer
+    {
+        private bool _collapsed;
+        private SplitCollapsePanel _collapsePanel;
+
+        public SplitContainerControl()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Orientation = Orientation.Vertical;
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public bool Horizontal
+        {
+            get => Orientation == Orientation.Vertical;
+            set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+        }
+
+        public SplitCollapsePanel CollapsePanel { get => _collapsePanel; set { _collapsePanel = value; ApplyCollapse(); } }
+
+        public bool Collapsed { get => _collapsed; set { _collapsed = value; ApplyCollapse(); } }
+
+        public bool IsPanelCollapsed => Panel1Collapsed || Panel2Collapsed;
+
+        public int SplitterPosition { get => SplitterDistance; set => SplitterDistance = value; }
+
+        public SplitPanelVisibility PanelVisibility
+        {
+            get => Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both;
+            set
+            {
+                Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+                Panel2Collapsed = value == SplitPanelVisibility.Panel1;
+            }
+        }
+
+        public bool ShowSplitGlyph { get; set; }
+
+        private void ApplyCollapse()
+        {
+            Panel1Collapsed = _collapsed && _collapsePanel == SplitCollapsePanel.Panel1;
+            Panel2Collapsed = _collapsed && _collapsePanel == SplitCollapsePanel.Panel2;
+        }
+    }
+
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+
+    public class ListBoxDrawItemEventArgs : EventArgs
+    {
+        public ListBoxDrawItemEventArgs(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds, object item, int index, DrawItemState state)
+        {
+            Cache = cache;
+            Appearance = appearance;
+            Bounds = bounds;
+            Item = item;
+            Index = index;
+            State = state;
+        }
+
+        public GraphicsCache Cache { get; }
+        public Graphics Graphics => Cache.Graphics;
+        public AppearanceObject Appearance { get; }
+        public Rectangle Bounds { get; }
+        public object Item { get; }
+        public int Index { get; }
+        public DrawItemState State { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
+
+    /// <summary>A list box whose items can be drawn by a DrawItem handler through a graphics cache.</summary>
+    public class ListBoxControl : ListBox
+    {
+        private ListBoxDrawItemEventHandler _drawItem;
+
+        public ListBoxControl()
+        {
+            Appearance.Changed += (s, e) => { Appearance.ApplyTo(this); Invalidate(); };
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(this));
+        private UserLookAndFeel _lookAndFeel;
+
+        public new event ListBoxDrawItemEventHandler DrawItem
+        {
+            add
+            {
+                _drawItem += value;
+                DrawMode = DrawMode.OwnerDrawFixed;
+            }
+            remove
+            {
+                _drawItem -= value;
+                if (_drawItem == null)
+                    DrawMode = DrawMode.Normal;
+            }
+        }
+
+        public event EventHandler SelectionChanged;
+
+        public string GetItemText(int index) => index >= 0 && index < Items.Count ? GetItemText(Items[index]) : string.Empty;
+
+        public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
+
+        protected virtual void OnSelectionChanged() => SelectionChanged?.Invoke(this, EventArgs.Empty);
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            OnSelectionChanged();
+            Invalidate();
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index < 0)
+                return;
+            DrawItemState state = (e.State & DrawItemState.Selected) != 0 ? DrawItemState.Selected : DrawItemState.Default;
+            var appearance = new AppearanceObject(Appearance);
+            if (!appearance.HasFont)
+                appearance.Font = Font;
+            if (appearance.ForeColor.IsEmpty)
+                appearance.ForeColor = ForeColor;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                Color back = BackColor;
+                cache.FillRectangle(back, e.Bounds);
+                var args = new ListBoxDrawItemEventArgs(cache, appearance, e.Bounds, Items[e.Index], e.Index, state);
+                _drawItem?.Invoke(this, args);
+                if (!args.Handled)
+                {
+                    if (state == DrawItemState.Selected)
+                        cache.FillRectangle(SystemColors.Highlight, e.Bounds);
+                    cache.DrawString(GetItemText(e.Index), appearance.Font, cache.GetSolidBrush(state == DrawItemState.Selected ? SystemColors.HighlightText : appearance.ForeColor), e.Bounds, appearance.GetStringFormat());
+                }
+            }
+        }
+    }
+
+    /// <summary>A list box with a check box before each item.</summary>
+    public class CheckedListBoxControl : CheckedListBox
+    {
+        public CheckedListBoxControl()
+        {
+            CheckOnClick = true;
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+}

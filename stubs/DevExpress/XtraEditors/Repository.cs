@@ -1,0 +1,364 @@
+// Stand-in for DevExpress.XtraEditors.Repository: the settings of an editor (its Properties). A
+// change to a setting is handed to the editor that owns the item, which applies it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItem : Component
+    {
+        private bool _readOnly;
+        private BorderStyles _borderStyle;
+        private UserLookAndFeel _lookAndFeel;
+
+        public RepositoryItem()
+        {
+            foreach (var appearance in new[] { Appearance, AppearanceDisabled, AppearanceReadOnly, AppearanceFocused })
+                appearance.Changed += (s, e) => OnPropertiesChanged();
+        }
+
+        public BaseEdit OwnerEdit { get; private set; }
+
+        internal void Attach(BaseEdit owner)
+        {
+            OwnerEdit = owner;
+            if (_lookAndFeel != null)
+                _lookAndFeel.OwnerControl = owner;
+        }
+
+        public virtual string EditorTypeName => "BaseEdit";
+
+        public string Name { get; set; }
+        public object Tag { get; set; }
+
+        public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(OwnerEdit));
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        public bool UseReadOnlyAppearance { get; set; } = true;
+        public bool AutoHeight { get; set; } = true;
+        public bool AllowFocused { get; set; } = true;
+
+        public bool ReadOnly { get => _readOnly; set { _readOnly = value; OnPropertiesChanged(); } }
+
+        public BorderStyles BorderStyle { get => _borderStyle; set { _borderStyle = value; OnPropertiesChanged(); } }
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+
+        public event EventHandler EditValueChanged
+        {
+            add { if (OwnerEdit != null) OwnerEdit.EditValueChanged += value; }
+            remove { if (OwnerEdit != null) OwnerEdit.EditValueChanged -= value; }
+        }
+
+        protected void OnPropertiesChanged() => OwnerEdit?.OnPropertiesChanged();
+
+        public virtual void BeginUpdate() { }
+        public virtual void EndUpdate() => OnPropertiesChanged();
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        private int _maxLength;
+        private TextEditStyles _textEditStyle;
+        private char _passwordChar;
+        private CharacterCasing _characterCasing;
+
+        public override string EditorTypeName => "TextEdit";
+
+        public MaskProperties Mask { get; } = new MaskProperties();
+        public int MaxLength { get => _maxLength; set { _maxLength = value; OnPropertiesChanged(); } }
+        public TextEditStyles TextEditStyle { get => _textEditStyle; set { _textEditStyle = value; OnPropertiesChanged(); } }
+        public char PasswordChar { get => _passwordChar; set { _passwordChar = value; OnPropertiesChanged(); } }
+        public CharacterCasing CharacterCasing { get => _characterCasing; set { _characterCasing = value; OnPropertiesChanged(); } }
+        public string NullText { get; set; }
+        public bool UseSystemPasswordChar { get; set; }
+    }
+
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        public RepositoryItemButtonEdit()
+        {
+            Buttons.Changed += (s, e) => OnPropertiesChanged();
+        }
+
+        public override string EditorTypeName => "ButtonEdit";
+
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public BorderStyles ButtonsStyle { get; set; }
+    }
+
+    public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    {
+        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+        public PopupBorderStyles PopupBorderStyle { get; set; }
+        public bool ShowPopupShadow { get; set; } = true;
+        public bool PopupSizeable { get; set; } = true;
+    }
+
+    /// <summary>The items of a combo box; changes raise CollectionChanged and refresh the editor.</summary>
+    public class ComboBoxItemCollection : IList, INotifyCollectionChanged
+    {
+        private readonly List<object> _items = new List<object>();
+        private readonly Action _changed;
+        private int _updateCount;
+
+        internal ComboBoxItemCollection(Action changed)
+        {
+            _changed = changed;
+        }
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged;
+
+        public int Count => _items.Count;
+        public object this[int index] { get => _items[index]; set { _items[index] = value; Raise(NotifyCollectionChangedAction.Reset); } }
+
+        public int Add(object item)
+        {
+            _items.Add(item);
+            Raise(NotifyCollectionChangedAction.Add, item);
+            return _items.Count - 1;
+        }
+
+        public void AddRange(object[] items)
+        {
+            BeginUpdate();
+            foreach (object item in items)
+                _items.Add(item);
+            EndUpdate();
+        }
+
+        public void Insert(int index, object item)
+        {
+            _items.Insert(index, item);
+            Raise(NotifyCollectionChangedAction.Add, item);
+        }
+
+        public void Remove(object item)
+        {
+            if (_items.Remove(item))
+                Raise(NotifyCollectionChangedAction.Remove, item);
+        }
+
+        public void RemoveAt(int index)
+        {
+            object item = _items[index];
+            _items.RemoveAt(index);
+            Raise(NotifyCollectionChangedAction.Remove, item);
+        }
+
+        public void Clear()
+        {
+            _items.Clear();
+            Raise(NotifyCollectionChangedAction.Reset);
+        }
+
+        public bool Contains(object item) => _items.Contains(item);
+        public int IndexOf(object item) => _items.IndexOf(item);
+
+        public void BeginUpdate() => _updateCount++;
+
+        public void EndUpdate()
+        {
+            if (_updateCount > 0 && --_updateCount == 0)
+                Raise(NotifyCollectionChangedAction.Reset);
+        }
+
+        private void Raise(NotifyCollectionChangedAction action, object item = null)
+        {
+            if (_updateCount > 0)
+                return;
+            _changed?.Invoke();
+            CollectionChanged?.Invoke(this, action == NotifyCollectionChangedAction.Reset
+                ? new NotifyCollectionChangedEventArgs(action)
+                : new NotifyCollectionChangedEventArgs(action, item));
+        }
+
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+
+        bool IList.IsReadOnly => false;
+        bool IList.IsFixedSize => false;
+        object ICollection.SyncRoot => this;
+        bool ICollection.IsSynchronized => false;
+        void ICollection.CopyTo(Array array, int index) => ((ICollection)_items).CopyTo(array, index);
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemPopupBase
+    {
+        public RepositoryItemComboBox()
+        {
+            Items = new ComboBoxItemCollection(OnPropertiesChanged);
+        }
+
+        public override string EditorTypeName => "ComboBoxEdit";
+
+        public ComboBoxItemCollection Items { get; }
+        public int DropDownRows { get; set; } = 7;
+        public bool Sorted { get; set; }
+        public bool AutoComplete { get; set; } = true;
+    }
+
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public override string EditorTypeName => "ImageComboBoxEdit";
+
+        public object SmallImages { get; set; }
+        public object LargeImages { get; set; }
+        public HorzAlignment GlyphAlignment { get; set; }
+    }
+
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        private decimal _minValue;
+        private decimal _maxValue;
+        private decimal _increment = 1;
+        private bool _isFloatValue = true;
+
+        public override string EditorTypeName => "SpinEdit";
+
+        public decimal MinValue { get => _minValue; set { _minValue = value; OnPropertiesChanged(); } }
+        public decimal MaxValue { get => _maxValue; set { _maxValue = value; OnPropertiesChanged(); } }
+        public decimal Increment { get => _increment; set { _increment = value; OnPropertiesChanged(); } }
+        public bool IsFloatValue { get => _isFloatValue; set { _isFloatValue = value; OnPropertiesChanged(); } }
+        public bool AllowNullInput { get; set; }
+    }
+
+    public enum CalendarView { Default, Classic, Vista, TouchUI }
+
+    public enum TimeEditStyle { SpinButtons, TouchUI }
+
+    public class RepositoryItemDateEdit : RepositoryItemPopupBase
+    {
+        public override string EditorTypeName => "DateEdit";
+
+        public CalendarView CalendarView { get; set; }
+        public DateTime MinValue { get; set; } = DateTime.MinValue;
+        public DateTime MaxValue { get; set; } = DateTime.MinValue;
+    }
+
+    public class RepositoryItemTimeEdit : RepositoryItemDateEdit
+    {
+        public override string EditorTypeName => "TimeEdit";
+
+        public TimeEditStyle TimeEditStyle { get; set; }
+    }
+
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+        private ScrollBars _scrollBars = ScrollBars.Vertical;
+        private bool _wordWrap = true;
+        private bool _acceptsReturn = true;
+
+        public override string EditorTypeName => "MemoEdit";
+
+        public ScrollBars ScrollBars { get => _scrollBars; set { _scrollBars = value; OnPropertiesChanged(); } }
+        public bool WordWrap { get => _wordWrap; set { _wordWrap = value; OnPropertiesChanged(); } }
+        public bool AcceptsReturn { get => _acceptsReturn; set { _acceptsReturn = value; OnPropertiesChanged(); } }
+        public bool AcceptsTab { get; set; }
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string _caption = string.Empty;
+        private CheckStyles _checkStyle;
+        private HorzAlignment _glyphAlignment;
+
+        public override string EditorTypeName => "CheckEdit";
+
+        public string Caption { get => _caption; set { _caption = value; OnPropertiesChanged(); } }
+        public CheckStyles CheckStyle { get => _checkStyle; set { _checkStyle = value; OnPropertiesChanged(); } }
+        public HorzAlignment GlyphAlignment { get => _glyphAlignment; set { _glyphAlignment = value; OnPropertiesChanged(); } }
+        public Image PictureChecked { get; set; }
+        public Image PictureUnchecked { get; set; }
+        public bool AutoWidth { get; set; }
+        public bool AllowGrayed { get; set; }
+        public int RadioGroupIndex { get; set; } = -1;
+    }
+
+    public class RepositoryItemTrackBar : RepositoryItem
+    {
+        private int _minimum;
+        private int _maximum = 10;
+        private int _tickFrequency = 1;
+        private TickStyle _tickStyle = TickStyle.BottomRight;
+
+        public override string EditorTypeName => "TrackBarControl";
+
+        public int Minimum { get => _minimum; set { _minimum = value; OnPropertiesChanged(); } }
+        public int Maximum { get => _maximum; set { _maximum = value; OnPropertiesChanged(); } }
+        public int LargeChange { get; set; } = 5;
+        public int SmallChange { get; set; } = 1;
+        public int TickFrequency { get => _tickFrequency; set { _tickFrequency = value; OnPropertiesChanged(); } }
+        public TickStyle TickStyle { get => _tickStyle; set { _tickStyle = value; OnPropertiesChanged(); } }
+        public bool ShowValueToolTip { get; set; }
+        public bool ShowLabels { get; set; }
+        public bool HighlightSelectedRange { get; set; }
+        public Orientation Orientation { get; set; }
+        public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
+    }
+
+    public class RepositoryItemBaseProgressBar : RepositoryItem
+    {
+        private Color _startColor = Color.Empty;
+        private Color _endColor = Color.Empty;
+        private bool _showTitle;
+
+        public Color StartColor { get => _startColor; set { _startColor = value; OnPropertiesChanged(); } }
+        public Color EndColor { get => _endColor; set { _endColor = value; OnPropertiesChanged(); } }
+        public bool ShowTitle { get => _showTitle; set { _showTitle = value; OnPropertiesChanged(); } }
+        public ProgressViewStyle ProgressViewStyle { get; set; }
+        public ProgressKind ProgressKind { get; set; }
+    }
+
+    public enum ProgressKind { Horizontal, Vertical }
+
+    public class RepositoryItemProgressBar : RepositoryItemBaseProgressBar
+    {
+        private int _minimum;
+        private int _maximum = 100;
+
+        public override string EditorTypeName => "ProgressBarControl";
+
+        public int Minimum { get => _minimum; set { _minimum = value; OnPropertiesChanged(); } }
+        public int Maximum { get => _maximum; set { _maximum = value; OnPropertiesChanged(); } }
+        public int Step { get; set; } = 10;
+        public bool PercentView { get; set; } = true;
+        public bool FlowAnimationEnabled { get; set; }
+    }
+
+    public class RepositoryItemMarqueeProgressBar : RepositoryItemBaseProgressBar
+    {
+        public override string EditorTypeName => "MarqueeProgressBarControl";
+
+        public int MarqueeWidth { get; set; } = 50;
+        public int MarqueeAnimationSpeed { get; set; } = 100;
+        public bool Stopped { get; set; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+
+    public class MaskProperties
+    {
+        public string EditMask { get; set; } = string.Empty;
+        public MaskType MaskType { get; set; }
+        public bool UseMaskAsDisplayFormat { get; set; }
+        public bool IgnoreMaskBlank { get; set; } = true;
+    }
+}
