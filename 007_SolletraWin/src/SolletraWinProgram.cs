@@ -786,7 +786,7 @@ namespace Solletra.Win
             var service = ServiceContainer.Default.GetService<IMessageService>(); // Do not use GetRequiredService here, we don't want to rely on _fields.*MessageService being set
             // When no IMessageService is registered, a standalone SnMessageForm is shown instead.
             if (service != null)
-                service.ShowDetailsMessage(windowOwner, message, details: errorDetails, title: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand);
+                service.ShowDetailsMessage(windowOwner, message, details: errorDetails, caption: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand);
             else
                 SnMessageForm.CreateForDetails(message, details: errorDetails, title: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand).ShowDialogEx(windowOwner);
         }

@@ -21,7 +21,7 @@ namespace Solletra.Win.Controls
             this._colorMax = new DevExpress.XtraEditors.SpinEdit();
             this._colorMin = new DevExpress.XtraEditors.SpinEdit();
             this._collectedFpsLabel = new DevExpress.XtraEditors.LabelControl();
-            this._loopChk = new Solletra.Win.SnCheckEdit();
+            this._loopChk = new Solletra.Win.Controls.SnCheckEdit();
             this._fpsNud = new SnValidatedSpinEdit();
             ((System.ComponentModel.ISupportInitialize)(this._colorMax.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._colorMin.Properties)).BeginInit();
@@ -229,7 +229,7 @@ namespace Solletra.Win.Controls
         private DevExpress.XtraEditors.SpinEdit _colorMin;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl labelControl2;
-        private Solletra.Win.SnCheckEdit _loopChk;
+        private Solletra.Win.Controls.SnCheckEdit _loopChk;
         private DevExpress.XtraEditors.LabelControl _collectedFpsLabel;
     }
 }

@@ -25,7 +25,7 @@ namespace Solletra.Win.Controls
         public DevExpress.XtraEditors.SpinEdit FPSNud { get { return this._fpsNud; } }
         public DevExpress.XtraEditors.SpinEdit MinNud { get { return this._colorMin; } }
         public DevExpress.XtraEditors.SpinEdit MaxNud { get { return this._colorMax; } }
-        public Solletra.Win.SnCheckEdit Repeat { get { return this._loopChk; } }
+        public Solletra.Win.Controls.SnCheckEdit Repeat { get { return this._loopChk; } }
         /// <summary>
         /// This only shows or hides the acquired-rate label; the FPS value is not touched.
         /// </summary>

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Security.Permissions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;

@@ -9,8 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
-using DevExpress.Utils.Frames;
-using DevExpress.Utils.Controls;
 using DevExpress.Utils.Drawing;
 
 namespace Solletra.Win.Controls

@@ -1,9 +1,7 @@
 using System.Linq;
 
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 
-using Solletra.Application;
 
 namespace Solletra.Win.Controls
 {

@@ -187,3 +187,53 @@ namespace Solletra.Win.Controls
         }
     }
 }
+
+namespace Solletra.Win.Controls
+{
+    using System.ComponentModel;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraEditors.ViewInfo;
+
+    /// <summary>
+    /// Flat button that stays marked while Selected, as the tab headers and navigation buttons
+    /// use it; the painter above draws the selected and hovered states.
+    /// </summary>
+    public class SnSelectableUltraFlatButton : SimpleButton
+    {
+        private bool _selected;
+        private bool _useDefinedAppearances;
+
+        [DefaultValue(false)]
+        public bool Selected
+        {
+            get { return _selected; }
+            set
+            {
+                if (_selected != value)
+                {
+                    _selected = value;
+                    Invalidate();
+                }
+            }
+        }
+
+        [DefaultValue(false), Browsable(true)]
+        public bool UseDefinedAppearances
+        {
+            get { return _useDefinedAppearances; }
+            set
+            {
+                if (_useDefinedAppearances != value)
+                {
+                    _useDefinedAppearances = value;
+                    Invalidate();
+                }
+            }
+        }
+
+        protected override BaseStyleControlViewInfo CreateViewInfo()
+        {
+            return new SnSelectableUltraFlatButtonViewInfo(this);
+        }
+    }
+}

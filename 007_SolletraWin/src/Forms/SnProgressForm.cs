@@ -48,7 +48,7 @@ namespace Solletra.Win.Forms {
             _rootLayoutControlGroup.AppearanceItemCaption.Font = SolletraWinConstants.StandardFont;
             _pleaseWaitSimpleLabelItem.AppearanceItemCaption.FontSizeDelta = 4;
             _progressBarControl.ApplyStandardLookAndFeel();
-            _cancelSimpleButton.ApplyStandardLookAndFeel(_cancelLayoutControlItem, withIcon: true);
+            _cancelSimpleButton.ApplyStandardLookAndFeel(_cancelLayoutControlItem);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Solletra.Win.Forms
 		/// </summary>
 		protected override void OnBeforeShow(ToolTipControllerShowEventArgs e)
 		{
-			e.SuperTip = _trackBarToolTipValue().CreateSuperTip(iconType:ToolTipIconType.WindLogo);
+			e.SuperTip = ControlExtensions.CreateSuperTip(_trackBarToolTipValue(), icon: ToolTipIconType.WindLogo);
 			e.AllowHtmlText = DefaultBoolean.True;
 			e.ToolTipLocation = ToolTipLocation.LeftBottom;
 			e.ToolTipType = ToolTipType.SuperTip;

@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using Solletra.Mvvm.Commands;
 using Solletra.Mvvm.Services;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using Solletra;
 using Solletra.Extensions;

@@ -19,6 +19,14 @@ namespace DevExpress.Utils
 
     public enum HKeyPrefix { Default, None, Show, Hide }
 
+    /// <summary>Mouse event arguments that a handler can mark as handled, so the control skips its own reaction.</summary>
+    public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+    {
+        public DXMouseEventArgs(System.Windows.Forms.MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
+
+        public bool Handled { get; set; }
+    }
+
     public enum FormatType { None, Numeric, DateTime, Custom }
 
     public class FormatInfo
@@ -43,6 +51,16 @@ namespace DevExpress.Utils
         private WordWrap _wordWrap;
         private Trimming _trimming;
         private HKeyPrefix _hotkeyPrefix;
+
+        public TextOptions() { }
+
+        public TextOptions(HorzAlignment hAlignment, VertAlignment vAlignment, WordWrap wordWrap, Trimming trimming)
+        {
+            _hAlignment = hAlignment;
+            _vAlignment = vAlignment;
+            _wordWrap = wordWrap;
+            _trimming = trimming;
+        }
 
         internal event EventHandler Changed;
 
@@ -149,10 +167,24 @@ namespace DevExpress.Utils
         public Color BackColor2 { get => _backColor2; set { _backColor2 = value; OnChanged(); } }
         public Color ForeColor { get => _foreColor; set { _foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Color BorderColor { get => _borderColor; set { _borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
-        public Font Font { get => _font ?? System.Windows.Forms.Control.DefaultFont; set { _font = value; Options.UseFont = value != null; OnChanged(); } }
+        public Font Font
+        {
+            get
+            {
+                Font font = _font ?? System.Windows.Forms.Control.DefaultFont;
+                return _fontSizeDelta == 0 ? font : new Font(font.FontFamily, Math.Max(1, font.Size + _fontSizeDelta), font.Style, font.Unit);
+            }
+            set { _font = value; Options.UseFont = value != null; OnChanged(); }
+        }
+
+        /// <summary>Points added to the size of the font.</summary>
+        public int FontSizeDelta { get => _fontSizeDelta; set { _fontSizeDelta = value; Options.UseFont = true; OnChanged(); } }
+        private int _fontSizeDelta;
+
+        public Font GetFont() => Font;
         public Image Image { get => _image; set { _image = value; Options.UseImage = value != null; OnChanged(); } }
 
-        internal bool HasFont => _font != null;
+        internal bool HasFont => _font != null || _fontSizeDelta != 0;
 
         public void Assign(AppearanceObject source)
         {
@@ -163,6 +195,7 @@ namespace DevExpress.Utils
             _foreColor = source._foreColor;
             _borderColor = source._borderColor;
             _font = source._font;
+            _fontSizeDelta = source._fontSizeDelta;
             _image = source._image;
             Options.Assign(source.Options);
             TextOptions.Assign(source.TextOptions);
@@ -215,8 +248,8 @@ namespace DevExpress.Utils
             }
             if (Options.UseForeColor && !_foreColor.IsEmpty)
                 control.ForeColor = _foreColor;
-            if (Options.UseFont && _font != null)
-                control.Font = _font;
+            if (Options.UseFont && HasFont)
+                control.Font = Font;
         }
 
         protected virtual void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);

@@ -12,8 +12,17 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 
+namespace DevExpress.Utils.Win
+{
+    public enum PopupToolWindowAnchor { TopLeft, TopRight, Top, Bottom, Left, Right, Center, Manual }
+
+    public enum PopupToolWindowAnimation { Slide, Fade, None }
+}
+
 namespace DevExpress.Utils
 {
+    using DevExpress.Utils.Win;
+
     /// <summary>The serialized images of an image collection (as a designer stores them).</summary>
     [Serializable]
     public class ImageCollectionStreamer
@@ -58,19 +67,25 @@ namespace DevExpress.Utils
         public void EndInit() { }
     }
 
-    public enum PopupToolWindowAnchor { TopLeft, TopRight, Top, Bottom, Left, Right, Center, Manual }
+    public class FlyoutPanelBeakPanelOptions
+    {
+        public Color BackColor { get; set; }
+        public int BeakThickness { get; set; } = 11;
+    }
 
     public class FlyoutPanelOptions
     {
         public PopupToolWindowAnchor AnchorType { get; set; } = PopupToolWindowAnchor.TopLeft;
         public bool CloseOnOuterClick { get; set; }
+        public bool CloseOnHidingOwner { get; set; } = true;
+        public PopupToolWindowAnimation AnimationType { get; set; }
         public Point Location { get; set; }
         public int HorzIndent { get; set; }
         public int VertIndent { get; set; }
     }
 
     /// <summary>A panel that pops up over its owner control, placed at the side the anchor names.</summary>
-    public class FlyoutPanel : Panel
+    public class FlyoutPanel : UserControl
     {
         public FlyoutPanel()
         {
@@ -81,6 +96,7 @@ namespace DevExpress.Utils
         public event EventHandler Hidden;
 
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
+        public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakPanelOptions();
         public Control OwnerControl { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(this));
@@ -368,6 +384,22 @@ namespace DevExpress.XtraRichEdit.API.Native
         public int ToInt() => Position;
     }
 
+    /// <summary>Formatting of a range of characters, applied when the update ends.</summary>
+    public class CharacterProperties
+    {
+        internal CharacterProperties(int start, int length)
+        {
+            Start = start;
+            Length = length;
+        }
+
+        internal int Start { get; }
+        internal int Length { get; }
+        public Color? BackColor { get; set; }
+        public Color? ForeColor { get; set; }
+        public bool? Bold { get; set; }
+    }
+
     public class DocumentRange
     {
         internal DocumentRange(int start, int length)
@@ -407,6 +439,21 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         public DocumentPosition CreatePosition(int position) => new DocumentPosition(position);
+
+        public CharacterProperties BeginUpdateCharacters(int start, int length) => new CharacterProperties(start, length);
+
+        public void EndUpdateCharacters(CharacterProperties properties)
+        {
+            int selectionStart = _box.SelectionStart, selectionLength = _box.SelectionLength;
+            _box.Select(properties.Start, properties.Length);
+            if (properties.BackColor.HasValue)
+                _box.SelectionBackColor = properties.BackColor.Value;
+            if (properties.ForeColor.HasValue)
+                _box.SelectionColor = properties.ForeColor.Value;
+            if (properties.Bold.HasValue && _box.SelectionFont != null)
+                _box.SelectionFont = new Font(_box.SelectionFont, properties.Bold.Value ? _box.SelectionFont.Style | FontStyle.Bold : _box.SelectionFont.Style & ~FontStyle.Bold);
+            _box.Select(selectionStart, selectionLength);
+        }
 
         public void Delete(DocumentRange range)
         {

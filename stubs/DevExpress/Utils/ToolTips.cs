@@ -180,6 +180,7 @@ namespace DevExpress.Utils
         public bool AllowHtmlText { get; set; }
         public int AutoPopDelay { get; set; } = 5000;
         public int InitialDelay { get; set; } = 500;
+        public int ReshowDelay { get; set; } = 100;
         public bool Active { get; set; } = true;
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }

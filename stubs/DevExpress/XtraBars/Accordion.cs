@@ -184,6 +184,7 @@ namespace DevExpress.XtraBars.Navigation
         public bool AllowItemSelection { get; set; }
         public AccordionControlElement SelectedElement { get; set; }
         public bool ShowFilterControl { get; set; }
+        public int DistanceBetweenRootGroups { get; set; }
 
         public IEnumerable<AccordionControlElement> GetElements() => Elements;
 

@@ -78,6 +78,10 @@ namespace DevExpress.XtraEditors
 
         public virtual UserLookAndFeel LookAndFeel { get; }
 
+        public object StyleController { get; set; }
+
+        protected bool IsDesignMode => DesignMode;
+
         public virtual BorderStyles BorderStyle { get => _borderStyle; set { _borderStyle = value; Invalidate(); } }
 
         /// <summary>The painter that draws the control; null for controls that host a Windows Forms control.</summary>

@@ -246,6 +246,35 @@ namespace DevExpress.XtraEditors
         public VScrollBarViewInfoWithHandler(XtraScrollableControl owner) : base(owner) { }
     }
 
+    /// <summary>The position and range of one scroll bar of a scrollable control.</summary>
+    public abstract class ScrollProperties
+    {
+        private readonly System.Windows.Forms.ScrollProperties _properties;
+
+        protected ScrollProperties(System.Windows.Forms.ScrollProperties properties)
+        {
+            _properties = properties;
+        }
+
+        public int Value { get => _properties.Value; set => _properties.Value = value; }
+        public int Minimum { get => _properties.Minimum; set => _properties.Minimum = value; }
+        public int Maximum { get => _properties.Maximum; set => _properties.Maximum = value; }
+        public int LargeChange { get => _properties.LargeChange; set => _properties.LargeChange = value; }
+        public int SmallChange { get => _properties.SmallChange; set => _properties.SmallChange = value; }
+        public bool Visible { get => _properties.Visible; set => _properties.Visible = value; }
+        public bool Enabled { get => _properties.Enabled; set => _properties.Enabled = value; }
+    }
+
+    public class HorizontalScroll : ScrollProperties
+    {
+        internal HorizontalScroll(System.Windows.Forms.ScrollProperties properties) : base(properties) { }
+    }
+
+    public class VerticalScroll : ScrollProperties
+    {
+        internal VerticalScroll(System.Windows.Forms.ScrollProperties properties) : base(properties) { }
+    }
+
     /// <summary>
     /// A scrollable panel; its bar handlers say whether each scroll bar is always shown, and
     /// scrolling raises the Scroll event with the old and new positions.
@@ -267,6 +296,9 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool FireScrollEventOnMouseWheel { get; set; }
         public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+
+        public new HorizontalScroll HorizontalScroll => new HorizontalScroll(base.HorizontalScroll);
+        public new VerticalScroll VerticalScroll => new VerticalScroll(base.VerticalScroll);
 
         protected HScrollBarViewInfoWithHandler HScrollBar => _hScroll ?? (_hScroll = CreateHScrollBar());
         protected VScrollBarViewInfoWithHandler VScrollBar => _vScroll ?? (_vScroll = CreateVScrollBar());

@@ -113,7 +113,8 @@ namespace DevExpress.XtraEditors.ViewInfo
         internal int ValueToX(int value)
         {
             int range = Math.Max(1, TrackItem.Maximum - TrackItem.Minimum);
-            return TrackLineRect.Left + (int)Math.Round((double)(value - TrackItem.Minimum) * TrackLineRect.Width / range);
+            int offset = (int)Math.Round((double)(value - TrackItem.Minimum) * TrackLineRect.Width / range);
+            return TrackItem.InvertLayout ? TrackLineRect.Right - offset : TrackLineRect.Left + offset;
         }
 
         internal int XToValue(int x)
@@ -122,6 +123,8 @@ namespace DevExpress.XtraEditors.ViewInfo
             if (TrackLineRect.Width <= 0)
                 return TrackItem.Minimum;
             double fraction = Math.Max(0, Math.Min(1, (double)(x - TrackLineRect.Left) / TrackLineRect.Width));
+            if (TrackItem.InvertLayout)
+                fraction = 1 - fraction;
             return TrackItem.Minimum + (int)Math.Round(fraction * range);
         }
     }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -110,99 +109,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool PopupSizeable { get; set; } = true;
     }
 
-    /// <summary>The items of a combo box; changes raise CollectionChanged and refresh the editor.</summary>
-    public class ComboBoxItemCollection : IList, INotifyCollectionChanged
-    {
-        private readonly List<object> _items = new List<object>();
-        private readonly Action _changed;
-        private int _updateCount;
-
-        internal ComboBoxItemCollection(Action changed)
-        {
-            _changed = changed;
-        }
-
-        public event NotifyCollectionChangedEventHandler CollectionChanged;
-
-        public int Count => _items.Count;
-        public object this[int index] { get => _items[index]; set { _items[index] = value; Raise(NotifyCollectionChangedAction.Reset); } }
-
-        public int Add(object item)
-        {
-            _items.Add(item);
-            Raise(NotifyCollectionChangedAction.Add, item);
-            return _items.Count - 1;
-        }
-
-        public void AddRange(object[] items)
-        {
-            BeginUpdate();
-            foreach (object item in items)
-                _items.Add(item);
-            EndUpdate();
-        }
-
-        public void Insert(int index, object item)
-        {
-            _items.Insert(index, item);
-            Raise(NotifyCollectionChangedAction.Add, item);
-        }
-
-        public void Remove(object item)
-        {
-            if (_items.Remove(item))
-                Raise(NotifyCollectionChangedAction.Remove, item);
-        }
-
-        public void RemoveAt(int index)
-        {
-            object item = _items[index];
-            _items.RemoveAt(index);
-            Raise(NotifyCollectionChangedAction.Remove, item);
-        }
-
-        public void Clear()
-        {
-            _items.Clear();
-            Raise(NotifyCollectionChangedAction.Reset);
-        }
-
-        public bool Contains(object item) => _items.Contains(item);
-        public int IndexOf(object item) => _items.IndexOf(item);
-
-        public void BeginUpdate() => _updateCount++;
-
-        public void EndUpdate()
-        {
-            if (_updateCount > 0 && --_updateCount == 0)
-                Raise(NotifyCollectionChangedAction.Reset);
-        }
-
-        private void Raise(NotifyCollectionChangedAction action, object item = null)
-        {
-            if (_updateCount > 0)
-                return;
-            _changed?.Invoke();
-            CollectionChanged?.Invoke(this, action == NotifyCollectionChangedAction.Reset
-                ? new NotifyCollectionChangedEventArgs(action)
-                : new NotifyCollectionChangedEventArgs(action, item));
-        }
-
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
-
-        bool IList.IsReadOnly => false;
-        bool IList.IsFixedSize => false;
-        object ICollection.SyncRoot => this;
-        bool ICollection.IsSynchronized => false;
-        void ICollection.CopyTo(Array array, int index) => ((ICollection)_items).CopyTo(array, index);
-    }
-
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public RepositoryItemComboBox()
         {
-            Items = new ComboBoxItemCollection(OnPropertiesChanged);
+            Items = CreateItems(OnPropertiesChanged);
         }
+
+        internal virtual ComboBoxItemCollection CreateItems(Action changed) => new ComboBoxItemCollection(changed);
 
         public override string EditorTypeName => "ComboBoxEdit";
 
@@ -215,6 +129,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         public override string EditorTypeName => "ImageComboBoxEdit";
+
+        internal override ComboBoxItemCollection CreateItems(Action changed) => new ImageComboBoxItemCollection(changed);
+
+        public new ImageComboBoxItemCollection Items => (ImageComboBoxItemCollection)base.Items;
 
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
@@ -305,6 +223,9 @@ namespace DevExpress.XtraEditors.Repository
         public int TickFrequency { get => _tickFrequency; set { _tickFrequency = value; OnPropertiesChanged(); } }
         public TickStyle TickStyle { get => _tickStyle; set { _tickStyle = value; OnPropertiesChanged(); } }
         public bool ShowValueToolTip { get; set; }
+        public bool AutoSize { get; set; } = true;
+        public bool InvertLayout { get => _invertLayout; set { _invertLayout = value; OnPropertiesChanged(); } }
+        private bool _invertLayout;
         public bool ShowLabels { get; set; }
         public bool HighlightSelectedRange { get; set; }
         public Orientation Orientation { get; set; }

@@ -429,6 +429,7 @@ namespace DevExpress.XtraLayout
         public bool GroupBordersVisible { get => _groupBordersVisible; set { _groupBordersVisible = value; Changed(); } }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+        public TabPageAppearances AppearanceTabPage { get; } = new TabPageAppearances();
         public bool ExpandButtonVisible { get; set; }
         public bool Expanded { get; set; } = true;
 
@@ -687,8 +688,24 @@ namespace DevExpress.XtraLayout
         public AppearanceObject DisabledLayoutItem { get; } = new AppearanceObject();
     }
 
+    public class TabPageAppearances
+    {
+        public AppearanceObject Header { get; } = new AppearanceObject();
+        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
+        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
+        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
+        public AppearanceObject PageClient { get; } = new AppearanceObject();
+    }
+
+    public class OptionsPrint
+    {
+        public AppearanceObject AppearanceGroupCaption { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+    }
+
     public class OptionsView
     {
+        public DefaultBoolean IsReadOnly { get; set; }
         public bool ShareLookAndFeelWithChildren { get; set; } = true;
         public bool UseDefaultDragAndDropRendering { get; set; } = true;
         public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
@@ -741,6 +758,9 @@ namespace DevExpress.XtraLayout
         public UserLookAndFeel LookAndFeel { get; }
         public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
         public OptionsView OptionsView { get; } = new OptionsView();
+        public OptionsPrint OptionsPrint { get; } = new OptionsPrint();
+
+        public AutoSizeMode AutoSizeMode { get => GetAutoSizeMode(); set => SetAutoSizeMode(value); }
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public bool AllowCustomization { get; set; } = true;
 
