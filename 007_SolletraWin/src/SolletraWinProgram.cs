@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.ExceptionServices;
-using Solletra.DateAndTime;
 using Solletra.IO;
 using Microsoft.Win32.SafeHandles;
 using System.Runtime.InteropServices;
@@ -669,7 +668,7 @@ namespace Solletra.Win
                     if (!Directory.Exists(logFileDir))
                         Directory.CreateDirectory(logFileDir);
 
-                    SnIO.Asserts.FileCreatable(_fields.LogFilePath, file_create_IfDoesNotExist: true);
+                    SnIO.Asserts.FileCreatable(_fields.LogFilePath, overwrite: true);
                     logFileName = _fields.LogFilePath;
                 }
                 catch (System.Exception ex0)

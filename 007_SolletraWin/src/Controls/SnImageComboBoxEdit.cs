@@ -8,8 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-using Solletra.Data;
-using Solletra.Utilities;
 
 namespace Solletra.Win.Controls
 {

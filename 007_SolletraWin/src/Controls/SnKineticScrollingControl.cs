@@ -2,8 +2,6 @@ using DevExpress.XtraEditors;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Solletra.Utilities;
-using Solletra.Utilities.Extensions;
 using System.Drawing;
 
 namespace Solletra.Win.Controls

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using Solletra.Utilities;
 
 namespace Solletra.Win.Controls
 {

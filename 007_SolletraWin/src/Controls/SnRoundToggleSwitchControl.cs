@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using Solletra.Utilities;
-using Solletra.Utilities.Extensions;
 
 namespace Solletra.Win.Controls
 {

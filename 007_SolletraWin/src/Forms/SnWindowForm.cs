@@ -7,7 +7,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using Solletra.Mvvm.Commands;
 using Solletra.Mvvm.Services;
 using Solletra.Mvvm.ViewModels;
 using Solletra.Win.Controls;

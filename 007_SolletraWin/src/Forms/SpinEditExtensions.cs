@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraEditors;
-using Solletra.Forms;
 
 namespace Solletra.Win.Forms
 {

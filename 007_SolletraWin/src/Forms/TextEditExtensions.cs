@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraEditors;
-using Solletra.Forms;
 
 namespace Solletra.Win.Forms
 {

@@ -36,11 +36,11 @@ namespace Solletra.Win.Movies
             this.txtFolder.Text = Settings.Default.ImagesToVideoForm_LastFolder;
             this.txtOutputFilename.Text = Settings.Default.ImagesToVideoForm_LastOutputFilename;
             this.cbxFormat.ClearItemsSetSelectedNull();
-            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.MPEG1.ToString());
-            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.MPEG2.ToString());
-            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.MPEG4.ToString());
-            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.JPEG.ToString());
-            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.WMV.ToString());
+            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.AviUncompressed.ToString());
+            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.AviMpeg4.ToString());
+            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.Mpeg4.ToString());
+            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.Wmv1.ToString());
+            this.cbxFormat.Properties.Items.Add(Solletra.Movies.VideoWriter.Encoding.Wmv2.ToString());
             // The saved format is restored only if it is still in the list. Otherwise the first
             // entry is used.
             if (this.cbxFormat.FindString(Settings.Default.ImagesToVideoForm_LastFormat) >= 0)
@@ -161,8 +161,8 @@ namespace Solletra.Win.Movies
         }
 
         /// <summary>
-        /// The output extension chooses the format: .MP4 gives MPEG4, .WMV gives WMV, and .AVI or
-        /// anything else gives MPEG1. If the wanted entry is missing, the first item is used. An
+        /// The output extension chooses the format: .MP4 gives Mpeg4, .WMV gives Wmv2, and .AVI or
+        /// anything else gives AviMpeg4. If the wanted entry is missing, the first item is used. An
         /// empty name leaves the format unchanged.
         /// </summary>
         private void txtOutputFilename_TextChanged(object sender, EventArgs e)
@@ -175,9 +175,9 @@ namespace Solletra.Win.Movies
                     {
                         case ".AVI":
                             {
-                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG1.ToString()) >= 0)
+                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.AviMpeg4.ToString()) >= 0)
                                 {
-                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG1.ToString());
+                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.AviMpeg4.ToString());
                                 }
                                 else
                                 {
@@ -188,9 +188,9 @@ namespace Solletra.Win.Movies
                             break;
                         case ".MP4":
                             {
-                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG4.ToString()) >= 0)
+                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.Mpeg4.ToString()) >= 0)
                                 {
-                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG4.ToString());
+                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.Mpeg4.ToString());
                                 }
                                 else
                                 {
@@ -201,9 +201,9 @@ namespace Solletra.Win.Movies
                             break;
                         case ".WMV":
                             {
-                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.WMV.ToString()) >= 0)
+                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.Wmv2.ToString()) >= 0)
                                 {
-                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.WMV.ToString());
+                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.Wmv2.ToString());
                                 }
                                 else
                                 {
@@ -214,9 +214,9 @@ namespace Solletra.Win.Movies
                             break;
                         default:
                             {
-                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG1.ToString()) >= 0)
+                                if (this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.AviMpeg4.ToString()) >= 0)
                                 {
-                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.MPEG1.ToString());
+                                    this.cbxFormat.SelectedIndex = this.cbxFormat.FindString(Solletra.Movies.VideoWriter.Encoding.AviMpeg4.ToString());
                                 }
                                 else
                                 {
@@ -275,10 +275,10 @@ namespace Solletra.Win.Movies
                             // The writer is created lazily on the first checked image, so that
                             // image alone fixes the output size. Every later frame goes through
                             // AddFrame, which fits it into that size centered on black.
-                            int adjW = writer.AdjustedWidth(bmp.Width, (Solletra.Movies.VideoWriter.Encoding)Enum.Parse(typeof(Solletra.Movies.VideoWriter.Encoding), this.cbxFormat.Text), Solletra.Movies.VideoWriter.SizeAdjustment.Closest);
+                            int adjW = writer.AdjustedWidth(bmp.Width, (Solletra.Movies.VideoWriter.Encoding)Enum.Parse(typeof(Solletra.Movies.VideoWriter.Encoding), this.cbxFormat.Text), Solletra.Movies.VideoWriter.SizeAdjustment.Bigger);
                             // The format text is parsed as an Encoding name. This only works
                             // because the combo items are the Encoding names added in OnLoad.
-                            int adjH = writer.AdjustedHeight(bmp.Height, (Solletra.Movies.VideoWriter.Encoding)Enum.Parse(typeof(Solletra.Movies.VideoWriter.Encoding), this.cbxFormat.Text), Solletra.Movies.VideoWriter.SizeAdjustment.Closest);
+                            int adjH = writer.AdjustedHeight(bmp.Height, (Solletra.Movies.VideoWriter.Encoding)Enum.Parse(typeof(Solletra.Movies.VideoWriter.Encoding), this.cbxFormat.Text), Solletra.Movies.VideoWriter.SizeAdjustment.Bigger);
                             // Quality goes to the writer as the track bar value divided by 100.
                             // The designer default of 768 becomes 7.68.
                             writer.Open(this.txtOutputFilename.Text, adjW, adjH, (Solletra.Movies.VideoWriter.Encoding)Enum.Parse(typeof(Solletra.Movies.VideoWriter.Encoding), this.cbxFormat.Text), this.trbFrameRate.Value, this.trbQuality.Value / 100.0, true);
@@ -288,7 +288,7 @@ namespace Solletra.Win.Movies
                         {
                             // A frame that throws is counted as ignored and the loop goes on, so
                             // one bad image does not stop the video.
-                            writer.AddFrame(bmp, Color.Black, Solletra.Movies.VideoWriter.Alignment.Centered);
+                            writer.AddFrame(bmp, Color.Black, Solletra.Movies.VideoWriter.Alignment.Center);
                             // The bitmap is disposed only after a successful AddFrame.
                             bmp.Dispose();
                             bmp = null;

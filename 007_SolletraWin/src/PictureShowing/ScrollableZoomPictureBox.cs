@@ -18,24 +18,16 @@ using DevExpress.XtraRichEdit;
 
 using Solletra;
 using Solletra.Drawing;
-using Solletra.Drawing.Plotting;
 using Solletra.Eventing.EventAggregator;
-using Solletra.Extensions;
-using Solletra.Extensions.ObjectExtension;
-using Solletra.Factory;
-using Solletra.FileAndDirectory;
-using Solletra.Linq;
 using Solletra.Win;
 using Solletra.Win.Controls;
-using Solletra.Win.DiscoveryBioscience.CellSense.CellSensePictureInterface;
-using Solletra.Win.DiscoveryBioscience.Display;
 using Solletra.Win.Forms;
-using Solletra.Win.Imaging;
 using Solletra.Win.PictureShowing;
 using Solletra.Win.PictureShowing.Interfaces;
 using Solletra.Win.Properties;
 
 using SnWin = Solletra.Win;
+using static Solletra.Win.SnWin;
 
 namespace Solletra.Win.PictureShowing
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Solletra;
-using Solletra.Extensions;
-using Solletra.Threading;
 
 
 

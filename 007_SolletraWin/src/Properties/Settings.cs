@@ -24,7 +24,7 @@ namespace Solletra.Win.Properties
             set => this[nameof(ImagesToVideoForm_LastOutputFilename)] = value;
         }
 
-        [UserScopedSetting, DefaultSettingValue("MPEG4")]
+        [UserScopedSetting, DefaultSettingValue("Mpeg4")]
         public string ImagesToVideoForm_LastFormat
         {
             get => (string)this[nameof(ImagesToVideoForm_LastFormat)];

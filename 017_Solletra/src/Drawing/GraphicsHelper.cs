@@ -183,7 +183,7 @@ namespace Solletra.Drawing
         /// <summary>
         /// Fill the given rectangle using the brush with rounded corners.
         /// </summary>
-        public static void FillRoundedRectangle(this Graphics g, Brush brush, RectangleF rectangle, int cornerRadius)
+        public static void FillRoundedRectangle(this Graphics g, Brush brush, RectangleF rectangle, int cornerRadius = int.MaxValue)
         {
             // The path is disposed as soon as it is filled.
             using (var path = BuildRoundedRectanglePath(rectangle, cornerRadius))
@@ -195,7 +195,7 @@ namespace Solletra.Drawing
         /// <summary>
         /// Draw the outline of the given rectangle using the pen with rounded corners.
         /// </summary>
-        public static void DrawRoundedRectangle(this Graphics g, Pen pen, RectangleF rectangle, int cornerRadius)
+        public static void DrawRoundedRectangle(this Graphics g, Pen pen, RectangleF rectangle, int cornerRadius = int.MaxValue)
         {
             using (var path = BuildRoundedRectanglePath(rectangle, cornerRadius))
             {

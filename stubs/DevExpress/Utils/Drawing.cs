@@ -182,19 +182,4 @@ namespace DevExpress.Utils.Drawing
             }
         }
     }
-
-    internal static class DrawingHelper
-    {
-        internal static GraphicsPath RoundedRectangle(Rectangle r, int diameter)
-        {
-            var path = new GraphicsPath();
-            diameter = Math.Max(1, Math.Min(diameter, Math.Min(r.Width, r.Height)));
-            path.AddArc(r.X, r.Y, diameter, diameter, 180, 90);
-            path.AddArc(r.Right - diameter, r.Y, diameter, diameter, 270, 90);
-            path.AddArc(r.Right - diameter, r.Bottom - diameter, diameter, diameter, 0, 90);
-            path.AddArc(r.X, r.Bottom - diameter, diameter, diameter, 90, 90);
-            path.CloseFigure();
-            return path;
-        }
-    }
 }

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using Solletra.Win.Forms;
-using Solletra.Net.CommonWebServices.Services.Shared;
 using Solletra.Win.Controls;
 
 namespace Solletra.Win.Drawing.Tiffs

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Solletra.Forms;
 using System.Windows.Forms;
 
 namespace Solletra.Win.Forms.Collections

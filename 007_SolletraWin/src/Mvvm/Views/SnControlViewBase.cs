@@ -1,5 +1,4 @@
 using Solletra.Mvvm.ViewModels;
-using Solletra.Mvvm.Views;
 using Solletra.Win.Controls;
 using System;
 using System.ComponentModel;
