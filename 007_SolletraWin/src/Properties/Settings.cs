@@ -4,7 +4,7 @@ namespace Solletra.Win.Properties
 {
     /// <summary>
     /// The user's last choices in the images-to-video form, kept between runs in the user's
-    /// settings file.
+    /// settings file, and the file types it lists (program settings, read only).
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -55,19 +55,17 @@ namespace Solletra.Win.Properties
         }
 
         /// <summary>Extensions (lower case, with the dot) of the files that are checked when listed.</summary>
-        [UserScopedSetting, DefaultSettingValue(".bmp;.jpg;.jpeg;.png;.tif;.tiff;.gif")]
+        [ApplicationScopedSetting, DefaultSettingValue(".bmp;.jpg;.jpeg;.png;.tif;.tiff;.gif")]
         public string ImagesToVideoForm_FileTypesCheck
         {
             get => (string)this[nameof(ImagesToVideoForm_FileTypesCheck)];
-            set => this[nameof(ImagesToVideoForm_FileTypesCheck)] = value;
         }
 
         /// <summary>Extensions of the files that are not listed at all.</summary>
-        [UserScopedSetting, DefaultSettingValue(".db;.ini;.txt;.xml;.avi;.mp4;.mpg;.mpeg;.wmv")]
+        [ApplicationScopedSetting, DefaultSettingValue(".db;.ini;.txt;.xml;.avi;.mp4;.mpg;.mpeg;.wmv")]
         public string ImagesToVideoForm_FileTypesIgnore
         {
             get => (string)this[nameof(ImagesToVideoForm_FileTypesIgnore)];
-            set => this[nameof(ImagesToVideoForm_FileTypesIgnore)] = value;
         }
     }
 }

@@ -159,7 +159,7 @@ namespace DevExpress.XtraBars.Navigation
     }
 
     /// <summary>Shows the headers of its elements (and the visible children of expanded groups) one under another.</summary>
-    public class AccordionControl : ScrollableControl
+    public class AccordionControl : ScrollableControl, ISupportInitialize
     {
         private const int HeaderHeight = 32;
         private readonly List<(AccordionControlElement Element, Rectangle Bounds, int Level)> _headers = new List<(AccordionControlElement, Rectangle, int)>();
@@ -187,6 +187,10 @@ namespace DevExpress.XtraBars.Navigation
         public int DistanceBetweenRootGroups { get; set; }
 
         public IEnumerable<AccordionControlElement> GetElements() => Elements;
+
+        public void BeginInit() { }
+
+        public void EndInit() => RefreshElements();
 
         internal void RaiseExpandStateChanged(AccordionControlElement element) => ExpandStateChanged?.Invoke(this, new ExpandStateChangedEventArgs(element));
 

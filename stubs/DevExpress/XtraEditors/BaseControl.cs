@@ -50,7 +50,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A control of this stand-in that draws itself through its painter when it has one.</summary>
-    public abstract class BaseControl : Control
+    public abstract class BaseControl : Control, ISupportInitialize
     {
         private BaseStyleControlViewInfo _viewInfo;
         private BorderStyles _borderStyle;
@@ -92,6 +92,10 @@ namespace DevExpress.XtraEditors
         protected virtual BaseStyleControlViewInfo CreateViewInfo() => new BaseStyleControlViewInfo(this);
 
         public virtual Size CalcBestSize() => GetPreferredSize(Size.Empty);
+
+        public virtual void BeginInit() { }
+
+        public virtual void EndInit() => Invalidate();
 
         internal ObjectState CurrentState
         {

@@ -40,7 +40,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel whose border follows BorderStyle and whose colours follow Appearance.</summary>
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         private BorderStyles _borderStyle;
 
@@ -57,6 +57,10 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get => _borderStyle; set { _borderStyle = value; Invalidate(); } }
 
         public bool ShowBorder => BorderStyle != BorderStyles.NoBorder;
+
+        public void BeginInit() { }
+
+        public void EndInit() => Invalidate();
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         private bool _readOnly;
         private BorderStyles _borderStyle;
@@ -67,6 +67,10 @@ namespace DevExpress.XtraEditors.Repository
         protected void OnPropertiesChanged() => OwnerEdit?.OnPropertiesChanged();
 
         public virtual void BeginUpdate() { }
+
+        public void BeginInit() { }
+
+        public void EndInit() => OnPropertiesChanged();
         public virtual void EndUpdate() => OnPropertiesChanged();
     }
 
