@@ -203,6 +203,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    public enum ScrollUIMode { Default, Desktop, Touch, Fluent }
+
+    /// <summary>The look of the scroll bars of this stand-in's controls (held only).</summary>
+    public static class ScrollBarBase
+    {
+        public static ScrollUIMode UIMode { get; set; }
+    }
+
     public delegate void XtraScrollEventHandler(object sender, XtraScrollEventArgs e);
 
     public class XtraScrollEventArgs : EventArgs

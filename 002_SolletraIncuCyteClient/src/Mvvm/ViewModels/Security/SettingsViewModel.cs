@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
-using DevExpress.Mvvm.Native;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.Common;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;

@@ -1,6 +1,6 @@
 using DevExpress.Mvvm;
 
-namespace Solletra.Mvvm.ViewModels
+namespace Solletra.Mvvm.Services
 {
     /// <summary>A view model shown as a dialog; Result is the user's answer when it closes.</summary>
     public interface IDialogViewModel
