@@ -40,32 +40,17 @@ namespace DevExpress.Mvvm
     public interface INavigationService
     {
         void Navigate(string viewType, object viewModel = null, object param = null);
-
-        void GoBack();
-
-        bool CanGoBack { get; }
     }
 
     /// <summary>A shown document (a view in a window or tab).</summary>
     public interface IDocument
     {
-        object Id { get; set; }
-        object Title { get; set; }
-        object Content { get; }
-
-        void Show();
-
-        void Hide();
-
         void Close(bool force = true);
     }
 
+    /// <summary>Shows the documents of a view model; the view that registers it implements it.</summary>
     public interface IDocumentManagerService
     {
-        IDocument ActiveDocument { get; set; }
-        IEnumerable<IDocument> Documents { get; }
-
-        IDocument CreateDocument(string documentType, object viewModel, object parameter, object parentViewModel);
     }
 
     public interface ISupportParentViewModel
@@ -284,8 +269,6 @@ namespace DevExpress.Mvvm
         protected T GetService<T>(ServiceSearchMode searchMode = ServiceSearchMode.PreferLocal) where T : class => ServiceContainer.GetService<T>(searchMode);
 
         protected T GetService<T>(string key, ServiceSearchMode searchMode = ServiceSearchMode.PreferLocal) where T : class => ServiceContainer.GetService<T>(key, searchMode);
-
-        public static bool IsInDesignMode => false;
     }
 
     /// <summary>A command that runs an action when its can-execute function allows it.</summary>

@@ -427,8 +427,6 @@ namespace DevExpress.Mvvm.POCO
 
     public static class POCOViewModelExtensions
     {
-        public static bool IsInDesignMode(this object viewModel) => false;
-
         public static ICommand GetCommand<T>(this T viewModel, Expression<Action<T>> methodExpression)
             => POCORuntime.GetCommand(viewModel, MethodName(methodExpression));
 

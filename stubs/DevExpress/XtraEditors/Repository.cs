@@ -79,7 +79,6 @@ namespace DevExpress.XtraEditors.Repository
         private int _maxLength;
         private TextEditStyles _textEditStyle;
         private char _passwordChar;
-        private CharacterCasing _characterCasing;
 
         public override string EditorTypeName => "TextEdit";
 
@@ -87,7 +86,6 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get => _maxLength; set { _maxLength = value; OnPropertiesChanged(); } }
         public TextEditStyles TextEditStyle { get => _textEditStyle; set { _textEditStyle = value; OnPropertiesChanged(); } }
         public char PasswordChar { get => _passwordChar; set { _passwordChar = value; OnPropertiesChanged(); } }
-        public CharacterCasing CharacterCasing { get => _characterCasing; set { _characterCasing = value; OnPropertiesChanged(); } }
         public string NullText { get; set; }
         public bool UseSystemPasswordChar { get; set; }
     }
