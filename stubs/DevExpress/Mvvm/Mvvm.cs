@@ -32,8 +32,6 @@ namespace DevExpress.Mvvm
     public interface IDispatcherService
     {
         void BeginInvoke(Action action);
-
-        void Invoke(Action action);
     }
 
     /// <summary>Navigates a frame to the view of a given name.</summary>

@@ -74,36 +74,9 @@ namespace DevExpress.Mvvm.DataAnnotations
         void BuildMetadata(MetadataBuilder<T> builder);
     }
 
+    /// <summary>Collects the metadata a provider builds for a view model's members.</summary>
     public class MetadataBuilder<T>
     {
-        private readonly Dictionary<string, string> _displayNames = new Dictionary<string, string>();
-
-        public PropertyMetadataBuilder<T> Property<TProperty>(Expression<Func<T, TProperty>> property)
-            => new PropertyMetadataBuilder<T>(this, ((MemberExpression)property.Body).Member.Name);
-
-        internal void SetDisplayName(string member, string name) => _displayNames[member] = name;
-
-        public string GetDisplayName(string member) => _displayNames.TryGetValue(member, out string name) ? name : member;
-    }
-
-    public class PropertyMetadataBuilder<T>
-    {
-        private readonly MetadataBuilder<T> _owner;
-        private readonly string _member;
-
-        internal PropertyMetadataBuilder(MetadataBuilder<T> owner, string member)
-        {
-            _owner = owner;
-            _member = member;
-        }
-
-        public PropertyMetadataBuilder<T> DisplayName(string name)
-        {
-            _owner.SetDisplayName(_member, name);
-            return this;
-        }
-
-        public MetadataBuilder<T> EndProperty() => _owner;
     }
 }
 
