@@ -18,9 +18,13 @@ namespace Solletra.Win.Forms
         private Label _messageLabel;
         private TextBox _detailsTextBox;
         private CheckBox _optOutCheckBox;
-        private FlowLayoutPanel _buttonPanel;
+        private readonly System.Collections.Generic.List<SimpleButton> _buttons = new System.Collections.Generic.List<SimpleButton>();
         private SimpleButton _detailsButton;
         private Action<bool> _onOptOutSet;
+        private bool _hasIcon;
+        private bool _hasDetails;
+        private bool _showDetails;
+        private bool _hasOptOut;
 
         private SnMessageForm()
         {
@@ -51,7 +55,8 @@ namespace Solletra.Win.Forms
             var form = CreateForMessage(content, title, buttons, icon);
             form._onOptOutSet = onOptOutSet;
             form._optOutCheckBox.Checked = initialOptOutState;
-            form._optOutCheckBox.Visible = true;
+            form._hasOptOut = true;
+            form.ArrangeControls();
             return form;
         }
 
@@ -65,10 +70,9 @@ namespace Solletra.Win.Forms
             _messageLabel = new Label { Location = new Point(56, 12), AutoSize = true, MaximumSize = new Size(440, 0) };
             _detailsTextBox = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Visible = false, Size = new Size(440, 120) };
             _optOutCheckBox = new CheckBox { Text = "Do not show this message again", AutoSize = true, Visible = false };
-            _buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, WrapContents = false };
             _detailsButton = new SimpleButton { Text = "Show Details", Size = new Size(90, 24), Visible = false };
             _detailsButton.Click += (s, e) => ToggleDetails();
-            Controls.AddRange(new Control[] { _iconPictureBox, _messageLabel, _detailsTextBox, _optOutCheckBox, _buttonPanel, _detailsButton });
+            Controls.AddRange(new Control[] { _iconPictureBox, _messageLabel, _detailsTextBox, _optOutCheckBox, _detailsButton });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MinimizeBox = false;
             MaximizeBox = false;
@@ -82,7 +86,7 @@ namespace Solletra.Win.Forms
             _messageLabel.Text = PlainText(content);
             Icon systemIcon = SystemIconFor(icon);
             _iconPictureBox.Image = systemIcon?.ToBitmap();
-            _iconPictureBox.Visible = systemIcon != null;
+            _hasIcon = systemIcon != null;
             switch (buttons)
             {
                 case MessageButton.OKCancel:
@@ -104,7 +108,7 @@ namespace Solletra.Win.Forms
         private void SetDetails(string details)
         {
             _detailsTextBox.Text = details ?? string.Empty;
-            _detailsButton.Visible = !string.IsNullOrEmpty(details);
+            _hasDetails = !string.IsNullOrEmpty(details);
             ArrangeControls();
         }
 
@@ -113,7 +117,8 @@ namespace Solletra.Win.Forms
             foreach (DialogResult result in results)
             {
                 var button = new SimpleButton { Text = result.ToString(), DialogResult = result, Size = new Size(80, 24) };
-                _buttonPanel.Controls.Add(button);
+                _buttons.Add(button);
+                Controls.Add(button);
                 if (result == DialogResult.OK || result == DialogResult.Yes)
                     AcceptButton = button;
                 if (result == DialogResult.Cancel || (result == DialogResult.OK && results.Length == 1) || (result == DialogResult.No && results.Length == 2))
@@ -123,34 +128,44 @@ namespace Solletra.Win.Forms
 
         private void ToggleDetails()
         {
-            _detailsTextBox.Visible = !_detailsTextBox.Visible;
-            _detailsButton.Text = _detailsTextBox.Visible ? "Hide Details" : "Show Details";
+            _showDetails = !_showDetails;
+            _detailsButton.Text = _showDetails ? "Hide Details" : "Show Details";
             ArrangeControls();
         }
 
         /// <summary>Stacks the message, the details, the opt-out box and the buttons, and sizes the window to them.</summary>
         private void ArrangeControls()
         {
-            int left = _iconPictureBox.Visible ? 56 : 12;
+            _iconPictureBox.Visible = _hasIcon;
+            _detailsButton.Visible = _hasDetails;
+            _detailsTextBox.Visible = _hasDetails && _showDetails;
+            _optOutCheckBox.Visible = _hasOptOut;
+            int left = _hasIcon ? 56 : 12;
             _messageLabel.Left = left;
-            int y = Math.Max(_messageLabel.Bottom, _iconPictureBox.Visible ? _iconPictureBox.Bottom : 0) + 12;
-            int width = Math.Max(320, _messageLabel.Right + 12);
-            if (_detailsTextBox.Visible)
+            Size message = _messageLabel.GetPreferredSize(Size.Empty);
+            int y = Math.Max(_messageLabel.Top + message.Height, _hasIcon ? _iconPictureBox.Bottom : 0) + 12;
+            int buttonsWidth = _buttons.Count * 86;
+            int width = Math.Max(Math.Max(320, left + message.Width + 12), buttonsWidth + (_hasDetails ? _detailsButton.Width + 24 : 12) + 12);
+            if (_hasDetails && _showDetails)
             {
                 _detailsTextBox.Location = new Point(left, y);
                 y = _detailsTextBox.Bottom + 8;
                 width = Math.Max(width, _detailsTextBox.Right + 12);
             }
-            if (_optOutCheckBox.Visible)
+            if (_hasOptOut)
             {
                 _optOutCheckBox.Location = new Point(left, y);
-                y = _optOutCheckBox.Bottom + 8;
+                y += _optOutCheckBox.GetPreferredSize(Size.Empty).Height + 8;
             }
-            Size buttons = _buttonPanel.GetPreferredSize(Size.Empty);
-            width = Math.Max(width, buttons.Width + _detailsButton.Width + 36);
-            _buttonPanel.Location = new Point(width - buttons.Width - 12, y);
-            _detailsButton.Location = new Point(12, y + 3);
-            ClientSize = new Size(width, y + buttons.Height + 12);
+            int x = width - 12;
+            foreach (SimpleButton button in _buttons)
+            {
+                x -= button.Width;
+                button.Location = new Point(x, y);
+                x -= 6;
+            }
+            _detailsButton.Location = new Point(12, y);
+            ClientSize = new Size(width, y + 24 + 12);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -58,7 +58,7 @@ namespace DevExpress.XtraEditors
 
         protected BaseControl()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             LookAndFeel = new UserLookAndFeel(this);
             ToolTips = new ToolTipBinding(this);
         }

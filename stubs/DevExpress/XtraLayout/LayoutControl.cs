@@ -497,6 +497,11 @@ namespace DevExpress.XtraLayout
         private int RowHeight(List<BaseLayoutItem> row, int width)
             => row.Max(i => i.PreferredHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width)));
 
+        /// <summary>
+        /// Sizes of the rows or columns: absolute ones as given, auto-size ones to their content,
+        /// percent ones share what is left of total. Measuring (total 0) gives percent ones their
+        /// content size.
+        /// </summary>
         private List<int> Distribute(IList<TableDefinition> definitions, IList<double> sizes, int total, Func<int, int> autoSize)
         {
             var result = new List<int>();
@@ -507,7 +512,7 @@ namespace DevExpress.XtraLayout
                 int size = 0;
                 if (definitions[i].SizeType == SizeType.Absolute)
                     size = (int)sizes[i];
-                else if (definitions[i].SizeType == SizeType.AutoSize)
+                else if (definitions[i].SizeType == SizeType.AutoSize || total <= 0)
                     size = Math.Max(autoSize(i), 0);
                 else
                     percentSum += sizes[i];
@@ -515,7 +520,7 @@ namespace DevExpress.XtraLayout
                 fixedSum += size;
             }
             int rest = Math.Max(0, total - fixedSum);
-            for (int i = 0; i < definitions.Count; i++)
+            for (int i = 0; i < definitions.Count && total > 0; i++)
                 if (definitions[i].SizeType == SizeType.Percent)
                     result[i] = percentSum > 0 ? (int)(rest * sizes[i] / percentSum) : 0;
             return result;
