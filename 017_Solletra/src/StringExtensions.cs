@@ -20,5 +20,20 @@ namespace Solletra
         {
             return s?.Replace("\r\n", "\n").Replace("\n", System.Environment.NewLine);
         }
+
+        /// <summary>
+        /// Puts a space before every upper-case letter but the first, e.g. "ScanNow" gives "Scan Now".
+        /// </summary>
+        public static string SpaceBeforeAnyUpper(this string s)
+        {
+            var sb = new System.Text.StringBuilder(s.Length * 2);
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (i > 0 && char.IsUpper(s[i]) && s[i - 1] != ' ')
+                    sb.Append(' ');
+                sb.Append(s[i]);
+            }
+            return sb.ToString();
+        }
     }
 }

@@ -9,9 +9,9 @@ namespace Solletra.Drawing
     /// </summary>
     public class RectanglePair
     {
-        public RectangleF SourceRect { get; set; }
+        public RectangleF SourceRect;
 
-        public RectangleF DestinationRect { get; set; }
+        public RectangleF DestinationRect;
 
         public override bool Equals(object obj)
         {
