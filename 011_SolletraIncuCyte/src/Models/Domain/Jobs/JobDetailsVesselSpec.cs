@@ -40,7 +40,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
             _ImageSize = aState.ImageSize;
             _scanPatternsByScanDateTime = new Dictionary<ScanDateTime, FauxScanPattern>(aState.ScanDateTimeScanPatterns.Count);
             foreach (DateTimeScanPatternPair pair in aState.ScanDateTimeScanPatterns) {
-                _scanPatternsByScanDateTime[new ScanDateTime(pair.Time)] = new FauxScanPattern(Solletra.IncuCyte.Models.Domain.Scans.ScanPattern.Create(pair.State));
+                _scanPatternsByScanDateTime[new ScanDateTime(pair.Time)] = new FauxScanPattern(Solletra.IncuCyte.Models.Domain.VesselWares.ScanPattern.Create(pair.State));
             }
 
             _VesselType = aState.VesselType.TypeCode.CreateVesselType(aState.VesselType);

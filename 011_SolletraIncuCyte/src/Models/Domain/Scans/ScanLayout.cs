@@ -1,6 +1,7 @@
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using DrawerCutoutPosition = Solletra.IncuCyte.Models.Devices.Drawers.DrawerCutoutPosition;
+using Drawer = Solletra.IncuCyte.Models.Devices.Drawers.Drawer;
 using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;

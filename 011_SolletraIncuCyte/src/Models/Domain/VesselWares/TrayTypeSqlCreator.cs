@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Models.Data.EntityFramework.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {
+    using TrayType = Solletra.IncuCyte.Models.Data.EntityFramework.TrayType;
 	/// <summary>
 	/// Builds the SQL that upserts one tray type with its cutouts, vertices and cutout vessel
 	/// types, then appends it to the script file.

@@ -26,6 +26,8 @@ using System.Xml.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {
+    using ScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
+    using VesselTypeManufacturer = Solletra.IncuCyte.Models.Data.EntityFramework.VesselTypeManufacturer;
     /// <summary>
     /// A class that can be used to generate the SQL to Insert or Update a vessel type derived from one of
     /// the VesselType Xml Wrappers in the IncuCyte/XmlWrappers directory.

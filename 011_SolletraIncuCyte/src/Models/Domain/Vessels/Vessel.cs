@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
             _Documentation = new VesselDocumentation(aState.Documentation);
             _PostScanDelaySeconds = aState.PostScanDelaySeconds;
             _ScanOrderIndex = aState.ScanOrderIndex;
-            _ScanPattern = Solletra.IncuCyte.Models.Domain.Vessels.ScanPattern.Create(aState.ScanPattern);
+            _ScanPattern = Solletra.IncuCyte.Models.Domain.VesselWares.ScanPattern.Create(aState.ScanPattern);
 
             _TrayPositionIndex = aState.TrayPositionIndex;
             _TotalTrayCount = aState.TotalTrayCount;

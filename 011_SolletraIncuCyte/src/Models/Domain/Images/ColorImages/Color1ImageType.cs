@@ -9,6 +9,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         /// <summary>
         /// Constructs a new instance.
         /// </summary>
-        protected Color1ImageType() : base(ColorChannelTypeCode.C1.ToColorChannelType()) { }
+        protected Color1ImageType() : base(ChannelTypes.ColorChannelTypeCode.C1.ToColorChannelType()) { }
     }
 }

@@ -9,6 +9,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         /// <summary>
         /// Constructs a new instance.
         /// </summary>
-        protected Color2ImageType() : base(ColorChannelTypeCode.C2.ToColorChannelType()) { }
+        protected Color2ImageType() : base(ChannelTypes.ColorChannelTypeCode.C2.ToColorChannelType()) { }
     }
 }

@@ -9,6 +9,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         /// <summary>
         /// Constructs a new instance.
         /// </summary>
-        protected Color3ImageType() : base(ColorChannelTypeCode.C3.ToColorChannelType()) { }
+        protected Color3ImageType() : base(ChannelTypes.ColorChannelTypeCode.C3.ToColorChannelType()) { }
     }
 }

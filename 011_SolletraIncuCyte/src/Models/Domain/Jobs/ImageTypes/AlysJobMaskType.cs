@@ -68,7 +68,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
             return AlysChannelType.GetTaskResult<TObject, TMetrics>(taskResult).Metrics.Count;
         }
 
-        public sealed override void FetchAlysPreviewObjectInfo(JobTaskResult result, DvAlysJobObjectToolTipInfo inf, ProcDef pdef) {
+        public override void FetchAlysPreviewObjectInfo(JobTaskResult result, DvAlysJobObjectToolTipInfo inf, ProcDef pdef) {
             SnAssert.NotNull(inf);
             var alysChannelTaskResult = AlysChannelType.GetTaskResult<TObject, TMetrics>(result);
             var jobVersionId = pdef.JobType.CurrentEngineVersion.ID;
@@ -106,7 +106,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
             }
         }
 
-        public sealed override void FetchAlysJobObjectInfo(JobRepository jobRepository, DvAlysJobObjectToolTipInfo inf, ImageStackIdentifierState ident, ProcDef pdef, JobTypeRepository jtRepo) {
+        public override void FetchAlysJobObjectInfo(JobRepository jobRepository, DvAlysJobObjectToolTipInfo inf, ImageStackIdentifierState ident, ProcDef pdef, JobTypeRepository jtRepo) {
             SnAssert.NotNull(inf);
 
             var payload = jtRepo.GetObjects<TObject>(ident, true, AlysChannelType);

@@ -26,6 +26,10 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Channels.Ons
     /// <summary>
     /// Throws on a null source, as Color1 is read directly.
     /// </summary>
+    public ImageChannelColorOnSet(ImageChannelColorOnStateSet val) : this(val.Color1.On, val.Color2.On, val.Color3.On)
+    {
+    }
+
     public ImageChannelColorOnSet(ImageChannelColorOnSet val) : this(val.Color1.On,val.Color2.On,val.Color3.On)
     {
     }
