@@ -5,7 +5,7 @@ using Solletra.IncuCyte.LicenseValidation;
 using Solletra.IncuCyte.Properties;
 using Solletra.SystemNamespaceExtensions;
 
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 namespace Solletra.IncuCyte.Manufacturing
 {

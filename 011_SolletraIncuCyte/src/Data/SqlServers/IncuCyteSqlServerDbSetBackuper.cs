@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.IO;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 namespace Solletra.IncuCyte.Data.SqlServers
 {

@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Models.Devices.Logs.System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
+using LogEntry = Solletra.IncuCyte.Models.Devices.Logs.System.LogEntry;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.PostCommitTasks;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.IO;
+using PlateMapInfo = Solletra.IncuCyte.Models.Data.EntityFramework.PlateMapInfo;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

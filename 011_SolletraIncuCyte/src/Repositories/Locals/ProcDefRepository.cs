@@ -15,6 +15,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs;
 using Solletra.IncuCyte.Models.Devices.Optics;
+using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

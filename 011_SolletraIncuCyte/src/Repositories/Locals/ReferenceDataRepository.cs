@@ -13,6 +13,8 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Repositories.Locals;
 
 using VelveVo.Drawing;
+using ScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
+using TrayType = Solletra.IncuCyte.Models.Data.EntityFramework.TrayType;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

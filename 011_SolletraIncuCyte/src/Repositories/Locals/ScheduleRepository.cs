@@ -24,6 +24,9 @@ using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Devices.Optics.Cubes;
+using ScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
+using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
+using ScheduleOpticsConfig = Solletra.IncuCyte.Models.Data.EntityFramework.ScheduleOpticsConfig;
 
 namespace Solletra.IncuCyte.Repositories.Locals {
 	public class ScheduleRepository : LocalRepository, IGetAllScheduleApplyStates {

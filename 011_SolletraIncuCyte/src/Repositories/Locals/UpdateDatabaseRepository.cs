@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

@@ -33,6 +33,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels.Specialties;
 using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IO.Deleting;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

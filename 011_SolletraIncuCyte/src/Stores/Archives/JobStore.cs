@@ -38,6 +38,9 @@ using Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation;
 using Solletra.IncuCyte.Repositories.Locals.SpecialDeletes;
 using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
+using ProcDef = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef;
+using ScanOpticsConfig = Solletra.IncuCyte.Models.Devices.Optics.ScanOpticsConfig;
+using User = Solletra.IncuCyte.Models.Domain.Users.User;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

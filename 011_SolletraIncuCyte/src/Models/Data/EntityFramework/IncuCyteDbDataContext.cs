@@ -17,7 +17,7 @@ using System.Drawing;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
 using BitMiracle.LibTiff.Classic;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework

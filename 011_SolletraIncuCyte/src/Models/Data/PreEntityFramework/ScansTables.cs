@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Converter = Solletra.IncuCyte.Models.Data.EntityFramework.IncuCyteDbTypeConverter;
+using ImagePyramidLevel = Solletra.IncuCyte.Models.Data.EntityFramework.ImagePyramidLevel;
 namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 {
 	/// <summary>

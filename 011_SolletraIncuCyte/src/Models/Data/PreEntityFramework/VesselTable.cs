@@ -15,6 +15,8 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Vessels.Exceptions;
+using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 {

@@ -42,6 +42,10 @@ using Solletra.IncuCyte.Support;
 using VelveVo.Processing;
 using DomainProcDef = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef;
 using ProcDefEntity = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using JobVersion = Solletra.IncuCyte.Models.Domain.Jobs.JobVersion;
+using ScanPattern = Solletra.IncuCyte.Models.Domain.VesselWares.ScanPattern;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 {

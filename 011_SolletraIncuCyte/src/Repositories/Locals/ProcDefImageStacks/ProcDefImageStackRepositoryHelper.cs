@@ -15,6 +15,8 @@ using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Devices.Optics;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using ProcDefImageStack = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDefImageStack;
 
 
 namespace Solletra.IncuCyte.Repositories.Locals.ProcDefImageStacks

@@ -22,6 +22,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.NeuroTrack
 {

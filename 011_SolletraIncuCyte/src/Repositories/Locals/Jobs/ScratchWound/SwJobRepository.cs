@@ -22,6 +22,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound
 {

@@ -21,6 +21,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
 {
