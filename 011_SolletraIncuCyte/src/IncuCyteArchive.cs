@@ -17,7 +17,6 @@ using Solletra.IncuCyte.WebServices;
 using Solletra.OSes;
 using Solletra.Reflections;
 using Solletra.Text;
-using IcCppLib;
 using SearchOption = System.IO.SearchOption;
 
 namespace Solletra.IncuCyte

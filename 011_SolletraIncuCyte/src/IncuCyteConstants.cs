@@ -3140,7 +3140,7 @@ namespace Solletra.IncuCyte
 			public static class Images
 			{
 				public const int JpegDefaultQuality = 90;
-				public const Solletra.Drawing.Tiffs.TiffHandler.TiffCompression TiffDefaultCompression = Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.Zip;
+				public const Solletra.Drawing.Tiffs.TiffHandler.TiffCompression TiffDefaultCompression = Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.AdobeDeflate;
 				public const bool TiffDefaultTiles = false;
 				public const string BlendedCompositeTypegroupString = "blended_display";
 			}

@@ -18,7 +18,6 @@ using Solletra.IncuCyte.WebServices;
 using Solletra.OSes;
 using Solletra.Reflections;
 using Solletra.Text;
-using IcCppLib;
 using ISessionIdentifierProvider = Solletra.IncuCyte.Apis.ISessionIdentifierProvider;
 using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos;
 

@@ -18,7 +18,6 @@ using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IncuCyte.Stores;
 using Solletra.IncuCyte.Stores.Archives;
-using IcCppLib;
 using Microsoft.VisualBasic.FileIO;
 using Newtonsoft.Json;
 using SearchOption = System.IO.SearchOption;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data.Linq;
 using ProcDefState = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDefState;
 using AtpProcDefState = Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs.AtpProcDefState;
-using IncuCyteDbTypeConverter = Solletra.IncuCyte.Models.Data.Converters.IncuCyteDbTypeConverter;
+using IncuCyteDbTypeConverter = Solletra.IncuCyte.Models.Data.EntityFramework.IncuCyteDbTypeConverter;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -38,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
         /// succeeds, and disposing an uncommitted transaction rolls it back. Exceptions are traced
         /// and rethrown, and the connection is always disposed.
         /// </summary>
-        private static void AddEntry(String sqlCommand)
+        private static void AddEntry(String sqlCommand, IDictionary<string, object> parameters = null)
         {
             SnAssert.NotNullOrEmpty(sqlCommand);
             IDbConnection connection = null;
@@ -53,6 +54,13 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
                         dbcmd.CommandText = sqlCommand;
                         dbcmd.CommandType = CommandType.Text;
                         dbcmd.Parameters.Clear();
+                        foreach (var p in parameters ?? new Dictionary<string, object>())
+                        {
+                            var parameter = dbcmd.CreateParameter();
+                            parameter.ParameterName = "@" + p.Key;
+                            parameter.Value = p.Value ?? DBNull.Value;
+                            dbcmd.Parameters.Add(parameter);
+                        }
                         dbcmd.Transaction = transaction;
                         dbcmd.ExecuteNonQuery();
                         transaction.Commit();
@@ -72,22 +80,22 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
 
         public static void AddEntry(ClientConnectEntry entry)
         {
-            AddEntry(entry.GetSqlInsertCommand());
+            AddEntry(entry.GetSqlInsertCommand(), entry.GetSqlParameters());
         }
 
         public static void AddEntry(ClientHardwareEntry entry)
         {
-            AddEntry(entry.GetSqlInsertCommand());
+            AddEntry(entry.GetSqlInsertCommand(), entry.GetSqlParameters());
         }
 
         public static void AddEntry(ClientSoftwareEntry entry)
         {
-            AddEntry(entry.GetSqlInsertCommand());
+            AddEntry(entry.GetSqlInsertCommand(), entry.GetSqlParameters());
         }
 
         public static void AddEntry(ClientStatusEntry entry)
         {
-            AddEntry(entry.GetSqlInsertCommand());
+            AddEntry(entry.GetSqlInsertCommand(), entry.GetSqlParameters());
         }
 
         public static void AddEntry(UsageEntry entry)

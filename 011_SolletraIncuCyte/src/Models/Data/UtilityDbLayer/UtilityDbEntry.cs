@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
 {
@@ -100,6 +102,15 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
                 return "null";
             }
             return "'" + val.Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// An insert into UtilityDB's table whose values are the parameters @column, one per column.
+        /// </summary>
+        protected static string GetSqlInsertCommand(string table, IEnumerable<string> columns)
+        {
+            return "INSERT INTO [UtilityDB].[dbo].[{0}] ({1}) VALUES ({2})".FormatSafe(table,
+                string.Join(", ", columns.Select(c => "[" + c + "]")), string.Join(", ", columns.Select(c => "@" + c)));
         }
         
 

@@ -1,4 +1,5 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
+    using JetBrains.Annotations;
     using System.Collections.Generic;
 
     /// <summary>Job Processor Settings. </summary>

@@ -1,4 +1,5 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
+    using JetBrains.Annotations;
     using System;
     using System.Collections.Generic;
     using Vessels;

@@ -3,6 +3,8 @@ using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
+    using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
+
     public static class ScheduleTypeCodeExtensions{
         /// <summary>
         /// Lazily created single instances shared by every caller; the creation has no lock.

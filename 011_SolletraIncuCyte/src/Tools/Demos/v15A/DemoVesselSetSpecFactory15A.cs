@@ -9,7 +9,7 @@ namespace Solletra.IncuCyte.Tools.Demos.v15A
 	/// instrument it came from, its source vessel id, the demo id it is expected to get, and its
 	/// scans, wells, sites, placement, label and notes.
 	/// </summary>
-	public class DemoVesselSetSpecFactory15A : Solletra.IncuCyte.Tools.Demos.v15A.DemoVesselSetSpecFactory
+	public class DemoVesselSetSpecFactory15A : Solletra.IncuCyte.Tools.Demos.DemoVesselSetSpecFactory
 	{
 		public DemoVesselSetSpec CreateSetSpec(DemoVesselSetSpecConfig15A config = null)
 		{

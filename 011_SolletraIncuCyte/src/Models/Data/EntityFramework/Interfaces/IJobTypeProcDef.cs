@@ -2,6 +2,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework.Interfaces
 {
     using Domain.Analysis.ProcDefs;
     using System.Collections.Generic;
+    using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
 
     /// <summary>
     /// Contract for a job-type processing definition, with per-channel on flags and engine

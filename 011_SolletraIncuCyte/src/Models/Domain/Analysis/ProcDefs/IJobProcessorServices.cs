@@ -26,7 +26,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs
     /// </summary>
     public interface IJobProcessorServices
     {
-        SessionType GetSessionType();
+        Solletra.IncuCyte.SessionType GetSessionType();
 
         AlysJobTaskType GetTaskType( int jobID, int taskID );
          
