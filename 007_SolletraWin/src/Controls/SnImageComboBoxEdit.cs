@@ -3,14 +3,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-using Solletra.Data;
-using Solletra.Utilities;
 
 namespace Solletra.Win.Controls
 {
