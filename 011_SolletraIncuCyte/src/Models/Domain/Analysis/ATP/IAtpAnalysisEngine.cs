@@ -1,11 +1,13 @@
+using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP
 {
     using System.Collections.Generic;
     using Drawing;
     using Analysis.ProcDefs;
     using Jobs;
-    using Jobs.SegmentColor;
-    using Jobs.SegmentPhase;
+    using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+    using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 
     public interface IAtpAnalysisEngine : IJobEngine
     {

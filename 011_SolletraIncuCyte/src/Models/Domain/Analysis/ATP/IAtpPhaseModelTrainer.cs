@@ -1,8 +1,10 @@
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP
 {
     using Analysis.ProcDefs;
     using Jobs;
-    using Jobs.ProcDefs.ImageStacks;
+    using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
     using Images;
     using System;
 

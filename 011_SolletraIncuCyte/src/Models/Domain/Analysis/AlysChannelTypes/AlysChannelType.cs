@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound;
 using Newtonsoft.Json;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes {
     /// <summary>

@@ -3,22 +3,6 @@ using System.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
 {
-    /// <summary>
-    /// Represents the channel of an overlap image.
-    /// </summary>
-    [Serializable]
-    public enum OverlapChannelTypeCode
-    {
-        /// <summary>
-        /// Values start at 1 and are converted to AlysChannelTypeCode and ColorAlysChannelTypeCode
-        /// by integer value, so each number must equal the matching member there.
-        /// </summary>
-        BrightField = 1,
-        Color1 = 2,
-        Color2 = 3,
-        Color3 = 4
-    }
-
     public static class OverlapChannelTypeCodeExtensions
     {
         #region OverlapChannelTypeCode

@@ -1,10 +1,12 @@
+using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis
 {
     using System.Collections.Generic;
     using Drawing;
     using ProcDefs;
     using Jobs;
-    using Jobs.SegmentColor;
+    using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
     using SegmentNucleus;
     using SegmentTube;
 

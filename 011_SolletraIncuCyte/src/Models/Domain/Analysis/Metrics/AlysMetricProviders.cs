@@ -14,6 +14,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Metrics
 {

@@ -4,6 +4,7 @@ using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.TaskResults
 {

@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.Drawing.DataBackedImages;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.TaskResults
 {

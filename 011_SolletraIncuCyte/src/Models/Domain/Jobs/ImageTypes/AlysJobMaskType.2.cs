@@ -33,6 +33,11 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
 
     public abstract bool ContainsKeepoutMask { get; }
 
+    /// <summary>
+    /// Whether the mask holds per-pixel object labels (memory use, tooltips); masks that do override it.
+    /// </summary>
+    public virtual bool HoldsLabels => false;
+
     public AlysChannelType AlysChannelType { get; }
 
     private ScanVesselImageType _sourceImageType { get; }

@@ -1,13 +1,18 @@
-using Solletra.PelreVia.Models.Data.EntityFramework;
+using Solletra.IncuCyte.Models.Data.EntityFramework;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using VelveVo.MarkTimeEstimation;
-using TemplateImageMarkGroup = Solletra.PelreVia.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
-using VesselImageMarkGroup = Solletra.PelreVia.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
+using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
+using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using TemplateImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
+using VesselImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
 
-namespace Solletra.PelreVia.Repositories.Locals
+namespace Solletra.IncuCyte.Repositories.Locals
 {
     public class ImageMarkRepository : LocalRepository
     {
@@ -137,7 +142,7 @@ namespace Solletra.PelreVia.Repositories.Locals
             // next submit.
             if (existing == null)
             {
-                existing = new Solletra.PelreVia.Models.Data.EntityFramework.TemplateImageMarkGroup();
+                existing = new Solletra.IncuCyte.Models.Data.EntityFramework.TemplateImageMarkGroup();
                 existing.GroupName = markGroup.GroupName;
                 existing.GroupColorArgb = markGroup.GroupColorArgb;
                 MainEntityDB.TemplateImageMarkGroups.InsertOnSubmit(existing);
@@ -163,7 +168,7 @@ namespace Solletra.PelreVia.Repositories.Locals
             // vessel.
             if (existing == null)
             {
-                existing = new Solletra.PelreVia.Models.Data.EntityFramework.VesselImageMarkGroup();
+                existing = new Solletra.IncuCyte.Models.Data.EntityFramework.VesselImageMarkGroup();
                 existing.GroupName = markGroup.GroupName;
                 existing.GroupColorArgb = markGroup.GroupColorArgb;
                 existing.VesselID = markGroup.VesselID;
@@ -422,12 +427,12 @@ namespace Solletra.PelreVia.Repositories.Locals
             result.CanMark = true;
             result.MarkingDuration_sec = markingDuration_sec;
             result.TimeTillNextScan_sec = timeTillNextScanDateTime.TotalSeconds;
-            result.DrawerPosition = "{0} Tray, {1} Position".FormatSafe(Solletra.PelreVia.Models.Devices.Drawers.Drawer.GetTrayPositionDescription(scanVessel.TrayPositionIndex, scanVessel.TotalTrayCount), scanVessel.CutoutName);
+            result.DrawerPosition = "{0} Tray, {1} Position".FormatSafe(Solletra.IncuCyte.Models.Devices.Drawers.Drawer.GetTrayPositionDescription(scanVessel.TrayPositionIndex, scanVessel.TotalTrayCount), scanVessel.CutoutName);
 
             // Marking is refused when the next scan starts no later than the marking time plus the
             // objective-change allowance. For example, with 600 s left, 450 s of marking and a 120
             // s allowance, 600 <= 570 is false, so marking is allowed.
-            if (result.TimeTillNextScan_sec <= result.MarkingDuration_sec + PelreViaConstants.ImageMarking.DefaultObjectiveChangeTimeAllowence_sec)
+            if (result.TimeTillNextScan_sec <= result.MarkingDuration_sec + IncuCyteConstants.ImageMarking.DefaultObjectiveChangeTimeAllowence_sec)
             {
                 result.CanMark = false;
             }

@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes
 {
@@ -32,6 +33,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes
     }
 
     public override bool IsSinglePlaneAcq
+    {
+      get { return true; }
+    }
+
+    public override bool HoldsLabels
     {
       get { return true; }
     }

@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs
 
         #endregion
 
-        PhaseModelStackSetInfo CreatePhaseModelStackSetInfo (Jobs.ProcDefs.ImageStacks.IChangedImageStacks imageStackSet)
+        PhaseModelStackSetInfo CreatePhaseModelStackSetInfo (Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.IChangedImageStacks imageStackSet)
             {
             return new PhaseModelStackSetInfo (EngineDef.Phase.PhaseModel, JobType.CurrentEngineVersion, imageStackSet);
             }
@@ -73,7 +73,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs
 
         public PhaseModelStackSetInfo PhaseModelStackSet { get; protected set; }
 
-        public override Jobs.JobType JobType
+        public override Solletra.IncuCyte.Models.Domain.Jobs.JobType JobType
             {
             get { return JobTypeCode.Atp.ToJobType (); }
             }
@@ -166,7 +166,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs
             get { return IncuCyteConstants.Analysis.ProcDefs.UnableToPreviewMessageHtml_Ang; }
             }
 
-        public override bool HasAmbiguousColorChannels (Jobs.ProcDefs.ImageStacks.ProcDefImageStackSet set)
+        public override bool HasAmbiguousColorChannels (Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.ProcDefImageStackSet set)
             {
             return false;
             }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ImageTypes
 {

@@ -16,7 +16,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Jobs
 {
     public class AngJobDetails : JobDetails
     {
-        public AngJobDetails(AngJobDetailsState aState, Images.IScanVesselImageFactory aFactory) : base(aState, aFactory) { }
+        public AngJobDetails(AngJobDetailsState aState, Solletra.IncuCyte.Models.Domain.Images.IScanVesselImageFactory aFactory) : base(aState, aFactory) { }
 
         /// <summary>
         /// Hides the base property with a cast, so a ProcDef that is not an AngProcDef throws
@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Jobs
 
     public class AngJobWideSpec : StandardAlysJobWideSpec
     {
-        public AngJobWideSpec(AngJobWideSpecState aState, Images.IScanVesselImageFactory aFactory) : base(aState, aFactory) { }
+        public AngJobWideSpec(AngJobWideSpecState aState, Solletra.IncuCyte.Models.Domain.Images.IScanVesselImageFactory aFactory) : base(aState, aFactory) { }
 
         /// <summary>
         /// Hides the base property with a cast, so a ProcDef that is not an AngProcDef throws

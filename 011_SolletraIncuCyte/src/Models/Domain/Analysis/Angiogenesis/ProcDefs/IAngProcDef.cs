@@ -1,9 +1,10 @@
+using Solletra.IncuCyte.Models.Domain.Images;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs
 {
     using Analysis.ProcDefs;
-    using Jobs.ProcDefs;
+    using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
     using Images;
-    using Images.ColorImages.ChannelTypes;
+    using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
     
     public interface IAngProcDef : IProcDef, IProcDefObjectNameContext, IMightHaveAmbiguousProcDefColorChannels
     {

@@ -1,6 +1,6 @@
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus
 {
-    using Jobs.Metrics;
+    using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 
     public interface IAngNucleusMetrics : IChannelMetrics
     {

@@ -1,6 +1,6 @@
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {
-    using Jobs.Metrics;
+    using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 
     public interface IAngTubeMetrics : IChannelMetrics
     {

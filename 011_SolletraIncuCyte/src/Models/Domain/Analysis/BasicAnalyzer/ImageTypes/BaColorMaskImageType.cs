@@ -1,3 +1,4 @@
+using VelveVo.Processing;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes {
 	using System;
 

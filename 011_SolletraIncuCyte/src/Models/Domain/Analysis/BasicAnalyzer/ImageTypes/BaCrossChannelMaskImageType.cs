@@ -23,9 +23,6 @@ using Solletra.IncuCyte.Repositories.Locals.Jobs;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Label32 = VelveVo.Processing.Label32;
-using LabelInt = VelveVo.Processing.LabelInt;
-using LabelsInt = VelveVo.Processing.LabelsInt;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes
 {

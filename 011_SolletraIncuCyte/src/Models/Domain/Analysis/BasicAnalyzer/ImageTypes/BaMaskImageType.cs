@@ -14,6 +14,7 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
+using VelveVo.Processing;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes

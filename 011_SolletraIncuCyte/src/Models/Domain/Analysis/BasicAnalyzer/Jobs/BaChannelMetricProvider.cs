@@ -19,6 +19,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.UIs;
+using VelveVo.Processing;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs

@@ -27,6 +27,7 @@ using SqlStatement = Solletra.Data.Queries.SqlStatement;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
 {

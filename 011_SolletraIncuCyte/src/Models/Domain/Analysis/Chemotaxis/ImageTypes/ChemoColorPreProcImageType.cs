@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes
 {

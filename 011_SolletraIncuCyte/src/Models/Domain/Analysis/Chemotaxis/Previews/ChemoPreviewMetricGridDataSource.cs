@@ -153,7 +153,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Previews {
             }
         }
 
-        public override Jobs.JobType JobType{
+        public override Solletra.IncuCyte.Models.Domain.Jobs.JobType JobType{
             get { return _JobType; }
         }
 

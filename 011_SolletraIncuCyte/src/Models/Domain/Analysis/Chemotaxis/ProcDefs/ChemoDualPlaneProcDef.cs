@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using SnStr = Solletra.Diagnostics.SnStr;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
@@ -31,7 +32,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
             EngineDef = new ChemoDualPlaneEngDef(aStackSet, ChemoJobType);
         }
 
-        public ChemoDualPlaneProcDef(ChemoProcDefState aState, Images.IScanVesselImageFactory aFactory)
+        public ChemoDualPlaneProcDef(ChemoProcDefState aState, Solletra.IncuCyte.Models.Domain.Images.IScanVesselImageFactory aFactory)
             : base(aState, aFactory)
         {
             // Restores the engine definition from the same state the base was built from.

@@ -12,7 +12,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 		private const ColorSegmentationTypeCode DefaultSegType = ColorSegmentationTypeCode.TopHatBackSub;
 		private const int DefaultBackgroundSubRadius = 20;
 
-		public ChemoTopEngDef(Jobs.ProcDefs.ImageStacks.ProcDefImageStackSet aSet, ChemoJobType jt) : base(aSet,
+		public ChemoTopEngDef(Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.ProcDefImageStackSet aSet, ChemoJobType jt) : base(aSet,
 			new PhaseEngDefExt(jt), jt, DefaultSegType, DefaultBackgroundSubRadius)
 		{ }
 

@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using System.Runtime.Serialization;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Sets
 {

@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using System.Runtime.Serialization;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks
 {

@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
             get { return JobImageTypeCode.NogColorCellMask; }
         }
 
-        public override Images.ScanVesselImageType GetSourceImageType(Analysis.ProcDefs.ProcDef pd)
+        public override Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageType GetSourceImageType(Analysis.ProcDefs.ProcDef pd)
         {
             // The cast assumes pd is an NtProcDef; any other ProcDef throws InvalidCastException.
             return ((NtProcDef) pd).NeuritesColorChannelType.GetSinglePlaneImageType();

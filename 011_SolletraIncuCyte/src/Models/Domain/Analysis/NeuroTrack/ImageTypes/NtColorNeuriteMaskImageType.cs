@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
             get { return "Color Neurite"; }
         }
 
-        public override Images.ScanVesselImageType GetSourceImageType(Analysis.ProcDefs.ProcDef pd)
+        public override Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageType GetSourceImageType(Analysis.ProcDefs.ProcDef pd)
         {
             // Same cast rule as the cell mask: pd has to be an NtProcDef.
             return ((NtProcDef) pd).NeuritesColorChannelType.GetSinglePlaneImageType();

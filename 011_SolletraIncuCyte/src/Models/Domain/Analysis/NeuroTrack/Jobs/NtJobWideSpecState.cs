@@ -8,7 +8,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
     /// </summary>
     public class NtJobWideSpecState : StandardAlysJobWideSpecState
     {
-        public override JobWideSpec ToJobWideSpec(Images.IScanVesselImageFactory factory)
+        public override JobWideSpec ToJobWideSpec(Solletra.IncuCyte.Models.Domain.Images.IScanVesselImageFactory factory)
         {
             return new NtJobWideSpec(this, factory);
         }

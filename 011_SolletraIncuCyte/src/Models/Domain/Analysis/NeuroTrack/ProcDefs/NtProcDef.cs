@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs
 {

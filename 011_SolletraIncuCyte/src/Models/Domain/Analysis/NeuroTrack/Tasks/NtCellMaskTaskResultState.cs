@@ -1,7 +1,7 @@
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks
 {
 	using Drawing;
-	using Drawing.Tiffs;
+	using Solletra.Drawing.Tiffs;
 	using Domain.Images;
 
 	/// <summary>

@@ -3,8 +3,8 @@ using System;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks
 {
 	using Drawing;
-	using Drawing.FreeImages;
-	using Drawing.Tiffs;
+	using Solletra.Drawing.FreeImages;
+	using Solletra.Drawing.Tiffs;
 	using Images;
 	using Jobs;
 	using Domain.Jobs.SegmentColor;

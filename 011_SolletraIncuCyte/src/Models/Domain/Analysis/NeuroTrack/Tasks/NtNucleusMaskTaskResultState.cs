@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks
 {
 	using Drawing;
-	using Drawing.Tiffs;
+	using Solletra.Drawing.Tiffs;
 	using Domain.Images;
 	using Domain.Jobs.SegmentColor;
 

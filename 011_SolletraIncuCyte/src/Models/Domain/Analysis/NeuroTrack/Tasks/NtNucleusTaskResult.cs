@@ -5,7 +5,7 @@ using System.Linq;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks
 {
 	using Drawing;
-	using Drawing.FreeImages;
+	using Solletra.Drawing.FreeImages;
 	using Domain.Jobs.JobImages;
 	using Domain.Jobs.SegmentColor;
 

@@ -62,7 +62,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ImageTypes
         /// and eccentricity, each on its own line.
         /// </summary>
         protected override string FormatObjectInfoIntoTooltip(ISphBfObject o,
-                                                              ProcDefs.ProcDef pd,
+                                                              Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef pd,
                                                               int jobVersionId)
         {
             // Objects that passed filtering get an empty first line, which the Trim below removes,

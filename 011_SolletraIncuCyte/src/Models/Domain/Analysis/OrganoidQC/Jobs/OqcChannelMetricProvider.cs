@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Jobs
     {

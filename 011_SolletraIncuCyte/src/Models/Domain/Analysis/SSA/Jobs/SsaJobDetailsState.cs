@@ -16,7 +16,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Jobs {
 		/// The factory is handed to SsaJobDetails so it can recreate the job's images from this
 		/// state.
 		/// </summary>
-		public override JobDetails ToJobDetails(Images.IScanVesselImageFactory factory) {
+		public override JobDetails ToJobDetails(Solletra.IncuCyte.Models.Domain.Images.IScanVesselImageFactory factory) {
 			return new SsaJobDetails(this, factory);
 		}
 	}

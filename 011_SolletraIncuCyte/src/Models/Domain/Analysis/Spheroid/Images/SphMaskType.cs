@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using System.Collections;
 using System.Collections.Generic;
+using VelveVo.Processing;
 
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images
@@ -31,6 +32,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images
         public override string UserPrefPrefix { get { return "Sph " + FriendlyName; } }
 
         public override bool IsSinglePlaneAcq { get { return true; } }
+
+        /// <summary>
+        /// These masks hold per-pixel object labels rather than plain intensity.
+        /// </summary>
+        public override bool HoldsLabels { get { return true; } }
 
         /// <summary>
         /// Spheroid masks always include a keep-out region.

@@ -238,7 +238,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs
 
         #region Abstract overrides
 
-        public override Metrics.IMetricProvider CreateMetricProvider(
+        public override Solletra.IncuCyte.Models.Domain.Metrics.IMetricProvider CreateMetricProvider(
             IncuCyteUserPreferences userPrefs)
         {
             return new SphJobMetricProvider(this, userPrefs);

@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IO;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Jobs
 {

@@ -31,6 +31,7 @@ using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Selections;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent
 {

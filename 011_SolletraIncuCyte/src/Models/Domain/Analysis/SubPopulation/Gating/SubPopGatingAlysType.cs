@@ -67,7 +67,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating
 			throw new IcNotExpectedFunctionalityException();
 		}
 
-		public override bool HasRequiredImageChannels(IEnumerable<Images.Channels.IImageChannel> channels, Acquisition.AcquisitionTypeCode atc)
+		public override bool HasRequiredImageChannels(IEnumerable<Solletra.IncuCyte.Models.Domain.Images.Channels.IImageChannel> channels, Acquisition.AcquisitionTypeCode atc)
 		{
 			return HasAnyOnImageChannels(channels);
 		}

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Collections.Generic;
 using System.Drawing;
+using VelveVo.Processing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ImageTypes
 {
@@ -43,6 +44,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.ImageTypes
 		}
 
 		public override bool IsSinglePlaneAcq { get { return true; } }
+		public override bool HoldsLabels { get { return true; } }
 		public override bool ContainsKeepoutMask { get { return true; } }
 	}
 

@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Models.Data.EntityFramework
+namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
     using System.Data.Linq;
     using System.Data.Linq.Mapping;

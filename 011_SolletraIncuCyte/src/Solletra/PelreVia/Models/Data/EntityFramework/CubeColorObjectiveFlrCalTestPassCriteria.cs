@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace Solletra.PelreVia.Models.Data.EntityFramework
+namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
     using System.Data.Linq;
 	using System.Data.Linq.Mapping;

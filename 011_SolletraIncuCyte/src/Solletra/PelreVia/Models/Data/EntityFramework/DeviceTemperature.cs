@@ -2,7 +2,7 @@ using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
-namespace Solletra.PelreVia.Models.Data.EntityFramework
+namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;

@@ -5,7 +5,7 @@ using System.Data.Linq.Mapping;
 using System.Data.Common;
 using System.ComponentModel;
 
-namespace Solletra.PelreVia.Models.Data.EntityFramework
+namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
 	/// <summary>
 	/// With no Name given, the table name is taken from the class name, so renaming the class

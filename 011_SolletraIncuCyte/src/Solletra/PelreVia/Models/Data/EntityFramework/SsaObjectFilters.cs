@@ -5,7 +5,7 @@ using System.Data.Linq.Mapping;
 using System.Data.Common;
 using System.ComponentModel;
 
-namespace Solletra.PelreVia.Models.Data.EntityFramework
+namespace Solletra.IncuCyte.Models.Data.EntityFramework
 {
 	/// <summary>
 	/// No table name is given, so the class name SsaObjectFilters is used.

@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Models.Data.JobEntityFramework {
+namespace Solletra.IncuCyte.Models.Data.JobEntityFramework {
     using System.Data.Linq;
     using System.Data.Linq.Mapping;
     using System.Runtime.CompilerServices;

@@ -1,5 +1,6 @@
+using Solletra.IncuCyte.Models.Devices.Optics;
 
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     /// <summary>
     /// Identifies one fundamental metric by classification, channel, type and colour. Colours

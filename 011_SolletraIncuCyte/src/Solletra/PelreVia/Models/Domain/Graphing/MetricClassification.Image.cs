@@ -1,7 +1,7 @@
 using System.Drawing;
-using static Solletra.PelreVia.Models.Domain.Graphing.MetricClassification;
+using static Solletra.IncuCyte.Models.Domain.Graphing.MetricClassification;
 
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     public static class MetricClassificationExtensions
     {

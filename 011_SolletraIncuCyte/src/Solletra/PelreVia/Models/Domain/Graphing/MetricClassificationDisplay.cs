@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     /// <summary>
     /// Pairs a classification with its display text. Equality and hashing use only the

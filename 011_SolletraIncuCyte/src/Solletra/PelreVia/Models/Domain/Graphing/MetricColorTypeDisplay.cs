@@ -1,5 +1,7 @@
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Devices.Optics;
 
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
 
     public class MetricColorTypeDisplay

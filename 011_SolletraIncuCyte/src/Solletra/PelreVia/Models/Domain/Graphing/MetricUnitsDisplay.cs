@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     public class MetricUnitsDisplay
     {

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Devices.Optics;
 
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     /// <summary>
     /// A graphed metric: a numerator fundamental metric with its value, an optional denominator,

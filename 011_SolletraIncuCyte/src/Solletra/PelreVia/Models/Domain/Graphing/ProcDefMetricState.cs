@@ -1,6 +1,9 @@
 using System;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 
-namespace Solletra.PelreVia.Models.Domain.Graphing
+namespace Solletra.IncuCyte.Models.Domain.Graphing
 {
     /// <summary>
     /// Flat saved form of ProcDefMetric. Enums are held as integers, and colours, cube and scan

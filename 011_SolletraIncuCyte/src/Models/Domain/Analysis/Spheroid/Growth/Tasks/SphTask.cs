@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks
 {

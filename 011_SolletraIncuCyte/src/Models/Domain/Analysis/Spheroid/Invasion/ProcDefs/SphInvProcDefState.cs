@@ -1,6 +1,8 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphInvasion;
 using Solletra.IncuCyte.Models.Domain.Images.Factories;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs
 {

@@ -1,7 +1,12 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ImageTypes;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Images;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Images
 {
     /// <summary>
     /// Nucleus mask image; it reads its objects and metrics from the task result's Nucleus channel.

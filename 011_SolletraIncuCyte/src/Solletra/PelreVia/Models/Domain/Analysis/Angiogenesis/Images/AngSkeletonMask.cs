@@ -1,7 +1,11 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ImageTypes;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
+using Solletra.IncuCyte.Models.Domain.Images;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Images
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Images
 {
     /// <summary>
     /// Skeleton mask image; it shares the tube object and metric types but reads the Skeleton

@@ -1,5 +1,7 @@
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus
 {
     /// <summary>
     /// Nucleus measurements for one image. Densities divide by the processed area converted to mm²;

@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {
     /// <summary>
     /// Editable set of tube filter limits; every property is nullable, and a null limit carries no

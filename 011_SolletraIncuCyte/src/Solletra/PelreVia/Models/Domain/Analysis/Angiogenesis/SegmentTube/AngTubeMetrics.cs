@@ -1,5 +1,7 @@
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 {
     /// <summary>
     /// Tube measurements for one image. Density properties divide by the processed area converted

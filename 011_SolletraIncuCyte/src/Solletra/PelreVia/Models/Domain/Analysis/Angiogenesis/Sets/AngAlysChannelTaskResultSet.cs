@@ -1,7 +1,10 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
+using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults.Sets;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Sets
 {
     /// <summary>
     /// Typed view over the base channel result set. Tube, Skeleton and Nucleus each live under

@@ -1,6 +1,8 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Sets;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {
 	/// <summary>
 	/// One analysis task over an image stack. The tube image is required and the nucleus image is

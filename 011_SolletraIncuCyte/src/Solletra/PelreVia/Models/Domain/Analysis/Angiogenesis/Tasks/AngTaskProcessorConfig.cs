@@ -1,5 +1,9 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {
     /// <summary>
     /// Processor settings for angiogenesis tasks. The tube channel config is required, while the

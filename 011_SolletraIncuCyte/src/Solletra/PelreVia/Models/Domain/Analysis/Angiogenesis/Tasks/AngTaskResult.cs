@@ -1,7 +1,11 @@
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Sets;
 using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
+using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {
     public class AngTaskResult : JobTaskResult<AngAlysChannelTaskResultSet>
     {

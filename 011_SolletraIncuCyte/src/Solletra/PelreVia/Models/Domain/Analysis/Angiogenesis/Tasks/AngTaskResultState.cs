@@ -1,10 +1,11 @@
 using Solletra.Drawing.FreeImages;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.SegmentTube;
-using Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Sets;
 using System;
 using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Angiogenesis.Tasks
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {
 	public class AngTaskResultState : JobTaskResultState<AngAlysChannelTaskResultStateSet>
     {

@@ -1,8 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solletra.PelreVia.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
 
-namespace Solletra.PelreVia.Models.Domain.Analysis.Spheroid.Growth.Jobs
+namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Jobs
 {
   /// <summary>
   /// Provides the time-plot and histogram metrics for one fluorescence channel, and yields nothing
@@ -10,7 +16,7 @@ namespace Solletra.PelreVia.Models.Domain.Analysis.Spheroid.Growth.Jobs
   /// </summary>
   public class SphColorMetricProvider : SphChannelMetricProvider<IBasicColorObject, ISphColorMetrics>
   {
-    public SphColorMetricProvider(ColorAlysChannelType act, SphJob j, SphProcDef pd, PelreViaUserPreferences prefs)
+    public SphColorMetricProvider(ColorAlysChannelType act, SphJob j, SphProcDef pd, IncuCyteUserPreferences prefs)
       : base(j, pd, prefs, act)
     {
     }
