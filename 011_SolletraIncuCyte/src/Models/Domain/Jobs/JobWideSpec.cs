@@ -58,7 +58,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
         /// Requires a non-null ProcDef, because the factory comes from its job type. Wide mode is
         /// always false from here, and the well-masked flag is the acquisition type's AllWell.
         /// </summary>
-        public TaskProcessorConfig ToTaskProcessorConfig(
+        public virtual TaskProcessorConfig ToTaskProcessorConfig(
             JobEngineThreadCounts counts,
             int sleepAfterLoadException_ms) {
             var f = this.ProcDef.JobType.Factory;
@@ -106,7 +106,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
         public int FrameCount;
         public int ParentJobID;
 
-        public JobWideSpec ToJobWideSpec(IScanVesselImageFactory factory) {
+        public virtual JobWideSpec ToJobWideSpec(IScanVesselImageFactory factory) {
             return new JobWideSpec(this, factory);
         }
     }

@@ -1,4 +1,5 @@
 
+using Solletra.Threading.SingletonProcesses;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos
 {
     /// <summary>

@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos.Exceptions;
 using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing;
 using Solletra.Logging;
 
+using Solletra.Threading.SingletonProcesses;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos
 {
     /// <summary>

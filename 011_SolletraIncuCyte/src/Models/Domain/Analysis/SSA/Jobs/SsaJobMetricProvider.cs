@@ -98,7 +98,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Jobs
         /// </summary>
         private class SsaColorTimePlotMetricProvider
         {
-            private readonly BasicChannelTypes.ActivityColor1BasicImageChannelType ChannelType;
+            private readonly ActivityColor1BasicImageChannelType ChannelType;
             private readonly IncuCyteUserPreferences UserPrefs;
             private readonly SsaJob Job;
             private readonly ScanDateTime ScanDateTime;
@@ -120,7 +120,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Jobs
                 ScanDateTime = sdt;
                 // The "as" cast gives null if the type code does not map to the activity channel
                 // type, and every later member would then throw on ChannelType.
-                ChannelType = type.ToBasicImageChannelType() as BasicChannelTypes.ActivityColor1BasicImageChannelType;
+                ChannelType = type.ToBasicImageChannelType() as ActivityColor1BasicImageChannelType;
                 MetricMode = aMode;
             }
 

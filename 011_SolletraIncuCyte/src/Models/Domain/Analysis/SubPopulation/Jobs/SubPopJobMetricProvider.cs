@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ionic.Utils.Zip;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions;
 using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;

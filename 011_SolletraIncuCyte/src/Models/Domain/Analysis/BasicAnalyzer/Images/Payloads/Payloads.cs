@@ -1,4 +1,3 @@
-using Ionic.Utils.Zip;
 
 
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
