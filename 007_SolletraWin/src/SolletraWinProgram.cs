@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.ExceptionServices;
-using Solletra.DateAndTime;
 using Solletra.IO;
 using Microsoft.Win32.SafeHandles;
 using System.Runtime.InteropServices;
@@ -669,7 +668,7 @@ namespace Solletra.Win
                     if (!Directory.Exists(logFileDir))
                         Directory.CreateDirectory(logFileDir);
 
-                    SnIO.Asserts.FileCreatable(_fields.LogFilePath, file_create_IfDoesNotExist: true);
+                    SnIO.Asserts.FileCreatable(_fields.LogFilePath, overwrite: true);
                     logFileName = _fields.LogFilePath;
                 }
                 catch (System.Exception ex0)
@@ -786,7 +785,7 @@ namespace Solletra.Win
             var service = ServiceContainer.Default.GetService<IMessageService>(); // Do not use GetRequiredService here, we don't want to rely on _fields.*MessageService being set
             // When no IMessageService is registered, a standalone SnMessageForm is shown instead.
             if (service != null)
-                service.ShowDetailsMessage(windowOwner, message, details: errorDetails, title: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand);
+                service.ShowDetailsMessage(windowOwner, message, details: errorDetails, caption: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand);
             else
                 SnMessageForm.CreateForDetails(message, details: errorDetails, title: SolletraConstants.Program.MessageBoxTitleError, icon: MessageIcon.Hand).ShowDialogEx(windowOwner);
         }

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using Solletra;
-using Solletra.Extensions;
-using Solletra.Threading;
 
 
 
