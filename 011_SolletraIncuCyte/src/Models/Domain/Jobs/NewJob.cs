@@ -1,6 +1,7 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
     using JetBrains.Annotations;
     using System;
+    using JetBrains.Annotations;
     using Images.ColorImages.Unmixing;
     using Users;
     using System.Collections.Generic;
