@@ -1,5 +1,4 @@
 namespace Solletra.IncuCyte.Models.Domain.Jobs {
-    using JetBrains.Annotations;
     using System;
     using JetBrains.Annotations;
     using Images.ColorImages.Unmixing;
