@@ -20,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
+using IAlysObject = VelveVo.Processing.IAlysObject;
 
 namespace Solletra.IncuCyte.Stores
 {

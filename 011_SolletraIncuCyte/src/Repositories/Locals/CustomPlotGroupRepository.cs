@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using CustomPlotGroup = Solletra.IncuCyte.Models.Data.EntityFramework.CustomPlotGroup;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

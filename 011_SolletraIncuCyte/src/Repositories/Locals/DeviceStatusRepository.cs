@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Threading;
 using IO = System.IO;
+using DeviceStatus = Solletra.IncuCyte.Models.Data.EntityFramework.DeviceStatus;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

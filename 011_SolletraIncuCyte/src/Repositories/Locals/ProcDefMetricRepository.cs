@@ -12,6 +12,7 @@ using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using System.Security.Cryptography.X509Certificates;
+using ProcDefMetric = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDefMetric;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

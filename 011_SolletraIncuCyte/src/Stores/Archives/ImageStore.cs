@@ -34,6 +34,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads;
 using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Images;
 using Solletra.IncuCyte.Stores.Archives;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+using IAlysObject = VelveVo.Processing.IAlysObject;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

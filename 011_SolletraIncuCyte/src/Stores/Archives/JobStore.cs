@@ -41,6 +41,7 @@ using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
 using ProcDef = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef;
 using ScanOpticsConfig = Solletra.IncuCyte.Models.Devices.Optics.ScanOpticsConfig;
 using User = Solletra.IncuCyte.Models.Domain.Users.User;
+using IAlysObject = VelveVo.Processing.IAlysObject;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

@@ -6,7 +6,7 @@ using System.Data.Linq.Mapping;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
-using BackgroundImageInfos = Solletra.IncuCyte.Models.Domain.Jobs.BackgroundImageInfos;
+using BackgroundImageInfos = Solletra.IncuCyte.Models.Data.JobEntityFramework.BackgroundImageInfos;
 
 namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 {

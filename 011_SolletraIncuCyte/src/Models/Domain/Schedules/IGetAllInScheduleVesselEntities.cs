@@ -1,11 +1,11 @@
+using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
+
 namespace Solletra.IncuCyte.Models.Domain.Schedules
 {
-    using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
-    using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
-
     public interface IGetAllInScheduleVesselEntities
     {
-        Vessel GetInRepeatingScheduleVesselEntity(int vesselID, Schedule previousRepeatingSchedule);
+        Vessel GetInRepeatingScheduleVesselEntity(int vesselID, Solletra.IncuCyte.Models.Data.EntityFramework.Schedule previousRepeatingSchedule);
         Vessel GetInOnDemandScheduleVessel(int vesselID);
     }
 }

@@ -3,8 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 
 namespace Solletra.IncuCyte.Models.Domain.Schedules {
-    using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
-
     public static class ScheduleTypeCodeExtensions{
         /// <summary>
         /// Lazily created single instances shared by every caller; the creation has no lock.
@@ -41,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
         /// returns the in-schedule vessel entity for the given vessel ID,
         /// using the previous repeating schedule where this schedule type needs it
         /// </summary>
-        public abstract Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Schedule previousRepeatingSchedule);
+        public abstract Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Solletra.IncuCyte.Models.Data.EntityFramework.Schedule previousRepeatingSchedule);
     }
 
     public class RepeatingScheduleType : ScheduleType{
@@ -59,7 +57,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
             get { return true; }
         }
 
-        public override Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Schedule previousRepeatingSchedule) {
+        public override Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Solletra.IncuCyte.Models.Data.EntityFramework.Schedule previousRepeatingSchedule) {
             return i.GetInRepeatingScheduleVesselEntity(vesselID, previousRepeatingSchedule);
         }
     }
@@ -78,7 +76,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
         /// <summary>
         /// The previous repeating schedule is not used for on-demand lookups.
         /// </summary>
-        public override Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Schedule previousRepeatingSchedule) {
+        public override Vessel GetInScheduleVesselEntity(IGetAllInScheduleVesselEntities i, int vesselID, Solletra.IncuCyte.Models.Data.EntityFramework.Schedule previousRepeatingSchedule) {
             return i.GetInOnDemandScheduleVessel(vesselID);
         }
     }
