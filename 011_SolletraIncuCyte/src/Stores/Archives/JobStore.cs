@@ -38,6 +38,10 @@ using Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation;
 using Solletra.IncuCyte.Repositories.Locals.SpecialDeletes;
 using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
+using ProcDef = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef;
+using ScanOpticsConfig = Solletra.IncuCyte.Models.Devices.Optics.ScanOpticsConfig;
+using User = Solletra.IncuCyte.Models.Domain.Users.User;
+using IAlysObject = VelveVo.Processing.IAlysObject;
 
 namespace Solletra.IncuCyte.Stores.Archives
 {

@@ -5,7 +5,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules
 {
     public interface IGetAllInScheduleVesselEntities
     {
-        Vessel GetInRepeatingScheduleVesselEntity(int vesselID, Schedule previousRepeatingSchedule);
+        Vessel GetInRepeatingScheduleVesselEntity(int vesselID, Solletra.IncuCyte.Models.Data.EntityFramework.Schedule previousRepeatingSchedule);
         Vessel GetInOnDemandScheduleVessel(int vesselID);
     }
 }
