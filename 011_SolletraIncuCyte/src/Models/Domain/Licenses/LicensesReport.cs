@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.Globalization;
 
 namespace Solletra.IncuCyte.Models.Domain.Licenses {
