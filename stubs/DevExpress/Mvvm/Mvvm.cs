@@ -43,12 +43,15 @@ namespace DevExpress.Mvvm
     /// <summary>A shown document (a view in a window or tab).</summary>
     public interface IDocument
     {
+        void Show();
+
         void Close(bool force = true);
     }
 
     /// <summary>Shows the documents of a view model; the view that registers it implements it.</summary>
     public interface IDocumentManagerService
     {
+        IDocument CreateDocument(string documentType, object viewModel, object parameter, object parentViewModel);
     }
 
     public interface ISupportParentViewModel

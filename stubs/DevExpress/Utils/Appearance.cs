@@ -24,6 +24,11 @@ namespace DevExpress.Utils
     {
         public DXMouseEventArgs(System.Windows.Forms.MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
 
+        /// <summary>The arguments of a mouse event as DX arguments (the same object when they already are).</summary>
+        public static DXMouseEventArgs GetMouseArgs(EventArgs e)
+            => e as DXMouseEventArgs ?? (e is System.Windows.Forms.MouseEventArgs m ? new DXMouseEventArgs(m)
+               : new DXMouseEventArgs(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.Control.MouseButtons, 1, 0, 0, 0)));
+
         public bool Handled { get; set; }
     }
 
@@ -33,14 +38,24 @@ namespace DevExpress.Utils
     {
         public string FormatString { get; set; } = string.Empty;
         public FormatType FormatType { get; set; }
+        public IFormatProvider Format { get; set; }
 
-        public string Format(object value)
+        public string GetDisplayText(object value)
         {
             if (value == null)
                 return string.Empty;
+            if (Format is ICustomFormatter custom)
+                return custom.Format(FormatString, value, Format);
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable formattable)
-                return formattable.ToString(FormatString, null);
+                return formattable.ToString(FormatString, Format);
             return value.ToString();
+        }
+
+        public void Assign(FormatInfo source)
+        {
+            FormatString = source.FormatString;
+            FormatType = source.FormatType;
+            Format = source.Format;
         }
     }
 

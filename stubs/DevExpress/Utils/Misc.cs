@@ -1,6 +1,6 @@
 // Stand-in for smaller DevExpress pieces: image collections, the flyout panel, the wait form and
-// progress panel, the rich edit control (on a RichTextBox), chart palettes, grid column options,
-// validation rules and XtraMessageBox (a Windows Forms MessageBox).
+// progress panel, the rich edit control (on a RichTextBox), validation rules and XtraMessageBox
+// (a Windows Forms MessageBox).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -229,111 +229,6 @@ namespace DevExpress.XtraWaitForm
                 _timer.Dispose();
             base.Dispose(disposing);
         }
-    }
-}
-
-namespace DevExpress.XtraCharts.Native
-{
-    /// <summary>A chart that palettes can be taken from.</summary>
-    public interface IChartContainer
-    {
-    }
-}
-
-namespace DevExpress.XtraCharts
-{
-    public class PaletteEntry
-    {
-        public PaletteEntry(Color color) : this(color, color) { }
-
-        public PaletteEntry(Color color, Color color2)
-        {
-            Color = color;
-            Color2 = color2;
-        }
-
-        public Color Color { get; set; }
-        public Color Color2 { get; set; }
-    }
-
-    /// <summary>A named list of colours that series are drawn with in turn.</summary>
-    public class Palette : IEnumerable<PaletteEntry>
-    {
-        private readonly List<PaletteEntry> _entries = new List<PaletteEntry>();
-
-        public Palette(string name)
-        {
-            Name = name;
-        }
-
-        public Palette(string name, PaletteEntry[] entries) : this(name)
-        {
-            _entries.AddRange(entries);
-        }
-
-        public string Name { get; }
-        public int Count => _entries.Count;
-        public PaletteEntry this[int index] => _entries[index];
-
-        public void Add(Color color) => _entries.Add(new PaletteEntry(color));
-        public void Add(PaletteEntry entry) => _entries.Add(entry);
-
-        public IEnumerator<PaletteEntry> GetEnumerator() => _entries.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-
-        public override string ToString() => Name;
-    }
-
-    /// <summary>The standard palettes.</summary>
-    public static class Palettes
-    {
-        private static readonly Dictionary<string, Color[]> Standard = new Dictionary<string, Color[]>
-        {
-            ["Office"] = new[] { Color.FromArgb(79, 129, 189), Color.FromArgb(192, 80, 77), Color.FromArgb(155, 187, 89), Color.FromArgb(128, 100, 162), Color.FromArgb(75, 172, 198), Color.FromArgb(247, 150, 70) },
-            ["Grayscale"] = new[] { Color.FromArgb(40, 40, 40), Color.FromArgb(80, 80, 80), Color.FromArgb(120, 120, 120), Color.FromArgb(160, 160, 160), Color.FromArgb(200, 200, 200) },
-            ["Bright"] = new[] { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Magenta, Color.Cyan },
-            ["Pastel"] = new[] { Color.LightPink, Color.LightGreen, Color.LightBlue, Color.LightYellow, Color.Plum, Color.PaleTurquoise },
-        };
-
-        public static string[] GetNames() => Standard.Keys.ToArray();
-
-        public static Palette GetPalette(string name, Native.IChartContainer chart)
-        {
-            var palette = new Palette(name);
-            if (Standard.TryGetValue(name, out Color[] colors))
-                foreach (Color color in colors)
-                    palette.Add(color);
-            return palette;
-        }
-    }
-}
-
-namespace DevExpress.XtraGrid.Columns
-{
-    public enum FilterPopupMode { Default, List, CheckedList, DateSmart, Date, DateAlt, Excel, Custom }
-
-    public enum ExcelFilterDateTimeValuesTabFilterType { Default, Date, Time, DateTime }
-
-    public class OptionsColumnFilter
-    {
-        public FilterPopupMode FilterPopupMode { get; set; }
-        public ExcelFilterDateTimeValuesTabFilterType PopupExcelFilterDateTimeValuesTabFilterType { get; set; }
-        public bool AllowAutoFilter { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-    }
-
-    /// <summary>A column of a grid: the field it shows, its caption and how its values are formatted.</summary>
-    public class GridColumn : Component
-    {
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public string Name { get; set; }
-        public bool Visible { get; set; } = true;
-        public int VisibleIndex { get; set; }
-        public int Width { get; set; } = 75;
-        public Utils.FormatInfo DisplayFormat { get; } = new Utils.FormatInfo();
-        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
     }
 }
 

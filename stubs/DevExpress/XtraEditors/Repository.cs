@@ -207,6 +207,24 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoWidth { get; set; }
         public bool AllowGrayed { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
+        public object ValueChecked { get; set; } = true;
+        public object ValueUnchecked { get; set; } = false;
+        public string DisplayValueChecked { get; set; }
+        public string DisplayValueUnchecked { get; set; }
+        public CheckEditImageOptions ImageOptions { get; } = new CheckEditImageOptions();
+        public CheckBoxOptions CheckBoxOptions { get; } = new CheckBoxOptions();
+    }
+
+    /// <summary>The pictures a check editor shows instead of its check box.</summary>
+    public class CheckEditImageOptions
+    {
+        public Image ImageChecked { get; set; }
+        public Image ImageUnchecked { get; set; }
+    }
+
+    public class CheckBoxOptions
+    {
+        public CheckBoxStyle Style { get; set; }
     }
 
     public class RepositoryItemTrackBar : RepositoryItem

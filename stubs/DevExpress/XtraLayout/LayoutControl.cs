@@ -49,8 +49,6 @@ namespace DevExpress.XtraLayout
 {
     public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 
-    public enum Locations { Default, Left, Right, Top, Bottom }
-
     public class OptionsTableLayoutItem
     {
         public int RowIndex { get; set; }
