@@ -15,7 +15,7 @@ namespace DevExpress.LookAndFeel
         public ButtonObjectPainter Button { get; } = new ButtonObjectPainter();
     }
 
-    public class UserLookAndFeel
+    public class UserLookAndFeel : Skins.ISkinProvider
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel(null);
 
@@ -28,6 +28,10 @@ namespace DevExpress.LookAndFeel
 
         public object OwnerControl { get; internal set; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+
+        /// <summary>The look and feel in effect: this one, or the default when it uses the default.</summary>
+        public UserLookAndFeel ActiveLookAndFeel => UseDefaultLookAndFeel && this != Default ? Default : this;
         public LookAndFeelStyle Style { get => _style; set { _style = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
         public string SkinName { get => _skinName; set { _skinName = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
         public LookAndFeelPainters Painter { get; } = new LookAndFeelPainters();
@@ -93,5 +97,11 @@ namespace DevExpress.Skins
                 }
             }
         }
+    }
+
+    /// <summary>Something that names the skin to paint with.</summary>
+    public interface ISkinProvider
+    {
+        string SkinName { get; }
     }
 }

@@ -14,7 +14,7 @@ namespace DevExpress.Mvvm
 
     public enum MessageButton { OK, OKCancel, YesNoCancel, YesNo }
 
-    public enum MessageIcon { None, Error, Question, Warning, Information, Hand, Stop, Exclamation, Asterisk }
+    public enum MessageIcon { None, Error, Question, Warning, Information, Hand, Stop, Exclamation, Asterisk, WarningQuestion }
 
     /// <summary>Shows messages to the user; the program registers its implementation in a service container.</summary>
     public interface IMessageService

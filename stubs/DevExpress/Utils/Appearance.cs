@@ -187,7 +187,7 @@ namespace DevExpress.Utils
             get
             {
                 Font font = _font ?? System.Windows.Forms.Control.DefaultFont;
-                return _fontSizeDelta == 0 ? font : new Font(font.FontFamily, Math.Max(1, font.Size + _fontSizeDelta), font.Style, font.Unit);
+                return _fontSizeDelta == 0 && (_fontStyleDelta & ~font.Style) == 0 ? font : new Font(font.FontFamily, Math.Max(1, font.Size + _fontSizeDelta), font.Style | _fontStyleDelta, font.Unit);
             }
             set { _font = value; Options.UseFont = value != null; OnChanged(); }
         }
@@ -198,8 +198,26 @@ namespace DevExpress.Utils
 
         public Font GetFont() => Font;
         public Image Image { get => _image; set { _image = value; Options.UseImage = value != null; OnChanged(); } }
+        public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
 
-        internal bool HasFont => _font != null || _fontSizeDelta != 0;
+        /// <summary>Styles added to the font (for example bold).</summary>
+        public FontStyle FontStyleDelta { get => _fontStyleDelta; set { _fontStyleDelta = value; Options.UseFont = true; OnChanged(); } }
+        private FontStyle _fontStyleDelta;
+
+        /// <summary>Fills the bounds with the back colour (a gradient to BackColor2 when that is set).</summary>
+        public void DrawBackground(GraphicsCache cache, Rectangle bounds)
+        {
+            if (BackColor.IsEmpty || bounds.Width <= 0 || bounds.Height <= 0)
+                return;
+            if (BackColor2.IsEmpty)
+                cache.FillRectangle(BackColor, bounds);
+            else
+                using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(bounds, BackColor, BackColor2, GradientMode))
+                    cache.FillRectangle(brush, bounds);
+        }
+
+        internal bool HasFont => _font != null || _fontSizeDelta != 0 || _fontStyleDelta != 0;
 
         public void Assign(AppearanceObject source)
         {
@@ -211,6 +229,7 @@ namespace DevExpress.Utils
             _borderColor = source._borderColor;
             _font = source._font;
             _fontSizeDelta = source._fontSizeDelta;
+            _fontStyleDelta = source._fontStyleDelta;
             _image = source._image;
             Options.Assign(source.Options);
             TextOptions.Assign(source.TextOptions);
@@ -277,6 +296,14 @@ namespace DevExpress.Utils
     /// <summary>Appearances of the four states of a button or menu item.</summary>
     public class StateAppearances
     {
+        public void Reset()
+        {
+            Normal.Reset();
+            Hovered.Reset();
+            Pressed.Reset();
+            Disabled.Reset();
+        }
+
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
         public AppearanceObject Pressed { get; } = new AppearanceObject();

@@ -49,6 +49,8 @@ namespace DevExpress.Utils.Drawing
 
         public void DrawImage(Image image, Rectangle bounds) => Graphics.DrawImage(image, bounds);
 
+        public SizeF CalcTextSize(string text, Font font) => Graphics.MeasureString(text ?? string.Empty, font);
+
         public void Dispose()
         {
             foreach (var brush in _brushes.Values)
@@ -181,5 +183,92 @@ namespace DevExpress.Utils.Drawing
                 content2Bounds = content2.IsEmpty ? Rectangle.Empty : new Rectangle(bounds.Left + (bounds.Width - content2.Width) / 2, y2, content2.Width, content2.Height);
             }
         }
+    }
+
+    /// <summary>What a group box painter draws: the caption (text, appearance) and its bounds.</summary>
+    public class GroupObjectInfoArgs : ObjectInfoArgs
+    {
+        public GroupObjectInfoArgs(GraphicsCache cache, Rectangle bounds, string caption, AppearanceObject appearanceCaption, Font captionFont)
+            : base(cache, bounds, ObjectState.Normal)
+        {
+            Caption = caption;
+            AppearanceCaption = appearanceCaption;
+            CaptionFont = captionFont;
+        }
+
+        public string Caption { get; }
+        public AppearanceObject AppearanceCaption { get; }
+        public Font CaptionFont { get; }
+        public Rectangle CaptionBounds { get; set; }
+    }
+
+    /// <summary>Draws a group box caption: its background, then its text.</summary>
+    public class SkinGroupObjectPainter : ObjectPainter
+    {
+        public SkinGroupObjectPainter(object owner, Skins.ISkinProvider provider)
+        {
+            Owner = owner;
+            Provider = provider;
+        }
+
+        public object Owner { get; }
+        public Skins.ISkinProvider Provider { get; }
+
+        internal int CaptionHeight(GroupObjectInfoArgs info) => CalcCaptionTextSize(info).Height;
+
+        protected virtual Size CalcCaptionTextSize(GroupObjectInfoArgs info)
+            => new Size(info.Bounds.Width, info.CaptionFont.Height + 6);
+
+        public override void DrawObject(ObjectInfoArgs e)
+        {
+            var info = (GroupObjectInfoArgs)e;
+            info.CaptionBounds = new Rectangle(info.Bounds.Left, info.Bounds.Top, info.Bounds.Width, CalcCaptionTextSize(info).Height);
+            DrawCaptionBackground(info);
+            Color fore = info.AppearanceCaption.ForeColor.IsEmpty ? SystemColors.ControlText : info.AppearanceCaption.ForeColor;
+            System.Windows.Forms.TextRenderer.DrawText(info.Graphics, info.Caption, info.CaptionFont, Rectangle.Inflate(info.CaptionBounds, -4, 0), fore,
+                System.Windows.Forms.TextFormatFlags.VerticalCenter | System.Windows.Forms.TextFormatFlags.Left | System.Windows.Forms.TextFormatFlags.EndEllipsis);
+        }
+
+        protected virtual void DrawCaptionBackground(GroupObjectInfoArgs info)
+            => info.Cache.FillRectangle(info.AppearanceCaption.BackColor.IsEmpty ? SystemColors.ControlLight : info.AppearanceCaption.BackColor, info.CaptionBounds);
+    }
+
+    /// <summary>What a check painter draws: the glyph bounds, the state and its pictures.</summary>
+    public class CheckObjectInfoArgs : ObjectInfoArgs
+    {
+        public CheckObjectInfoArgs(GraphicsCache cache, AppearanceObject appearance)
+        {
+            Cache = cache;
+            Appearance = appearance;
+        }
+
+        public AppearanceObject Appearance { get; }
+        public Rectangle GlyphRect { get; set; }
+        public System.Windows.Forms.CheckState CheckState { get; set; }
+        public Image PictureChecked { get; set; }
+        public Image PictureUnchecked { get; set; }
+        public Image PictureGrayed { get; set; }
+        public XtraEditors.Controls.CheckStyles CheckStyle { get; set; }
+    }
+
+    /// <summary>Draws a check glyph: its picture for the state, or a check box.</summary>
+    public class CheckObjectPainter : ObjectPainter
+    {
+        public override void DrawObject(ObjectInfoArgs e)
+        {
+            var info = (CheckObjectInfoArgs)e;
+            Image picture = info.CheckState == System.Windows.Forms.CheckState.Checked ? info.PictureChecked
+                          : info.CheckState == System.Windows.Forms.CheckState.Indeterminate ? info.PictureGrayed ?? info.PictureUnchecked : info.PictureUnchecked;
+            if (picture != null)
+                info.Graphics.DrawImage(picture, info.GlyphRect);
+            else
+                System.Windows.Forms.ControlPaint.DrawCheckBox(info.Graphics, Rectangle.Inflate(info.GlyphRect, -2, -2),
+                    info.CheckState == System.Windows.Forms.CheckState.Checked ? System.Windows.Forms.ButtonState.Checked | System.Windows.Forms.ButtonState.Flat : System.Windows.Forms.ButtonState.Flat);
+        }
+    }
+
+    public static class CheckPainterHelper
+    {
+        public static ObjectPainter GetPainter(LookAndFeel.UserLookAndFeel lookAndFeel) => new CheckObjectPainter();
     }
 }

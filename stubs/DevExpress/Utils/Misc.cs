@@ -94,6 +94,8 @@ namespace DevExpress.Utils
 
         public event EventHandler Shown;
         public event EventHandler Hidden;
+        public event FlyoutPanelEventHandler Showing;
+        public event FlyoutPanelEventHandler Hiding;
 
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakPanelOptions();
@@ -104,8 +106,15 @@ namespace DevExpress.Utils
 
         public bool IsPopupOpen => Visible;
 
+        /// <summary>Shows the panel as a popup form next to its owner control.</summary>
+        public void ShowBeakForm() => ShowPopup();
+
         public void ShowPopup()
         {
+            var showing = new FlyoutPanelEventArgs();
+            Showing?.Invoke(this, showing);
+            if (showing.Cancel)
+                return;
             Control owner = OwnerControl;
             Control host = owner?.FindForm() ?? owner?.Parent ?? Parent;
             if (host == null)
@@ -138,6 +147,10 @@ namespace DevExpress.Utils
         {
             if (!Visible)
                 return;
+            var hiding = new FlyoutPanelEventArgs();
+            Hiding?.Invoke(this, hiding);
+            if (hiding.Cancel)
+                return;
             Visible = false;
             Hidden?.Invoke(this, EventArgs.Empty);
         }
@@ -146,9 +159,13 @@ namespace DevExpress.Utils
 
 namespace DevExpress.XtraWaitForm
 {
+    public enum ShowFormOnTopMode { Default, AboveParent, AboveAll, ObsoleteAboveAll }
+
     /// <summary>A small form that shows a caption, a description and progress while work runs.</summary>
     public class WaitForm : DevExpress.XtraEditors.XtraForm
     {
+        public ShowFormOnTopMode ShowOnTopMode { get; set; }
+
         public WaitForm()
         {
             FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -190,6 +207,9 @@ namespace DevExpress.XtraWaitForm
         public string Description { get => _description; set { _description = value; Invalidate(); } }
         private string _description = "Loading ...";
         public int BarAnimationElementThickness { get; set; } = 2;
+        public bool AutoHeight { get; set; }
+        public int ImageHorzOffset { get; set; }
+        public HorzAlignment ContentAlignment { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowDescription { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();

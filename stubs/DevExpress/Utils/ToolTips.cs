@@ -12,7 +12,7 @@ using DevExpress.Utils.Win;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo, Custom }
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo, Custom, Stop }
 
     public enum ToolTipIconSize { Small, Large }
 
@@ -72,6 +72,9 @@ namespace DevExpress.Utils
 
     public class SuperToolTipSetupArgs
     {
+        /// <summary>The icon a super tip shows by default.</summary>
+        public static ToolTipIconType DefaultImageTypeIcon => ToolTipIconType.Information;
+
         public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
         public ToolTipItem Contents { get; } = new ToolTipItem();
         public ToolTipTitleItem Footer { get; } = new ToolTipTitleItem();
@@ -139,7 +142,8 @@ namespace DevExpress.Utils
                 case ToolTipIconType.Asterisk: icon = SystemIcons.Asterisk; break;
                 case ToolTipIconType.Error: icon = SystemIcons.Error; break;
                 case ToolTipIconType.Exclamation: icon = SystemIcons.Exclamation; break;
-                case ToolTipIconType.Hand: icon = SystemIcons.Hand; break;
+                case ToolTipIconType.Hand:
+                case ToolTipIconType.Stop: icon = SystemIcons.Hand; break;
                 case ToolTipIconType.Question: icon = SystemIcons.Question; break;
                 case ToolTipIconType.Warning: icon = SystemIcons.Warning; break;
                 case ToolTipIconType.WindLogo: icon = SystemIcons.WinLogo; break;
@@ -184,6 +188,8 @@ namespace DevExpress.Utils
         public bool Active { get; set; } = true;
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
+        public bool ShowShadow { get; set; } = true;
+        public int SuperTipMaxWidth { get; set; }
 
         public void SetSuperTip(Control control, SuperToolTip superTip)
         {

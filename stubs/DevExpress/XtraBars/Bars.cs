@@ -1,6 +1,7 @@
-// Stand-in for DevExpress.XtraBars menus: bar items raise ItemClick; a popup menu shows its item
-// links in a Windows Forms ContextMenuStrip; the bar manager owns the items and attaches popup menus
-// to controls; RibbonForm is a Form.
+// Stand-in for DevExpress.XtraBars menus and bars: bar items raise ItemClick; a popup menu shows
+// its item links (sub menus, check items, static and edit items) in a Windows Forms
+// ContextMenuStrip; the bar manager owns the items, attaches popup menus to controls and shows
+// its bars as tool strips (the main menu as a menu strip) in the dock controls of its form.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -57,6 +58,14 @@ namespace DevExpress.XtraBars
 
         public StateAppearances ItemInMenuAppearance { get; } = new StateAppearances();
         public StateAppearances ItemAppearance { get; } = new StateAppearances();
+        public Guid CategoryGuid { get; set; }
+        public BarShortcut ItemShortcut { get; set; } = BarShortcut.Empty;
+        public BarItemPaintStyle PaintStyle { get; set; }
+        public BarItemLinkAlignment Alignment { get; set; }
+        public int Width { get; set; }
+
+        /// <summary>The links to this item in the menus and bars of its manager.</summary>
+        public List<BarItemLink> Links { get; } = new List<BarItemLink>();
 
         internal bool VisibleAtRuntime => Visibility == BarItemVisibility.Always || Visibility == BarItemVisibility.OnlyInRuntime;
 
@@ -75,6 +84,12 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
+        public BarButtonStyle ButtonStyle { get; set; }
+        public bool ActAsDropDown { get; set; }
+        public object DropDownControl { get; set; }
+        public bool Down { get; set; }
+        public int GroupIndex { get; set; }
+
         public BarButtonItem() { }
 
         public BarButtonItem(BarManager manager, string caption)
@@ -88,7 +103,28 @@ namespace DevExpress.XtraBars
     {
         public event ItemClickEventHandler CheckedChanged;
 
-        public bool Checked { get => _checked; set { if (_checked != value) { _checked = value; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); OnChanged(); } } }
+        /// <summary>Check items of one group index act as radio items.</summary>
+        public int GroupIndex { get; set; }
+
+        public bool BindableChecked { get => Checked; set => Checked = value; }
+
+        public bool Checked
+        {
+            get => _checked;
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                if (value && GroupIndex > 0 && Manager != null)
+                    foreach (BarCheckItem other in Manager.Items.OfType<BarCheckItem>())
+                        if (other != this && other.GroupIndex == GroupIndex)
+                            other.Checked = false;
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                OnChanged();
+            }
+        }
+
         private bool _checked;
 
         protected override void OnClick(BarItemLink link)
@@ -104,6 +140,7 @@ namespace DevExpress.XtraBars
         internal BarItemLink(BarItem item)
         {
             Item = item;
+            item.Links.Add(this);
         }
 
         public BarItem Item { get; }
@@ -125,6 +162,15 @@ namespace DevExpress.XtraBars
             _links.Add(link);
             return link;
         }
+
+        public BarItemLink Add(BarItem item, bool beginGroup)
+        {
+            BarItemLink link = Add(item);
+            link.BeginGroup = beginGroup;
+            return link;
+        }
+
+        public void Remove(BarItemLink link) => _links.Remove(link);
 
         public void Clear() => _links.Clear();
 
@@ -160,10 +206,12 @@ namespace DevExpress.XtraBars
 
         public void Remove(BarItem item) => _items.Remove(item);
 
+        public void Clear() => _items.Clear();
+
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
-    /// <summary>Owns the bar items of a form and shows popup menus for the controls given to SetPopupContextMenu.</summary>
+    /// <summary>Owns the bar items of a form, shows popup menus for the controls given to SetPopupContextMenu and shows its bars in its dock controls.</summary>
     public class BarManager : Component, ISupportInitialize
     {
         public BarManager()
@@ -184,6 +232,11 @@ namespace DevExpress.XtraBars
         public bool DockingEnabled { get; set; }
         public int MaxItemId { get; set; }
         public object Images { get; set; }
+        public List<Bar> Bars { get; } = new List<Bar>();
+        public List<BarManagerCategory> Categories { get; } = new List<BarManagerCategory>();
+        public BarDockControlCollection DockControls { get; } = new BarDockControlCollection();
+        public Bar MainMenu { get; set; }
+        public Bar StatusBar { get; set; }
 
         public event ItemClickEventHandler ItemClick;
 
@@ -199,7 +252,386 @@ namespace DevExpress.XtraBars
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+
+        public void EndInit() => ForceInitialize();
+
+        /// <summary>Shows each bar in the dock control of its dock style.</summary>
+        public void ForceInitialize()
+        {
+            foreach (BarDockControl dock in DockControls)
+                dock.Manager = this;
+            foreach (BarDockControl dock in DockControls)
+                dock.Rebuild(Bars.Where(b => b.DockStyle == dock.DockStyleOf).ToList());
+        }
+
+        public void ForceLinkCreate() => ForceInitialize();
+
+        /// <summary>The Windows Forms items of a list of links (sub items as drop-downs, check items as checkable entries).</summary>
+        internal ToolStripItem[] BuildItems(IEnumerable<BarItemLink> links, bool inMenu)
+        {
+            var items = new List<ToolStripItem>();
+            foreach (BarItemLink link in links)
+            {
+                BarItem item = link.Item;
+                if (!link.Visible || !item.VisibleAtRuntime)
+                    continue;
+                if (link.BeginGroup && items.Count > 0)
+                    items.Add(new ToolStripSeparator());
+                items.Add(BuildItem(link, inMenu));
+            }
+            return items.ToArray();
+        }
+
+        private ToolStripItem BuildItem(BarItemLink link, bool inMenu)
+        {
+            BarItem item = link.Item;
+            ToolStripItem entry;
+            switch (item)
+            {
+                case RibbonGalleryBarItem gallery:
+                    var galleryDrop = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem(item.Caption, item.Glyph) : new ToolStripDropDownButton(item.Caption, item.Glyph);
+                    galleryDrop.DropDownOpening += (s, e) =>
+                    {
+                        galleryDrop.DropDownItems.Clear();
+                        foreach (Ribbon.GalleryItem galleryItem in gallery.Gallery.Groups.SelectMany(g => g.Items).Where(i => i.Visible))
+                        {
+                            Ribbon.GalleryItem chosen = galleryItem;
+                            var entryItem = new ToolStripMenuItem(gallery.Gallery.ShowItemText ? galleryItem.Caption : string.Empty, galleryItem.Image) { Checked = galleryItem.Checked, ToolTipText = galleryItem.Hint };
+                            entryItem.Click += (o, a) =>
+                            {
+                                if (gallery.Gallery.ItemCheckMode != Ribbon.Gallery.ItemCheckMode.None)
+                                    gallery.Gallery.Check(chosen, !chosen.Checked || gallery.Gallery.ItemCheckMode == Ribbon.Gallery.ItemCheckMode.SingleRadio);
+                                chosen.RaiseItemClick();
+                            };
+                            galleryDrop.DropDownItems.Add(entryItem);
+                        }
+                    };
+                    galleryDrop.DropDownItems.Add(new ToolStripMenuItem());
+                    entry = galleryDrop;
+                    break;
+                case BarSubItem sub:
+                    var dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem(item.Caption, item.Glyph) : new ToolStripDropDownButton(item.Caption, item.Glyph);
+                    dropDown.DropDownOpening += (s, e) =>
+                    {
+                        sub.RaisePopup();
+                        dropDown.DropDownItems.Clear();
+                        dropDown.DropDownItems.AddRange(BuildItems(sub.ItemLinks, true));
+                    };
+                    dropDown.DropDownItems.AddRange(BuildItems(sub.ItemLinks, true));
+                    entry = dropDown;
+                    break;
+                case BarStaticItem _:
+                    entry = new ToolStripLabel(item.Caption, item.Glyph);
+                    break;
+                case BarEditItem edit:
+                    BaseEdit editor = edit.CreateEditor();
+                    entry = new ToolStripControlHost(editor) { AutoSize = false, Size = new Size(edit.Width > 0 ? edit.Width : 100, edit.EditHeight > 0 ? edit.EditHeight : editor.Height) };
+                    break;
+                default:
+                    var button = inMenu ? (ToolStripItem)new ToolStripMenuItem(item.Caption, item.Glyph) : new ToolStripButton(item.Caption, item.Glyph);
+                    if (item is BarCheckItem check)
+                    {
+                        if (button is ToolStripMenuItem menuItem) menuItem.Checked = check.Checked;
+                        if (button is ToolStripButton toolButton) toolButton.Checked = check.Checked;
+                    }
+                    else if (item is BarToggleSwitchItem toggle)
+                    {
+                        if (button is ToolStripMenuItem menuItem) menuItem.Checked = toggle.Checked;
+                        if (button is ToolStripButton toolButton) toolButton.Checked = toggle.Checked;
+                    }
+                    BarItemLink clicked = link;
+                    button.Click += (s, e) =>
+                    {
+                        clicked.Item.PerformClick(clicked);
+                        RaiseItemClick(new ItemClickEventArgs(clicked.Item, clicked));
+                    };
+                    if (!inMenu && item.PaintStyle != BarItemPaintStyle.Caption && item.PaintStyle != BarItemPaintStyle.CaptionGlyph && item.Glyph != null)
+                        button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                    entry = button;
+                    break;
+            }
+            entry.Enabled = item.Enabled;
+            entry.ToolTipText = item.Hint;
+            if (item.Alignment == BarItemLinkAlignment.Right)
+                entry.Alignment = ToolStripItemAlignment.Right;
+            AppearanceObject appearance = inMenu ? (item.Enabled ? item.ItemInMenuAppearance.Normal : item.ItemInMenuAppearance.Disabled) : item.ItemAppearance.Normal;
+            if (appearance.Options.UseForeColor)
+                entry.ForeColor = appearance.ForeColor;
+            if (appearance.Options.UseBackColor && appearance.BackColor.A == 255)
+                entry.BackColor = appearance.BackColor;
+            if (appearance.Options.UseFont)
+                entry.Font = appearance.Font;
+            return entry;
+        }
+    }
+
+    public class BarDockControlCollection : List<BarDockControl>
+    {
+    }
+
+    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+
+    public enum BarItemLinkAlignment { Default, Left, Right }
+
+    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+
+    public enum BarLinkUserDefines { None, Caption, Glyph, PaintStyle, Width, KeyTip }
+
+    public enum BarButtonStyle { Default, DropDown, Check, CheckDropDown }
+
+    public enum BarStaticItemSize { None, Content, Spring }
+
+    /// <summary>A keyboard shortcut of a bar item.</summary>
+    public class BarShortcut
+    {
+        public static BarShortcut Empty { get; } = new BarShortcut(Keys.None);
+
+        public BarShortcut(Keys key)
+        {
+            Key = key;
+        }
+
+        public Keys Key { get; }
+        public bool IsExist => Key != Keys.None;
+    }
+
+    public class BarManagerCategory
+    {
+        public BarManagerCategory() { }
+
+        public BarManagerCategory(string name, Guid guid)
+        {
+            Name = name;
+            Guid = guid;
+        }
+
+        public string Name { get; set; }
+        public Guid Guid { get; set; }
+    }
+
+    /// <summary>How a designer stores a link: the item and whether a separator comes before it.</summary>
+    public class LinkPersistInfo
+    {
+        public LinkPersistInfo(BarItem item) : this(item, false) { }
+
+        public LinkPersistInfo(BarItem item, bool beginGroup)
+        {
+            Item = item;
+            BeginGroup = beginGroup;
+        }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup) : this(item, beginGroup) { }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool userCaptionVisible, int width, Image glyph, BarItemPaintStyle paintStyle)
+            : this(item, beginGroup) { }
+
+        public BarItem Item { get; }
+        public bool BeginGroup { get; }
+    }
+
+    /// <summary>Adds the links a designer lists to a link collection.</summary>
+    public class LinkPersistInfoCollection
+    {
+        private readonly BarItemLinkCollection _links;
+
+        internal LinkPersistInfoCollection(BarItemLinkCollection links)
+        {
+            _links = links;
+        }
+
+        public void Add(LinkPersistInfo info) => _links.Add(info.Item, info.BeginGroup);
+
+        public void AddRange(LinkPersistInfo[] infos)
+        {
+            foreach (LinkPersistInfo info in infos)
+                Add(info);
+        }
+    }
+
+    /// <summary>A sub menu: its links drop down from it.</summary>
+    public class BarSubItem : BarItem
+    {
+        public BarSubItem() { }
+
+        public BarSubItem(BarManager manager, string caption)
+        {
+            Caption = caption;
+            manager?.Items.Add(this);
+        }
+
+        public event EventHandler Popup;
+
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
+
+        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+
+        internal void RaisePopup() => Popup?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>Text in a bar (a label).</summary>
+    public class BarStaticItem : BarItem
+    {
+        public BarStaticItemSize AutoSize { get; set; }
+        public StringAlignment TextAlignment { get; set; }
+        public XtraEditors.Controls.BorderStyles Border { get; set; }
+        public Size Size { get; set; }
+    }
+
+    /// <summary>An editor in a bar: the editor made from Edit; EditValue follows it.</summary>
+    public class BarEditItem : BarItem
+    {
+        private object _editValue;
+
+        public event EventHandler EditValueChanged;
+
+        public XtraEditors.Repository.RepositoryItem Edit { get; set; }
+        public int EditHeight { get; set; }
+
+        public object EditValue
+        {
+            get => _editValue;
+            set
+            {
+                if (Equals(_editValue, value))
+                    return;
+                _editValue = value;
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+                OnChanged();
+            }
+        }
+
+        internal BaseEdit CreateEditor()
+        {
+            string name = Edit?.EditorTypeName ?? "TextEdit";
+            Type type = typeof(BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + name) ?? typeof(TextEdit);
+            var editor = (BaseEdit)Activator.CreateInstance(type);
+            if (Edit is XtraEditors.Repository.RepositoryItemComboBox combo && editor is ComboBoxEdit comboEdit)
+                foreach (object entry in combo.Items)
+                    comboEdit.Properties.Items.Add(entry);
+            editor.EditValue = _editValue;
+            editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
+            return editor;
+        }
+    }
+
+    /// <summary>An on/off switch in a bar.</summary>
+    public class BarToggleSwitchItem : BarItem
+    {
+        private bool _checked;
+
+        public event ItemClickEventHandler CheckedChanged;
+
+        public bool Checked
+        {
+            get => _checked;
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                OnChanged();
+            }
+        }
+
+        protected override void OnClick(BarItemLink link)
+        {
+            Checked = !Checked;
+            base.OnClick(link);
+        }
+    }
+
+    /// <summary>A menu of a workspace manager's workspaces.</summary>
+    public class BarWorkspaceMenuItem : BarSubItem
+    {
+        public WorkspaceManager WorkspaceManager { get; set; }
+    }
+
+    /// <summary>A gallery in a bar: clicking a gallery item raises its ItemClick.</summary>
+    public class RibbonGalleryBarItem : BarSubItem
+    {
+        public Ribbon.Gallery.GalleryControlGallery Gallery { get; } = new Ribbon.Gallery.GalleryControlGallery();
+    }
+
+    public class OptionsBar
+    {
+        public bool UseWholeRow { get; set; }
+        public bool MultiLine { get; set; }
+        public bool DrawDragBorder { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool DrawBorder { get; set; } = true;
+    }
+
+    /// <summary>A tool bar (or the main menu) of a bar manager.</summary>
+    public class Bar
+    {
+        public Bar() { }
+
+        public Bar(BarManager manager, string name)
+        {
+            Manager = manager;
+            BarName = name;
+            manager?.Bars.Add(this);
+        }
+
+        public BarManager Manager { get; set; }
+        public string BarName { get; set; }
+        public string Text { get; set; }
+        public int DockCol { get; set; }
+        public int DockRow { get; set; }
+        public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
+        public bool Visible { get => _visible; set { _visible = value; Manager?.ForceInitialize(); } }
+        private bool _visible = true;
+        public OptionsBar OptionsBar { get; } = new OptionsBar();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
+
+        public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+    }
+
+    /// <summary>The strip along one side of a form where a bar manager shows its bars.</summary>
+    public class BarDockControl : Control
+    {
+        private readonly List<ToolStrip> _strips = new List<ToolStrip>();
+
+        public BarDockControl()
+        {
+            Height = 0;
+        }
+
+        public BarManager Manager { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        internal BarDockStyle DockStyleOf
+            => Dock == DockStyle.Top ? BarDockStyle.Top : Dock == DockStyle.Bottom ? BarDockStyle.Bottom : Dock == DockStyle.Left ? BarDockStyle.Left : Dock == DockStyle.Right ? BarDockStyle.Right : BarDockStyle.None;
+
+        internal void Rebuild(List<Bar> bars)
+        {
+            foreach (ToolStrip old in _strips)
+            {
+                Controls.Remove(old);
+                old.Dispose();
+            }
+            _strips.Clear();
+            foreach (Bar bar in bars.Where(b => b.Visible).OrderByDescending(b => b.DockRow))
+            {
+                bool menu = bar == Manager?.MainMenu;
+                ToolStrip strip = menu ? new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+                strip.Dock = DockStyle.Top;
+                strip.Items.AddRange(Manager.BuildItems(bar.ItemLinks, false));
+                if (menu)
+                    foreach (ToolStripItem item in strip.Items)
+                        item.DisplayStyle = ToolStripItemDisplayStyle.Text;
+                _strips.Add(strip);
+                Controls.Add(strip);
+            }
+            bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
+            if (vertical)
+                Width = _strips.Sum(s => s.PreferredSize.Width);
+            else
+                Height = _strips.Sum(s => s.PreferredSize.Height);
+        }
     }
 
     /// <summary>A menu of item links, shown in a ContextMenuStrip; clicking an entry clicks its item.</summary>
@@ -222,10 +654,16 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
+        public event EventHandler Opened;
 
         public BarManager Manager { get; set; }
         public string Name { get; set; }
+        public bool ShowCaption { get; set; }
+        public string MenuCaption { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+
+        /// <summary>The links as a designer lists them.</summary>
+        public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
         public bool Visible => _strip != null && _strip.Visible;
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
@@ -247,6 +685,7 @@ namespace DevExpress.XtraBars
             _strip?.Dispose();
             _strip = BuildStrip();
             _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            _strip.Opened += (s, e) => Opened?.Invoke(this, EventArgs.Empty);
             _strip.Show(screenLocation);
             Popup?.Invoke(this, EventArgs.Empty);
         }
@@ -261,32 +700,10 @@ namespace DevExpress.XtraBars
 
         private ContextMenuStrip BuildStrip()
         {
-            var strip = new ContextMenuStrip();
-            foreach (BarItemLink link in ItemLinks)
-            {
-                BarItem item = link.Item;
-                if (!link.Visible || !item.VisibleAtRuntime)
-                    continue;
-                if (link.BeginGroup && strip.Items.Count > 0)
-                    strip.Items.Add(new ToolStripSeparator());
-                var entry = new ToolStripMenuItem(item.Caption, item.Glyph) { Enabled = item.Enabled, ToolTipText = item.Hint };
-                AppearanceObject appearance = item.Enabled ? item.ItemInMenuAppearance.Normal : item.ItemInMenuAppearance.Disabled;
-                if (appearance.Options.UseForeColor)
-                    entry.ForeColor = appearance.ForeColor;
-                if (appearance.Options.UseBackColor && appearance.BackColor.A == 255)
-                    entry.BackColor = appearance.BackColor;
-                if (appearance.Options.UseFont)
-                    entry.Font = appearance.Font;
-                if (item is BarCheckItem check)
-                    entry.Checked = check.Checked;
-                BarItemLink clicked = link;
-                entry.Click += (s, e) =>
-                {
-                    clicked.Item.PerformClick(clicked);
-                    Manager?.RaiseItemClick(new ItemClickEventArgs(clicked.Item, clicked));
-                };
-                strip.Items.Add(entry);
-            }
+            var strip = new ContextMenuStrip { ShowImageMargin = true };
+            strip.Items.AddRange((Manager ?? new BarManager()).BuildItems(ItemLinks, true));
+            if (ShowCaption && !string.IsNullOrEmpty(MenuCaption))
+                strip.Items.Insert(0, new ToolStripLabel(MenuCaption) { Font = new Font(strip.Font, FontStyle.Bold) });
             return strip;
         }
 
@@ -299,13 +716,5 @@ namespace DevExpress.XtraBars
                 _strip?.Dispose();
             base.Dispose(disposing);
         }
-    }
-}
-
-namespace DevExpress.XtraBars.Ribbon
-{
-    /// <summary>The form of a ribbon window: a plain Form here (the ribbon itself is not drawn).</summary>
-    public class RibbonForm : XtraForm
-    {
     }
 }

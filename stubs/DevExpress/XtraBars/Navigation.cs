@@ -85,6 +85,12 @@ namespace DevExpress.XtraBars.Navigation
 
         public void Remove(NavigationPageBase page) => _frame.RemovePage(page);
 
+        public void Clear()
+        {
+            foreach (NavigationPageBase page in Items.ToList())
+                _frame.RemovePage(page);
+        }
+
         public NavigationPageBase FindFirst(Predicate<NavigationPageBase> match) => Items.FirstOrDefault(p => match(p));
 
         public IEnumerator<NavigationPageBase> GetEnumerator() => Items.GetEnumerator();
@@ -139,7 +145,7 @@ namespace DevExpress.XtraBars.Navigation
             set => SelectedPage = value >= 0 && value < Pages.Count ? Pages[value] : null;
         }
 
-        internal void AddPage(NavigationPageBase page)
+        public void AddPage(NavigationPageBase page)
         {
             if (Pages.Items.Contains(page))
                 return;

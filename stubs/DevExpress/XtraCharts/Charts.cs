@@ -1035,7 +1035,7 @@ namespace DevExpress.XtraCharts
                 if (DataFilters.Count > 0 && !(DataFiltersConjunctionMode == ConjunctionTypes.And ? DataFilters.All(f => f.Passes(row)) : DataFilters.Any(f => f.Passes(row))))
                     continue;
                 double[] values = ValueDataMembers.Select(m => ReadMember(row, m) is IConvertible c ? c.ToDouble(CultureInfo.InvariantCulture) : double.NaN).ToArray();
-                points.Add(new SeriesPoint(ReadMember(row, ArgumentDataMember), values) { DataItem = row, Owner = Owner });
+                points.Add(new SeriesPoint(ReadMember(row, ArgumentDataMember), values) { DataItem = row, Tag = row, Owner = Owner });
             }
             return points;
         }
@@ -1121,6 +1121,9 @@ namespace DevExpress.XtraCharts
 
     public class CrosshairLabelElement
     {
+        /// <summary>For a group's header: the points the group shows.</summary>
+        public List<SeriesPoint> SeriesPoints { get; } = new List<SeriesPoint>();
+
         public string Text { get; set; }
         public Color TextColor { get; set; } = Color.Empty;
         public Font Font { get; set; }
@@ -2167,6 +2170,7 @@ namespace DevExpress.XtraCharts
             var groups = new List<CrosshairElementGroup>();
             var group = new CrosshairElementGroup();
             group.HeaderElement.Text = Convert.ToString(nearest[0].Point.Argument, CultureInfo.CurrentCulture);
+            group.HeaderElement.SeriesPoints.AddRange(nearest.Select(d => d.Point));
             foreach (var d in nearest)
             {
                 var element = new CrosshairElement(d.Series, d.Point);

@@ -60,6 +60,7 @@ namespace DevExpress.XtraEditors
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             LookAndFeel = new UserLookAndFeel(this);
+            LookAndFeel.StyleChanged += OnLookAndFeelChanged;
             ToolTips = new ToolTipBinding(this);
         }
 
@@ -92,6 +93,9 @@ namespace DevExpress.XtraEditors
         protected virtual BaseStyleControlViewInfo CreateViewInfo() => new BaseStyleControlViewInfo(this);
 
         public virtual Size CalcBestSize() => GetPreferredSize(Size.Empty);
+
+        /// <summary>Repaints the control when its look and feel changes.</summary>
+        protected virtual void OnLookAndFeelChanged(object sender, EventArgs e) => Invalidate();
 
         public virtual void BeginInit() { }
 
@@ -178,6 +182,23 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsModified { get; set; }
+
+        /// <summary>The bar manager whose menus the editor's context menu follows.</summary>
+        public object MenuManager { get; set; }
+
+        private bool _loaded;
+
+        /// <summary>Called once, when the editor's window is first created.</summary>
+        protected virtual void OnLoaded() { }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_loaded)
+                return;
+            _loaded = true;
+            OnLoaded();
+        }
 
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
 
@@ -344,7 +365,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
 
-    public enum CheckStyles { Standard, Radio, UserDefined }
+    public enum CheckStyles { Standard, Radio, UserDefined, Custom, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
 
     public class ChangingEventArgs : CancelEventArgs
     {

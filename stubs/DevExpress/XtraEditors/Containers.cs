@@ -2,8 +2,10 @@
 // Windows Forms control (Form, UserControl, Panel, GroupBox-like panel, SplitContainer, Label,
 // ListBox, CheckedListBox, ScrollableControl) with the appearance members the parts set.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -23,6 +25,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DefaultBoolean AllowFormGlass { get; set; }
+        public FormBorderEffect FormBorderEffect { get; set; }
         public bool AllowMdiBar { get; set; }
         public Image IconOptionsImage { get; set; }
     }
@@ -57,6 +60,12 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get => _borderStyle; set { _borderStyle = value; Invalidate(); } }
 
         public bool ShowBorder => BorderStyle != BorderStyles.NoBorder;
+        public bool UseDisabledStatePainter { get; set; } = true;
+
+        /// <summary>An image drawn over the panel's background.</summary>
+        public Image ContentImage { get => _contentImage; set { _contentImage = value; Invalidate(); } }
+        private Image _contentImage;
+        public ContentAlignment ContentImageAlignment { get; set; } = ContentAlignment.MiddleCenter;
 
         public void BeginInit() { }
 
@@ -65,6 +74,13 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (_contentImage != null)
+            {
+                Size size = _contentImage.Size;
+                int x = ContentImageAlignment.ToString().EndsWith("Left") ? 0 : ContentImageAlignment.ToString().EndsWith("Right") ? Width - size.Width : (Width - size.Width) / 2;
+                int y = ContentImageAlignment.ToString().StartsWith("Top") ? 0 : ContentImageAlignment.ToString().StartsWith("Bottom") ? Height - size.Height : (Height - size.Height) / 2;
+                e.Graphics.DrawImage(_contentImage, new Rectangle(new Point(x, y), size));
+            }
             if (ShowBorder)
             {
                 using (var pen = new Pen(Appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : Appearance.BorderColor))
@@ -77,19 +93,44 @@ namespace DevExpress.XtraEditors
     public class GroupControl : PanelControl
     {
         private bool _showCaption = true;
+        private ObjectPainter _painter;
+        private readonly List<(ButtonsPanelControl.GroupBoxButton Button, Rectangle Bounds)> _headerButtons = new List<(ButtonsPanelControl.GroupBoxButton, Rectangle)>();
 
         public GroupControl()
         {
             AppearanceCaption.Changed += (s, e) => { PerformLayout(); Invalidate(); };
+            CustomHeaderButtons.Changed += (s, e) => Invalidate();
         }
 
+        public event XtraBars.Docking2010.BaseButtonEventHandler CustomButtonClick;
+
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public HeaderButtonCollection CustomHeaderButtons { get; } = new HeaderButtonCollection();
+        public GroupElementLocation CustomHeaderButtonsLocation { get; set; }
 
         public bool ShowCaption { get => _showCaption; set { _showCaption = value; PerformLayout(); Invalidate(); } }
 
         public GroupStyle GroupStyle { get; set; }
 
-        private int CaptionHeight => ShowCaption ? AppearanceCaption.Font.Height + 6 : 0;
+        /// <summary>The painter that draws the caption (derived group boxes supply their own).</summary>
+        protected virtual ObjectPainter CreatePainter() => new SkinGroupObjectPainter(this, LookAndFeel.ActiveLookAndFeel);
+
+        private ObjectPainter Painter => _painter ?? (_painter = CreatePainter());
+
+        private GroupObjectInfoArgs InfoArgs(GraphicsCache cache)
+            => new GroupObjectInfoArgs(cache, ClientRectangle, Text, AppearanceCaption, AppearanceCaption.HasFont ? AppearanceCaption.Font : Font);
+
+        private int CaptionHeight
+        {
+            get
+            {
+                if (!ShowCaption)
+                    return 0;
+                using (var g = CreateGraphics())
+                using (var cache = new GraphicsCache(g))
+                    return (Painter as SkinGroupObjectPainter)?.CaptionHeight(InfoArgs(cache)) ?? AppearanceCaption.Font.Height + 6;
+            }
+        }
 
         public override Rectangle DisplayRectangle
         {
@@ -110,15 +151,50 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            _headerButtons.Clear();
             if (!ShowCaption)
                 return;
-            var caption = new Rectangle(0, 0, Width, CaptionHeight);
-            Color back = AppearanceCaption.BackColor.IsEmpty ? SystemColors.ControlLight : AppearanceCaption.BackColor;
-            using (var brush = new SolidBrush(back))
-                e.Graphics.FillRectangle(brush, caption);
-            Color fore = AppearanceCaption.ForeColor.IsEmpty ? ForeColor : AppearanceCaption.ForeColor;
-            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.HasFont ? AppearanceCaption.Font : Font, new Rectangle(4, 0, Width - 8, CaptionHeight), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                GroupObjectInfoArgs info = InfoArgs(cache);
+                Painter.DrawObject(info);
+                int x = CustomHeaderButtonsLocation == GroupElementLocation.AfterText ? Math.Min(Width - 4, 8 + TextRenderer.MeasureText(Text, info.CaptionFont).Width) : Width - 4;
+                foreach (ButtonsPanelControl.GroupBoxButton button in CustomHeaderButtons.Where(b => b.Visible))
+                {
+                    int w = button.Image?.Width + 4 ?? TextRenderer.MeasureText(button.Caption, Font).Width + 8;
+                    var bounds = CustomHeaderButtonsLocation == GroupElementLocation.AfterText
+                        ? new Rectangle(x, 0, w, info.CaptionBounds.Height) : new Rectangle(x - w, 0, w, info.CaptionBounds.Height);
+                    x = CustomHeaderButtonsLocation == GroupElementLocation.AfterText ? x + w : x - w;
+                    if (button.Image != null)
+                        e.Graphics.DrawImage(button.Image, bounds.Left + 2, bounds.Top + (bounds.Height - button.Image.Height) / 2, button.Image.Width, button.Image.Height);
+                    if (button.UseCaption && !string.IsNullOrEmpty(button.Caption))
+                        TextRenderer.DrawText(e.Graphics, button.Caption, Font, bounds, button.Enabled ? ForeColor : SystemColors.GrayText);
+                    _headerButtons.Add((button, bounds));
+                }
+            }
         }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            foreach (var (button, bounds) in _headerButtons)
+                if (bounds.Contains(e.Location) && button.Enabled)
+                    CustomButtonClick?.Invoke(this, new XtraBars.Docking2010.BaseButtonEventArgs(button));
+        }
+    }
+
+    /// <summary>The buttons of a group box's caption.</summary>
+    public class HeaderButtonCollection : List<ButtonsPanelControl.GroupBoxButton>
+    {
+        internal event EventHandler Changed;
+
+        public new void Add(ButtonsPanelControl.GroupBoxButton button)
+        {
+            base.Add(button);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public ButtonsPanelControl.GroupBoxButton FindFirst(Predicate<ButtonsPanelControl.GroupBoxButton> match) => Find(match);
     }
 
     public enum GroupStyle { Default, Title, Card, Light, Inherited }
@@ -147,6 +223,11 @@ namespace DevExpress.XtraEditors
         private UserLookAndFeel _lookAndFeel;
 
         public bool AllowHtmlString { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        public ImageAlignToText ImageAlignToText { get => _imageAlignToText; set { _imageAlignToText = value; ApplyImageAlign(); } }
+        private ImageAlignToText _imageAlignToText;
+        public new BorderStyles BorderStyle { get => _borderStyles; set { _borderStyles = value; base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
+        private BorderStyles _borderStyles;
         public object StyleController { get; set; }
         public bool ShowLineShadow { get; set; }
         public bool LineVisible { get; set; }
@@ -191,9 +272,24 @@ namespace DevExpress.XtraEditors
             ApplyAppearance();
         }
 
+        private void ApplyImageAlign()
+        {
+            string align = _imageAlignToText.ToString();
+            ImageAlign = align.StartsWith("Left") ? ContentAlignment.MiddleLeft : align.StartsWith("Right") ? ContentAlignment.MiddleRight
+                       : align.StartsWith("Top") ? ContentAlignment.TopCenter : align.StartsWith("Bottom") ? ContentAlignment.BottomCenter : ImageAlign;
+            if (_imageAlignToText != ImageAlignToText.None)
+                TextAlign = align.StartsWith("Left") ? ContentAlignment.MiddleRight : align.StartsWith("Right") ? ContentAlignment.MiddleLeft
+                          : align.StartsWith("Top") ? ContentAlignment.BottomCenter : ContentAlignment.TopCenter;
+        }
+
         private void ApplyAppearance()
         {
             Appearance.ApplyTo(this);
+            if (Appearance.Image != null)
+            {
+                Image = Appearance.Image;
+                ImageAlign = Appearance.ImageAlign;
+            }
             if (!Enabled)
                 AppearanceDisabled.ApplyTo(this);
             if (Appearance.Options.UseTextOptions || Appearance.TextOptions.HAlignment != HorzAlignment.Default || Appearance.TextOptions.VAlignment != VertAlignment.Default)
@@ -435,6 +531,11 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(this));
         private UserLookAndFeel _lookAndFeel;
+        public HotTrackSelectMode HotTrackSelectMode { get; set; }
+        public bool ShowFocusRect { get; set; } = true;
+        public bool UseDisabledStatePainter { get; set; } = true;
+        public new BorderStyles BorderStyle { get => _borderStyles; set { _borderStyles = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
+        private BorderStyles _borderStyles;
 
         public new event ListBoxDrawItemEventHandler DrawItem
         {
@@ -492,7 +593,9 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A list box with a check box before each item.</summary>
+    public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnHotTrackEx, SelectItemOnClick }
+
+    /// <summary>A list box with a check box before each item; a DrawItem handler may draw the items.</summary>
     public class CheckedListBoxControl : CheckedListBox
     {
         public CheckedListBoxControl()
@@ -502,5 +605,29 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel => _lookAndFeel ?? (_lookAndFeel = new UserLookAndFeel(this));
+        private UserLookAndFeel _lookAndFeel;
+
+        public event ListBoxDrawItemEventHandler DrawItem;
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (DrawItem == null || e.Index < 0 || e.Index >= Items.Count)
+            {
+                base.OnDrawItem(e);
+                return;
+            }
+            var appearance = new AppearanceObject(Appearance);
+            if (!appearance.HasFont)
+                appearance.Font = Font;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                cache.FillRectangle(BackColor, e.Bounds);
+                var args = new ListBoxDrawItemEventArgs(cache, appearance, e.Bounds, Items[e.Index], e.Index, e.State);
+                DrawItem(this, args);
+                if (!args.Handled)
+                    base.OnDrawItem(e);
+            }
+        }
     }
 }

@@ -66,6 +66,11 @@ namespace DevExpress.XtraEditors.ViewInfo
             => OwnerEdit != null && !OwnerEdit.Enabled && Item.AppearanceDisabled.Options.UseForeColor ? Item.AppearanceDisabled : Item.Appearance;
     }
 
+    public class BaseSpinEditViewInfo : BaseEditViewInfo
+    {
+        public BaseSpinEditViewInfo(RepositoryItem item) : base(item) { }
+    }
+
     public class SimpleButtonViewInfo : BaseStyleControlViewInfo
     {
         private EditorButtonPainter _buttonPainter;
@@ -186,6 +191,8 @@ namespace DevExpress.XtraEditors.Drawing
     }
 
     public class BaseEditPainter : BaseControlPainter { }
+
+    public class ButtonEditPainter : BaseEditPainter { }
 
     public class TrackBarObjectInfoArgs : ObjectInfoArgs
     {

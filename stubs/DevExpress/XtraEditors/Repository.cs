@@ -57,6 +57,27 @@ namespace DevExpress.XtraEditors.Repository
 
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
+        public DefaultBoolean AllowHtmlDraw { get; set; }
+        public DefaultBoolean AllowNullInput { get; set; }
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        public ExportMode ExportMode { get; set; }
+
+        /// <summary>Lets a handler change the text shown for the editor's value.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>Raised when the editor (or a cell that uses this item) is clicked.</summary>
+        public event EventHandler Click;
+
+        internal string DisplayTextOf(object sender, object value, string text)
+        {
+            if (CustomDisplayText == null)
+                return text;
+            var e = new CustomDisplayTextEventArgs(value, text);
+            CustomDisplayText(sender, e);
+            return e.DisplayText;
+        }
+
+        internal void RaiseClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);
 
         public event EventHandler EditValueChanged
         {
@@ -88,6 +109,18 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get => _passwordChar; set { _passwordChar = value; OnPropertiesChanged(); } }
         public string NullText { get; set; }
         public bool UseSystemPasswordChar { get; set; }
+        public string NullValuePrompt { get; set; }
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+        public bool ShowNullValuePromptWhenFocused { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
+        public ContextImageOptions ContextImageOptions { get; } = new ContextImageOptions();
+    }
+
+    /// <summary>The image shown inside a text editor, before its text.</summary>
+    public class ContextImageOptions
+    {
+        public Image Image { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -99,20 +132,49 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string EditorTypeName => "ButtonEdit";
 
-        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public virtual EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public BorderStyles ButtonsStyle { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
+
+        /// <summary>Raised when one of the buttons is pressed (before ButtonClick).</summary>
+        public event ButtonPressedEventHandler ButtonPressed;
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonPressed(object sender, ButtonPressedEventArgs e)
+        {
+            ButtonPressed?.Invoke(sender, e);
+            ButtonClick?.Invoke(sender, e);
+        }
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
+        public bool CloseOnLostFocus { get; set; } = true;
+        public bool CloseOnOuterMouseClick { get; set; } = true;
+        public bool ShowPopupCloseButton { get; set; } = true;
+        public ShowDropDown ShowDropDown { get; set; }
+        public Size PopupFormMinSize { get; set; }
+        public event ClosedEventHandler Closed;
+
+        internal void RaiseClosed(object sender, PopupCloseMode mode) => Closed?.Invoke(sender, new ClosedEventArgs(mode));
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public bool ShowPopupShadow { get; set; } = true;
         public bool PopupSizeable { get; set; } = true;
     }
 
+    public enum HighlightStyle { Default, Standard, Skinned }
+
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
+        public int DropDownItemHeight { get; set; }
+        public HighlightStyle HighlightedItemStyle { get; set; }
+        public event ListBoxDrawItemEventHandler DrawItem;
+        public event EventHandler SelectedValueChanged;
+
+        internal bool HasDrawItem => DrawItem != null;
+        internal void RaiseDrawItem(object sender, ListBoxDrawItemEventArgs e) => DrawItem?.Invoke(sender, e);
+        internal void RaiseSelectedValueChanged(object sender) => SelectedValueChanged?.Invoke(sender, EventArgs.Empty);
         public RepositoryItemComboBox()
         {
             Items = CreateItems(OnPropertiesChanged);
@@ -141,20 +203,29 @@ namespace DevExpress.XtraEditors.Repository
         public HorzAlignment GlyphAlignment { get; set; }
     }
 
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    /// <summary>The settings of a number editor with spin buttons.</summary>
+    public class RepositoryItemBaseSpinEdit : RepositoryItemButtonEdit
     {
         private decimal _minValue;
         private decimal _maxValue;
         private decimal _increment = 1;
         private bool _isFloatValue = true;
 
-        public override string EditorTypeName => "SpinEdit";
+        public override string EditorTypeName => "BaseSpinEdit";
 
         public decimal MinValue { get => _minValue; set { _minValue = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get => _maxValue; set { _maxValue = value; OnPropertiesChanged(); } }
         public decimal Increment { get => _increment; set { _increment = value; OnPropertiesChanged(); } }
         public bool IsFloatValue { get => _isFloatValue; set { _isFloatValue = value; OnPropertiesChanged(); } }
-        public bool AllowNullInput { get; set; }
+        public SpinStyles SpinStyle { get; set; }
+
+        /// <summary>Raised before the editor's context menu is shown.</summary>
+        public event EventHandler BeforeShowMenu;
+    }
+
+    public class RepositoryItemSpinEdit : RepositoryItemBaseSpinEdit
+    {
+        public override string EditorTypeName => "SpinEdit";
     }
 
     public enum CalendarView { Default, Classic, Vista, TouchUI }
@@ -164,6 +235,11 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public override string EditorTypeName => "DateEdit";
+
+        public DefaultBoolean CalendarTimeEditing { get; set; }
+        public RepositoryItemTimeEdit CalendarTimeProperties => _time ?? (_time = new RepositoryItemTimeEdit());
+        private RepositoryItemTimeEdit _time;
+        public DefaultBoolean ShowOk { get; set; }
 
         public CalendarView CalendarView { get; set; }
         public DateTime MinValue { get; set; } = DateTime.MinValue;
@@ -175,6 +251,7 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "TimeEdit";
 
         public TimeEditStyle TimeEditStyle { get; set; }
+        public SpinStyles SpinStyle { get; set; }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
@@ -297,9 +374,25 @@ namespace DevExpress.XtraEditors.Mask
 
     public class MaskProperties
     {
+        public bool ShowPlaceHolders { get; set; } = true;
         public string EditMask { get; set; } = string.Empty;
         public MaskType MaskType { get; set; }
         public bool UseMaskAsDisplayFormat { get; set; }
         public bool IgnoreMaskBlank { get; set; } = true;
+    }
+}
+
+namespace DevExpress.XtraEditors.Registrator
+{
+    /// <summary>Names the static method that registers a custom editor.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class UserRepositoryItemAttribute : Attribute
+    {
+        public UserRepositoryItemAttribute(string registrationMethodName)
+        {
+            RegistrationMethodName = registrationMethodName;
+        }
+
+        public string RegistrationMethodName { get; }
     }
 }

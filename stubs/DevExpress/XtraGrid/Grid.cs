@@ -95,6 +95,8 @@ namespace DevExpress.XtraGrid
 
         public void AddRange(GridLevelNode[] nodes) => _nodes.AddRange(nodes);
 
+        public void Clear() => _nodes.Clear();
+
         internal GridLevelNode Find(BaseView template) => Flatten(_nodes).FirstOrDefault(n => n.LevelTemplate == template);
 
         internal GridLevelNode Find(string relation) => Flatten(_nodes).FirstOrDefault(n => n.RelationName == relation);
@@ -516,6 +518,11 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public RepositoryItem ColumnEdit { get; set; }
+
+        /// <summary>The editor the column's cells use: its ColumnEdit, or a text editor.</summary>
+        public RepositoryItem RealColumnEdit => ColumnEdit ?? (_defaultEdit ?? (_defaultEdit = ColumnType == typeof(bool) ? (RepositoryItem)new RepositoryItemCheckEdit()
+            : ColumnType == typeof(DateTime) || ColumnType == typeof(DateTime?) ? new RepositoryItemDateEdit() : new RepositoryItemTextEdit()));
+        private RepositoryItem _defaultEdit;
         public UnboundColumnType UnboundType { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnFilterMode FilterMode { get; set; }
@@ -1211,6 +1218,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public abstract int RowCount { get; }
         public abstract int DataRowCount { get; }
 
+        public virtual object GetRow(int rowHandle) => null;
+
         public abstract void RefreshData();
 
         internal abstract void SetDataSource(object dataSource);
@@ -1505,7 +1514,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int GetRowHandle(int dataSourceIndex) => _rows.IndexOf(dataSourceIndex) is int i && i >= 0 ? i : GridControl.InvalidRowHandle;
 
-        public virtual object GetRow(int rowHandle)
+        public override object GetRow(int rowHandle)
         {
             int index = GetDataSourceRowIndex(rowHandle);
             return index >= 0 && index < _list.Count ? _list[index] : null;

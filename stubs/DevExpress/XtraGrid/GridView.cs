@@ -273,6 +273,7 @@ namespace DevExpress.XtraGrid.Controls
         }
 
         public ColumnView View { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public TextEdit FindEdit { get; }
         public SimpleButton FindButton { get; }
         public SimpleButton ClearButton { get; }
@@ -2026,6 +2027,7 @@ namespace DevExpress.XtraGrid.Views.Layout
         public bool ShowHeaderPanel { get; set; } = true;
         public bool ShowFilterPanelMode { get; set; }
         public bool ShowCardFieldBorders { get; set; }
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
     }
 
     public class LayoutViewOptionsCarouselMode
@@ -2063,6 +2065,7 @@ namespace DevExpress.XtraGrid.Views.Layout
         public AppearanceObject FieldValue { get; } = new AppearanceObject();
         public AppearanceObject FieldCaption { get; } = new AppearanceObject();
         public AppearanceObject ViewBackground { get; } = new AppearanceObject();
+        public AppearanceObject SelectionFrame { get; } = new AppearanceObject();
     }
 
     public class LayoutViewField
