@@ -105,3 +105,12 @@ namespace DevExpress.Skins
         string SkinName { get; }
     }
 }
+
+namespace DevExpress.UserSkins
+{
+    /// <summary>The extra skins: registering them only makes their names known (skins only style).</summary>
+    public static class BonusSkins
+    {
+        public static void Register() { }
+    }
+}

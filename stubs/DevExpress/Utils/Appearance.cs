@@ -266,6 +266,9 @@ namespace DevExpress.Utils
         public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
             => cache.DrawString(text, Font, GetForeBrush(cache), bounds, GetStringFormat());
 
+        public void DrawString(GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
+            => cache.DrawString(text, Font, GetForeBrush(cache), bounds, format);
+
         public void FillRectangle(GraphicsCache cache, Rectangle bounds)
         {
             if (!BackColor.IsEmpty)

@@ -18,6 +18,7 @@ namespace DevExpress.Utils.Drawing
     public class GraphicsCache : IDisposable
     {
         private readonly Dictionary<Color, SolidBrush> _brushes = new Dictionary<Color, SolidBrush>();
+        private readonly Dictionary<Color, Pen> _pens = new Dictionary<Color, Pen>();
 
         public GraphicsCache(Graphics graphics)
         {
@@ -33,6 +34,13 @@ namespace DevExpress.Utils.Drawing
             if (!_brushes.TryGetValue(color, out SolidBrush brush))
                 _brushes[color] = brush = new SolidBrush(color);
             return brush;
+        }
+
+        public Pen GetPen(Color color)
+        {
+            if (!_pens.TryGetValue(color, out Pen pen))
+                _pens[color] = pen = new Pen(color);
+            return pen;
         }
 
         public void FillRectangle(Color color, Rectangle bounds) => Graphics.FillRectangle(GetSolidBrush(color), bounds);
@@ -56,6 +64,9 @@ namespace DevExpress.Utils.Drawing
             foreach (var brush in _brushes.Values)
                 brush.Dispose();
             _brushes.Clear();
+            foreach (var pen in _pens.Values)
+                pen.Dispose();
+            _pens.Clear();
         }
     }
 
@@ -270,5 +281,17 @@ namespace DevExpress.Utils.Drawing
     public static class CheckPainterHelper
     {
         public static ObjectPainter GetPainter(LookAndFeel.UserLookAndFeel lookAndFeel) => new CheckObjectPainter();
+    }
+}
+
+namespace DevExpress.Utils.Paint
+{
+    /// <summary>Drawing helpers; Graphics is the shared instance.</summary>
+    public class XPaint
+    {
+        public static XPaint Graphics { get; } = new XPaint();
+
+        public void DrawFocusRectangle(System.Drawing.Graphics g, Rectangle r, Color foreColor, Color backColor)
+            => System.Windows.Forms.ControlPaint.DrawFocusRectangle(g, r, foreColor, backColor);
     }
 }

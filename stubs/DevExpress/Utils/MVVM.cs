@@ -419,12 +419,14 @@ namespace DevExpress.Utils.MVVM.UI
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class ViewTypeAttribute : Attribute
     {
+        public ViewTypeAttribute() { }
+
         public ViewTypeAttribute(string name)
         {
             Name = name;
         }
 
-        public string Name { get; }
+        public string Name { get; set; }
     }
 }
 

@@ -109,6 +109,11 @@ namespace DevExpress.Utils
         /// <summary>Shows the panel as a popup form next to its owner control.</summary>
         public void ShowBeakForm() => ShowPopup();
 
+        /// <summary>Shows the panel; this stand-in does not animate, so immediate changes nothing.</summary>
+        public void ShowPopup(bool immediate) => ShowPopup();
+
+        public void HidePopup(bool immediate) => HidePopup();
+
         public void ShowPopup()
         {
             var showing = new FlyoutPanelEventArgs();
@@ -209,7 +214,7 @@ namespace DevExpress.XtraWaitForm
         public int BarAnimationElementThickness { get; set; } = 2;
         public bool AutoHeight { get; set; }
         public int ImageHorzOffset { get; set; }
-        public HorzAlignment ContentAlignment { get; set; }
+        public ContentAlignment ContentAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public bool ShowCaption { get; set; } = true;
         public bool ShowDescription { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -229,7 +234,13 @@ namespace DevExpress.XtraWaitForm
             if (Appearance.Options.UseBackColor && Appearance.BackColor.A == 255)
                 e.Graphics.Clear(Appearance.BackColor);
             int size = Math.Min(32, Math.Min(Width, Height) - 4);
-            var center = new PointF(4 + size / 2f, Height / 2f);
+            string content = (ShowCaption ? Caption : string.Empty) + (ShowDescription && !string.IsNullOrEmpty(Description) ? Environment.NewLine + Description : string.Empty);
+            int blockWidth = size + 10 + TextRenderer.MeasureText(content, Font).Width;
+            int left = ContentAlignment == ContentAlignment.MiddleCenter || ContentAlignment == ContentAlignment.TopCenter || ContentAlignment == ContentAlignment.BottomCenter
+                ? Math.Max(0, (Width - blockWidth) / 2)
+                : ContentAlignment == ContentAlignment.MiddleRight || ContentAlignment == ContentAlignment.TopRight || ContentAlignment == ContentAlignment.BottomRight
+                    ? Math.Max(0, Width - blockWidth - 4) : 0;
+            var center = new PointF(left + 4 + size / 2f, Height / 2f);
             using (var pen = new Pen(SystemColors.Highlight, Math.Max(1, BarAnimationElementThickness)))
                 for (int i = 0; i < 12; i++)
                 {
@@ -238,8 +249,7 @@ namespace DevExpress.XtraWaitForm
                     e.Graphics.DrawLine(pen, center.X + (float)Math.Cos(angle) * size / 4, center.Y + (float)Math.Sin(angle) * size / 4,
                         center.X + (float)Math.Cos(angle) * size / 2, center.Y + (float)Math.Sin(angle) * size / 2);
                 }
-            var text = new Rectangle(size + 10, 0, Width - size - 12, Height);
-            string content = (ShowCaption ? Caption : string.Empty) + (ShowDescription && !string.IsNullOrEmpty(Description) ? Environment.NewLine + Description : string.Empty);
+            var text = new Rectangle(left + size + 10, 0, Math.Max(0, Width - left - size - 12), Height);
             TextRenderer.DrawText(e.Graphics, content, Font, text, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
 
@@ -254,6 +264,20 @@ namespace DevExpress.XtraWaitForm
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
+    /// <summary>A Windows Forms error provider: an error icon beside each control with an error.</summary>
+    public class DXErrorProvider : ErrorProvider
+    {
+        public DXErrorProvider() { }
+
+        public DXErrorProvider(IContainer container) : base(container) { }
+
+        public void ClearErrors() => Clear();
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
     /// <summary>A check of a control's value; ErrorText and ErrorType tell what is wrong when it fails.</summary>
@@ -388,11 +412,32 @@ namespace DevExpress.XtraRichEdit
 
     public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
 
-    public enum ConflictNameAction { Rename, Skip, Keep }
+    public enum ConflictNameAction { Rename, Skip, Keep, Merge }
+
+    public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+
+    public enum DocumentFormat { Undefined, PlainText, Rtf, Html }
+
+    public class SearchFormShowingEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
+    }
+
+    public class AutoCorrectOptions
+    {
+        public bool ReplaceTextAsYouType { get; set; } = true;
+    }
+
+    public class RulerOptions
+    {
+        public RichEditRulerVisibility Visibility { get; set; }
+    }
 
     public class RichEditBehaviorOptions
     {
         public DocumentCapability CreateNew { get; set; }
+        public DocumentCapability Drag { get; set; }
+        public DocumentCapability Zooming { get; set; }
         public DocumentCapability Cut { get; set; }
         public DocumentCapability Copy { get; set; }
         public DocumentCapability Drop { get; set; }
@@ -414,6 +459,14 @@ namespace DevExpress.XtraRichEdit
     {
         public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
         public BookmarkOptions Bookmarks { get; } = new BookmarkOptions();
+        public AutoCorrectOptions AutoCorrect { get; } = new AutoCorrectOptions();
+        public RulerOptions HorizontalRuler { get; } = new RulerOptions();
+        public RulerOptions VerticalRuler { get; } = new RulerOptions();
+    }
+
+    public class RichEditAppearance
+    {
+        public AppearanceObject Text { get; } = new AppearanceObject();
     }
 
     public class SimpleView
@@ -448,9 +501,51 @@ namespace DevExpress.XtraRichEdit
         {
             Document = new Document(this);
             Views = new RichEditViews(this);
+            Appearance.Text.Changed += (s, e) =>
+            {
+                if (Appearance.Text.Options.UseFont && Appearance.Text.Font != null)
+                    Font = Appearance.Text.Font;
+            };
         }
 
         public event EventHandler ContentChanged;
+
+        /// <summary>Raised on Ctrl+F and Ctrl+H; this stand-in has no search form of its own.</summary>
+        public event EventHandler<SearchFormShowingEventArgs> SearchFormShowing;
+
+        public RichEditAppearance Appearance { get; } = new RichEditAppearance();
+
+        public new XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? XtraEditors.Controls.BorderStyles.NoBorder : XtraEditors.Controls.BorderStyles.Default;
+            set => base.BorderStyle = value == XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+        }
+
+        /// <summary>Replaces the text with the stream's content in the given format.</summary>
+        public void LoadDocument(System.IO.Stream stream, DocumentFormat format)
+        {
+            if (format == DocumentFormat.Rtf)
+            {
+                LoadFile(stream, RichTextBoxStreamType.RichText);
+                return;
+            }
+            string text = new System.IO.StreamReader(stream, System.Text.Encoding.Default).ReadToEnd();
+            if (format == DocumentFormat.Html)
+                HtmlText = text;
+            else
+                Text = text;
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.Control && (e.KeyCode == Keys.F || e.KeyCode == Keys.H))
+            {
+                var args = new SearchFormShowingEventArgs();
+                SearchFormShowing?.Invoke(this, args);
+                e.Handled = true;
+            }
+            base.OnKeyDown(e);
+        }
 
         public Document Document { get; }
         public RichEditViews Views { get; }
@@ -477,5 +572,28 @@ namespace DevExpress.XtraRichEdit
             base.OnTextChanged(e);
             ContentChanged?.Invoke(this, EventArgs.Empty);
         }
+    }
+}
+
+namespace DevExpress.XtraRichEdit.Design
+{
+    /// <summary>A combo box item listing font styles.</summary>
+    public class RepositoryItemFontStyle : XtraEditors.Repository.RepositoryItemComboBox
+    {
+        public RepositoryItemFontStyle()
+        {
+            Items.AddRange(new object[] { "Regular", "Italic", "Bold", "Bold Italic" });
+        }
+    }
+
+    /// <summary>A combo box item listing font sizes for a rich edit control.</summary>
+    public class RepositoryItemRichEditFontSizeEdit : XtraEditors.Repository.RepositoryItemComboBox
+    {
+        public RepositoryItemRichEditFontSizeEdit()
+        {
+            Items.AddRange(new object[] { 8, 9, 10, 11, 12, 14, 16, 18, 20, 22, 24, 26, 28, 36, 48, 72 });
+        }
+
+        public RichEditControl Control { get; set; }
     }
 }

@@ -422,6 +422,8 @@ namespace DevExpress.XtraBars
 
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup) : this(item, beginGroup) { }
 
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) : this(item, false) { }
+
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool userCaptionVisible, int width, Image glyph, BarItemPaintStyle paintStyle)
             : this(item, beginGroup) { }
 
@@ -440,6 +442,8 @@ namespace DevExpress.XtraBars
         }
 
         public void Add(LinkPersistInfo info) => _links.Add(info.Item, info.BeginGroup);
+
+        public void Clear() => _links.Clear();
 
         public void AddRange(LinkPersistInfo[] infos)
         {
@@ -588,6 +592,10 @@ namespace DevExpress.XtraBars
         public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
+
+        // The strip showing this bar, set when its dock control is built (read by name through
+        // reflection by callers that measure the menu bar).
+        internal Controls.CustomBarControl barControl;
     }
 
     /// <summary>The strip along one side of a form where a bar manager shows its bars.</summary>
@@ -617,8 +625,8 @@ namespace DevExpress.XtraBars
             foreach (Bar bar in bars.Where(b => b.Visible).OrderByDescending(b => b.DockRow))
             {
                 bool menu = bar == Manager?.MainMenu;
-                ToolStrip strip = menu ? new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-                strip.Dock = DockStyle.Top;
+                var strip = new Controls.CustomBarControl(bar) { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+                bar.barControl = strip;
                 strip.Items.AddRange(Manager.BuildItems(bar.ItemLinks, false));
                 if (menu)
                     foreach (ToolStripItem item in strip.Items)
@@ -668,7 +676,7 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 
-        public void AddItems(BarItem[] items)
+        public void AddItems(params BarItem[] items)
         {
             foreach (BarItem item in items)
                 AddItem(item);
@@ -716,5 +724,19 @@ namespace DevExpress.XtraBars
                 _strip?.Dispose();
             base.Dispose(disposing);
         }
+    }
+}
+
+namespace DevExpress.XtraBars.Controls
+{
+    /// <summary>The tool strip that shows one bar.</summary>
+    public class CustomBarControl : ToolStrip
+    {
+        internal CustomBarControl(Bar bar)
+        {
+            Bar = bar;
+        }
+
+        public Bar Bar { get; }
     }
 }

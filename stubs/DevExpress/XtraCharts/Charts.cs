@@ -27,6 +27,11 @@ using DevExpress.XtraCharts.Native;
 namespace DevExpress.Charts.Native
 {
     public enum ZoomingKind { ZoomIn, ZoomOut, ZoomToRectangle, Undo }
+
+    /// <summary>What every series of a chart is.</summary>
+    public interface ISeries
+    {
+    }
 }
 
 namespace DevExpress.XtraCharts.Native
@@ -974,7 +979,7 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>A series: a name, a view and points (its own, or made from its data source).</summary>
-    public class Series : SeriesBase, IDisposable
+    public class Series : SeriesBase, IDisposable, DevExpress.Charts.Native.ISeries
     {
         private bool _visible = true;
         private bool _checkedInLegend = true;
@@ -1479,7 +1484,7 @@ namespace DevExpress.XtraCharts
         public bool RuntimeHitTesting { get; set; }
         public ElementSelectionMode SelectionMode { get; set; }
         public SeriesSelectionMode SeriesSelectionMode { get; set; }
-        public DefaultBoolean AutoLayout { get; set; }
+        public bool AutoLayout { get; set; } = true;
         public bool CacheToMemory { get; set; }
 
         public Series[] SeriesSerializable
@@ -2204,6 +2209,9 @@ namespace DevExpress.XtraCharts
         }
 
         // ----- hit testing and mouse -----
+
+        /// <summary>The hit info at a point; this stand-in always computes it afresh.</summary>
+        public ChartHitInfo CalcHitInfo(Point point, bool useCache) => CalcHitInfo(point);
 
         public ChartHitInfo CalcHitInfo(Point point)
         {

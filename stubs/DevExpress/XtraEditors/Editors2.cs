@@ -121,11 +121,17 @@ namespace DevExpress.XtraEditors.Repository
     public class ClearButton : EditorButton
     {
         public ClearButton() : base(ButtonPredefines.Clear) { }
+
+        public ClearButton(int width, ImageLocation imageLocation, Image image, bool enabled, bool visible)
+            : base(ButtonPredefines.Clear, null, width, enabled, visible, false, imageLocation, image) { }
     }
 
     public class SearchButton : EditorButton
     {
         public SearchButton() : base(ButtonPredefines.Search) { }
+
+        public SearchButton(int width, ImageLocation imageLocation, Image image, bool enabled, bool visible)
+            : base(ButtonPredefines.Search, null, width, enabled, visible, false, imageLocation, image) { }
     }
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase

@@ -219,8 +219,10 @@ namespace DevExpress.XtraEditors.Repository
         public bool IsFloatValue { get => _isFloatValue; set { _isFloatValue = value; OnPropertiesChanged(); } }
         public SpinStyles SpinStyle { get; set; }
 
-        /// <summary>Raised before the editor's context menu is shown.</summary>
-        public event EventHandler BeforeShowMenu;
+        /// <summary>Raised before the editor's context menu is shown; handlers may change its items.</summary>
+        public event BeforeShowMenuEventHandler BeforeShowMenu;
+
+        internal void RaiseBeforeShowMenu(BeforeShowMenuEventArgs e) => BeforeShowMenu?.Invoke(OwnerEdit, e);
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemBaseSpinEdit

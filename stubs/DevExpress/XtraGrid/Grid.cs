@@ -445,7 +445,7 @@ namespace DevExpress.XtraGrid.Columns
         public ExcelFilterDateTimeValuesTabFilterType PopupExcelFilterDateTimeValuesTabFilterType { get; set; }
         [DefaultValue(true)] public bool AllowAutoFilter { get; set; } = true;
         [DefaultValue(true)] public bool AllowFilter { get; set; } = true;
-        public bool AllowFilterModeChanging { get; set; } = true;
+        public DefaultBoolean AllowFilterModeChanging { get; set; }
         [DefaultValue(AutoFilterCondition.Default)] public AutoFilterCondition AutoFilterCondition { get; set; }
         public bool ShowAllTableValuesInCheckedFilterPopup { get; set; }
     }

@@ -72,15 +72,22 @@ namespace DevExpress.Utils.Menu
         public void ShowPopup(Control control, Point location)
         {
             var strip = new ContextMenuStrip();
-            foreach (DXMenuItem item in Items.Where(i => i.Visible))
-            {
-                if (item.BeginGroup && strip.Items.Count > 0)
-                    strip.Items.Add(new ToolStripSeparator());
-                DXMenuItem chosen = item;
-                strip.Items.Add(new ToolStripMenuItem(item.Caption, item.Image, (s, e) => chosen.PerformClick()) { Enabled = item.Enabled });
-            }
+            Fill(strip.Items);
             if (strip.Items.Count > 0)
                 strip.Show(control, location);
+        }
+
+        /// <summary>Puts the visible items into a tool strip's items.</summary>
+        internal void Fill(ToolStripItemCollection strip)
+        {
+            strip.Clear();
+            foreach (DXMenuItem item in Items.Where(i => i.Visible))
+            {
+                if (item.BeginGroup && strip.Count > 0)
+                    strip.Add(new ToolStripSeparator());
+                DXMenuItem chosen = item;
+                strip.Add(new ToolStripMenuItem(item.Caption, item.Image, (s, e) => chosen.PerformClick()) { Enabled = item.Enabled });
+            }
         }
     }
 }
@@ -157,7 +164,7 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo
     }
 }
 
-namespace DevExpress.XtraGrid.Drawing
+namespace DevExpress.XtraGrid.Views.Base
 {
     /// <summary>Draws a view (the view draws its parts; a painter may be swapped by a registrator).</summary>
     public class BaseViewPainter
@@ -173,7 +180,7 @@ namespace DevExpress.XtraGrid.Drawing
 
 namespace DevExpress.XtraGrid.Views.Grid.Drawing
 {
-    public class GridPainter : XtraGrid.Drawing.BaseViewPainter
+    public class GridPainter : BaseViewPainter
     {
         public GridPainter(GridView view) : base(view) { }
     }
@@ -181,7 +188,6 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 
 namespace DevExpress.XtraGrid.Registrator
 {
-    using DevExpress.XtraGrid.Drawing;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.Drawing;
 
@@ -368,7 +374,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; }
         public Rectangle Bounds { get; }
         public Rectangle CellValueRect => Rectangle.Inflate(Bounds, -2, -1);
-        public Rectangle CellButtonRect => Rectangle.Empty;
+        public Rectangle CellButtonRect { get; set; }
         public object CellValue { get; }
     }
 
@@ -460,14 +466,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
-        public bool ColumnHeaderAutoHeight { get; set; }
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool RowAutoHeight { get; set; }
         public bool ShowButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public DefaultBoolean ShowFilterPanelMode { get; set; }
+        public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
         public bool ShowPreview { get; set; }
@@ -483,7 +489,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AutoExpandAllGroups { get; set; }
-        public bool AllowAddRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
@@ -543,7 +549,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowFilterEditor { get; set; } = true;
         public bool AllowMRUFilterList { get; set; } = true;
         public bool AllowColumnMRUFilterList { get; set; } = true;
-        public DefaultBoolean ShowAllTableValuesInCheckedFilterPopup { get; set; }
+        public bool ShowAllTableValuesInCheckedFilterPopup { get; set; }
     }
 
     public class GridOptionsDetail
@@ -989,7 +995,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _findPanel.Visible = false;
             _headerBounds = OptionsView.ShowColumnHeaders ? new Rectangle(bounds.Left, y, bounds.Width, HeaderHeight) : new Rectangle(bounds.Left, y, bounds.Width, 0);
             y = _headerBounds.Bottom;
-            bool filterPanel = OptionsView.ShowFilterPanelMode != DefaultBoolean.False && !ActiveFilter.IsEmpty;
+            bool filterPanel = OptionsView.ShowFilterPanelMode != ShowFilterPanelMode.Never && !ActiveFilter.IsEmpty;
             int filterHeight = filterPanel ? RowFont.Height + 8 : 0;
             _rowsBounds = Rectangle.FromLTRB(bounds.Left, y, bounds.Right, Math.Max(y, bounds.Bottom - filterHeight));
             _filterPanelBounds = new Rectangle(bounds.Left, _rowsBounds.Bottom, bounds.Width, filterHeight);

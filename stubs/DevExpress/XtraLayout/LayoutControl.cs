@@ -20,6 +20,15 @@ namespace DevExpress.XtraLayout.Utils
 
     public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 
+    public enum LayoutType { Horizontal, Vertical }
+
+    public static class LayoutVisibilityConvertor
+    {
+        public static LayoutVisibility FromBoolean(bool visible) => visible ? LayoutVisibility.Always : LayoutVisibility.Never;
+
+        public static bool ToBoolean(LayoutVisibility visibility) => visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime;
+    }
+
     public struct Padding
     {
         public static readonly Padding Empty = new Padding(0);
@@ -90,11 +99,48 @@ namespace DevExpress.XtraLayout
 
     public class DefinitionCollection<T> : List<T>
     {
+        /// <summary>Raised with the index and removeItems after RemoveAt(index, removeItems).</summary>
+        internal event Action<int, bool> Removed;
+
         public void AddRange(T[] items) => base.AddRange(items);
+
+        /// <summary>Removes a definition; the items after it move back one place, the items in it go when removeItems.</summary>
+        public void RemoveAt(int index, bool removeItems)
+        {
+            RemoveAt(index);
+            Removed?.Invoke(index, removeItems);
+        }
     }
 
     public class OptionsTableLayoutGroup
     {
+        public int ColumnCount => ColumnDefinitions.Count;
+        public int RowCount => RowDefinitions.Count;
+        public double AutoSizeDefaultDefinitionLength { get; set; } = 1;
+        public DefaultBoolean ShrinkEmptyAutoSizeDefinition { get; set; }
+
+        public ColumnDefinition GetColumn(int index) => ColumnDefinitions[index];
+        public RowDefinition GetRow(int index) => RowDefinitions[index];
+
+        public ColumnDefinition AddColumn()
+        {
+            var column = new ColumnDefinition();
+            ColumnDefinitions.Add(column);
+            return column;
+        }
+
+        public RowDefinition AddRow()
+        {
+            var row = new RowDefinition();
+            RowDefinitions.Add(row);
+            return row;
+        }
+
+        /// <summary>Removes a column (the items in it stay where they are).</summary>
+        public void Remove(ColumnDefinition column, bool removeItems) => ColumnDefinitions.Remove(column);
+
+        public void Remove(RowDefinition row, bool removeItems) => RowDefinitions.Remove(row);
+
         public DefinitionCollection<ColumnDefinition> ColumnDefinitions { get; } = new DefinitionCollection<ColumnDefinition>();
         public DefinitionCollection<RowDefinition> RowDefinitions { get; } = new DefinitionCollection<RowDefinition>();
 
@@ -121,11 +167,34 @@ namespace DevExpress.XtraLayout
         public object Tag { get; set; }
         public string CustomizationFormText { get; set; }
         public bool AllowHotTrack { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
+        public bool AllowHtmlStringInCaption { get; set; }
+        public BaseLayoutItemOptionsToolTip OptionsToolTip { get; } = new BaseLayoutItemOptionsToolTip();
+
+        public event EventHandler TextChanged;
+
+        /// <summary>Shown unless its visibility hides it at run time.</summary>
+        public bool Visible => !IsHidden && (Parent == null || Parent.Visible);
 
         public LayoutControlGroup Parent { get; internal set; }
         public LayoutControl Owner => Parent?.Owner ?? (this as LayoutControlGroup)?.OwnerControl;
 
-        public string Text { get => _text; set { _text = value ?? string.Empty; Changed(); } }
+        public string Text
+        {
+            get => _text;
+            set
+            {
+                value = value ?? string.Empty;
+                if (_text == value)
+                    return;
+                _text = value;
+                TextChanged?.Invoke(this, EventArgs.Empty);
+                Changed();
+            }
+        }
+
+        /// <summary>The caption without its HTML tags when it allows them.</summary>
+        internal string CaptionText => AllowHtmlStringInCaption ? System.Text.RegularExpressions.Regex.Replace(_text, "<[^>]+>", string.Empty) : _text;
         public bool TextVisible { get => _textVisible; set { _textVisible = value; Changed(); } }
         public Size TextSize { get; set; }
         public int TextToControlDistance { get; set; } = 5;
@@ -148,6 +217,9 @@ namespace DevExpress.XtraLayout
         public bool Enabled { get => _enabled; set { _enabled = value; OnEnabledChanged(); Changed(); } }
 
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+
+        /// <summary>The caption appearance of the paint in progress; custom draw handlers may change it.</summary>
+        public AppearanceObject PaintAppearanceItemCaption { get; internal set; } = new AppearanceObject();
         public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
 
         internal bool ShowsCaption => TextVisible && !string.IsNullOrEmpty(Text);
@@ -202,6 +274,18 @@ namespace DevExpress.XtraLayout
         public Size ControlMinSize { get; set; }
         public bool ContentVisible { get; set; } = true;
         public Rectangle TextBounds { get; internal set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleCenter;
+        public bool FillControlToClientArea { get; set; } = true;
+        public bool TrimClientAreaToControl { get; set; } = true;
+        public TextAlignModeItem TextAlignMode { get; set; }
+
+        /// <summary>An image drawn before the caption.</summary>
+        public Image Image { get => _image; set { _image = value; Changed(); } }
+        private Image _image;
+
+        /// <summary>Lets a handler draw the item's caption (or change it first).</summary>
+        public event ItemCustomDrawEventHandler CustomDraw;
 
         private int CaptionWidth
         {
@@ -211,7 +295,7 @@ namespace DevExpress.XtraLayout
                     return 0;
                 if (TextSize.Width > 0)
                     return TextSize.Width;
-                return TextRenderer.MeasureText(Text, CaptionFont).Width;
+                return TextRenderer.MeasureText(CaptionText, CaptionFont).Width + (_image != null ? _image.Width + 4 : 0);
             }
         }
 
@@ -309,9 +393,23 @@ namespace DevExpress.XtraLayout
 
         internal override void Paint(Graphics g)
         {
+            PaintAppearanceItemCaption = new AppearanceObject(AppearanceItemCaption);
+            if (CustomDraw != null)
+            {
+                var e = new ItemCustomDrawEventArgs(g, Bounds, this);
+                CustomDraw(this, e);
+                if (e.Handled)
+                    return;
+            }
             if (!ShowsCaption || TextBounds.IsEmpty)
                 return;
-            Color fore = AppearanceItemCaption.ForeColor;
+            Rectangle textBounds = TextBounds;
+            if (_image != null)
+            {
+                g.DrawImage(_image, textBounds.Left, textBounds.Top + (textBounds.Height - _image.Height) / 2, _image.Width, _image.Height);
+                textBounds = Rectangle.FromLTRB(textBounds.Left + _image.Width + 4, textBounds.Top, textBounds.Right, textBounds.Bottom);
+            }
+            Color fore = PaintAppearanceItemCaption.ForeColor;
             if (fore.IsEmpty && Parent != null)
                 fore = Parent.AppearanceItemCaption.ForeColor;
             if (fore.IsEmpty)
@@ -321,8 +419,45 @@ namespace DevExpress.XtraLayout
             var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
             flags |= AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right
                    : AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
-            TextRenderer.DrawText(g, Text, CaptionFont, TextBounds, fore, flags);
+            TextRenderer.DrawText(g, CaptionText, CaptionFont, textBounds, fore, flags);
         }
+    }
+
+    public class BaseLayoutItemOptionsToolTip
+    {
+        public string ToolTip { get; set; }
+        public string ToolTipTitle { get; set; }
+        public ToolTipIconType ToolTipIconType { get; set; }
+        public DefaultBoolean AllowHtmlString { get; set; }
+    }
+
+    public class ItemCustomDrawEventArgs : EventArgs
+    {
+        internal ItemCustomDrawEventArgs(Graphics graphics, Rectangle bounds, BaseLayoutItem item)
+        {
+            Graphics = graphics;
+            Bounds = bounds;
+            Item = item;
+        }
+
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public BaseLayoutItem Item { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ItemCustomDrawEventHandler(object sender, ItemCustomDrawEventArgs e);
+
+    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoAlignInLayout, AutoAlignInGroups }
+
+    public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize, AutoAlignMode }
+
+    public enum MoveFocusDirectionGroup { AcrossThenDown, DownThenAcross }
+
+    public class OptionsItemText
+    {
+        public TextAlignModeGroup TextAlignMode { get; set; }
+        public int TextToControlDistance { get; set; } = 5;
     }
 
     /// <summary>An item that shows only its text.</summary>
@@ -349,8 +484,21 @@ namespace DevExpress.XtraLayout
     }
 
     /// <summary>Free space in a layout.</summary>
+    public class GroupCaptionImageOptions : XtraEditors.ImageOptions
+    {
+        public Padding Padding { get; set; }
+    }
+
+    /// <summary>A thin gap between items (this stand-in does not drag it).</summary>
+    public class SplitterItem : EmptySpaceItem
+    {
+        public bool AllowHotTrack { get; set; }
+    }
+
     public class EmptySpaceItem : BaseLayoutItem
     {
+        public int BestFitWeight { get; set; } = 100;
+
         internal override int PreferredHeight(int width) => Math.Max(Size.Height, Padding.Height);
         internal override int PreferredWidth() => Size.Width;
         internal override void Arrange(Rectangle bounds) => Bounds = bounds;
@@ -398,6 +546,19 @@ namespace DevExpress.XtraLayout
 
         public bool Contains(BaseLayoutItem item) => _items.Contains(item);
 
+        /// <summary>The item of this group (or a nested group) with that name.</summary>
+        public BaseLayoutItem FindByName(string name)
+        {
+            foreach (BaseLayoutItem item in _items)
+            {
+                if (item.Name == name)
+                    return item;
+                if (item is LayoutControlGroup group && group.Items.FindByName(name) is BaseLayoutItem found)
+                    return found;
+            }
+            return null;
+        }
+
         public IEnumerator<BaseLayoutItem> GetEnumerator() => _items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -417,6 +578,8 @@ namespace DevExpress.XtraLayout
         {
             Items = new LayoutGroupItemCollection(this);
             Padding = new Padding(0);
+            OptionsTableLayoutGroup.RowDefinitions.Removed += (index, removeItems) => DefinitionRemoved(index, removeItems, true);
+            OptionsTableLayoutGroup.ColumnDefinitions.Removed += (index, removeItems) => DefinitionRemoved(index, removeItems, false);
         }
 
         internal LayoutControl OwnerControl { get; set; }
@@ -430,6 +593,34 @@ namespace DevExpress.XtraLayout
         public TabPageAppearances AppearanceTabPage { get; } = new TabPageAppearances();
         public bool ExpandButtonVisible { get; set; }
         public bool Expanded { get; set; } = true;
+        public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
+        public Padding CaptionImagePadding { get; set; }
+        public bool CaptionImageVisible { get; set; } = true;
+        public ContentAlignment ContentImageAlignment { get; set; }
+        public LayoutType DefaultLayoutType { get; set; }
+        public FlowDirection FlowDirection { get; set; }
+        public MoveFocusDirectionGroup MoveFocusDirection { get; set; }
+        public DefaultBoolean MoveFocusRightToLeft { get; set; }
+        public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
+
+        /// <summary>Lays the group out and draws it again.</summary>
+        public void Invalidate() => Changed();
+
+        private void DefinitionRemoved(int index, bool removeItems, bool row)
+        {
+            foreach (BaseLayoutItem item in Items.ToList())
+            {
+                OptionsTableLayoutItem cell = item.OptionsTableLayoutItem;
+                int at = row ? cell.RowIndex : cell.ColumnIndex;
+                if (at == index && removeItems)
+                    Items.Remove(item);
+                else if (at > index && row)
+                    cell.RowIndex--;
+                else if (at > index)
+                    cell.ColumnIndex--;
+            }
+            Changed();
+        }
 
         public LayoutControlItem AddItem(string text, Control control)
         {
@@ -709,9 +900,24 @@ namespace DevExpress.XtraLayout
     public class OptionsView
     {
         public DefaultBoolean IsReadOnly { get; set; }
+        public bool UseSkinIndents { get; set; } = true;
         public bool ShareLookAndFeelWithChildren { get; set; } = true;
         public bool UseDefaultDragAndDropRendering { get; set; } = true;
         public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+    }
+
+    public class HiddenItemsCollection : IEnumerable<BaseLayoutItem>
+    {
+        private readonly List<BaseLayoutItem> _items = new List<BaseLayoutItem>();
+
+        public int Count => _items.Count;
+        public BaseLayoutItem this[int index] => _items[index];
+
+        public void AddRange(BaseLayoutItem[] items) => _items.AddRange(items);
+
+        public IEnumerator<BaseLayoutItem> GetEnumerator() => _items.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class OptionsCustomizationForm
@@ -765,6 +971,9 @@ namespace DevExpress.XtraLayout
 
         public AutoSizeMode AutoSizeMode { get => GetAutoSizeMode(); set => SetAutoSizeMode(value); }
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
+        /// <summary>Items kept out of the layout; their controls stay hidden.</summary>
+        public HiddenItemsCollection HiddenItems { get; } = new HiddenItemsCollection();
         public bool AllowCustomization { get; set; } = true;
 
         internal LayoutControlImplementor Implementor => _implementor ?? (_implementor = CreateILayoutControlImplementorCore());
@@ -820,6 +1029,8 @@ namespace DevExpress.XtraLayout
             if (_root == null || _updateCount > 0)
                 return;
             _root.Arrange(ClientRectangle);
+            foreach (var item in HiddenItems)
+                item.Hide();
             Invalidate();
         }
 
@@ -827,6 +1038,20 @@ namespace DevExpress.XtraLayout
         {
             base.OnPaint(e);
             _root?.Paint(e.Graphics);
+        }
+    }
+}
+
+namespace DevExpress.XtraLayout.Converter
+{
+    /// <summary>A design-time helper that turns a form's controls into a layout; it does nothing at run time.</summary>
+    public class LayoutConverter : Component
+    {
+        public LayoutConverter() { }
+
+        public LayoutConverter(IContainer container)
+        {
+            container?.Add(this);
         }
     }
 }

@@ -170,16 +170,24 @@ namespace DevExpress.XtraNavBar
             _navBar = navBar;
         }
 
+        public event CollectionChangeEventHandler CollectionChanged;
+
         public int Count => _groups.Count;
         public NavBarGroup this[int index] => _groups[index];
 
         public int IndexOf(NavBarGroup group) => _groups.IndexOf(group);
 
+        private void Changed(CollectionChangeAction action, NavBarGroup group)
+        {
+            _navBar.PerformLayout();
+            CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(action, group));
+        }
+
         public NavBarGroup Add(NavBarGroup group)
         {
             group.NavBar = _navBar;
             _groups.Add(group);
-            _navBar.PerformLayout();
+            Changed(CollectionChangeAction.Add, group);
             return group;
         }
 
@@ -194,13 +202,13 @@ namespace DevExpress.XtraNavBar
         public void Remove(NavBarGroup group)
         {
             _groups.Remove(group);
-            _navBar.PerformLayout();
+            Changed(CollectionChangeAction.Remove, group);
         }
 
         public void Clear()
         {
             _groups.Clear();
-            _navBar.PerformLayout();
+            Changed(CollectionChangeAction.Refresh, null);
         }
 
         /// <summary>Moves the group at one index to another.</summary>
@@ -209,7 +217,7 @@ namespace DevExpress.XtraNavBar
             NavBarGroup group = _groups[fromIndex];
             _groups.RemoveAt(fromIndex);
             _groups.Insert(Math.Min(toIndex, _groups.Count), group);
-            _navBar.PerformLayout();
+            Changed(CollectionChangeAction.Refresh, null);
         }
 
         public IEnumerator<NavBarGroup> GetEnumerator() => _groups.GetEnumerator();

@@ -614,6 +614,13 @@ namespace DevExpress.XtraTreeList
             _tree.OnSelectionChanged();
         }
 
+        public void Set(IEnumerable<TreeListNode> nodes)
+        {
+            _nodes.Clear();
+            _nodes.AddRange(nodes.Where(n => n != null).Distinct());
+            _tree.OnSelectionChanged();
+        }
+
         internal void Drop(TreeListNode node) => _nodes.Remove(node);
 
         public IEnumerator<TreeListNode> GetEnumerator() => _nodes.ToList().GetEnumerator();
@@ -703,7 +710,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode FindNode(Predicate<TreeListNode> match) => GetNodeList().FirstOrDefault(n => match(n));
 
-        public IEnumerable<TreeListNode> FindNodes(Predicate<TreeListNode> match) => GetNodeList().Where(n => match(n)).ToList();
+        public TreeListNode[] FindNodes(Predicate<TreeListNode> match) => GetNodeList().Where(n => match(n)).ToArray();
 
         /// <summary>The place of a node among its siblings.</summary>
         public int GetNodeIndex(TreeListNode node) => (node?.ParentNode?.Nodes ?? Nodes).IndexOf(node);
