@@ -528,12 +528,12 @@ namespace DevExpress.XtraBars.Navigation
 
         public AccordionControl()
         {
+            _viewInfo = new AccordionControlViewInfo(this);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             AutoScroll = true;
             LookAndFeel = new UserLookAndFeel(this);
             Elements = new AccordionControlElementCollection(e => { e.AccordionControl = this; RefreshElements(); });
             Appearance.AccordionControl.Changed += (s, e) => Invalidate();
-            _viewInfo = new AccordionControlViewInfo(this);
         }
 
         public event ExpandStateChangedEventHandler ExpandStateChanged;
@@ -658,8 +658,8 @@ namespace DevExpress.XtraBars.Navigation
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            if (_updateCount == 0)
-                Arrange();
+            if (_updateCount == 0 && Elements != null)
+                Arrange(); // (the base constructor lays out before the elements exist)
         }
 
         private AppearanceObject PaintAppearance(AccordionControlElement element, bool hot)
