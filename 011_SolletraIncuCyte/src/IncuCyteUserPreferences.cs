@@ -323,13 +323,13 @@ public class IncuCyteUserPreferences
     public float GetColorBandDisplayBlackLevel(string colorBand)
     {
         // Default display black level is 0.08 for any band with nothing stored.
-        return StaticUserPreferences.GetPref(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), 0.08f);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), 0.08f);
     }
 
     public float GetColorBandDisplayWhiteLevel(string colorBand)
     {
         // Default white level is 1.0 for any band with nothing stored.
-        return StaticUserPreferences.GetPref(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), 1.0f);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), 1.0f);
     }
 
     public delegate void ColorBandDisplayBlackOrWhiteLevelChangedHandler(object sender, string colorBand);
@@ -352,8 +352,8 @@ public class IncuCyteUserPreferences
         // 0.08. Setting 0.08 on a band that was never stored writes nothing and raises no event.
         if (val != GetColorBandDisplayBlackLevel(colorBand))
         {
-            StaticUserPreferences.SetPref(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), val);
-            DebugTraceSet(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), val);
+            StaticUserPreferences.SetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), val);
+            DebugTraceSet(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), val);
             // Black and white level changes raise the same event. Handlers receive only the colour
             // band name and must re-read both levels.
             OnColorBandDisplayBlackOrWhiteLevelChanged(colorBand);
@@ -366,8 +366,8 @@ public class IncuCyteUserPreferences
         // leaves the store and listeners untouched.
         if (val != GetColorBandDisplayWhiteLevel(colorBand))
         {
-            StaticUserPreferences.SetPref(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), val);
-            DebugTraceSet(Models.IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), val);
+            StaticUserPreferences.SetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), val);
+            DebugTraceSet(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), val);
             OnColorBandDisplayBlackOrWhiteLevelChanged(colorBand);
         }
     }
@@ -1724,7 +1724,7 @@ public class IncuCyteUserPreferences
     {
         // The default depends on the build. Debug builds suppress this warning until the user
         // stores a choice; other builds show it. A stored value overrides this either way.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, (bool)Solletra.Os.SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, (bool)SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, value);
@@ -1738,7 +1738,7 @@ public class IncuCyteUserPreferences
     public bool DontShowWholeWellImageExportSizeWarningMessageAgain
     {
         // Same build-dependent default as the whole-well view warning.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, (bool)Solletra.Os.SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, (bool)SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, value);
@@ -1752,7 +1752,7 @@ public class IncuCyteUserPreferences
     public bool DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgain
     {
         // Same build-dependent default as the whole-well view warning.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, (bool)Solletra.Os.SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, (bool)SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, value);

@@ -82,6 +82,15 @@ namespace Solletra
         }
 
 
+        /// <summary>Database update tracing.</summary>
+        public static class Db
+        {
+            public static void WriteLine(string format, params object[] args)
+            {
+                SnTrace.WriteLine("DB: " + format, args);
+            }
+        }
+
         public static class Bellarex
         {
             public static void WriteLine(string format, params object[] args)

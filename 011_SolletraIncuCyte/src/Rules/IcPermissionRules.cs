@@ -38,7 +38,7 @@ namespace Solletra.IncuCyte.Rules
         /// Encapsulates determining whether a proc def usage is editable for a job with the parameters
         /// </summary>
         /// <param name="userCanEditMetrics">The IC business rule as to whether the use is permitted to edit. It is normally determined by CanEditMetrics(SessionType st, ProcDef pdef, User currentUser).</param>
-        public static bool CanApplyMetrics(ProcDefUsageTypeCode procDefUsageTypeCode, int creatorUserId, int currentUserId, bool userCanEditMetrics, bool userIsAdmin, bool isArchive)
+        public static bool CanApplyMetrics(this ProcDefUsageTypeCode procDefUsageTypeCode, int creatorUserId, int currentUserId, bool userCanEditMetrics, bool userIsAdmin, bool isArchive)
         {
             // Archive jobs skip the creator check, so anyone with edit rights may apply metrics
             // there; only Standard usage is ever editable.

@@ -40,6 +40,15 @@ namespace Solletra.IO
 			_retryWaitDurationMillisec = i2.FirstOrDefault();
 		}
 
+		/// <summary>
+		/// The spec itself when it is a RetrySpec, else a RetrySpec with its attempt count and wait;
+		/// null stays null.
+		/// </summary>
+		public static RetrySpec From(IReadOnlyRetrySpec spec)
+		{
+			return spec == null ? null : spec as RetrySpec ?? new RetrySpec(spec.MaxAttemptCount, spec.RetryWaitDurationMillisec);
+		}
+
 		#endregion
 
 		#region Properties

@@ -444,6 +444,11 @@ namespace Solletra.IO
         }
 
 
+        public static void CopyFile(FileInfo src, FileInfo dest, bool overwrite, IReadOnlyRetrySpec retrySpec)
+        {
+            CopyFile(src, dest, overwrite, RetrySpec.From(retrySpec));
+        }
+
         public static void CopyFile(FileInfo src, FileInfo dest, bool overwrite, RetrySpec retrySpec)
         {
             // The copy runs through the retry executor, so retrySpec decides how many attempts are

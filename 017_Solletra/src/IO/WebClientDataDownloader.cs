@@ -26,6 +26,11 @@ namespace Solletra.IO
     /// Any failure during the download is wrapped in DataDownloadException with the URI, so callers
     /// can catch one type.
     /// </summary>
+    public static byte[] Download(Uri aUri, IReadOnlyRetrySpec retrySpec)
+    {
+      return Download(aUri, RetrySpec.From(retrySpec));
+    }
+
     public static byte[] Download(Uri aUri, RetrySpec retrySpec)
     {
       SnAssert.NotNull(aUri);

@@ -8,6 +8,10 @@ namespace Solletra.Statistics
     {
         None,
         Passive,
-        Aggressive
+        Aggressive,
+        /// <summary>Values beyond two standard deviations; removed as <see cref="Passive"/> does.</summary>
+        Std2,
+        /// <summary>Values outside the inter-quartile fences; removed as <see cref="Passive"/> does.</summary>
+        InterQuartileRange
     }
 }

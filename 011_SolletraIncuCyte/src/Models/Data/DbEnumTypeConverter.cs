@@ -28,11 +28,11 @@ namespace Solletra.IncuCyte.Models.Data
 	{
 		//AlysJobTaskTypeCode---------------
 		//To
-		public static AlysJobTaskTypeCode ToAlysJobTaskTypeCode(byte val)
+		public static AlysJobTaskTypeCode ToAlysJobTaskTypeCode(this byte val)
 		{
 			return (AlysJobTaskTypeCode)val;
 		}
-		public static byte ToAlysJobTaskTypeCodeValue( AlysJobTaskTypeCode val)
+		public static byte ToAlysJobTaskTypeCodeValue( this AlysJobTaskTypeCode val)
 		{
 			// Convert.ToByte throws OverflowException if the enum's numeric value is outside 0 to
 			// 255.
@@ -42,19 +42,19 @@ namespace Solletra.IncuCyte.Models.Data
 		/// <summary>
 		/// Same code widened to int for columns stored as 32-bit.
 		/// </summary>
-		public static int ToAlysJobTaskTypeCodeValue32(AlysJobTaskTypeCode val)
+		public static int ToAlysJobTaskTypeCodeValue32(this AlysJobTaskTypeCode val)
 		{
 			int valInt = Convert.ToInt32(val);
 			return valInt;
 		}
 
 		//ArchiveJobTypeCode---------------
-		public static ArchiveJobTypeCode ToArchiveJobTypeCode(byte val)
+		public static ArchiveJobTypeCode ToArchiveJobTypeCode(this byte val)
 		{
 			return (ArchiveJobTypeCode)val;
 		}
 
-		public static byte ToArchiveJobTypeCodeValue(ArchiveJobTypeCode val)
+		public static byte ToArchiveJobTypeCodeValue(this ArchiveJobTypeCode val)
 		{
 			// Unchecked cast: a value above 255 wraps silently instead of throwing, unlike the
 			// Convert.ToByte methods.
@@ -62,11 +62,11 @@ namespace Solletra.IncuCyte.Models.Data
 		}
 
 		//DeviceActivityTypeCode---------------
-		public static byte ToDeviceActivityTypeCodeValue(DeviceActivityTypeCode val)
+		public static byte ToDeviceActivityTypeCodeValue(this DeviceActivityTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
-		public static DeviceActivityTypeCode ToDeviceActivityTypeCode(byte value)
+		public static DeviceActivityTypeCode ToDeviceActivityTypeCode(this byte value)
 		{
 			return (DeviceActivityTypeCode)value;
 		}
@@ -74,61 +74,61 @@ namespace Solletra.IncuCyte.Models.Data
 		/// <summary>
 		/// Stored as int; cast without validation.
 		/// </summary>
-		public static PhaseModelTypeCode ToPhaseModeTypeCode(int value)
+		public static PhaseModelTypeCode ToPhaseModeTypeCode(this int value)
 		{
 			return (PhaseModelTypeCode) value;
 		}
-		public static ColorRefinementTypeCode ToColorRefinementTypeCode(int value)
+		public static ColorRefinementTypeCode ToColorRefinementTypeCode(this int value)
 		{
 			return (ColorRefinementTypeCode) value;
 		}
 
 		//ImageFileTypeCode---------------
-		public static byte ToImageFileTypeCodeValue(ImageFileTypeCode val)
+		public static byte ToImageFileTypeCodeValue(this ImageFileTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
-		public static ImageFileTypeCode ToImageFileTypeCode(byte val)
+		public static ImageFileTypeCode ToImageFileTypeCode(this byte val)
 		{
 			return (ImageFileTypeCode)val;
 		}
 
 		//ScanVesselImageTypeCode---------------
-		public static byte ToScanVesselImageTypeCodeValue(ScanVesselImageTypeCode val)
+		public static byte ToScanVesselImageTypeCodeValue(this ScanVesselImageTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
-		public static byte ToScanVesselColorImageTypeCodeValue(ScanVesselColorImageTypeCode val)
+		public static byte ToScanVesselColorImageTypeCodeValue(this ScanVesselColorImageTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
-		public static ScanVesselColorImageTypeCode ToScanVesselColorImageTypeCode(byte val)
+		public static ScanVesselColorImageTypeCode ToScanVesselColorImageTypeCode(this byte val)
 		{
 			return (ScanVesselColorImageTypeCode)val;
 		}
 
 		//JobTypeCode---------------
-		public static JobTypeCode ToJobTypeCode(int value)
+		public static JobTypeCode ToJobTypeCode(this int value)
 		{
 			return (JobTypeCode)value;
 		}
-		public static int ToJobTypeCodeValue(JobTypeCode val)
+		public static int ToJobTypeCodeValue(this JobTypeCode val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//ColorSegmentationTypeCode-------------
-		public static ColorSegmentationTypeCode ToColorSegmentationTypeCode(int value)
+		public static ColorSegmentationTypeCode ToColorSegmentationTypeCode(this int value)
 		{
 			return (ColorSegmentationTypeCode)value;
 		}
-		public static int ToColorSegmentationTypeCodeValue(ColorSegmentationTypeCode val)
+		public static int ToColorSegmentationTypeCodeValue(this ColorSegmentationTypeCode val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//ObjectiveMagnificationCode-------------
-		public static ObjectiveMagnificationCode ToObjectiveMagnificationCode(int value)
+		public static ObjectiveMagnificationCode ToObjectiveMagnificationCode(this int value)
 		{
 			return (ObjectiveMagnificationCode)value;
 		}
@@ -136,127 +136,127 @@ namespace Solletra.IncuCyte.Models.Data
 		/// Read back as int but written as a byte, so values must stay within 0 to 255 or
 		/// Convert.ToByte throws.
 		/// </summary>
-		public static byte ToObjectiveMagnificationCodeValue(ObjectiveMagnificationCode val)
+		public static byte ToObjectiveMagnificationCodeValue(this ObjectiveMagnificationCode val)
 		{
 			return Convert.ToByte(val);
 		}
 
 		//BuildTypeCode-------------
-		public static BuildTypeCode ToBuildTypeCodeValue(int value)
+		public static BuildTypeCode ToBuildTypeCodeValue(this int value)
 		{
 			return (BuildTypeCode)value;
 		}
 
-		public static int ToBuildTypeCodeValue(BuildTypeCode val)
+		public static int ToBuildTypeCodeValue(this BuildTypeCode val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//ProcDefUsageTypeCode-------------
-		public static ProcDefUsageTypeCode ToProcDefUsageTypeCode(int value)
+		public static ProcDefUsageTypeCode ToProcDefUsageTypeCode(this int value)
 		{
 			return (ProcDefUsageTypeCode)value;
 		}
-		public static int ToProcDefUsageTypeCodeValue(ProcDefUsageTypeCode val)
+		public static int ToProcDefUsageTypeCodeValue(this ProcDefUsageTypeCode val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//JobStatusTypeCode-------------
-		public static JobStatusTypeCode ToJobStatusTypeCode(int value)
+		public static JobStatusTypeCode ToJobStatusTypeCode(this int value)
 		{
 			return (JobStatusTypeCode)value;
 		}
 		/// <summary>
 		/// Read from int but written as byte; Convert.ToByte throws above 255.
 		/// </summary>
-		public static byte ToJobStatusTypeCodeValue(JobStatusTypeCode val)
+		public static byte ToJobStatusTypeCodeValue(this JobStatusTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
 
 		//JobTaskStatusTypeCode------------
-		public static JobTaskStatusTypeCode ToJobTaskStatusCode(byte value)
+		public static JobTaskStatusTypeCode ToJobTaskStatusCode(this byte value)
 		{
 			return (JobTaskStatusTypeCode)value;
 		}
-		public static byte ToJobTaskStatusTypeCodeValue(JobTaskStatusTypeCode val)
+		public static byte ToJobTaskStatusTypeCodeValue(this JobTaskStatusTypeCode val)
 		{
 			return Convert.ToByte(val);
 		}
 
 		//ScanStatus-------------
-		public static LastScanStatusCode ToLastScanStatusCode(int val)
+		public static LastScanStatusCode ToLastScanStatusCode(this int val)
 		{
 			return (LastScanStatusCode)val;
 		}
-		public static int ToLastScanStatusCodeValue(LastScanStatusCode val)
+		public static int ToLastScanStatusCodeValue(this LastScanStatusCode val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//VesselTypeCategoryCode-------------
-		public static VesselTypeCategoryCode ToVesselTypeCategoryCode(byte value)
+		public static VesselTypeCategoryCode ToVesselTypeCategoryCode(this byte value)
 		{
 			return (VesselTypeCategoryCode)value;
 		}
 		/// <summary>
 		/// A null column stays null; any byte otherwise is cast with no check.
 		/// </summary>
-		public static WellShapeTypeCode? ToConvertWellShapeCode(byte? value)
+		public static WellShapeTypeCode? ToConvertWellShapeCode(this byte? value)
 		{
 			return value.HasValue ? (WellShapeTypeCode) value.Value : (WellShapeTypeCode?) null;
 		}
 
-		public static int ToGatingMetricTypeValue(GatingMetricType val)
+		public static int ToGatingMetricTypeValue(this GatingMetricType val)
 		{
 			return Convert.ToInt32(val);
 		}
 
-		public static int ToSubPopGatingMetricAxisValue(SubPopGatingMetricAxis val)
+		public static int ToSubPopGatingMetricAxisValue(this SubPopGatingMetricAxis val)
 		{
 			return Convert.ToInt32(val);
 		}
 
 		//UserPermissionLevelTypeCode--------------
-		public static UserPermissionLevelTypeCode ToUserPermissionLevelTypeCode(int val)
+		public static UserPermissionLevelTypeCode ToUserPermissionLevelTypeCode(this byte val)
 		{
 			return (UserPermissionLevelTypeCode) val;
 		}
 		/// <summary>
 		/// Unchecked cast to byte, so values above 255 wrap.
 		/// </summary>
-		public static byte ToUserPermissionLevelTypeCodeValue(UserPermissionLevelTypeCode val)
+		public static byte ToUserPermissionLevelTypeCodeValue(this UserPermissionLevelTypeCode val)
 		{
 			return (byte) val;
 		}
 
 		//ScanNormalizationMode----------------------
-		public static int ToScanNormalizationModeValue(ScanNormalizationMode val)
+		public static int ToScanNormalizationModeValue(this ScanNormalizationMode val)
 		{
 			return (int) val;
 		}
 
 		//ScheduleTypeCode---------------------
 
-		public static byte ToScheduleTypeCodeValue(ScheduleTypeCode val)
+		public static byte ToScheduleTypeCodeValue(this ScheduleTypeCode val)
 		{
 			// Write only; no matching read conversion here.
 			return (byte) val;
 		}
 
 		//DrawerStatusTypeCode---------------------
-		public static DrawerStatusTypeCode ToDrawerStatusTypeCode(byte val)
+		public static DrawerStatusTypeCode ToDrawerStatusTypeCode(this byte val)
 		{
 			return (DrawerStatusTypeCode)val;
 		}
-		public static byte ToDrawerStatusTypeCodeValue(DrawerStatusTypeCode val)
+		public static byte ToDrawerStatusTypeCodeValue(this DrawerStatusTypeCode val)
 		{
 			return (byte)val;
 		}
 
 		//AdherentSubPopFilterType---------------------
-		public static AdherentSubPopEngFilterTypeCode ToAdherentSubPopFilterType(int subPopObjectFilterID)
+		public static AdherentSubPopEngFilterTypeCode ToAdherentSubPopFilterType(this int subPopObjectFilterID)
 		{
 			return (AdherentSubPopEngFilterTypeCode)subPopObjectFilterID;
 		}
@@ -264,37 +264,37 @@ namespace Solletra.IncuCyte.Models.Data
 		//ColorChannelTypeCode
 
 		//From
-		public static ColorChannelTypeCode ToColorChannelTypeCode(int colorChannelTypeID)
+		public static ColorChannelTypeCode ToColorChannelTypeCode(this int colorChannelTypeID)
 		{
 			return colorChannelTypeID.ToColorChannelTypeCode();
 		}
 		//To
-		public static int ToColorChannelTypeCodeValue(ColorChannelTypeCode val)
+		public static int ToColorChannelTypeCodeValue(this ColorChannelTypeCode val)
 		{
 			return val.ToValue();
 		}
 
 		//AlysChannelTypes----------------
-		public static AlysChannelTypeCode ToAlysChannelTypeCode(int alysChannelTypeID)
+		public static AlysChannelTypeCode ToAlysChannelTypeCode(this int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToAlysChannelTypeCode();
 		}
-		public static int ToAlysChannelTypeCodeValue(AlysChannelTypeCode val)
+		public static int ToAlysChannelTypeCodeValue(this AlysChannelTypeCode val)
 		{
 			return val.ToValue();
 		}
-		public static ColorAlysChannelTypeCode ToColorAlysChannelTypeCode(int alysChannelTypeID)
+		public static ColorAlysChannelTypeCode ToColorAlysChannelTypeCode(this int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToColorAlysChannelTypeCode();
 		}
-		public static int ToColorAlysChannelTypeCodeValue(ColorAlysChannelTypeCode val)
+		public static int ToColorAlysChannelTypeCodeValue(this ColorAlysChannelTypeCode val)
 		{
 			return val.ToValue();
 		}
 		/// <summary>
 		/// Read only; no matching write conversion here.
 		/// </summary>
-		public static OverlapChannelTypeCode ToOverlapChannelTypeCode(int alysChannelTypeID)
+		public static OverlapChannelTypeCode ToOverlapChannelTypeCode(this int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToOverlapChannelTypeCode();
 		}

@@ -27,6 +27,7 @@ using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
+using HardwareConfig = Solletra.IncuCyte.Models.Devices.HardwareConfig;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

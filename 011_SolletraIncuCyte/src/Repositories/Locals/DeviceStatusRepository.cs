@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading;
 using IO = System.IO;
 using DeviceStatus = Solletra.IncuCyte.Models.Data.EntityFramework.DeviceStatus;
+using HardwareConfig = Solletra.IncuCyte.Models.Data.EntityFramework.HardwareConfig;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

@@ -36,6 +36,12 @@ using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound;
+using ScanVesselImageInfo = Solletra.IncuCyte.Models.Data.EntityFramework.ScanVesselImageInfo;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
+using CalTestImageInfo = Solletra.IncuCyte.Models.Data.EntityFramework.CalTestImageInfo;
+using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using CubeColor = Solletra.IncuCyte.Models.Devices.Optics.CubeColor;
+using ProcDef = Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef;
 
 namespace Solletra.IncuCyte.Repositories.Locals {
 	/// <summary>D2753.</summary>

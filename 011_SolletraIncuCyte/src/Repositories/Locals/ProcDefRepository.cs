@@ -16,6 +16,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

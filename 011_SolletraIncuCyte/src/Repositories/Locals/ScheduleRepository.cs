@@ -27,6 +27,11 @@ using Solletra.IncuCyte.Models.Devices.Optics.Cubes;
 using ScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
 using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
 using ScheduleOpticsConfig = Solletra.IncuCyte.Models.Data.EntityFramework.ScheduleOpticsConfig;
+using Drawer = Solletra.IncuCyte.Models.Devices.Drawer;
+using Cube = Solletra.IncuCyte.Models.Data.EntityFramework.Cube;
+using ScheduleGroup = Solletra.IncuCyte.Models.Data.EntityFramework.ScheduleGroup;
+using Scan = Solletra.IncuCyte.Models.Data.EntityFramework.Scan;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Repositories.Locals {
 	public class ScheduleRepository : LocalRepository, IGetAllScheduleApplyStates {

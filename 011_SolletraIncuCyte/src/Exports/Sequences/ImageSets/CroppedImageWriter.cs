@@ -45,7 +45,7 @@ namespace Solletra.IncuCyte.Exports.Sequences.ImageSets
                 // fresh image.
                 using (var image = FrameGenerator(item))
                 {
-                    var writeFileCommand = new WriteImageFileCommand(filename, image, imageFormat, 90, TiffHandler.TiffCompression.LZW, false);
+                    var writeFileCommand = new WriteImageFileCommand(filename, image, imageFormat, 90, TiffHandler.TiffCompression.Lzw, false);
                     var retry = new RetrySpec { MaxAttemptCount = 5, RetryWaitDurationMillisec = 100 };
                     var retryingCommandExecuter = new RetryingCommandExecuter(writeFileCommand, retry);
                     retryingCommandExecuter.Execute();

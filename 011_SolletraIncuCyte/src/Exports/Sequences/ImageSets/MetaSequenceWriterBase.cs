@@ -81,7 +81,7 @@ namespace Solletra.IncuCyte.Exports.Sequences.ImageSets
             {
                 tags = new SnTiffTags();
             }
-            var planeType = MetaImagingSeriesTiffHandler.PlaneType.Image;
+            var planeType = MetaImagingSeriesTiffHandler.PlaneType.plane;
             var Comment = "Exported as \"" + this.BaseDisplayName + "\"";
             var applicationName = SnAssembly.GetCurrentProductName();
             var assemblyInformationDetails = SnAssembly.GetCurrentAssemblyInformationDetails();

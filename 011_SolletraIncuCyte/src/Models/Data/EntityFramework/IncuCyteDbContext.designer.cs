@@ -10,6 +10,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 	using System.Linq.Expressions;
 	using System.ComponentModel;
 	using System;
+	using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="SubPopProcDefs")]
 	public class SubPopProcDef : Interfaces.IJobTypeProcDef, INotifyPropertyChanging, INotifyPropertyChanged

@@ -116,13 +116,13 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         {
             PrintingMarkTypeCode shape = ConvertPrintingMarkShapeID(p.PrintingMarkTypeID);
             PrintingMarkState result = new PrintingMarkState(
-                printingMarkID: p.PrintingMarkID,
-                location: new PointF(p.LocationX, p.LocationY),
-                size: new SizeF(p.Width_mm, p.Height_mm),
-                shape: shape,
-                user: Convert(p.User ),
-                swell: new SwellState((int)p.SwellRow, (int)p.SwellColumn),
-                imageIndex: new SwellSiteState((int)p.ImageIndex));
+                p.PrintingMarkID,
+                new PointF(p.LocationX, p.LocationY),
+                new SizeF(p.Width_mm, p.Height_mm),
+                shape,
+                Convert(p.User ),
+                new SwellState((int)p.SwellRow, (int)p.SwellColumn),
+                new SwellSiteState((int)p.ImageIndex));
             return result;
         }
 
@@ -139,18 +139,18 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         public VesselImageMarkState Convert(VesselImageMark p)
         {
             VesselImageMarkState result = new VesselImageMarkState(
-                vesselImageMarkID: p.VesselImageMarkID,
-                vesselImageMarkNameID: p.VesselImageMarkNameID.Value,
-                location: new PointF(p.LocationX, p.LocationY),
-                label: p.Label,
-                notes: p.Notes,
-                score: p.Score,
-                group: Convert(p.VesselImageMarkGroup),
-                user: Convert(p.User ),
-                swell: new SwellState((int)p.SwellRow, (int)p.SwellColumn),
-                imageIndex: new SwellSiteState((int)p.ImageIndex),
-                markStartTime: p.MarkStartTime.HasValue ? new ScanDateTimeState(p.MarkStartTime.GetValueOrDefault()) : null,
-                markEndTime: p.MarkEndTime.HasValue ? new ScanDateTimeState(p.MarkEndTime.GetValueOrDefault()) : null
+                p.VesselImageMarkID,
+                p.VesselImageMarkNameID.Value,
+                new PointF(p.LocationX, p.LocationY),
+                p.Label,
+                p.Notes,
+                p.Score,
+                Convert(p.VesselImageMarkGroup),
+                Convert(p.User ),
+                new SwellState((int)p.SwellRow, (int)p.SwellColumn),
+                new SwellSiteState((int)p.ImageIndex),
+                p.MarkStartTime.HasValue ? new ScanDateTimeState(p.MarkStartTime.GetValueOrDefault()) : null,
+                p.MarkEndTime.HasValue ? new ScanDateTimeState(p.MarkEndTime.GetValueOrDefault()) : null
                 );
             return result;
         }

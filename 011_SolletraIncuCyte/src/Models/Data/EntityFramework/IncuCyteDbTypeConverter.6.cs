@@ -649,23 +649,23 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 			if ( val == null ) { return null; }
 			var result =  new ProcDefMetricState
 				(
-					 procDefMetricID: val.ProcDefMetricID,
-					 numMetricClassificationID: val.NumMetricClassificationID,
-					 numMetricChannelID: val.NumMetricChannelID,
-					 numMetricTypeID: val.NumMetricTypeID,
-					 numMetricValueID: val.NumMetricValueID,
-					 numOverlapMetricColor: GetCubeColor( cube, val.NumOverlapMetricCubeColorID ),
-					 denomMetricClassificationID: val.DenomMetricClassificationID,
-					 denomMetricChannelID: val.DenomMetricChannelID,
-					 denomMetricTypeID: val.DenomMetricTypeID,
-					 denomOverlapMetricColor: GetCubeColor( cube, val.DenomOverlapMetricCubeColorID ),
-					 denomMetricValueID: val.DenomMetricValueID,
-					 scanNormalizationModeID: val.ScanNormalizationModeID,
-					 normalizationScanDateTime: ScanDateTimeState.Create( val.NormalizationScanDateTime ),
-					 unitsOptionID: val.UnitsOptionID,
-					 name: val.Name,
-					 cube: cube,
-					 jobType: DbEnumTypeConverter.ToJobTypeCode( jobTypeID )
+					 val.ProcDefMetricID,
+					 val.NumMetricClassificationID,
+					 val.NumMetricChannelID,
+					 val.NumMetricTypeID,
+					 val.NumMetricValueID,
+					 GetCubeColor( cube, val.NumOverlapMetricCubeColorID ),
+					 val.DenomMetricClassificationID,
+					 val.DenomMetricChannelID,
+					 val.DenomMetricTypeID,
+					 GetCubeColor( cube, val.DenomOverlapMetricCubeColorID ),
+					 val.DenomMetricValueID,
+					 val.ScanNormalizationModeID,
+					 ScanDateTimeState.Create( val.NormalizationScanDateTime ),
+					 val.UnitsOptionID,
+					 val.Name,
+					 cube,
+					 DbEnumTypeConverter.ToJobTypeCode( jobTypeID )
 				);
 			return result;
 		}

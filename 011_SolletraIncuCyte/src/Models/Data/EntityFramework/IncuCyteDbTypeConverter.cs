@@ -131,7 +131,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
                 SwellSeparation = new SizeF(magVal.SwellSeparationX, magVal.SwellSeparationY),
                 SwellSize = new SizeF(magVal.SwellSizeWidth, magVal.SwellSizeHeight),
                 Thickness = value.Thickness,
-                TypeCode = Solletra.IncuCyte.Models.DbEnumTypeConverter.ToVesselTypeCategoryCode(value.VesselTypeCategoryID),
+                TypeCode = DbEnumTypeConverter.ToVesselTypeCategoryCode(value.VesselTypeCategoryID),
                 ValidSwells = magVal.VesselTypeValidSwells
                     .Select(vs => new SwellState
                     {
@@ -144,7 +144,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
                     .OrderBy(vst => vst.OrderBy)
                     .Select(vst => vst.AcquisitionTypeID.ToAcquisitionTypeCode())
                     .ToList(),
-                WellShape = Solletra.IncuCyte.Models.DbEnumTypeConverter.ToConvertWellShapeCode(value.PlateWellShapeID),
+                WellShape = DbEnumTypeConverter.ToConvertWellShapeCode(value.PlateWellShapeID),
                 Available = magVal.Available,
                 Magnification = DbEnumTypeConverter.ToObjectiveMagnificationCode(magVal.ObjectiveMagnificationTypeID),
                 ObjectiveMagnificationTypeID = magVal.ObjectiveMagnificationTypeID

@@ -183,49 +183,49 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         /// </summary>
         public int? Overlap12EngDefID {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol12 )?.OverlapEngDef?.OverlapEngDefID;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap12 )?.OverlapEngDef?.OverlapEngDefID;
             }
         }
 
         public int? Overlap13EngDefID {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol13 )?.OverlapEngDef?.OverlapEngDefID;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap13 )?.OverlapEngDef?.OverlapEngDefID;
             }
         }
 
         public int? Overlap23EngDefID {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol23 )?.OverlapEngDef?.OverlapEngDefID;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap23 )?.OverlapEngDef?.OverlapEngDefID;
             }
         }
 
          public int? Overlap123EngDefID {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol123 )?.OverlapEngDef?.OverlapEngDefID;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap123 )?.OverlapEngDef?.OverlapEngDefID;
             }
         }
 
        public OverlapEngDef Overlap12EngDef {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol12 )?.OverlapEngDef;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap12 )?.OverlapEngDef;
             }
         }
 
         public OverlapEngDef Overlap13EngDef {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol13 )?.OverlapEngDef;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap13 )?.OverlapEngDef;
             }
         }
 
         public OverlapEngDef Overlap23EngDef {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol23 )?.OverlapEngDef;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap23 )?.OverlapEngDef;
             }
         }
 
         public OverlapEngDef Overlap123EngDef {
             get {
-                return GetProcDefColor( OverlapChannelTypeCode.Ol123 )?.OverlapEngDef;
+                return GetProcDefColor( OverlapChannelTypeCode.Overlap123 )?.OverlapEngDef;
             }
         }
 

@@ -12,6 +12,7 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Converter = Solletra.IncuCyte.Models.Data.EntityFramework.IncuCyteDbTypeConverter;
 using ImagePyramidLevel = Solletra.IncuCyte.Models.Data.EntityFramework.ImagePyramidLevel;
+using TrayType = Solletra.IncuCyte.Models.Domain.VesselWares.TrayType;
 namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 {
 	/// <summary>

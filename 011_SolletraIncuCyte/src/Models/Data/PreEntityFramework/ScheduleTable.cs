@@ -11,6 +11,9 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using System.Text;
+using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
+using ScheduleGroup = Solletra.IncuCyte.Models.Data.EntityFramework.ScheduleGroup;
+using ScheduleOpticsConfig = Solletra.IncuCyte.Models.Data.EntityFramework.ScheduleOpticsConfig;
 
 namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 {

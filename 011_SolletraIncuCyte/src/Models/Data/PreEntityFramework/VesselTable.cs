@@ -17,6 +17,8 @@ using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Vessels.Exceptions;
 using Schedule = Solletra.IncuCyte.Models.Data.EntityFramework.Schedule;
 using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
+using VesselDocumentation = Solletra.IncuCyte.Models.Data.EntityFramework.VesselDocumentation;
+using PlateMapInfo = Solletra.IncuCyte.Models.Data.EntityFramework.PlateMapInfo;
 
 namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 {

@@ -8,6 +8,14 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
 		/// </summary>
 		ImageToDoc = 0,
 		RawDataToDoc,
-		GraphOnGraph
+		GraphOnGraph,
+
+		// The names the graph views and preferences use for the same choices.
+		ImageToDocument = ImageToDoc,
+		Image = ImageToDoc,
+		RawDataToDocument = RawDataToDoc,
+		Data = RawDataToDoc,
+		GraphData = GraphOnGraph,
+		Replace = GraphOnGraph
 	}
 }

@@ -4,6 +4,14 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
     {
         Full = 0,
         TopOnly,
-        BottomOnly
+        BottomOnly,
+
+        // The names the graph views and preferences use for the same three choices.
+        Both = Full,
+        Up = TopOnly,
+        Down = BottomOnly,
+        ToAll = Full,
+        ToPositive = TopOnly,
+        ToNegative = BottomOnly
     }
 }

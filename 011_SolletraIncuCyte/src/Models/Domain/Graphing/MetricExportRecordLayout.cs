@@ -5,6 +5,11 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
         SingleRowColumnMajor = 0,
         SingleRowRowMajor,
         SingleRowByPlateMap,
-        Table
+        Table,
+
+        // The names the export dialog and preferences use for the same layouts.
+        SingleRow = SingleRowRowMajor,
+        SingleColumn = SingleRowColumnMajor,
+        ByPlateMap = SingleRowByPlateMap
     }
 }

@@ -6,6 +6,13 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
         StdErrorPerImage,
         StdDeviationPerImage,
         StdErrorPerWell,
-        StdDeviationPerWell
+        StdDeviationPerWell,
+
+        // The names the export dialog and preferences use for the same choices.
+        Average = None,
+        AveragesWithStdError = StdErrorPerImage,
+        AveragesWithStdDeviation = StdDeviationPerImage,
+        AveragesWithMultipleImagesError = StdErrorPerWell,
+        AveragesWithMultipleImagesDeviation = StdDeviationPerWell
     }
 }

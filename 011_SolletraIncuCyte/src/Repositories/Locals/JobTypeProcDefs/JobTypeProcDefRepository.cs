@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
+using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
 
 namespace Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs
 {

@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
 using ProcDefImageStack = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDefImageStack;
+using ProcDefImageStackChip = Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks.ProcDefImageStackChip;
 
 
 namespace Solletra.IncuCyte.Repositories.Locals.ProcDefImageStacks

@@ -128,7 +128,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes {
         /// Hides the base method with a typed result. The cast throws if a subclass overrides the
         /// base to return a non-color channel type.
         /// </summary>
-        public new ColorChannelType GetSourceImageChannelType(IProcDef pd) { return (ColorChannelType)base.GetSourceImageChannelType(pd); }
+        public new ColorChannelType GetSourceImageChannelType(IProcDef pd = null) { return (ColorChannelType)base.GetSourceImageChannelType(pd); }
         #endregion
     }
 }

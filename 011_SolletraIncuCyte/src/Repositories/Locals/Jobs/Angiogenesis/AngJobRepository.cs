@@ -20,6 +20,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
+using AngTubeMetrics = Solletra.IncuCyte.Models.Data.JobEntityFramework.AngTubeMetrics;
 
 #endregion
 

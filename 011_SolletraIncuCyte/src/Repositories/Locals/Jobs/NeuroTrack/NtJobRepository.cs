@@ -23,6 +23,7 @@ using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Data.JobEntityFramework;
 using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using NtNucleusMetrics = Solletra.IncuCyte.Models.Data.JobEntityFramework.NtNucleusMetrics;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.NeuroTrack
 {

@@ -23,6 +23,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using SwPhaseMetrics = Solletra.IncuCyte.Models.Data.JobEntityFramework.SwPhaseMetrics;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound
 {

@@ -19,6 +19,7 @@ using System.Data.SqlServerCe;
 using System.Linq;
 
 using Domain_SwellState = Solletra.IncuCyte.Models.Domain.Vessels.SwellState;
+using SubPopMetrics = Solletra.IncuCyte.Models.Data.JobEntityFramework.SubPopMetrics;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
 {

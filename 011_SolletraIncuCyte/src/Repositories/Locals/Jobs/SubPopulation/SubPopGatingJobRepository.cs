@@ -22,6 +22,8 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
 using Cube = Solletra.IncuCyte.Models.Devices.Optics.Cube;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
+using SubPopMetrics = Solletra.IncuCyte.Models.Data.JobEntityFramework.SubPopMetrics;
 
 namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
 {

@@ -12,8 +12,14 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
 		// f.ex. DbUpdateSpec("v2017", "a", 1, ...)
 		//			becomes
 		//			name = "v2017a1"
-		public DbUpdateSpec(string major, string branch, int branchIndex1, Action<IDbCommand>[] actions, IcRelease release)
-				: this(major, string.Format("{0}{1}", branch, branchIndex1), actions, release)
+		public DbUpdateSpec(string installRelease, string destRelease, int updateId, Action<IDbCommand>[] actions, IcRelease release)
+				: this(installRelease, string.Format("{0}{1}", destRelease, updateId), actions, release)
+		{
+		}
+
+		/// <summary>A step that only records its name.</summary>
+		public DbUpdateSpec(string installRelease, string destRelease, int updateId, IcRelease release)
+				: this(installRelease, destRelease, updateId, new Action<IDbCommand>[0], release)
 		{
 		}
 

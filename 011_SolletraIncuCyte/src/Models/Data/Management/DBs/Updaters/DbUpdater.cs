@@ -60,7 +60,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
             // already existed.
             UpdateDoSkipSet doSkips = DbUpdaterHelper.GetUpdateDoSkips(dbUpdateSpecs, appliedUpdates);
 
-            doSkips.Skips.ToList().ForEach(vds => { SnTrace.Db.WriteLine("Skipping code update:{0}", vds.Name); });
+            doSkips.Skips.ToList().ForEach(vds => { SnTrace.Db.WriteLine("Skipping code update:{0}", vds.UpdateName); });
 
             // Each part commits separately, so a failure leaves earlier parts applied and
             // recorded, and a rerun resumes at the failed one.

@@ -93,12 +93,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
     {
       // Brings the instrument database up to date first; the job list below is read from that
       // updated database.
-      VersionDoSkipSet did = updater.DoAllAbsentUpdates();
+      UpdateDoSkipSet did = updater.DoAllAbsentUpdates();
 
       var ctx = new IncuCyteDbDataContext(updater.UpdateConnection);
       AlysJobsTableWrap jobsTable = new AlysJobsTableWrap(ctx.AlysJobs);
 
-      var tc = new IncuCyteDbTypeConverterUnpaired();
+      var tc = new IncuCyteDbTypeConverter();
 
       // With a start ID only jobs at or above it are picked; otherwise every job not deleted.
       if (JobIdStart.HasValue)
@@ -112,16 +112,16 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
         taskResult.AlysJobIDs = jobsTable.GetAllJobsNotDeleted()
                                 .Select(j => j.AlysJobID).ToArray();
       }
-      taskResult.IcDbResult.SetOneNonNull(did);
+      taskResult.IcDbResult.SetOneNonNull(did, null);
     }
 
     //------------------------------------------------------------------------
     protected void DoUpdateUtilityDbUpdateTask(UtilityDbUpdateTaskResult taskResult,
                                                UtilityDbUpdater updater)
     {
-      VersionDoSkipSet did = updater.DoAllAbsentUpdates();
+      UpdateDoSkipSet did = updater.DoAllAbsentUpdates();
 
-      taskResult.UtilityDbResult.SetOneNonNull(did);
+      taskResult.UtilityDbResult.SetOneNonNull(did, null);
     }
 
     //------------------------------------------------------------------------
@@ -155,7 +155,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
 
       result.StopAt = DateTime.Now;
       // Written on every path, including after an error.
-      LogUpdate(result.GetReport(includeTimings: false, testID0: JobIdStart));
+      LogUpdate(result.GetReport(jobIdStart: JobIdStart));
     }
 
     //------------------------------------------------------------------------

@@ -23,7 +23,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.AlysJobDBs
 
         public AlysJobDbUpdateResultStatusCode    Status        { get; private set; }
         public AlysJobDbUpdateNoFail            NoFail        { get; set; }
-        Exception                            Ex            { get; set; }
+        public Exception                     Ex            { get; private set; }
 
 
 

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Linq;
 
 using Solletra.IncuCyte.Models.Devices.Releases;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Diagnostics;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
 {
@@ -146,7 +148,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019BMain9(IcRelease release)
         {
-            return new DbUpdateSpec("2019B", "main", 9,
+            return new DbUpdateSpec("2019B", "main", 9, new Action<IDbCommand>[] {
                         cmd => {
                             // Any existing row skips the whole block, so a partly filled table is
                             // left as it is rather than topped up.
@@ -181,7 +183,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                 ExecuteNonQuery(cmd, $"INSERT INTO TrayTypeBuildTypes (TrayTypeID, BuildTypeID) VALUES (37 ,1);");
                                 ExecuteNonQuery(cmd, $"INSERT INTO TrayTypeBuildTypes (TrayTypeID, BuildTypeID) VALUES (38 ,1);");
                             }
-                        },
+                        } },
                         release);
         }
 
@@ -191,7 +193,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain8(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 8,
+            return new DbUpdateSpec("2019C", "main", 8, new Action<IDbCommand>[] {
                         cmd => {
                             // Each tuple holds (calibration test ID, CalTestType as int, objective
                             // ID). For example, an OpticsCalTests row (7, 1) later becomes an
@@ -207,7 +209,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                 {
                                     var calTestId = reader.GetInt32(0);
                                     var objectiveId = reader.GetInt32(1);
-                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestType.Optics, objectiveId));
+                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestTypeCode.OpticsCalTest, objectiveId));
                                 }
                             }
 
@@ -217,7 +219,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                 {
                                     var calTestId = reader.GetInt32(0);
                                     var objectiveId = reader.GetInt32(1);
-                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestType.Flr, objectiveId));
+                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestTypeCode.FlrCalTest, objectiveId));
                                 }
                             }
 
@@ -228,7 +230,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                 while (reader.Read())
                                 {
                                     var calTestId = reader.GetInt32(0);
-                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestType.Spatial, 2));     // Acquisisiton Objective was 2 for all pre-2019 instruments
+                                    calTestInfos.Add(new Tuple<int, int, int>(calTestId, (int)CalTestTypeCode.SpatialCalTest, 2));     // Acquisisiton Objective was 2 for all pre-2019 instruments
                                 }
                             }
 
@@ -240,7 +242,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                 ExecuteNonQuery(cmd, $"UPDATE CalTestImageInfos Set AcquisitionObjectiveID = {info.Item3}" +
                                                      $" WHERE CalTestID = {info.Item1} AND CalTestTypeID = {info.Item2}");
                             }
-                        },
+                        } },
                         release);
         }
 
@@ -250,9 +252,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain7(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 7,
+            return new DbUpdateSpec("2019C", "main", 7, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DisplayEmissionWavelength_nm = 590 WHERE CubeColorId=3;"),
-                        cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DisplayEmissionWavelength_nm = 485 WHERE CubeColorId=4;"),
+                        cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DisplayEmissionWavelength_nm = 485 WHERE CubeColorId=4;") },
                         release);
         }
 
@@ -263,10 +265,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain6(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 6,
+            return new DbUpdateSpec("2019C", "main", 6, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CalTestImageInfos ADD AcquisitionObjectiveID int NULL;"),
                         cmd => ExecuteNonQuery(cmd, $"UPDATE CalTestImageInfos SET AcquisitionObjectiveID = 2;"),
-                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CalTestImageInfos ALTER COLUMN AcquisitionObjectiveID int NOT NULL;"),
+                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CalTestImageInfos ALTER COLUMN AcquisitionObjectiveID int NOT NULL;") },
                         release);
         }
 
@@ -276,8 +278,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain5(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 5,
-                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE HardwareConfigs DROP COLUMN ObjectiveMountTypeID;"),
+            return new DbUpdateSpec("2019C", "main", 5, new Action<IDbCommand>[] {
+                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE HardwareConfigs DROP COLUMN ObjectiveMountTypeID;") },
                         release);
         }
 
@@ -287,8 +289,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain4(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 4,
-                        cmd => ExecuteNonQuery(cmd, $"UPDATE Vessels SET ScheduleDurationMode = 1 WHERE ScheduleDurationMode = 0;"),
+            return new DbUpdateSpec("2019C", "main", 4, new Action<IDbCommand>[] {
+                        cmd => ExecuteNonQuery(cmd, $"UPDATE Vessels SET ScheduleDurationMode = 1 WHERE ScheduleDurationMode = 0;") },
                         release);
         }
 
@@ -299,7 +301,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain3(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 3,
+            return new DbUpdateSpec("2019C", "main", 3, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD ScheduleDurationMode TINYINT NULL;"),
                         cmd => ExecuteNonQuery(cmd, $"UPDATE Vessels SET ScheduleDurationMode = 0;"),
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ALTER COLUMN ScheduleDurationMode TINYINT NOT NULL;"),
@@ -308,7 +310,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD StopAfterDateTime DATETIME NULL"),
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD IsScheduleDurationExpired BIT NULL;"),
                         cmd => ExecuteNonQuery(cmd, $"UPDATE Vessels SET IsScheduleDurationExpired = 0;"),
-                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ALTER COLUMN IsScheduleDurationExpired BIT NOT NULL;"),
+                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ALTER COLUMN IsScheduleDurationExpired BIT NOT NULL;") },
                         release);
         }
 
@@ -319,9 +321,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain2(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 2,
+            return new DbUpdateSpec("2019C", "main", 2, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SphInvProcDefs ALTER COLUMN WholeObjectBrightFieldEngDefID int NULL;"),
-                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SphInvProcDefs ALTER COLUMN InvadingCellsBrightFieldEngDefID int NULL;"),
+                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SphInvProcDefs ALTER COLUMN InvadingCellsBrightFieldEngDefID int NULL;") },
                         release);
         }
 
@@ -332,7 +334,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019CMain1(IcRelease release)
         {
-            return new DbUpdateSpec("2019C", "main", 1,
+            return new DbUpdateSpec("2019C", "main", 1, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SphInvProcDefs" +
                                                 $"(ProcDefID INT NOT NULL CONSTRAINT PK_SphInvProcDefs PRIMARY KEY, WholeObjectBrightFieldEngDefID INT NOT NULL, InvadingCellsBrightFieldEngDefID INT NOT NULL," +
                                                 $" Color1EngDefID INT NULL, Color2EngDefID INT NULL, ProcessingKeepoutBiased_pixels INT NULL);"),
@@ -343,7 +345,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SphInvProcDefs ADD CONSTRAINT FK_SphInvProcDefs_Color2EngDefs FOREIGN KEY (Color2EngDefID) REFERENCES ColorEngDefs(ColorEngDefID);"),
                         cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SphInvVersions(" +
                                                 $" SphInvVersionID INT NOT NULL CONSTRAINT PK_SphInvVersions PRIMARY KEY," +
-                                                $" Name NVARCHAR(50) );"),
+                                                $" Name NVARCHAR(50) );") },
                         release);
         }
 
@@ -353,7 +355,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019BMain3(IcRelease release)
         {
-            return new DbUpdateSpec("2019B", "main", 3,
+            return new DbUpdateSpec("2019B", "main", 3, new Action<IDbCommand>[] {
 
                     cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 28, PeakToCornerRatio = .6 WHERE CubeColorId = 5 AND ObjectiveID = 1;"),
                     cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 20, PeakToCornerRatio = .45 WHERE CubeColorId = 5 AND ObjectiveID = 2;"),
@@ -361,7 +363,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
 
                     cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 24, PeakToCornerRatio = .5 WHERE CubeColorId = 6 AND ObjectiveID = 1;"),
                     cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 16, PeakToCornerRatio = .4 WHERE CubeColorId = 6 AND ObjectiveID = 2;"),
-                    cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 15, PeakToCornerRatio = .4 WHERE CubeColorId = 6 AND ObjectiveID = 3;"),
+                    cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias SET MinFlux_numPerMs = 15, PeakToCornerRatio = .4 WHERE CubeColorId = 6 AND ObjectiveID = 3;") },
 
                     release);
         }
@@ -372,9 +374,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019BMain2(IcRelease release)
         {
-            return new DbUpdateSpec("2019B", "main", 2,
+            return new DbUpdateSpec("2019B", "main", 2, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update CubeColors set Name = '485X | 578M', Units = 'CU' where CubeColorID = 5; "),
-                    cmd => ExecuteNonQuery(cmd, $"update CubeColors set Name = '535X | 578M', Units = 'CU' where CubeColorID = 6; "),
+                    cmd => ExecuteNonQuery(cmd, $"update CubeColors set Name = '535X | 578M', Units = 'CU' where CubeColorID = 6; ") },
                     release);
         }
 
@@ -385,7 +387,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019BMain1(IcRelease release)
         {
-            return new DbUpdateSpec("2019B", "main", 1,
+            return new DbUpdateSpec("2019B", "main", 1, new Action<IDbCommand>[] {
 
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD IsAutomation BIT NULL;"),
                     cmd => ExecuteNonQuery(cmd, $"UPDATE Vessels SET IsAutomation = 0;"),
@@ -393,7 +395,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
 
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD CreatedAt DateTime NULL;"),
                     cmd => ExecuteNonQuery(cmd, $@"UPDATE Vessels SET CreatedAt = '{System.Data.SqlTypes.SqlDateTime.MinValue.Value.ToStringInvariant()}';"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ALTER COLUMN CreatedAt DateTime NOT NULL;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ALTER COLUMN CreatedAt DateTime NOT NULL;") },
 
                     release);
         }
@@ -404,8 +406,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain9(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 9,
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD NonAdherentCellByCell BIT NOT NULL DEFAULT 0;"),
+            return new DbUpdateSpec("2019A", "main", 9, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD NonAdherentCellByCell BIT NOT NULL DEFAULT 0;") },
                     release);
         }
 
@@ -416,9 +418,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain8(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 8,
+            return new DbUpdateSpec("2019A", "main", 8, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update CubeAcquisitionTypeColorExclusions set IsInternalOnly = 0 where CubeID = 3 and AcquisitionTypeID = 9 and CubeColorID = 4;"),
-                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions(CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values(4, 9, 6, 0);"),
+                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions(CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values(4, 9, 6, 0);") },
                     release);
         }
 
@@ -429,9 +431,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain7(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 7,
+            return new DbUpdateSpec("2019A", "main", 7, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"delete from CubeAcquisitionTypeColorExclusions where CubeID = 3 and CubeColorID = 4; "),
-                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions(CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values(3, 9, 4, 1); "),
+                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions(CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values(3, 9, 4, 1); ") },
                     release);
         }
 
@@ -442,7 +444,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain6(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 6,
+            return new DbUpdateSpec("2019A", "main", 6, new Action<IDbCommand>[] {
                     cmd =>
                     {
                         // Each tuple holds (parent AlysJobID, Color1Unmix, Color2Unmix). All rows
@@ -469,7 +471,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                             ExecuteNonQuery(cmd, $"UPDATE AlysJobs Set Color1Unmix = {tuple.Item2.ToString(CultureInfo.InvariantCulture)}, Color2Unmix = {tuple.Item3.ToString(CultureInfo.InvariantCulture)}" +
                                                 $" WHERE ParentAlysJobID = {tuple.Item1}");
                         }
-                    },
+                    } },
                     release);
         }
 
@@ -480,11 +482,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019ATapEx4(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "tapex", 4,
+            return new DbUpdateSpec("2019A", "tapex", 4, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE TrayTypeBuildTypes (" +
                                             $" TrayTypeID TINYINT NOT NULL, BuildTypeID INT NOT NULL );"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE TrayTypeBuildTypes ADD CONSTRAINT PK_TrayTypeBuildTypes PRIMARY KEY (TrayTypeID, BuildTypeID);"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE TrayTypeBuildTypes ADD CONSTRAINT FK_TrayTypeBuildTypes_TrayTypes FOREIGN KEY (TrayTypeID) REFERENCES TrayTypes(TrayTypeID);"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE TrayTypeBuildTypes ADD CONSTRAINT FK_TrayTypeBuildTypes_TrayTypes FOREIGN KEY (TrayTypeID) REFERENCES TrayTypes(TrayTypeID);") },
                     release);
         }
 
@@ -494,10 +496,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019ATapEx3(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "tapex", 3,
+            return new DbUpdateSpec("2019A", "tapex", 3, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE DeviceStatuses ADD IsAutomationMode BIT NULL;"),
                     cmd => ExecuteNonQuery(cmd, $"UPDATE DeviceStatuses SET IsAutomationMode = 0;"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE DeviceStatuses ALTER COLUMN IsAutomationMode BIT NOT NULL;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE DeviceStatuses ALTER COLUMN IsAutomationMode BIT NOT NULL;") },
                     release);
         }
 
@@ -507,8 +509,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019ATapEx2(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "tapex", 2,
-                    cmd => ExecuteNonQuery(cmd, $"alter table HardwareConfigs alter column BuildTypeID int not null; "),
+            return new DbUpdateSpec("2019A", "tapex", 2, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"alter table HardwareConfigs alter column BuildTypeID int not null; ") },
                     release);
         }
 
@@ -519,11 +521,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019ATapEx1(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "tapex", 1,
+            return new DbUpdateSpec("2019A", "tapex", 1, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"alter table HardwareConfigs add BuildTypeID int NULL; "),
                     cmd => ExecuteNonQuery(cmd, $"update HardwareConfigs set BuildTypeID = 1; "),
                     cmd => ExecuteNonQuery(cmd, $"insert into HardwareConfigs (Active, ObjectiveMountTypeID, BuildTypeID) values (0, 2, 2); "),
-                    cmd => ExecuteNonQuery(cmd, $"alter table HardwareConfigs alter column BuildTypeID int; "),
+                    cmd => ExecuteNonQuery(cmd, $"alter table HardwareConfigs alter column BuildTypeID int; ") },
                     release);
         }
 
@@ -554,8 +556,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                 )";
             // Has no WHERE clause, so it recomputes both values for every row and replaces the 0
             // defaults that main 4 added.
-            return new DbUpdateSpec("2019A", "main", 5,
-                    cmd => ExecuteNonQuery(cmd, queryText),
+            return new DbUpdateSpec("2019A", "main", 5, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, queryText) },
                     release);
         }
 
@@ -565,9 +567,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain4(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 4,
+            return new DbUpdateSpec("2019A", "main", 4, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AdherentSubPopProcDefs ADD CellContrast INT NOT NULL DEFAULT 0;"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AdherentSubPopProcDefs ADD SmoothingStrength INT NOT NULL DEFAULT 0;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AdherentSubPopProcDefs ADD SmoothingStrength INT NOT NULL DEFAULT 0;") },
                     release);
         }
 
@@ -578,7 +580,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain3(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 3,
+            return new DbUpdateSpec("2019A", "main", 3, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AdherentSubPopProcDefs" +
                                             $"(ProcDefID INT NOT NULL CONSTRAINT PK_AdherentSubPopProcDefs PRIMARY KEY," +
                                             $"PhaseEngDefID INT NOT NULL," +
@@ -599,7 +601,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                             $" CONSTRAINT FK_AdherentSubPopProcDefs_SubPopObjectFilters FOREIGN KEY (SubPopObjectFilterID) REFERENCES SubPopObjectFilters(SubPopObjectFilterID);"),
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AdherentSubPopVersions(" +
                                             $" AdherentSubPopVersionID INT NOT NULL CONSTRAINT PK_AdherentSubPopVersions PRIMARY KEY," +
-                                            $" Name NVARCHAR(50) );"),
+                                            $" Name NVARCHAR(50) );") },
                     release);
         }
 
@@ -609,9 +611,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain2(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 2,
+            return new DbUpdateSpec("2019A", "main", 2, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE VesselScans ADD SeedScale REAL NOT NULL DEFAULT 0;"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE VesselScans ADD SeedBias REAL NOT NULL DEFAULT 0;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE VesselScans ADD SeedBias REAL NOT NULL DEFAULT 0;") },
                     release);
         }
 
@@ -620,8 +622,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2019AMain1(IcRelease release)
         {
-            return new DbUpdateSpec("2019A", "main", 1,
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD AdherentCellByCell BIT NOT NULL DEFAULT 0;"),
+            return new DbUpdateSpec("2019A", "main", 1, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD AdherentCellByCell BIT NOT NULL DEFAULT 0;") },
                     release);
         }
 
@@ -631,8 +633,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain21(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 21,
-                    cmd => ExecuteNonQuery(cmd, $"update Cubes set DoublePassbandLow1_nm = 567, DoublePassbandLow2_nm = 567 where CubeID = 4; "),
+            return new DbUpdateSpec("2018C", "main", 21, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"update Cubes set DoublePassbandLow1_nm = 567, DoublePassbandLow2_nm = 567 where CubeID = 4; ") },
                     release);
         }
 
@@ -641,13 +643,13 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain20(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 20,
+            return new DbUpdateSpec("2018C", "main", 20, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 25, PeakToCornerRatio = .5 where CubeColorID = 5 and ObjectiveID = 1; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 20, PeakToCornerRatio = .5 where CubeColorID = 5 and ObjectiveID = 2; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 13, PeakToCornerRatio = .4 where CubeColorID = 5 and ObjectiveID = 3; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 18, PeakToCornerRatio = .5 where CubeColorID = 6 and ObjectiveID = 1; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 13, PeakToCornerRatio = .5 where CubeColorID = 6 and ObjectiveID = 2; "),
-                    cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 14, PeakToCornerRatio = .4 where CubeColorID = 6 and ObjectiveID = 3; "),
+                    cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 14, PeakToCornerRatio = .4 where CubeColorID = 6 and ObjectiveID = 3; ") },
                     release);
         }
 
@@ -658,12 +660,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain19(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 19,
+            return new DbUpdateSpec("2018C", "main", 19, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs DROP COLUMN DeleteBlock;"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels DROP COLUMN DeleteBlock;"),
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AlysJobDeleteBlocks ( AlysJobID INT NOT NULL " +
                                               $"CONSTRAINT PK_AlysJobDeleteBlocks PRIMARY KEY, Comment NVarChar(150) NULL);"),
-                    cmd => ExecuteNonQuery(cmd, $"CREATE TABLE VesselDeleteBlocks ( VesselID INT NOT NULL CONSTRAINT PK_VesselDeleteBlocks PRIMARY KEY, Comment NVarChar(150) NULL);"),
+                    cmd => ExecuteNonQuery(cmd, $"CREATE TABLE VesselDeleteBlocks ( VesselID INT NOT NULL CONSTRAINT PK_VesselDeleteBlocks PRIMARY KEY, Comment NVarChar(150) NULL);") },
                     release);
         }
         /// <summary>
@@ -673,11 +675,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain18(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 18,
+            return new DbUpdateSpec("2018C", "main", 18, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update Cubes set DoublePassbandLow1_nm = 577, " +
                                              $"DoublePassbandLow2_nm = 684, DoublePassbandHigh1_nm = 641, DoublePassbandHigh2_nm = 771 where CubeID = 3; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColors set PassbandLow_nm = 513, PassbandHigh_nm = 568, ExcitationWavelength_nm = 541 where CubeColorID = 3; "),
-                    cmd => ExecuteNonQuery(cmd, $"update CubeColors set PassbandLow_nm = 648, PassbandHigh_nm = 674 where CubeColorID = 4; "),
+                    cmd => ExecuteNonQuery(cmd, $"update CubeColors set PassbandLow_nm = 648, PassbandHigh_nm = 674 where CubeColorID = 4; ") },
                     release);
         }
 
@@ -687,9 +689,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain17(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 17,
+            return new DbUpdateSpec("2018C", "main", 17, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update Cubes set DoublePassbandLow1_nm = 577, DoublePassbandLow2_nm = 683, DoublePassbandHigh1_nm = 641, DoublePassbandHigh2_nm = 773, " +
-                                             $"NotchPassbandLow_nm = 641, NotchPassbandHigh_nm = 681 where CubeID = 3; "),
+                                             $"NotchPassbandLow_nm = 641, NotchPassbandHigh_nm = 681 where CubeID = 3; ") },
                     release);
         }
 
@@ -719,7 +721,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
             var nirID = 4;
             var channelOneID = 5;
             var channelTwoID = 6;
-            return new DbUpdateSpec("2018C", "main", 16,
+            return new DbUpdateSpec("2018C", "main", 16, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"DELETE FROM CubeAcquisitionTypeColorExclusions WHERE CubeID = {greenRedCubeID} AND AcquisitionTypeID = {neuronalID}"),
                     cmd => ExecuteNonQuery(cmd, $"DELETE FROM CubeAcquisitionTypes WHERE CubeID = {greenRedCubeID} AND AcquisitionTypeID = {neuronalID}"),
                     cmd => ExecuteNonQuery(cmd, $"DELETE FROM CubeAcquisitionTypes WHERE CubeID = {greenRedCubeID} AND AcquisitionTypeID = {atpID}"),
@@ -756,7 +758,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES ({metabolismCubeID}, {spheroidID}, {channelOneID}, 1)"),
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES ({metabolismCubeID}, {multiSphID}, {channelOneID}, 1)"),
 
-                    cmd => ExecuteNonQuery(cmd, $"DELETE FROM CubeAcquisitionTypeColorExclusions WHERE CubeID = {metabolismCubeID} AND CubeColorID = {channelTwoID} AND AcquisitionTypeID != {ilQcID} AND AcquisitionTypeID != {flrQcID}"),
+                    cmd => ExecuteNonQuery(cmd, $"DELETE FROM CubeAcquisitionTypeColorExclusions WHERE CubeID = {metabolismCubeID} AND CubeColorID = {channelTwoID} AND AcquisitionTypeID != {ilQcID} AND AcquisitionTypeID != {flrQcID}") },
 
                     release);
         }
@@ -766,9 +768,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain15(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 15,
+            return new DbUpdateSpec("2018C", "main", 15, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Vessels ADD DeleteBlock NVarChar(150) NULL;"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs ADD DeleteBlock NVarChar(150) NULL;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs ADD DeleteBlock NVarChar(150) NULL;") },
                     release);
         }
 
@@ -779,7 +781,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain14(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 14,
+            return new DbUpdateSpec("2018C", "main", 14, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"update Cubes set Name = 'Orange/NIR 4720', DoublePassbandLow1_nm = 64, DoublePassbandLow2_nm = 90, DoublePassbandHigh1_nm = 609, DoublePassbandHigh2_nm = 728, NotchPassbandLow_nm = 40, NotchPassbandHigh_nm = 661, ShortPassPassbandHigh_nm = 574 where CubeID = 3; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColors set LedHealthyExcitationVoltageMax_v = 4.9, PassbandHigh_nm = 565, PassbandLow_nm = 515, DisplayEmissionWavelength_nm = 609, DefaultAcquisitionTime_ms = 400, BackgroundLevel = 30, MaxSignal_cu = 5000 where CubeColorID = 3; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColors set EmissionWavelength_nm = 728, LedExcitationCurrentMax_a = 1, LedExcitationCurrentRecommended_a = .9, LedHealthyExcitationVoltageMax_v = 4.6, PassbandHigh_nm = 671, PassbandLow_nm = 651, DisplayEmissionWavelength_nm = 718, MaxSignal_cu = 2000 where CubeColorID = 4; "),
@@ -790,7 +792,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     cmd => ExecuteNonQuery(cmd, $"update FocusOffsets set FocusPosition_um = -18.2 where ObjectiveID = 2 and CubeID = 3 and CubeColorID = 4; "),
                     cmd => ExecuteNonQuery(cmd, $"update FocusOffsets set FocusPosition_um = -43.1 where ObjectiveID = 3 and CubeID = 3 and CubeColorID = 4; "),
                     cmd => ExecuteNonQuery(cmd, $"update CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 0, PeakToCornerRatio = 0 where CubeColorID = 4; "),
-                    cmd => ExecuteNonQuery(cmd, $"update PhaseLamphouses set PassbandLow_nm = 613 where PhaseLamphouseID = 2; "),
+                    cmd => ExecuteNonQuery(cmd, $"update PhaseLamphouses set PassbandLow_nm = 613 where PhaseLamphouseID = 2; ") },
                     release);
         }
 
@@ -838,7 +840,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018CMain12(IcRelease release)
         {
-            return new DbUpdateSpec("2018C", "main", 12,
+            return new DbUpdateSpec("2018C", "main", 12, new Action<IDbCommand>[] {
 
                     cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypes (CubeID, AcquisitionTypeID, IsInternalOnly) values (1, 12, 0); "),
                     cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypes (CubeID, AcquisitionTypeID, IsInternalOnly) values (3, 12, 0); "),
@@ -860,7 +862,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values (3, 13, 3, 0); "),
                     cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values (3, 13, 4, 0); "),
                     cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values (4, 13, 5, 0); "),
-                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values (4, 13, 6, 0); "),
+                    cmd => ExecuteNonQuery(cmd, $"insert into CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) values (4, 13, 6, 0); ") },
 
                     release);
         }
@@ -872,8 +874,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018CMain11(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018C", "main", 11,
-                    cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET DoublePassbandLow1_nm=568, DoublePassbandLow2_nm=568, DoublePassbandHigh1_nm=589, DoublePassbandHigh2_nm=589 WHERE CubeID=4;"),
+            return new DbUpdateSpec("2018C", "main", 11, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET DoublePassbandLow1_nm=568, DoublePassbandLow2_nm=568, DoublePassbandHigh1_nm=589, DoublePassbandHigh2_nm=589 WHERE CubeID=4;") },
                     release);
         }
 
@@ -885,11 +887,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 10
-                    , cmd => ExecuteNonQuery(cmd, $"INSERT INTO PhaseLamphouses(PhaseLamphouseID,Name,PartNumber,ExcitationWavelength_nm,PassbandHigh_nm,PassbandLow_nm,CurrentMax_a,CurrentMin_a,CurrentExponent) VALUES (3, 'Lime 575/25', '9500-4752', 575, 588, 563, 1.0, 0.06, 0.5);")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"INSERT INTO PhaseLamphouses(PhaseLamphouseID,Name,PartNumber,ExcitationWavelength_nm,PassbandHigh_nm,PassbandLow_nm,CurrentMax_a,CurrentMin_a,CurrentExponent) VALUES (3, 'Lime 575/25', '9500-4752', 575, 588, 563, 1.0, 0.06, 0.5);")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET Name='Metabolism 4735', PhaseLamphouseID=3, DoublePassbandLow1_nm=21, DoublePassbandLow2_nm=21, DoublePassbandHigh1_nm=578, DoublePassbandHigh2_nm=578, NotchPassbandLow_nm=0, NotchPassbandHigh_nm=560, ShortPassPassbandHigh_nm=520 WHERE CubeID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET ExcitationWavelength_nm=485, EmissionWavelength_nm=578, PassbandLow_nm=475, PassbandHigh_nm=495, Name='Channel 1', Units='CU1', DefaultAcquisitionTime_ms=400, BackgroundLevel=90, MaxSignal_cu=10000 WHERE CubeColorID=5;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET ExcitationWavelength_nm=535, EmissionWavelength_nm=578, LedExcitationCurrentRecommended_a=1.1, LedHealthyExcitationVoltageMax_v=4.9, PassbandLow_nm=524, PassbandHigh_nm=546, Name='Channel 2', Units='CU2', BackgroundLevel=40, MaxSignal_cu=5000 WHERE CubeColorID=6;")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -899,10 +901,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 9
-                    , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeColors ADD DisplayEmissionWavelength_nm SMALLINT NULL;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeColors ADD DisplayEmissionWavelength_nm SMALLINT NULL;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DisplayEmissionWavelength_nm = 524 WHERE CubeColorID = 5;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DisplayEmissionWavelength_nm = 609 WHERE CubeColorID = 6;")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -911,7 +913,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018CMain8(IcRelease release)
         {
             return new DbUpdateSpec("2018C", "main", 8
-                    , cmd =>
+                    , new Action<IDbCommand>[] { cmd =>
                     {
                         if (!HasAnyRecords(cmd, $"select * from Users where UserID=5"))
                         {
@@ -925,7 +927,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                             ExecuteNonQuery(cmd, $"SET IDENTITY_INSERT Users OFF;");
                         }
                     }
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -936,7 +938,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 7
-                    , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AtpProcDefs" +
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AtpProcDefs" +
                                                     $" ( ProcDefID INT NOT NULL CONSTRAINT PK_AtpProcDefs PRIMARY KEY, PhaseEngDefID INT,Color2EngDefID INT, AtpObjectFilterID INT NOT NULL);")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AtpProcDefs ADD CONSTRAINT FK_AtpProcDefs_ProcDefs FOREIGN KEY (ProcDefID) REFERENCES ProcDefs(ProcDefID);")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AtpProcDefs ADD CONSTRAINT FK_AtpProcDefs_PhaseEngDefs FOREIGN KEY (PhaseEngDefID) REFERENCES PhaseEngDefs(PhaseEngDefID);")
@@ -945,7 +947,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                                     $" ( AtpObjectFilterID INT IDENTITY(1,1) NOT NULL CONSTRAINT PK_AtpObjectFilters PRIMARY KEY, MinArea_umSq REAL, MaxArea_umSq REAL, MinEccentricity REAL, MaxEccentricity REAL, MinFretMeanIntensity_au REAL, MaxFretMeanIntensity_au REAL, MinFretIntegratedIntensity_au REAL, MaxFretIntegratedIntensity_au REAL, MinAcceptorMeanIntensity_au REAL, MaxAcceptorMeanIntensity_au REAL, MinAcceptorIntegratedIntensity_au REAL, MaxAcceptorIntegratedIntensity_au REAL, MinAtpRatio REAL, MaxAtpRatio REAL );")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AtpProcDefs ADD CONSTRAINT FK_AtpProcDefs_AtpObjectFilters FOREIGN KEY (AtpObjectFilterID) REFERENCES AtpObjectFilters(AtpObjectFilterID);")
                     , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AtpVersions ( AtpVersionID INT NOT NULL CONSTRAINT PK_AtpVersions PRIMARY KEY, Name NVARCHAR(50) );")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -957,7 +959,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 6
-                    , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE CubeAcquisitionTypeColorExclusions ( CubeID INT NOT NULL, AcquisitionTypeID TINYINT NOT NULL, CubeColorID INT NOT NULL," +
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"CREATE TABLE CubeAcquisitionTypeColorExclusions ( CubeID INT NOT NULL, AcquisitionTypeID TINYINT NOT NULL, CubeColorID INT NOT NULL," +
                                                         $"IsInternalOnly BIT NOT NULL );")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeAcquisitionTypeColorExclusions ADD CONSTRAINT PK_CubeAcquisitionTypeColorExclusions PRIMARY KEY (CubeID, AcquisitionTypeID, CubeColorID);")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeAcquisitionTypeColorExclusions ADD CONSTRAINT FK_CubeAcquisitionTypeColorExclusions_CubeAcquisitionTypes " +
@@ -967,7 +969,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES (1, 9, 2, 0);")
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES (3, 9, 4, 0);")
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypeColorExclusions (CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES (4, 1, 5, 0);")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -978,7 +980,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 5
-                    , cmd => ExecuteNonQuery(cmd, $"drop table CubeAcquisitionTypes;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"drop table CubeAcquisitionTypes;")
 
                     , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE CubeAcquisitionTypes ( CubeID INT NOT NULL, AcquisitionTypeID TINYINT NOT NULL, IsInternalOnly BIT NOT NULL );")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeAcquisitionTypes ADD CONSTRAINT PK_CubeAcquisitionTypes PRIMARY KEY (CubeID, AcquisitionTypeID);")
@@ -1016,7 +1018,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     , cmd => ExecuteNonQuery(cmd, $"alter table CubeColors alter column TargetLevel_cu int not null;")
 
 
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1026,24 +1028,24 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018C", "main", 4
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DefaultAcquisitionTime_ms = 300 WHERE CubeColorID = 5")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DefaultAcquisitionTime_ms = 300 WHERE CubeColorID = 5")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DefaultAcquisitionTime_ms = 400 WHERE CubeColorID = 6")
-                    , release);
+                     }, release);
         }
 
         private DbUpdateSpec GetPart_2018CMain3(IcRelease release)
         {
 
             return new DbUpdateSpec("2018C", "main", 3
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DefaultAcquisitionTime_ms = 700 WHERE CubeColorID IN (5, 6)")
-                    , release);
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET DefaultAcquisitionTime_ms = 700 WHERE CubeColorID IN (5, 6)")
+                     }, release);
         }
 
         private DbUpdateSpec GetPart_2018CMain2(IcRelease release)
         {
 
             return new DbUpdateSpec("2018C", "main", 2
-                    , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE CubeAcquisitionTypes ( CubeID INT NOT NULL, AcquisitionTypeID INT NOT NULL, IsInternalOnly BIT NOT NULL );")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"CREATE TABLE CubeAcquisitionTypes ( CubeID INT NOT NULL, AcquisitionTypeID INT NOT NULL, IsInternalOnly BIT NOT NULL );")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeAcquisitionTypes ADD CONSTRAINT PK_CubeAcquisitionTypes PRIMARY KEY (CubeID, AcquisitionTypeID);")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE CubeAcquisitionTypes ADD CONSTRAINT FK_CubeAcquisitionTypes_Cubes FOREIGN KEY (CubeID) REFERENCES Cubes(CubeID);")
 
@@ -1070,7 +1072,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
 
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypes (CubeID, AcquisitionTypeID, IsInternalOnly) VALUES (4, 1, 0);")
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeAcquisitionTypes (CubeID, AcquisitionTypeID, IsInternalOnly) VALUES (4, 11, 0);")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1089,8 +1091,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018Batp1(IcRelease release)
         {
-            return new DbUpdateSpec("2018B", "atp", 1,
-                    cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET BackgroundLevel=25 WHERE CubeColorID=5;"),
+            return new DbUpdateSpec("2018B", "atp", 1, new Action<IDbCommand>[] {
+                    cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET BackgroundLevel=25 WHERE CubeColorID=5;") },
                     release);
         }
 
@@ -1101,7 +1103,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018Aatp1(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018A", "atp", 1,
+            return new DbUpdateSpec("2018A", "atp", 1, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeColors (CubeColorID, ExcitationWavelength_nm, EmissionWavelength_nm, LedExcitationSettlingTime_10ms," +
                                                $" LedExcitationCurrentMin_a, LedExcitationCurrentRecommended_a, LedExcitationCurrentMax_a, LedHealthyExcitationVoltageMin_v," +
                                                $" LedHealthyExcitationVoltageMax_v, Name, PassbandLow_nm, PassbandHigh_nm, Units, DefaultAcquisitionTime_ms, MinAcquisitionTime_ms," +
@@ -1135,7 +1137,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO FocusOffsets (ObjectiveID, CubeID, CubeColorID, FocusPosition_um) VALUES (2,4,5,0);"),
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO FocusOffsets (ObjectiveID, CubeID, CubeColorID, FocusPosition_um) VALUES (2,4,6,0);"),
                     cmd => ExecuteNonQuery(cmd, $"INSERT INTO FocusOffsets (ObjectiveID, CubeID, CubeColorID, FocusPosition_um) VALUES (3,4,5,-17);"),
-                    cmd => ExecuteNonQuery(cmd, $"INSERT INTO FocusOffsets (ObjectiveID, CubeID, CubeColorID, FocusPosition_um) VALUES (3,4,6,-17);"),
+                    cmd => ExecuteNonQuery(cmd, $"INSERT INTO FocusOffsets (ObjectiveID, CubeID, CubeColorID, FocusPosition_um) VALUES (3,4,6,-17);") },
                     release);
         }
 
@@ -1145,10 +1147,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018BMain5(IcRelease release)
         {
-            return new DbUpdateSpec("2018B", "main", 5,
+            return new DbUpdateSpec("2018B", "main", 5, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"alter table AlysJobScanDateTimes add CreatedAt DateTime NULL;"),
                     cmd => ExecuteNonQuery(cmd, $"update AlysJobScanDateTimes set CreatedAt = getdate();"),
-                    cmd => ExecuteNonQuery(cmd, $"alter table AlysJobScanDateTimes alter column CreatedAt DateTime NOT NULL;"),
+                    cmd => ExecuteNonQuery(cmd, $"alter table AlysJobScanDateTimes alter column CreatedAt DateTime NOT NULL;") },
                     release);
         }
 
@@ -1160,7 +1162,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018BMain4(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018B", "main", 4,
+            return new DbUpdateSpec("2018B", "main", 4, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP CONSTRAINT FK_AlysMetrics_ProcDefs;"),
                         cmd => ExecuteNonQuery(cmd, $"DROP TABLE AlysMetrics;"),
                         cmd => ExecuteNonQuery(cmd, $"CREATE TABLE ProcDefMetrics ( " +
@@ -1172,7 +1174,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                         $"ScanNormalizationModeID INT NOT NULL, NormalizationScanDateTime DATETIME NULL," +
                                         $"UnitsOptionID INT NOT NULL, " +
                                         $"Name NVARCHAR(100) NULL, LastModified DATETIME NOT NULL );"),
-                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE ProcDefMetrics ADD CONSTRAINT FK_ProcDefMetrics_ProcDefs FOREIGN KEY (ProcDefID) REFERENCES ProcDefs(ProcDefID);"),
+                        cmd => ExecuteNonQuery(cmd, $"ALTER TABLE ProcDefMetrics ADD CONSTRAINT FK_ProcDefMetrics_ProcDefs FOREIGN KEY (ProcDefID) REFERENCES ProcDefs(ProcDefID);") },
                         release);
         }
 
@@ -1185,7 +1187,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018BMain3(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018B", "main", 3,
+            return new DbUpdateSpec("2018B", "main", 3, new Action<IDbCommand>[] {
                         cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures add AcquisitionTypeID tinyint;"),
                         cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures add PredictedTemp_celcius real;"),
                         cmd => ExecuteNonQuery(cmd, $"update DeviceTemperatures set AcquisitionTypeID = 0 where DeviceActivityTypeID != 2 and HumidityBoardHumidity_percent is null;"),
@@ -1196,7 +1198,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                         cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures drop column HumidityBoardHumidity_percent;"),
                         cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures drop column HumidityBoardTemp_celcius;"),
                         cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures alter column AcquisitionTypeID tinyint not null;"),
-                        cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures alter column PredictedTemp_celcius real not null;"),
+                        cmd => ExecuteNonQuery(cmd, $"alter table DeviceTemperatures alter column PredictedTemp_celcius real not null;") },
                         release);
         }
 
@@ -1207,11 +1209,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018BMain2(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018B", "main", 2,
+            return new DbUpdateSpec("2018B", "main", 2, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP CONSTRAINT FK_AlysMetrics_AlysJobs;"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP COLUMN AlysJobID;"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP CONSTRAINT FK_AlysMetrics_Users;"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP COLUMN UserID;"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics DROP COLUMN UserID;") },
                     release);
         }
 
@@ -1219,7 +1221,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             // AlysJobs, ProcDefs and Users must exist for the three foreign keys.
-            return new DbUpdateSpec("2018B", "main", 1,
+            return new DbUpdateSpec("2018B", "main", 1, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE AlysMetrics ( AlysMetricID INT IDENTITY(1,1) NOT NULL CONSTRAINT PK_AlysMetrics PRIMARY KEY, " +
                                                 $"FundamentalMetricIdentifier NVARCHAR(25) NOT NULL, " +
                                                 $"MetricNormalizationModeID INT NOT NULL, NormalizationMetricIdentifier NVARCHAR(25) NULL, ScanNormalizationModeID INT NOT NULL, "+
@@ -1227,7 +1229,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                                 $"AlysJobID INT NULL, ProcDefID INT NULL, UserID INT NOT NULL, LastModified DATETIME NOT NULL );"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics ADD CONSTRAINT FK_AlysMetrics_AlysJobs FOREIGN KEY (AlysJobID) REFERENCES AlysJobs(AlysJobID);"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics ADD CONSTRAINT FK_AlysMetrics_ProcDefs FOREIGN KEY (ProcDefID) REFERENCES ProcDefs(ProcDefID);"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics ADD CONSTRAINT FK_AlysMetrics_Users FOREIGN KEY (UserID) REFERENCES Users(UserID);"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysMetrics ADD CONSTRAINT FK_AlysMetrics_Users FOREIGN KEY (UserID) REFERENCES Users(UserID);") },
                     release);
         }
 
@@ -1237,7 +1239,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         /// </summary>
         private DbUpdateSpec GetPart_2018BSubPopGating1(IcRelease release)
         {
-            return new DbUpdateSpec("2018B", "gatingworkflow", 1,
+            return new DbUpdateSpec("2018B", "gatingworkflow", 1, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SubPopMetricGateDefs ( SubPopMetricGateDefID INT IDENTITY(1,1) NOT NULL " +
                                                 $"CONSTRAINT PK_SubPopMetricGateDefID PRIMARY KEY, ProcDefID INT NOT NULL, GatingTypeID INT NOT NULL, " +
                                                 $"GateHighThresholdName NVARCHAR(50) NOT NULL, GateLowThresholdName NVARCHAR(50) NOT NULL, " +
@@ -1245,7 +1247,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SubPopMetricGateDefs ADD CONSTRAINT FK_SubPopMetricGateDefs_ProcDefs FOREIGN KEY (ProcDefID) REFERENCES ProcDefs(ProcDefID);"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE ProcDefs ALTER COLUMN ProcDefImageStackSetID INT NULL"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs ADD ParentAlysJobID INT NULL"),
-                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs ADD CONSTRAINT FK_AlysJobs_AlysJobs FOREIGN KEY (ParentAlysJobID) REFERENCES AlysJobs(AlysJobID);"),
+                    cmd => ExecuteNonQuery(cmd, $"ALTER TABLE AlysJobs ADD CONSTRAINT FK_AlysJobs_AlysJobs FOREIGN KEY (ParentAlysJobID) REFERENCES AlysJobs(AlysJobID);") },
                     release);
         }
 
@@ -1256,7 +1258,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018BSubPop1(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018B", "subpop", 1,
+            return new DbUpdateSpec("2018B", "subpop", 1, new Action<IDbCommand>[] {
                     cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SubPopProcDefs" +
                                                 $" ( ProcDefID INT NOT NULL CONSTRAINT PK_SubPopProcDefs PRIMARY KEY," +
                                                 $" Color1EngDefID INT," +
@@ -1280,7 +1282,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                                    $" MaxFLR1IntegratedIntensity_au REAL, MinFLR2MeanIntensity_au REAL, MaxFLR2MeanIntensity_au REAL, MinFLR2IntegratedIntensity_au REAL, MaxFLR2IntegratedIntensity_au REAL );"),
                     cmd => ExecuteNonQuery(cmd, $"ALTER TABLE SubPopProcDefs ADD CONSTRAINT FK_SubPopProcDefs_SubPopObjectFilters FOREIGN KEY " +
                                                 $"(SubPopObjectFilterID) REFERENCES SubPopObjectFilters(SubPopObjectFilterID);"),
-                    cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SubPopVersions ( SubPopVersionID INT NOT NULL CONSTRAINT PK_SubPopVersions PRIMARY KEY, Name NVARCHAR(50) );"),
+                    cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SubPopVersions ( SubPopVersionID INT NOT NULL CONSTRAINT PK_SubPopVersions PRIMARY KEY, Name NVARCHAR(50) );") },
                     release);
         }
 
@@ -1291,7 +1293,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2018Afixdemo(IcRelease release)
         {
 
-            return new DbUpdateSpec("2018A", "fixdemo",
+            return new DbUpdateSpec("2018A", "fixdemo", new Action<IDbCommand>[] {
                         cmd =>
                         {
                             var db = new IncuCyteDB(cmd);
@@ -1299,7 +1301,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                             {
                                 ExecuteNonQuery(cmd, $"UPDATE Schedules set ScheduleOpticsConfigID=3;");
                             }
-                        },
+                        } },
                         release);
         }
 
@@ -1311,7 +1313,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018A", "main", 9
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=0.3 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=3;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=0.3 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=0.0 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-3.8 where ObjectiveID=2 AND CubeID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-22.4 where ObjectiveID=2 AND CubeID=3 AND CubeColorID=4;")
@@ -1323,7 +1325,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 25.0, PeakToCornerRatio = 0.35 where ObjectiveID=2 AND CubeColorID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 12.0, PeakToCornerRatio = 0.50 where ObjectiveID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColorObjectiveFlrCalTestPassCriterias set MinFlux_numPerMs = 17.0, PeakToCornerRatio = 0.45 where ObjectiveID=3 AND CubeColorID=4;")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1333,11 +1335,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2018A", "main", 8
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET Name='Orange/NIR', DoublePassbandHigh2_nm=771 WHERE CubeID=3;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET Name='Orange/NIR', DoublePassbandHigh2_nm=771 WHERE CubeID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET Name='Orange', PassbandLow_nm=513, PassbandHigh_nm=568 WHERE CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE CubeColors SET PassbandLow_nm=648, PassbandHigh_nm=674 WHERE CubeColorID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE PhaseLamphouses SET Name='Orange 625/25', PartNumber='9500-4721' WHERE PhaseLamphouseID=2;")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1347,28 +1349,28 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2017B", "main", 7
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=6.0 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=3;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=6.0 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=4.7 where ObjectiveID=1 AND CubeID=3 AND CubeColorID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-0.8 where ObjectiveID=2 AND CubeID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-22.8 where ObjectiveID=2 AND CubeID=3 AND CubeColorID=4;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-2.8 where ObjectiveID=3 AND CubeID=3 AND CubeColorID=3;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE FocusOffsets set FocusPosition_um=-49 where ObjectiveID=3 AND CubeID=3 AND CubeColorID=4;")
-                    , release);
+                     }, release);
         }
 
         private DbUpdateSpec GetPart_2017Bmain6(IcRelease release)
         {
 
             return new DbUpdateSpec("2017B", "main", 6
-                    , cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET PartNumber='9500-4720' WHERE CubeID=3;")
-                    , release);
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"UPDATE Cubes SET PartNumber='9500-4720' WHERE CubeID=3;")
+                     }, release);
         }
 
         private DbUpdateSpec GetPart_2017Bmain5(IcRelease release)
         {
 
             return new DbUpdateSpec("2017B", "main", 5
-                    , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SsaObjectFilters(SsaObjectFilterID INT IDENTITY(1,1) NOT NULL CONSTRAINT PK_SsaObjectFilters PRIMARY KEY,"+
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SsaObjectFilters(SsaObjectFilterID INT IDENTITY(1,1) NOT NULL CONSTRAINT PK_SsaObjectFilters PRIMARY KEY,"+
                                                     $"MaxArea_umSq REAL NULL,MaxBurstDuration_sec REAL NULL,MaxBurstRate_min REAL NULL,MaxBurstStrength_au REAL NULL,"+
                                                     $"MaxEccentricity REAL NULL,MaxMeanIntensity_au REAL NULL,MinArea_umSq REAL NULL,MinBurstDuration_sec REAL NULL,"+
                                                     $"MinBurstRate_min REAL NULL,MinBurstStrength_au REAL NULL,MinEccentricity REAL NULL,MinMeanIntensity_au REAL NULL);")
@@ -1385,7 +1387,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
 
                     , cmd => ExecuteNonQuery(cmd, $"CREATE TABLE SsaVersions(SsaVersionID int NOT NULL CONSTRAINT PK_SsaVersions PRIMARY KEY,Name NVARCHAR(50) NOT NULL);")
 
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1396,7 +1398,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2017B", "main", 4
-                    , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Cubes drop column Revision;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Cubes drop column Revision;")
 
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE ScanOpticsConfigs ADD CubeRevision NVarChar(7) NULL;")
                     , cmd => ExecuteNonQuery(cmd, $"UPDATE ScanOpticsConfigs SET CubeRevision = 'Unknown';")
@@ -1416,7 +1418,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Cubes ALTER COLUMN PhaseLamphouseID INT NOT NULL;")
                     , cmd => ExecuteNonQuery(cmd, $"ALTER TABLE Cubes ADD CONSTRAINT FK_Cubes_PhaseLamphouses FOREIGN KEY (PhaseLamphouseID) REFERENCES PhaseLamphouses(PhaseLamphouseID);")
 
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1427,7 +1429,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2017B", "main", 3
-                    , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeColors (CubeColorID, ExcitationWavelength_nm, EmissionWavelength_nm, LedExcitationSettlingTime_10ms, LedExcitationCurrentMin_a, LedExcitationCurrentRecommended_a, LedExcitationCurrentMax_a, LedHealthyExcitationVoltageMin_v, LedHealthyExcitationVoltageMax_v, Name, PassbandLow_nm, PassbandHigh_nm, Units, DefaultAcquisitionTime_ms, MinAcquisitionTime_ms, BackgroundLevel, MaxSignal_cu, MaxAcquisitionTime_ms) VALUES  (3, 540, 609, 5, 0.1, 1.1, 1.3, 0.75, 5.2, 'Orange-Red', 515, 565, 'OCU', 300, 100, 10, 1400, 5000);")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeColors (CubeColorID, ExcitationWavelength_nm, EmissionWavelength_nm, LedExcitationSettlingTime_10ms, LedExcitationCurrentMin_a, LedExcitationCurrentRecommended_a, LedExcitationCurrentMax_a, LedHealthyExcitationVoltageMin_v, LedHealthyExcitationVoltageMax_v, Name, PassbandLow_nm, PassbandHigh_nm, Units, DefaultAcquisitionTime_ms, MinAcquisitionTime_ms, BackgroundLevel, MaxSignal_cu, MaxAcquisitionTime_ms) VALUES  (3, 540, 609, 5, 0.1, 1.1, 1.3, 0.75, 5.2, 'Orange-Red', 515, 565, 'OCU', 300, 100, 10, 1400, 5000);")
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO CubeColors (CubeColorID, ExcitationWavelength_nm, EmissionWavelength_nm, LedExcitationSettlingTime_10ms, LedExcitationCurrentMin_a, LedExcitationCurrentRecommended_a, LedExcitationCurrentMax_a, LedHealthyExcitationVoltageMin_v, LedHealthyExcitationVoltageMax_v, Name, PassbandLow_nm, PassbandHigh_nm, Units, DefaultAcquisitionTime_ms, MinAcquisitionTime_ms, BackgroundLevel, MaxSignal_cu, MaxAcquisitionTime_ms) VALUES  (4, 661, 727, 5, 0.1, 1.1, 1.3, 0.75, 5.2, 'NIR', 651, 671, 'NirCU', 400, 100, 10, 700, 5000);")
                     , cmd => ExecuteNonQuery(cmd, $"INSERT INTO Cubes (CubeID, CubeColor1ID, CubeColor2ID, DoublePassbandLow1_nm, DoublePassbandLow2_nm, DoublePassbandHigh1_nm, DoublePassbandHigh2_nm, Name, NotchPassbandLow_nm, NotchPassbandHigh_nm, PartNumber, Revision, ShortPassPassbandHigh_nm) VALUES  (3, 3, 4, 577, 641, 684, 770, 'Orange-Red/NIR', 645, 680, '9500-9999', '00A', 570);")
                     , cmd => ExecuteNonQuery(cmd, $"insert into FocusOffsets (ObjectiveID ,CubeID ,CubeColorID ,FocusPosition_um) values (1, 3, 3, 0);")
@@ -1444,7 +1446,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                     , cmd => ExecuteNonQuery(cmd, $"insert into CubeColorObjectiveFlrCalTestPassCriterias (ObjectiveID, CubeColorID, MaxFlux_numPerMs, MinFlux_numPerMs, PeakToCenterRatio, PeakToCornerRatio) values (3 ,3, 1000, 12, NULL, 0.5);")
                     , cmd => ExecuteNonQuery(cmd, $"insert into CubeColorObjectiveFlrCalTestPassCriterias (ObjectiveID, CubeColorID, MaxFlux_numPerMs, MinFlux_numPerMs, PeakToCenterRatio, PeakToCornerRatio) values (3 ,4, 1000, 12, NULL, 0.45);")
 
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1455,7 +1457,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         private DbUpdateSpec GetPart_2017BensureProcDefExportTemplateObjectives(IcRelease release)
         {
 
-            return new DbUpdateSpec("2017B", "ensureProcDefExportTemplateObjectives", 1,
+            return new DbUpdateSpec("2017B", "ensureProcDefExportTemplateObjectives", 1, new Action<IDbCommand>[] {
                         cmd =>
                         {
                             // The command is shared between steps, so its type and parameters are
@@ -1473,7 +1475,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
                                     ExecuteNonQuery(cmd, $@"INSERT INTO [Objectives] ([ObjectiveID], [Name], [ObjectiveMagnificationTypeID], [Magnification], [MagnificationFactor], [NumericalAperture], [WorkingDistance_10um], [ObjectiveInstalledPositionID], [CorrectedFovHeight_mm], [CorrectedFovWidth_mm]) VALUES (3,'4x', 3, 4, 0.22025, 0.2, 762, 3, 3.2532, 4.3377)");
                             }
                             
-                        }, release);
+                        } }, release);
         }
 
         /// <summary>
@@ -1483,11 +1485,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2017B", "main", 2
-                    , cmd => ExecuteNonQuery(cmd, $"alter table LayoutVessels add Color1StareTime_sec int null;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"alter table LayoutVessels add Color1StareTime_sec int null;")
                     , cmd => ExecuteNonQuery(cmd, $"alter table LayoutVessels add Color2StareTime_sec int null;")
                     , cmd => ExecuteNonQuery(cmd, $"alter table LayoutVessels add Color1FrameCount int null;")
                     , cmd => ExecuteNonQuery(cmd, $"alter table LayoutVessels add Color2FrameCount int null;")
-                    , release);
+                     }, release);
         }
 
         /// <summary>
@@ -1498,10 +1500,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs
         {
 
             return new DbUpdateSpec("2017B", "main", 1
-                    , cmd => ExecuteNonQuery(cmd, $"alter table ScheduleOpticsConfigs add DetectedChange bit null;")
+                    , new Action<IDbCommand>[] { cmd => ExecuteNonQuery(cmd, $"alter table ScheduleOpticsConfigs add DetectedChange bit null;")
                     , cmd => ExecuteNonQuery(cmd, $"update ScheduleOpticsConfigs set DetectedChange=0;")
                     , cmd => ExecuteNonQuery(cmd, $"alter table ScheduleOpticsConfigs alter column DetectedChange bit not null;")
-                    , release);
+                     }, release);
         }
     }
 }

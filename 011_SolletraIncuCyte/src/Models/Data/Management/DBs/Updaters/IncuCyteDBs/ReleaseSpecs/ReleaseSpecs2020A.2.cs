@@ -1,3 +1,6 @@
+using System;
+using System.Data;
+
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.ReleaseSpecs
 {
     public partial class ReleaseSpecs2020A : UpdateSpecsProvider
@@ -25,7 +28,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
             // lamphouse 6. Cube 11 comes before its colour links, focus offsets, acquisition types
             // and exclusions. Moving a statement above the row it names leaves it pointing at an
             // ID that is not there yet.
-            return new DbUpdateSpec("2020A", "next", 24,
+            return new DbUpdateSpec("2020A", "next", 24, new Action<IDbCommand>[] {
                                     cmd => ExecuteNonQuery(cmd, insertColor1String), cmd => ExecuteNonQuery(cmd, insertColor2String),
                                     cmd => ExecuteNonQuery(cmd, "INSERT INTO PhaseLamphouses(PhaseLamphouseID, Name, PartNumber, ExcitationWavelength_nm, PassbandHigh_nm, PassbandLow_nm, CurrentMax_a, CurrentMin_a, CurrentExponent) VALUES (6, 'Phase Lamphouse S4 Green/Red', '9500-4818', 525, 538, 512, 1, 0.06, 0.5);"),
                                     cmd => ExecuteNonQuery(cmd, "INSERT INTO Cubes (CubeID, Name, PartNumber, PhaseLamphouseID) VALUES (11, 'SX5 Green/Red', '9500-4817', 6);"),
@@ -84,7 +87,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                                     cmd => ExecuteNonQuery(cmd, "UPDATE PhaseLamphouses SET PassbandLow_nm = 565 WHERE PhaseLamphouseID = 3 OR PhaseLamphouseID = 5;"),
                                     cmd => ExecuteNonQuery(cmd, "UPDATE PhaseLamphouses SET PassbandHigh_nm = 587 WHERE PhaseLamphouseID = 3 OR PhaseLamphouseID = 5;"),
                                     cmd => ExecuteNonQuery(cmd, "UPDATE PhaseLamphouses SET ExcitationWavelength_nm = 576 WHERE PhaseLamphouseID = 3 OR PhaseLamphouseID = 5;")
-                      , Release);
+                       }, Release);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Solletra.IncuCyte.Models.Devices.Releases;
 
 namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.ReleaseSpecs
@@ -15,7 +16,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
         /// </summary>
         DbUpdateSpec Get_2020AsFour8()
         {
-            return new DbUpdateSpec("2020A", "sFour", 8,
+            return new DbUpdateSpec("2020A", "sFour", 8, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     // The key moves to (VesselID, ScanDateTime) before ColorCalValSets is created.
@@ -81,12 +82,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE VesselScans DROP COLUMN C2NoiseStd;");
-                }, Release);
+                } }, Release);
         }
 
         DbUpdateSpec Get_2020AsFour9()
         {
-            return new DbUpdateSpec("2020A", "sFour", 9,
+            return new DbUpdateSpec("2020A", "sFour", 9, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE Objectives add RelativeFocusOffset_um REAL NULL");
@@ -113,12 +114,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                     // This is the last step of the add-nullable, fill, tighten pattern. It must
                     // follow every UPDATE above.
                     ExecuteNonQuery(cmd, @"ALTER TABLE Objectives  ALTER COLUMN RelativeFocusOffset_um REAL NOT NULL");
-                }, Release);
+                } }, Release);
         }
 
         DbUpdateSpec Get_2020AsFour10()
         {
-            return new DbUpdateSpec("2020A", "sFour", 10,
+            return new DbUpdateSpec("2020A", "sFour", 10, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE Vessels add Color3On BIT NULL;");
@@ -150,12 +151,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE LayoutVessels add Color3FrameCount INT NULL;");
 
-                }, Release);
+                } }, Release);
         }
 
         DbUpdateSpec Get_2020AsFour11()
         {
-            return new DbUpdateSpec("2020A", "sFour", 11,
+            return new DbUpdateSpec("2020A", "sFour", 11, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"CREATE TABLE LayoutVesselColors " +
@@ -230,7 +231,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE LayoutVessels DROP COLUMN Color3FrameCount;");
 
-                }, Release);
+                } }, Release);
         }
 
 
@@ -239,7 +240,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
         #region sFour SV13 releases
         DbUpdateSpec Get_2020AsFour12()
         {
-            return new DbUpdateSpec("2020A", "sFour", 12,
+            return new DbUpdateSpec("2020A", "sFour", 12, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     // The cube row goes in first because the CubeCubeColors, FocusOffsets and
@@ -374,13 +375,13 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 {
                     ExecuteNonQuery(cmd, "INSERT INTO CubeAcquisitionTypeColorExclusions " +
                         "(CubeID, AcquisitionTypeID, CubeColorID, IsInternalOnly) VALUES (8, 13, 8, 0);");
-                }, Release);
+                } }, Release);
         }
         #endregion
 
         DbUpdateSpec Get_2020AsFour13()
         {
-            return new DbUpdateSpec("2020A", "sFour", 13,
+            return new DbUpdateSpec("2020A", "sFour", 13, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     // Color3EngDefID stays nullable with no fill step. The foreign key below
@@ -429,12 +430,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE ProcDefImageStacks ALTER COLUMN Color3Unmix REAL NOT NULL;");
-                }, Release);
+                } }, Release);
         }
 
         DbUpdateSpec Get_2020AiR2_One1()
         {
-            return new DbUpdateSpec("2020A", "iR2_One", 1,
+            return new DbUpdateSpec("2020A", "iR2_One", 1, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE AlysJobs ADD Color3On BIT NULL;");
@@ -460,12 +461,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE AlysJobs ALTER COLUMN Color3On BIT NOT NULL;");
-                }, Release);
+                } }, Release);
         }
 
         DbUpdateSpec Get_2020AiR2_One2()
         {
-            return new DbUpdateSpec("2020A", "iR2_One", 2,
+            return new DbUpdateSpec("2020A", "iR2_One", 2, new Action<IDbCommand>[] {
                 cmd =>
                 {
                     // This table replaces the per-colour EngDefID columns of BaProcDefs.
@@ -532,7 +533,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 cmd =>
                 {
                     ExecuteNonQuery(cmd, @"ALTER TABLE BaProcDefs DROP COLUMN Color3EngDefID;");
-                }, Release);
+                } }, Release);
         }
     }
 }

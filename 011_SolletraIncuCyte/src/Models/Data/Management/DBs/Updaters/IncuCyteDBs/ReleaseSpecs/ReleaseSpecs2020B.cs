@@ -1,5 +1,6 @@
 using Solletra.IncuCyte.Models.Devices.Releases;
 using Solletra.IncuCyte.Models.Domain.Analysis;
+using AlysChannelTypes = Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
 using Solletra.IncuCyte.Utils;
 using System;
