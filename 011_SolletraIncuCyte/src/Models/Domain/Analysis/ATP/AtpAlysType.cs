@@ -26,7 +26,6 @@ using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using VelveVo.Processing;
-using EngDef = Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.TableDefs.EngineDef;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing.ProcessingJobs.Specs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;

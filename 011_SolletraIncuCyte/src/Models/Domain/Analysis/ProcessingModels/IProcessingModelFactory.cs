@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;

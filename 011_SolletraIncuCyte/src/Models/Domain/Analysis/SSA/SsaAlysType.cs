@@ -22,7 +22,6 @@ using Solletra.IncuCyte.Models.Domain.Images.Channels.Selections;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using Statistics=Solletra.IncuCyte.Models.Domain.Common.Statistics;
 using VelveVo.Processing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;

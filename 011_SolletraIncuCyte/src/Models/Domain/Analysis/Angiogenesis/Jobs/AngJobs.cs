@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Models;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using ProcDefNs = Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
 using CommonDomain = Solletra.IncuCyte.Models.Domain;
-using SDM = Solletra.IncuCyte.Models.Devices.SDM;
 using Optics = Solletra.IncuCyte.Models.Devices.Optics;
 using Images = Solletra.IncuCyte.Models.Domain.Images;
 using Tasks = Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;

@@ -11,8 +11,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
 
-using CML = Solletra.IncuCyte.Models.Domain.Analysis.Metrics.CutilLibLite;
-using AVI = Solletra.IncuCyte.Models.Domain.Analysis.Segmentation.ImageAnalysis;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;

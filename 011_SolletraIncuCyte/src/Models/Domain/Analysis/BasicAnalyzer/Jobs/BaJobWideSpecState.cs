@@ -4,7 +4,6 @@ using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 
 using VelveVo.Processing;
-using SolletraCppLiteAdapters.Processing;
 
 using Newtonsoft.Json;
 
@@ -23,7 +22,6 @@ using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals.Jobs;
 
-using SqlStatement = Solletra.Data.Queries.SqlStatement;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;

@@ -8,7 +8,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
-using SnStr = Solletra.Diagnostics.SnStr;
+using SnStr = Solletra.SnStr;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 {

@@ -1,6 +1,7 @@
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
 {
@@ -10,7 +11,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
     /// </summary>
     public abstract class NtNeuriteMaskImageType : NtMaskImageType
     {
-        public override IDvBlendControl CreateDvBlendingControl(IDvBlendControlFactory factory, ProcDef pdef)
+        public override IDvBlendControl CreateDvBlendingControl(IDvBlendControlFactory factory, ProcDef pdef,
+                                                              bool isSectorVessel = false, JobImageType imageType = null)
         {
             return factory.CreateOutlinedMaskControl(this);
         }

@@ -63,11 +63,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
                 ProcDefExportXml);
         }
 
-        protected override TaskDurationEstimatorSpec CreateTaskDurationEstimatorSpec()
+        protected TaskDurationEstimatorSpec CreateTaskDurationEstimatorSpec()
         {
             // The estimate depends on image size and on which channels the neurites are analysed
             // in.
-            return TaskDurationEstimatorSpec.CreateNog(
+            return TaskDurationEstimatorSpec.CreateNT(
                 Vessel.ImageSize,
                 ProcDef.IsC1AnalyzedNeurites,
                 ProcDef.IsC2AnalyzedNeurites,

@@ -6,10 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 
-using IMAGE_CHANNEL_DATATYPE = Solletra.IncuCyte.Models.Domain.Images.IMAGE_CHANNEL_DATATYPE;
-using IMAGE_CHANNEL_ORDER_TYPE = Solletra.IncuCyte.Models.Domain.Images.IMAGE_CHANNEL_ORDER_TYPE;
-using ImageChannelInfo = Solletra.IncuCyte.Models.Domain.Images.ImageChannelInfo;
-using ImageSupportedChannelTypes = Solletra.IncuCyte.Models.Domain.Images.ImageSupportedChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 

@@ -6,7 +6,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
-using MivoVio;
 using System.Collections.Generic;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks.Helpers

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
@@ -215,6 +216,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.ImageTyp
         /// </summary>
         [JsonIgnore]
         public IEnumerable<JobImageType> EmbeddedIn => new[] { new SubPopGatingMaskImageType() };
+
+        /// <summary>
+        /// A class mask sits in the blender group of the gating mask it is embedded in.
+        /// </summary>
+        [JsonIgnore]
+        public int ImageTypeBlenderGroupOffset0 => EmbeddedIn.First().ImageTypeBlenderGroupOffset0;
 
         public IDvBlendControl CreateDvBlendingControl(IDvBlendControlFactory factory, ProcDef pdef)
         {
