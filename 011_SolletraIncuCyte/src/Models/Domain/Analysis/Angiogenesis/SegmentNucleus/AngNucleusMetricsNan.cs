@@ -18,6 +18,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus
 		#region IAngNucleusMetrics Members
 
 		public int NucleusCount							{ get { return 0; } }	
+		public int Count								{ get { return 0; } }
 		public int TubeNucleusCount						{ get { return 0; } }	
 		public float NonTubeNucleusCount_perMmSq		{ get { return float.NaN; } }	
 		public float TubeLengthPerTubeNuclei			{ get { return float.NaN; } }

@@ -14,6 +14,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube
 		public float MeanWidthUniformity				{ get { return float.NaN; } }	
 		public int BranchPointCount						{ get { return 0; } }	
 		public int NetworkCount							{ get { return 0; } }	
+		public int Count								{ get { return 0; } }
 		public float TubeLength_um						{ get { return float.NaN; } }
 		public float TubeArea_umSq						{ get { return float.NaN; } }
 		public float ProcessedArea_umSq					{ get { return float.NaN; } }

@@ -8,6 +8,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNeurites
 	/// </summary>
 	public class NtNeuriteMetricsNan : INtNeuriteMetrics
 	{
+		public Int32	Count
+		{
+			get{ return 0; }
+		}
+
 		public Single	FitScore
 		{
 			get{ return Single.NaN; }

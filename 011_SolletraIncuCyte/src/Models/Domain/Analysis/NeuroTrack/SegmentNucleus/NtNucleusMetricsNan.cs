@@ -7,6 +7,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus
 	/// </summary>
 	public class NtNucleusMetricsNan : INtNucleusMetrics
 	{
+		public Int32	Count
+		{
+			get{ return 0; }
+		}
+
 		public Single	Confluence_Percent
 		{
 			get{ return Single.NaN; }

@@ -28,6 +28,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Metrics
         /// Color2Metrics is initialized to a default ISwColorMetrics object with 0s and Nan Values
         /// </summary>
         public ISwColorMetrics Color2Metrics { get; private set; }
+
+        /// <summary>
+        /// Color3Metrics is initialized to a default ISwColorMetrics object with 0s and Nan Values
+        /// </summary>
+        public ISwColorMetrics Color3Metrics { get; private set; }
         #endregion PROPERTIES
 
         /// <summary>
@@ -40,6 +45,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Metrics
             this.Color1Metrics = new SwColorMetricsNan();
             // Color2 gets a separate instance from Color1; neither object holds state.
             this.Color2Metrics = new SwColorMetricsNan();
+            this.Color3Metrics = new SwColorMetricsNan();
         }
     }
 }

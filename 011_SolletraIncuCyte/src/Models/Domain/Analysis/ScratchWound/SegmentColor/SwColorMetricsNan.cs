@@ -8,6 +8,17 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor
         #region PROPERTIES
 
         /// <summary>
+        /// Count with value 0
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
         /// WoundCount with value 0
         /// </summary>
         public int WoundCount

@@ -8,6 +8,17 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentPhase
         #region PROPERTIES
 
         /// <summary>
+        /// Count with value 0
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
         /// Width with Nan value
         /// </summary>
         public float Width

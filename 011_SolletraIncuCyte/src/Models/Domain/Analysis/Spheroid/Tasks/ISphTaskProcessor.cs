@@ -1,6 +1,7 @@
 using Solletra.IncuCyte.Models.Domain.Jobs;
 
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks;
 
 using Solletra.IncuCyte.Models.Devices.Optics;
 

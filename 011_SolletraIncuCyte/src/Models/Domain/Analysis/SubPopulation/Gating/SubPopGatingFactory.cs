@@ -33,7 +33,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating
             return new SubPopGatingJobTaskSpec(jiFactory.Services, state, rejectInjectedImages, parentJobId);
         }
 
-        public override IEnumerable<ChannelMetricProvider> CreateChannelMetricProviders(Solletra.IncuCyte.Models.Domain.Jobs.Job job, Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef pd, Solletra.IncuCyte.Models.Domain.IncuCyteUserPreferences prefs) {
+        public override IEnumerable<ChannelMetricProvider> CreateChannelMetricProviders(Solletra.IncuCyte.Models.Domain.Jobs.Job job, Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef pd, Solletra.IncuCyte.IncuCyteUserPreferences prefs) {
             // The job may be null here, so `j?` guards the parent lookup. If the job is not null,
             // its ParentJob must not be null.
             SubPopGatingJob j = (SubPopGatingJob)job;
