@@ -252,7 +252,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
       /// </summary>
       public event Action<ProcDefImageStackSet> BeginPreviewResultsClear = a => { };
 
-      protected void OnProcessingProgressChanged(string message, bool training)
+      protected void OnProcessingProgressChanged(string message, bool training = false)
       {
          if (ProcessingProgressChanged != null)
          {

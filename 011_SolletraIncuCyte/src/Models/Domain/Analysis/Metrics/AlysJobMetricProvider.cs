@@ -160,9 +160,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Metrics
                         UserPrefs,
                         (i) => 0.0f, 
                         customMetricTreeGroup,
-                        isAggregateMetric: false, 
-                        aggregateFunctionName: null, 
-                        showFullMetricName: true);
+                        false, 
+                        null, 
+                        true);
                 }
             }
             else
@@ -175,9 +175,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Metrics
                     UserPrefs,
                     (i) => 0.0f, 
                     customMetricTreeGroup,
-                    isAggregateMetric: false, 
-                    aggregateFunctionName: null, 
-                    showFullMetricName: true);
+                    false, 
+                    null, 
+                    true);
             }
             // Default metrics always follow the user-defined group, whatever happened above.
             foreach (var dtpm in GetDefaultTimeplotMetrics_DefinedPostCustomMetrics(scanDateTime))

@@ -208,7 +208,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
         {
             MetricDescriptionSet metricDesc = new MetricDescriptionSet(MetricMode, ChannelDescription);
 
-            CustomTreeGroup metricGroup = ChannelMetricProvider.CreateMetricTreeGroup(ChannelTitle, isCollapsed: true);
+            CustomTreeGroup metricGroup = ChannelMetricProvider.CreateMetricTreeGroup(ChannelTitle, true);
 
             // "F0" formats count with no decimals; the total-area metric below uses "F1".
             yield return new DelegateJobTimePlotMetric(
@@ -219,9 +219,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
                 UserPrefs,
                 i => ObjectCount(i),
                 metricGroup,
-                isCollapsed: true,
+                true,
                 metricDesc.CountPrimaryShort,
-                isDisplayedInGui: true
+                true
             );
             yield return new DelegateJobTimePlotMetric(
                 metricDesc.TotalAreaPrimary,
@@ -231,9 +231,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
                 UserPrefs,
                 i => Confluence(i) / 100f * ProcessedArea_umSq(i),
                 metricGroup,
-                isCollapsed: true,
+                true,
                 metricDesc.TotalAreaPrimaryShort,
-                isDisplayedInGui: true
+                true
             );
         }
 

@@ -105,8 +105,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs {
 				UserPrefs,
 				i => PhaseConfluence(i),
 				phaseMetricGroup,
-				defaultShow: true,
-				shortDescription: phasedDescriptions.ConfluenceShort
+				true,
+				phasedDescriptions.ConfluenceShort
 				);
 		}
 

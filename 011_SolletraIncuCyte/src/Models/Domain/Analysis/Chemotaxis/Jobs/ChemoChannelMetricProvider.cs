@@ -110,12 +110,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs
             // The group title uses the bracketed suffix, while the histogram group and the phase
             // groups use the header form.
             CustomTreeGroup colorMetricGroup = CreateMetricTreeGroup( AddJobMetricTopBottomSuffix( ChannelTitle ), false );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.CountPrimary ), unit: null, formatProvider: NumberFormatProvider, format: "F0", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => ObjectCount( i ), category: colorMetricGroup, isEnabled: true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.CountPrimary ), null, NumberFormatProvider, "F0", Job, scanDateTime, null, UserPrefs, i => ObjectCount( i ), colorMetricGroup, true );
             // Format F0 rounds the normalized ratio to a whole number, so 1.5 shows as 2.
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( $"{ChannelDescription} Count Normalized to Initial Top Value" ), unit: null, formatProvider: NumberFormatProvider, format: "F0", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => ObjectCountNormalizedToInitalTopValue( i ), category: colorMetricGroup, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.TotalAreaPrimary ), unit: null, formatProvider: NumberFormatProvider, format: "F1", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => TotalArea( i ), category: colorMetricGroup, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( $"Total {ChannelDescription} Area Normalized to Initial Top Value" ), unit: null, formatProvider: NumberFormatProvider, format: "F1", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => TotalAreaNormalizedToInitialTopValue( i ), category: colorMetricGroup, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.AvgArea ), unit: null, formatProvider: NumberFormatProvider, format: "F1", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => MeanArea( i ), category: colorMetricGroup, isEnabled: true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( $"{ChannelDescription} Count Normalized to Initial Top Value" ), null, NumberFormatProvider, "F0", Job, scanDateTime, null, UserPrefs, i => ObjectCountNormalizedToInitalTopValue( i ), colorMetricGroup, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.TotalAreaPrimary ), null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => TotalArea( i ), colorMetricGroup, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( $"Total {ChannelDescription} Area Normalized to Initial Top Value" ), null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => TotalAreaNormalizedToInitialTopValue( i ), colorMetricGroup, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.AvgArea ), null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => MeanArea( i ), colorMetricGroup, true );
         }
 
         public override IEnumerable<IHistogramMetric> GetHistogramMetrics( ScanDateTime scanDateTime )
@@ -125,12 +125,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs
             var min = new SwellSite( 0 );
             var max = new SwellSite( Job.ScanPattern( scanDateTime ).ImagesPerSwell - 1 );
             CustomTreeGroup group = CreateMetricTreeGroup( AddJobMetricTopBottomHeaderSuffix( ChannelTitle ), false );
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( this.ChannelDescription, "Area" ), unit: "µm²", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.Area ), category: group );
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( this.ChannelDescription, "Mean Intensity" ), unit: $"{ColorUnits}", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.MeanIntensity ), category: group );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( this.ChannelDescription, "Area" ), "µm²", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.Area ), group );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( this.ChannelDescription, "Mean Intensity" ), $"{ColorUnits}", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.MeanIntensity ), group );
             // The unit is the intensity unit times µm², as integrated intensity is intensity
             // summed over the object area.
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( this.ChannelDescription, "Integrated Intensity" ), unit: $"{ColorUnits} x {"µm²"}", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.IntegratedIntensity ), category: group );
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( this.ChannelDescription, "Eccentricity" ), unit: "", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.Eccentricity ), category: group );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( this.ChannelDescription, "Integrated Intensity" ), $"{ColorUnits} x {"µm²"}", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.IntegratedIntensity ), group );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( this.ChannelDescription, "Eccentricity" ), "", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.Eccentricity ), group );
         }
     }
 }

@@ -72,11 +72,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs
             // Calls the non-generic ChannelMetricProvider's CreateMetricTreeGroup by its full
             // name, which differs from the inherited call in the histogram method.
             CustomTreeGroup pGrp = Solletra.IncuCyte.Models.Domain.Analysis.Metrics.ChannelMetricProvider.CreateMetricTreeGroup( AddJobMetricTopBottomHeaderSuffix( PhaseTitle ), false );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.TotalAreaPrimary ), unit: null, formatProvider: NumberFormatProvider, format: "F2", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => TotalArea( i ), category: pGrp, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( $"Total {pDesc} Area Normalized to Initial Top Value" ), unit: null, formatProvider: NumberFormatProvider, format: "F2", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => TotalAreaNormalizedToInitialTopValue( i ), category: pGrp, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.CountPrimary ), unit: null, formatProvider: NumberFormatProvider, format: "F0", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => PhaseObjectCount( i ), category: pGrp, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( $"{pDesc} Count Normalized to Initial Top Value" ), unit: null, formatProvider: NumberFormatProvider, format: "F0", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => ObjectCountNormalizedToInitialTopValue( i ), category: pGrp, isEnabled: true );
-            yield return new DelegateJobTimePlotMetric( metricName: AddJobMetricTopBottomSuffix( metricDesc.AvgArea ), unit: null, formatProvider: NumberFormatProvider, format: "F1", job: Job, scanDateTime: scanDateTime, computedFromOtherMetric: null, userPreferences: UserPrefs, metricDelegate: i => PhaseMeanArea( i ), category: pGrp, isEnabled: true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.TotalAreaPrimary ), null, NumberFormatProvider, "F2", Job, scanDateTime, null, UserPrefs, i => TotalArea( i ), pGrp, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( $"Total {pDesc} Area Normalized to Initial Top Value" ), null, NumberFormatProvider, "F2", Job, scanDateTime, null, UserPrefs, i => TotalAreaNormalizedToInitialTopValue( i ), pGrp, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.CountPrimary ), null, NumberFormatProvider, "F0", Job, scanDateTime, null, UserPrefs, i => PhaseObjectCount( i ), pGrp, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( $"{pDesc} Count Normalized to Initial Top Value" ), null, NumberFormatProvider, "F0", Job, scanDateTime, null, UserPrefs, i => ObjectCountNormalizedToInitialTopValue( i ), pGrp, true );
+            yield return new DelegateJobTimePlotMetric( AddJobMetricTopBottomSuffix( metricDesc.AvgArea ), null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => PhaseMeanArea( i ), pGrp, true );
         }
 
         public override IEnumerable<IHistogramMetric> GetHistogramMetrics( ScanDateTime scanDateTime )
@@ -89,8 +89,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs
             string desc = this.ProcDef.PhaseDescription;
 
             CustomTreeGroup phaseMetricGroup = CreateMetricTreeGroup( AddJobMetricTopBottomHeaderSuffix( this.ProcDef.PhaseTitle ), false );
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( desc, "Area" ), unit: "µm²", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.Area ), category: phaseMetricGroup );
-            yield return new JobHistogramMetric( metricName: AddJobMetricTopBottomSuffix( desc, "Eccentricity" ), unit: "", job: Job, scanDateTime: scanDateTime, swellSiteLowerBound: min, swellSiteUpperBound: max, metricDelegate: i => GetObjects( i ).Select( o => o.Eccentricity ), category: phaseMetricGroup );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( desc, "Area" ), "µm²", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.Area ), phaseMetricGroup );
+            yield return new JobHistogramMetric( AddJobMetricTopBottomSuffix( desc, "Eccentricity" ), "", Job, scanDateTime, min, max, i => GetObjects( i ).Select( o => o.Eccentricity ), phaseMetricGroup );
         }
     }
 }

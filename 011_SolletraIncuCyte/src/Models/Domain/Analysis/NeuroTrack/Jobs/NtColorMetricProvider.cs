@@ -47,131 +47,131 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
             string color = ProcDef.JobType.GetCubeColorDisplayName(ProcDef.NeuritesCubeColor);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // This is an area-normalised length (mm per mm² of image), unlike the
                     // per-nucleus length in the nucleus provider.
                     return GetMetric(i, m => m.NeuriteLength_mmPerMmSq);
                 },
-                metricNameForJob: $"Neurite Length [{color}] (mm/mm²)",
+                name: $"Neurite Length [{color}] (mm/mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.BranchPointCount_perMmSq);
                 },
-                metricNameForJob: $"Neurite Branch Points [{color}] (Per mm²)",
+                name: $"Neurite Branch Points [{color}] (Per mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.CellCount_perMmSq);
                 },
-                metricNameForJob: $"Cell-Body Clusters [{color}] (Per mm²)",
+                name: $"Cell-Body Clusters [{color}] (Per mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // A ratio of cluster area to image area in mm²/mm², so values are small
                     // fractions; F3 keeps one more decimal than the other metrics.
                     return GetMetric(i, m => m.CellArea_mmSqPerMmSq);
                 },
-                metricNameForJob: $"Cell-Body Cluster Area [{color}] (mm²/mm²)",
+                name: $"Cell-Body Cluster Area [{color}] (mm²/mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F3",
+                provider: this.NumberFormatProvider,
+                format: "F3",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // Length per cell-body cluster, which is a different divisor from the
                     // per-nucleus length in the nucleus combined metrics.
                     return GetMetric(i, m => m.NeuriteLengthPerCellCount);
                 },
-                metricNameForJob: $"Neurite Length [{color}] (mm/[Cell-Body Cluster])",
+                name: $"Neurite Length [{color}] (mm/[Cell-Body Cluster])",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // Length divided by cluster area; it shares mm/mm² units with the first metric
                     // but uses a different denominator.
                     return GetMetric(i, m => m.NeuriteLengthPerCellArea);
                 },
-                metricNameForJob: $"Neurite Length per Cell-Body Cluster Area [{color}] (mm/mm²)",
+                name: $"Neurite Length per Cell-Body Cluster Area [{color}] (mm/mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.BranchPointCountPerCellCount);
                 },
-                metricNameForJob: $"Neurite Branch Points [{color}] (Per [Cell-Body Cluster])",
+                name: $"Neurite Branch Points [{color}] (Per [Cell-Body Cluster])",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.BranchPointCountPerCellArea);
                 },
-                metricNameForJob: $"Neurite Branch Points per Cell-Body Cluster Area [{color}] (Per mm²)",
+                name: $"Neurite Branch Points per Cell-Body Cluster Area [{color}] (Per mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: colorGrp,
+                related: null,
+                metricGroup: colorGrp,
                 userPrefs: this.UserPrefs);
         }
 
@@ -194,14 +194,14 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
             // objects of each image.
             yield return
                 new JobHistogramMetric(
-                    metricName: $"Cell-Body Cluster Area [{color}]",
-                    units: "µm²",
-                    job: Job,
-                    scanDateTime: scanDateTime,
-                    firstSwell: firstSwell,
-                    lastSwell: lastSwell,
-                    retrieveRawValueDelegate: (i) => GetObjects(i).Select(o => o.Area),
-                    group: colorGrp);
+                    $"Cell-Body Cluster Area [{color}]",
+                    "µm²",
+                    Job,
+                    scanDateTime,
+                    firstSwell,
+                    lastSwell,
+                    (i) => GetObjects(i).Select(o => o.Area),
+                    colorGrp);
         }
     }
 }

@@ -174,69 +174,69 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
             string nucColor = ProcDef.JobType.GetCubeColorDisplayName(ProcDef.NucleusCubeColor);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // Each delegate runs per image at plot time, not when the metric is yielded,
                     // so the job must still hold the metrics when the plot is drawn.
                     return GetMetric(i, m => m.NucleusCount_mmSq);
                 },
-                metricNameForJob: $"Nucleus Count [{nucColor}] (Per mm²)",
+                name: $"Nucleus Count [{nucColor}] (Per mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.MeanArea);
                 },
-                metricNameForJob: $"Avg Area [{nucColor}] (µm²)",
+                name: $"Avg Area [{nucColor}] (µm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.Confluence_Percent);
                 },
-                metricNameForJob: $"Confluence [{nucColor}] (%)",
+                name: $"Confluence [{nucColor}] (%)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
 
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.MeanIntensity);
                 },
-                metricNameForJob: $"Avg Mean Intensity [{nucColor}] {units}",
+                name: $"Avg Mean Intensity [{nucColor}] {units}",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
             
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // The name shows units times µm², since integrated intensity is mean intensity
                     // summed over the object's area.
@@ -253,35 +253,35 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
                 userPrefs: this.UserPrefs);
             
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     // Total integrated intensity is normalised per mm² of image, so its name
                     // carries µm²/mm² and not just µm².
                     return GetMetric(i, m => m.TotalIntegratedIntensity_auPerMmSq);
                 },
-                metricNameForJob: $"Total Integrated Intensity [{nucColor}] ({units} x µm²/mm²)",
+                name: $"Total Integrated Intensity [{nucColor}] ({units} x µm²/mm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
             
             yield return new DelegateJobTimePlotMetric(
-                retrieveRawValueDelegate: (i) =>
+                metricRetriever: (i) =>
                 {
                     return GetMetric(i, m => m.MeanEccentricity);
                 },
-                metricNameForJob: $"Avg Eccentricity [{nucColor}]",
+                name: $"Avg Eccentricity [{nucColor}]",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F2",
+                provider: this.NumberFormatProvider,
+                format: "F2",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
 
             // We have neurite and nucleus combined metrics
@@ -293,35 +293,35 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
                 CustomTreeGroup combinedMetricGroup = new CustomTreeGroup("Phase Neurite & Nucleus Combined Metrics");
 
                 yield return new DelegateJobTimePlotMetric(
-                    retrieveRawValueDelegate: (i) =>
+                    metricRetriever: (i) =>
                     {
                         // Returns NaN for an image lacking either the phase neurite or nucleus
                         // result, rather than throwing.
                         return GetPhaseNeuriteLengthPerNucleusSafe(i);
                     },
-                    metricNameForJob: "Neurite Length [Phase] (mm/Nucleus)",
+                    name: "Neurite Length [Phase] (mm/Nucleus)",
                     units: null,
-                    formatProvider: this.NumberFormatProvider,
-                    valueFormatString: "F2",
+                    provider: this.NumberFormatProvider,
+                    format: "F2",
                     job: this.Job,
                     scanDateTime: scanDateTime,
-                    oldMetric: null,
-                    plotMetricGrp: combinedMetricGroup,
+                    related: null,
+                    metricGroup: combinedMetricGroup,
                     userPrefs: this.UserPrefs);
 
                 yield return new DelegateJobTimePlotMetric(
-                    retrieveRawValueDelegate: (i) =>
+                    metricRetriever: (i) =>
                     {
                         return GetPhaseBranchPointCountPerNucleusSafe(i);
                     },
-                    metricNameForJob: "Neurite Branch Points [Phase] (Per Nucleus)",
+                    name: "Neurite Branch Points [Phase] (Per Nucleus)",
                     units: null,
-                    formatProvider: this.NumberFormatProvider,
-                    valueFormatString: "F1",
+                    provider: this.NumberFormatProvider,
+                    format: "F1",
                     job: this.Job,
                     scanDateTime: scanDateTime,
-                    oldMetric: null,
-                    plotMetricGrp: combinedMetricGroup,
+                    related: null,
+                    metricGroup: combinedMetricGroup,
                     userPrefs: this.UserPrefs);
             }
             
@@ -337,35 +337,35 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
                 string color = ProcDef.JobType.GetCubeColorDisplayName(ProcDef.NeuritesCubeColor);
 
                 yield return new DelegateJobTimePlotMetric(
-                    retrieveRawValueDelegate: (i) =>
+                    metricRetriever: (i) =>
                     {
                         // Returns NaN for an image lacking either the color neurite or nucleus
                         // result.
                         return GetColorNeuriteLengthPerNucleusSafe(i);
                     },
-                    metricNameForJob: $"Neurite Length [{color}] (mm/Nucleus)",
+                    name: $"Neurite Length [{color}] (mm/Nucleus)",
                     units: null,
-                    formatProvider: this.NumberFormatProvider,
-                    valueFormatString: "F2",
+                    provider: this.NumberFormatProvider,
+                    format: "F2",
                     job: this.Job,
                     scanDateTime: scanDateTime,
-                    oldMetric: null,
-                    plotMetricGrp: combinedMetricGroup,
+                    related: null,
+                    metricGroup: combinedMetricGroup,
                     userPrefs: this.UserPrefs);
 
                 yield return new DelegateJobTimePlotMetric(
-                    retrieveRawValueDelegate: (i) =>
+                    metricRetriever: (i) =>
                     {
                         return GetColorBranchPointCountPerNucleusSafe(i);
                     },
-                    metricNameForJob: $"Neurite Branch Points [{color}] (Per Nucleus)",
+                    name: $"Neurite Branch Points [{color}] (Per Nucleus)",
                     units: null,
-                    formatProvider: this.NumberFormatProvider,
-                    valueFormatString: "F1",
+                    provider: this.NumberFormatProvider,
+                    format: "F1",
                     job: this.Job,
                     scanDateTime: scanDateTime,
-                    oldMetric: null,
-                    plotMetricGrp: combinedMetricGroup,
+                    related: null,
+                    metricGroup: combinedMetricGroup,
                     userPrefs: this.UserPrefs);
             }
         }
@@ -390,38 +390,38 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
 
             yield return
                 new JobHistogramMetric(
-                    metricName: "Nucleus Area",
-                    units: "µm²",
-                    job: Job,
-                    scanDateTime: scanDateTime,
-                    firstSwell: firstSwell,
-                    lastSwell: lastSwell,
-                    retrieveRawValueDelegate: (i) => GetObjects(i).Select(o => o.Area),
-                    group: nucleusMetricGroup);
+                    "Nucleus Area",
+                    "µm²",
+                    Job,
+                    scanDateTime,
+                    firstSwell,
+                    lastSwell,
+                    (i) => GetObjects(i).Select(o => o.Area),
+                    nucleusMetricGroup);
 
             yield return
                 new JobHistogramMetric(
-                    metricName: "Nucleus Mean Intensity",
-                    units: nucUnits,
-                    job: this.Job,
-                    scanDateTime: scanDateTime,
-                    firstSwell: firstSwell,
-                    lastSwell: lastSwell,
-                    retrieveRawValueDelegate: (i) => GetObjects(i).Select(o => o.MeanIntensity),
-                    group: nucleusMetricGroup);
+                    "Nucleus Mean Intensity",
+                    nucUnits,
+                    this.Job,
+                    scanDateTime,
+                    firstSwell,
+                    lastSwell,
+                    (i) => GetObjects(i).Select(o => o.MeanIntensity),
+                    nucleusMetricGroup);
             
             // Units combine the nucleus display units with µm², matching the integrated intensity
             // time plot name.
             yield return
                 new JobHistogramMetric(
-                    metricName: "Nucleus Integrated Intensity",
-                    units: $"{nucUnits} x {"µm²"}",
-                    job: this.Job,
-                    scanDateTime: scanDateTime,
-                    firstSwell: firstSwell,
-                    lastSwell: lastSwell,
-                    retrieveRawValueDelegate: (i) => GetObjects(i).Select(o => o.IntegratedIntensity),
-                    group: nucleusMetricGroup);
+                    "Nucleus Integrated Intensity",
+                    $"{nucUnits} x {"µm²"}",
+                    this.Job,
+                    scanDateTime,
+                    firstSwell,
+                    lastSwell,
+                    (i) => GetObjects(i).Select(o => o.IntegratedIntensity),
+                    nucleusMetricGroup);
         }
 
     }

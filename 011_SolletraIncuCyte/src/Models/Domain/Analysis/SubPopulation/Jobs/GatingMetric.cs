@@ -189,7 +189,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 
             var colorMetricGroup = CreateMetricTreeGroup(
 	            ChannelTitle, 
-	            isExpanded: true);
+	            true);
 
 			// Both plots go into one expanded tree group named after the channel title and use one
 			// decimal place ("F1").
@@ -241,7 +241,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 			var group =
 				CreateMetricTreeGroup(
 					colorMetricGroupName,
-					isExpanded: false);
+					false);
 
 			// Each histogram value is taken per object inside the phase outlines, not per image,
 			// and its name is the description followed by the value name.

@@ -189,7 +189,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
 
             var metricDesc = new SphMetricDescriptionSet(this.MetricMode, cd, cu);
 
-            var group = ChannelMetricProvider.CreateMetricTreeGroup(ChannelTitle, invisible: false);
+            var group = ChannelMetricProvider.CreateMetricTreeGroup(ChannelTitle, false);
 
 
             // The largest-object area is produced as a hidden time plot metric, formatted to one
@@ -205,7 +205,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                    UserPrefs,
                    i => LargestObjectArea(i),
                    group,
-                   invisible: true);
+                   true);
         }
 
 

@@ -366,7 +366,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
         public override IEnumerable<ITimePlotMetric> GetDefaultTimeplotMetrics_DefinedPostCustomMetrics(ScanDateTime scanDateTime)
         {
             // The area plots go under an ungated group titled with the brightfield title.
-            var gGroup = ChannelMetricProvider.CreateMetricTreeGroup(ProcDef.BrightFieldTitle, withImgGate: false);
+            var gGroup = ChannelMetricProvider.CreateMetricTreeGroup(ProcDef.BrightFieldTitle, false);
 
             #region :whole:
             {
@@ -374,7 +374,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
 
                 // The whole-spheroid largest-object area is shown with one decimal place, and its
                 // uptick is computed.
-                yield return new DelegateJobTimePlotMetric(desc.LargestObjectArea, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectArea(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                yield return new DelegateJobTimePlotMetric(desc.LargestObjectArea, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectArea(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
             }
             #endregion
 
@@ -382,7 +382,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
             {
                 var desc = new SphMetricDescriptionSet(MetricMode, ProcDef.BrightFieldDescriptionInvadingCell, null);
 
-                yield return new DelegateJobTimePlotMetric(desc.LargestObjectArea, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectArea(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                yield return new DelegateJobTimePlotMetric(desc.LargestObjectArea, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectArea(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
             }
             #endregion
 
@@ -404,16 +404,16 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                     // here on, the color metrics go under that group rather than the plain
                     // brightfield group used for the area plots. The whole-object and
                     // invading-cell intensity plots of one color share the group.
-                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, withImgGate: true);
+                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, true);
 
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
 
                     var iDesc = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorDescription(ProcDef.BrightFieldDescriptionInvadingCell, ccName);
                     var iMetricDesc = new SphMetricDescriptionSet(MetricMode, iDesc, ccUnits);
 
-                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC1IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
                 }
                 if (ProcDef.AnalyzesColor2)
                 {
@@ -424,16 +424,16 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                     var wDesc = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorDescription(ProcDef.BrightFieldDescriptionWholeObject, ccUnits);
                     var wMetricDesc = new SphMetricDescriptionSet(MetricMode, wDesc, ccName);
                     var groupName = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorMetricGroupName(ProcDef.BrightFieldTitle, ccUnits);
-                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, withImgGate: true);
+                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, true);
 
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
 
                     var iDesc = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorDescription(ProcDef.BrightFieldDescriptionInvadingCell, ccUnits);
                     var wMetricDesc2 = new SphMetricDescriptionSet(MetricMode, iDesc, ccName);
 
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc2.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc2.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc2.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc2.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC2IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
                 }
                 if (ProcDef.AnalyzesColor3)
                 {
@@ -444,16 +444,16 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                     var wDesc = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorDescription(ProcDef.BrightFieldDescriptionWholeObject, ccName);
                     var wMetricDesc = new SphMetricDescriptionSet(MetricMode, wDesc, ccUnits);
                     var groupName = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorMetricGroupName(ProcDef.BrightFieldTitle, ccName);
-                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, withImgGate: true);
+                    gGroup = ChannelMetricProvider.CreateMetricTreeGroup(groupName, true);
 
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3MeanIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(wMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3IntegratedIntensity(i, GetWholeBrightFieldMetrics(i)), gGroup, true, null, true);
 
                     var iDesc = SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorDescription(ProcDef.BrightFieldDescriptionInvadingCell, ccName);
                     var iMetricDesc = new SphMetricDescriptionSet(MetricMode, iDesc, ccUnits);
 
-                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
-                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, jhmGroupName: null, computeUptick: true);
+                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectMeanIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3MeanIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
+                    yield return new DelegateJobTimePlotMetric(iMetricDesc.LargestObjectIntegratedIntensity, null, NumberFormatProvider, "F1", Job, scanDateTime, null, UserPrefs, i => BfLargestObjectC3IntegratedIntensity(i, GetInvBrightFieldMetrics(i)), gGroup, true, null, true);
                 }
             }
             #endregion
@@ -477,7 +477,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
 
             // Area and eccentricity histograms share one ungated group. Each color then gets its
             // own image-gated group.
-            var gGroup = ChannelMetricProvider.CreateMetricTreeGroup(ProcDef.BrightFieldTitle, withImgGate: false);
+            var gGroup = ChannelMetricProvider.CreateMetricTreeGroup(ProcDef.BrightFieldTitle, false);
 
             #region :whole:
             {
@@ -515,7 +515,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                             SphInvChannelMetricProvider<ISphBfObject, ISphBfMetrics>.GetBrightFieldCoincidentColorMetricGroupName(
                                 ProcDef.BrightFieldTitle,
                                 ccName),
-                            withImgGate: true);
+                            true);
 
                     #region :whole:
                     {
