@@ -8,6 +8,10 @@ namespace Solletra.Drawing
         Blend,
         Overlay,
         KeepCumulative,
-        Overwrite
+        Overwrite,
+        // The names of the mask set's "BLEND" / "OVERLAY" switch; Progressive is its default.
+        Normal = Blend,
+        Progressive = Blend,
+        Multiply = Overlay
     }
 }

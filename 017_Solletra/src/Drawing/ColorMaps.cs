@@ -267,6 +267,22 @@ namespace Solletra.Drawing
 	#endregion // YellowBoost map
 
 	/// <summary>
+	/// A map of scaled (ratio, efficiency) images: Magma, ColorManifest2_8, TransduceCellEfficiency.
+	/// </summary>
+	public class ScaledImageColorMap : ColorMap
+	{
+		internal ScaledImageColorMap(ColorMapCode code, string description)
+		{
+			TypeCode = code;
+			Description = description;
+		}
+
+		public override ColorMapCode TypeCode { get; }
+
+		public override string Description { get; }
+	}
+
+	/// <summary>
 	/// The color map code methods class implementation.
 	/// </summary>
 	public static class ColorMapCodeExtensions
@@ -286,6 +302,9 @@ namespace Solletra.Drawing
 		private static BlueOrangeColorMap _BlueOrange;
 		private static HotColorMap _Hot;
 		private static YellowBoostMap _yellowBoost;
+		private static readonly ScaledImageColorMap _Magma = new ScaledImageColorMap(ColorMapCode.Magma, "Magma");
+		private static readonly ScaledImageColorMap _ColorManifest2_8 = new ScaledImageColorMap(ColorMapCode.ColorManifest2_8, "ColorManifest2_8");
+		private static readonly ScaledImageColorMap _TransduceCellEfficiency = new ScaledImageColorMap(ColorMapCode.TransduceCellEfficiency, "TransduceCellEfficiency");
 
 		private static NoneColorMap None
 		{
@@ -384,6 +403,9 @@ namespace Solletra.Drawing
 				case ColorMapCode.BlueOrange: return BlueOrange;
 				case ColorMapCode.Hot: return Hot;
 				case ColorMapCode.YellowBoost: return YellowBoost;
+				case ColorMapCode.Magma: return _Magma;
+				case ColorMapCode.ColorManifest2_8: return _ColorManifest2_8;
+				case ColorMapCode.TransduceCellEfficiency: return _TransduceCellEfficiency;
 				// Codes with no mapping throw, so each new ColorMapCode needs a case here and in
 				// the matching field and property.
 				default: throw new UnexpectedCaseException(code);

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using BitMiracle.LibTiff.Classic;
@@ -21,11 +22,9 @@ namespace Solletra.Drawing
             }
             else if (format.Guid == ImageFormat.Jpeg.Guid)
             {
-                ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
-                using (var parameters = new EncoderParameters(1))
+                using (var parameters = JpegQuality(jpegQuality))
                 {
-                    parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)jpegQuality);
-                    image.Save(filename, codec, parameters);
+                    image.Save(filename, JpegCodec, parameters);
                 }
             }
             else
@@ -34,7 +33,24 @@ namespace Solletra.Drawing
             }
         }
 
+        internal static ImageCodecInfo JpegCodec => ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
+
+        internal static EncoderParameters JpegQuality(int quality)
+        {
+            var parameters = new EncoderParameters(1);
+            parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)quality);
+            return parameters;
+        }
+
         private static void SaveTiff(Image image, string filename, TiffHandler.TiffCompression tiffType, bool tiffTiles)
+        {
+            using (Tiff tiff = Tiff.Open(filename, "w"))
+            {
+                WriteTiff(image, tiff, tiffType, tiffTiles);
+            }
+        }
+
+        internal static void WriteTiff(Image image, Tiff tiff, TiffHandler.TiffCompression tiffType, bool tiffTiles)
         {
             int width = image.Width;
             int height = image.Height;
@@ -74,12 +90,52 @@ namespace Solletra.Drawing
                 YResolution = image.VerticalResolution,
                 ResolutionUnit = ResUnit.INCH
             };
-            using (Tiff tiff = Tiff.Open(filename, "w"))
+            TiffHandler.WriteTiffTags(tiff, tags);
+            TiffHandler.WriteOutputData(tiff, pixels, tiffType, tiffTiles);
+            tiff.WriteDirectory();
+        }
+    }
+}
+
+namespace Solletra
+{
+    using Solletra.Drawing;
+
+    /// <summary>
+    /// An image as the bytes of an image file, for exports.
+    /// </summary>
+    public static class ImageBytesExtensions
+    {
+        /// <summary>The image as PNG file bytes.</summary>
+        public static byte[] ToPng(this Image image)
+        {
+            using (var ms = new MemoryStream())
             {
-                TiffHandler.WriteTiffTags(tiff, tags);
-                TiffHandler.WriteOutputData(tiff, pixels, tiffType, tiffTiles);
-                tiff.WriteDirectory();
+                image.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
             }
+        }
+
+        /// <summary>The image as JPEG file bytes at the given quality (0-100).</summary>
+        public static byte[] ToJpeg(this Image image, int quality)
+        {
+            using (var ms = new MemoryStream())
+            using (var parameters = ImageSaveExtensions.JpegQuality(quality))
+            {
+                image.Save(ms, ImageSaveExtensions.JpegCodec, parameters);
+                return ms.ToArray();
+            }
+        }
+
+        /// <summary>The image as the bytes of an RGB TIFF file, written as <see cref="ImageSaveExtensions.Save"/> writes it.</summary>
+        public static byte[] ToTiff(this Image image, TiffHandler.TiffCompression tiffType, bool tiffTiles)
+        {
+            var ms = new MemoryStream();
+            using (Tiff tiff = Tiff.ClientOpen("in-memory", "w", ms, new TiffStream()))
+            {
+                ImageSaveExtensions.WriteTiff(image, tiff, tiffType, tiffTiles);
+            }
+            return ms.ToArray();
         }
     }
 }

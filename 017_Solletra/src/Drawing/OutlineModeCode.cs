@@ -10,6 +10,16 @@ namespace Solletra.Drawing
         Skeleton,
         Black,
         White,
-        Darkest
+        Darkest,
+        // The names the mask blend controls and settings use for the same modes.
+        Filled = Solid,
+        Fill = Solid,
+        Off = Solid,
+        Outlines = Outline,
+        OutlineOnly = Outline,
+        On = Outline,
+        Yes = Outline,
+        /// <summary>An outline mask (skeleton, neurites) drawn whole.</summary>
+        Complete = Skeleton
     }
 }

@@ -49,5 +49,15 @@ namespace Solletra.Drawing
             : this(point.X, point.Y)
         {
         }
+
+        public SnPointState(SnPointState state)
+            : this(state.X, state.Y)
+        {
+        }
+
+        public SnPointState(Point point)
+            : this(point.X, point.Y)
+        {
+        }
     }
 }

@@ -27,6 +27,7 @@ namespace Solletra.IO
         /// </summary>
         private List<ISourceFileNameDestinationFileName> _items;
         private bool _suppressExceptions;
+        private bool _failOnAnyFailure;
 
         #region Construction
 
@@ -156,10 +157,19 @@ namespace Solletra.IO
         public int FileCount { get { return _items.Count; } }
 
         /// <summary>
+        /// Copies the files, creating missing folders and overwriting (<see cref="FilesCopierFileHandlingTypeCode.Normal"/>).
+        /// </summary>
+        public void Copy()
+        {
+            Copy(true, FilesCopierFileHandlingTypeCode.Normal);
+        }
+
+        /// <summary>
         /// Copies the files.
         /// </summary>
         public void Copy(bool createDirectories, FilesCopierFileHandlingTypeCode fileHandling)
         {
+            _failOnAnyFailure = fileHandling == FilesCopierFileHandlingTypeCode.FailOnAnyFailureWithNoOtherFilesCopied;
             // This permits downloading  
             // also from a local path.
             using (var wc = new WebClient())
@@ -319,12 +329,12 @@ namespace Solletra.IO
         }
 
         /// <summary>
-        /// When exceptions are not suppressed, the failure is rethrown and ends Copy. When they are
-        /// suppressed, the return value tells whether to abort.
+        /// When exceptions are not suppressed, or the run fails on any failure, the failure is
+        /// rethrown and ends Copy. Otherwise the return value tells whether to abort.
         /// </summary>
         private bool HandleCopyFailed(ISourceFileNameDestinationFileName item, Exception ex, FileCopyFailureMode failureMode)
         {
-            if (_suppressExceptions)
+            if (_suppressExceptions && !_failOnAnyFailure)
             {
                 return RaiseCopyFailed(item, ex, failureMode);
             }

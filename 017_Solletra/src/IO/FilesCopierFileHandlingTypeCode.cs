@@ -11,6 +11,13 @@ namespace Solletra.IO
         /// </summary>
         LeaveExisting,
         OverwriteReadOnly,
-        OverwriteButFailReadOnly
+        OverwriteButFailReadOnly,
+        /// <summary>Overwrites; a read-only target fails.</summary>
+        Normal = OverwriteButFailReadOnly,
+        /// <summary>
+        /// Overwrites; the first failure throws (even when the copier suppresses exceptions) and
+        /// no further file is copied.
+        /// </summary>
+        FailOnAnyFailureWithNoOtherFilesCopied
     }
 }

@@ -21,12 +21,20 @@ namespace Solletra.Movies
             AviMpeg4 = 1,
             Mpeg4 = 10,
             Wmv1 = 20,
-            Wmv2 = 21
+            Wmv2 = 21,
+            // The names the movie exports use: raw BGR frames in AVI, MPEG-4 in AVI, H.264 in MP4.
+            Uncompressed = AviUncompressed,
+            BGR24 = AviUncompressed,
+            Avi = AviMpeg4,
+            MPEG4 = AviMpeg4,
+            H264 = Mpeg4
         }
         public enum SizeAdjustment
         {
             Smaller,
-            Bigger
+            Bigger,
+            /// <summary>To the nearest allowed size, up on a tie.</summary>
+            Round
         }
         public enum Alignment
         {
@@ -87,7 +95,7 @@ namespace Solletra.Movies
             int adjustWidth = width;
             if (adjustWidth % 2 != 0)
             {
-                if (sizeAdjustment == SizeAdjustment.Bigger)
+                if (sizeAdjustment == SizeAdjustment.Bigger || sizeAdjustment == SizeAdjustment.Round)
                     adjustWidth++;
                 else if (sizeAdjustment == SizeAdjustment.Smaller)
                     adjustWidth--;
@@ -97,9 +105,9 @@ namespace Solletra.Movies
             if (format == Encoding.AviUncompressed)
                 if (adjustWidth % 8 != 0)
                 {
-                    if (sizeAdjustment == SizeAdjustment.Bigger)
+                    if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustWidth % 8 >= 4))
                         adjustWidth += 8 - (adjustWidth % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Smaller)
+                    else if (sizeAdjustment == SizeAdjustment.Smaller || sizeAdjustment == SizeAdjustment.Round)
                         adjustWidth -= (adjustWidth % 8);
                     if (adjustWidth < 8)
                         adjustWidth = 8;
@@ -115,7 +123,7 @@ namespace Solletra.Movies
             int adjustHeight = height;
             if (adjustHeight % 2 != 0)
             {
-                if (sizeAdjustment == SizeAdjustment.Bigger)
+                if (sizeAdjustment == SizeAdjustment.Bigger || sizeAdjustment == SizeAdjustment.Round)
                     adjustHeight++;
                 else if (sizeAdjustment == SizeAdjustment.Smaller)
                     adjustHeight--;
@@ -125,9 +133,9 @@ namespace Solletra.Movies
             if (format == Encoding.AviUncompressed)
                 if (adjustHeight % 8 != 0)
                 {
-                    if (sizeAdjustment == SizeAdjustment.Bigger)
+                    if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustHeight % 8 >= 4))
                         adjustHeight += 8 - (adjustHeight % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Smaller)
+                    else if (sizeAdjustment == SizeAdjustment.Smaller || sizeAdjustment == SizeAdjustment.Round)
                         adjustHeight -= (adjustHeight % 8);
                     if (adjustHeight < 8)
                         adjustHeight = 8;

@@ -21,6 +21,12 @@ namespace Solletra.Statistics
 			if (list.Count < 4) // I think the rules of thumb don't work if you have less than 4 values.
 				return;
 
+			if (style == OutlierRemovalMethod.Std2 || style == OutlierRemovalMethod.InterQuartileRange)
+			{
+				RemoveOutsideFences(list, style);
+				return;
+			}
+
 			if (list.Count < 6)
 			{
 				RemoveMinOrMax(list, style);
@@ -222,6 +228,34 @@ namespace Solletra.Statistics
 			if (currentTotalValues < 40)
 				return (int)Math.Floor((0.64 * currentTotalValues) + 0.5);
 			return (int)Math.Floor((0.70 * currentTotalValues) + 0.5);
+		}
+
+		private static void RemoveOutsideFences(List<float> list, OutlierRemovalMethod style)
+		{
+			float low, high;
+			if (style == OutlierRemovalMethod.Std2)
+			{
+				float mean = list.Mean(), sd = list.StandardDeviation();
+				low = mean - 2 * sd;
+				high = mean + 2 * sd;
+			}
+			else
+			{
+				var sorted = new List<float>(list);
+				sorted.Sort();
+				float q1 = Quantile(sorted, 0.25), q3 = Quantile(sorted, 0.75);
+				low = q1 - 1.5F * (q3 - q1);
+				high = q3 + 1.5F * (q3 - q1);
+			}
+			list.RemoveAll(v => v < low || v > high);
+		}
+
+		/// <summary>The p-quantile of sorted values, interpolated between neighbours.</summary>
+		private static float Quantile(List<float> sorted, double p)
+		{
+			double pos = p * (sorted.Count - 1);
+			int i = (int)pos;
+			return i + 1 < sorted.Count ? (float)(sorted[i] + (pos - i) * (sorted[i + 1] - sorted[i])) : sorted[i];
 		}
 
 		private static void RemoveMinOrMax(List<float> list, OutlierRemovalMethod style)

@@ -198,7 +198,7 @@ namespace Solletra.IncuCyte.Win.Drawing.Tiffs
                     int? bitsPerSample = tiffTags.BitsPerSample;
                     if (bitsPerSample == 16)
                     {
-                        if (tiffTags.PhotometricInterpretation == TiffHandler.Photometric.MinIsBlack)
+                        if (tiffTags.PhotometricInterpretation == BitMiracle.LibTiff.Classic.Photometric.MINISBLACK)
                         {
                             if (snTiffTags != null)
                             {

@@ -94,6 +94,17 @@ namespace Solletra.Drawing.DataBackedImages
         protected List<T> _images = new List<T>();
     }
 
+    public static class FiImageListExtensions
+    {
+        /// <summary>
+        /// The list as a multi directory TIFF (<see cref="FiImageList{T}.ToByteArrayTiff"/>); no list gives null.
+        /// </summary>
+        public static byte[] CompileToByteArrayTiff<T>(this FiImageList<T> images) where T : FiBase
+        {
+            return images?.ToByteArrayTiff();
+        }
+    }
+
     /// <summary>
     /// Represents a list of 8-bit grayscale FreeImages, from a single file
     /// (probably a multi page TIFF).

@@ -63,7 +63,8 @@ namespace Solletra.Drawing.Tiffs
       GRAY_8 = 4,
       GRAY_16 = 5,
       FLOAT_32 = 6,
-      LABELED_32 = 7
+      LABELED_32 = 7,
+      Float32 = FLOAT_32
     }
 
     /// <summary>

@@ -62,6 +62,7 @@ namespace Solletra.Drawing.Tiffs
         {
             SubTile = 1,
             Job = 2,
+            JobData = Job,
         }
 
         /// <summary>

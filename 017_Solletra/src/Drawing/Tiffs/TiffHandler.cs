@@ -20,7 +20,14 @@ namespace Solletra.Drawing.Tiffs
             Jpeg,
             AdobeDeflate,
             Deflate,
-            CCITT4
+            CCITT4,
+            LZW = Lzw,
+            JpegLoss = Jpeg,
+            CCITTFAXG4 = CCITT4,
+            /// <summary>Lossless JPEG; LibTiff writes no lossless JPEG, so saving in it throws.</summary>
+            JpegLossless,
+            /// <summary>Lossless JPEG with Huffman tables; saving in it throws as for JpegLossless.</summary>
+            JpegLosslessHFBX
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Solletra.Collections;
 
 namespace Solletra.IncuCyte.Models.Domain.Images
 {

@@ -46,7 +46,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ImportExports
             File.Copy(archIncuCyteDB, userSpecifiedExportFile.FullName, true);
             if (tempDirPreexists == false)
             {
-                SnIO.DeleteDir(tempDirPath, SnIO.DeleteDirMode.IgnoreReadonlyFlag, SnIO.DeleteDirIgnoreNonExistentFiles.NotThereYet_IgnoreZeroAttemptsOnly_IErrorIfNeverFound);
+                SnIO.DeleteDir(tempDirPath, 2, 200);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
                 // image or the file upside down.
                 BaseHdrImage.FlipVertical();
                 // The compression argument names a TIFF scheme, and this call saves PNG.
-                var bytes = BaseHdrImage.SaveToMemory(Solletra.Drawing.SaveFormat16BitGray.PngGray, includeLocalProperties: true, compression: Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.CCITTFAXG4, useColorPalette: true);
+                var bytes = BaseHdrImage.SaveToMemory(Solletra.Drawing.SaveFormat16BitGray.PngGray, true, Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.CCITTFAXG4, true);
                 BaseHdrImage.FlipVertical();
                 return bytes;
             }

@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
                 // Flip for saving and then restore, so the in-memory image is unchanged after the
                 // call.
                 BaseHdrImage.FlipVertical();
-                var bytes = BaseHdrImage.SaveToMemory(Solletra.Drawing.SaveFormat16BitGray.TiffGray, includeLocalProperties: true, compression: TiffHandler.TiffCompression.LZW, useColorPalette: false);
+                var bytes = BaseHdrImage.SaveToMemory(Solletra.Drawing.SaveFormat16BitGray.TiffGray, true, TiffHandler.TiffCompression.LZW, false);
                 BaseHdrImage.FlipVertical();
                 return bytes;
             }

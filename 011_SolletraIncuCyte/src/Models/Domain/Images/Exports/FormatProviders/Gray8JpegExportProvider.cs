@@ -44,7 +44,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
                 {
                     // Flip and unflip around the save, so the cached image keeps its orientation.
                     BaseLdrImage.FlipVertical();
-                    _baseBytes = BaseLdrImage.SaveToMemory(Solletra.Drawing.SaveFormat8BitGray.JpegGray, includeLocalProperties: true, compression: TiffHandler.TiffCompression.CCITTFAXG4, useColorPalette: true);
+                    _baseBytes = BaseLdrImage.SaveToMemory(Solletra.Drawing.SaveFormat8BitGray.JpegGray, true, TiffHandler.TiffCompression.CCITTFAXG4, true);
                     BaseLdrImage.FlipVertical();
                 }
                 return _baseBytes;

@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
                 // Flip before saving and restore afterwards, so the stored image keeps its
                 // orientation between calls.
                 BaseLdrImage.FlipVertical();
-                var bytes = BaseLdrImage.SaveToMemory(Solletra.Drawing.SaveFormat8BitGray.PngGray, includeLocalProperties: true, compression: Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.CCITTFAXG4, useColorPalette: true);
+                var bytes = BaseLdrImage.SaveToMemory(Solletra.Drawing.SaveFormat8BitGray.PngGray, true, Solletra.Drawing.Tiffs.TiffHandler.TiffCompression.CCITTFAXG4, true);
                 BaseLdrImage.FlipVertical();
                 return bytes;
             }
