@@ -61,6 +61,21 @@ namespace Solletra
 
         public static string ToOnOff(this bool b) => b ? "On" : "Off";
 
+        /// <summary>Any count but zero is true.</summary>
+        public static bool ToBool(this int i) => i != 0;
+
+        // Verbs agreeing with a count, as "s" (StringExtensions.s) does for nouns.
+        public static string IsAre(this int count) => count == 1 ? "is" : "are";
+
+        public static string WasWere(this int count) => count == 1 ? "was" : "were";
+
+        public static string HaveHas(this int count) => count == 1 ? "has" : "have";
+
+        public static string ItsTheir(this int count) => count == 1 ? "its" : "their";
+
+        /// <summary><see cref="SnMath.DisplayWithSignificantDigits"/>.</summary>
+        public static string DisplayWithSignificantDigits(this float value, int digits) => SnMath.DisplayWithSignificantDigits(value, digits);
+
         /// <summary>"True", "False", or "null" when there is no value.</summary>
         public static string ToValueOrExplicitNullString(this bool? b) => b.HasValue ? b.Value.ToString() : "null";
 
@@ -99,20 +114,44 @@ namespace Solletra
             return s == null ? null : new string(s.Select(c => char.IsControl(c) && c != '\t' && c != '\r' && c != '\n' ? ' ' : c).ToArray());
         }
 
+        /// <summary>Whether XML can hold the text as it is (see StringExtensions.FilterOutCharsInvalidForXml).</summary>
+        public static bool IsValidForXml(this string s) => s == null || s == s.FilterOutCharsInvalidForXml();
+
+        /// <summary>Whether two of the texts are equal but for case.</summary>
+        public static bool AnyCaseInsensitiveDuplicates(this IEnumerable<string> texts)
+        {
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            return texts.Any(t => !seen.Add(t ?? ""));
+        }
+
+        /// <summary><see cref="SnDateTime.ParseDateTimeInvariant"/>.</summary>
+        public static DateTime ParseDateTimeInvariant(this string s) => SnDateTime.ParseDateTimeInvariant(s);
+
         /// <summary><see cref="Encryption.EncryptedString"/>.</summary>
         public static string SnEncrypt(this string s) => Encryption.EncryptedString(s);
 
-        /// <summary>The text with every character a file name cannot hold replaced by '_'.</summary>
-        public static string ToFilenamePart(this string s)
+        /// <summary>The text with every character a file name cannot hold replaced by the replacement.</summary>
+        public static string RemoveInvalidFileChars(this string s, string replacement)
         {
-            var invalid = Path.GetInvalidFileNameChars();
-            return s == null ? null : new string(s.Select(c => invalid.Contains(c) ? '_' : c).ToArray());
+            return s == null ? null : string.Concat(s.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? replacement : c.ToString()));
         }
+
+        /// <summary>The text with every character a file name cannot hold replaced by '_'.</summary>
+        public static string ToFilenamePart(this string s) => s.RemoveInvalidFileChars("_");
 
         #endregion
 
         public static RectangleF Intersection(this RectangleF r, RectangleF other) => RectangleF.Intersect(r, other);
 
         public static float Area(this RectangleF r) => r.Width * r.Height;
+
+        /// <summary>Black on light colours, white on dark ones.</summary>
+        public static Color ForegroundTextColor(this Color background)
+        {
+            return background.R * 0.299 + background.G * 0.587 + background.B * 0.114 > 150 ? Color.Black : Color.White;
+        }
+
+        /// <summary>Disposes the object, if there is one.</summary>
+        public static void DisposeAndClear(this IDisposable disposable) => disposable?.Dispose();
     }
 }

@@ -8,24 +8,46 @@ namespace Solletra.DateTimeManagement
     /// </summary>
     public class DateTimeSummary
     {
+        public DateTimeSummary()
+        {
+        }
+
+        public DateTimeSummary(string standardTimeZoneName, string daylightSavingsTimeZoneName, bool usesDaylightSavings,
+            DateTime daylightSavingsStart, DateTime daylightSavingsStop, TimeSpan utcOffset, DateTime creationDateTime)
+        {
+            StandardTimeZoneName = standardTimeZoneName;
+            DaylightSavingsTimeZoneName = daylightSavingsTimeZoneName;
+            UsesDaylightSavings = usesDaylightSavings;
+            DaylightSavingsStart = daylightSavingsStart;
+            DaylightSavingsStop = daylightSavingsStop;
+            UtcOffset_TimeSpanTicks = utcOffset.Ticks;
+            CreationDateTime = creationDateTime;
+        }
+
         /// <summary>Local time when the summary was made.</summary>
         public DateTime CreationDateTime { get; set; }
 
         public string StandardTimeZoneName { get; set; }
 
-        public string DaylightTimeZoneName { get; set; }
+        public string DaylightSavingsTimeZoneName { get; set; }
 
         public bool UsesDaylightSavings { get; set; }
 
-        /// <summary>True when CreationDateTime fell in daylight saving time.</summary>
-        public bool IsDaylightSavingTime { get; set; }
+        /// <summary>Local time at which daylight saving time starts in CreationDateTime's year.</summary>
+        public DateTime DaylightSavingsStart { get; set; }
 
-        /// <summary>Offset of standard time from UTC, in minutes.</summary>
-        public int BaseUtcOffset_min { get; set; }
+        /// <summary>Local time at which daylight saving time ends in CreationDateTime's year.</summary>
+        public DateTime DaylightSavingsStop { get; set; }
+
+        /// <summary>Offset of standard time from UTC, as ticks (the form the device sends).</summary>
+        public long UtcOffset_TimeSpanTicks { get; set; }
+
+        /// <summary>True when CreationDateTime fell in daylight saving time.</summary>
+        public bool IsDaylightSavingTime => UsesDaylightSavings && CreationDateTime >= DaylightSavingsStart && CreationDateTime < DaylightSavingsStop;
 
         public string GetAppropriateTimeZoneName()
         {
-            return IsDaylightSavingTime ? DaylightTimeZoneName : StandardTimeZoneName;
+            return IsDaylightSavingTime ? DaylightSavingsTimeZoneName : StandardTimeZoneName;
         }
 
         /// <summary>
@@ -33,7 +55,7 @@ namespace Solletra.DateTimeManagement
         /// </summary>
         public bool IsCoreTimeZoneEqualTo(DateTimeSummary other)
         {
-            return other != null && BaseUtcOffset_min == other.BaseUtcOffset_min && UsesDaylightSavings == other.UsesDaylightSavings;
+            return other != null && UtcOffset_TimeSpanTicks == other.UtcOffset_TimeSpanTicks && UsesDaylightSavings == other.UsesDaylightSavings;
         }
     }
 
@@ -48,15 +70,9 @@ namespace Solletra.DateTimeManagement
         {
             DateTime now = DateTime.Now;
             TimeZoneInfo zone = TimeZoneInfo.Local;
-            return new DateTimeSummary
-            {
-                CreationDateTime = now,
-                StandardTimeZoneName = zone.StandardName,
-                DaylightTimeZoneName = zone.DaylightName,
-                UsesDaylightSavings = zone.SupportsDaylightSavingTime,
-                IsDaylightSavingTime = zone.IsDaylightSavingTime(now),
-                BaseUtcOffset_min = (int)zone.BaseUtcOffset.TotalMinutes
-            };
+            var daylight = TimeZone.CurrentTimeZone.GetDaylightChanges(now.Year);
+            return new DateTimeSummary(zone.StandardName, zone.DaylightName, zone.SupportsDaylightSavingTime,
+                daylight.Start, daylight.End, zone.BaseUtcOffset, now);
         }
     }
 }

@@ -385,7 +385,7 @@ namespace Solletra.IO
         }
 
 
-        public static FileInfo PrefixSuffixFilename(FileInfo fi, string prefix, string suffix)
+        public static FileInfo PrefixSuffixFilename(FileInfo fi, string prefix, string suffix = null)
         {
             // remove the extension from the filename
             string sWithoutExtension = fi.Name.Replace(fi.Extension, null);

@@ -301,7 +301,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 						MiniTraceData data = Data[traceIndex];
 
 						hue = saturation = value = 0;
-						ColorUtils.ColorToHSV(forceDefaultColor ? defaultColor : (data.Color ?? defaultColor), ref hue, ref saturation, ref value);
+						ColorUtils.ColorToHSV(forceDefaultColor ? defaultColor : (data.Color ?? defaultColor), out hue, out saturation, out value);
 						// The non-line trace pen is a darkened, desaturated version of the well
 						// colour and outlines the markers.
 						pen.Color = ColorUtils.ColorFromHSV(hue, Math.Max(0, saturation - .4), Math.Max(0, value - .8));

@@ -28,14 +28,14 @@ namespace Solletra.Mvvm.Services
 
         IEnumerable<TViewModel> Find<TViewModel>(Func<TViewModel, bool> matchPredicate) where TViewModel : SnViewModelBase;
 
-        TViewModel Show<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase parentViewModel,
-            object parameter, Action<TViewModel> onViewModelCreated) where TViewModel : SnViewModelBase;
+        TViewModel Show<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase setParent = null,
+            object viewModel = null, Action<TViewModel> initializeViewModel = null) where TViewModel : SnViewModelBase;
 
         Task<TViewModel> ShowAsync<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase parentViewModel,
             object parameter, Func<TViewModel, Task> onViewModelCreated) where TViewModel : SnViewModelBase;
 
-        MessageResult ShowDialog<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase parentViewModel,
-            object parameter, Action<TViewModel> onViewModelCreated) where TViewModel : SnViewModelBase, IDialogViewModel;
+        MessageResult ShowDialog<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase parentViewModel = null,
+            object parameter = null, Action<TViewModel> setup = null) where TViewModel : SnViewModelBase, IDialogViewModel;
 
         Task<MessageResult> ShowDialogAsync<TViewModel>(object owner, string documentIdentifier, string caption, SnViewModelBase parentViewModel,
             object parameter, Func<TViewModel, Task> onViewModelCreated) where TViewModel : SnViewModelBase, IDialogViewModel;
