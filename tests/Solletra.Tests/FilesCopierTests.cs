@@ -60,5 +60,24 @@ namespace Solletra.Tests
             copier.Copy(false, FilesCopierFileHandlingTypeCode.OverwriteReadOnly);
             Assert.Equal("new", File.ReadAllText(target));
         }
+    
+        // Failing on any failure throws even from a copier that suppresses exceptions, and the
+        // files after the failed one are not copied.
+        [Fact]
+        public void FailOnAnyFailureStopsAtTheFirstFailure()
+        {
+            File.WriteAllText(Path.Combine(_folder, "b.txt"), "beta");
+            var copier = new FilesCopier(true);
+            copier.Add(Uri("missing.txt"), Uri("out/missing.txt"));
+            copier.Add(Uri("b.txt"), Uri("out/b.txt"));
+
+            Assert.ThrowsAny<Exception>(() => copier.Copy(true, FilesCopierFileHandlingTypeCode.FailOnAnyFailureWithNoOtherFilesCopied));
+            Assert.False(File.Exists(Path.Combine(_folder, "out", "b.txt")));
+
+            copier.Clear();
+            copier.Add(Uri("b.txt"), Uri("out/b.txt"));
+            copier.Copy();
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(_folder, "out", "b.txt")));
+        }
     }
 }

@@ -35,5 +35,24 @@ namespace Solletra.Tests
             Outliers.Remove(three, OutlierRemovalMethod.Aggressive);
             Assert.Equal(3, three.Count);
         }
+    
+        // Std2 drops what lies beyond two standard deviations; InterQuartileRange what lies beyond
+        // 1.5 inter-quartile ranges of the quartiles, which also catches a value Std2 keeps.
+        [Fact]
+        public void FixedFencesDropTheValuesBeyondThem()
+        {
+            var values = new List<float> { 10, 11, 12, 13, 14, 15, 16, 17, 18, 40 };
+            var std2 = new List<float>(values);
+            Outliers.Remove(std2, OutlierRemovalMethod.Std2);
+            Assert.Equal(values.GetRange(0, 9), std2);
+
+            var spread = new List<float> { 1, 1, 1, 1, 2, 2, 2, 2, 5, 5 };
+            var iqr = new List<float>(spread);
+            var byStd = new List<float>(spread);
+            Outliers.Remove(iqr, OutlierRemovalMethod.InterQuartileRange);
+            Outliers.Remove(byStd, OutlierRemovalMethod.Std2);
+            Assert.Equal(spread.GetRange(0, 8), iqr);
+            Assert.Equal(spread, byStd);
+        }
     }
 }

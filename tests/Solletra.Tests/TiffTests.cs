@@ -90,5 +90,22 @@ namespace Solletra.Tests
                 image.Dispose();
             }
         }
+    
+        // An exported image comes out as the bytes of a TIFF (with the compression asked for), a
+        // PNG or a JPEG file of the same size.
+        [Fact]
+        public void ImageExportsToFileBytes()
+        {
+            using (var bitmap = new System.Drawing.Bitmap(40, 24))
+            {
+                string file = Path.Combine(_folder, "export.tif");
+                File.WriteAllBytes(file, bitmap.ToTiff(TiffHandler.TiffCompression.Lzw, false));
+                Assert.Equal(40, TiffHandler.ReadTiffTagsOfFirstPage(file).ImageWidth);
+                Assert.Equal(TiffHandler.TiffCompression.Lzw, TiffHandler.ReadCompressionOfFirstPage(file).Compression);
+                foreach (byte[] bytes in new[] { bitmap.ToPng(), bitmap.ToJpeg(90) })
+                    using (var read = System.Drawing.Image.FromStream(new MemoryStream(bytes)))
+                        Assert.Equal(24, read.Height);
+            }
+        }
     }
 }

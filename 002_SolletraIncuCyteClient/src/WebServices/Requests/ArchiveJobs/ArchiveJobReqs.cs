@@ -1,4 +1,3 @@
-using SolletraDataContracts = Solletra.DataContracts;
 
 namespace Solletra.IncuCyte.Client.WebServices.Requests.ArchiveJobs {
 	/// <summary>
