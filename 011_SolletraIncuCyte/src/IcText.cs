@@ -13,7 +13,7 @@ namespace Solletra.IncuCyte {
             return c != SnAscii.DEL && !CharHelper.One.IsXmlSerializable(c);
         }
 
-        public static String ReplaceDbRejectChars(String s) {
+        public static String ReplaceDbRejectChars(this String s) {
             
             // Null or empty input is returned unchanged.
             if(s.IsNullOrEmpty()) return s;

@@ -37,6 +37,12 @@ namespace Solletra
         }
             public static bool IsNullOrEmpty(this string s) => string.IsNullOrEmpty(s);
 
+        /// <summary>Whether value occurs in s under the given comparison.</summary>
+        public static bool Contains(this string s, string value, System.StringComparison comparison)
+        {
+            return s.IndexOf(value, comparison) >= 0;
+        }
+
         /// <summary>At most maxLength characters: longer text is cut, null stays null.</summary>
         public static string Limit(this string s, int maxLength)
         {

@@ -41,6 +41,14 @@ namespace Solletra.IncuCyte.IO
             return Folder(UriSet.ScanData, DirFragmentFormer.Scan(Separator, sdt));
         }
 
+        public Uri Scan(DateTime sdt) => Scan(new ScanDateTime(sdt));
+
+        public Uri ScanVessel(DateTime sdt, Int32 vesselID) => ScanVessel(new ScanDateTime(sdt), vesselID);
+
+        public Uri ImageStacks(DateTime sdt, Int32 vesselID) => ImageStacks(new ScanDateTime(sdt), vesselID);
+
+        public Uri JobScan(Int32 jobID, DateTime sdt) => JobScan(jobID, new ScanDateTime(sdt));
+
         public Uri ScanVessel(ScanDateTime sdt, Int32 vesselID)
         {
             return Folder(UriSet.ScanData, DirFragmentFormer.ScanVessel(Separator, sdt, vesselID));

@@ -204,7 +204,8 @@ namespace Solletra.IncuCyte.Manufacturing
             }
             using (var repoSet = new DeviceRepositorySet())
             {
-                repoSet.Database.UpdateDatabaseRepositoryVesselWareAndTrays(data, Models.Domain.VesselWare.VesselWareFileTag.Zip);
+                // Logged under the system user (ID 2), as the controller updater's vesselware update is.
+                repoSet.Database.UpdateDatabaseRepositoryVesselWareAndTrays(data, 2);
                 repoSet.DbContext.Commit();
             }
         }

@@ -140,7 +140,7 @@ namespace Solletra.IncuCyte.Manufacturing
         {
             using (MemoryStream ms = new MemoryStream())
             {
-                using (ZipFile zf = new ZipFile(ms))
+                using (ZipFile zf = new ZipFile())
                 {
                     zf.AddFile(LicenseFilename, "");
                     zf.AddFile(LicenseSignatureFilename, "");

@@ -156,9 +156,10 @@ namespace Solletra.IO
         public int FileCount { get { return _items.Count; } }
 
         /// <summary>
-        /// Copies the files.
+        /// Copies the files; by default creating the folders they go to and leaving files that
+        /// already stand there.
         /// </summary>
-        public void Copy(bool createDirectories, FilesCopierFileHandlingTypeCode fileHandling)
+        public void Copy(bool createDirectories = true, FilesCopierFileHandlingTypeCode fileHandling = FilesCopierFileHandlingTypeCode.LeaveExisting)
         {
             // This permits downloading  
             // also from a local path.

@@ -26,7 +26,9 @@ namespace Solletra.Movies
         public enum SizeAdjustment
         {
             Smaller,
-            Bigger
+            Bigger,
+            /// <summary>To the nearest allowed size; halfway goes bigger.</summary>
+            Round
         }
         public enum Alignment
         {
@@ -87,7 +89,7 @@ namespace Solletra.Movies
             int adjustWidth = width;
             if (adjustWidth % 2 != 0)
             {
-                if (sizeAdjustment == SizeAdjustment.Bigger)
+                if (sizeAdjustment == SizeAdjustment.Bigger || sizeAdjustment == SizeAdjustment.Round)
                     adjustWidth++;
                 else if (sizeAdjustment == SizeAdjustment.Smaller)
                     adjustWidth--;
@@ -97,8 +99,10 @@ namespace Solletra.Movies
             if (format == Encoding.AviUncompressed)
                 if (adjustWidth % 8 != 0)
                 {
-                    if (sizeAdjustment == SizeAdjustment.Bigger)
+                    if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustWidth % 8 >= 4))
                         adjustWidth += 8 - (adjustWidth % 8);
+                    else if (sizeAdjustment == SizeAdjustment.Round)
+                        adjustWidth -= (adjustWidth % 8);
                     else if (sizeAdjustment == SizeAdjustment.Smaller)
                         adjustWidth -= (adjustWidth % 8);
                     if (adjustWidth < 8)
@@ -115,7 +119,7 @@ namespace Solletra.Movies
             int adjustHeight = height;
             if (adjustHeight % 2 != 0)
             {
-                if (sizeAdjustment == SizeAdjustment.Bigger)
+                if (sizeAdjustment == SizeAdjustment.Bigger || sizeAdjustment == SizeAdjustment.Round)
                     adjustHeight++;
                 else if (sizeAdjustment == SizeAdjustment.Smaller)
                     adjustHeight--;
@@ -125,8 +129,10 @@ namespace Solletra.Movies
             if (format == Encoding.AviUncompressed)
                 if (adjustHeight % 8 != 0)
                 {
-                    if (sizeAdjustment == SizeAdjustment.Bigger)
+                    if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustHeight % 8 >= 4))
                         adjustHeight += 8 - (adjustHeight % 8);
+                    else if (sizeAdjustment == SizeAdjustment.Round)
+                        adjustHeight -= (adjustHeight % 8);
                     else if (sizeAdjustment == SizeAdjustment.Smaller)
                         adjustHeight -= (adjustHeight % 8);
                     if (adjustHeight < 8)

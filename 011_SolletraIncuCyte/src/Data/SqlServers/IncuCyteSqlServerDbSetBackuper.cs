@@ -119,13 +119,13 @@ namespace Solletra.IncuCyte.Data.SqlServers
                 }
 
                 // With no entries the zip is not saved, so no empty archive is written.
-                if (zipFile.EntryFilenames.Count > 0)
+                if (zipFile.EntryFileNames.Count > 0)
                 {
                     zipFile.Save();
 
                     foreach (var ent in zipFile)
                     {
-                        File.Delete(ent.LocalFileName);
+                        File.Delete(Path.Combine(folder, ent.FileName));
                     }
                 }
             }

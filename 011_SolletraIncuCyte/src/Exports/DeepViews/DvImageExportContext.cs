@@ -12,6 +12,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.VesselViewing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Exports.DeepViews
 {

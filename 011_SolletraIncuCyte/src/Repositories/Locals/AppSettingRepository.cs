@@ -493,13 +493,13 @@ namespace Solletra.IncuCyte.Repositories.Locals
       get
       {
         var result = new ProcDefExportMeta(
-          originalProcDefID: (int)GetInt32OrNullIfAbsent("ProcDefExport-OriginalProcDefID").GetValueOrDefault(),
-          originalUserName: GetStringOrNullIfAbsent("ProcDefExport-OriginalUserName"),
-          controllerMachineName: GetStringOrNullIfAbsent("ProcDefExport-ControllerMachineName"),
-          controllerSerialNumber: GetStringOrNullIfAbsent("ProcDefExport-ControllerSerialNumber"),
-          systemIdentifier: GetStringOrNullIfAbsent("ProcDefExport-SystemIdentifier"),
-          exportedAt: GetDateTimeStateOrNullIfAbsent("ProcDefExport-ExportedAt"),
-          softwareAssemblyInfo: GetStringOrNullIfAbsent("ProcDefExport-SoftwareAssemblyInfo"));
+          (int)GetInt32OrNullIfAbsent("ProcDefExport-OriginalProcDefID").GetValueOrDefault(),
+          GetStringOrNullIfAbsent("ProcDefExport-OriginalUserName"),
+          GetStringOrNullIfAbsent("ProcDefExport-ControllerMachineName"),
+          GetStringOrNullIfAbsent("ProcDefExport-ControllerSerialNumber"),
+          GetStringOrNullIfAbsent("ProcDefExport-SystemIdentifier"),
+          GetDateTimeStateOrNullIfAbsent("ProcDefExport-ExportedAt"),
+          GetStringOrNullIfAbsent("ProcDefExport-SoftwareAssemblyInfo"));
 
         return result;
       }

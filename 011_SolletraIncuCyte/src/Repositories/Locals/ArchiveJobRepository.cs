@@ -1438,6 +1438,19 @@ namespace Solletra.IncuCyte.Repositories.Locals
                 .Where(t => t.ArchiveJobID == archiveJobID && t.Error != null && t.Error.Length > 0).Any();
         }
 
+        /// <summary>
+        /// True when the archive job did not end complete (with or without reportable errors):
+        /// still running, failed, unusable, short of space or gone.
+        /// </summary>
+        private bool WasNotFinishedArchivingSucessfully(int archiveJobID)
+        {
+            var aj = ArchJobEntityDB.ArchiveJobs.FirstOrDefault(j => j.ArchiveJobID == archiveJobID);
+            if (aj == null)
+                return true;
+            var status = ArchJDbTypeConverter.ConvertArchiveJobStatusID(aj.ArchiveJobStatusID);
+            return status != ArchiveJobStatusCode.Complete && status != ArchiveJobStatusCode.CompleteWithErrors;
+        }
+
         private bool HasCopyLicenseFilesTaskError(int archiveJobID)
         {
             return ArchJobEntityDB

@@ -247,14 +247,14 @@ namespace Solletra.IncuCyte.Repositories.Locals
 			if (waitResult)
 			{
 				var raidStatusFilepath = "D:\\SolletraFiles\\Settings\\RaidStatus.txt";
-				if (IO.File.Exists(raidStatusFilepath))
+				if (System.IO.File.Exists(raidStatusFilepath))
 				{
-					result = IO.File.ReadAllText(raidStatusFilepath);
+					result = System.IO.File.ReadAllText(raidStatusFilepath);
 					try
 					{
 						// The file is removed so a later call cannot reread an old status. A
 						// failed delete is ignored, and the status already read is still returned.
-						IO.File.Delete(raidStatusFilepath);
+						System.IO.File.Delete(raidStatusFilepath);
 					}
 					catch (Exception) { }
 				}

@@ -42,6 +42,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         public static SearchSpatialCalTest Convert(this EfSpatialCalTest value, CubeState cube, IEnumerable<int> validObjectiveIDs) => Ic.Convert(value, cube, validObjectiveIDs);
         public static ProcDefImageStackSetState Convert(this EfProcDefImageStackSet value) => Ic.Convert(value);
         public static SearchProcDefImageStackSet ConvertSearchImageStackSet(this EfProcDefImageStackSet value) => Ic.ConvertSearchImageStackSet(value);
+        public static void ApplyProcDefImageStack(this AddProcDefImageStack addition, Solletra.IncuCyte.Models.Data.EntityFramework.ProcDefImageStack stack) => Ic.ApplyProcDefImageStack(addition, stack);
         public static EfProcDefImageStackSet ConvertProcDefImageStackSet(this NewProcDefImageStackSet s, bool allowStackless, bool alysJobCopy) => Ic.ConvertProcDefImageStackSet(s, allowStackless, alysJobCopy);
 
         public static EfSwPhaseMetrics Convert(this ISwPhaseMetrics metrics, int jobTaskID) => Job.Convert(metrics, jobTaskID);

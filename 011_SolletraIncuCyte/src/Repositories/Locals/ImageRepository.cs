@@ -292,7 +292,7 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 		public ScanVesselImageTypeCode GetAngioImageScanVesselTypeCode(Int32 jobID, JobImageTypeCode maskType) {
 			var repo = RepositorySet.Jobs.GetJobTypeRepository(JobTypeCodeExtensions.ToJobType(JobTypeCode.Angiogenesis));
 			AngJobState job = (AngJobState)repo.GetJob(jobID);
-			AngProcDefState procDefState = job.ProcDef;
+			AngProcDefState procDefState = (AngProcDefState)job.ProcDef;
 			// Only the three angiogenesis mask types are accepted; tube and skeleton masks share
 			// the main cube color, and nucleus masks use the nucleus color.
 			if ( maskType != JobImageTypeCode.AngNucleusMask&& maskType != JobImageTypeCode.AngSkeletonMask && maskType != JobImageTypeCode.AngTubeMask) throw new UnexpectedCaseException("Known set {JobImageTypeCode.AngTubeMask, JobImageTypeCode.AngSkeletonMask, JobImageTypeCode.AngNucleusMask}");
@@ -333,7 +333,7 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 
 		/// <summary>G3296 Allows to not call alys job db and muck around with receiver.</summary>
 		Tuple<JobImagePayloadLite, NtProcDefState> GetNtNucleusMaskPayloadLitePair(JobTaskIdentifierState identifier) {
-			NtProcDefState procDefState = ((NtJobState)RepositorySet.Jobs.GetJobTypeRepository(JobTypeCodeExtensions.ToJobType(JobTypeCode.NeuroTrack)).GetJob(identifier.JobID)).ProcDef;
+			NtProcDefState procDefState = (NtProcDefState)((NtJobState)RepositorySet.Jobs.GetJobTypeRepository(JobTypeCodeExtensions.ToJobType(JobTypeCode.NeuroTrack)).GetJob(identifier.JobID)).ProcDef;
 			var c = new Cube(procDefState.Cube);
 			// MIC351 DV3D
 			var cc = new CubeColor(procDefState.NucleusCubeColor, c);
@@ -378,7 +378,7 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 
 		/// <summary>3300. Add the job contacting as an overload. Returns the source image type for several NT images.</summary>
 		public ScanVesselImageTypeCode GetNtImageScanVesselTypeCode(Int32 jobID, JobImageTypeCode maskType) {
-			NtProcDefState procDefState = ((NtJobState)RepositorySet.Jobs.GetJobTypeRepository(JobTypeCodeExtensions.ToJobType(JobTypeCode.NeuroTrack)).GetJob(jobID)).ProcDef;
+			NtProcDefState procDefState = (NtProcDefState)((NtJobState)RepositorySet.Jobs.GetJobTypeRepository(JobTypeCodeExtensions.ToJobType(JobTypeCode.NeuroTrack)).GetJob(jobID)).ProcDef;
 			return GetNtImageScanVesselTypeCode(procDefState, maskType);
 		} // GetNtImageScanVesselTypeCode()
 

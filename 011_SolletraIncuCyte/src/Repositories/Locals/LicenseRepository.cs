@@ -195,7 +195,8 @@ namespace Solletra.IncuCyte.Repositories.Locals
 		public bool IsValidControllerUpdate(DateTime updaterMajorReleaseDate)
 		{
 			DateTime? untilTime = Licenses.ControllerUpdatesLicenseValidUntil;
-			return IcLicense.GetIsValid(updaterMajorReleaseDate, untilTime);
+			// Without a controller-updates licence no update is valid.
+			return untilTime.HasValue && IcLicense.GetIsValid(updaterMajorReleaseDate, untilTime.Value);
 		}
 		public bool IsValidAcquisitionType(AcquisitionTypeCode acquisition)
 		{
@@ -342,7 +343,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 		{
 			using (var stream = new MemoryStream())
 			{
-				using (var zip = new ZipFile(stream))
+				using (var zip = new ZipFile())
 				{
 					// The empty directory argument puts both files at the root of the archive.
 					zip.AddFile(RepositorySet.SpecialIO.Files.License, "");

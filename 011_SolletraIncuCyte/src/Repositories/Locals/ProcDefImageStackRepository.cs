@@ -68,7 +68,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         /// <summary>
         /// allowStackless is false here, unlike the insert and import paths.
         /// </summary>
-        public ProcDefImageStackSetState AddSet(NewProcDefImageStackSet s, bool alysJobCopy)
+        public ProcDefImageStackSetState AddSet(NewProcDefImageStackSet s, bool alysJobCopy = false)
         {
             return SaveSet(s, false, alysJobCopy, false);
         }
@@ -249,7 +249,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
             return SaveSet(importAdd, true, false, false);
         }
 
-        public void AddStack(AddProcDefImageStack addition, int procDefImageStackSetID, bool isSaveAs, bool alysJobCopy = false)
+        public void AddStack(AddProcDefImageStack addition, int procDefImageStackSetID, bool isSaveAs = false, bool alysJobCopy = false)
         {
             ProcDefImageStackSet ss = MainEntityDB.ProcDefImageStackSets.Where(s => s.ProcDefImageStackSetID == procDefImageStackSetID).FirstOrDefault();
 

@@ -43,7 +43,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					// Every concrete subclass of JobTypeProcDefRepository is created once and
 					// keyed by its own job type code; if two share a code, the one created later
 					// wins.
-					Type[] childTypes = TypeHelper.GetConcreteChildTypes(typeof(JobTypeProcDefRepository));
+					List<Type> childTypes = TypeHelper.GetConcreteChildTypes(typeof(JobTypeProcDefRepository));
 					foreach (Type t in childTypes)
 					{
 						JobTypeProcDefRepository jobTypeRepo = (JobTypeProcDefRepository)Activator.CreateInstance(t, this.RepositorySet);

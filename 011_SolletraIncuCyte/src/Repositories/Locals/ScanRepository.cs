@@ -52,6 +52,30 @@ namespace Solletra.IncuCyte.Repositories.Locals
             };            
         }
 
+        /// <summary>
+        /// Every scan, oldest first: its first and last image acquisition (the scan time when it
+        /// has no images) and how many vessels it took.
+        /// </summary>
+        public IEnumerable<Solletra.IncuCyte.Models.Domain.Scans.CompletedScan> GetAllScans()
+        {
+            var acquired = MainEntityDB.ScanVesselImageInfos
+                .GroupBy(i => i.ScanDateTime)
+                .Select(g => new { ScanDateTime = g.Key, First = g.Min(i => i.AcquiredAt), Last = g.Max(i => i.AcquiredAt) })
+                .ToDictionary(a => a.ScanDateTime);
+            var vesselCounts = MainEntityDB.VesselScans
+                .GroupBy(v => v.ScanDateTime)
+                .Select(g => new { ScanDateTime = g.Key, Count = g.Count() })
+                .ToDictionary(c => c.ScanDateTime, c => c.Count);
+            return MainEntityDB.Scans.Select(s => s.ScanDateTime).OrderBy(d => d).ToList()
+                .Select(sdt => new Solletra.IncuCyte.Models.Domain.Scans.CompletedScan
+                {
+                    Start = IcDbTypeConverter.Ensure(acquired.ContainsKey(sdt) ? acquired[sdt].First : sdt),
+                    End = IcDbTypeConverter.Ensure(acquired.ContainsKey(sdt) ? acquired[sdt].Last : sdt),
+                    VesselCount = vesselCounts.ContainsKey(sdt) ? vesselCounts[sdt] : 0,
+                })
+                .ToList();
+        }
+
         public bool DoesScanExist(DateTime sdt)
         {
             return (TableWrap.GetScan(sdt) != null);

@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         {
             // The package must be a zip that holds both VesselWare.sql and Signature.txt. Names
             // are matched without regard to case, and if an entry repeats, the last one wins.
-            ZipFile zip = ZipFile.Read(vesselWareSqlBytes);
+            ZipFile zip = ZipFile.Read(new MemoryStream(vesselWareSqlBytes));
             byte[] dataBytes = null;
             byte[] signatureBytes = null;
 

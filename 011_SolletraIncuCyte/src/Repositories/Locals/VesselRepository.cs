@@ -787,6 +787,19 @@ namespace Solletra.IncuCyte.Repositories.Locals
 			return MainEntityDB.VesselTypeObjectiveMagnificationTypes.Where(v => v.VesselTypeID == vesselTypeID && v.ObjectiveMagnificationTypeID == Convert.ToByte(magCode)).FirstOrDefault();
 		}
 
+		/// <summary>
+		/// The frames the vessel's colour acquisition takes per image (activity scans), from its
+		/// latest layout; 0 when none is set.
+		/// </summary>
+		public int GetFrameCount(int vesselID)
+		{
+			return MainEntityDB.LayoutVesselColors
+				.Where(c => c.VesselID == vesselID && c.FrameCount != null)
+				.OrderByDescending(c => c.LayoutID)
+				.Select(c => c.FrameCount)
+				.FirstOrDefault() ?? 0;
+		}
+
 		public TimeRangeScanPatternSet GetScanPatternSetForVessel(int vesselID)
 		{
 			var result = new TimeRangeScanPatternSet(RepositorySet.Vessels.GetTimeRangeScanPatterns(vesselID));

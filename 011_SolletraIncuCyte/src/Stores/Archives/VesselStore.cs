@@ -152,7 +152,7 @@ namespace Solletra.IncuCyte.Stores.Archives
             var arrf = new Repositories.Locals.Factories.ArchiveRepositorySetFactory(ArchiveDir);
             var sio = StoreSet.SIO;
             var deleter = new Repositories.Locals.SpecialDeletes.LocalRepositorySetSpecialDeleter(arrf, sio);
-            deleter.DeleteVessel(v.VesselID, deletingUser.ID);
+            deleter.DeleteVessel(v.VesselID, deletingUser.ID, false);
         }
 
         public IEnumerable<JobType> GetValidJobTypes(ScanVessel v)

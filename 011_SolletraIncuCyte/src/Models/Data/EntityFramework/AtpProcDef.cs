@@ -82,7 +82,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         {
             // Color2On is tested first, and && short-circuits, so ColorEngDef is never
             // dereferenced while it is null.
-            get { return Color2On && Domain.Analysis.SegmentationEngines.PartialTypesUtils.SegmentationTypeDoesBackSub(this.ColorEngDef.ColorSegmentationEngDef); }
+            get { return Color2On && PartialTypesUtils.SegmentationTypeDoesBackSub(this.ColorEngDef.ColorSegmentationEngDef); }
         }
 
         public bool AnalyzesColor3WithBackSub

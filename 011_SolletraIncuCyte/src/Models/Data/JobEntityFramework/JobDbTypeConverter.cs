@@ -339,7 +339,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
         /// </summary>
         public INtNucleusMetrics Convert(INtNucleusMetricsState val)
         {
-            return val == null ? null : new NtNucleusMetrics(val);
+            return val == null ? null : new Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus.NtNucleusMetrics(val);
         }
 
         public INtNeuriteMetrics Convert(INtNeuriteMetricsState val)

@@ -71,6 +71,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 		private EntityRef<BaColor2Metrics> _CountingColor2Metrics;
 
 		private EntityRef<BaPhaseMetrics> _CountingPhaseMetrics;
+		private EntityRef<BaCrossChannelMetrics> _BaCrossChannelMetrics;
 
 		private EntityRef<SwInitialJobTasks> _ScratchWoundInitialJobTasks;
 
@@ -621,6 +622,34 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 						value.JobTasks = this;
 					}
 					SendPropertyChanged("BaPhaseMetrics");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.Association(Name = "JobTasks_BaCrossChannelMetrics", Storage = "_BaCrossChannelMetrics", ThisKey = "JobTaskID", OtherKey = "JobTaskID", IsUnique = true, IsForeignKey = false)]
+		public BaCrossChannelMetrics BaCrossChannelMetrics
+		{
+			get
+			{
+				return _BaCrossChannelMetrics.Entity;
+			}
+			set
+			{
+				BaCrossChannelMetrics entity = _BaCrossChannelMetrics.Entity;
+				if (entity != value || !_BaCrossChannelMetrics.HasLoadedOrAssignedValue)
+				{
+					SendPropertyChanging();
+					if (entity != null)
+					{
+						_BaCrossChannelMetrics.Entity = null;
+						entity.JobTasks = null;
+					}
+					_BaCrossChannelMetrics.Entity = value;
+					if (value != null)
+					{
+						value.JobTasks = this;
+					}
+					SendPropertyChanged("BaCrossChannelMetrics");
 				}
 			}
 		}
@@ -1539,6 +1568,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 			_CountingColor1Metrics = default(EntityRef<BaColor1Metrics>);
 			_CountingColor2Metrics = default(EntityRef<BaColor2Metrics>);
 			_CountingPhaseMetrics = default(EntityRef<BaPhaseMetrics>);
+			_BaCrossChannelMetrics = default(EntityRef<BaCrossChannelMetrics>);
 			_ScratchWoundInitialJobTasks = default(EntityRef<SwInitialJobTasks>);
 			_ScratchWoundMetrics = default(EntityRef<SwPhaseMetrics>);
 			_AngioNucleusMetrics = default(EntityRef<AngNucleusMetrics>);

@@ -1,6 +1,7 @@
 using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Data.Notifications
 {
@@ -51,7 +52,7 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
             // Status IDs are inlined as integers. For query notification the query keeps an
             // explicit column list and two-part table names.
             var cmdText = String.Format(commandText,
-                (int) AlysJobStatuses.Pending, (int) AlysJobStatuses.Paused);
+                (int) JobStatusTypeCode.Incomplete, (int) JobStatusTypeCode.Continuing);
 
             using (var conn = new SqlConnection(connectionString))
             {
@@ -127,7 +128,7 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
               + "AND A.IsOpenEnded = 1 AND A.DeletedAt IS NULL";
 
             var cmdText = String.Format(commandText,
-                (int) AlysJobStatuses.Pending, (int) AlysJobStatuses.Paused);
+                (int) JobStatusTypeCode.Incomplete, (int) JobStatusTypeCode.Continuing);
 
             using (var conn = new SqlConnection(connectionString))
             {

@@ -1,5 +1,7 @@
 using System;
 using System.Data.SqlClient;
+using Solletra.IncuCyte.Models.Domain.Schedules;
+using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 
 namespace Solletra.IncuCyte.Models.Data.Notifications
 {
@@ -233,9 +235,8 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 		private void RegisterDateTimeDurationNotification()
 		{
 			var connectionString = IcConnectionString.SqlServer.IncuCyteDB;
-			// This matches the literal 1 used in the two queries above only if ScheduleType.Cell
-			// has that value.
-			var latestScheduleId = string.Format(@"SELECT MAX(ScheduleID) FROM dbo.Schedules WHERE ScheduleTypeID = {0}", (int)ScheduleType.Cell);
+			// This matches the literal 1 used in the two queries above: the repeating schedule type.
+			var latestScheduleId = string.Format(@"SELECT MAX(ScheduleID) FROM dbo.Schedules WHERE ScheduleTypeID = {0}", (int)ScheduleTypeCode.Repeating);
 			// Formatting happens in two stages. string.Format fills the mode and schedule type
 			// now, and the trailing "{0}" is appended afterwards so it survives for FormatSafe
 			// with the schedule id.
@@ -243,8 +244,8 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 								"INNER JOIN dbo.LayoutVessels LV ON V.VesselID = LV.VesselID " +
 								"INNER JOIN dbo.ScheduleGroups SG ON LV.LayoutID = SG.LayoutID " +
 								"INNER JOIN dbo.Schedules S ON SG.ScheduleID = S.ScheduleID " +
-								"WHERE V.ScheduleDurationMode = {0} ", (int)ScheduleDurationMode.DateTime) +
-								string.Format("AND S.ScheduleTypeID = {0} ", (int)ScheduleType.Cell) +
+								"WHERE V.ScheduleDurationMode = {0} ", (int)ScheduleDurationModeCode.AbsoluteDateTime) +
+								string.Format("AND S.ScheduleTypeID = {0} ", (int)ScheduleTypeCode.Repeating) +
 								"AND S.ScheduleID >= {0}";
 
 			using (var connection = new SqlConnection(connectionString))
@@ -318,15 +319,15 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 		private void RegisterRelativeDurationNotification()
 		{
 			var connectionString = IcConnectionString.SqlServer.IncuCyteDB;
-			var latestScheduleId = string.Format(@"SELECT MAX(ScheduleID) FROM dbo.Schedules WHERE ScheduleTypeID = {0}", (int)ScheduleType.Cell);
+			var latestScheduleId = string.Format(@"SELECT MAX(ScheduleID) FROM dbo.Schedules WHERE ScheduleTypeID = {0}", (int)ScheduleTypeCode.Repeating);
 			// This uses the same two-stage formatting as the DateTime query. Only the mode value
 			// and the selected columns differ.
 			var commandText = string.Format(@"SELECT V.VesselID, V.FirstScanDateTime, V.StopAfterHours FROM dbo.Vessels V " +
 								"INNER JOIN dbo.LayoutVessels LV ON V.VesselID = LV.VesselID " +
 								"INNER JOIN dbo.ScheduleGroups SG ON LV.LayoutID = SG.LayoutID " +
 								"INNER JOIN dbo.Schedules S ON SG.ScheduleID = S.ScheduleID " +
-								"WHERE V.ScheduleDurationMode = {0} ", (int)ScheduleDurationMode.Relative) +
-								string.Format("AND S.ScheduleTypeID = {0} ", (int)ScheduleType.Cell) +
+								"WHERE V.ScheduleDurationMode = {0} ", (int)ScheduleDurationModeCode.RelativeDateTime) +
+								string.Format("AND S.ScheduleTypeID = {0} ", (int)ScheduleTypeCode.Repeating) +
 								"AND S.ScheduleID >= {0}";
 
 			using (var connection = new SqlConnection(connectionString))
@@ -402,7 +403,7 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 			// vessel in ScanCount mode and needs no MAX lookup, so it works with no schedules at
 			// all.
 			var commandText = string.Format(@"SELECT V.VesselID, V.FirstScanDateTime, V.LastScanDateTime, V.StopAfterScanCount FROM dbo.Vessels V ") +
-								string.Format("WHERE V.ScheduleDurationMode = {0}", (int)ScheduleDurationMode.ScanCount);
+								string.Format("WHERE V.ScheduleDurationMode = {0}", (int)ScheduleDurationModeCode.NumberOfScans);
 
 			using (var connection = new SqlConnection(connectionString))
 			{

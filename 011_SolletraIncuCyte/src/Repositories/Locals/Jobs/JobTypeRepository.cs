@@ -220,7 +220,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 
             // Clearing DeletedAt makes the job visible to GetJobNotDeleted and other readers.
             j.DeletedAt = null;
-            DbContext.AddPostCommitTask(Senior.NewJobCreated);
+            DbContext.AddPostCommitTask(OS.Senior.NewJobCreated);
         }
 
         #endregion //AdditonalJob/>
@@ -272,7 +272,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 
             AddJobVersionIfAbsent(nj.JobVersion);
             
-            DbContext.AddPostCommitTask(Senior.NewJobCreated);
+            DbContext.AddPostCommitTask(OS.Senior.NewJobCreated);
             // The returned ID is valid now, but the job-created notification runs only after the
             // commit.
             return job.AlysJobID; //This is where we actually post the job...
@@ -648,7 +648,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
         /// <param name="tableName"></param>
         /// <param name="phaseObjects"></param>
         /// <param name="justIndexAndArea"></param>
-        protected void InsertPhaseObjects(SqlCeCommand cmd, int jobID, ScanDateTime sdt, Swell sw, SwellSite sws, string tableName, IEnumerable<IPhaseObject> phaseObjects, bool justIndexAndArea)// Query Table:
+        protected void InsertPhaseObjects(SqlCeCommand cmd, int jobID, ScanDateTime sdt, Swell sw, SwellSite sws, string tableName, IEnumerable<IPhaseObject> phaseObjects, bool justIndexAndArea = false)// Query Table:
         {
             //The PK constrait is added last so that the inserting rows will not have a cost associated with
             //mulitple inserts with a constraint in place.

@@ -139,8 +139,9 @@ namespace Solletra.IncuCyte.Repositories.Locals.TransactionGroups
 
             // Applies the schedule.
             var applyingSch = new RepeatingSchedule(sch);
-            // NoShift reapplies the same schedule timing with only the unlicensed jobs removed.
-            var applyState = applyingSch.ToApplyState(RepeatingScheduleApplySpecTypeCode.NoShift, null);
+            // The system user reapplies the same schedule timing with only the unlicensed jobs
+            // removed.
+            var applyState = applyingSch.ToApplyState(trxGroup.Users.System.ID, null);
             var applyResult = trxGroup.Schedules.Apply(applyState, false);
 
             var invalidLicenseVesselsStr = string.Join(", ", invalidLicenseVesselIDs);

@@ -60,6 +60,20 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs
 
         public long Size_bytes { get; private set; }
 
+        /// <summary>For the archive log, e.g. "Archived 1.50 GB in 00:12:30 (2.05 MB/s).".</summary>
+        public string Description
+        {
+            get
+            {
+                var describer = new Solletra.Text.BestBinaryUnitDescriber();
+                var size = describer.Describe(Size_bytes);
+                var seconds = Duration.TotalSeconds;
+                var rate = describer.Describe(seconds > 0 ? Size_bytes / seconds : 0);
+                return string.Format(System.Globalization.CultureInfo.InvariantCulture, "Archived {0:0.00} {1} in {2:hh\\:mm\\:ss} ({3:0.00} {4}/s).",
+                    size.Value, size.Unit, Duration, rate.Value, rate.Unit);
+            }
+        }
+
 
         private TimeSpan? _Duration;
     }

@@ -74,11 +74,10 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.AtpJobRepository
             var sw = new Swell(swell);
             var sws=new SwellSite(swellSite);
 
-            // TestOnlyNoCreatePath keeps a lookup from creating folders for a scan, well or site
-            // that was never analysed.
+            // The objects stand in the site's pass-and-background object database.
             if (!RepositorySet.SpecialIO.AlysJobjectDbExists(
                 jobID, sdt, sw, sws, 
-                TestOnlyNoCreatePath: true))
+                true))
             {
                 // The per-site object database is not created on read; if it does not exist the
                 // sequence is simply empty rather than an error.
@@ -86,7 +85,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.AtpJobRepository
             }
 
             string dbConnectionString = RepositorySet.SpecialIO.GetAlysJobjectDbConnectionString(
-                jobID, sdt, sw, sws, TestOnlyNoCreatePath: true);
+                jobID, sdt, sw, sws, true);
 
             SqlCeConnection conn = null;
 

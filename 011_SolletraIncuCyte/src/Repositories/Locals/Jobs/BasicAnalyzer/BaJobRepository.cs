@@ -115,12 +115,12 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer
             if (taskResultPhase != null)
             {
                 SaveLabelsImage(
-                    jobID: jobID
-                    , sdt: sdt
-                    , sw: sw
-                    , sws: sws
-                    , jitc: JobImageTypeCode.BaPhaseMask
-                    , labels: taskResultPhase.Labels
+                    jobID
+                    , sdt
+                    , sw
+                    , sws
+                    , JobImageTypeCode.BaPhaseMask
+                    , taskResultPhase.Labels
                     );
             }
 
@@ -137,18 +137,18 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer
                 ColorBackgroundImageType cbit = cca.GetBackgroundImageType();
                 List<uint> csh = cca.GetBackgroundSubHistogram(btrs);
                 Save_AlysImage_Background_Histogram(
-                    jobID: jobID
-                    , sdt: sdt
-                    , sw: sw
-                    , sws: sws
-                    , jitc: jitc
-                    , labels: actr.Labels
-                    , jobTaskID: jobTaskId
-                    , colorImageType: cit
-                    , colorBackgroundImageType: cbit
-                    , bgBuf: colorMaskByteArray
-                    , colorMaskType: cbit
-                    , bgHist: csh
+                    jobID
+                    , sdt
+                    , sw
+                    , sws
+                    , jitc
+                    , actr.Labels
+                    , jobTaskId
+                    , cit
+                    , cbit
+                    , colorMaskByteArray
+                    , cbit
+                    , csh
                     );
             }
                 
@@ -159,13 +159,13 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.BasicAnalyzer
                 // labeled TIFFs keyed by the overlap channel's mask image type.
                 JobImageTypeCode jitc = cother.ChannelType.ToOverlapChannelType().GetBaOverlapMaskImageType().TypeCode;
                 SaveAlysImageSourceless(
-                    jobID: jobID
-                    , sdt: sdt
-                    , sw: sw
-                    , sws: sws
-                    , jitc: jitc
-                    , fit: ImageFileTypeCode.TiffLabeled32
-                    , labels: cother.Labels
+                    jobID
+                    , sdt
+                    , sw
+                    , sws
+                    , jitc
+                    , ImageFileTypeCode.TiffLabeled32
+                    , cother.Labels
                     );
             }
                     

@@ -90,7 +90,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.Spheroid {
                     CoreColorAlysChannelType actc = allTypesResult.ChannelType.ToCoreColorAlysChannelType();
                     // Metrics are converted per channel and tied to the job task ID so they can be
                     // found again by task.
-                    SphColorMetrics core_dbMetrics = actc.ConvertMetrics(JDbTypeConverter, metrics, jobTaskID);
+                    ISphColorMetricsEditable core_dbMetrics = actc.ConvertMetrics(JDbTypeConverter, metrics, jobTaskID);
                     core_dbMetrics.InsertOnSubmit(this.JobEntityDB);
                 }
             }

@@ -108,12 +108,12 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
             IList<SubPopMetricGateDefs> gateDefs = IcDbTableWraps.SubPopMetricGateDefs.GetSubPopMetricGateDefs(spgpdState.ID, true);
             foreach (var gd in gateDefs)
             {
-                if (gd.MetricAxisID == SubPopGatingMetricAxis.X.ToSubPopGatingMetricAxisValue())
+                if (gd.MetricAxisID == SubPopGatingMetricAxis.XAxis.ToSubPopGatingMetricAxisValue())
                 {
                     gd.GatingHighThresholdName = spgpdState.XGate?.GatingHighThresholdName;
                     gd.GatingLowThresholdName = spgpdState.XGate?.GatingLowThresholdName;
                 }
-                else if (gd.MetricAxisID == SubPopGatingMetricAxis.Y.ToSubPopGatingMetricAxisValue())
+                else if (gd.MetricAxisID == SubPopGatingMetricAxis.YAxis.ToSubPopGatingMetricAxisValue())
                 {
                     gd.GatingHighThresholdName = spgpdState.YGate?.GatingHighThresholdName;
                     gd.GatingLowThresholdName = spgpdState.YGate?.GatingLowThresholdName;
@@ -156,7 +156,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
             ImageStackTimeSpaceScopeState imageStackTimeSpaceScope =
                 IcDbTypeConverter.ConvertImageStackTimeSpaceScope(job.AlysJobScanDateTimes, job.AlysJobSwells, job.AlysJobSwellSites);
 
-            IList<DateTimeScanPatternPair> timeScanPatterns = this.RepositorySet.Jobs.GetTimeRangeScanPatternsForJob(job.AlysJobID, imageStackTimeSpaceScope);
+            List<DateTimeScanPatternPair> timeScanPatterns = this.RepositorySet.Jobs.GetTimeRangeScanPatternsForJob(job.AlysJobID, imageStackTimeSpaceScope);
 
             return IcDbTypeConverter.ConvertSubPopGatingJob(
                     job,
@@ -240,7 +240,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation
             ImageStackTimeSpaceScopeState imageStackTimeSpaceScope =
                 IcDbTypeConverter.ConvertImageStackTimeSpaceScope(job.AlysJobScanDateTimes, job.AlysJobSwells, job.AlysJobSwellSites);
 
-            IList<DateTimeScanPatternPair> timeScanPatterns = this.RepositorySet.Jobs.GetTimeRangeScanPatternsForJob(job.AlysJobID, imageStackTimeSpaceScope);
+            List<DateTimeScanPatternPair> timeScanPatterns = this.RepositorySet.Jobs.GetTimeRangeScanPatternsForJob(job.AlysJobID, imageStackTimeSpaceScope);
             ScanOpticsConfigState scanOpticsConfig = this.RepositorySet.Vessels.GetScanOpticsConfig(job.VesselID);
             return IcDbTypeConverter.ConvertSubPopGatingJobDetails(job, totalTasks, taskErrors,
                                         pDef, gates, jobVersion,
