@@ -27,6 +27,43 @@ namespace Solletra
 
         public static DateTime BeginOfDay(this DateTime dt) => dt.Date;
 
+        public static bool IsMinOrMaxValue(this DateTime dt) => dt == DateTime.MinValue || dt == DateTime.MaxValue;
+
+        /// <summary>The same time of day on 1 January 2000, so that times of day compare alone.</summary>
+        public static DateTime ThisTimeOnFirstDayOf2000(this DateTime dt)
+        {
+            return new DateTime(2000, 1, 1, dt.Hour, dt.Minute, dt.Second, dt.Millisecond, dt.Kind);
+        }
+
+        /// <summary>E.g. "2 days 3 hours 4 minutes 5 seconds"; parts that are zero are left out.</summary>
+        public static string ToFriendlyString(this TimeSpan ts)
+        {
+            return Describe(ts, " day", " hour", " minute", " second", true);
+        }
+
+        /// <summary>E.g. "2d 3h 4m 5s"; parts that are zero are left out.</summary>
+        public static string ToAbbreviatedFriendlyString(this TimeSpan ts)
+        {
+            return Describe(ts, "d", "h", "m", "s", false);
+        }
+
+        private static string Describe(TimeSpan ts, string day, string hour, string minute, string second, bool plural)
+        {
+            var sign = ts < TimeSpan.Zero ? "-" : "";
+            ts = ts.Duration();
+            var parts = new System.Collections.Generic.List<string>();
+            void Add(int n, string unit)
+            {
+                if (n != 0)
+                    parts.Add(n + unit + (plural && n != 1 ? "s" : ""));
+            }
+            Add(ts.Days, day);
+            Add(ts.Hours, hour);
+            Add(ts.Minutes, minute);
+            Add(ts.Seconds, second);
+            return parts.Count == 0 ? "0" + second + (plural ? "s" : "") : sign + string.Join(" ", parts);
+        }
+
         /// <summary>The last tick of the day.</summary>
         public static DateTime EndOfDay(this DateTime dt) => dt.Date.AddDays(1).AddTicks(-1);
 

@@ -43,6 +43,18 @@ namespace Solletra
             return s.IndexOf(value, comparison) >= 0;
         }
 
+        /// <summary>The text up to the first separator, or all of it.</summary>
+        public static string FirstLine(this string s, string separator)
+        {
+            if (s == null)
+                return null;
+            int i = s.IndexOf(separator, System.StringComparison.Ordinal);
+            return i < 0 ? s : s.Substring(0, i);
+        }
+
+        /// <summary>string.Format in the current culture.</summary>
+        public static string FormatWith(this string format, params object[] args) => string.Format(format, args);
+
         /// <summary>At most maxLength characters: longer text is cut, null stays null.</summary>
         public static string Limit(this string s, int maxLength)
         {

@@ -34,6 +34,43 @@ namespace Solletra.Drawing
             }
         }
 
+        public static byte[] ToPng(this Image image)
+        {
+            using (var stream = new System.IO.MemoryStream())
+            {
+                image.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>JPEG at the given quality (0-100).</summary>
+        public static byte[] ToJpeg(this Image image, int jpegQuality)
+        {
+            ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
+            using (var parameters = new EncoderParameters(1))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)jpegQuality);
+                image.Save(stream, codec, parameters);
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>The bytes <see cref="Save"/> writes for a TIFF.</summary>
+        public static byte[] ToTiff(this Image image, TiffHandler.TiffCompression tiffType, bool tiffTiles)
+        {
+            var file = System.IO.Path.GetTempFileName();
+            try
+            {
+                SaveTiff(image, file, tiffType, tiffTiles);
+                return System.IO.File.ReadAllBytes(file);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
         private static void SaveTiff(Image image, string filename, TiffHandler.TiffCompression tiffType, bool tiffTiles)
         {
             int width = image.Width;
