@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ImageTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid
 {

@@ -11,6 +11,7 @@ using VesselImageMarkState = Solletra.IncuCyte.Models.Domain.Images.ImageMarking
 using PrintingMarkEstimationInfo = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.PrintingMarkEstimationInfo;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Metrics;
 using TemplateImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
 using VesselImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
 

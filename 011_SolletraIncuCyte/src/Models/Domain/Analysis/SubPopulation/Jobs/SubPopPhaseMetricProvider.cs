@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 {

@@ -3,6 +3,7 @@ using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Images;
 using System.Collections.Generic;
+using Solletra.Drawing;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks
 {

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Properties;
 using System.Drawing;
 using static Solletra.IncuCyte.Models.Domain.Graphing.MetricClassification;
 

@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
 {

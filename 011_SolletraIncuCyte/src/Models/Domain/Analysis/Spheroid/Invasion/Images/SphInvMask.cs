@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ImageTypes;
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Images
 {
     using Solletra.Drawing;

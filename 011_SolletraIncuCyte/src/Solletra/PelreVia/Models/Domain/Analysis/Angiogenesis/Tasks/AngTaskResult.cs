@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Previews;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {

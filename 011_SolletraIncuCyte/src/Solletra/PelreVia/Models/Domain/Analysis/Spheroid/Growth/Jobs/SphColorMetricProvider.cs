@@ -7,6 +7,8 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Descriptions;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Jobs
 {
