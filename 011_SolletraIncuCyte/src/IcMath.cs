@@ -5,11 +5,11 @@ namespace Solletra.IncuCyte {
             return denom==0f ? float.NaN : num/denom;
         }
 
-        public static float UmToMm(float val) {
+        public static float UmToMm(this float val) {
             return 0.001f*val;
         }
 
-        public static float UmSqToMmSq(float val) {
+        public static float UmSqToMmSq(this float val) {
             return 0.000001f*val;
         }
 

@@ -179,6 +179,14 @@ namespace Solletra.IncuCyte.Models.Devices.Optics
         }
 
         /// <summary>
+        /// The colour channel this cube images the colour in; a colour not on this cube throws.
+        /// </summary>
+        public Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes.ColorChannelType GetImageChannelType(CubeColor cc)
+        {
+            return GetSinglePlaneColorImageType(cc).ChannelType;
+        }
+
+        /// <summary>
         /// Only considers Color1 and Color2. Passing Color3 or a foreign colour throws.
         /// </summary>
         public CubeColor GetOtherCubeColor(CubeColor cc)

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Linq;
+using Solletra;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
 {

@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
 {

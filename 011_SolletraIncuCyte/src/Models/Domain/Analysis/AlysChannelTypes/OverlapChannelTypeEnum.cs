@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Solletra;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
 {

@@ -12,6 +12,7 @@ using PrintingMarkEstimationInfo = Solletra.IncuCyte.Models.Domain.Images.ImageM
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Metrics;
+using Solletra.IncuCyte.Models.Domain.Images.Polygons;
 using TemplateImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
 using VesselImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
 

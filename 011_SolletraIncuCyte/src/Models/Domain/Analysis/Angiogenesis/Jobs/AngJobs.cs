@@ -39,18 +39,18 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Jobs
             Optics.CubeColor lTubeCubeColor = ProcDef.TubeCubeColor;
             // The tube colour chosen in the job settings selects the cube's single-plane image
             // type, whose type code keys the colour config for this objective.
-            Images.ScanVesselImageTypeCode lTubeTypeCode = ProcDef.Cube.GetSinglePlaneColorImageType(lTubeCubeColor).TypeCode;
-            Images.ScanVesselImageChannelType lTubeChannelType = ProcDef.Cube.GetImageChannelType(lTubeCubeColor);
-            SegmentColor.ColorSegmentChannelConfig lColorConfig = GetColorConfig(Vessel.OpticsConfig.Objective, lTubeTypeCode);
+            Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageTypeCode lTubeTypeCode = ProcDef.Cube.GetSinglePlaneColorImageType(lTubeCubeColor).TypeCode;
+            Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes.ColorChannelType lTubeChannelType = ProcDef.Cube.GetImageChannelType(lTubeCubeColor);
+            Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.ColorSegmentChannelConfig lColorConfig = GetColorConfig(Vessel.OpticsConfig.Objective, lTubeTypeCode);
 
             // Stays null when nuclei are not counted, and the null is passed on to the task
             // configuration as the nucleus colour settings.
-            SegmentColor.ColorSegmentChannelConfig lNuclColorConfig = null;
+            Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.ColorSegmentChannelConfig lNuclColorConfig = null;
             if (ProcDef.NucleusOn)
             {
                 Optics.CubeColor lNucleusCubeColor = ProcDef.NucleusCubeColor;
-                Images.ScanVesselImageTypeCode lNucleusTypeCode = ProcDef.Cube.GetSinglePlaneColorImageType(lNucleusCubeColor).TypeCode;
-                Images.ScanVesselImageChannelType lNucleusChannelType = ProcDef.Cube.GetImageChannelType(lNucleusCubeColor);
+                Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageTypeCode lNucleusTypeCode = ProcDef.Cube.GetSinglePlaneColorImageType(lNucleusCubeColor).TypeCode;
+                Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes.ColorChannelType lNucleusChannelType = ProcDef.Cube.GetImageChannelType(lNucleusCubeColor);
                 lNuclColorConfig = GetColorConfig(Vessel.OpticsConfig.Objective, lNucleusTypeCode);
             }
 

@@ -50,7 +50,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Previews
 				_lastTrainerUsed = Factory.CreateChemoTopPhaseModelTrainer(ScanVesselImageServices);
 				var stack = Config.ProcDef.StackSet;
 				var version = Config.Version;
-				var threads = Jobs.JobEngineThreadCounts.CreateThreadCounts(Config.EngineThreadCounts);
+				var threads = Solletra.IncuCyte.Models.Domain.Jobs.JobEngineThreadCounts.CreateThreadCounts(Config.EngineThreadCounts);
 				// The cast assumes the config holds a top definition.
 				return _lastTrainerUsed.Train((ChemoTopEngDef)Config.ProcDef.EngineDef, Config.ImageSize, version,
 					threads, stack);

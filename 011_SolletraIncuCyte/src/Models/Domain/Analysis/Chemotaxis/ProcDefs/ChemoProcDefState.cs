@@ -57,7 +57,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 		{
 			// Without a factory, a throwing factory is used, so a definition that never loads
 			// images can be restored with no image source.
-			factory = factory ?? new Images.Factories.ThrowingScanVesselImageFactory();
+			factory = factory ?? new Solletra.IncuCyte.Models.Domain.Images.Factories.ThrowingScanVesselImageFactory();
 			if (JobType.ToJobType().IsDualPlaneAnalysis)
 				return new ChemoDualPlaneProcDef(this, factory);
 			else

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNeurites.Filters;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs
 {

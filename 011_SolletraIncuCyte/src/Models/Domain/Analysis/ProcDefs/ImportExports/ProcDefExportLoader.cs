@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Currentifiables;
 using Solletra.IncuCyte.Repositories.Locals;
 using Solletra.IO;
 using Solletra.IO.Deleting;
+using Solletra.IncuCyte.IO;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ImportExports
 {

@@ -60,7 +60,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs
             return new SwProcDefState(this);
         }
 
-        public override JobType JobType { get { return Jobs.JobTypeCode.ScratchWound.ToJobType(); } }
+        public override JobType JobType { get { return Solletra.IncuCyte.Models.Domain.Jobs.JobTypeCode.ScratchWound.ToJobType(); } }
 
         #endregion Convert
 

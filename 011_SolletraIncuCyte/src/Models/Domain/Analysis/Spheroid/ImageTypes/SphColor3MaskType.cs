@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Images;
 
 
 using System.Drawing;
+using Solletra.IncuCyte.Models.Domain.Images;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ImageTypes
 {

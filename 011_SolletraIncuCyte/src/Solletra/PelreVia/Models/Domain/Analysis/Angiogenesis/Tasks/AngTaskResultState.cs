@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Sets;
 using System;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 {
@@ -41,7 +42,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks
 				// there is no nucleus result.
 				if ( nucleusResult != null)
 				{
-					ChannelTaskResults.Nucleus = new AlysChannelTaskResultState<Jobs.SegmentColor.IBasicColorObject, SegmentNucleus.IAngNucleusMetrics>(nucleusResult);
+					ChannelTaskResults.Nucleus = new AlysChannelTaskResultState<Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor.IBasicColorObject, SegmentNucleus.IAngNucleusMetrics>(nucleusResult);
 					NucleusBackground = nucleusResult.Background?.ToByteArrayTiff();
 					NucleusBackgroundSubHistogram = nucleusResult.BackgroundSubHistogram;
 				}
