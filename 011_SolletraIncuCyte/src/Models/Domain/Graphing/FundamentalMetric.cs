@@ -283,6 +283,14 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
         }
 
         /// <summary>
+        ///     Binds an empty normalization list: the metric normalizes against no other metric.
+        /// </summary>
+        public FundamentalMetric WithNormalizationMetrics()
+        {
+            return WithNormalizationMetrics(new FundamentalMetricIdentifier[0]);
+        }
+
+        /// <summary>
         ///     Binds a normalization metrics to the instance of the fundamental metric.
         /// </summary>
         /// <param name="metrics">The fundamental metrics.</param>

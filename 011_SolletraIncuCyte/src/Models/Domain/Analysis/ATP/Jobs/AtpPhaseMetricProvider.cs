@@ -36,7 +36,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
       .WithMetricChannel(MetricChannel.Phase, ProcDef.PhaseTitle)
       .WithMetricType(MetricTypeCode.Area)
       .WithMetricValue(MetricValue.Confluence,
-        metricGet: i => Confluence(i) / 100.0f)
+        i => Confluence(i) / 100.0f)
       .WithMetricValue(MetricValue.Average, i => MeanArea(i))
       .WithMetricValue(MetricValue.PerImage, i => TotalArea(i))
       .WithNormalizationMetrics(GetFundamentalAreaNormalizationIdentifiers());
