@@ -4,32 +4,44 @@ using System.Globalization;
 namespace Solletra
 {
     /// <summary>
-    /// Numbers as the program shows them: thousands grouped; whole numbers unless decimals are
-    /// asked for, then up to maxDecimals of them without trailing zeros.
+    /// Display text for measured values in tooltips, grids and editors: a float value shows at most
+    /// the given number of decimals (trailing zeros dropped) with group separators; an integer
+    /// value shows rounded to a whole number.
     /// </summary>
     public static class FloatExtensions
     {
-        public static string ToFormattedString(this float value, bool showDecimals = false, int maxDecimals = 2)
+        public const int DefaultDecimals = 2;
+
+        // A float holds about seven significant digits; more decimals would only show noise.
+        private const int MaxDecimals = 7;
+
+        public static string ToFormattedString(this float value, bool isFloat = true, int decimals = DefaultDecimals)
         {
-            return ToFormattedString((double)value, showDecimals, maxDecimals);
+            return ToFormattedString((double)value, isFloat, decimals);
         }
 
-        public static string ToFormattedString(this int value) => value.ToString("N0", CultureInfo.CurrentCulture);
-
-        public static string ToFormattedString(this decimal value, bool showDecimals = false, int maxDecimals = 2)
+        public static string ToFormattedString(this int value)
         {
-            return ToFormattedString((double)value, showDecimals, maxDecimals);
+            return value.ToString("#,0", CultureInfo.CurrentCulture);
         }
 
-        private static string ToFormattedString(double value, bool showDecimals, int maxDecimals)
+        public static string ToFormattedString(this decimal value, bool isFloat = true, int decimals = DefaultDecimals)
+        {
+            return ToFormattedString((double)value, isFloat, decimals);
+        }
+
+        private static string ToFormattedString(double value, bool isFloat, int decimals)
         {
             if (double.IsNaN(value) || double.IsInfinity(value))
+            {
                 return value.ToString(CultureInfo.CurrentCulture);
-            if (!showDecimals)
-                return Math.Round(value).ToString("N0", CultureInfo.CurrentCulture);
-            // A float holds about seven significant digits; more decimals would show noise.
-            int decimals = Math.Max(0, Math.Min(maxDecimals, 7));
-            return value.ToString("#,0." + new string('#', decimals), CultureInfo.CurrentCulture);
+            }
+            if (!isFloat)
+            {
+                return Math.Round(value, MidpointRounding.AwayFromZero).ToString("#,0", CultureInfo.CurrentCulture);
+            }
+            var places = Math.Max(0, Math.Min(decimals, MaxDecimals));
+            return value.ToString("#,0." + new string('#', places), CultureInfo.CurrentCulture);
         }
     }
 }

@@ -1,13 +1,12 @@
 namespace Solletra
 {
     /// <summary>
-    /// Thrown when a number read from storage or a message is no defined value of the enum it
-    /// should become.
+    /// Thrown when a stored or received number names no member of the enumeration it is read as.
     /// </summary>
     public class InvalidEnumValueException : SolletraApplicationException
     {
         public InvalidEnumValueException(string message)
-            : base("{0}", message)
+            : base(message)
         {
         }
     }

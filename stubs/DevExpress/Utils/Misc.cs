@@ -1,6 +1,6 @@
 // Stand-in for smaller DevExpress pieces: image collections, the flyout panel, the wait form and
-// progress panel, the rich edit control (on a RichTextBox), chart palettes, grid column options,
-// validation rules and XtraMessageBox (a Windows Forms MessageBox).
+// progress panel, validation rules, the error provider and XtraMessageBox (a Windows Forms
+// MessageBox).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -94,6 +94,8 @@ namespace DevExpress.Utils
 
         public event EventHandler Shown;
         public event EventHandler Hidden;
+        public event FlyoutPanelEventHandler Showing;
+        public event FlyoutPanelEventHandler Hiding;
 
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakPanelOptions();
@@ -104,8 +106,20 @@ namespace DevExpress.Utils
 
         public bool IsPopupOpen => Visible;
 
+        /// <summary>Shows the panel as a popup form next to its owner control.</summary>
+        public void ShowBeakForm() => ShowPopup();
+
+        /// <summary>Shows the panel; this stand-in does not animate, so immediate changes nothing.</summary>
+        public void ShowPopup(bool immediate) => ShowPopup();
+
+        public void HidePopup(bool immediate) => HidePopup();
+
         public void ShowPopup()
         {
+            var showing = new FlyoutPanelEventArgs();
+            Showing?.Invoke(this, showing);
+            if (showing.Cancel)
+                return;
             Control owner = OwnerControl;
             Control host = owner?.FindForm() ?? owner?.Parent ?? Parent;
             if (host == null)
@@ -138,6 +152,10 @@ namespace DevExpress.Utils
         {
             if (!Visible)
                 return;
+            var hiding = new FlyoutPanelEventArgs();
+            Hiding?.Invoke(this, hiding);
+            if (hiding.Cancel)
+                return;
             Visible = false;
             Hidden?.Invoke(this, EventArgs.Empty);
         }
@@ -146,9 +164,13 @@ namespace DevExpress.Utils
 
 namespace DevExpress.XtraWaitForm
 {
+    public enum ShowFormOnTopMode { Default, AboveParent, AboveAll, ObsoleteAboveAll }
+
     /// <summary>A small form that shows a caption, a description and progress while work runs.</summary>
     public class WaitForm : DevExpress.XtraEditors.XtraForm
     {
+        public ShowFormOnTopMode ShowOnTopMode { get; set; }
+
         public WaitForm()
         {
             FormBorderStyle = FormBorderStyle.FixedSingle;
@@ -190,6 +212,9 @@ namespace DevExpress.XtraWaitForm
         public string Description { get => _description; set { _description = value; Invalidate(); } }
         private string _description = "Loading ...";
         public int BarAnimationElementThickness { get; set; } = 2;
+        public bool AutoHeight { get; set; }
+        public int ImageHorzOffset { get; set; }
+        public ContentAlignment ContentAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public bool ShowCaption { get; set; } = true;
         public bool ShowDescription { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -209,7 +234,13 @@ namespace DevExpress.XtraWaitForm
             if (Appearance.Options.UseBackColor && Appearance.BackColor.A == 255)
                 e.Graphics.Clear(Appearance.BackColor);
             int size = Math.Min(32, Math.Min(Width, Height) - 4);
-            var center = new PointF(4 + size / 2f, Height / 2f);
+            string content = (ShowCaption ? Caption : string.Empty) + (ShowDescription && !string.IsNullOrEmpty(Description) ? Environment.NewLine + Description : string.Empty);
+            int blockWidth = size + 10 + TextRenderer.MeasureText(content, Font).Width;
+            int left = ContentAlignment == ContentAlignment.MiddleCenter || ContentAlignment == ContentAlignment.TopCenter || ContentAlignment == ContentAlignment.BottomCenter
+                ? Math.Max(0, (Width - blockWidth) / 2)
+                : ContentAlignment == ContentAlignment.MiddleRight || ContentAlignment == ContentAlignment.TopRight || ContentAlignment == ContentAlignment.BottomRight
+                    ? Math.Max(0, Width - blockWidth - 4) : 0;
+            var center = new PointF(left + 4 + size / 2f, Height / 2f);
             using (var pen = new Pen(SystemColors.Highlight, Math.Max(1, BarAnimationElementThickness)))
                 for (int i = 0; i < 12; i++)
                 {
@@ -218,8 +249,7 @@ namespace DevExpress.XtraWaitForm
                     e.Graphics.DrawLine(pen, center.X + (float)Math.Cos(angle) * size / 4, center.Y + (float)Math.Sin(angle) * size / 4,
                         center.X + (float)Math.Cos(angle) * size / 2, center.Y + (float)Math.Sin(angle) * size / 2);
                 }
-            var text = new Rectangle(size + 10, 0, Width - size - 12, Height);
-            string content = (ShowCaption ? Caption : string.Empty) + (ShowDescription && !string.IsNullOrEmpty(Description) ? Environment.NewLine + Description : string.Empty);
+            var text = new Rectangle(left + size + 10, 0, Math.Max(0, Width - left - size - 12), Height);
             TextRenderer.DrawText(e.Graphics, content, Font, text, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
 
@@ -232,113 +262,22 @@ namespace DevExpress.XtraWaitForm
     }
 }
 
-namespace DevExpress.XtraCharts.Native
-{
-    /// <summary>A chart that palettes can be taken from.</summary>
-    public interface IChartContainer
-    {
-    }
-}
-
-namespace DevExpress.XtraCharts
-{
-    public class PaletteEntry
-    {
-        public PaletteEntry(Color color) : this(color, color) { }
-
-        public PaletteEntry(Color color, Color color2)
-        {
-            Color = color;
-            Color2 = color2;
-        }
-
-        public Color Color { get; set; }
-        public Color Color2 { get; set; }
-    }
-
-    /// <summary>A named list of colours that series are drawn with in turn.</summary>
-    public class Palette : IEnumerable<PaletteEntry>
-    {
-        private readonly List<PaletteEntry> _entries = new List<PaletteEntry>();
-
-        public Palette(string name)
-        {
-            Name = name;
-        }
-
-        public Palette(string name, PaletteEntry[] entries) : this(name)
-        {
-            _entries.AddRange(entries);
-        }
-
-        public string Name { get; }
-        public int Count => _entries.Count;
-        public PaletteEntry this[int index] => _entries[index];
-
-        public void Add(Color color) => _entries.Add(new PaletteEntry(color));
-        public void Add(PaletteEntry entry) => _entries.Add(entry);
-
-        public IEnumerator<PaletteEntry> GetEnumerator() => _entries.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-
-        public override string ToString() => Name;
-    }
-
-    /// <summary>The standard palettes.</summary>
-    public static class Palettes
-    {
-        private static readonly Dictionary<string, Color[]> Standard = new Dictionary<string, Color[]>
-        {
-            ["Office"] = new[] { Color.FromArgb(79, 129, 189), Color.FromArgb(192, 80, 77), Color.FromArgb(155, 187, 89), Color.FromArgb(128, 100, 162), Color.FromArgb(75, 172, 198), Color.FromArgb(247, 150, 70) },
-            ["Grayscale"] = new[] { Color.FromArgb(40, 40, 40), Color.FromArgb(80, 80, 80), Color.FromArgb(120, 120, 120), Color.FromArgb(160, 160, 160), Color.FromArgb(200, 200, 200) },
-            ["Bright"] = new[] { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Magenta, Color.Cyan },
-            ["Pastel"] = new[] { Color.LightPink, Color.LightGreen, Color.LightBlue, Color.LightYellow, Color.Plum, Color.PaleTurquoise },
-        };
-
-        public static string[] GetNames() => Standard.Keys.ToArray();
-
-        public static Palette GetPalette(string name, Native.IChartContainer chart)
-        {
-            var palette = new Palette(name);
-            if (Standard.TryGetValue(name, out Color[] colors))
-                foreach (Color color in colors)
-                    palette.Add(color);
-            return palette;
-        }
-    }
-}
-
-namespace DevExpress.XtraGrid.Columns
-{
-    public enum FilterPopupMode { Default, List, CheckedList, DateSmart, Date, DateAlt, Excel, Custom }
-
-    public enum ExcelFilterDateTimeValuesTabFilterType { Default, Date, Time, DateTime }
-
-    public class OptionsColumnFilter
-    {
-        public FilterPopupMode FilterPopupMode { get; set; }
-        public ExcelFilterDateTimeValuesTabFilterType PopupExcelFilterDateTimeValuesTabFilterType { get; set; }
-        public bool AllowAutoFilter { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-    }
-
-    /// <summary>A column of a grid: the field it shows, its caption and how its values are formatted.</summary>
-    public class GridColumn : Component
-    {
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public string Name { get; set; }
-        public bool Visible { get; set; } = true;
-        public int VisibleIndex { get; set; }
-        public int Width { get; set; } = 75;
-        public Utils.FormatInfo DisplayFormat { get; } = new Utils.FormatInfo();
-        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
-    }
-}
-
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
+    /// <summary>A Windows Forms error provider: an error icon beside each control with an error.</summary>
+    public class DXErrorProvider : ErrorProvider
+    {
+        public DXErrorProvider() { }
+
+        public DXErrorProvider(IContainer container) : base(container) { }
+
+        public void ClearErrors() => Clear();
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
     /// <summary>A check of a control's value; ErrorText and ErrorType tell what is wrong when it fails.</summary>
@@ -366,201 +305,5 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
-    }
-}
-
-namespace DevExpress.XtraRichEdit.API.Native
-{
-    /// <summary>A place in the text of a rich edit control.</summary>
-    public class DocumentPosition
-    {
-        internal DocumentPosition(int position)
-        {
-            Position = position;
-        }
-
-        internal int Position { get; }
-
-        public int ToInt() => Position;
-    }
-
-    /// <summary>Formatting of a range of characters, applied when the update ends.</summary>
-    public class CharacterProperties
-    {
-        internal CharacterProperties(int start, int length)
-        {
-            Start = start;
-            Length = length;
-        }
-
-        internal int Start { get; }
-        internal int Length { get; }
-        public Color? BackColor { get; set; }
-        public Color? ForeColor { get; set; }
-        public bool? Bold { get; set; }
-    }
-
-    public class DocumentRange
-    {
-        internal DocumentRange(int start, int length)
-        {
-            Start = new DocumentPosition(start);
-            End = new DocumentPosition(start + length);
-            Length = length;
-        }
-
-        public DocumentPosition Start { get; }
-        public DocumentPosition End { get; }
-        public int Length { get; }
-    }
-
-    /// <summary>The text of a rich edit control: selection, caret and deletion.</summary>
-    public class Document
-    {
-        private readonly RichTextBox _box;
-
-        internal Document(RichTextBox box)
-        {
-            _box = box;
-        }
-
-        public DocumentRange Selection => new DocumentRange(_box.SelectionStart, _box.SelectionLength);
-
-        public DocumentRange Range => new DocumentRange(0, _box.TextLength);
-
-        public DocumentPosition CaretPosition
-        {
-            get => new DocumentPosition(_box.SelectionStart);
-            set
-            {
-                _box.SelectionStart = Math.Max(0, Math.Min(_box.TextLength, value.Position));
-                _box.SelectionLength = 0;
-            }
-        }
-
-        public DocumentPosition CreatePosition(int position) => new DocumentPosition(position);
-
-        public CharacterProperties BeginUpdateCharacters(int start, int length) => new CharacterProperties(start, length);
-
-        public void EndUpdateCharacters(CharacterProperties properties)
-        {
-            int selectionStart = _box.SelectionStart, selectionLength = _box.SelectionLength;
-            _box.Select(properties.Start, properties.Length);
-            if (properties.BackColor.HasValue)
-                _box.SelectionBackColor = properties.BackColor.Value;
-            if (properties.ForeColor.HasValue)
-                _box.SelectionColor = properties.ForeColor.Value;
-            if (properties.Bold.HasValue && _box.SelectionFont != null)
-                _box.SelectionFont = new Font(_box.SelectionFont, properties.Bold.Value ? _box.SelectionFont.Style | FontStyle.Bold : _box.SelectionFont.Style & ~FontStyle.Bold);
-            _box.Select(selectionStart, selectionLength);
-        }
-
-        public void Delete(DocumentRange range)
-        {
-            _box.Select(range.Start.Position, range.Length);
-            _box.SelectedText = string.Empty;
-        }
-
-        public string GetText(DocumentRange range) => _box.Text.Substring(range.Start.Position, range.Length);
-    }
-}
-
-namespace DevExpress.XtraRichEdit
-{
-    using DevExpress.XtraRichEdit.API.Native;
-
-    public enum RichEditViewType { PrintLayout, Draft, Simple }
-
-    public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
-
-    public enum ConflictNameAction { Rename, Skip, Keep }
-
-    public class RichEditBehaviorOptions
-    {
-        public DocumentCapability CreateNew { get; set; }
-        public DocumentCapability Cut { get; set; }
-        public DocumentCapability Copy { get; set; }
-        public DocumentCapability Drop { get; set; }
-        public DocumentCapability OfficeScrolling { get; set; }
-        public DocumentCapability Open { get; set; }
-        public DocumentCapability Paste { get; set; }
-        public DocumentCapability Printing { get; set; }
-        public DocumentCapability Save { get; set; }
-        public DocumentCapability SaveAs { get; set; }
-        public DocumentCapability ShowPopupMenu { get; set; }
-    }
-
-    public class BookmarkOptions
-    {
-        public ConflictNameAction ConflictNameResolution { get; set; }
-    }
-
-    public class RichEditControlOptions
-    {
-        public RichEditBehaviorOptions Behavior { get; } = new RichEditBehaviorOptions();
-        public BookmarkOptions Bookmarks { get; } = new BookmarkOptions();
-    }
-
-    public class SimpleView
-    {
-        private readonly RichTextBox _box;
-
-        internal SimpleView(RichTextBox box)
-        {
-            _box = box;
-        }
-
-        public Color BackColor { get => _box.BackColor; set => _box.BackColor = value; }
-    }
-
-    public class RichEditViews
-    {
-        internal RichEditViews(RichTextBox box)
-        {
-            SimpleView = new SimpleView(box);
-        }
-
-        public SimpleView SimpleView { get; }
-    }
-
-    /// <summary>
-    /// A RichTextBox with the text, RTF and HTML setters of a rich edit control; HTML is shown as
-    /// its text (tags dropped, line breaks kept). ContentChanged follows the text.
-    /// </summary>
-    public class RichEditControl : RichTextBox
-    {
-        public RichEditControl()
-        {
-            Document = new Document(this);
-            Views = new RichEditViews(this);
-        }
-
-        public event EventHandler ContentChanged;
-
-        public Document Document { get; }
-        public RichEditViews Views { get; }
-        public RichEditControlOptions Options { get; } = new RichEditControlOptions();
-        public RichEditViewType ActiveViewType { get; set; }
-        public object MenuManager { get; set; }
-        public bool EnableToolTips { get; set; }
-
-        public string RtfText { get => Rtf; set => Rtf = value; }
-
-        public string HtmlText
-        {
-            get => Text;
-            set
-            {
-                string text = Regex.Replace(value ?? string.Empty, @"<\s*(br|/p|/div|/li|/tr)\s*/?\s*>", "\n", RegexOptions.IgnoreCase);
-                text = Regex.Replace(text, "<[^>]+>", string.Empty);
-                Text = System.Net.WebUtility.HtmlDecode(text);
-            }
-        }
-
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            ContentChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 }
