@@ -38,7 +38,7 @@ namespace Solletra
 		/// should hold no per-call state. Duplicate codes throw at build time, and a code with no
 		/// implementation throws on lookup.
 		/// </summary>
-		public static TType ToTypeFromTypeCode_Cached<TType, TTypeCode>(TTypeCode code, Func<TType, TTypeCode> getTypeCodeFromType) where TType : class where TTypeCode : struct, IConvertible
+		public static TType ToTypeFromTypeCode_Cached<TType, TTypeCode>(this TTypeCode code, Func<TType, TTypeCode> getTypeCodeFromType) where TType : class where TTypeCode : struct, IConvertible
 		{
 			// Code 0 means uninitialized and is rejected before any lookup.
 			AssertNotSkipEnumItem0(code);
@@ -75,7 +75,8 @@ namespace Solletra
 		/// The map stores types, not instances. Every call returns a new instance built with args.
 		/// The exception is the first call, which reuses the instance created while scanning.
 		/// </summary>
-		public static TType ToTypeFromTypeCode_Uncached<TType, TTypeCode>(TTypeCode code, Func<TType, TTypeCode> getTypeCodeFromType, params object[] args) where TType : class where TTypeCode : struct, IConvertible
+		public static TType ToTypeFromTypeCode_Uncached<TType, TTypeCode>(this TTypeCode code,
+ Func<TType, TTypeCode> getTypeCodeFromType, params object[] args) where TType : class where TTypeCode : struct, IConvertible
 		{
 			AssertNotSkipEnumItem0(code);
 			lock (dictNoCacheLock)

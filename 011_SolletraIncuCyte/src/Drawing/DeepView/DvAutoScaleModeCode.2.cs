@@ -5,6 +5,9 @@ namespace Solletra.IncuCyte.Drawing.DeepView {
   public enum DvAutoScaleModeCode {
     None = 0x01, // Should not happen
     Swell = 0x02,
-    Vessel = 0x03
+    Vessel = 0x03,
+    // Vessel scaling that the view keeps (the ATP acquisition reads it as plain Vessel)
+    VesselPersistent = 0x04
+
   }
 }

@@ -131,7 +131,8 @@ namespace Solletra.IncuCyte.Drawing.DeepView
             return infos
                 .Where(i => i.Swell.Equals(spec.Identifier.ScanVesselIdentifier.Swell)
                             && i.SwellSite.Equals(spec.Identifier.ScanVesselIdentifier.SwellSite)
-                            && i.ImageType == spec.ImageTypeCode)
+                            && i.ImageType == (Models.Domain.Images.ScanVesselImageTypeCode)spec.ImageTypeCode)
+
                 .Select(i => i.ImageMedian)
                 .FirstOrDefault();
         }

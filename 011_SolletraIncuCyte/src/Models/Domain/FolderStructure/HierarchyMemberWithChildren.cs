@@ -34,6 +34,9 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
 
         #region Public Methods
 
+        public void SetThis(TSelf owner) => _this = owner;
+
+
         public void AddChild(TChild child)
         {
             if (child == null)

@@ -45,5 +45,11 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
             }
         }
         #endregion
+
+        #region Public Methods
+
+        public void SetThis(TSelf owner) => _this = owner;
+        #endregion
     }
 }
+

@@ -526,7 +526,8 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
       var numValueRetriver = numFundamentalMetric.GetMetricValueRetriever(metric.NumMetricValue);
 
       ValueDelegate finalRetriever;
-      if (metric.DenomMetricChannel != DenomMetricChannel.Zero)
+      if (metric.DenomMetricChannel != MetricChannel.None)
+
         {
         SnAssert.NotNull(denomFundamentalMetric);
         // The denominator must be one of the numerator's allowed normalization metrics.

@@ -32,7 +32,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images
     public abstract ImageFileTypeCode SwWoundMaskFileType { get; }
 
     /// <summary>
-    /// Chooses the generation from the source scan's file type. Jpg and Png sources get the smaller
+    /// Chooses the generation from the source scan's file type. Jpeg and Png sources get the smaller
     /// Jpg/Png generation, and 8- and 16-bit TIFF sources get the TIFF one. Any other code throws
     /// UnexpectedCaseException.
     /// </summary>
@@ -40,7 +40,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images
     {
       switch (code)
       {
-        case ImageFileTypeCode.Jpg:
+        case ImageFileTypeCode.Jpeg:
         case ImageFileTypeCode.Png:
           if (JpgPng == null)
           {

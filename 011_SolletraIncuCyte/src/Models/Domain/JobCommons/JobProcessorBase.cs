@@ -97,14 +97,14 @@ namespace Solletra.IncuCyte.Models.Domain.JobCommons
 
         public event EventHandler<JobProcessorBaseFinishedArgs> Finished;
         /// <summary>
-        /// The notify flag is passed through for handlers to decide whether to report completion to
+        /// The receipt-notification flag is passed through for handlers to decide whether to report completion to
         /// the user.
         /// </summary>
-        protected virtual void OnFinished(string message, bool success, bool notify)
+        protected virtual void OnFinished(string message, bool success, bool receiptNotificationNeeded)
         {
             if (Finished != null)
             {
-                Finished(this, new JobProcessorBaseFinishedArgs(message, success, notify));
+                Finished(this, new JobProcessorBaseFinishedArgs(message, success, receiptNotificationNeeded));
             }
         }
 

@@ -139,7 +139,8 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
 		public string ScanVesselWindowDescription(string prefix, string imageSite, DateTime start)
 		{
 			// windows (viewer, slicer, etc.) descriptions look nicer with relativetime
-			var relativeTime = IcTimeSpanExtensions.FormatRelativeTime(ScanTime().ToDateTime() - start, withMilliseconds: false, addAtReverseRelativeText: false);
+			var relativeTime = IcTimeSpanExtensions.FormatRelativeTime(ScanTime().ToDateTime() - start, false, false, true);
+
 			return $"{prefix} for Image {imageSite} @ {relativeTime} <{Documentation().Label}>";
 		}
 

@@ -174,7 +174,8 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
         /// <param name="color"> The color. </param>
         protected void Draw(Graphics g, Color color) {
             if (this.Vertices != null) {
-                _Vertices.Draw(g, color, Color.Black, fill: true, stroke: false, unavailable: this.Unavailable);
+                _Vertices.Draw(g, color, Color.Black, true, false, this.Unavailable);
+
             }
         }
         /// <summary> Setup graphic coordinates. </summary>

@@ -2,6 +2,8 @@ namespace Solletra.IncuCyte.Models.Domain.Users
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
+
 
     using Solletra.Validation;
     using Solletra.Apps;
@@ -158,7 +160,16 @@ namespace Solletra.IncuCyte.Models.Domain.Users
             return false;
         }
 
+        /// <summary>
+        /// Compared like the reserved names; a null list holds no names.
+        /// </summary>
+        public bool IsExistingUserName(string userName, IEnumerable<string> existingUserNames)
+        {
+            return existingUserNames != null && existingUserNames.Any(n => NamesMatch(userName, n));
+        }
+
         bool NamesMatch(string left, string right)
+
         {
             // Ordinal and case-insensitive; a null name matches nothing, since no entry in the
             // list is null.

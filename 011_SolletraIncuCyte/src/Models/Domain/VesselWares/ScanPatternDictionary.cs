@@ -51,11 +51,11 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
     {
       if (wholeWellAcqType)
       {
-        return Solletra.IncuCyte.Models.Domain.Vessels.IncuCyteConstants.WholeWellSampleScanPatternName;
+        return IncuCyteConstants.WholeWellSampleScanPatternName;
       }
       else
       {
-        return Solletra.IncuCyte.Models.Domain.Vessels.IncuCyteConstants.SamplePatternName;
+        return IncuCyteConstants.SamplePatternName;
       }
     }
 

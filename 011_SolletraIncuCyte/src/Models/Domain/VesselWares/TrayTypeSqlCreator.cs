@@ -10,7 +10,7 @@ using Solletra.IncuCyte.Models.Data.EntityFramework.Extensions;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {
-    using TrayType = Solletra.IncuCyte.Models.Data.EntityFramework.TrayType;
+    using EfTrayType = Solletra.IncuCyte.Models.Data.EntityFramework.TrayType;
 	/// <summary>
 	/// Builds the SQL that upserts one tray type with its cutouts, vertices and cutout vessel
 	/// types, then appends it to the script file.
@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 		private void WriteTray(XmlTrayTypeState tray)
 		{
 			// TrayTypes upsert
-			TrayType tt = new TrayType();
+			EfTrayType tt = new EfTrayType();
 			tt.Available = tray.Available;
 			tt.Name = tray.Name;
 			// Convert.ToByte throws OverflowException for IDs outside 0 to 255.
@@ -143,7 +143,8 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 					ColumnNameValuePair valueCNVP2 = new ColumnNameValuePair(vType.GetColumnNameForProperty(() => vType.OffsetY), vType.OffsetY.ToString());
 
 					AccumulateTrayDef(vType.GetUpsertCommand(new[] {valueCNVP1,valueCNVP2,},
-						pk1,pk2,pk3));
+						new[] {pk1,pk2,pk3}));
+
 				}
 				else
 				{

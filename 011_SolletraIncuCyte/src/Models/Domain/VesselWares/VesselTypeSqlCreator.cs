@@ -26,8 +26,8 @@ using System.Xml.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {
-    using ScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
-    using VesselTypeManufacturer = Solletra.IncuCyte.Models.Data.EntityFramework.VesselTypeManufacturer;
+    using EfScanPattern = Solletra.IncuCyte.Models.Data.EntityFramework.ScanPattern;
+    using EfVesselTypeManufacturer = Solletra.IncuCyte.Models.Data.EntityFramework.VesselTypeManufacturer;
     /// <summary>
     /// A class that can be used to generate the SQL to Insert or Update a vessel type derived from one of
     /// the VesselType Xml Wrappers in the IncuCyte/XmlWrappers directory.
@@ -235,7 +235,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 
             //Now Apply those changes
             Apply(magVessel, vType, vessel);
-            var eManu = new VesselTypeManufacturer();
+            var eManu = new EfVesselTypeManufacturer();
             eManu.Name = vessel.VesselType.ManufacturerName;
             // The manufacturer is upserted by name as a SQL string literal. Single quotes are
             // doubled, so Lab's becomes 'Lab''s', and a null name becomes ''. This statement comes
@@ -387,7 +387,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 
         private int GetManufacturer(string manName)
         {
-            VesselTypeManufacturer man = new VesselTypeManufacturer();
+            EfVesselTypeManufacturer man = new EfVesselTypeManufacturer();
             return man.VesselTypeManufacturerID;
         }
 
@@ -406,7 +406,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
         /// <param name="userID"></param>
         private void InsertSampleScanPattern(int vesselTypeID, List<SwellState> swells, ObjectiveMagnificationCode magCode, int imagesPerSwell, bool available, int userID)
         {
-            ScanPattern existingSp = new ScanPattern();
+            EfScanPattern existingSp = new EfScanPattern();
             existingSp.VesselTypeID = vesselTypeID;
             existingSp.Available = false;
             existingSp.IsSample = true;
@@ -422,7 +422,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
             // marked unavailable, and then a fresh available one is inserted. Running the script
             // again leaves the older rows in place but hidden, rather than updating them.
             AccumulateVesselDef(existingSp.GetUpdateCommand(new[] { NewColumnValue }, new[] { isSample, vesselTypeIdColumn, columnNameValuePair, columnNameValuePair2 }));
-            ScanPattern nonExistingSp = new ScanPattern();
+            EfScanPattern nonExistingSp = new EfScanPattern();
             // The inserted row is available even though the update just above set older matching
             // rows to unavailable.
             nonExistingSp.Available = true;     //The sample scan pattern is always available.
@@ -461,7 +461,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
         /// <param name="userID"></param>
         private void InsertAllWellSampleScanPattern(int vesselTypeID, List<SwellState> swells, ObjectiveMagnificationCode magCode, int imagesPerSwell, bool available, int userID)
         {
-            ScanPattern existingSp = new ScanPattern();
+            EfScanPattern existingSp = new EfScanPattern();
             existingSp.VesselTypeID = vesselTypeID;
             existingSp.Available = false;
             existingSp.IsSample = true;
@@ -476,7 +476,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
             // Any existing whole-well pattern with the same keys is marked unavailable before the
             // new one is inserted, so only the newest one stays available.
             AccumulateVesselDef(existingSp.GetUpdateCommand(new[] { NewColumnValue }, new[] { isSample, vesselTypeIdColumn, columnNameValuePair, columnNameValuePair2 }));
-            ScanPattern nonExistingSp = new ScanPattern();
+            EfScanPattern nonExistingSp = new EfScanPattern();
             nonExistingSp.Available = true;     //The all well sample scan pattern is always available.
             nonExistingSp.VesselTypeID = vesselTypeID;
             nonExistingSp.IsSample = true;

@@ -28,7 +28,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels {
             using (var scanTimeEstimatorInterop = new ScanTimeEstimatorInterop(buildType.TypeCode.ToValue())) {
                 if (!scanTimeEstimatorInterop.EstimateAdherentCellByCellScanTime(vesselInfo, acquisitionInfo,
                     chanInfoList, scanPatternList, imagesPerSwell, &result)) {
-                    throw new Exceptions.VesselScanDurationEstimationException(
+                    throw new VesselScanDurationEstimationException(
                         "Estimating Vessel Scan Duration failed (engine returned false).");
                 }
             }
@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels {
             using (var scanTimeEstimatorInterop = new ScanTimeEstimatorInterop(buildType.TypeCode.ToValue())) {
                 if (!scanTimeEstimatorInterop.EstimateChemoScanTime(vesselInfo, acquisitionInfo, chanInfoList,
                     scanPatternList, imagesPerSwell, &result)) {
-                    throw new Exceptions.VesselScanDurationEstimationException(
+                    throw new VesselScanDurationEstimationException(
                         "Estimating Vessel Scan Duration failed (engine returned false).");
                 }
             }

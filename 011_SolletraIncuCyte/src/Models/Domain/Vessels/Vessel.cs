@@ -256,7 +256,8 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
             if (ScanPattern() == null) return;
 
             if (AcquisitionType().AllWell)
-                painter.DrawForWholeWellAcquisitionType(g, ScanPattern(), availableSwells: null, drawTransparent: false, gprov: GeometryProvider);
+                painter.DrawForWholeWellAcquisitionType(g, ScanPattern(), availableSwells: null, drawTransparent: false, geometryProvider: GeometryProvider);
+
             else
                 painter.DrawScanPattern(g, ScanPattern(), null, DrawingOrientedImageSize_mm, ImageSites, GeometryProvider);
         }

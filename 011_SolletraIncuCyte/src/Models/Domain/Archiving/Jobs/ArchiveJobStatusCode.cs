@@ -18,6 +18,11 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs
         CleanedUpOrphan = 10,
         DriveIsDirty = 11,
         DriveIsMissing = 12,
-        UnknownArchiveJob = 13
+        UnknownArchiveJob = 13,
+        // Set by the device's acquisition program when the user acts on a job from the client
+        UserSetViaClientPending = 14,
+        UserSetViaClientArchiving = 15,
+        UserSetViaClientAborting = 16
+
     }
 }

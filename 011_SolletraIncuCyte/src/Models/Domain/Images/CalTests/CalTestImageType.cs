@@ -139,7 +139,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
         {
             var calibration = ImageCalibration.FromMicrons(info.Size.MicronsPerPixel);
             var bmp = Solletra.Drawing.FreeImages.Fi8Gray.FromInMemoryFileLoadFlip(bytes);
-            var exportProvider = new Gray8TiffExportProvider(bmp, "", "", "", "", calibration);
+            var exportProvider = new Gray8TiffExportProvider(bmp, "", "", "", "", calibration, null);
             return exportProvider.Bytes;
         }
 
@@ -191,7 +191,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
             // Scale and Bias must both have values. Value throws InvalidOperationException if
             // either is null.
             var linearTransform = new Solletra.Drawing.FloatScaleAndBias(info.Scale.Value, info.Bias.Value);
-            var exportProvider = new ScaleAndBiasTransformedFloat32TiffExportProvider(bmp, "", "", "", "", linearTransform);
+            var exportProvider = new ScaleAndBiasTransformedFloat32TiffExportProvider(bmp, "", "", "", "", linearTransform, null);
+
             return exportProvider.Bytes;
         }
 

@@ -45,7 +45,8 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
     /// <summary>
     /// The base version ignores the proc def and always returns the type given at construction.
     /// </summary>
-    public virtual ScanVesselImageType GetSourceImageType ( ProcDef pd ) {
+    public virtual ScanVesselImageType GetSourceImageType ( ProcDef pd = null ) {
+
       return _sourceImageType;
     }
 

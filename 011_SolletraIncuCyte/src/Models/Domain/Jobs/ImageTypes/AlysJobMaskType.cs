@@ -128,7 +128,8 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
             SnAssert.IsFalse(JobTypes.Any(jt => jt.TypeCode == JobTypeCode.Atp));
             var colortype = (ColorChannelType)GetSourceImageType().ChannelType;
             var cubecolor = colors[colortype];
-            var cubeColorDisplayName = cubecolor?.GetDisplayName(abbreviate: true);
+            var cubeColorDisplayName = cubecolor?.GetDisplayName(notAtp: true);
+
             return cubeColorDisplayName;
         }
 

@@ -46,7 +46,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages
             // swallowed; the image keeps its previous tags.
             try
             {
-                image.Tags = new SnTiffTags( SnTiffTags.ManipulationType.JobData,
+                image.Tags = new SnTiffTags( SnTiffTags.ManipulationType.Job,
                     new SnTiffTags.ManipulationJobData
                     {
                         SolletraImageGuid = Guid.Value,
@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages
         {
             try
             {
-                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.JobData,
+                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.Job,
                     ManipulationJobData() );
             }
             catch ( Exception ex )
@@ -90,7 +90,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages
         {
             try
             {
-                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.JobData, ManipulationJobData() );
+                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.Job, ManipulationJobData() );
             }
             catch ( Exception ex )
             {
@@ -103,7 +103,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages
         {
             try
             {
-                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.JobData, ManipulationJobData() );
+                images.Tags = new SnTiffTags( SnTiffTags.ManipulationType.Job, ManipulationJobData() );
             }
             catch ( Exception ex )
             {

@@ -72,7 +72,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.Previewing
         public override Task<List<ILockingImage8uC1Data>> FetchPhaseSourceData(List<DvImageRequestSpec> dataSpecs)
         {
             ImageStackIdentifier srcIdent =
-                new ImageStackIdentifier(new ScanVesselImageStackIdentifier(_stack.Identifier));
+                new ImageStackIdentifier(new ScanVesselImageStackIdentifier(_stack.Identifier), 0);
 
             List<DvImageRequestSpec> acqSpecs =
                 dataSpecs.Where(d => d is DvScanVesselImageRequestSpec).ToList();
@@ -149,7 +149,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.Previewing
         public override Task<List<ILockingImage16uC1Data>> FetchColorSourceData(List<DvImageRequestSpec> dataSpecs)
         {
             ImageStackIdentifier srcIdent =
-                new ImageStackIdentifier(new ScanVesselImageStackIdentifier(_stack.Identifier));
+                new ImageStackIdentifier(new ScanVesselImageStackIdentifier(_stack.Identifier), 0);
 
             List<DvImageRequestSpec> acqSpecs =
                 dataSpecs.Where(d => d is DvScanVesselImageRequestSpec).ToList();
@@ -244,7 +244,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.Previewing
             return Task.Run(() =>
             {
                 DvAlysJobObjectToolTipInfo toolTipInfo = new DvAlysJobObjectToolTipInfo(spec.Identifier);
-                ProcessingDefinition procDef = _job.ProcDef;
+                var procDef = _job.ProcDef;
                 foreach (JobImageTypeCode imgCode in spec.JobImageTypes)
                 {
                     // Only mask image types add object details; other types in the request are

@@ -2,7 +2,9 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.Channels
 {
     using Solletra.FlowControl;
     using Solletra.IncuCyte.Models.Domain.Images.Channels;
+    using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -87,18 +87,18 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares.Drawing
 
           if (brush != null)
           {
-            geometryProvider.OuterVertices.Draw(graphics, brush, outlineColor, true);
+            geometryProvider.OuterVertices.Draw(graphics, brush, outlineColor, true, true);
           }
         }
 
         // The inner area is filled and outlined in one color, so no border shows.
         if (geometryProvider.IsPackedView)
         {
-          geometryProvider.InnerVertices.Draw(graphics, IncuCyteConstants.DeepView.PackedModeBackgroundColor, IncuCyteConstants.DeepView.PackedModeBackgroundColor, true, clipping: false);
+          geometryProvider.InnerVertices.Draw(graphics, IncuCyteConstants.DeepView.PackedModeBackgroundColor, IncuCyteConstants.DeepView.PackedModeBackgroundColor, true, true);
         }
         else
         {
-          geometryProvider.InnerVertices.Draw(graphics, SwellFillColor, SwellFillColor, true, clipping: false);
+          geometryProvider.InnerVertices.Draw(graphics, SwellFillColor, SwellFillColor, true, true);
         }
       }
       finally

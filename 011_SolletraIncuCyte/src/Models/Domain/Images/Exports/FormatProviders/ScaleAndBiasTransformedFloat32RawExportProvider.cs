@@ -121,8 +121,11 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
             Const_HasImage,
             Const_HasLdrImage,
             Const_HasHdrImage,
-            Const_HasMultipleImages
+            Const_HasMultipleImages,
+            null,
+            null
             )
+
         {
             // Both the image and the scale and bias are required.
             SnAssert.NotNull(hdr, scaleAndBias);

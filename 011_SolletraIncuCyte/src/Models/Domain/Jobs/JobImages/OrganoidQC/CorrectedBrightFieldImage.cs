@@ -97,7 +97,9 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.OrganoidQC {
             }
             IExportFormatProvider pd = null;
             var calibration = ImageCalibration.FromMicrons(Info.Size.MicronsPerPixel);
-            var timestamp = Info.Identifier.ScanDateTime.ToDateTime();
+            // Exports run on images loaded through the services, whose info is the stored image's.
+            var info = (ScanVesselImageInfo)Info;
+            var timestamp = info.Identifier.ScanDateTime.ToDateTime();
             System.Drawing.Image blended = null;
             // A blended export takes its pixels from a headless adjusted copy, and its context is
             // cleared right after the blend is taken. Otherwise the raw image is loaded, because
@@ -120,7 +122,8 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.OrganoidQC {
                 case ExportFormatProviderTypes.jpg: //native JPEG
                     // When the stored file is already a JPEG, its original bytes are passed on as
                     // they are, instead of using the decoded Image.
-                    if(Info.FileType == ImageFileTypeCode.Jpeg) {
+                    if(info.FileType == ImageFileTypeCode.Jpeg) {
+
                         pd = new Gray8JpegExportProvider(GetOriginalImageBytes(), description.TypeGroup, description.TypeCode, description.ImageSourceDescription, description.ImageTypeDescription,
                                                                calibration, timestamp);
                     } else {

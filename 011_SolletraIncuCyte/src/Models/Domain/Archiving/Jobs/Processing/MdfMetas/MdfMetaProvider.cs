@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
+
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.MdfMetas
 {

@@ -1,3 +1,6 @@
+using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Unmixing
 {
     /// <summary>
@@ -21,7 +24,15 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Un
         /// It copies references to the coefficients, not the coefficients themselves.
         /// </summary>
         public UnmixPair( UnmixPair val ) : this( val.C1, val.C2 ) { }
-        public UnmixPair( Solletra.IncuCyte.Models.Domain.Scans.ScanVessel val ) : this( val.Color1Unmix, val.Color2Unmix ) { }
+        /// <summary>
+        /// The vessel's colour 1 / colour 2 crosstalk ratios (0 where the vessel holds no such pair).
+        /// </summary>
+        public UnmixPair( Solletra.IncuCyte.Models.Domain.Scans.ScanVessel val )
+            : this( Ratio( val, ColorChannelTypeCode.C1, ColorChannelTypeCode.C2 ), Ratio( val, ColorChannelTypeCode.C2, ColorChannelTypeCode.C1 ) ) { }
+        static float Ratio( Solletra.IncuCyte.Models.Domain.Scans.ScanVessel val, ColorChannelTypeCode recipient, ColorChannelTypeCode contributor ) {
+            return val.ColorUnmixes.FirstOrDefault( u => u.Recipient.CodeColor == recipient && u.Contributor.CodeColor == contributor )?.ValueRatio ?? 0; }
+
+
         public Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient C1 { get; private set; }
         public Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient C2 { get; private set; }
         public override string ToString() {

@@ -22,12 +22,12 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.
         }
 
         /// <summary>
-        /// The SQL is built by concatenation. The column name comes from CountBasedMetricResult, so
-        /// it only matches this table while both use the name ScanDateTime.
+        /// The SQL is built by concatenation; the column name comes from the VesselScan entity.
         /// </summary>
         public IEnumerable<string> GetCleanUpCommandStrings(PredicateContainer predicates)
         {
-            yield return "DELETE FROM " + GetType().Name + " WHERE " + nameof(CountBasedMetricResult.ScanDateTime) +
+            yield return "DELETE FROM " + GetType().Name + " WHERE " + nameof(VesselScan.ScanDateTime)
+ +
                          " NOT IN (SELECT s." + nameof(Scan.ScanDateTime) + " FROM " + nameof(Scan) + "s s)";
         }
     }
