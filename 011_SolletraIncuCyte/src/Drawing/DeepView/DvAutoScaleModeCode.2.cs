@@ -8,6 +8,5 @@ namespace Solletra.IncuCyte.Drawing.DeepView {
     Vessel = 0x03,
     // Vessel scaling that the view keeps (the ATP acquisition reads it as plain Vessel)
     VesselPersistent = 0x04
-
   }
 }

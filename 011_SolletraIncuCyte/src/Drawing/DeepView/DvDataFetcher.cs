@@ -132,7 +132,6 @@ namespace Solletra.IncuCyte.Drawing.DeepView
                 .Where(i => i.Swell.Equals(spec.Identifier.ScanVesselIdentifier.Swell)
                             && i.SwellSite.Equals(spec.Identifier.ScanVesselIdentifier.SwellSite)
                             && i.ImageType == (Models.Domain.Images.ScanVesselImageTypeCode)spec.ImageTypeCode)
-
                 .Select(i => i.ImageMedian)
                 .FirstOrDefault();
         }

@@ -379,7 +379,6 @@ namespace Solletra.Drawing.Tiffs
         }
 
         public static LockingByteArrayImageData GetTiffTileRawData(byte[] bytes, int tile, short directory, int bitsPerSample = 16)
-
         {
             // Wraps the caller's bytes in a stream; the TiffStream does the reading from it.
             MemoryStream ms = new MemoryStream(bytes);

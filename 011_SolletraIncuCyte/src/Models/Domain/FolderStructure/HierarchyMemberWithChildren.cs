@@ -36,7 +36,6 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
 
         public void SetThis(TSelf owner) => _this = owner;
 
-
         public void AddChild(TChild child)
         {
             if (child == null)

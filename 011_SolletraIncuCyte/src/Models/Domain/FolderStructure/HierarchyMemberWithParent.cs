@@ -52,4 +52,3 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
         #endregion
     }
 }
-

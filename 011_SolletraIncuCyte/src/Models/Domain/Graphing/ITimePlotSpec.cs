@@ -527,7 +527,6 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
 
       ValueDelegate finalRetriever;
       if (metric.DenomMetricChannel != MetricChannel.None)
-
         {
         SnAssert.NotNull(denomFundamentalMetric);
         // The denominator must be one of the numerator's allowed normalization metrics.

@@ -140,7 +140,6 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
 		{
 			// windows (viewer, slicer, etc.) descriptions look nicer with relativetime
 			var relativeTime = IcTimeSpanExtensions.FormatRelativeTime(ScanTime().ToDateTime() - start, false, false, true);
-
 			return $"{prefix} for Image {imageSite} @ {relativeTime} <{Documentation().Label}>";
 		}
 

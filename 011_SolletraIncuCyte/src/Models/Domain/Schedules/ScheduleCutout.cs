@@ -175,7 +175,6 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
         protected void Draw(Graphics g, Color color) {
             if (this.Vertices != null) {
                 _Vertices.Draw(g, color, Color.Black, true, false, this.Unavailable);
-
             }
         }
         /// <summary> Setup graphic coordinates. </summary>

@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Models.Domain.Users
     using System.Collections.Generic;
     using System.Linq;
 
-
     using Solletra.Validation;
     using Solletra.Apps;
 
@@ -169,7 +168,6 @@ namespace Solletra.IncuCyte.Models.Domain.Users
         }
 
         bool NamesMatch(string left, string right)
-
         {
             // Ordinal and case-insensitive; a null name matches nothing, since no entry in the
             // list is null.

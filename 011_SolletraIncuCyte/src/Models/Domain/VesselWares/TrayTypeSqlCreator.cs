@@ -144,7 +144,6 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 
 					AccumulateTrayDef(vType.GetUpsertCommand(new[] {valueCNVP1,valueCNVP2,},
 						new[] {pk1,pk2,pk3}));
-
 				}
 				else
 				{

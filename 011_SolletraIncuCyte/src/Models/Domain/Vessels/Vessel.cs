@@ -257,7 +257,6 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
 
             if (AcquisitionType().AllWell)
                 painter.DrawForWholeWellAcquisitionType(g, ScanPattern(), availableSwells: null, drawTransparent: false, geometryProvider: GeometryProvider);
-
             else
                 painter.DrawScanPattern(g, ScanPattern(), null, DrawingOrientedImageSize_mm, ImageSites, GeometryProvider);
         }

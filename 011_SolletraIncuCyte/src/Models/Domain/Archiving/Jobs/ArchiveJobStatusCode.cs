@@ -23,6 +23,5 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs
         UserSetViaClientPending = 14,
         UserSetViaClientArchiving = 15,
         UserSetViaClientAborting = 16
-
     }
 }

@@ -192,7 +192,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
             // either is null.
             var linearTransform = new Solletra.Drawing.FloatScaleAndBias(info.Scale.Value, info.Bias.Value);
             var exportProvider = new ScaleAndBiasTransformedFloat32TiffExportProvider(bmp, "", "", "", "", linearTransform, null);
-
             return exportProvider.Bytes;
         }
 

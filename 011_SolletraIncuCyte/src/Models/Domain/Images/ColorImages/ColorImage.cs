@@ -1,6 +1,5 @@
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Images.Exports;

@@ -46,7 +46,6 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
     /// The base version ignores the proc def and always returns the type given at construction.
     /// </summary>
     public virtual ScanVesselImageType GetSourceImageType ( ProcDef pd = null ) {
-
       return _sourceImageType;
     }
 

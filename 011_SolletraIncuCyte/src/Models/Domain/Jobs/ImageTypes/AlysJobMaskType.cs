@@ -129,7 +129,6 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
             var colortype = (ColorChannelType)GetSourceImageType().ChannelType;
             var cubecolor = colors[colortype];
             var cubeColorDisplayName = cubecolor?.GetDisplayName(notAtp: true);
-
             return cubeColorDisplayName;
         }
 

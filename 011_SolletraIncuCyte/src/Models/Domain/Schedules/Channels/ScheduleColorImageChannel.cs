@@ -4,7 +4,6 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.Channels
     using Solletra.IncuCyte.Models.Domain.Images.Channels;
     using Solletra.IncuCyte.Models.Domain.Images.ChannelTypes;
     using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-
     using System;
     using System.Collections.Generic;
     using System.Linq;

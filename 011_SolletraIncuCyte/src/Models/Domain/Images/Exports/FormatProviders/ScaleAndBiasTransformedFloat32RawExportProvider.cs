@@ -125,7 +125,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
             null,
             null
             )
-
         {
             // Both the image and the scale and bias are required.
             SnAssert.NotNull(hdr, scaleAndBias);

@@ -123,7 +123,6 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.JobImages.OrganoidQC {
                     // When the stored file is already a JPEG, its original bytes are passed on as
                     // they are, instead of using the decoded Image.
                     if(info.FileType == ImageFileTypeCode.Jpeg) {
-
                         pd = new Gray8JpegExportProvider(GetOriginalImageBytes(), description.TypeGroup, description.TypeCode, description.ImageSourceDescription, description.ImageTypeDescription,
                                                                calibration, timestamp);
                     } else {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 
-
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.MdfMetas
 {
     /// <summary>

@@ -32,7 +32,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.ColorCorrections.Un
         static float Ratio( Solletra.IncuCyte.Models.Domain.Scans.ScanVessel val, ColorChannelTypeCode recipient, ColorChannelTypeCode contributor ) {
             return val.ColorUnmixes.FirstOrDefault( u => u.Recipient.CodeColor == recipient && u.Contributor.CodeColor == contributor )?.ValueRatio ?? 0; }
 
-
         public Solletra.IncuCyte.Models.Domain.Images.Color1SpectralUnmixingCoefficient C1 { get; private set; }
         public Solletra.IncuCyte.Models.Domain.Images.Color2SpectralUnmixingCoefficient C2 { get; private set; }
         public override string ToString() {

@@ -1,5 +1,4 @@
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-
 namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Specialties.CalVals {
     /// <summary>
     /// Scale, bias and noise standard deviation for each of the two color channels.
