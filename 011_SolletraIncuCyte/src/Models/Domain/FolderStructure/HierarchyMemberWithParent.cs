@@ -45,5 +45,10 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
             }
         }
         #endregion
+
+        #region Public Methods
+
+        public void SetThis(TSelf owner) => _this = owner;
+        #endregion
     }
 }

@@ -2,6 +2,7 @@ namespace Solletra.IncuCyte.Models.Domain.Users
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     using Solletra.Validation;
     using Solletra.Apps;
@@ -156,6 +157,14 @@ namespace Solletra.IncuCyte.Models.Domain.Users
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Compared like the reserved names; a null list holds no names.
+        /// </summary>
+        public bool IsExistingUserName(string userName, IEnumerable<string> existingUserNames)
+        {
+            return existingUserNames != null && existingUserNames.Any(n => NamesMatch(userName, n));
         }
 
         bool NamesMatch(string left, string right)
