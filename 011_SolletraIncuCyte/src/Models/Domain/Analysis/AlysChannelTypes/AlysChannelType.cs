@@ -103,7 +103,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes {
         /// Virtual so a channel can choose its source image from the procedure. The default ignores
         /// pd.
         /// </summary>
-        public virtual ImageChannelType GetSourceImageChannelType(IProcDef pd) { return _sourceImageChannelType; }
+        public virtual ImageChannelType GetSourceImageChannelType(IProcDef pd = null) { return _sourceImageChannelType; }
         /// <summary>
         /// Returns the first acquired image whose channel type equals this channel's source. Null
         /// entries, and images without a type, are skipped.

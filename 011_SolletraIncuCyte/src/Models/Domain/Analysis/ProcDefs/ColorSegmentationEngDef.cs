@@ -29,6 +29,20 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs {
         }
 
         /// <summary>
+        ///   Default settings for a new definition of the given segmentation type: the given
+        ///   threshold or else the type's default, the type's default hysteresis factor and the
+        ///   given background radius (0 when none); editable.
+        /// </summary>
+        public ColorSegmentationEngDef(ColorSegmentationTypeCode segType, int? defaultBackgroundRadius, float? defaultBackgroundThreshold = null)
+            : this(
+                  segType,
+                  defaultBackgroundThreshold ?? segType.ToColorSegmentationType().DefaultBackgroundThreshold1.GetValueOrDefault(),
+                  segType.ToColorSegmentationType().DefaultHysteresisFactor.GetValueOrDefault(),
+                  defaultBackgroundRadius.GetValueOrDefault(),
+                  false) {
+        }
+
+        /// <summary>
         ///   Initializes a new instance of the <see cref="ColorSegmentationEngDef"/> class.
         /// </summary>
         /// <param name="segType">ColorSegmentationTypeCode</param>

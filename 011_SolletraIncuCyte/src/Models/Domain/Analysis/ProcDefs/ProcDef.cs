@@ -33,7 +33,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs {
                        DateTime lastModified, string phaseObjName, ColorObjectNameSet colorObjNameSet,
                        IEnumerable< ProcDefMetric > metrics, BuildType buildType ) {
       SnAssert.NotNull( user );
-      Job.JobType.AssertStackSet( stackSet );
+      JobType.AssertStackSet( stackSet );
       // Builds a new ColorObjectNameSet from the one passed in, so later edits through
       // ColorObjectNames do not go through the caller's instance.
       ColorObjectNames = new ColorObjectNameSet( colorObjNameSet );
