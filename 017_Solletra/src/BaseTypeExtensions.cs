@@ -14,32 +14,7 @@ namespace Solletra
     {
         #region DateTime and TimeSpan
 
-        public static bool IsMinOrMaxValue(this DateTime dt)
-        {
-            return dt.Ticks == DateTime.MinValue.Ticks || dt.Ticks == DateTime.MaxValue.Ticks;
-        }
-
-        /// <summary>The same time of day on 1 January 2000, of the same kind.</summary>
-        public static DateTime ThisTimeOnFirstDayOf2000(this DateTime dt)
-        {
-            return new DateTime(2000, 1, 1, 0, 0, 0, dt.Kind).Add(dt.TimeOfDay);
-        }
-
-        /// <summary>E.g. "1 day, 2 hours, 5 seconds"; units that are zero are left out, a zero span is "0 seconds".</summary>
-        public static string ToFriendlyString(this TimeSpan ts)
-        {
-            var parts = Units(ts).Where(u => u.Item1 != 0).Select(u => u.Item1 + " " + u.Item2 + (u.Item1 == 1 ? "" : "s")).ToList();
-            return parts.Any() ? string.Join(", ", parts) : "0 seconds";
-        }
-
-        /// <summary>E.g. "1d 2h 5s"; a zero span is "0s".</summary>
-        public static string ToAbbreviatedFriendlyString(this TimeSpan ts)
-        {
-            var parts = Units(ts).Where(u => u.Item1 != 0).Select(u => u.Item1 + u.Item2.Substring(0, 1)).ToList();
-            return parts.Any() ? string.Join(" ", parts) : "0s";
-        }
-
-        /// <summary>The two largest units of <see cref="ToAbbreviatedFriendlyString"/>, e.g. "3d 4h".</summary>
+        /// <summary>The two largest units that are not zero, abbreviated, e.g. "3d 4h"; a zero span is "0s".</summary>
         public static string ToShortFriendlyString(this TimeSpan ts)
         {
             var parts = Units(ts).Where(u => u.Item1 != 0).Take(2).Select(u => u.Item1 + u.Item2.Substring(0, 1)).ToList();
@@ -59,8 +34,6 @@ namespace Solletra
 
         #region Numbers and flags
 
-        public static string ToOnOff(this bool b) => b ? "On" : "Off";
-
         /// <summary>Any count but zero is true.</summary>
         public static bool ToBool(this int i) => i != 0;
 
@@ -76,43 +49,9 @@ namespace Solletra
         /// <summary><see cref="SnMath.DisplayWithSignificantDigits"/>.</summary>
         public static string DisplayWithSignificantDigits(this float value, int digits) => SnMath.DisplayWithSignificantDigits(value, digits);
 
-        /// <summary>"True", "False", or "null" when there is no value.</summary>
-        public static string ToValueOrExplicitNullString(this bool? b) => b.HasValue ? b.Value.ToString() : "null";
-
-        public static float UmToMm(this float um) => um / 1000f;
-
-        public static float UmSqToMmSq(this float umSq) => umSq / 1000000f;
-
-        /// <summary>Whether a database identity (seeded at 1) has been given.</summary>
-        public static bool HasValue_Identity1(this int? id) => id.HasValue && id.Value >= 1;
-
-        /// <summary><see cref="Sn.AnyNull"/> on the items.</summary>
-        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
-
-        /// <summary><see cref="Sn.NullMatch"/> on the items: all null or none.</summary>
-        public static bool NullMatch(this object[] items) => Sn.NullMatch(items);
-
         #endregion
 
         #region Strings
-
-        /// <summary>The text before the first separator, or all of it.</summary>
-        public static string FirstLine(this string s, string separator)
-        {
-            if (s == null) return null;
-            int i = s.IndexOf(separator, StringComparison.Ordinal);
-            return (i < 0 ? s : s.Substring(0, i)).TrimEnd('\r');
-        }
-
-        public static string FormatWith(this string format, params object[] args) => string.Format(format, args);
-
-        /// <summary>
-        /// Control characters other than tab and line breaks (the database rejects NUL) become spaces.
-        /// </summary>
-        public static string ReplaceDbRejectChars(this string s)
-        {
-            return s == null ? null : new string(s.Select(c => char.IsControl(c) && c != '\t' && c != '\r' && c != '\n' ? ' ' : c).ToArray());
-        }
 
         /// <summary>Whether XML can hold the text as it is (see StringExtensions.FilterOutCharsInvalidForXml).</summary>
         public static bool IsValidForXml(this string s) => s == null || s == s.FilterOutCharsInvalidForXml();
@@ -140,8 +79,6 @@ namespace Solletra
         public static string ToFilenamePart(this string s) => s.RemoveInvalidFileChars("_");
 
         #endregion
-
-        public static RectangleF Intersection(this RectangleF r, RectangleF other) => RectangleF.Intersect(r, other);
 
         public static float Area(this RectangleF r) => r.Width * r.Height;
 
