@@ -13,7 +13,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 	/// one row here.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute()]
-	public class BaColor1Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IBasicColorMetricsEditable
+	public class BaColor1Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IColorChannelMetrics
 	{
 		
 		/// <summary>

@@ -13,7 +13,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 	/// one row in this table.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute()]
-	public class BaColor2Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IBasicColorMetricsEditable
+	public class BaColor2Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IColorChannelMetrics
 	{
 		
 		/// <summary>

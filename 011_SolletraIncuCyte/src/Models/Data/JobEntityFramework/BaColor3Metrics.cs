@@ -13,7 +13,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework
 	/// row here.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute()]
-	public class BaColor3Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IBasicColorMetricsEditable
+	public class BaColor3Metrics : INotifyPropertyChanging, INotifyPropertyChanged, IColorChannelMetrics
 	{
 		
 		/// <summary>

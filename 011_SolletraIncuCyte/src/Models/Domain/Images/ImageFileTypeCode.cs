@@ -26,6 +26,22 @@ namespace Solletra.IncuCyte.Models.Domain.Images
         }
 
         /// <summary>
+        /// A 32-bit label image is saved as a labeled TIFF or a PNG.
+        /// </summary>
+        public static ImageFileTypeCode FromSaveFormat(this SaveFormat32BitLabeled code)
+        {
+            switch (code)
+            {
+                case SaveFormat32BitLabeled.Png:
+                    return ImageFileTypeCode.Png;
+                case SaveFormat32BitLabeled.Tiff:
+                    return ImageFileTypeCode.TiffLabeled32;
+                default:
+                    throw new UnexpectedCaseException(code);
+            }
+        }
+
+        /// <summary>
         /// Any 8-bit save format not listed here throws rather than falling back to a default.
         /// </summary>
         public static ImageFileTypeCode FromSaveFormat(SaveFormat8BitGray code)

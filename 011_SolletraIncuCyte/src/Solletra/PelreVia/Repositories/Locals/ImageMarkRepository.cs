@@ -15,6 +15,7 @@ using Solletra.IncuCyte.Models.Domain.Metrics;
 using Solletra.IncuCyte.Models.Domain.Images.Polygons;
 using TemplateImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
 using VesselImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
+using Solletra.IncuCyte.Models.Devices;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {

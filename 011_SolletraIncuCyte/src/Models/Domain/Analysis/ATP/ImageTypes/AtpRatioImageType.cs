@@ -38,7 +38,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes
 
         public ColorChannelType ChannelType
         {
-            get { return ColorChannelTypeCode.C2.ToColorChannelType(); }
+            get { return Domain.Images.ColorImages.ChannelTypes.ColorChannelTypeCode.C2.ToColorChannelType(); }
         }
 
         public bool IsScaledImageType

@@ -31,9 +31,9 @@ public static class AtpFundamentalIdentifiers
             {
                 // Only green or orange fluorescence is expected; the check runs in debug builds
                 // only.
-                Debug.Assert(MetricChannel.GreenFluorescence == colorMetricChannel
+                Debug.Assert(MetricChannel.Color1 == colorMetricChannel
                             ||
-                                MetricChannel.OrangeFluorescence == colorMetricChannel);
+                                MetricChannel.Color2 == colorMetricChannel);
 
                 ColorMetricChannel = colorMetricChannel;
             }

@@ -3,6 +3,7 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs {
     /// <summary>

@@ -8,6 +8,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Devices.Optics;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Previews
     {

@@ -43,14 +43,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks
             float atpRatioNoiseStd
         ) : 
         base(
-            aChannel: AlysChannelTypeCode.C2.ToColorAlysChannelType(), 
+            channelType: AlysChannelTypeCode.C2.ToColorAlysChannelType(), 
             objects: colorObjects,
             metrics: colorMetrics,
-            metricLabelContext: aAtpColorLabelsContext,
-            backgroundHistogram: null,
-            overlayImage: null,
+            labels: aAtpColorLabelsContext,
             backgroundSubHistogram: ratioImageHistogram,
-            backgroundImage: aRatioImage
+            background: aRatioImage
         )
         {
             FretBackground = fretBackground;

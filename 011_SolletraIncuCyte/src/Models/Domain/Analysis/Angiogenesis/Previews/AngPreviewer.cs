@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Previews
                 OnProcessingProgressChanged("Loading {0} Image (nucleus source)".FormatSafe(JobType.GetCubeColorDisplayName(nucleus_channel)), false);
                 nucleus_image.LoadImage();
             }
-            var task = new AngTask(stack.Identifier, tube_image, nucleus_image, false);
+            var task = new AngTask(aStack.Identifier, tube_image, nucleus_image, false);
 
             OnProcessingProgressChanged("Processing Images", false);
             if (Cancelled) return;

@@ -29,7 +29,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes {
 			string passingOrNot =""; 
 			// Objects that failed filtering start their tooltip with the filtered-out description,
 			// while passing objects begin with an empty entry.
-			if(!o.Passed)passingOrNot = this.FilteredOutDescription;
+			if(!o.Passed)passingOrNot = FilteredOutDescription;
 			var sourceImageChannelType = this.AlysChannelType.GetSourceImageChannelType(pd);
 			var cubeColor = sourceImageChannelType.CubeColor(pd.Cube);
 			// Intensity units depend on the job type and on the cube colour that the source

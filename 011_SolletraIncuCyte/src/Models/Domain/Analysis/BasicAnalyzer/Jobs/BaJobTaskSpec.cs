@@ -44,7 +44,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs {
 			var cilc = ColorImageSetLoadingContext.CreateForAlysJobs(this.ImageFactory.Services, pd, v.ColorUnmixes, v.AcquisitionType, this.Identifier, IcPlaneCode.Single.ToIcPlane(), patienceSpec);
 			// Channel names come from the optics cube through the Safe name helpers.
 			if(pd.AnalyzesColor1) ci1 = new Color1SinglePlaneImage(this.ImageFactory.Services, cilc, this.Identifier, Cube.Color1NameSafe(cube), patienceSpec, null);
-			if(pd.AnalyzesColor2) ci2 = new Color2SinglePlaneImage(this.ImageFactory.Services, cilc, this.Identifier, Cube.Color2NameSafe(cube), patienceSpec, null);
+			if(pd.AnalyzesColor2) ci2 = new Color2SinglePlaneImage(this.ImageFactory.Services, cilc, this.Identifier, Cube.Color2NameSafe(cube, true), patienceSpec, null);
 			if(pd.AnalyzesColor3) ci3 = new Color3SinglePlaneImage(this.ImageFactory.Services, cilc, this.Identifier, Cube.Color3NameSafe(cube), patienceSpec, null);
 				
 			return new BaTask(this.Identifier, pi, ci1, ci2, ci3, this.RejectsInjectedImages);

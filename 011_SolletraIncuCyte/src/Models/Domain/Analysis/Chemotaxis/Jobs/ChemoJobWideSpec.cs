@@ -113,6 +113,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Jobs {
                             Vessel.ImageSize,
                             lColor1Config,
                             lColor2Config,
+                            ProcDef.AnalyzesColor3 ? GetColorConfig(Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.ChemoColor3Top) : null,
                             counts,
                             sleepAfterLoadException_ms,
                             ControllerSerialNumber,

@@ -6,7 +6,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics
    /// <summary>
    /// Metrics for all planes
    /// </summary>
-   public class ChemoMetrics
+   public class ChemoMetrics : IChemoMetrics
    {
       /// <summary>
       /// Any argument may be null when that plane or channel was not analyzed. The values are

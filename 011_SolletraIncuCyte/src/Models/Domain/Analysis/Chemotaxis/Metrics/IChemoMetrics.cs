@@ -1,5 +1,5 @@
-using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.SegmentColor;
-using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics
 {
@@ -8,11 +8,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics
 	/// </summary>
 	public interface IChemoMetrics
 	{
-		ChemoPhaseMetrics PhaseTopMetrics { get; }
-		ChemoPhaseMetrics PhaseBottomMetrics { get; }
-		ChemoColorMetrics Color1TopMetrics { get; }
-		ChemoColorMetrics Color1BottomMetrics { get; }
-		ChemoColorMetrics Color2TopMetrics { get; }
-		ChemoColorMetrics Color2BottomMetrics { get; }
+		IPhaseMetrics PhaseTopMetrics { get; }
+		IPhaseMetrics PhaseBottomMetrics { get; }
+		IBasicColorMetrics Color1TopMetrics { get; }
+		IBasicColorMetrics Color1BottomMetrics { get; }
+		IBasicColorMetrics Color2TopMetrics { get; }
+		IBasicColorMetrics Color2BottomMetrics { get; }
 	}
 }

@@ -78,15 +78,15 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 			// for new chemotaxis settings.
 			Channels = new AlysChannelOnSet
 				(
-				phase: aStackSet.Channels.Phase.On,
-				color1: colorOnSet.Color1.On,
-				color2: colorOnSet.Color2.On,
-				color3: colorOnSet.Color3.On,
-				colorHarmonic1: colorOnSet.Color1.On,
-				colorHarmonic2: colorOnSet.Color2.On,
-				colorHarmonic3: colorOnSet.Color3.On,
-				colorGradient1: false, colorGradient2: false, colorGradient3: false,
-				overlap: false
+				aStackSet.Channels.Phase.On,
+				colorOnSet.Color1.On,
+				colorOnSet.Color2.On,
+				colorOnSet.Color3.On,
+				colorOnSet.Color1.On,
+				colorOnSet.Color2.On,
+				colorOnSet.Color3.On,
+				false, false, false,
+				false
 				);
 			ColorEngDefs = new ColorEngDefSet(Channels,
 				aStackSet.Cube.Colors, defaultSegType, defaultBackgroundSubRadius, DefaultRefType);

@@ -47,10 +47,10 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 		/// A channel whose On value is null counts as off, and so does a missing EngineDef or
 		/// channel set.
 		/// </summary>
-		public override bool AnalyzesColor1 { get { return EngineDef?.Channels?.Color1?.On.GetValueOrDefault() == true; } }
-		public override bool AnalyzesColor2 { get { return EngineDef?.Channels?.Color2?.On.GetValueOrDefault() == true; } }
-		public override bool AnalyzesColor3 { get { return EngineDef?.Channels?.Color3?.On.GetValueOrDefault() == true; } }
-		public override bool AnalyzesPhase { get { return EngineDef?.Channels?.Phase?.On.GetValueOrDefault() == true; } }
+		public override bool AnalyzesColor1 { get { return EngineDef?.Channels?.Color1?.On == true; } }
+		public override bool AnalyzesColor2 { get { return EngineDef?.Channels?.Color2?.On == true; } }
+		public override bool AnalyzesColor3 { get { return EngineDef?.Channels?.Color3?.On == true; } }
+		public override bool AnalyzesPhase { get { return EngineDef?.Channels?.Phase?.On == true; } }
 		/// <summary>
 		/// No phase model types are offered, so the filtered list is always empty.
 		/// </summary>

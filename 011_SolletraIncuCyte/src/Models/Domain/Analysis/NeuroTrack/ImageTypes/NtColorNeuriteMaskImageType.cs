@@ -18,7 +18,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
     /// Neurite mask overlay for the color channel; its pixels come from the color neurite task
     /// result.
     /// </summary>
-    public class NtColorNeuriteMaskImageType : NtMaskImageType
+    public class NtColorNeuriteMaskImageType : NtNeuriteMaskImageType
     {
         public NtColorNeuriteMaskImageType() : base(AlysChannelTypeCode.ColorNeurite.ToNtAlysChannelType(), null)
         {

@@ -284,7 +284,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
 	/// that the base would take from the channel type.
 	/// </summary>
 	public class NtPhaseNeuriteMaskImageType :
-		NtMaskImageType
+		NtNeuriteMaskImageType
 	{
 		#region Constructors
 		public NtPhaseNeuriteMaskImageType() :

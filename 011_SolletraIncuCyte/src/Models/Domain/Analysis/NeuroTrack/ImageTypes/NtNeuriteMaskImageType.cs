@@ -1,4 +1,5 @@
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -11,6 +12,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ImageTypes
     /// </summary>
     public abstract class NtNeuriteMaskImageType : NtMaskImageType
     {
+        protected NtNeuriteMaskImageType(NtAlysChannelType act, ScanVesselImageType sourceImageType) : base(act, sourceImageType) { }
+
         public override IDvBlendControl CreateDvBlendingControl(IDvBlendControlFactory factory, ProcDef pdef,
                                                               bool isSectorVessel = false, JobImageType imageType = null)
         {

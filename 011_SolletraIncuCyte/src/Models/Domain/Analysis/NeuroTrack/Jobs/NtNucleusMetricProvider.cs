@@ -242,14 +242,14 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs
                     // summed over the object's area.
                     return GetMetric(i, m => m.MeanIntegratedIntensity);
                 },
-                metricNameForJob: $"Avg Integrated Intensity [{nucColor}] ({units} x µm²)",
+                name: $"Avg Integrated Intensity [{nucColor}] ({units} x µm²)",
                 units: null,
-                formatProvider: this.NumberFormatProvider,
-                valueFormatString: "F1",
+                provider: this.NumberFormatProvider,
+                format: "F1",
                 job: this.Job,
                 scanDateTime: scanDateTime,
-                oldMetric: null,
-                plotMetricGrp: nucleusMetricGroup,
+                related: null,
+                metricGroup: nucleusMetricGroup,
                 userPrefs: this.UserPrefs);
             
             yield return new DelegateJobTimePlotMetric(

@@ -1,12 +1,13 @@
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNeurites;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Jobs;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Metrics
 {
     /// <summary>
     /// Per-channel results; a channel that was not analysed may hold null here.
     /// </summary>
-    public class NtMetrics
+    public class NtMetrics : INtMetrics
     {
         public INtNeuriteMetrics PhaseNeuriteMetrics;
         public INtNeuriteMetrics ColorNeuriteMetrics;
@@ -38,5 +39,21 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Metrics
             NucleusMetrics  = NtNucleusMetrics.Create(source.NucleusMetrics);
         }
 
+        INtNeuriteMetrics INtMetrics.PhaseNeuriteMetrics => PhaseNeuriteMetrics;
+        INtNeuriteMetrics INtMetrics.ColorNeuriteMetrics => ColorNeuriteMetrics;
+        INtNucleusMetrics INtMetrics.NucleusMetrics => NucleusMetrics;
+
+        /// <summary>
+        /// Per-nucleus figures; NaN where a channel was not analysed, as the metric providers give.
+        /// </summary>
+        public float PhaseNeuriteLengthPerNucleus => PerNucleus(PhaseNeuriteMetrics, NtJob.GetNeuriteLength);
+        public float PhaseBranchPointCountPerNucleus => PerNucleus(PhaseNeuriteMetrics, NtJob.GetBranchPoints);
+        public float ColorNeuriteLengthPerNucleus => PerNucleus(ColorNeuriteMetrics, NtJob.GetNeuriteLength);
+        public float ColorBranchPointCountPerNucleus => PerNucleus(ColorNeuriteMetrics, NtJob.GetBranchPoints);
+
+        private float PerNucleus(INtNeuriteMetrics neurites, System.Func<INtNeuriteMetrics, INtNucleusMetrics, float> perNucleus)
+        {
+            return neurites != null && NucleusMetrics != null ? perNucleus(neurites, NucleusMetrics) : float.NaN;
+        }
     }
 }

@@ -145,7 +145,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Previews
             // background images.
             IColorImage colorMaskBackground = null;
             IColorImage nucleusMaskBackground = null;
-            var task = new NtTask(stack.Identifier, inputPhase, inputColorNeurites, colorMaskBackground, inputNucleus, nucleusMaskBackground);
+            var task = new NtTask(stack.Identifier, inputPhase, inputColorNeurites, colorMaskBackground, inputNucleus, nucleusMaskBackground, false);
 
             OnProcessingProgressChanged("Processing Images");
             if (Cancelled)

@@ -29,7 +29,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.ImportExports
             // afterwards.
             bool tempDirPreexists = Directory.Exists(tempDirPath);
 
-            ArchivePathSet pathSet = SpecialIO.CreateForArchive(tempDirPath);
+            SpecialIO pathSet = SpecialIO.CreateForArchive(tempDirPath);
             string archIncuCyteDB = pathSet.Files.ArchIncuCyteDB;
             FileInfo fiArchIncuCyteDB = new FileInfo(archIncuCyteDB);
             fiArchIncuCyteDB.Directory.Create();

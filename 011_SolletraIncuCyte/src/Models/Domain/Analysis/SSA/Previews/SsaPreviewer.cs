@@ -77,7 +77,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SSA.Previews
 
             if (Cancelled) return;
 
-            TaskProcessor.Process(task);
+            TaskProcessor.Process(task, null, config);
 
             if (Cancelled) return;
             var status = task.Result.Status;

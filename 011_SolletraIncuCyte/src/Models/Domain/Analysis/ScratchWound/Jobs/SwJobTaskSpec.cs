@@ -90,7 +90,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs
       if (pd.AnalyzesColor2)
       {
         color2Image = new Color2SinglePlaneImage(ImageFactory.Services,
-          colorImageContext, Identifier, Cube.Color2NameSafe(cube),
+          colorImageContext, Identifier, Cube.Color2NameSafe(cube, true),
           retrySpec);
       }
 

@@ -59,6 +59,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs
                 Vessel.ImageSize,
                 lColor1Cfg,
                 lColor2Cfg,
+                ProcDef.AnalyzesColor3 ? GetColorConfig(Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color3SinglePlane) : null,
                 counts,
                 sleepAfterLoadException_ms,
                 ControllerSerialNumber,

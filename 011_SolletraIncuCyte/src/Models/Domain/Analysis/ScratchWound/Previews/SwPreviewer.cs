@@ -145,7 +145,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Previews
 
 
             //This is a little bit strange because we do not have a stack object for this preview and we shouldn't.
-            SwTask task = new SwTask(stack.Identifier, pci, color1, color2, color3, a_det_image: null, a_is_preview_task: false);
+            SwTask task = new SwTask(stack.Identifier, pci, color1, color2, color3, null, false);
 
             OnProcessingProgressChanged("Processing Images.", false);
             
@@ -154,7 +154,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Previews
                 return;
 
             // Optics are fetched again for the task's vessel; no camera calibration is supplied.
-            this.TaskProcessor.Process(task, cam_calibration: null, optics_config: ScanVesselImageServices.GetScanOpticsConfig(task.Identifier.VesselID));
+            this.TaskProcessor.Process(task, null, ScanVesselImageServices.GetScanOpticsConfig(task.Identifier.VesselID));
 
             // Cancelling during processing drops the result instead of publishing it.
             if (Cancelled)

@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks
                     var labels = this.LabelsContext.Images.First();
                     SnAssert.NotNull(labels);
 
-                    this._segmentationMask = JobImages.AlysJobMask.GeneratePassMask(labels.Size, labels, this.ColorObjects);
+                    this._segmentationMask = AlysJobMask.GeneratePassMask(labels.Size, labels, this.ColorObjects);
                 }
 
                 return this._segmentationMask;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
@@ -35,6 +36,13 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks
           }
 
         public SwInitialWoundMaskTaskResultState InitialMaskValues;
+
+        /// <summary>
+        /// The phase labels with the labeled TIFF format they are stored in, and the phase objects
+        /// as stored.
+        /// </summary>
+        public Fi32LabeledAndSaveFormat PhaseLabelsContext => new Fi32LabeledAndSaveFormat(Labels, SaveFormat32BitLabeled.Tiff);
+        public List<PhaseObject> PhaseObjects => Objects.Cast<PhaseObject>().ToList();
 
         private Fi8Gray _scratchWoundMask;
         /// <summary>

@@ -166,7 +166,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Previews
             {
                 var m = t.Metrics;
                 SphColorMaskType maskType = t.ChannelType.GetSphColorMaskImageType();
-                ColorImageType colorImageType = maskType.GetSourceImageType();
+                ColorImageType colorImageType = maskType.GetSourceImageType(null);
                 // The source image is matched by image type. If the stack lacks that type, the
                 // result is null and AddColorRow skips the channel.
                 var i = stack.Images.Where(img => img.ImageType.Equals(colorImageType))

@@ -23,6 +23,7 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using static System.Linq.Enumerable;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Planes;
 
 namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent
 {

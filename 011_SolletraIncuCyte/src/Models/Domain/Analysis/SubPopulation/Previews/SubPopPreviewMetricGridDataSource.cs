@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Previews
 			// matches the column count.
 			if (vals.Count == Columns.Count)
 			{
-				string imageDescription = JobImageType.SubPopPhaseMask.ToJobImageType()
+				string imageDescription = JobImageTypeCode.SubPopPhaseMask.ToJobImageType()
 					.ResolveObjectNameWithProcDef(context);
 
 				vals[Columns.IndexOf(ImageChannel)] = imageDescription;

@@ -95,7 +95,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Jobs.Tasks
             var zoomMachineName = task.ZoomMachineName;
             if (string.Compare(localMachineName, zoomMachineName, true) != 0)
                 throw new IncuCyteException(
-                    $"The {nameof(HistogramTaskProcessor)} can only run local to the image histograms it aggregates (until we move {nameof(HistogramAggregatorInterop)}). Local is {localMachineName}. The Task is from {zoomMachineName}.");
+                    $"The {nameof(HistogramTaskProcessor)} can only run local to the image histograms it aggregates (until we move {nameof(IHistogramAggregator)}). Local is {localMachineName}. The Task is from {zoomMachineName}.");
 
 
             var sw = new SnStopwatch();

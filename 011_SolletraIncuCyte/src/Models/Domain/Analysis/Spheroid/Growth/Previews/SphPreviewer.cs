@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
             }
 
             // Channels that were not analysed are passed as null, and the task must accept that.
-            SphTask task = new SphTask(stack.Identifier, phase, bfSinglePlane, color1, color2, color3, bfStdDevImage, isPreview: false);   // use everything that we've loaded
+            SphTask task = new SphTask(stack.Identifier, phase, bfSinglePlane, color1, color2, color3, bfStdDevImage, false);   // use everything that we've loaded
 
             OnProcessingProgressChanged("Processing Images", false);
             if (this.Cancelled == true)
@@ -125,7 +125,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
 			ScanOpticsConfig scanConfig = ScanVesselImageServices.GetScanOpticsConfig(task.Identifier.VesselID);
             // Processing uses only the scan optics looked up for the vessel; the other optics
             // argument is null.
-            TaskProcessor.Process(task, opticsConfig: null, scanConfig: scanConfig);
+            TaskProcessor.Process(task, null, scanConfig);
             if (this.Cancelled == true)
             {
                 return;

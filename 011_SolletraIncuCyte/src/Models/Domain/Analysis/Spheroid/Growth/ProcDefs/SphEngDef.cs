@@ -48,12 +48,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs
         /// </summary>
         public void GetBrightFieldValuesExample()
         {
-            int holeFillArea = BrightField.HoleFillArea;
+            var holeFillArea = BrightField.HoleFillArea;
 
-            int debrisMinArea = BrightField.ObjectFilters.Area.Min.Value;
-            int debrisMaxArea = BrightField.ObjectFilters.Area.Max.Value;
-            float debrisMinEccentricity = BrightField.ObjectFilters.Eccentricity.Min.Value;
-            float debrisMaxEccentricity = BrightField.ObjectFilters.Eccentricity.Max.Value;
+            var debrisMinArea = BrightField.ObjectFilters.Area.Min.Value;
+            var debrisMaxArea = BrightField.ObjectFilters.Area.Max.Value;
+            var debrisMinEccentricity = BrightField.ObjectFilters.Eccentricity.Min.Value;
+            var debrisMaxEccentricity = BrightField.ObjectFilters.Eccentricity.Max.Value;
 
             float sizeAdjustment = BrightField.SizeAdjustment;
         }

@@ -106,7 +106,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Previews
                 c3.LoadImage();
             }
 
-            var task = new SphInvTask(stack.Identifier, phase, bf, c1, c2, c3, bfStdDev);
+            var task = new SphInvTask(stack.Identifier, phase, bf, c1, c2, c3, bfStdDev, false);
             this.OnProcessingProgressChanged("Processing Images");
 
             if (this.Cancelled) return;

@@ -27,11 +27,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Jobs {
       this.GetColorConfig( this.Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color1SinglePlane ) : null;
       ColorSegmentChannelConfig lInTopFlConfig = this.ProcDef.AnalyzesColor2 ?
         this.GetColorConfig( this.Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color2SinglePlane ) : null;
-
-      // Always false here, so this job never requests the all-area metric.
-      bool lAllAreaMetricRequested = false;
       return new AdherentSubPopTaskProcessorConfig(
-        this.Version, this.ProcDef, lAllAreaMetricRequested, this.Vessel.ImageSize, lInBotFlConfig, lInTopFlConfig,
+        this.Version, this.ProcDef, this.Vessel.ImageSize, lInBotFlConfig, lInTopFlConfig,
+        this.ProcDef.AnalyzesColor3 ? this.GetColorConfig( this.Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color3SinglePlane ) : null,
         counts, sleepAfterLoadException_ms, this.ControllerSerialNumber, this.SystemIdentifier, this.ProcDefExportXml
       );
     }

@@ -25,10 +25,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Job
 			ColorSegmentChannelConfig color1cfg = ProcDef.AnalyzesColor1 ? GetColorConfig(Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color1SinglePlane) : null;
 			ColorSegmentChannelConfig color2cfg = ProcDef.AnalyzesColor2 ? GetColorConfig(Vessel.OpticsConfig.Objective, ScanVesselImageTypeCode.Color2SinglePlane) : null;
 
-			// Every config built here passes false for wholeObj.
-			bool wholeObj = false;
-
-			return new SubPopTaskProcessorConfig(Version, ProcDef, wholeObj, Vessel.ImageSize, color1cfg, color2cfg, counts, sleepAfterLoadException_ms, ControllerSerialNumber, SystemIdentifier, ProcDefExportXml);
+			return new SubPopTaskProcessorConfig(Version, ProcDef, Vessel.ImageSize, color1cfg, color2cfg, counts, sleepAfterLoadException_ms, ControllerSerialNumber, SystemIdentifier, ProcDefExportXml);
 		}
 	}
 }
