@@ -15,16 +15,8 @@ namespace Solletra
 
         public static string ToYesNo(this bool value) => value ? "Yes" : "No";
 
-        public static string ToOnOff(this bool value) => value ? "On" : "Off";
-
         /// <summary>The value, or "null".</summary>
         public static string ToValueOrExplicitNullString(this bool? value) => value.HasValue ? value.Value.ToString() : "null";
-
-        /// <summary><see cref="Sn.NullMatch"/> over the items.</summary>
-        public static bool NullMatch(this object[] items) => Sn.NullMatch(items);
-
-        /// <summary><see cref="Sn.AnyNull"/> over the items.</summary>
-        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
 
         public static RectangleF Intersection(this RectangleF a, RectangleF b) => RectangleF.Intersect(a, b);
 

@@ -98,7 +98,7 @@ namespace Solletra
         }
 
         /// <summary>The items joined as <see cref="SnStr.Delimit{T}(System.Collections.Generic.IEnumerable{T}, string)"/> does.</summary>
-        public static string Delimit<T>(this System.Collections.Generic.IEnumerable<T> items, string delimiter = StringHelper.DelimeterDefault)
+        public static string Delimit<T>(this System.Collections.Generic.IEnumerable<T> items, string delimiter)
         {
             return SnStr.Delimit(items, delimiter);
         }

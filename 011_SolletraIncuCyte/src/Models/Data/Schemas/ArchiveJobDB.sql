@@ -95,6 +95,16 @@ CREATE TABLE [dbo].[CopyLicenseFilesTasks] (
     CONSTRAINT [PK_CopyLicenseFilesTasks] PRIMARY KEY ([ArchiveJobID])
 )
 GO
+CREATE TABLE [dbo].[CopyPlateMapTasks] (
+    [ArchiveJobID] Int NOT NULL,
+    [VesselID] Int NOT NULL,
+    [PlateMapID] Int NOT NULL,
+    [StartAt] DateTime,
+    [StopAt] DateTime,
+    [Error] NVarChar(4000),
+    CONSTRAINT [PK_CopyPlateMapTasks] PRIMARY KEY ([ArchiveJobID], [VesselID])
+)
+GO
 CREATE TABLE [dbo].[CopyScanDirTaskErrors] (
     [ArchiveJobID] Int NOT NULL,
     [ScanDateTime] DateTime NOT NULL,
@@ -170,5 +180,11 @@ CREATE TABLE [dbo].[OtherErrors] (
     [ArchiveJobID] Int NOT NULL,
     [Error] NVarChar(4000) NOT NULL,
     CONSTRAINT [PK_OtherErrors] PRIMARY KEY ([OtherErrorID])
+)
+GO
+CREATE TABLE [dbo].[SelectedSwells] (
+    [ArchiveJobID] Int NOT NULL,
+    [Swell] NVarChar(10) NOT NULL,
+    CONSTRAINT [PK_SelectedSwells] PRIMARY KEY ([ArchiveJobID], [Swell])
 )
 GO

@@ -262,6 +262,7 @@ GO
 CREATE TABLE [dbo].[JobTasks] (
     [JobTaskID] Int IDENTITY(1,1) NOT NULL,
     [JobID] Int NOT NULL,
+    [ScanDateTime] DateTime NOT NULL,
     [SwellRow0] TinyInt NULL,
     [SwellColumn0] TinyInt NULL,
     [SwellSite0] TinyInt NULL,
