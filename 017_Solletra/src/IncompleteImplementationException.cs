@@ -1,12 +1,12 @@
 namespace Solletra
 {
     /// <summary>
-    /// Thrown where a type claims a feature that it does not carry out.
+    /// Thrown when a type declares a capability that it has no implementation for.
     /// </summary>
-    public class IncompleteImplementationException : SolletraApplicationException
+    public class IncompleteImplementationException : DeveloperException
     {
         public IncompleteImplementationException(string message)
-            : base("{0}", message)
+            : base(message)
         {
         }
     }

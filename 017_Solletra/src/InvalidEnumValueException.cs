@@ -1,12 +1,12 @@
 namespace Solletra
 {
     /// <summary>
-    /// Thrown when a stored or received number names no member of the enumeration it is read as.
+    /// Thrown when a stored or passed number names no member of the enum it is converted to.
     /// </summary>
     public class InvalidEnumValueException : SolletraApplicationException
     {
         public InvalidEnumValueException(string message)
-            : base(message)
+            : base("{0}", message)
         {
         }
     }

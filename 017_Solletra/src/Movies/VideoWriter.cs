@@ -21,13 +21,19 @@ namespace Solletra.Movies
             AviMpeg4 = 1,
             Mpeg4 = 10,
             Wmv1 = 20,
-            Wmv2 = 21
+            Wmv2 = 21,
+            // The names the movie exports use: raw BGR frames in AVI, MPEG-4 in AVI, H.264 in MP4.
+            Uncompressed = AviUncompressed,
+            BGR24 = AviUncompressed,
+            Avi = AviMpeg4,
+            MPEG4 = AviMpeg4,
+            H264 = Mpeg4
         }
         public enum SizeAdjustment
         {
             Smaller,
             Bigger,
-            /// <summary>To the nearest allowed size; halfway goes bigger.</summary>
+            /// <summary>To the nearest allowed size, up on a tie.</summary>
             Round
         }
         public enum Alignment
@@ -101,9 +107,7 @@ namespace Solletra.Movies
                 {
                     if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustWidth % 8 >= 4))
                         adjustWidth += 8 - (adjustWidth % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Round)
-                        adjustWidth -= (adjustWidth % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Smaller)
+                    else if (sizeAdjustment == SizeAdjustment.Smaller || sizeAdjustment == SizeAdjustment.Round)
                         adjustWidth -= (adjustWidth % 8);
                     if (adjustWidth < 8)
                         adjustWidth = 8;
@@ -131,9 +135,7 @@ namespace Solletra.Movies
                 {
                     if (sizeAdjustment == SizeAdjustment.Bigger || (sizeAdjustment == SizeAdjustment.Round && adjustHeight % 8 >= 4))
                         adjustHeight += 8 - (adjustHeight % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Round)
-                        adjustHeight -= (adjustHeight % 8);
-                    else if (sizeAdjustment == SizeAdjustment.Smaller)
+                    else if (sizeAdjustment == SizeAdjustment.Smaller || sizeAdjustment == SizeAdjustment.Round)
                         adjustHeight -= (adjustHeight % 8);
                     if (adjustHeight < 8)
                         adjustHeight = 8;
