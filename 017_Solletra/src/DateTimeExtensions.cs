@@ -64,8 +64,8 @@ namespace Solletra
             return parts.Count == 0 ? "0" + second + (plural ? "s" : "") : sign + string.Join(" ", parts);
         }
 
-        /// <summary>The last tick of the day.</summary>
-        public static DateTime EndOfDay(this DateTime dt) => dt.Date.AddDays(1).AddTicks(-1);
+        /// <summary>The last tick of the day; for the last day of the calendar that is DateTime.MaxValue.</summary>
+        public static DateTime EndOfDay(this DateTime dt) => dt.Date.AddTicks(TimeSpan.TicksPerDay - 1);
 
         /// <summary>Read back by <see cref="SnDateTime.ParseDateTimeInvariant"/>.</summary>
         public static string ToStringInvariant(this DateTime dt) => dt.ToString(CultureInfo.InvariantCulture);
