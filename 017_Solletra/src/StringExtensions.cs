@@ -97,8 +97,8 @@ namespace Solletra
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
         }
 
-        /// <summary>The items joined as <see cref="SnStr.Delimit{T}(System.Collections.Generic.IEnumerable{T}, string)"/> does.</summary>
-        public static string Delimit<T>(this System.Collections.Generic.IEnumerable<T> items, string delimiter)
+        /// <summary>The items joined as <see cref="SnStr.Delimit{T}(System.Collections.Generic.IEnumerable{T}, string)"/> does, by default with its delimiter.</summary>
+        public static string Delimit<T>(this System.Collections.Generic.IEnumerable<T> items, string delimiter = StringHelper.DelimeterDefault)
         {
             return SnStr.Delimit(items, delimiter);
         }
