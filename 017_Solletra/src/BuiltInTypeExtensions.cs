@@ -15,6 +15,14 @@ namespace Solletra
 
         public static string ToYesNo(this bool value) => value ? "Yes" : "No";
 
+        public static string ToOnOff(this bool value) => value ? "On" : "Off";
+
+        /// <summary>True when any of the items is null (as Sn.AnyNull).</summary>
+        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
+
+        /// <summary>True when the items are all null or all set (as Sn.NullMatch).</summary>
+        public static bool NullMatch(this object[] items) => Sn.NullMatch(items);
+
         /// <summary>The value, or "null".</summary>
         public static string ToValueOrExplicitNullString(this bool? value) => value.HasValue ? value.Value.ToString() : "null";
 
