@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading;
 using IO = System.IO;
 using DeviceStatus = Solletra.IncuCyte.Models.Data.EntityFramework.DeviceStatus;
+using HardwareConfig = Solletra.IncuCyte.Models.Data.EntityFramework.HardwareConfig;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {
@@ -246,14 +247,14 @@ namespace Solletra.IncuCyte.Repositories.Locals
 			if (waitResult)
 			{
 				var raidStatusFilepath = "D:\\SolletraFiles\\Settings\\RaidStatus.txt";
-				if (IO.File.Exists(raidStatusFilepath))
+				if (System.IO.File.Exists(raidStatusFilepath))
 				{
-					result = IO.File.ReadAllText(raidStatusFilepath);
+					result = System.IO.File.ReadAllText(raidStatusFilepath);
 					try
 					{
 						// The file is removed so a later call cannot reread an old status. A
 						// failed delete is ignored, and the status already read is still returned.
-						IO.File.Delete(raidStatusFilepath);
+						System.IO.File.Delete(raidStatusFilepath);
 					}
 					catch (Exception) { }
 				}

@@ -16,6 +16,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Repositories.Locals.JobTypeProcDefs;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using ProcDef = Solletra.IncuCyte.Models.Data.EntityFramework.ProcDef;
+using Vessel = Solletra.IncuCyte.Models.Data.EntityFramework.Vessel;
 
 namespace Solletra.IncuCyte.Repositories.Locals
 {
@@ -42,7 +43,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					// Every concrete subclass of JobTypeProcDefRepository is created once and
 					// keyed by its own job type code; if two share a code, the one created later
 					// wins.
-					Type[] childTypes = TypeHelper.GetConcreteChildTypes(typeof(JobTypeProcDefRepository));
+					List<Type> childTypes = TypeHelper.GetConcreteChildTypes(typeof(JobTypeProcDefRepository));
 					foreach (Type t in childTypes)
 					{
 						JobTypeProcDefRepository jobTypeRepo = (JobTypeProcDefRepository)Activator.CreateInstance(t, this.RepositorySet);

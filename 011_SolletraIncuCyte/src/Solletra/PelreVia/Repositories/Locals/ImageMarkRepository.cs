@@ -6,9 +6,13 @@ using System.Linq;
 using VelveVo.MarkTimeEstimation;
 using Solletra.IncuCyte.Models.Data.EntityFramework.TableWraps;
 using Solletra.IncuCyte.Models.Domain.Images;
-using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
+using PrintingMarkState = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.PrintingMarkState;
+using VesselImageMarkState = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkState;
+using PrintingMarkEstimationInfo = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.PrintingMarkEstimationInfo;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Metrics;
+using Solletra.IncuCyte.Models.Domain.Images.Polygons;
 using TemplateImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.TemplateImageMarkGroup;
 using VesselImageMarkGroup = Solletra.IncuCyte.Models.Domain.Images.ImageMarking.VesselImageMarkGroup;
 
