@@ -1,51 +1,53 @@
-using System;
+using System.Text.RegularExpressions;
 
 namespace Solletra.DateTimeManagement
 {
     /// <summary>
-    /// Range that the hours of an "hh:mm" text may take.
+    /// The range of hours a <see cref="HoursMinutes"/> text may name.
     /// </summary>
     public enum HoursMinutesPeriodCode
     {
-        /// <summary>A time within one day: hours 0 to 23.</summary>
+        /// <summary>An offset within a day either side of a point: -23:59 to 23:59.</summary>
         DayCentered
     }
 
     /// <summary>
-    /// Hours and minutes read from "hh:mm" text; a part that is missing or out of range stays null.
+    /// A time of day or offset typed as "h:mm" (or "hh:mm", a leading '-' for an earlier offset).
+    /// Hours and Minutes stay null when the text does not name a time in the period.
     /// </summary>
     public class HoursMinutes
     {
-        public HoursMinutes(int? hours, int? minutes)
-        {
-            Hours = hours;
-            Minutes = minutes;
-        }
+        private static readonly Regex Pattern = new Regex(@"^\s*(-?)(\d{1,2}):(\d{2})\s*$");
 
-        public int? Hours { get; }
-        public int? Minutes { get; }
+        public int? Hours { get; private set; }
+
+        public int? Minutes { get; private set; }
+
         public bool IsComplete => Hours.HasValue && Minutes.HasValue;
 
         public static HoursMinutes Parse(string text, HoursMinutesPeriodCode period)
         {
-            string[] parts = (text ?? "").Split(':');
-            int? hours = Part(parts[0], 23);
-            int? minutes = parts.Length == 2 ? Part(parts[1], 59) : null;
-            return new HoursMinutes(hours, minutes);
+            var result = new HoursMinutes();
+            var m = Pattern.Match(text ?? "");
+            if (m.Success)
+            {
+                int hours = int.Parse(m.Groups[2].Value), minutes = int.Parse(m.Groups[3].Value);
+                if (hours < 24 && minutes < 60)
+                {
+                    int sign = m.Groups[1].Value == "-" ? -1 : 1;
+                    result.Hours = sign * hours;
+                    result.Minutes = sign * minutes;
+                }
+            }
+            return result;
         }
 
-        private static int? Part(string text, int max)
-        {
-            int value;
-            return int.TryParse(text.Trim(), out value) && value >= 0 && value <= max ? value : (int?)null;
-        }
-
-        /// <summary>
-        /// "01:10"; a missing part shows as "--".
-        /// </summary>
+        /// <summary>"hh:mm", with a leading '-' for a negative offset; empty when incomplete.</summary>
         public override string ToString()
         {
-            return String.Format("{0}:{1}", Hours?.ToString("00") ?? "--", Minutes?.ToString("00") ?? "--");
+            if (!IsComplete) return "";
+            bool negative = Hours < 0 || Minutes < 0;
+            return string.Format("{0}{1:00}:{2:00}", negative ? "-" : "", System.Math.Abs(Hours.Value), System.Math.Abs(Minutes.Value));
         }
     }
 }
