@@ -73,6 +73,23 @@ namespace Solletra.IncuCyte.Tests
         }
 
         [Fact]
+        public void DilutionOverWellsThatAreNotOneSolidRectangleIsRefused()
+        {
+            var map = new PlateMap(2, 3);
+            var drug = new Compound("Camptothecin", "CMP", Color.Red);
+            map.ReferenceItemManager.Add(drug);
+
+            // An L shape has rows of uneven length; A1 and A3 are even but leave a gap.
+            foreach (var area in new[] { new[] { A1, A2, B1 }, new[] { A1, A3 } })
+            {
+                map.WellSetEditor.LoadWells(area);
+                Assert.Throws<InvalidOperationException>(() =>
+                    map.WellSetEditor.AddDilution(new WellCompound(drug, 8, "uM"), DilutionOperatorCode.Divide, 2, DilutionDirectionCode.LeftToRight, null));
+            }
+            Assert.Empty(map.GetCompounds(A1));
+        }
+
+        [Fact]
         public void RemovingAReferenceItemTakesItOutOfEveryWell()
         {
             var map = new PlateMap(1, 3);

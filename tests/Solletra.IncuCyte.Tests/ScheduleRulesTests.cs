@@ -64,6 +64,19 @@ namespace Solletra.IncuCyte.Tests
         }
 
         [Fact]
+        public void GroupScansOnARegularIntervalOnlyWhenEveryGapIncludingOvernightIsEqual()
+        {
+            var day = new DateTime(2000, 1, 1);
+            Func<int[], TimeSpan?> interval = hours => ScheduleGroup.GetScanInterval(hours.Select(h => day.AddHours(h)));
+
+            Assert.Equal(TimeSpan.FromHours(12), interval(new[] { 18, 6 }));
+            Assert.Equal(TimeSpan.FromHours(8), interval(new[] { 0, 8, 16 }));
+            Assert.Null(interval(new[] { 6, 12, 18 }));
+            Assert.Equal(TimeSpan.FromHours(24), interval(new[] { 9 }));
+            Assert.Null(interval(new int[0]));
+        }
+
+        [Fact]
         public void NextScanIsTheSoonestTimeOfDayOfAnyGroup()
         {
             var now = DateTime.Now;
