@@ -14,32 +14,7 @@ namespace Solletra
     {
         #region DateTime and TimeSpan
 
-        public static bool IsMinOrMaxValue(this DateTime dt)
-        {
-            return dt.Ticks == DateTime.MinValue.Ticks || dt.Ticks == DateTime.MaxValue.Ticks;
-        }
-
-        /// <summary>The same time of day on 1 January 2000, of the same kind.</summary>
-        public static DateTime ThisTimeOnFirstDayOf2000(this DateTime dt)
-        {
-            return new DateTime(2000, 1, 1, 0, 0, 0, dt.Kind).Add(dt.TimeOfDay);
-        }
-
-        /// <summary>E.g. "1 day, 2 hours, 5 seconds"; units that are zero are left out, a zero span is "0 seconds".</summary>
-        public static string ToFriendlyString(this TimeSpan ts)
-        {
-            var parts = Units(ts).Where(u => u.Item1 != 0).Select(u => u.Item1 + " " + u.Item2 + (u.Item1 == 1 ? "" : "s")).ToList();
-            return parts.Any() ? string.Join(", ", parts) : "0 seconds";
-        }
-
-        /// <summary>E.g. "1d 2h 5s"; a zero span is "0s".</summary>
-        public static string ToAbbreviatedFriendlyString(this TimeSpan ts)
-        {
-            var parts = Units(ts).Where(u => u.Item1 != 0).Select(u => u.Item1 + u.Item2.Substring(0, 1)).ToList();
-            return parts.Any() ? string.Join(" ", parts) : "0s";
-        }
-
-        /// <summary>The two largest units of <see cref="ToAbbreviatedFriendlyString"/>, e.g. "3d 4h".</summary>
+        /// <summary>The two largest units that are not zero, abbreviated, e.g. "3d 4h"; a zero span is "0s".</summary>
         public static string ToShortFriendlyString(this TimeSpan ts)
         {
             var parts = Units(ts).Where(u => u.Item1 != 0).Take(2).Select(u => u.Item1 + u.Item2.Substring(0, 1)).ToList();
@@ -59,60 +34,61 @@ namespace Solletra
 
         #region Numbers and flags
 
-        public static string ToOnOff(this bool b) => b ? "On" : "Off";
+        /// <summary>Any count but zero is true.</summary>
+        public static bool ToBool(this int i) => i != 0;
 
-        /// <summary>"True", "False", or "null" when there is no value.</summary>
-        public static string ToValueOrExplicitNullString(this bool? b) => b.HasValue ? b.Value.ToString() : "null";
+        // Verbs agreeing with a count, as "s" (StringExtensions.s) does for nouns.
+        public static string IsAre(this int count) => count == 1 ? "is" : "are";
 
-        public static float UmToMm(this float um) => um / 1000f;
+        public static string WasWere(this int count) => count == 1 ? "was" : "were";
 
-        public static float UmSqToMmSq(this float umSq) => umSq / 1000000f;
+        public static string HaveHas(this int count) => count == 1 ? "has" : "have";
 
-        /// <summary>Whether a database identity (seeded at 1) has been given.</summary>
-        public static bool HasValue_Identity1(this int? id) => id.HasValue && id.Value >= 1;
+        public static string ItsTheir(this int count) => count == 1 ? "its" : "their";
 
-        /// <summary><see cref="Sn.AnyNull"/> on the items.</summary>
-        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
-
-        /// <summary><see cref="Sn.NullMatch"/> on the items: all null or none.</summary>
-        public static bool NullMatch(this object[] items) => Sn.NullMatch(items);
+        /// <summary><see cref="SnMath.DisplayWithSignificantDigits"/>.</summary>
+        public static string DisplayWithSignificantDigits(this float value, int digits) => SnMath.DisplayWithSignificantDigits(value, digits);
 
         #endregion
 
         #region Strings
 
-        /// <summary>The text before the first separator, or all of it.</summary>
-        public static string FirstLine(this string s, string separator)
+        /// <summary>Whether XML can hold the text as it is (see StringExtensions.FilterOutCharsInvalidForXml).</summary>
+        public static bool IsValidForXml(this string s) => s == null || s == s.FilterOutCharsInvalidForXml();
+
+        /// <summary>Whether two of the texts are equal but for case.</summary>
+        public static bool AnyCaseInsensitiveDuplicates(this IEnumerable<string> texts)
         {
-            if (s == null) return null;
-            int i = s.IndexOf(separator, StringComparison.Ordinal);
-            return (i < 0 ? s : s.Substring(0, i)).TrimEnd('\r');
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            return texts.Any(t => !seen.Add(t ?? ""));
         }
 
-        public static string FormatWith(this string format, params object[] args) => string.Format(format, args);
-
-        /// <summary>
-        /// Control characters other than tab and line breaks (the database rejects NUL) become spaces.
-        /// </summary>
-        public static string ReplaceDbRejectChars(this string s)
-        {
-            return s == null ? null : new string(s.Select(c => char.IsControl(c) && c != '\t' && c != '\r' && c != '\n' ? ' ' : c).ToArray());
-        }
+        /// <summary><see cref="SnDateTime.ParseDateTimeInvariant"/>.</summary>
+        public static DateTime ParseDateTimeInvariant(this string s) => SnDateTime.ParseDateTimeInvariant(s);
 
         /// <summary><see cref="Encryption.EncryptedString"/>.</summary>
         public static string SnEncrypt(this string s) => Encryption.EncryptedString(s);
 
-        /// <summary>The text with every character a file name cannot hold replaced by '_'.</summary>
-        public static string ToFilenamePart(this string s)
+        /// <summary>The text with every character a file name cannot hold replaced by the replacement.</summary>
+        public static string RemoveInvalidFileChars(this string s, string replacement)
         {
-            var invalid = Path.GetInvalidFileNameChars();
-            return s == null ? null : new string(s.Select(c => invalid.Contains(c) ? '_' : c).ToArray());
+            return s == null ? null : string.Concat(s.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? replacement : c.ToString()));
         }
+
+        /// <summary>The text with every character a file name cannot hold replaced by '_'.</summary>
+        public static string ToFilenamePart(this string s) => s.RemoveInvalidFileChars("_");
 
         #endregion
 
-        public static RectangleF Intersection(this RectangleF r, RectangleF other) => RectangleF.Intersect(r, other);
-
         public static float Area(this RectangleF r) => r.Width * r.Height;
+
+        /// <summary>Black on light colours, white on dark ones.</summary>
+        public static Color ForegroundTextColor(this Color background)
+        {
+            return background.R * 0.299 + background.G * 0.587 + background.B * 0.114 > 150 ? Color.Black : Color.White;
+        }
+
+        /// <summary>Disposes the object, if there is one.</summary>
+        public static void DisposeAndClear(this IDisposable disposable) => disposable?.Dispose();
     }
 }
