@@ -63,11 +63,11 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
         /// <returns>A new URi or null if there were not one.</returns>
         public override Uri CreateHistogramUri(IcResUriMakerExtended resUriMaker, HistogramType type)
         {
-            // Only DOWNLOADED maps to the vessel histogram; every other histogram type falls
+            // Only Vessel maps to the vessel histogram; every other histogram type falls
             // through to the swell histogram.
             switch (type)
             {
-                case HistogramType.DOWNLOADED:
+                case HistogramType.Vessel:
                     // A fresh ScanDateTime is built from the stored value rather than passing the
                     // field itself.
                     return resUriMaker.JobVesselHistogram(this.JobID, new ScanDateTime(this.ScanDateTime), ImageTypeCode.ToJobImageType().FileNameImageTypeComponent);

@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
             {
                 // If the code does not map to a ColorBackgroundImageType, the "as" cast passes
                 // null to the URI maker instead of throwing.
-                case HistogramType.DOWNLOADED:
+                case HistogramType.Vessel:
                     return resUriMaker.JobVesselHistogram(JobID, new ScanDateTime(this.ScanDateTime), ImageTypeCode.ToJobImageType() as ColorBackgroundImageType);
                 default:
                     return resUriMaker.JobSwellHistogram(JobID, new ScanDateTime(this.ScanDateTime), ImageTypeCode.ToJobImageType() as ColorBackgroundImageType);
