@@ -140,7 +140,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
 
         public PlateMapReference MapRef { get; set; }
 
-        public PlateMap GetMap(Func<int, PlateMapLoadContext> loader)
+        public PlateMap GetMap(Func<int, PlateMapLoadContext> loader = null)
         {
             if (MapRef == null)
                 return null;
