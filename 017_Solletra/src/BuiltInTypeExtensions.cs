@@ -17,14 +17,14 @@ namespace Solletra
 
         public static string ToOnOff(this bool value) => value ? "On" : "Off";
 
-        /// <summary>The value, or "null".</summary>
-        public static string ToValueOrExplicitNullString(this bool? value) => value.HasValue ? value.Value.ToString() : "null";
+        /// <summary>True when any of the items is null (as Sn.AnyNull).</summary>
+        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
 
-        /// <summary><see cref="Sn.NullMatch"/> over the items.</summary>
+        /// <summary>True when the items are all null or all set (as Sn.NullMatch).</summary>
         public static bool NullMatch(this object[] items) => Sn.NullMatch(items);
 
-        /// <summary><see cref="Sn.AnyNull"/> over the items.</summary>
-        public static bool AnyNull(this object[] items) => Sn.AnyNull(items);
+        /// <summary>The value, or "null".</summary>
+        public static string ToValueOrExplicitNullString(this bool? value) => value.HasValue ? value.Value.ToString() : "null";
 
         public static RectangleF Intersection(this RectangleF a, RectangleF b) => RectangleF.Intersect(a, b);
 
