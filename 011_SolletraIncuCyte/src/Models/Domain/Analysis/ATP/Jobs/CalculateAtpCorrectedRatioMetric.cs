@@ -37,7 +37,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
       this._imageStackID = imageStackID;
       // atpMetrics may be null here; Calculate then returns NaN instead of throwing.
       this._atpMetrics = atpMetrics;
-      this._plateMap = job.Vessel.Documentation().GetMap(null);
+      this._plateMap = job.Vessel.Documentation().GetMap();
     }
 
     public float Calculate()
@@ -70,7 +70,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
     {
       // Control ratios are always read from the C2 channel.
       AlysChannelType alysChannel = AlysChannelTypeCode.C2.ToAlysChannelType();
-      PlateMap plateMap = job.Vessel.Documentation().GetMap(null);
+      PlateMap plateMap = job.Vessel.Documentation().GetMap();
       if (plateMap == null)
       {
         return float.NaN;
