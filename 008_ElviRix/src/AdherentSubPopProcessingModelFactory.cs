@@ -1,3 +1,5 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
 using System;
@@ -28,6 +30,14 @@ namespace ElviRix
             }
             // One oversized channel is enough to make the whole image striped.
             return isStriped;        // 4M pixel
+        }
+
+        /// <summary>
+        /// Phase and two colour channels.
+        /// </summary>
+        public static ProcessingModel create(AdherentSubPopEngDef spec, ImageSize size)
+        {
+            return ProcessingModelEstimate.Create(size, 3, StripedProcessing(size.PixelCount, size.PixelCount, size.PixelCount), 120.0);
         }
     }
 }

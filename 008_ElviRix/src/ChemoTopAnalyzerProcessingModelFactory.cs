@@ -1,3 +1,6 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
+using Solletra.IncuCyte.Models.Domain.Images;
 using System;
 
 namespace ElviRix
@@ -23,6 +26,14 @@ namespace ElviRix
                 isStriped = false;
             }
             return isStriped;        // 4M pixel
+        }
+
+        /// <summary>
+        /// Phase and three colour channels on the top plane.
+        /// </summary>
+        public static ProcessingModel create(ChemoTopEngDef spec, ImageSize size)
+        {
+            return ProcessingModelEstimate.Create(size, 4, StripedProcessing(size.PixelCount, size.PixelCount, size.PixelCount), 100.0);
         }
     }
 }

@@ -17,16 +17,16 @@ namespace ElviRix
         public static ProcessingModel create(UInt32 nSwells, UInt32 nImagesPerSwell)
         {
             ProcessingModel processingModel = new ProcessingModel();
-            // Histogram analysis never runs striped, whatever the well count.
-            processingModel.IsStripedProcessing = false;
+            // The native model's IsStripedProcessing: histogram analysis never runs striped, whatever the well count.
+            processingModel.IsValid = false;
             // Adding 0.5 before the cast rounds the product to the nearest MB, and the extra 1 MB
             // keeps the estimate at least 1 even for zero wells.
-            processingModel.MemoryMB = (UInt32)(nSwells * 586U * Module1.cd + 0.5) + 1U;
+            processingModel.Memory_MB = (int)((UInt32)(nSwells * 586U * Module1.cd + 0.5) + 1U);
             // Saving costs one more slot than the well count, so 9 wells gives 10 × 0.158 = 1.58
             // ms.
-            processingModel.TaskSaveTimeMsec = (nSwells + 1U) * 0.158f;
+            processingModel.SaveDuration_millisec = (nSwells + 1U) * 0.158f;
             // Computed in floating point, so 10 wells × 4 images × 81 = 3240 ms.
-            processingModel.TaskProcTimeMsec = (float)((float)nSwells * (float)nImagesPerSwell * 81.0);
+            processingModel.ProcessingDuration_millisec = (float)((float)nSwells * (float)nImagesPerSwell * 81.0);
             return processingModel;
         }
     }

@@ -1,3 +1,6 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
+using Solletra.IncuCyte.Models.Domain.Images;
 using System;
 
 namespace ElviRix
@@ -23,6 +26,14 @@ namespace ElviRix
                 isStriped = false;
             }
             return isStriped;        // 4M pixel
+        }
+
+        /// <summary>
+        /// One colour plane for every frame of the movie.
+        /// </summary>
+        public static ProcessingModel create(SsaEngDef spec, ImageSize size, UInt32 frameCount)
+        {
+            return ProcessingModelEstimate.Create(size, (int)frameCount, StripedProcessing(size.PixelCount, size.PixelCount), 30.0);
         }
     }
 }

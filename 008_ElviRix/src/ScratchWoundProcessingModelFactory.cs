@@ -1,3 +1,7 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
+using Solletra.IncuCyte.Models.Domain.Images;
+
 namespace ElviRix
 {
     /// <summary>
@@ -5,5 +9,12 @@ namespace ElviRix
     /// </summary>
     public class ScratchWoundProcessingModelFactory
     {
+        /// <summary>
+        /// Phase and one colour channel.
+        /// </summary>
+        public static ProcessingModel create(SwEngDef spec, ImageSize size)
+        {
+            return ProcessingModelEstimate.Create(size, 2, false, 90.0);
+        }
     }
 }

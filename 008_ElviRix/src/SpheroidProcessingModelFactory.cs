@@ -1,3 +1,6 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
+using Solletra.IncuCyte.Models.Domain.Images;
 using System;
 
 namespace ElviRix
@@ -24,6 +27,14 @@ namespace ElviRix
                 isStriped = false;
             }
             return isStriped;        // 4M pixel
+        }
+
+        /// <summary>
+        /// Brightfield and two colour channels, and the well mask when the well is masked.
+        /// </summary>
+        public static ProcessingModel create(SphEngDef spec, ImageSize size, bool wellMasked)
+        {
+            return ProcessingModelEstimate.Create(size, wellMasked ? 4 : 3, StripedProcessing(size.PixelCount, size.PixelCount, size.PixelCount), 130.0);
         }
     }
 }

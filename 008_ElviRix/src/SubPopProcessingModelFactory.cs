@@ -1,3 +1,5 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
@@ -29,6 +31,14 @@ namespace ElviRix
             // Any single channel at or above 4,000,000 pixels returns true, whatever the other two
             // hold.
             return isStriped;        // 4M pixel
+        }
+
+        /// <summary>
+        /// Phase and two colour channels.
+        /// </summary>
+        public static ProcessingModel create(SubPopEngDef spec, ImageSize size)
+        {
+            return ProcessingModelEstimate.Create(size, 3, StripedProcessing(size.PixelCount, size.PixelCount, size.PixelCount), 110.0);
         }
     }
 }

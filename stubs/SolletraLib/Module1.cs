@@ -1,14 +1,17 @@
 // Stand-in for the native functions that VelveVo's (010) wrappers call on the global Module1 of the
 // mixed-mode assembly: native memory, the IncuCyteEmbedded engines' constructors and queries, and the
-// calibration time estimates. The names are the ones the wrappers call; 008 and 009 keep their own Module1.
+// calibration time estimates. The names are the ones the wrappers call; the natives 008 and 009 call
+// stand in the other Module1.*.cs files here.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using SolletraLib.IncuCyteEmbedded;
 
 [assembly: InternalsVisibleTo("VelveVo")]
+[assembly: InternalsVisibleTo("ElviRix")]
+[assembly: InternalsVisibleTo("MivoVio")]
 
-internal static unsafe class Module1
+internal static unsafe partial class Module1
 {
     internal static void* @new(ulong size)
     {
