@@ -4,7 +4,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcessingModels;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;

@@ -31,8 +31,8 @@ namespace Solletra.IncuCyte.Server.ComInterop.Impls
                     // yields invalid models plus an exception.
                     if (services.IsProcessPendingJob(alysJobID))
                     {
-                        retPreModel = services.GetProcessingModel(alysJobID, AlysJobTaskTypeCode.PreProcessing);
-                        retPostModel = services.GetProcessingModel(alysJobID, AlysJobTaskTypeCode.PostProcessing);
+                        retPreModel = services.GetProcessingModel(alysJobID, AlysJobTaskTypeCode.ImageAnalysis);
+                        retPostModel = services.GetProcessingModel(alysJobID, AlysJobTaskTypeCode.HistogramAggregation);
                     }
                     else
                     {
