@@ -1,11 +1,6 @@
 // Stand-in for the native analysis engines that MivoVio's (009) wrappers hold by pointer: each struct is
 // one engine's native object. The wrappers only take and release these pointers so far; the members
-// each engine needs come with the wrappers' analysis calls.
-namespace SolletraLib.BasicObjectCounting
-{
-    public struct IBasicObjectCountingEngine { }
-}
-
+// each engine needs come with the wrappers' analysis calls (the basic object counter's in BasicObjectCounting.cs).
 namespace SolletraLib.ATP
 {
     public struct IATPEngine { }

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using SolletraLib.BasicObjectCounting;
+using SolletraLib.Processing;
+
+namespace MivoVio.BasicObjectCounting
+{
+    /// <summary>
+    /// The engine calls: each hands the images to the native engine and turns its labels, regions and
+    /// background into the domain's objects, metrics and images. Every object the engine finds passes.
+    /// </summary>
+    public partial class EngineInteropA
+    {
+        // Pyramid levels halve the image until its longer side is at most this many pixels.
+        private const int PyramidTopPixels = 256;
+
+        private unsafe BasicObjectCountingEngine Engine { get { return BasicObjectCountingEngine.Of(_engine); } }
+
+        private unsafe void _this_delete()
+        {
+            BasicObjectCountingEngine.Delete(_engine);
+            _engine = null;
+        }
+
+        public ushort GetVersion() { return BasicObjectCountingEngine.Version; }
+
+        public int GetNumProcs() { return Environment.ProcessorCount; }
+
+        public void SetNumThreads(int nIPPThreads, int nMKLThreads, int nOMPThreads)
+        {
+            Engine.IppThreads = nIPPThreads;
+            Engine.MklThreads = nMKLThreads;
+            Engine.OmpThreads = nOMPThreads;
+        }
+
+        public void GetNumThreads(ref int nIPPThreads, ref int nMKLThreads, ref int nOMPThreads)
+        {
+            nIPPThreads = Engine.IppThreads;
+            nMKLThreads = Engine.MklThreads;
+            nOMPThreads = Engine.OmpThreads;
+        }
+
+        public IBaEngine train(IEnumerable<IImage8uC1Data> imgData)
+        {
+            foreach (IImage8uC1Data img in imgData)
+                Engine.Train(ToPlane(img));
+            return this;
+        }
+
+        public IBaEngine train(IEnumerable<IImage8uC1Data> imgData, IEnumerable<ChipDescriptor> chipData)
+        {
+            return train(imgData);
+        }
+
+        public void terminateTraining() { }
+
+        public PhaseModel getPhaseModel()
+        {
+            if (!Engine.IsTrained) return null;
+            return new PhaseModel(PhaseModelTypeCode.Ent9Std5.ToPhaseModelType(),
+                new PhaseModelValues(1, 1, new List<double> { Engine.TrainedMean }, new List<double> { 1.0 }, new List<double> { Engine.TrainedVariance }));
+        }
+
+        public bool isPhaseTrained() { return Engine.IsTrained; }
+
+        public IBaEngine process(IImage8uC1Data phaseImage, IFlrImageData FLR1Image, IFlrImageData FLR2Image, IFlrImageData FLR3Image)
+        {
+            Engine.Process(ToPlane(phaseImage), ToPlane(FLR1Image), ToPlane(FLR2Image), ToPlane(FLR3Image));
+            return this;
+        }
+
+        public IBaEngine process(IImage8uC1Data phaseImage, IFlrImageData FLR1Image, IFlrImageData FLR2Image, IFlrImageData FLR3Image, ChipDescriptor chipData)
+        {
+            return process(phaseImage, FLR1Image, FLR2Image, FLR3Image);
+        }
+
+        public void getPhaseLabels(IImage32uC1Data image) { CopyLabels(Engine.Channel(0), image); }
+
+        public void getPhaseLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
+
+        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects)
+        {
+            return Engine.Channel(0).Regions.Select(r => new PhaseObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
+        }
+
+        public PhaseMetrics getPhaseImageMetrics()
+        {
+            ChannelResult ch = Engine.Channel(0);
+            int count = ch.Regions.Count;
+            return new PhaseMetrics(count, 1f, Confluence(ch), ch.Labels.Length,
+                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), 0f,
+                count == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[0]) / ch.ObjectPixels));
+        }
+
+        public void getFlr1Labels(IImage32uC1Data image) { CopyLabels(Engine.Channel(1), image); }
+
+        public void getFlr1LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
+
+        public List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+
+        public BasicColorMetrics getFlr1ImageMetrics() { return ColorMetrics(Engine.Channel(1), 1); }
+
+        public void getFlr1BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(1), image); }
+
+        public void getFlr1BackgroundImagePyramid(ILockingImage16uC1List imgPyramid) { BackgroundPyramid(Engine.Channel(1), imgPyramid); }
+
+        public uint getFlr1BackgroundNRows() { return BackgroundGrid(Engine.Channel(1), true); }
+
+        public uint getFlr1BackgroundNCols() { return BackgroundGrid(Engine.Channel(1), false); }
+
+        public void getFlr2Labels(IImage32uC1Data image) { CopyLabels(Engine.Channel(2), image); }
+
+        public void getFlr2LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
+
+        public List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+
+        public BasicColorMetrics getFlr2ImageMetrics() { return ColorMetrics(Engine.Channel(2), 2); }
+
+        public void getFlr2BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(2), image); }
+
+        public void getFlr2BackgroundImagePyramid(ILockingImage16uC1List imgPyramid) { BackgroundPyramid(Engine.Channel(2), imgPyramid); }
+
+        public uint getFlr2BackgroundNRows() { return BackgroundGrid(Engine.Channel(2), true); }
+
+        public uint getFlr2BackgroundNCols() { return BackgroundGrid(Engine.Channel(2), false); }
+
+        public void getFlr3Labels(IImage32uC1Data image) { CopyLabels(Engine.Channel(3), image); }
+
+        public void getFlr3LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
+
+        public List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+
+        public BasicColorMetrics getFlr3ImageMetrics() { return ColorMetrics(Engine.Channel(3), 3); }
+
+        public void getFlr3BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(3), image); }
+
+        public void getFlr3BackgroundImagePyramid(ILockingImage16uC1List imgPyramid) { BackgroundPyramid(Engine.Channel(3), imgPyramid); }
+
+        public uint getFlr3BackgroundNRows() { return BackgroundGrid(Engine.Channel(3), true); }
+
+        public uint getFlr3BackgroundNCols() { return BackgroundGrid(Engine.Channel(3), false); }
+
+        public List<uint> getFLR1BackgroundSubHistogram() { return new List<uint>(Engine.Channel(1).BackgroundSubHistogram); }
+
+        public List<uint> getFLR2BackgroundSubHistogram() { return new List<uint>(Engine.Channel(2).BackgroundSubHistogram); }
+
+        public List<uint> getFlr3BackgroundSubHistogram() { return new List<uint>(Engine.Channel(3).BackgroundSubHistogram); }
+
+        public void getCrossChannel12Labels(IImage32uC1Data image) { CopyLabels(Engine.Overlap(12), image); }
+
+        public void getCrossChannel12LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(12), imgPyramid); }
+
+        public List<OverlapObject> getCrossChannel12Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(12)); }
+
+        public OverlapMetrics getCrossChannel12ImageMetrics() { return OverlapMetrics(Engine.Overlap(12)); }
+
+        public void getCrossChannel13Labels(IImage32uC1Data image) { CopyLabels(Engine.Overlap(13), image); }
+
+        public void getCrossChannel13LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(13), imgPyramid); }
+
+        public List<OverlapObject> getCrossChannel13Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(13)); }
+
+        public OverlapMetrics getCrossChannel13ImageMetrics() { return OverlapMetrics(Engine.Overlap(13)); }
+
+        public void getCrossChannel23Labels(IImage32uC1Data image) { CopyLabels(Engine.Overlap(23), image); }
+
+        public void getCrossChannel23LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(23), imgPyramid); }
+
+        public List<OverlapObject> getCrossChannel23Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(23)); }
+
+        public OverlapMetrics getCrossChannel23ImageMetrics() { return OverlapMetrics(Engine.Overlap(23)); }
+
+        public void getCrossChannel123Labels(IImage32uC1Data image) { CopyLabels(Engine.Overlap(123), image); }
+
+        public void getCrossChannel123LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(123), imgPyramid); }
+
+        public List<OverlapObject> getCrossChannel123Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(123)); }
+
+        public OverlapMetrics getCrossChannel123ImageMetrics() { return OverlapMetrics(Engine.Overlap(123)); }
+
+        private static float Confluence(ChannelResult ch)
+        {
+            return ch.Labels.Length == 0 ? 0f : 100f * ch.ObjectPixels / ch.Labels.Length;
+        }
+
+        private static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
+        {
+            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
+        }
+
+        private static BasicColorMetrics ColorMetrics(ChannelResult ch, int channel)
+        {
+            int count = ch.Regions.Count;
+            double total = ch.Regions.Sum(r => r.Sums[channel]);
+            return new BasicColorMetrics(count, Confluence(ch), ch.Labels.Length,
+                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
+                ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total);
+        }
+
+        private static List<OverlapObject> OverlapObjects(ChannelResult ch)
+        {
+            return ch.Regions.Select(r => new OverlapObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+                (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3])).ToList();
+        }
+
+        private static OverlapMetrics OverlapMetrics(ChannelResult ch)
+        {
+            double px = Math.Max(1, ch.ObjectPixels);
+            double f1 = ch.Regions.Sum(r => r.Sums[1]), f2 = ch.Regions.Sum(r => r.Sums[2]), f3 = ch.Regions.Sum(r => r.Sums[3]);
+            return new OverlapMetrics(ch.Regions.Count, Confluence(ch), ch.Labels.Length,
+                (float)(f1 / px), (float)f1, (float)(f2 / px), (float)f2, (float)(f3 / px), (float)f3);
+        }
+
+        private static uint BackgroundGrid(ChannelResult ch, bool rows)
+        {
+            unsafe
+            {
+                int nCols, nRows;
+                BackgroundSubtraction.SizeFor(ch.Cols, ch.Rows, &nCols, &nRows);
+                return (uint)(rows ? nRows : nCols);
+            }
+        }
+
+        private static Plane ToPlane(IImageData img)
+        {
+            if (img == null) return new Plane();
+            IFlrImageData flr = img as IFlrImageData;
+            return new Plane
+            {
+                Data = img.PData, StepBytes = img.StepBytes, Rows = (int)img.NRows, Cols = (int)img.NCols,
+                BitsPerPixel = img.BitsPerPixel, Scale = flr != null ? flr.Scale : 1f, Bias = flr != null ? flr.Bias : 0f
+            };
+        }
+
+        /// <summary>Writes value(row, col) of a rows x cols grid into the image, sampling it to the image's size.</summary>
+        private static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value)
+        {
+            ILockingData locking = image.PData == IntPtr.Zero ? image as ILockingData : null;
+            locking?.Lock();
+            try
+            {
+                for (int r = 0; r < image.NRows; r++)
+                {
+                    byte* row = (byte*)image.PData + (long)r * image.StepBytes;
+                    for (int c = 0; c < image.NCols; c++)
+                    {
+                        uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
+                        if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
+                        else ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
+                    }
+                }
+            }
+            finally
+            {
+                locking?.Unlock();
+            }
+        }
+
+        private static void CopyLabels(ChannelResult ch, IImageData image)
+        {
+            Fill(image, ch.Rows, ch.Cols, (r, c) => ch.Labels[r * ch.Cols + c]);
+        }
+
+        private static void FillBackground(ChannelResult ch, IImageData image)
+        {
+            Fill(image, ch.Rows, ch.Cols, (r, c) => (uint)ch.Background);
+        }
+
+        private static void LabelsPyramid(ChannelResult ch, ILockingImage32uC1List imgPyramid)
+        {
+            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                CopyLabels(ch, imgPyramid.AddImage(rows, cols));
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+
+        private static void BackgroundPyramid(ChannelResult ch, ILockingImage16uC1List imgPyramid)
+        {
+            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                FillBackground(ch, imgPyramid.AddImage(rows, cols));
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+    }
+}

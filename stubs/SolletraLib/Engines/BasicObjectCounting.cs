@@ -1,0 +1,203 @@
+// Stand-in for the native basic object-counting engine (SolletraLib.BasicObjectCounting) behind
+// MivoVio's (009) BasicObjectCounting.EngineInteropA. Each channel is segmented by a threshold of its
+// input image (phase: the trained brightness mean plus two deviations, else halfway from the image
+// mean to its maximum; fluorescence: halfway from the background, the image median, to the maximum).
+// Objects are the 4-connected regions of each mask, overlap objects the regions where the masks of
+// two or three fluorescence channels meet; the metrics come from those regions.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace SolletraLib.BasicObjectCounting
+{
+    /// <summary>The engine's native object: a handle to the engine state below.</summary>
+    public struct IBasicObjectCountingEngine
+    {
+        public IntPtr State;
+    }
+
+    /// <summary>One input plane: 8-bit phase or 16-bit fluorescence (value * Scale + Bias).</summary>
+    public struct Plane
+    {
+        public IntPtr Data;
+        public int StepBytes, Rows, Cols, BitsPerPixel;
+        public float Scale, Bias;
+
+        public bool IsEmpty { get { return Data == IntPtr.Zero; } }
+
+        public unsafe double Raw(int r, int c)
+        {
+            byte* row = (byte*)Data + (long)r * StepBytes;
+            return BitsPerPixel == 8 ? row[c] : ((ushort*)row)[c];
+        }
+
+        public double Value(int r, int c)
+        {
+            return BitsPerPixel == 8 ? Raw(r, c) : Raw(r, c) * Scale + Bias;
+        }
+    }
+
+    public sealed class Region
+    {
+        public uint Label;
+        public int Area;
+        public double CentroidX, CentroidY, Eccentricity;
+        /// <summary>Summed value under the region in phase and each fluorescence channel.</summary>
+        public double[] Sums = new double[4];
+    }
+
+    public sealed class ChannelResult
+    {
+        public int Rows, Cols;
+        public uint[] Labels;
+        public List<Region> Regions = new List<Region>();
+        public double Background;
+        public uint[] BackgroundSubHistogram = new uint[256];
+
+        public int ObjectPixels
+        {
+            get { int n = 0; foreach (Region r in Regions) n += r.Area; return n; }
+        }
+    }
+
+    public sealed class BasicObjectCountingEngine
+    {
+        public const ushort Version = 1;
+        private double _trainSum, _trainSumSq, _trainCount;
+        private readonly ChannelResult[] _channels = new ChannelResult[4];
+        private readonly Dictionary<int, ChannelResult> _overlaps = new Dictionary<int, ChannelResult>();
+        private Plane[] _planes = new Plane[4];
+        public int IppThreads = 1, MklThreads = 1, OmpThreads = 1;
+
+        public static unsafe IBasicObjectCountingEngine* Create()
+        {
+            IBasicObjectCountingEngine* self = (IBasicObjectCountingEngine*)Marshal.AllocHGlobal(sizeof(IBasicObjectCountingEngine));
+            self->State = GCHandle.ToIntPtr(GCHandle.Alloc(new BasicObjectCountingEngine()));
+            return self;
+        }
+
+        public static unsafe BasicObjectCountingEngine Of(IBasicObjectCountingEngine* self)
+        {
+            return (BasicObjectCountingEngine)GCHandle.FromIntPtr(self->State).Target;
+        }
+
+        public static unsafe void Delete(IBasicObjectCountingEngine* self)
+        {
+            if (self == null) return;
+            GCHandle.FromIntPtr(self->State).Free();
+            Marshal.FreeHGlobal((IntPtr)self);
+        }
+
+        public bool IsTrained { get { return _trainCount > 0; } }
+        public double TrainedMean { get { return _trainSum / _trainCount; } }
+        public double TrainedVariance { get { return _trainSumSq / _trainCount - TrainedMean * TrainedMean; } }
+
+        public void Train(Plane phase)
+        {
+            for (int r = 0; r < phase.Rows; r++)
+                for (int c = 0; c < phase.Cols; c++)
+                {
+                    double v = phase.Raw(r, c);
+                    _trainSum += v; _trainSumSq += v * v; _trainCount++;
+                }
+        }
+
+        /// <summary>Channel 0 is phase, 1 to 3 the fluorescence channels; an empty plane is skipped.</summary>
+        public void Process(Plane phase, Plane flr1, Plane flr2, Plane flr3)
+        {
+            _planes = new[] { phase, flr1, flr2, flr3 };
+            _overlaps.Clear();
+            for (int i = 0; i < 4; i++)
+                _channels[i] = _planes[i].IsEmpty ? null : Segment(_planes[i], i == 0);
+        }
+
+        public ChannelResult Channel(int index)
+        {
+            if (_channels[index] == null) throw new InvalidOperationException("Channel " + index + " was not processed.");
+            return _channels[index];
+        }
+
+        /// <summary>Overlap of the fluorescence channels named by the digits of channels, e.g. 12 or 123.</summary>
+        public ChannelResult Overlap(int channels)
+        {
+            ChannelResult result;
+            if (_overlaps.TryGetValue(channels, out result)) return result;
+            List<ChannelResult> parts = new List<ChannelResult>();
+            foreach (char digit in channels.ToString()) parts.Add(Channel(digit - '0'));
+            bool[] mask = new bool[parts[0].Labels.Length];
+            for (int p = 0; p < mask.Length; p++)
+            {
+                mask[p] = true;
+                foreach (ChannelResult part in parts) mask[p] &= part.Labels[p] != 0;
+            }
+            result = Label(mask, parts[0].Rows, parts[0].Cols);
+            _overlaps[channels] = result;
+            return result;
+        }
+
+        private ChannelResult Segment(Plane plane, bool isPhase)
+        {
+            int n = plane.Rows * plane.Cols;
+            double[] values = new double[n];
+            double sum = 0, max = double.MinValue;
+            for (int r = 0, p = 0; r < plane.Rows; r++)
+                for (int c = 0; c < plane.Cols; c++, p++)
+                {
+                    values[p] = plane.Raw(r, c);
+                    sum += values[p];
+                    max = Math.Max(max, values[p]);
+                }
+            double[] sorted = (double[])values.Clone();
+            Array.Sort(sorted);
+            double background = isPhase ? sum / n : sorted[n / 2];
+            double threshold = isPhase && IsTrained
+                ? TrainedMean + 2 * Math.Sqrt(Math.Max(TrainedVariance, 0))
+                : background + (max - background) / 2;
+            bool[] mask = new bool[n];
+            for (int p = 0; p < n; p++) mask[p] = values[p] > threshold && max > background;
+            ChannelResult result = Label(mask, plane.Rows, plane.Cols);
+            result.Background = background;
+            for (int p = 0; p < n; p++)
+                result.BackgroundSubHistogram[(int)Math.Min(255, Math.Max(0, values[p] - background))]++;
+            return result;
+        }
+
+        private ChannelResult Label(bool[] mask, int rows, int cols)
+        {
+            ChannelResult result = new ChannelResult { Rows = rows, Cols = cols, Labels = new uint[rows * cols] };
+            Queue<int> queue = new Queue<int>();
+            for (int start = 0; start < mask.Length; start++)
+            {
+                if (!mask[start] || result.Labels[start] != 0) continue;
+                Region region = new Region { Label = (uint)result.Regions.Count + 1 };
+                double sx = 0, sy = 0, sxx = 0, syy = 0, sxy = 0;
+                result.Labels[start] = region.Label;
+                queue.Enqueue(start);
+                while (queue.Count > 0)
+                {
+                    int p = queue.Dequeue(), r = p / cols, c = p % cols;
+                    region.Area++;
+                    sx += c; sy += r; sxx += (double)c * c; syy += (double)r * r; sxy += (double)c * r;
+                    for (int i = 0; i < 4; i++)
+                        if (!_planes[i].IsEmpty) region.Sums[i] += _planes[i].Value(r, c);
+                    foreach (int q in new[] { c > 0 ? p - 1 : -1, c < cols - 1 ? p + 1 : -1, r > 0 ? p - cols : -1, r < rows - 1 ? p + cols : -1 })
+                        if (q >= 0 && mask[q] && result.Labels[q] == 0)
+                        {
+                            result.Labels[q] = region.Label;
+                            queue.Enqueue(q);
+                        }
+                }
+                region.CentroidX = sx / region.Area;
+                region.CentroidY = sy / region.Area;
+                double vxx = sxx / region.Area - region.CentroidX * region.CentroidX;
+                double vyy = syy / region.Area - region.CentroidY * region.CentroidY;
+                double vxy = sxy / region.Area - region.CentroidX * region.CentroidY;
+                double root = Math.Sqrt((vxx - vyy) * (vxx - vyy) / 4 + vxy * vxy);
+                double major = (vxx + vyy) / 2 + root, minor = (vxx + vyy) / 2 - root;
+                region.Eccentricity = major > 0 ? Math.Sqrt(Math.Max(0, 1 - minor / major)) : 0;
+                result.Regions.Add(region);
+            }
+            return result;
+        }
+    }
+}
