@@ -240,27 +240,18 @@ namespace MivoVio.BasicObjectCounting
             };
         }
 
-        /// <summary>Writes value(row, col) of a rows x cols grid into the image, sampling it to the image's size.</summary>
+        /// <summary>Writes value(row, col) of a rows x cols grid into the (locked) image, sampling it to the image's size.</summary>
         private static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value)
         {
-            ILockingData locking = image.PData == IntPtr.Zero ? image as ILockingData : null;
-            locking?.Lock();
-            try
+            for (int r = 0; r < image.NRows; r++)
             {
-                for (int r = 0; r < image.NRows; r++)
+                byte* row = (byte*)image.PData + (long)r * image.StepBytes;
+                for (int c = 0; c < image.NCols; c++)
                 {
-                    byte* row = (byte*)image.PData + (long)r * image.StepBytes;
-                    for (int c = 0; c < image.NCols; c++)
-                    {
-                        uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
-                        if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
-                        else ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
-                    }
+                    uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
+                    if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
+                    else ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
                 }
-            }
-            finally
-            {
-                locking?.Unlock();
             }
         }
 
@@ -278,7 +269,10 @@ namespace MivoVio.BasicObjectCounting
         {
             for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
             {
-                CopyLabels(ch, imgPyramid.AddImage(rows, cols));
+                ILockingImage32uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                CopyLabels(ch, level);
+                level.Unlock();
                 if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
         }
@@ -287,7 +281,10 @@ namespace MivoVio.BasicObjectCounting
         {
             for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
             {
-                FillBackground(ch, imgPyramid.AddImage(rows, cols));
+                ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                FillBackground(ch, level);
+                level.Unlock();
                 if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
         }

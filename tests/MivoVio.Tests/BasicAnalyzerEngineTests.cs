@@ -1,0 +1,75 @@
+using System.Linq;
+using MivoVio.BasicObjectCounting;
+using Solletra.Drawing;
+using Solletra.Drawing.DataBackedImages;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using SolletraLib.BasicObjectCounting;
+using Xunit;
+
+namespace MivoVio.Tests
+{
+    public class BasicAnalyzerEngineTests
+    {
+        private const int Size = 48;
+
+        /// <summary>A dark image with n bright 6 x 6 squares on a diagonal, 8-bit or 16-bit.</summary>
+        private static byte[] Squares(int n, int bytesPerPixel)
+        {
+            byte[] bytes = new byte[Size * Size * bytesPerPixel];
+            for (int k = 0; k < n; k++)
+                for (int r = 4 + 10 * k; r < 10 + 10 * k; r++)
+                    for (int c = 4 + 10 * k; c < 10 + 10 * k; c++)
+                        bytes[(r * Size + c) * bytesPerPixel + bytesPerPixel - 1] = 200;
+            for (int p = 0; p < Size * Size; p++)
+                bytes[p * bytesPerPixel] |= 10;
+            return bytes;
+        }
+
+        private static unsafe IBaEngine CreateEngine()
+        {
+            // The engine factory hands the native engine over in a pointer slot, as to every wrapper.
+            NativeLayouts.ot slot;
+            *(IBasicObjectCountingEngine**)&slot = BasicObjectCountingEngine.Create();
+            return new EngineInteropA(&slot);
+        }
+
+        private static (uint[] mask, BasicColorMetrics metrics, int phaseCount) Run(int objects)
+        {
+            using (IBaEngine engine = CreateEngine())
+            {
+                var phase = new LockingByteArrayImage8uC1Data(Squares(objects, 1), Size, Size, Size);
+                var flr = new LockingByteArrayFlrImageData(Squares(objects, 2), Size, Size, Size * 2, 1f, 0f);
+                phase.Lock();
+                flr.Lock();
+                engine.process(phase, flr, null, null);
+                phase.Unlock();
+                flr.Unlock();
+                var labels = new LockingByteArrayImage32uC1Data(new byte[Size * Size * 4], Size, Size, Size * 4);
+                labels.Lock();
+                engine.getFlr1Labels(labels);
+                labels.Unlock();
+                uint[] mask = new uint[Size * Size];
+                System.Buffer.BlockCopy(labels.Bytes, 0, mask, 0, labels.Bytes.Length);
+                return (mask, engine.getFlr1ImageMetrics(), engine.getPhaseImageMetrics().Count);
+            }
+        }
+
+        [Fact]
+        public void TwoImagesWithDifferentObjectCountsGiveDifferentMasksAndMetrics()
+        {
+            var two = Run(2);
+            var four = Run(4);
+
+            Assert.Equal(2, two.metrics.Count);
+            Assert.Equal(4, four.metrics.Count);
+            Assert.Equal(2, two.phaseCount);
+            Assert.Equal(4, four.phaseCount);
+            Assert.Equal(2 * 36, two.mask.Count(v => v != 0));
+            Assert.Equal(4 * 36, four.mask.Count(v => v != 0));
+            Assert.NotEqual(two.mask, four.mask);
+            Assert.Equal(100f * 72 / (Size * Size), two.metrics.Confluence_Percent, 3);
+            Assert.True(four.metrics.TotalIntegratedIntensity_au > two.metrics.TotalIntegratedIntensity_au);
+        }
+    }
+}
