@@ -5,6 +5,7 @@ using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using SolletraLib.BasicObjectCounting;
+using SolletraLib.Imaging;
 using Xunit;
 
 namespace MivoVio.Tests
@@ -30,7 +31,7 @@ namespace MivoVio.Tests
         {
             // The engine factory hands the native engine over in a pointer slot, as to every wrapper.
             NativeLayouts.ot slot;
-            *(IBasicObjectCountingEngine**)&slot = BasicObjectCountingEngine.Create();
+            *(IBasicObjectCountingEngine**)&slot = NativeEngine.Create<IBasicObjectCountingEngine>();
             return new EngineInteropA(&slot);
         }
 

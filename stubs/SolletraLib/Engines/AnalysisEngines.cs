@@ -1,44 +1,49 @@
 // Stand-in for the native analysis engines that MivoVio's (009) wrappers hold by pointer: each struct is
-// one engine's native object. The wrappers only take and release these pointers so far; the members
-// each engine needs come with the wrappers' analysis calls (the basic object counter's in BasicObjectCounting.cs).
+// one engine's native object, holding the handle of the segmenter that does its work
+// (Imaging/ObjectSegmenter.cs, NativeEngine).
+namespace SolletraLib.BasicObjectCounting
+{
+    public struct IBasicObjectCountingEngine { public System.IntPtr State; }
+}
+
 namespace SolletraLib.ATP
 {
-    public struct IATPEngine { }
+    public struct IATPEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.FLRProcessing
 {
-    public struct IAngioEng { }
+    public struct IAngioEng { public System.IntPtr State; }
 }
 
 namespace SolletraLib.ChemoAnalysis
 {
-    public struct IChemoAnalyzer { }
+    public struct IChemoAnalyzer { public System.IntPtr State; }
 
-    public struct IChemoTopAnalyzer { }
+    public struct IChemoTopAnalyzer { public System.IntPtr State; }
 }
 
 namespace SolletraLib.Spheroid
 {
-    public struct ISpheroidEngine { }
+    public struct ISpheroidEngine { public System.IntPtr State; }
 
-    public struct ISpheroidInvasionEngine { }
+    public struct ISpheroidInvasionEngine { public System.IntPtr State; }
 
-    public struct IOrganoidEngine { }
+    public struct IOrganoidEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.SubPopAnalysis
 {
-    public struct ISubPopAnalysisEngine { }
+    public struct ISubPopAnalysisEngine { public System.IntPtr State; }
 
-    public struct IAdherentSubPopAnalysisEngine { }
+    public struct IAdherentSubPopAnalysisEngine { public System.IntPtr State; }
 
-    public struct ISubPopGateEngine { }
+    public struct ISubPopGateEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.SSA
 {
-    public struct ISSAAnalysisEngine { }
+    public struct ISSAAnalysisEngine { public System.IntPtr State; }
 
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 192)]
     public struct MovieRenderEngine { }
@@ -46,17 +51,17 @@ namespace SolletraLib.SSA
 
 namespace SolletraLib.Neurites
 {
-    public struct CNeuritesEngine { }
+    public struct CNeuritesEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.ScratchWound
 {
-    public struct CScratchWoundEngine { }
+    public struct CScratchWoundEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.DeepView
 {
-    public struct IDvEngine { }
+    public struct IDvEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.Imaging

@@ -8,7 +8,8 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using SolletraLib.BasicObjectCounting;
-using SolletraLib.Processing;
+using SolletraLib.Imaging;
+using static MivoVio.EngineResults;
 
 namespace MivoVio.BasicObjectCounting
 {
@@ -18,18 +19,15 @@ namespace MivoVio.BasicObjectCounting
     /// </summary>
     public partial class EngineInteropA
     {
-        // Pyramid levels halve the image until its longer side is at most this many pixels.
-        private const int PyramidTopPixels = 256;
-
-        private unsafe BasicObjectCountingEngine Engine { get { return BasicObjectCountingEngine.Of(_engine); } }
+                private unsafe ObjectSegmenter Engine { get { return NativeEngine.Of(_engine); } }
 
         private unsafe void _this_delete()
         {
-            BasicObjectCountingEngine.Delete(_engine);
+            NativeEngine.Delete(_engine);
             _engine = null;
         }
 
-        public ushort GetVersion() { return BasicObjectCountingEngine.Version; }
+        public ushort GetVersion() { return ObjectSegmenter.Version; }
 
         public int GetNumProcs() { return Environment.ProcessorCount; }
 
@@ -185,11 +183,6 @@ namespace MivoVio.BasicObjectCounting
 
         public OverlapMetrics getCrossChannel123ImageMetrics() { return OverlapMetrics(Engine.Overlap(123)); }
 
-        private static float Confluence(ChannelResult ch)
-        {
-            return ch.Labels.Length == 0 ? 0f : 100f * ch.ObjectPixels / ch.Labels.Length;
-        }
-
         private static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
         {
             return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
@@ -217,76 +210,6 @@ namespace MivoVio.BasicObjectCounting
             double f1 = ch.Regions.Sum(r => r.Sums[1]), f2 = ch.Regions.Sum(r => r.Sums[2]), f3 = ch.Regions.Sum(r => r.Sums[3]);
             return new OverlapMetrics(ch.Regions.Count, Confluence(ch), ch.Labels.Length,
                 (float)(f1 / px), (float)f1, (float)(f2 / px), (float)f2, (float)(f3 / px), (float)f3);
-        }
-
-        private static uint BackgroundGrid(ChannelResult ch, bool rows)
-        {
-            unsafe
-            {
-                int nCols, nRows;
-                BackgroundSubtraction.SizeFor(ch.Cols, ch.Rows, &nCols, &nRows);
-                return (uint)(rows ? nRows : nCols);
-            }
-        }
-
-        private static Plane ToPlane(IImageData img)
-        {
-            if (img == null) return new Plane();
-            IFlrImageData flr = img as IFlrImageData;
-            return new Plane
-            {
-                Data = img.PData, StepBytes = img.StepBytes, Rows = (int)img.NRows, Cols = (int)img.NCols,
-                BitsPerPixel = img.BitsPerPixel, Scale = flr != null ? flr.Scale : 1f, Bias = flr != null ? flr.Bias : 0f
-            };
-        }
-
-        /// <summary>Writes value(row, col) of a rows x cols grid into the (locked) image, sampling it to the image's size.</summary>
-        private static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value)
-        {
-            for (int r = 0; r < image.NRows; r++)
-            {
-                byte* row = (byte*)image.PData + (long)r * image.StepBytes;
-                for (int c = 0; c < image.NCols; c++)
-                {
-                    uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
-                    if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
-                    else ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
-                }
-            }
-        }
-
-        private static void CopyLabels(ChannelResult ch, IImageData image)
-        {
-            Fill(image, ch.Rows, ch.Cols, (r, c) => ch.Labels[r * ch.Cols + c]);
-        }
-
-        private static void FillBackground(ChannelResult ch, IImageData image)
-        {
-            Fill(image, ch.Rows, ch.Cols, (r, c) => (uint)ch.Background);
-        }
-
-        private static void LabelsPyramid(ChannelResult ch, ILockingImage32uC1List imgPyramid)
-        {
-            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
-            {
-                ILockingImage32uC1Data level = imgPyramid.AddImage(rows, cols);
-                level.Lock();
-                CopyLabels(ch, level);
-                level.Unlock();
-                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
-            }
-        }
-
-        private static void BackgroundPyramid(ChannelResult ch, ILockingImage16uC1List imgPyramid)
-        {
-            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
-            {
-                ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
-                level.Lock();
-                FillBackground(ch, level);
-                level.Unlock();
-                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
-            }
         }
     }
 }

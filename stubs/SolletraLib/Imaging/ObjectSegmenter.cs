@@ -1,22 +1,40 @@
-// Stand-in for the native basic object-counting engine (SolletraLib.BasicObjectCounting) behind
-// MivoVio's (009) BasicObjectCounting.EngineInteropA. Each channel is segmented by a threshold of its
-// input image (phase: the trained brightness mean plus two deviations, else halfway from the image
-// mean to its maximum; fluorescence: halfway from the background, the image median, to the maximum).
-// Objects are the 4-connected regions of each mask, overlap objects the regions where the masks of
-// two or three fluorescence channels meet; the metrics come from those regions.
+// Stand-in for the native segmentation shared by the analysis engines behind MivoVio's (009) engine
+// wrappers (AnalysisEngines.cs): each engine's native object holds a handle to one ObjectSegmenter.
+// Each channel is segmented by a threshold of its input image (8-bit phase or brightfield: pixels
+// further from the image mean than the trained two deviations, else than half the largest distance;
+// fluorescence: above halfway from the background, the image median, to the maximum). Objects are the
+// 4-connected regions of each mask, overlap objects the regions where the masks of two or three
+// fluorescence channels meet; the metrics come from those regions.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-namespace SolletraLib.BasicObjectCounting
+namespace SolletraLib.Imaging
 {
-    /// <summary>The engine's native object: a handle to the engine state below.</summary>
-    public struct IBasicObjectCountingEngine
+    /// <summary>Creates, finds and frees the segmenter behind an engine's native object (its first field).</summary>
+    public static unsafe class NativeEngine
     {
-        public IntPtr State;
+        public static T* Create<T>() where T : unmanaged
+        {
+            T* self = (T*)Marshal.AllocHGlobal(sizeof(T));
+            *(IntPtr*)self = GCHandle.ToIntPtr(GCHandle.Alloc(new ObjectSegmenter()));
+            return self;
+        }
+
+        public static ObjectSegmenter Of<T>(T* self) where T : unmanaged
+        {
+            return (ObjectSegmenter)GCHandle.FromIntPtr(*(IntPtr*)self).Target;
+        }
+
+        public static void Delete<T>(T* self) where T : unmanaged
+        {
+            if (self == null) return;
+            GCHandle.FromIntPtr(*(IntPtr*)self).Free();
+            Marshal.FreeHGlobal((IntPtr)self);
+        }
     }
 
-    /// <summary>One input plane: 8-bit phase or 16-bit fluorescence (value * Scale + Bias).</summary>
+    /// <summary>One input plane: 8-bit phase or brightfield, or 16-bit fluorescence (value * Scale + Bias).</summary>
     public struct Plane
     {
         public IntPtr Data;
@@ -42,8 +60,8 @@ namespace SolletraLib.BasicObjectCounting
         public uint Label;
         public int Area;
         public double CentroidX, CentroidY, Eccentricity;
-        /// <summary>Summed value under the region in phase and each fluorescence channel.</summary>
-        public double[] Sums = new double[4];
+        /// <summary>Summed value under the region in each input plane (phase, then fluorescence).</summary>
+        public double[] Sums;
     }
 
     public sealed class ChannelResult
@@ -60,33 +78,14 @@ namespace SolletraLib.BasicObjectCounting
         }
     }
 
-    public sealed class BasicObjectCountingEngine
+    public sealed class ObjectSegmenter
     {
         public const ushort Version = 1;
         private double _trainSum, _trainSumSq, _trainCount;
-        private readonly ChannelResult[] _channels = new ChannelResult[4];
+        private ChannelResult[] _channels = new ChannelResult[0];
         private readonly Dictionary<int, ChannelResult> _overlaps = new Dictionary<int, ChannelResult>();
         private Plane[] _planes = new Plane[4];
         public int IppThreads = 1, MklThreads = 1, OmpThreads = 1;
-
-        public static unsafe IBasicObjectCountingEngine* Create()
-        {
-            IBasicObjectCountingEngine* self = (IBasicObjectCountingEngine*)Marshal.AllocHGlobal(sizeof(IBasicObjectCountingEngine));
-            self->State = GCHandle.ToIntPtr(GCHandle.Alloc(new BasicObjectCountingEngine()));
-            return self;
-        }
-
-        public static unsafe BasicObjectCountingEngine Of(IBasicObjectCountingEngine* self)
-        {
-            return (BasicObjectCountingEngine)GCHandle.FromIntPtr(self->State).Target;
-        }
-
-        public static unsafe void Delete(IBasicObjectCountingEngine* self)
-        {
-            if (self == null) return;
-            GCHandle.FromIntPtr(self->State).Free();
-            Marshal.FreeHGlobal((IntPtr)self);
-        }
 
         public bool IsTrained { get { return _trainCount > 0; } }
         public double TrainedMean { get { return _trainSum / _trainCount; } }
@@ -102,18 +101,24 @@ namespace SolletraLib.BasicObjectCounting
                 }
         }
 
-        /// <summary>Channel 0 is phase, 1 to 3 the fluorescence channels; an empty plane is skipped.</summary>
-        public void Process(Plane phase, Plane flr1, Plane flr2, Plane flr3)
+        /// <summary>
+        /// Channel 0 is phase or brightfield, 1 to 3 the fluorescence channels, any further plane
+        /// (a z-projection) is segmented alike; an empty plane is skipped.
+        /// </summary>
+        public void Process(params Plane[] planes)
         {
-            _planes = new[] { phase, flr1, flr2, flr3 };
+            _planes = planes;
             _overlaps.Clear();
-            for (int i = 0; i < 4; i++)
-                _channels[i] = _planes[i].IsEmpty ? null : Segment(_planes[i], i == 0);
+            _channels = new ChannelResult[planes.Length];
+            for (int i = 0; i < planes.Length; i++)
+                _channels[i] = planes[i].IsEmpty ? null : Segment(planes[i]);
         }
+
+        public Plane Input(int index) { return _planes[index]; }
 
         public ChannelResult Channel(int index)
         {
-            if (_channels[index] == null) throw new InvalidOperationException("Channel " + index + " was not processed.");
+            if (index >= _channels.Length || _channels[index] == null) throw new InvalidOperationException("Channel " + index + " was not processed.");
             return _channels[index];
         }
 
@@ -135,8 +140,9 @@ namespace SolletraLib.BasicObjectCounting
             return result;
         }
 
-        private ChannelResult Segment(Plane plane, bool isPhase)
+        private ChannelResult Segment(Plane plane)
         {
+            bool gray = plane.BitsPerPixel == 8;
             int n = plane.Rows * plane.Cols;
             double[] values = new double[n];
             double sum = 0, max = double.MinValue;
@@ -149,12 +155,12 @@ namespace SolletraLib.BasicObjectCounting
                 }
             double[] sorted = (double[])values.Clone();
             Array.Sort(sorted);
-            double background = isPhase ? sum / n : sorted[n / 2];
-            double threshold = isPhase && IsTrained
-                ? TrainedMean + 2 * Math.Sqrt(Math.Max(TrainedVariance, 0))
-                : background + (max - background) / 2;
+            double background = gray ? sum / n : sorted[n / 2];
+            double reach = gray ? Math.Max(max - background, background - sorted[0]) : max - background;
+            double threshold = gray && IsTrained ? 2 * Math.Sqrt(Math.Max(TrainedVariance, 0)) : reach / 2;
             bool[] mask = new bool[n];
-            for (int p = 0; p < n; p++) mask[p] = values[p] > threshold && max > background;
+            for (int p = 0; p < n; p++)
+                mask[p] = reach > 0 && (gray ? Math.Abs(values[p] - background) : values[p] - background) > threshold;
             ChannelResult result = Label(mask, plane.Rows, plane.Cols);
             result.Background = background;
             for (int p = 0; p < n; p++)
@@ -169,7 +175,7 @@ namespace SolletraLib.BasicObjectCounting
             for (int start = 0; start < mask.Length; start++)
             {
                 if (!mask[start] || result.Labels[start] != 0) continue;
-                Region region = new Region { Label = (uint)result.Regions.Count + 1 };
+                Region region = new Region { Label = (uint)result.Regions.Count + 1, Sums = new double[Math.Max(4, _planes.Length)] };
                 double sx = 0, sy = 0, sxx = 0, syy = 0, sxy = 0;
                 result.Labels[start] = region.Label;
                 queue.Enqueue(start);
@@ -178,7 +184,7 @@ namespace SolletraLib.BasicObjectCounting
                     int p = queue.Dequeue(), r = p / cols, c = p % cols;
                     region.Area++;
                     sx += c; sy += r; sxx += (double)c * c; syy += (double)r * r; sxy += (double)c * r;
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < _planes.Length; i++)
                         if (!_planes[i].IsEmpty) region.Sums[i] += _planes[i].Value(r, c);
                     foreach (int q in new[] { c > 0 ? p - 1 : -1, c < cols - 1 ? p + 1 : -1, r > 0 ? p - cols : -1, r < rows - 1 ? p + cols : -1 })
                         if (q >= 0 && mask[q] && result.Labels[q] == 0)
