@@ -81,6 +81,9 @@ namespace SolletraLib.Imaging
     public sealed class ObjectSegmenter
     {
         public const ushort Version = 1;
+        public ushort EngineVersion = Version;
+        /// <summary>Whole-well images: objects only inside the well circle the image holds.</summary>
+        public bool WellMasked;
         private double _trainSum, _trainSumSq, _trainCount;
         private ChannelResult[] _channels = new ChannelResult[0];
         private readonly Dictionary<int, ChannelResult> _overlaps = new Dictionary<int, ChannelResult>();
@@ -140,7 +143,7 @@ namespace SolletraLib.Imaging
             return result;
         }
 
-        private ChannelResult Segment(Plane plane)
+        private unsafe ChannelResult Segment(Plane plane)
         {
             bool gray = plane.BitsPerPixel == 8;
             int n = plane.Rows * plane.Cols;
@@ -161,6 +164,13 @@ namespace SolletraLib.Imaging
             bool[] mask = new bool[n];
             for (int p = 0; p < n; p++)
                 mask[p] = reach > 0 && (gray ? Math.Abs(values[p] - background) : values[p] - background) > threshold;
+            if (WellMasked)
+                fixed (bool* m = mask)
+                {
+                    byte[] outside = new byte[n];
+                    fixed (byte* o = outside) Masks.OutsideWell(o, plane.Cols, plane.Rows, plane.Cols, 0);
+                    for (int p = 0; p < n; p++) m[p] &= outside[p] == 0;
+                }
             ChannelResult result = Label(mask, plane.Rows, plane.Cols);
             result.Background = background;
             for (int p = 0; p < n; p++)

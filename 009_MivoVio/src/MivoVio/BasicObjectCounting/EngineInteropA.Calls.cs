@@ -27,7 +27,7 @@ namespace MivoVio.BasicObjectCounting
             _engine = null;
         }
 
-        public ushort GetVersion() { return ObjectSegmenter.Version; }
+        public ushort GetVersion() { return Engine.EngineVersion; }
 
         public int GetNumProcs() { return Environment.ProcessorCount; }
 

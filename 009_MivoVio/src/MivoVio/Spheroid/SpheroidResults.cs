@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using SolletraLib.Imaging;
+
+namespace MivoVio.Spheroid
+{
+    /// <summary>
+    /// Spheroid objects and metrics from a segmented channel: areas in pixels, intensities summed
+    /// from the fluorescence planes (1 to 3) and the brightfield plane (0). Every object passes.
+    /// </summary>
+    internal static class SpheroidResults
+    {
+        internal static List<SphBfObject> BfObjects(ChannelResult ch)
+        {
+            return ch.Regions.Select(r => new SphBfObject((int)r.Label - 1, true, r.Area, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
+                (float)r.Eccentricity, (float)(r.Sums[0] / r.Area))).ToList();
+        }
+
+        internal static SphBfMetrics BfMetrics(ChannelResult ch)
+        {
+            Region largest = ch.Regions.OrderByDescending(r => r.Area).FirstOrDefault();
+            double px = System.Math.Max(1, ch.ObjectPixels), lpx = largest != null ? largest.Area : 1;
+            double[] total = Enumerable.Range(0, 4).Select(i => ch.Regions.Sum(r => r.Sums[i])).ToArray();
+            double[] top = Enumerable.Range(0, 4).Select(i => largest != null ? largest.Sums[i] : 0).ToArray();
+            return new SphBfMetrics(
+                (float)(total[1] / px), (float)total[1], (float)(total[2] / px), (float)total[2], (float)(total[3] / px), (float)total[3],
+                (float)(top[1] / lpx), (float)top[1], (float)(top[2] / lpx), (float)top[2], (float)(top[3] / lpx), (float)top[3],
+                ch.Regions.Count, largest != null ? largest.Area : 0f,
+                ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
+                ch.Labels.Length, ch.ObjectPixels, (float)(total[0] / px));
+        }
+
+        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
+        {
+            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
+        }
+
+        internal static SphColorMetrics ColorMetrics(ChannelResult ch, int channel)
+        {
+            double total = ch.Regions.Sum(r => r.Sums[channel]);
+            return new SphColorMetrics(ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total, ch.Regions.Count,
+                ch.Regions.Count == 0 ? 0f : ch.Regions.Max(r => r.Area),
+                ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), ch.Labels.Length, ch.ObjectPixels);
+        }
+    }
+}
