@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Images.ColorImages
             var c1Out = new Fi16Gray(c1SizePixels.Width, c1SizePixels.Height, c1?.Tags);
             var c2Out = new Fi16Gray(c2SizePixels.Width, c2SizePixels.Height, c2?.Tags);
             
-            ColorCorrectionInterop.Process(keepoutWellMask, c1RawFlr, c1BackSub, c1Unmix.ValueAsRatio,
+            UnmixCorrectionInterop.Process(keepoutWellMask, c1RawFlr, c1BackSub, c1Unmix.ValueAsRatio,
                 c2RawFlr, c2BackSub, c2Unmix.ValueAsRatio, c1Out, c2Out, opticsConfig);
             // The result holds the two buffers just filled by Process.
             return new ColorImageCorrectionResult(c1Out, c2Out);
