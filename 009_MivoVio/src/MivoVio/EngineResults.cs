@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using SolletraLib.Imaging;
 using SolletraLib.Processing;
 
@@ -89,6 +94,61 @@ namespace MivoVio
                 ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
                 level.Lock();
                 FillBackground(ch, level);
+                level.Unlock();
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+
+        /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>
+        internal static PhaseModel PhaseModelOf(ObjectSegmenter engine)
+        {
+            if (!engine.IsTrained) return null;
+            return new PhaseModel(PhaseModelTypeCode.Ent9Std5.ToPhaseModelType(),
+                new PhaseModelValues(1, 1, new List<double> { engine.TrainedMean }, new List<double> { 1.0 }, new List<double> { engine.TrainedVariance }));
+        }
+
+        internal static List<PhaseObject> PhaseObjects(ChannelResult ch)
+        {
+            return ch.Regions.Select(r => new PhaseObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
+        }
+
+        internal static PhaseMetrics PhaseMetrics(ChannelResult ch)
+        {
+            int count = ch.Regions.Count;
+            return new PhaseMetrics(count, 1f, Confluence(ch), ch.Labels.Length,
+                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), 0f,
+                count == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[0]) / ch.ObjectPixels));
+        }
+
+        /// <summary>Every object passes: the engine applies no filter.</summary>
+        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
+        {
+            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
+        }
+
+        internal static double Total(ChannelResult ch, int channel) { return ch.Regions.Sum(r => r.Sums[channel]); }
+
+        internal static float Mean(ChannelResult ch, int channel) { return ch.ObjectPixels == 0 ? 0f : (float)(Total(ch, channel) / ch.ObjectPixels); }
+
+        internal static float MeanEccentricity(ChannelResult ch) { return ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity); }
+
+        /// <summary>The input plane less the background the engine found for it.</summary>
+        internal static void BackgroundSubtracted(ObjectSegmenter engine, int channel, IImageData image)
+        {
+            Plane plane = engine.Input(channel);
+            double background = engine.Channel(channel).Background;
+            Fill(image, plane.Rows, plane.Cols, (r, c) => (uint)Math.Max(0, plane.Raw(r, c) - background));
+        }
+
+        internal static void BackgroundSubtractedPyramid(ObjectSegmenter engine, int channel, ILockingImage16uC1List imgPyramid)
+        {
+            Plane plane = engine.Input(channel);
+            for (uint rows = (uint)plane.Rows, cols = (uint)plane.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                BackgroundSubtracted(engine, channel, level);
                 level.Unlock();
                 if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }

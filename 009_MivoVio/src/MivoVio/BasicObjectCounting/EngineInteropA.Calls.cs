@@ -59,12 +59,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void terminateTraining() { }
 
-        public PhaseModel getPhaseModel()
-        {
-            if (!Engine.IsTrained) return null;
-            return new PhaseModel(PhaseModelTypeCode.Ent9Std5.ToPhaseModelType(),
-                new PhaseModelValues(1, 1, new List<double> { Engine.TrainedMean }, new List<double> { 1.0 }, new List<double> { Engine.TrainedVariance }));
-        }
+        public PhaseModel getPhaseModel() { return PhaseModelOf(Engine); }
 
         public bool isPhaseTrained() { return Engine.IsTrained; }
 
@@ -83,19 +78,9 @@ namespace MivoVio.BasicObjectCounting
 
         public void getPhaseLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects)
-        {
-            return Engine.Channel(0).Regions.Select(r => new PhaseObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
-        }
+        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0)); }
 
-        public PhaseMetrics getPhaseImageMetrics()
-        {
-            ChannelResult ch = Engine.Channel(0);
-            int count = ch.Regions.Count;
-            return new PhaseMetrics(count, 1f, Confluence(ch), ch.Labels.Length,
-                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), 0f,
-                count == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[0]) / ch.ObjectPixels));
-        }
+        public PhaseMetrics getPhaseImageMetrics() { return PhaseMetrics(Engine.Channel(0)); }
 
         public void getFlr1Labels(IImage32uC1Data image) { CopyLabels(Engine.Channel(1), image); }
 
@@ -182,12 +167,6 @@ namespace MivoVio.BasicObjectCounting
         public List<OverlapObject> getCrossChannel123Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(123)); }
 
         public OverlapMetrics getCrossChannel123ImageMetrics() { return OverlapMetrics(Engine.Overlap(123)); }
-
-        private static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
-        {
-            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
-                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
-        }
 
         private static BasicColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {

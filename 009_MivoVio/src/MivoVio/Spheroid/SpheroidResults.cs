@@ -33,12 +33,6 @@ namespace MivoVio.Spheroid
                 ch.Labels.Length, ch.ObjectPixels, (float)(total[0] / px));
         }
 
-        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
-        {
-            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
-                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
-        }
-
         internal static SphColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {
             double total = ch.Regions.Sum(r => r.Sums[channel]);
