@@ -1,9 +1,41 @@
 // Stand-in for the native functions that MivoVio's (009) wrappers call on the global Module1 of the
 // mixed-mode assembly (its decompiled Module1*.cs files stay out of the build).
+using System;
 using System.Runtime.InteropServices;
+using System.Threading;
+using NativeLayouts;
+using SolletraLib.Neurites;
+using SolletraLib.ScratchWound;
 
-internal static partial class Module1
+internal static unsafe partial class Module1
 {
+    /// <summary>Takes the engine out of its unique pointer, which is left empty.</summary>
+    internal static CNeuritesEngine* CreateNeuritesEngine(UniqueNeuritesEnginePtr* engine)
+    {
+        CNeuritesEngine* taken = *(CNeuritesEngine**)engine;
+        *(CNeuritesEngine**)engine = null;
+        return taken;
+    }
+
+    internal static CScratchWoundEngine* CreateScratchWoundEngine(UniqueScratchWoundEnginePtr* engine)
+    {
+        CScratchWoundEngine* taken = *(CScratchWoundEngine**)engine;
+        *(CScratchWoundEngine**)engine = null;
+        return taken;
+    }
+
+    /// <summary>An event object; its handle holds a managed wait handle.</summary>
+    internal static void* CreateEventW(void* lpEventAttributes, int bManualReset, int bInitialState, char* lpName)
+    {
+        EventWaitHandle handle = new EventWaitHandle(bInitialState != 0, bManualReset != 0 ? EventResetMode.ManualReset : EventResetMode.AutoReset);
+        return (void*)GCHandle.ToIntPtr(GCHandle.Alloc(handle));
+    }
+
+    internal static int SetEvent(void* hEvent)
+    {
+        return ((EventWaitHandle)GCHandle.FromIntPtr((IntPtr)hEvent).Target).Set() ? 1 : 0;
+    }
+
     /// <summary>
     /// Packs the chosen measurements into one mask: area 1, eccentricity 2, FLR1 4, FLR2 8, FLR3 16.
     /// </summary>

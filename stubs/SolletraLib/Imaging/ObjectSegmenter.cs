@@ -178,7 +178,8 @@ namespace SolletraLib.Imaging
             return result;
         }
 
-        private ChannelResult Label(bool[] mask, int rows, int cols)
+        /// <summary>The 4-connected regions of a mask, measured in the planes last processed.</summary>
+        public ChannelResult Label(bool[] mask, int rows, int cols)
         {
             ChannelResult result = new ChannelResult { Rows = rows, Cols = cols, Labels = new uint[rows * cols] };
             Queue<int> queue = new Queue<int>();

@@ -1,7 +1,6 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack;
 using NativeLayouts;
-using System.ExceptionServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
