@@ -4,6 +4,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Threading;
 using NativeLayouts;
+using SolletraLib.Imaging;
 using SolletraLib.Neurites;
 using SolletraLib.ScratchWound;
 
@@ -48,4 +49,41 @@ internal static unsafe partial class Module1
         int flr3Bit = flr3MeanIntensity ? 16 : 0;
         return (uint)(flr3Bit + flr2Bit + flr1Bit + eccentricityBit + areaBit);
     }
+
+    internal static void* AllocateMemoryBlock(ulong size) { return @new(size); }
+
+    // The histogram engine: constructor, release and the well aggregation steps.
+    internal static HistogramEngine* HistogramEngine_HistogramEngine(HistogramEngine* self, HistogramType type, int channels, ushort nWells)
+    {
+        *self = new HistogramEngine { Type = type, Channels = channels, NWells = nWells };
+        return self;
+    }
+
+    internal static void HistogramEngine_Release(HistogramEngine* self) { *self = default(HistogramEngine); }
+
+    internal static ushort HistogramEngine_GetNWells(HistogramEngine* self) { return self->NWells; }
+
+    internal static void HistogramEngine_Initialize(HistogramEngine* self)
+    {
+        self->WellOpen = false;
+        self->SwellHistograms = self->VesselHistograms = 0;
+    }
+
+    internal static void HistogramEngine_OpenCurrentWell(HistogramEngine* self, ushort currentWell, byte wellRow, byte wellCol)
+    {
+        self->CurrentWell = currentWell;
+        self->WellRow = wellRow;
+        self->WellCol = wellCol;
+        self->WellOpen = true;
+    }
+
+    internal static void HistogramEngine_CloseCurrentWell(HistogramEngine* self) { self->WellOpen = false; }
+
+    internal static ushort HistogramEngine_GetCurrentWell(HistogramEngine* self) { return self->CurrentWell; }
+
+    internal static bool HistogramEngine_IsCurrentWellOpen(HistogramEngine* self) { return self->WellOpen; }
+
+    internal static void HistogramEngine_CalculateSwellHistogram(HistogramEngine* self) { self->SwellHistograms++; }
+
+    internal static void HistogramEngine_CalculateVesselHistogram(HistogramEngine* self) { self->VesselHistograms++; }
 }

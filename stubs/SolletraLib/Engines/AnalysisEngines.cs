@@ -66,9 +66,20 @@ namespace SolletraLib.DeepView
 
 namespace SolletraLib.Imaging
 {
-    /// <summary>The histogram engine's native object (792 bytes).</summary>
+    /// <summary>
+    /// The histogram engine's native object (792 bytes): the wells of the vessel, the well open for
+    /// aggregation and how many well and vessel histograms have been calculated.
+    /// </summary>
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 792)]
-    public struct HistogramEngine { }
+    public struct HistogramEngine
+    {
+        public HistogramType Type;
+        public int Channels;
+        public ushort NWells, CurrentWell;
+        public byte WellRow, WellCol;
+        public bool WellOpen;
+        public int SwellHistograms, VesselHistograms;
+    }
 
     public enum HistogramType
     {
