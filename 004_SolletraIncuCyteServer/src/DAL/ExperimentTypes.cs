@@ -1,8 +1,8 @@
 using System.Data;
-using DomainModel = Solletra.IncuCyte.DomainModel;
 
 namespace Solletra.IncuCyte.Server.DAL
 {
+    using DomainModel = Solletra.IncuCyte.DomainModel;
   public static class ExperimentTypes
   {
     // Enum for specifying parameters.

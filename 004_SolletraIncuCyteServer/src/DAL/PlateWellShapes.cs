@@ -1,8 +1,8 @@
 using System.Data;
-using DomainModel = Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Server.DAL
 {
+    using DomainModel = Solletra.IncuCyte.Models.Domain.VesselWares;
   public static class PlateWellShapes
   {
     // Enum for specifying parameters.

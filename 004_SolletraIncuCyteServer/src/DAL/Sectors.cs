@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Solletra.IncuCyte.Server.DomainModel;
 
@@ -86,6 +87,48 @@ namespace Solletra.IncuCyte.Server.DAL
 
             command.ExecuteNonQuery();
 
+        }
+
+        const string SQL_INSERT_SCAN_PATTERN_SECTOR =
+            "INSERT INTO ScanPatternSwells ( ScanPatternID, SwellColumn, SwellRow ) VALUES ( @ScanPatternID, @SwellColumn, @SwellRow ) ";
+        const string SQL_SELECT_VESSEL_TYPE_VALID_SECTORS =
+            "SELECT DISTINCT SwellColumn, SwellRow FROM VesselTypeValidSwells WHERE VesselTypeID = @VesselTypeID ";
+
+        /// <summary>
+        /// Writes one row per sector of the pattern, keyed by its ScanPatternID, on the caller's command.
+        /// </summary>
+        public static void InsertScanPatternSectors( ScanPattern scanPattern, IDbCommand command )
+        {
+            foreach ( Sector sector in scanPattern.Sectors )
+            {
+                command.CommandText = SQL_INSERT_SCAN_PATTERN_SECTOR;
+                command.Parameters.Clear();
+                IDbDataParameter parameter = Database.GetParameter( command, "@ScanPatternID", DbType.Int32 );
+                parameter.Value = scanPattern.ScanPatternID;
+                command.Parameters.Add( parameter );
+                command.Parameters.Add( GetParameter( command, Sectors.Parameters.SwellColumn, sector.Column ) );
+                command.Parameters.Add( GetParameter( command, Sectors.Parameters.SwellRow, sector.Row ) );
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The sectors a vessel type may be scanned at, whatever the magnification.
+        /// </summary>
+        public static List<Sector> GetVesselTypeValidSectors( int vesselTypeID, IDbCommand command )
+        {
+            List<Sector> sectors = new List<Sector>();
+            command.CommandText = SQL_SELECT_VESSEL_TYPE_VALID_SECTORS;
+            command.Parameters.Clear();
+            IDbDataParameter parameter = Database.GetParameter( command, "@VesselTypeID", DbType.Int32 );
+            parameter.Value = vesselTypeID;
+            command.Parameters.Add( parameter );
+            using ( IDataReader reader = command.ExecuteReader() )
+            {
+                while ( reader.Read() )
+                    sectors.Add( new Sector( Convert.ToByte( reader.GetValue( 0 ) ), Convert.ToByte( reader.GetValue( 1 ) ) ) );
+            }
+            return sectors;
         }
 
     }

@@ -75,7 +75,7 @@ namespace Solletra.IncuCyte.Server.MyIncuCyte
                     {
                         // A file that fails this check is skipped, and its exception is appended
                         // to errorLog.
-                        Asserts.FileReadable(fileName);
+                        SnIO.Asserts.FileReadable(fileName);
                         filenameOnly = Path.GetFileName(fileName);
                     }
                     catch (Exception ex)

@@ -1,9 +1,9 @@
 using System.IO;
 
-using IcIO = Solletra.IncuCyte.IO;
 
 namespace Solletra.IncuCyte.Server.MyIncuCyte.IO
 {
+    using IcIO = Solletra.IncuCyte.IO;
 	public static partial class File
 	{
 		public static class SpecialDirectories
