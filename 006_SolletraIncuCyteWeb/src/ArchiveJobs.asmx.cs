@@ -9,7 +9,7 @@ using System.Web.Services;
 
 namespace Solletra.IncuCyte.Web
 {
-    [WebService(Namespace = "http://vendor.example/IncuCyteWS/")]
+    [WebService(Namespace = "http://archive-service.example/IncuCyteWS/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
     public class ArchiveJobs : WebService
@@ -114,7 +114,7 @@ namespace Solletra.IncuCyte.Web
 
         [WebMethod]
         public EstimateScanVesselArchSizeResp EstimateScanVesselArchSize(
-            Models.Domain.Archiving.Jobs.Estimating.VesselArchEstPlan vplan, SwellState[] selectedSwells)
+            IncuCyte.Models.Domain.Archiving.Jobs.Estimating.VesselArchEstPlan vplan, SwellState[] selectedSwells)
         {
             var resp = new EstimateScanVesselArchSizeResp();
             try
@@ -122,7 +122,7 @@ namespace Solletra.IncuCyte.Web
                 var swells =
                     selectedSwells == null
                         ? null
-                        : selectedSwells.Select(n => new Models.Domain.Vessels.Swell(n)).ToList();
+                        : selectedSwells.Select(n => new IncuCyte.Models.Domain.Vessels.Swell(n)).ToList();
                 using (var db = new IncuCyteDeviceServer())
                 {
                     resp.Value = db.ArchiveJobs.EstimateScanVesselArchSize_bytes(vplan, swells);
@@ -147,7 +147,7 @@ namespace Solletra.IncuCyte.Web
                 {
                     var sw = selectedSwells == null
                         ? null
-                        : selectedSwells.Select(n => new Models.Domain.Vessels.Swell(n)).ToList();
+                        : selectedSwells.Select(n => new IncuCyte.Models.Domain.Vessels.Swell(n)).ToList();
                     resp.Value = db.ArchiveJobs.EstimateAlysJobArchSize_bytes(alysJobID, selectedScanTimes, sw);
                 }
             }
@@ -165,7 +165,7 @@ namespace Solletra.IncuCyte.Web
             var resp = new IsDirInArchiveResp();
             try
             {
-                resp.Value = Models.Domain.Archiving.IO.ArchIO.IsDirInArchive(archiveDirCandidate);
+                resp.Value = IncuCyte.Models.Domain.Archiving.IO.ArchIO.IsDirInArchive(archiveDirCandidate);
             }
             catch (Exception ex)
             {

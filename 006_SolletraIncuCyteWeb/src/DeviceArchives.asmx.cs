@@ -1,6 +1,6 @@
 namespace Solletra.IncuCyte.Web
 {
-    using Models.Domain.Archiving;
+    using IncuCyte.Models.Domain.Archiving;
     using Repositories.Locals;
     using Server.WebServices.Responses;
     using System;

@@ -39,7 +39,7 @@ using Solletra.IncuCyte.Server.WebServices.Responses;
 using Solletra.IncuCyte.Server.WebServices.Responses.ProcDefStores;
 using Solletra.IncuCyte.Server.MyIncuCyte.IO;
 
-[WebService( Namespace="http://imaging.example/IncuCyteWS/")]
+[WebService( Namespace="http://alviro.com/IncuCyteWS/")]
 [WebServiceBinding( ConformsTo=WsiProfiles.BasicProfile1_1 )]
 [ToolboxItem( false )]
 public class Standard : WebService
@@ -810,14 +810,14 @@ public class Standard : WebService
             {
                 olDeviceActivity = dev.DeviceStatuses.CurrentDeviceActivity;
                 DeviceActivityTypeCode beginDeviceActivity = olDeviceActivity.Value;
-                if (beginDeviceActivity.GetSoftwareVesselwareLicenseUpdatability() == DeviceUpdatabilityCode.DENIED)
+                if (beginDeviceActivity.GetSoftwareVesselwareLicenseUpdatability() == DeviceUpdatabilityCode.Disallowed)
                 {
                     resp.Fail(IncuCyteConstants.ControllerUpdateActions.UpdateSoftwareNotAllowedFormatString.FormatSafe(
                         "Update Vessel Database", beginDeviceActivity));
                     return resp;
                 }
 
-                dev.DeviceStatuses.UpdateDeviceActivity(DeviceActivityTypeCode.Database, -1, -1);
+                dev.DeviceStatuses.UpdateDeviceActivity(DeviceActivityTypeCode.Updating, -1, -1);
                 dev.Commit();
             }
 

@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Web.Hubs.Managers
                     {
                         var processPendingAnalyses = device.Jobs.TableWrap.GetProcessPendingJobs()
                             .Where(j => !j.IsOpenEnded)
-                            .Select(j => device.Jobs.GetSearchJob(j))
+                            .Select(j => device.Jobs.GetSearchJob(j.AlysJobID))
                             .ToList();
 
                         // Symmetric difference by JobID. For example, previous {1,2} and current

@@ -209,6 +209,19 @@ namespace Solletra.IncuCyte.Repositories.Locals
             return j == null ? null : IcDbTypeConverter.ConvertSearchJob(j, j.User);
         }
 
+        /// <summary>
+        /// The job as a search job with each of its analysed scans and the scan pattern the scan was
+        /// taken with; null when the job is gone.
+        /// </summary>
+        public SearchJobAndScanTimes GetSearchJobAndScanTimes(int jobID)
+        {
+            var job = GetSearchJob(jobID);
+            if (job == null) return null;
+            var times = new HashSet<DateTime>(AllJobScanDateTimes(jobID));
+            var scans = RepositorySet.Vessels.GetTimeRangeScanPatterns(job.VesselID).Where(p => times.Contains(p.Time)).OrderBy(p => p.Time);
+            return new SearchJobAndScanTimes(job, scans);
+        }
+
         public IEnumerable<DateTime> AllJobScanDateTimes(int jobID)
         {
             return MainEntityDB.AlysJobScanDateTimes.Where(s => s.AlysJobID == jobID).OrderBy(s => s.ScanDateTime)

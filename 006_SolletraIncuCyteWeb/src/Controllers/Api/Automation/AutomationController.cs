@@ -163,7 +163,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Automation
                 using (var deviceServer = Device())
                 {
                     // Disabling passes no user ID, unlike enabling.
-                    deviceServer.Automation.ToggleAutomationMode(false);
+                    deviceServer.Automation.ToggleAutomationMode(false, null);
                     deviceServer.Commit();
                 }
             }

@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Device
                     data.ExpectedCubeState = db.Schedules.ExpectedCube;
                     data.DetectedCubeState = db.Schedules.DetectedCube ?? data.ExpectedCubeState;
                     data.LamphouseMatched = db.DeviceStatuses.CurrentDeviceActivity !=
-                                             DeviceActivityTypeCode.RecoveringLampHouseFromAlarm;
+                                             DeviceActivityTypeCode.LampHouseMismatchError;
                     response.Data = data;
                 }
             }

@@ -25,9 +25,9 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Device
             {
                 using (var deviceServer = Device())
                 {
-                    // Only PowerDownModeCode.Off shuts down; every other mode, including ones
+                    // Only PowerDownModeCode.ShutDown shuts down; every other mode, including ones
                     // added later, restarts the device.
-                    if (powerDownRequest.Mode == PowerDownModeCode.Off)
+                    if (powerDownRequest.Mode == PowerDownModeCode.ShutDown)
                         deviceServer.OS.Shutdown(powerDownRequest);
                     else
                         deviceServer.OS.Restart(powerDownRequest);

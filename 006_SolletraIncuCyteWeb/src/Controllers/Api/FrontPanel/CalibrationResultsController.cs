@@ -1,7 +1,7 @@
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Repositories;
 using Solletra.IncuCyte.Server;
-using Solletra.IncuCyte.Web.Models.FrontPanel;
+using WebServices.DTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,27 +37,27 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
                 // each objective, assuming higher IDs are newer tests.
                 var viewableTestStateOrderedByCalTestIDDescending = allViewableFlrTests.OrderByDescending(r => r.CalTest.CalTestID);
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04))
                 {
                     // The cast assumes every viewable fluorescence test is a SearchFLRCalTest; any
                     // other type throws InvalidCastException here.
-                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX);
+                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04);
 
                     // A licensed objective with no test of its own still gets a NotAvailable
                     // placeholder, so the panel always shows a slot for it.
                     resultsDto.Results.Add(resultX04 == null ? GetNoX04ResultsDto() : GetFluorescenceTestResultFromViewableCalTestState(resultX04));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10))
                 {
-                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX);
+                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10);
 
                     resultsDto.Results.Add(resultX10 == null ? GetNoX10ResultsDto() : GetFluorescenceTestResultFromViewableCalTestState(resultX10));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20))
                 {
-                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX);
+                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchFLRCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20);
 
                     resultsDto.Results.Add(resultX20 == null ? GetNoX20ResultsDto() : GetFluorescenceTestResultFromViewableCalTestState(resultX20));
                 }
@@ -78,7 +78,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
             {
                 Magnification = (int)calTest.ObjectiveCode,
                 LastRunDate = calTest.DateTime == null ? null : (DateTimeOffset?)calTest.DateTime.GetValueOrDefault(),
-                Status = calTest.Result == "Pass" ? TestResultStatus.Success : TestResultStatus.Fail,
+                Status = calTest.Result == "Pass" ? TestResultStatus.Pass : TestResultStatus.Fail,
                 ResultDetails = test.TestLog
             };
 
@@ -101,25 +101,25 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
                 // per objective.
                 var viewableTestStateOrderedByCalTestIDDescending = viewableOpticsTest.OrderByDescending(r => r.CalTest.CalTestID);
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04))
                 {
                     // Assumes every viewable optics test is a SearchOpticsCalTest, otherwise the
                     // cast throws.
-                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX);
+                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04);
 
                     resultsDto.Results.Add(resultX04 == null ? GetNoX04ResultsDto() : GetOpticsTestResultFromViewableCalTestState(resultX04));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10))
                 {
-                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX);
+                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10);
 
                     resultsDto.Results.Add(resultX10 == null ? GetNoX10ResultsDto() : GetOpticsTestResultFromViewableCalTestState(resultX10));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20))
                 {
-                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX);
+                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchOpticsCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20);
 
                     resultsDto.Results.Add(resultX20 == null ? GetNoX20ResultsDto() : GetOpticsTestResultFromViewableCalTestState(resultX20));
                 }
@@ -136,7 +136,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
             {
                 Magnification = (int)calTest.ObjectiveCode,
                 LastRunDate = calTest.DateTime == null ? null : (DateTimeOffset?)calTest.DateTime.GetValueOrDefault(),
-                Status = calTest.Result == "Pass" ? TestResultStatus.Success : TestResultStatus.Fail,
+                Status = calTest.Result == "Pass" ? TestResultStatus.Pass : TestResultStatus.Fail,
                 ResultDetails = test.TestLog
             };
 
@@ -164,23 +164,23 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
 
                 var viewableTestStateOrderedByCalTestIDDescending = resultsForDrawerPosition.OrderByDescending(r => r.CalTest.CalTestID);
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04))
                 {
-                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX);
+                    var resultX04 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04);
 
                     resultsDto.Results.Add(resultX04 == null ? GetNoX04ResultsDto() : GetSpatialTestResultFromViewableCalTestState(resultX04));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10))
                 {
-                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX);
+                    var resultX10 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10);
 
                     resultsDto.Results.Add(resultX10 == null ? GetNoX10ResultsDto() : GetSpatialTestResultFromViewableCalTestState(resultX10));
                 }
 
-                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX))
+                if (deviceServer.Licenses.ValidObjectiveIDs.Contains((int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20))
                 {
-                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX);
+                    var resultX20 = viewableTestStateOrderedByCalTestIDDescending.FirstOrDefault(r => ((SearchSpatialCalTest)r.CalTest).ObjectiveCode == Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20);
 
                     resultsDto.Results.Add(resultX20 == null ? GetNoX20ResultsDto() : GetSpatialTestResultFromViewableCalTestState(resultX20));
                 }
@@ -198,7 +198,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
             {
                 Magnification = (int)calTest.ObjectiveCode,
                 LastRunDate = calTest.DateTime == null ? null : (DateTimeOffset?)calTest.DateTime.GetValueOrDefault(),
-                Status = calTest.Result == "Pass" ? TestResultStatus.Success : TestResultStatus.Fail,
+                Status = calTest.Result == "Pass" ? TestResultStatus.Pass : TestResultStatus.Fail,
                 ResultDetails = test.TestLog
             };
 
@@ -229,7 +229,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
         {
             var resultInformationDto = new ResultInformationDto
             {
-                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.FourX,
+                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x04,
                 Status = TestResultStatus.NotAvailable,
                 ResultDetails = "No test results can be displayed here.\n\nUse the IncuCyte GUI to view the results of the last test."
             };
@@ -241,7 +241,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
         {
             var resultInformationDto = new ResultInformationDto
             {
-                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TenX,
+                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x10,
                 Status = TestResultStatus.NotAvailable,
                 ResultDetails = "No test results can be displayed here.\n\nUse the IncuCyte GUI to view the results of the last test."
             };
@@ -253,7 +253,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
         {
             var resultInformationDto = new ResultInformationDto
             {
-                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.TwentyX,
+                Magnification = (int)Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode.x20,
                 Status = TestResultStatus.NotAvailable,
                 ResultDetails = "No test results can be displayed here.\n\nUse the IncuCyte GUI to view the results of the last test."
             };

@@ -4,6 +4,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using WebResponse = Solletra.IncuCyte.Models.Services.WebResponse;
 
 namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
 {

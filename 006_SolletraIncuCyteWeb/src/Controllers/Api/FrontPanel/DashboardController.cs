@@ -3,7 +3,7 @@ using System.Web.Http;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Server;
-using Solletra.IncuCyte.Web.Models.FrontPanel;
+using WebServices.DTO;
 
 namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
 {
@@ -56,22 +56,22 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
                 var dashboardConfigurationDto = new DashboardConfigurationDto
                 {
                     LenseType = LenseType.Turret,
-                    BuildType = server.DeviceStatuses.GetHardwareConfig().BuildTypeID.ToBuildTypeCode(),
-                    Edition = server.Licenses.IcEdition.Code,
+                    BuildType = (global::WebServices.DTO.BuildTypeCode)server.DeviceStatuses.GetHardwareConfig().BuildTypeID.ToBuildTypeCode(),
+                    Edition = (IcEditionCode)server.Licenses.IcEdition.Code,
                     AutomationModeEnabled = deviceStatus.IsAutomationMode,
                     ActiveObjective = server.Schedules.CurrentOpticsConfig.Objective?.Name
                 };
 
                 var lastScanDto = new DashboardLastScanStatusDto()
                 {
-                    LastScanStatusCode = server.DeviceStatuses.GetLastScanStatus()
+                    LastScanStatusCode = (global::WebServices.DTO.LastScanStatusCode)server.DeviceStatuses.GetLastScanStatus()
                 };
                 
-                dashboardSystemStatus.PrimaryStatus =  deviceStatus.DeviceActivity;
+                dashboardSystemStatus.PrimaryStatus =  (global::WebServices.DTO.DeviceActivityTypeCode)deviceStatus.DeviceActivity;
 
-                // DRAWER_CATCH_CLOSE also counts as open, so any drawer position that is not fully
-                // latched shows as open.
-                var drawerIsOpen = deviceStatus.DrawerStatus is DrawerStatusTypeCode.DRAWER_OPEN or DrawerStatusTypeCode.DRAWER_AUTODOOR_OPEN or DrawerStatusTypeCode.DRAWER_CATCH_CLOSE;
+                // Opening and Closing also count as open, so any drawer position that is not fully
+                // closed shows as open.
+                var drawerIsOpen = deviceStatus.DrawerStatus is DrawerStatusTypeCode.Open or DrawerStatusTypeCode.Opening or DrawerStatusTypeCode.Closing;
                 dashboardSystemStatus.DrawerIsOpen = drawerIsOpen;
 
                 dashboardConfigurationDto.FreeDiskSpace = GetDiskSpaceStringFromBytes(deviceStatus.DiskUsage.FreeBytes);

@@ -1,6 +1,6 @@
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Server;
-using Solletra.IncuCyte.Web.Models.FrontPanel;
+using WebServices.DTO;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -103,7 +103,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.FrontPanel
                 {
                     var expectedCube = db.Schedules.ExpectedCube;
                     var detectedCube = db.Schedules.DetectedCube ?? expectedCube;
-                    var lampHouseMismatch = db.DeviceStatuses.CurrentDeviceActivity == Models.Devices.DeviceActivityTypeCode.RecoveringLampHouseFromAlarm;
+                    var lampHouseMismatch = db.DeviceStatuses.CurrentDeviceActivity == IncuCyte.Models.Devices.DeviceActivityTypeCode.LampHouseMismatchError;
                     var d = new DetectFilterModuleDto()
                     {
                         DetectedCube = detectedCube.Name,

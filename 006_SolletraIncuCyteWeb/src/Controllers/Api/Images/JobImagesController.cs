@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Images
                     // The numeric or string image type code is converted to the domain enum here.
                     // A code that cannot be converted throws inside the try and is reported in the
                     // response.
-                    result.Data = server.Images.GetImagePayload(parm.Identifier, parm.ImageTypeCode.ToJobImageType());
+                    result.Data = server.Images.GetImagePayload(parm.Identifier, (Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes.AlysJobMaskType)parm.ImageTypeCode.ToJobImageType());
                 }
             }
             catch (Exception e)
@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Images
                 {
                     // Same lookup as the full payload, but it returns the lighter
                     // JobImagePayloadLite shape.
-                    result.Data = server.Images.GetImagePayloadLite(parm.Identifier, parm.ImageTypeCode.ToJobImageType());
+                    result.Data = server.Images.GetImagePayloadLite(parm.Identifier, (Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes.AlysJobMaskType)parm.ImageTypeCode.ToJobImageType());
                 }
             }
             catch (Exception e)

@@ -182,7 +182,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.ProcDefs
             {
                 using (var device = Device())
                 {
-                    var repo = (SubPopGatingJobRepository)device.Jobs.GetJobTypeRepository(JobTypeCode.SubPopGate.ToJobType());
+                    var repo = (SubPopGatingJobRepository)device.Jobs.GetJobTypeRepository(JobTypeCode.SubPopGating.ToJobType());
                     response.Data = repo.IsGatingDefNameInUse(gatingProcDefName);
                 }
             }
@@ -207,7 +207,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.ProcDefs
             {
                 using (var device = Device())
                 {
-                    var repo = (SubPopGatingProcDefRepository)device.ProcDefs.GetJobTypeProcDefRepository(JobTypeCode.SubPopGate.ToJobType());
+                    var repo = (SubPopGatingProcDefRepository)device.ProcDefs.GetJobTypeProcDefRepository(JobTypeCode.SubPopGating.ToJobType());
                     response.Data = repo.GetAllCompatibleGatingDefs(reqVal.ParentJobID, reqVal.CubeID);
                 }
             }

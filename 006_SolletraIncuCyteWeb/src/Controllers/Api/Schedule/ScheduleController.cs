@@ -26,7 +26,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Schedule
                     // AutomationEnabled result code instead of an error.
                     if (server.Automation.AutomationModeSupportedAndEnabled())
                     {
-                        response.Data = new ApplyScheduleResult {ResultType = ApplyScheduleResultTypeCode.AutomationEnabled};
+                        response.Data = new ApplyScheduleResult {ResultType = ApplyScheduleResultTypeCode.AutomationModeEnabled};
                     }
                     else
                     {
@@ -60,7 +60,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Schedule
                 {
                     if (server.Automation.AutomationModeSupportedAndEnabled())
                     {
-                        response.Data = new ApplyScheduleResult { ResultType = ApplyScheduleResultTypeCode.AutomationEnabled };
+                        response.Data = new ApplyScheduleResult { ResultType = ApplyScheduleResultTypeCode.AutomationModeEnabled };
                     }
                     else
                     {

@@ -95,7 +95,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Utils
                             InstallerNetworkPath = installerFullPath,
                             CurrentDeviceActivity = deviceActivity,
                             DeviceErrorState = driveIsMapped ?
-                                DeviceCriticalErrorState.FliesOk : DeviceCriticalErrorState.DriveIsNotMapped,
+                                DeviceCriticalErrorState.DeviceNormal : DeviceCriticalErrorState.DPartitionMissing,
                             BuildTypeID = buildTypeId,
                             IsLicensingValid = isLicensingValid
                         };
