@@ -1,0 +1,21 @@
+#!/bin/bash
+# Starts the device web site (006) on this machine: the SQL Server stand-in (stubs/SqlServer) on
+# 127.0.0.1:1433 (the port Web.config names), fastcgi-mono-server4 hosting the site at /IncuCyteWS,
+# and nginx in front on 127.0.0.1:$PORT (default 8080). Run from the project root after a build.
+# Stop with: kill $(cat $RUN/*.pid)
+set -e
+ROOT=$(cd "$(dirname "$0")/../.." && pwd)
+PORT=${PORT:-8080}; FCGI=${FCGI:-9101}; RUN=${RUN:-/tmp/incucytews-$PORT}; DATA=${DATA:-$HOME/.zoomplus}
+mkdir -p "$RUN" "$DATA"
+export MONO_IOMAP=all
+if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
+    mono "$ROOT/stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe" --port 1433 --data "$DATA" \
+        --schema "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas" > "$RUN/sqlserver.log" 2>&1 &
+    echo $! > "$RUN/sqlserver.pid"
+fi
+fastcgi-mono-server4 /applications=/IncuCyteWS:"$ROOT/006_SolletraIncuCyteWeb" /socket=tcp:127.0.0.1:$FCGI \
+    > "$RUN/fastcgi.log" 2>&1 &
+echo $! > "$RUN/fastcgi.pid"
+sed -e "s|@PORT@|$PORT|g; s|@FCGI@|$FCGI|g; s|@RUN@|$RUN|g" "$(dirname "$0")/nginx.conf" > "$RUN/nginx.conf"
+nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log"
+echo "site: http://127.0.0.1:$PORT/IncuCyteWS/  (logs in $RUN)"
