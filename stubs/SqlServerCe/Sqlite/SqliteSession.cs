@@ -437,6 +437,30 @@ namespace TSqlOnSqlite
                         foreach (var r in RunAll(stmts, inner)) yield return r;
                         yield break;
                     }
+                case "sp_spaceused":
+                    {
+                        // Space of the database (no argument) or of one table (@objname), in SQL Server's
+                        // column names and "N KB"/"N.NN MB" texts, measured from the SQLite file's pages.
+                        string sql;
+                        var p = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                        if (argToks.Count == 0)
+                            sql = "SELECT 'db' AS database_name, printf('%.2f MB', page_count * page_size / 1048576.0) AS database_size, "
+                                + "printf('%.2f MB', freelist_count * page_size / 1048576.0) AS [unallocated space] "
+                                + "FROM pragma_page_count(), pragma_page_size(), pragma_freelist_count()";
+                        else
+                        {
+                            string table = Convert.ToString(value(argToks[0])).Split('.').Last().Trim('[', ']');
+                            p["@t"] = table;
+                            sql = "SELECT @t AS name, CAST((SELECT COUNT(*) FROM " + Q(table) + ") AS TEXT) AS [rows], "
+                                + "(SELECT (IFNULL(SUM(pgsize), 0) / 1024) || ' KB' FROM dbstat WHERE name = @t) AS reserved, "
+                                + "(SELECT (IFNULL(SUM(pgsize), 0) / 1024) || ' KB' FROM dbstat WHERE name = @t) AS data, "
+                                + "(SELECT (IFNULL(SUM(d.pgsize), 0) / 1024) || ' KB' FROM dbstat d JOIN sqlite_master m ON m.name = d.name WHERE m.type = 'index' AND m.tbl_name = @t) AS index_size, "
+                                + "(SELECT (IFNULL(SUM(unused), 0) / 1024) || ' KB' FROM dbstat WHERE name = @t) AS unused";
+                        }
+                        var cmd = Prepare(sql, p);
+                        yield return new StatementResult { Reader = new ResultReader(this, cmd, cmd.ExecuteReader(), new string[0]) };
+                        yield break;
+                    }
                 default:
                     throw new TSqlException(2812, "Could not find stored procedure '" + proc + "'.");
             }

@@ -1470,3 +1470,7 @@ INSERT INTO [DbUpdates] ([UpdateName], [UpdatedAt]) VALUES (N'2020Bmain9', GETDA
 INSERT INTO [DbUpdates] ([UpdateName], [UpdatedAt]) VALUES (N'2020Bmain10', GETDATE())
 INSERT INTO [DbUpdates] ([UpdateName], [UpdatedAt]) VALUES (N'2020Breleases20B1', GETDATE())
 GO
+-- The device's one status row and its hardware configuration, which the installer wrote: idle, drawer closed, no scan yet, two-colour build.
+INSERT INTO [DeviceStatuses] ([DeviceStatusID], [DrawerStatusTypeID], [PercentageComplete], [TimeToComplete], [DeviceActivityTypeID], [LastScanStatusID], [IsAutomationMode]) VALUES (1, 3, NULL, NULL, 1, 1, 0)
+INSERT INTO [HardwareConfigs] ([Active], [BuildTypeID]) VALUES (1, 1)
+GO
