@@ -4,7 +4,7 @@
 # and nginx in front on 127.0.0.1:$PORT (default 8080). Run from the project root after a build.
 # Stop with: kill $(cat $RUN/*.pid)
 set -e
-ROOT=$(cd "$(dirname "$0")/../.." && pwd)
+HERE=$(cd "$(dirname "$0")" && pwd); ROOT=$(cd "$HERE/../.." && pwd)
 PORT=${PORT:-8080}; FCGI=${FCGI:-9101}; RUN=${RUN:-/tmp/incucytews-$PORT}; DATA=${DATA:-$HOME/.zoomplus}
 mkdir -p "$RUN" "$DATA"
 export MONO_IOMAP=all
@@ -13,9 +13,14 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
         --schema "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
 fi
+# The device's folders (C:\ProgSolletra, D:\SolletraFiles) resolve under $RUN, the server's working
+# folder; the device details file the installer writes is seeded there once.
+mkdir -p "$RUN/D:/SolletraFiles/Settings" "$RUN/C:/ProgSolletra"
+[ -f "$RUN/D:/SolletraFiles/Settings/DevDetails.txt" ] || cp "$HERE/DevDetails.txt" "$RUN/D:/SolletraFiles/Settings/"
+cd "$RUN"
 fastcgi-mono-server4 /applications=/IncuCyteWS:"$ROOT/006_SolletraIncuCyteWeb" /socket=tcp:127.0.0.1:$FCGI \
     > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
-sed -e "s|@PORT@|$PORT|g; s|@FCGI@|$FCGI|g; s|@RUN@|$RUN|g" "$(dirname "$0")/nginx.conf" > "$RUN/nginx.conf"
+sed -e "s|@PORT@|$PORT|g; s|@FCGI@|$FCGI|g; s|@RUN@|$RUN|g" "$HERE/nginx.conf" > "$RUN/nginx.conf"
 nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log"
 echo "site: http://127.0.0.1:$PORT/IncuCyteWS/  (logs in $RUN)"
