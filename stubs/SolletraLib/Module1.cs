@@ -1,7 +1,7 @@
 // Stand-in for the native functions that VelveVo's (010) wrappers call on the global Module1 of the
 // mixed-mode assembly: native memory, the IncuCyteEmbedded engines' constructors and queries, and the
-// calibration time estimates. The names are the ones the wrappers call; the natives 008 and 009 call
-// stand in the other Module1.*.cs files here.
+// calibration time estimates. The names are the ones the wrappers call; the natives 008 calls stand
+// in Module1.ElviRix.cs, 009's in MivoVio/Module1.cs (compiled into 009).
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -9,7 +9,6 @@ using SolletraLib.IncuCyteEmbedded;
 
 [assembly: InternalsVisibleTo("VelveVo")]
 [assembly: InternalsVisibleTo("ElviRix")]
-[assembly: InternalsVisibleTo("MivoVio")]
 
 internal static unsafe partial class Module1
 {

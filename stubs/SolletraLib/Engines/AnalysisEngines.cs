@@ -46,7 +46,7 @@ namespace SolletraLib.SSA
     public struct ISSAAnalysisEngine { public System.IntPtr State; }
 
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 192)]
-    public struct MovieRenderEngine { }
+    public struct MovieRenderEngine { public System.IntPtr State; }
 }
 
 namespace SolletraLib.Neurites

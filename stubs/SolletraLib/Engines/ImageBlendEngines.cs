@@ -1,11 +1,14 @@
 // Stand-in for the native image blend engines behind MivoVio's (009) ImageBlendEngineInterop and
-// StripedImageBlendEngineInterop, and for the DeepView render helper: their native objects and the
-// setting codes the wrappers convert to and from.
+// StripedImageBlendEngineInterop, and for the DeepView render helper: their native objects (holding a
+// handle to their settings) and the setting codes the wrappers convert to and from.
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 728)]
 public struct CImageBlendEngine
 {
+    /// <summary>Handle of the engine's settings table.</summary>
+    public System.IntPtr State;
+
     public enum MasksBlendMode
     {
         MASKS_BLEND_KEEP_CUMULATIVE,
@@ -41,6 +44,6 @@ public struct CImageBlendEngine
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 144)]
-public struct CStripedImageBlendEngine { }
+public struct CStripedImageBlendEngine { public System.IntPtr State; }
 
 public struct DvTenderInterop { }

@@ -11,6 +11,23 @@ namespace MivoVio.SSA
         //Pointer to the C++ Movie Render Engine object.
         protected unsafe SolletraLib.SSA.MovieRenderEngine* m_movieRenderEngine;
 
+        public unsafe MovieRenderEngineInterop(uint nRows, uint nCols, uint nFrames, uint keyFrameInterval,
+            float scale, float bias, float displayCalibrationHigh, float displayCalibrationLow, System.Drawing.Color color)
+        {
+            // Builds the native engine inside a raw block of 192 bytes, which ReleaseEngine frees.
+            SolletraLib.SSA.MovieRenderEngine* engine = (SolletraLib.SSA.MovieRenderEngine*)Module1.AllocateMemoryBlock(192ul);
+            try
+            {
+                m_movieRenderEngine = Module1.InitMovieRenderEngine(engine, nRows, nCols, nFrames, keyFrameInterval,
+                    scale, bias, displayCalibrationHigh, displayCalibrationLow, color);
+            }
+            catch
+            {
+                Module1.delete(engine, 192ul);
+                throw;
+            }
+        }
+
         //**************************************************************************************
         // IDisposable Interface:
         //**************************************************************************************
