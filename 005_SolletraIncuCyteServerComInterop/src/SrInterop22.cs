@@ -21,6 +21,13 @@ using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans.NewScans;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Cube = Solletra.IncuCyte.Models.Data.EntityFramework.Cube;
+using CubeColor = Solletra.IncuCyte.Models.Devices.Optics.CubeColor;
+using CalTestImageInfo = Solletra.IncuCyte.Models.Domain.Images.CalTests.CalTestImageInfo;
+using OpticsCalTest = Solletra.IncuCyte.Models.Domain.Diagnostics.OpticsCalTest;
+using SpatialCalTest = Solletra.IncuCyte.Models.Domain.Diagnostics.SpatialCalTest;
+using FLRCalTest = Solletra.IncuCyte.Models.Domain.Diagnostics.FLRCalTest;
 using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
 using Solletra.IncuCyte.Server.BLL;
 using Solletra.IncuCyte.Server.ComInterop.Impls.GetProcessingModelMember;
@@ -221,7 +228,7 @@ namespace Solletra.IncuCyte.Server.ComInterop
                 try
                 {
                     var trays = dev.ReferenceData.GetTrayTypesAvailable().ToList();
-                    var vesselTypes = dev.ReferenceData.GetVesselTypes(VesselTypeCategoryCode.MultiWell).ToList();
+                    var vesselTypes = dev.ReferenceData.GetVesselTypes(VesselTypeCategoryCode.Plate).ToList();
                     s = SrInteropConvert.DomainTypes.ToString(trays, vesselTypes);
                     LogLatestTo("ReadTrays.txt", s);
                     return s;
@@ -267,7 +274,7 @@ namespace Solletra.IncuCyte.Server.ComInterop
                 string s = null;
                 try
                 {
-                    var plates = dev.ReferenceData.GetVesselTypes(VesselTypeCategoryCode.MultiWell);
+                    var plates = dev.ReferenceData.GetVesselTypes(VesselTypeCategoryCode.Plate);
                     s = SrInteropConvert.DomainTypes.ToString(plates.ToList());
                     LogLatestTo("ReadPlates.txt", s);
                     return s;
@@ -1629,7 +1636,7 @@ namespace Solletra.IncuCyte.Server.ComInterop
             {
                 using (var dev = Device())
                 {
-                    string hardwareVersion = dev.DeviceStatuses.GetIcModel();
+                    var hardwareVersion = dev.DeviceStatuses.GetIcModel();
 
                     var icModel = hardwareVersion.ToIcModel();
                     return icModel.FriendlyName;

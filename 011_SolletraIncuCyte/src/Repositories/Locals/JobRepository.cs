@@ -307,6 +307,15 @@ namespace Solletra.IncuCyte.Repositories.Locals
             return JobEntityDB.JobTasks.Count(t => t.JobID == jobID && t.JobTaskStatusID == incomplete);
         }
 
+        /// <summary>The job's incomplete tasks, in task order.</summary>
+        public List<IncompleteJobTaskSummary> GetIncompleteJobTaskSummaries(int jobID)
+        {
+            byte incomplete = JobTaskStatusTypeCode.Incomplete.Convert();
+            return JobEntityDB.JobTasks.Where(t => t.JobID == jobID && t.JobTaskStatusID == incomplete).OrderBy(t => t.JobTaskID).ToList()
+                .Select(t => new IncompleteJobTaskSummary { AlysJobTaskTypeID = t.AlysJobTaskTypeID, ScanDateTime = t.ScanDateTime, JobTaskID = t.JobTaskID })
+                .ToList();
+        }
+
         public AlysJobTaskTypeCode GetTaskType(int jobID, int jobTaskID)
         {
             var type = GetAlysJobTaskType(jobID, jobTaskID);
