@@ -12,7 +12,9 @@ using static MivoVio.EngineResults;
 namespace MivoVio.ATP
 {
     /// <summary>
-    /// The engine calls: phase is segmented for confluence, the FRET and acceptor images for their backgrounds, and ATP objects are where both are bright; the ratio image is FRET over acceptor.
+    /// The engine calls: phase is segmented for confluence, the FRET and acceptor images for their
+    /// backgrounds, and ATP objects are where both are bright; the ratio image is FRET over
+    /// acceptor.
     /// </summary>
     public partial class ATPEngineInteropA
     {

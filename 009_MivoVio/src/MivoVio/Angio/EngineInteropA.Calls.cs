@@ -12,7 +12,8 @@ using static MivoVio.EngineResults;
 namespace MivoVio.Angio
 {
     /// <summary>
-    /// The engine calls: tubes and nuclei are segmented from their fluorescence images; a tube's length is its skeleton's pixel count and its nuclei those centred on it.
+    /// The engine calls: tubes and nuclei are segmented from their fluorescence images; a tube's
+    /// length is its skeleton's pixel count and its nuclei those centred on it.
     /// </summary>
     public partial class EngineInteropA
     {

@@ -11,7 +11,9 @@ using static MivoVio.EngineResults;
 namespace MivoVio.ChemoAnalysis
 {
     /// <summary>
-    /// The engine calls: the phase masks and fluorescence images of the top and the bottom plane are segmented alike; the processed images are the fluorescence images less their backgrounds.
+    /// The engine calls: the phase masks and fluorescence images of the top and the bottom plane
+    /// are segmented alike; the processed images are the fluorescence images less their
+    /// backgrounds.
     /// </summary>
     public partial class ChemoAnalyzerInteropA
     {

@@ -12,7 +12,8 @@ using static MivoVio.EngineResults;
 namespace MivoVio.ChemoAnalysis
 {
     /// <summary>
-    /// The engine calls: the phase and fluorescence images of the top plane are segmented; training learns the phase brightness from the training images.
+    /// The engine calls: the phase and fluorescence images of the top plane are segmented; training
+    /// learns the phase brightness from the training images.
     /// </summary>
     public partial class ChemoTopAnalyzerInteropA
     {

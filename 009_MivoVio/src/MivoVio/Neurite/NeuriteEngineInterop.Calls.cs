@@ -15,7 +15,9 @@ using static MivoVio.EngineResults;
 namespace MivoVio.Neurite
 {
     /// <summary>
-    /// The engine calls: cell bodies from the phase and the colour neurite images, nuclei from the nucleus image; a neurite is the middle line of each object, its length that line's pixel count.
+    /// The engine calls: cell bodies from the phase and the colour neurite images, nuclei from the
+    /// nucleus image; a neurite is the middle line of each object, its length that line's pixel
+    /// count.
     /// </summary>
     public partial class NeuriteEngineInterop
     {

@@ -10,7 +10,8 @@ using static MivoVio.EngineResults;
 namespace MivoVio.SSA
 {
     /// <summary>
-    /// The engine calls: cells from the first fluorescence image, their intensity traced through the movie frames; bursts are where a trace rises above its mean by more than a deviation.
+    /// The engine calls: cells from the first fluorescence image, their intensity traced through
+    /// the movie frames; bursts are where a trace rises above its mean by more than a deviation.
     /// </summary>
     public partial class SSAAnalysisEngineInteropA
     {

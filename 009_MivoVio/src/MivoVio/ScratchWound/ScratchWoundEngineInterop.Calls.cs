@@ -15,7 +15,9 @@ using static MivoVio.EngineResults;
 namespace MivoVio.ScratchWound
 {
     /// <summary>
-    /// The engine calls: cells from the phase image; the wound is the largest cell-free region of the first scan, and its relative density runs from the cover in the wound at the first scan to the cover outside it.
+    /// The engine calls: cells from the phase image; the wound is the largest cell-free region of
+    /// the first scan, and its relative density runs from the cover in the wound at the first scan
+    /// to the cover outside it.
     /// </summary>
     public partial class ScratchWoundEngineInterop
     {

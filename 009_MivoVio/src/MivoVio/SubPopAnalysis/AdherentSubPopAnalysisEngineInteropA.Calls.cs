@@ -11,7 +11,8 @@ using static MivoVio.EngineResults;
 namespace MivoVio.SubPopAnalysis
 {
     /// <summary>
-    /// The engine calls: adherent cells are segmented from the phase image, their seeds from the seed image, and measured in the three fluorescence images.
+    /// The engine calls: adherent cells are segmented from the phase image, their seeds from the
+    /// seed image, and measured in the three fluorescence images.
     /// </summary>
     public partial class AdherentSubPopAnalysisEngineInteropA
     {

@@ -12,7 +12,8 @@ using static MivoVio.EngineResults;
 namespace MivoVio.SubPopAnalysis
 {
     /// <summary>
-    /// The gating calls: objects are gated against their population, and gating plots are binned into density levels.
+    /// The gating calls: objects are gated against their population, and gating plots are binned
+    /// into density levels.
     /// </summary>
     public partial class SubPopGateEngineInterop
     {
