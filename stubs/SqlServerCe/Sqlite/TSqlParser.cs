@@ -295,7 +295,7 @@ namespace TSqlOnSqlite
         static bool Continues(string verb, Tok t, Tok prev, ref bool valuesOrSelectSeen, ref bool setSeen)
         {
             string w = t.Text.ToUpperInvariant();
-            if (prev != null && (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.IsOp("(") || prev.Is("ON") || prev.Is("WITH") || prev.Is("AS") || prev.Is("TABLE") || prev.Is("INDEX") || prev.Is("VIEW") || prev.Is("FOR") || prev.Is("OR") || prev.Is("NOT")))
+            if (prev != null && (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.IsOp("(") || (prev.Is("ON") && verb != "SET") || prev.Is("WITH") || prev.Is("AS") || prev.Is("TABLE") || prev.Is("INDEX") || prev.Is("VIEW") || prev.Is("FOR") || prev.Is("OR") || prev.Is("NOT")))
                 return true;
             if (verb == "INSERT" && (w == "SELECT" || w == "EXEC" || w == "WITH") && !valuesOrSelectSeen) { valuesOrSelectSeen = true; return true; }
             if (verb == "UPDATE" && w == "SET" && !setSeen) { setSeen = true; return true; }

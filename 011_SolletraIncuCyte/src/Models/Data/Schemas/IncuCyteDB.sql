@@ -1473,4 +1473,20 @@ GO
 -- The device's one status row and its hardware configuration, which the installer wrote: idle, drawer closed, no scan yet, two-colour build.
 INSERT INTO [DeviceStatuses] ([DeviceStatusID], [DrawerStatusTypeID], [PercentageComplete], [TimeToComplete], [DeviceActivityTypeID], [LastScanStatusID], [IsAutomationMode]) VALUES (1, 3, NULL, NULL, 1, 1, 0)
 INSERT INTO [HardwareConfigs] ([Active], [BuildTypeID]) VALUES (1, 1)
+-- The optics and schedule rows the installer wrote for a fresh device: the phase lamphouse, the phase-only cube and the 10x objective (the
+-- optics reference data's defaults), the System user (KnownUserRegistry ID 2) and, on that default optics config, an empty repeating
+-- schedule on layout 1 and an empty on-demand schedule on layout 2, as the default schedule manager creates them.
+INSERT INTO [PhaseLamphouses] ([PhaseLamphouseID], [Name], [PartNumber], [ExcitationWavelength_nm], [PassbandHigh_nm], [PassbandLow_nm], [CurrentMax_a], [CurrentMin_a], [CurrentExponent]) VALUES (1, N'Green 525/25', N'9500-4657', 530, 560, 500, 1.0, 0.06, 0.5)
+INSERT INTO [Cubes] ([CubeID], [Name], [PartNumber], [PhaseLamphouseID]) VALUES (2, N'No Fluor. Model 4460', N'9500-4460', 1)
+INSERT INTO [Objectives] ([ObjectiveID], [Name], [ObjectiveMagnificationTypeID], [Magnification], [MagnificationFactor], [NumericalAperture], [WorkingDistance_10um], [CorrectedFovHeight_mm], [CorrectedFovWidth_mm], [RelativeFocusOffset_um], [ObjectiveInstalledPositionID]) VALUES (2, N'10x', 2, 10, 0.5, 0.3, 871, 1.2948, 1.753, 0, 2)
+SET IDENTITY_INSERT [Users] ON
+INSERT INTO [Users] ([UserID], [UserName], [Password], [UserPermissionLevelTypeID], [Available], [Cloaked]) VALUES (2, N'System', N'<SYSTEM_USER_PASSWORD_HASH>', 4, 1, 1)
+SET IDENTITY_INSERT [Users] OFF
+INSERT INTO [ScheduleOpticsConfigs] ([ObjectiveID], [CubeID], [UserID], [CreatedAt], [DetectedChange]) VALUES (2, 2, 2, GETDATE(), 0)
+INSERT INTO [Layouts] ([CeDummyColumn]) VALUES (0)
+INSERT INTO [Layouts] ([CeDummyColumn]) VALUES (0)
+INSERT INTO [Schedules] ([ScheduleTypeID], [ScheduleOpticsConfigID], [UserID], [CreatedAt]) VALUES (1, 1, 2, GETDATE())
+INSERT INTO [Schedules] ([ScheduleTypeID], [ScheduleOpticsConfigID], [UserID], [CreatedAt]) VALUES (2, 1, 2, GETDATE())
+INSERT INTO [ScheduleGroups] ([ScheduleID], [LayoutID]) VALUES (1, 1)
+INSERT INTO [ScheduleGroups] ([ScheduleID], [LayoutID]) VALUES (2, 2)
 GO
