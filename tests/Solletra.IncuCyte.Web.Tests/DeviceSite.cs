@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using Solletra.IncuCyte.Tests;
@@ -25,9 +26,42 @@ namespace Solletra.IncuCyte.Web.Tests
             return host;
         });
 
+        private static readonly Lazy<int> _scannedVessel = new Lazy<int>(() =>
+        {
+            foreach (var line in File.ReadAllLines(Path.Combine(TestFolders.RepoRoot, "tests", "Solletra.IncuCyte.Web.Tests", "ScannedVessel.sql")))
+                if (line.StartsWith("INSERT")) Execute(line);
+            return 1;
+        });
+
         public static void Start()
         {
             var h = _host.Value;
+        }
+
+        /// <summary>Adds the scanned vessel of ScannedVessel.sql once and returns its ID.</summary>
+        public static int ScannedVessel()
+        {
+            return _scannedVessel.Value;
+        }
+
+        public static List<object[]> Rows(string sql, params object[] nameValues)
+        {
+            var rows = new List<object[]>();
+            using (var c = new SqlConnection(_host.Value.ConnectionString("IncuCyteDB")))
+            {
+                c.Open();
+                var cmd = new SqlCommand(sql, c);
+                for (int i = 0; i < nameValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                    {
+                        var row = new object[r.FieldCount];
+                        r.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
         }
 
         public static void Execute(string sql, params object[] nameValues)

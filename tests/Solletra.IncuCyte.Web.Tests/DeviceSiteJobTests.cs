@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Web.Http.Results;
 using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Web.Controllers.Api.Automation;
+using Solletra.IncuCyte.Web.Controllers.Api.FrontPanel;
 using Solletra.IncuCyte.WebServices.WebApiRequests.Automation;
 using Xunit;
 
@@ -56,6 +58,65 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("Exception", resp.Status);
             Assert.Contains("automation", resp.ShortMessage);
             Assert.Equal(0, resp.Data);
+        }
+
+        // S6: on an automation build, CreateVessel copies a scanned vessel and its analysis onto a new
+        // on-demand schedule: a new automation vessel with the given label and a schedule job.
+        [Fact]
+        public void CreateVessel_copies_a_scanned_vessel_onto_the_on_demand_schedule()
+        {
+            int source = DeviceSite.ScannedVessel();
+            DeviceSite.Execute("UPDATE HardwareConfigs SET BuildTypeID = 2 WHERE Active = 1");
+            try
+            {
+                var result = new AutomationController().CreateVessel(new CreateVesselReqParams("Copy of A", source, 1, 2));
+
+                var resp = ((OkNegotiatedContentResult<WebResponse<int>>)result).Content;
+                Assert.Equal("Succeeded", resp.Status);
+                var vessel = DeviceSite.Rows("SELECT v.IsAutomation, d.Name, v.FirstScanDateTime FROM Vessels v JOIN VesselDocumentations d ON d.VesselDocumentationID = v.VesselDocumentationID WHERE v.VesselID = @id", "@id", resp.Data).Single();
+                Assert.Equal(new object[] { true, "Copy of A", DBNull.Value }, vessel);
+                Assert.Equal(1, DeviceSite.Rows("SELECT ProcDefID FROM ScheduleAlysJobs WHERE VesselID = @id", "@id", resp.Data).Single()[0]);
+                var onDemand = DeviceSite.Rows("SELECT MAX(ScheduleID) FROM Schedules WHERE ScheduleTypeID = 2").Single()[0];
+                Assert.Single(DeviceSite.Rows("SELECT lv.VesselID FROM ScheduleGroups g JOIN LayoutVessels lv ON lv.LayoutID = g.LayoutID WHERE g.ScheduleID = @s AND lv.VesselID = @id", "@s", onDemand, "@id", resp.Data));
+            }
+            finally
+            {
+                DeviceSite.Execute("UPDATE HardwareConfigs SET BuildTypeID = 1 WHERE Active = 1");
+            }
+        }
+
+        // S2: Standard's vessel and scan calls read the scanned vessel's rows.
+        [Fact]
+        public void Standard_vessel_and_scan_calls_read_the_scanned_vessel()
+        {
+            int id = DeviceSite.ScannedVessel();
+            var site = new Standard();
+            var scanTime = new DateTime(2026, 12, 1, 10, 0, 0);
+
+            var times = site.GetVesselScanTimes(id);
+            var scan = site.GetScan(scanTime);
+            var search = site.GetSearchVessel(id);
+
+            Assert.Equal(new[] { "Succeeded", "Succeeded", "Succeeded" }, new[] { times.Status, scan.Status, search.Status });
+            Assert.Equal(new[] { scanTime }, times.Value);
+            Assert.Equal(3, scan.Value.ScanLayout.ID);
+            Assert.Equal(id, scan.Value.ScanLayout.Trays.Single().Cutouts.Single().Vessel.ID);
+            Assert.Equal("Plate A", search.Value.VesselDocumentation.Label);
+            Assert.Equal("Plate 6", search.Value.VesselTypeName);
+        }
+
+        // F1/S7: the front panel's dashboard reads the device status, the repeating schedule (none
+        // to scan) and the optics of the schedule the installer wrote.
+        [Fact]
+        public void Dashboard_shows_the_status_row_and_the_default_schedule_optics()
+        {
+            var dto = new DashboardController().GetDashboardData();
+
+            Assert.False(dto.ScanStatus.NextActionScheduled);
+            Assert.Null(dto.ScanStatus.NextActionStatus);
+            Assert.Equal("10x", dto.ConfigurationDetails.ActiveObjective);
+            Assert.False(dto.SystemStatus.DrawerIsOpen);
+            Assert.Equal(global::WebServices.DTO.DeviceActivityTypeCode.Idle, dto.SystemStatus.PrimaryStatus);
         }
 
         // S12: the controller overview reads the device details lines and the device status row.

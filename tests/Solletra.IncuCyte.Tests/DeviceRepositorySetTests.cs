@@ -1,0 +1,97 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Devices.Logs.System;
+using Solletra.IncuCyte.Repositories.Locals;
+using Xunit;
+
+namespace Solletra.IncuCyte.Tests
+{
+    /// <summary>
+    /// The device's repository set on the device database in the SQL Server stand-in, reached
+    /// through the program's connection-format setting: one transaction per set, LINQ to SQL
+    /// inserts that read back their identities, and the temperature history's ROW_NUMBER query.
+    /// </summary>
+    [Collection(SqlServerStandInCollection.Name)]
+    public class DeviceRepositorySetTests
+    {
+        private static readonly SqlServerStandInHost Host = Start();
+
+        private static SqlServerStandInHost Start()
+        {
+            var host = SqlServerStandInHost.Shared;
+            Properties.Settings.Default["SqlServer_ConnectionStringFormat"] =
+                "Data Source=127.0.0.1," + host.Port + ";Initial Catalog={1};User ID=sa;Password=standin;Enlist=false";
+            return host;
+        }
+
+        private static int Count(string sql, string text)
+        {
+            using (var c = new SqlConnection(Host.ConnectionString("IncuCyteDB")))
+            {
+                c.Open();
+                var cmd = new SqlCommand(sql, c);
+                cmd.Parameters.AddWithValue("@t", text);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
+        // The event log's inserts: each entry gets the next identity, the same text shares one
+        // short-entry row (its identity handed on to the entry), and only a commit keeps them.
+        [Fact]
+        public void Committed_log_entries_keep_their_identities_and_rolled_back_ones_are_gone()
+        {
+            string kept = "kept " + Guid.NewGuid().ToString("N");
+            string dropped = "dropped " + Guid.NewGuid().ToString("N");
+            int first, second;
+            using (var set = new DeviceRepositorySet())
+            {
+                first = set.Logs.AddClientEntry(kept);
+                second = set.Logs.AddClientEntry(kept);
+                set.Commit();
+            }
+            using (var set = new DeviceRepositorySet())
+            {
+                set.Logs.AddClientEntry(dropped);
+                set.Rollback();
+            }
+
+            using (var set = new DeviceRepositorySet())
+            {
+                var entries = set.Logs.GetLogEntries(-1, LogEntryFilterTypeCode.All, LogEntrySourceTypeCode.Client).ToList();
+                Assert.True(first > 0 && second == first + 1);
+                Assert.Equal(2, entries.Count(e => e.Entry == kept));
+                Assert.DoesNotContain(entries, e => e.Entry == dropped);
+            }
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LogShortUniqueEntries WHERE Name = @t", kept));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM LogShortUniqueEntries WHERE Name = @t", dropped));
+        }
+
+        // Temperature history: ten readings thinned to at most four keep every third one in time
+        // order (ROW_NUMBER() OVER (ORDER BY DeviceDateTime) % 3 = 0); the plain range reads all.
+        [Fact]
+        public void Temperature_history_keeps_every_nth_reading_when_thinned()
+        {
+            var start = new DateTime(2031, 5, 6, 7, 0, 0);
+            using (var set = new DeviceRepositorySet())
+            {
+                for (int i = 0; i < 10; i++)
+                    set.DeviceTemperatures.Add(new DeviceTemperature(start.AddMinutes(i), DeviceActivityTypeCode.Idle, 30 + i, 37, 1));
+                set.Commit();
+            }
+
+            using (var set = new DeviceRepositorySet())
+            {
+                var end = start.AddMinutes(9);
+                var thinned = set.DeviceTemperatures.GetDeviceTemperatures(start, end, 4).ToList();
+                var all = set.DeviceTemperatures.GetDeviceTemperatures(start, end).ToList();
+
+                Assert.Equal(new[] { 2, 5, 8 }, thinned.Select(t => (int)(t.DeviceDateTime - start).TotalMinutes).ToArray());
+                Assert.Equal(new[] { 32f, 35f, 38f }, thinned.Select(t => t.GantryBoardDegreesCelcius).ToArray());
+                Assert.Equal(10, all.Count);
+                Assert.Empty(set.DeviceTemperatures.GetDeviceTemperatures(start, end, 0));
+            }
+        }
+    }
+}
