@@ -1,6 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
+using Solletra.IncuCyte.Data.SqlServers;
+using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Logs.System;
 using Solletra.IncuCyte.Repositories.Locals;
@@ -9,12 +11,13 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// The device's repository set on the device database in the SQL Server stand-in, reached
-    /// through the program's connection-format setting: one transaction per set, LINQ to SQL
-    /// inserts that read back their identities, and the temperature history's ROW_NUMBER query.
+    /// The device database in the SQL Server stand-in, reached through the program's
+    /// connection-format setting: the repository set's one transaction per set, LINQ to SQL inserts
+    /// that read back their identities, the temperature history's ROW_NUMBER query, and the
+    /// configurator's database structure update.
     /// </summary>
     [Collection(SqlServerStandInCollection.Name)]
-    public class DeviceRepositorySetTests
+    public class DeviceDatabaseTests
     {
         private static readonly SqlServerStandInHost Host = Start();
 
@@ -26,15 +29,20 @@ namespace Solletra.IncuCyte.Tests
             return host;
         }
 
-        private static int Count(string sql, string text)
+        private static object Scalar(string sql, string text = "")
         {
             using (var c = new SqlConnection(Host.ConnectionString("IncuCyteDB")))
             {
                 c.Open();
                 var cmd = new SqlCommand(sql, c);
                 cmd.Parameters.AddWithValue("@t", text);
-                return Convert.ToInt32(cmd.ExecuteScalar());
+                return cmd.ExecuteScalar();
             }
+        }
+
+        private static int Count(string sql, string text)
+        {
+            return Convert.ToInt32(Scalar(sql, text));
         }
 
         // The event log's inserts: each entry gets the next identity, the same text shares one
@@ -92,6 +100,27 @@ namespace Solletra.IncuCyte.Tests
                 Assert.Equal(10, all.Count);
                 Assert.Empty(set.DeviceTemperatures.GetDeviceTemperatures(start, end, 0));
             }
+        }
+    
+        // C1: the configurator's "Update Database Structure" runs the code's absent DbUpdater steps on
+        // the device's databases; on an IncuCyteDB one step behind (the 2020B release step not
+        // recorded, its pass criterion at the older value) it applies and records that step.
+        [Fact]
+        public void Database_structure_update_applies_the_one_missing_step()
+        {
+            Scalar("INSERT INTO CubeColorObjectiveFlrCalTestPassCriterias (ObjectiveID, CubeColorID, MaxFlux_numPerMs, MinFlux_numPerMs, PeakToCenterRatio, PeakToCornerRatio) VALUES (1, 12, 100, 10, NULL, 0.4)");
+            Scalar("DELETE FROM DbUpdates WHERE UpdateName = @t", "2020Breleases20B1");
+
+            // The set the configurator makes, on the program's connection strings; the update half
+            // needs no creation script (the test runner has no executable folder to find it in).
+            var log = new IncuCyteSqlServerDbSet(IcConnectionString.SqlServer.MasterDB, IcConnectionString.SqlServer.IncuCyteDB,
+                IcConnectionString.SqlServer.ArchiveJobDB, IcConnectionString.SqlServer.UtilityDB, null).EnsureDbsUpdated();
+
+            var icdb = log.UpdateResult.GetUpdateIncuCyteDbResult();
+            Assert.Null(icdb.Ex);
+            Assert.Equal(new[] { "2020Breleases20B1" }, icdb.DoSkips.Dos.Select(d => d.UpdateName).ToArray());
+            Assert.Equal(16f, Convert.ToSingle(Scalar("SELECT MinFlux_numPerMs FROM CubeColorObjectiveFlrCalTestPassCriterias WHERE ObjectiveID = 1 AND CubeColorID = 12")));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM DbUpdates WHERE UpdateName = @t", "2020Breleases20B1"));
         }
     }
 }
