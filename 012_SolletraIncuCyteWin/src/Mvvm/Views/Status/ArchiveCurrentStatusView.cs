@@ -288,7 +288,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         {
             // Any state other than Running shows the resume arrow. GetPlayPauseButtonTooltip uses
             // the same test, so the image and tooltip stay in step.
-            if (ViewModel.ArchiveProcessingState == AnalysisProcessingState.Running)
+            if (ViewModel.ArchiveProcessingState == AnalysisProcessingState.Processing)
             {
                 return Properties.Resources.Stop;
             }
@@ -302,7 +302,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         /// <returns></returns>
         private string GetPlayPauseButtonTooltip()
         {
-            if (ViewModel.ArchiveProcessingState == AnalysisProcessingState.Running)
+            if (ViewModel.ArchiveProcessingState == AnalysisProcessingState.Processing)
             {
                 return "Stop All";
             }

@@ -425,18 +425,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 
         private Image GetPlayPauseButtonImage()
         {
-            // The image follows ArchiveProcessingState: Stop while Incubating, otherwise the right
+            // The image follows ArchiveProcessingState: Stop while Processing, otherwise the right
             // arrow.
-            return ViewModel.ArchiveProcessingState != AnalysisProcessingState.Incubating
+            return ViewModel.ArchiveProcessingState != AnalysisProcessingState.Processing
                 ? Resources.RightArrow
                 : Resources.Stop;
         }
 
         private string GetPlayPauseButtonTooltip()
         {
-            // The tooltip follows the same state as the image: "Stop All" while Incubating,
+            // The tooltip follows the same state as the image: "Stop All" while Processing,
             // otherwise "Resume All".
-            return ViewModel.ArchiveProcessingState != AnalysisProcessingState.Incubating
+            return ViewModel.ArchiveProcessingState != AnalysisProcessingState.Processing
                 ? "Resume All"
                 : "Stop All";
         }
