@@ -1,7 +1,6 @@
 using Solletra.IncuCyte.Models.Domain.Users;
 using System.Linq;
 using Solletra.Validation;
-using StringResources = Solletra.IncuCyte.Client.Resources.StringResources;
 
 namespace Solletra.IncuCyte.Client.Mvvm.Services.Security
 {
