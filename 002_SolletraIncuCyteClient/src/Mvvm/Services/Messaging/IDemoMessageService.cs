@@ -10,6 +10,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Messaging
 	{
 		#region Connecting to Demo
 
+		[Description("Displayed when the selected location holds no demo archive")]
+		void SelectedDemoIsNotADemo(
+			object owner
+			);
+
 		/// <summary>
 		/// Names that start with '#' are treated as demo names on the Connect screen.
 		/// </summary>
