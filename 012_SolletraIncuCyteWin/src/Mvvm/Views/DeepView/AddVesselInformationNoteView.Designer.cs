@@ -15,6 +15,7 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;
 using Solletra.IncuCyte.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView 
 {

@@ -18,6 +18,7 @@ using Solletra.IncuCyte.Win;
 using Solletra.IncuCyte.Win.VesselViewing;
 using DevExpress.XtraSplashScreen;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView 
 {

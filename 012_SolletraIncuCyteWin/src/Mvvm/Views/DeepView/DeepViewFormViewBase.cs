@@ -1,4 +1,5 @@
 using DevExpress.Utils.MVVM.UI;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {
