@@ -12,6 +12,18 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Common
         void CloseAll(bool ignoreChanges);
     }
 
+    public interface IAnalysisWizardWindowService : IFormWindowService
+    {
+    }
+
+    public interface IAnalysisDefinitionWindowService : IFormWindowService
+    {
+    }
+
+    public interface IPreferencesWindowService : IFormWindowService
+    {
+    }
+
     public interface IAnalysisWindowService : IFormWindowService
     {
         /// <summary>

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Client.Models.GraphingSave;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingSave;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.Services.PlateMaps;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Users;
 
@@ -22,17 +23,21 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         protected virtual IMainFormService MainFormService => this.GetRequiredService<IMainFormService>();
 
         [ServiceProperty(false)]
+        protected virtual IPlateMapsService PlateMapsService => this.GetRequiredService<IPlateMapsService>();
+
+        [ServiceProperty(false)]
         protected virtual IGraphSaveService GraphSaveService => this.GetRequiredService<IGraphSaveService>();
 
         [ServiceProperty(false)]
         protected virtual IGraphSaveMessageService GraphSaveMessageService => this.GetRequiredService<IGraphSaveMessageService>();
 
         /// <summary>
-        /// The program holds no plate map editor window for this entry yet; the user is told so.
+        /// Opens a stand-alone plate map editor, not tied to a vessel.
         /// </summary>
         public void OpenPlateMapEditor()
         {
-            GeneralMessageService.UnderConstruction(ViewService.GetView(), "The plate map editor");
+            MainFormService.CloseBackstage();
+            PlateMapsService.LaunchStandaloneEditor();
         }
 
         /// <summary>
