@@ -3,6 +3,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Client.Mvvm;
 using Solletra.IncuCyte.Win.MainViews.Jobs;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Mvvm.Services;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {

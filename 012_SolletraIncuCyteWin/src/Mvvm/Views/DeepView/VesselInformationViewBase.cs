@@ -1,5 +1,6 @@
 using DevExpress.Utils.MVVM.UI;
 using Solletra.Mvvm.Services;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {
