@@ -1398,5 +1398,103 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 		}
 
 		#endregion
+	
+		#region Designer fields
+
+		private System.ComponentModel.IContainer components;
+		private DevExpress.Utils.MVVM.MVVMContext _mvvmContext;
+		private Solletra.Win.Controls.SnLayoutControl _layoutControl;
+		private Solletra.Win.Controls.SnSimpleButton _copyGridSimpleButton;
+		private Solletra.Win.Controls.SnSimpleButton _okSimpleButton;
+		private DevExpress.XtraBars.Navigation.AccordionControl _accordionControl;
+		private DevExpress.XtraBars.Navigation.AccordionContentContainer _notebookAccordionContentContainer;
+		private Solletra.Win.Controls.SnLayoutControl _notebookLayoutControl;
+		private DevExpress.XtraEditors.SimpleButton _copyNotesSimpleButton;
+		private DevExpress.XtraEditors.SimpleButton _createNoteSimpleButton;
+		private DevExpress.XtraEditors.TextEdit _vesselIdTextEdit;
+		private DevExpress.XtraEditors.MemoEdit _notesMemoEdit;
+		private DevExpress.XtraEditors.SpinEdit _passageSpinEdit;
+		private DevExpress.XtraEditors.TextEdit _cellTypeTextEdit;
+		private DevExpress.XtraEditors.TextEdit _ownerTextEdit;
+		private DevExpress.XtraEditors.TextEdit _nameTextEdit;
+		private DevExpress.XtraLayout.LayoutControlGroup _notebookLayoutControlGroup;
+		private DevExpress.XtraLayout.LayoutControlItem _nameLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _passageLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _notesLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _ownerLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _vesselIdLayoutControlItem;
+		private DevExpress.XtraLayout.SimpleLabelItem _notesSimpleLabelItem;
+		private DevExpress.XtraLayout.LayoutControlItem _cellTypeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _copyNotesLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _createNoteLayoutControlItem;
+		private DevExpress.XtraBars.Navigation.AccordionContentContainer _analysisAccordionContentContainer;
+		private Solletra.Win.Controls.SnLayoutControl _analysisLayoutControl;
+		private Solletra.IncuCyte.Win.MainViews.Jobs.AlysJobDetailsControl _analysisJobDetailsControl;
+		private DevExpress.XtraLayout.LayoutControlGroup _analysisLayoutControlGroup;
+		private DevExpress.XtraLayout.LayoutControlItem _analysisLayoutControlItem;
+		private DevExpress.XtraBars.Navigation.AccordionContentContainer _scanPropertiesAccordionContentContainer;
+		private Solletra.Win.Controls.SnLayoutControl _scanPropertiesLayoutControl;
+		private DevExpress.XtraEditors.TextEdit _color3AcquisitionTimeTextEdit;
+		private Solletra.Win.Controls.SnCheckEdit _color3CheckEdit;
+		private DevExpress.XtraEditors.TextEdit _color1StareTimeTextEdit;
+		private DevExpress.XtraEditors.TextEdit _wellAreaTextEdit;
+		private DevExpress.XtraEditors.TextEdit _locationTextEdit;
+		private DevExpress.XtraEditors.TextEdit _filterModuleTextEdit;
+		private Solletra.Win.Controls.SnCheckEdit _wideModeCheckEdit;
+		private DevExpress.XtraEditors.TextEdit _color2AcquisitionTimeTextEdit;
+		private DevExpress.XtraEditors.TextEdit _color1AcquisitionTimeTextEdit;
+		private DevExpress.XtraEditors.TextEdit _objectiveTextEdit;
+		private Solletra.Win.Controls.SnCheckEdit _color2CheckEdit;
+		private Solletra.Win.Controls.SnCheckEdit _color1CheckEdit;
+		private Solletra.Win.Controls.SnCheckEdit _phaseCheckEdit;
+		private DevExpress.XtraEditors.TextEdit _scanTypeTextEdit;
+		private DevExpress.XtraEditors.TextEdit _vesselTypeTextEdit;
+		private DevExpress.XtraLayout.LayoutControlGroup _scanPropertiesLayoutControlGroup;
+		private DevExpress.XtraLayout.LayoutControlItem _vesselTypeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _scanTypeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color1LayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color2LayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _objectiveLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color1AcquisitionTimeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color2AcquisitionTimeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _wideModeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _wellAreaLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _locationLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _filterModuleLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _phaseLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color1StareTimeLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color3LayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _color3AcquisitionTimeLayoutControlItem;
+		private DevExpress.XtraBars.Navigation.AccordionContentContainer _plateMapAccordionContentContainer;
+		private Solletra.Win.Controls.SnLayoutControl _plateMapLayoutControl;
+		private DevExpress.XtraEditors.SimpleButton _createPlateMapSimpleButton;
+		private DevExpress.XtraEditors.SimpleButton _removePlateMapSimpleButton;
+		private DevExpress.XtraEditors.SimpleButton _editPlateMapSimpleButton;
+		private Solletra.Win.Controls.DoubleBufferedPictureBox _plateMapPictureBox;
+		private DevExpress.XtraEditors.SimpleButton _exportPlateMapSimpleButton;
+		private DevExpress.XtraEditors.SimpleButton _importPlateMapSimpleButton;
+		private DevExpress.XtraLayout.LayoutControlGroup _plateMapLayoutControlGroup;
+		private DevExpress.XtraLayout.LayoutControlItem _plateMapLayoutControlItem;
+		private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
+		private DevExpress.XtraLayout.LayoutControlItem _removePlateMapLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _exportPlateMapLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _importPlateMapLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _editPlateMapLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _createPlateMapLayoutControlItem;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _scanPropertiesGroupAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _scanPropertiesAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _plateMapGroupAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _plateMapAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _notebookGroupAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _notebookAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _analysisGroupAccordionControlElement;
+		private DevExpress.XtraBars.Navigation.AccordionControlElement _analysisAccordionControlElement;
+		private DevExpress.XtraLayout.LayoutControlGroup _rootLayoutControlGroup;
+		private DevExpress.XtraLayout.LayoutControlItem _accordionLayoutControlItem;
+		private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem2;
+		private DevExpress.XtraLayout.LayoutControlItem _okLayoutControlItem;
+		private DevExpress.XtraLayout.LayoutControlItem _copyGridLayoutControlItem;
+
+		#endregion
 	}
 }
