@@ -621,7 +621,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 							title = ex.Message;
 							msg = ex.GetFullReport();
 							}
-						MessageService.ShowDetails(frm, title, msg, "Image Viewing Error");
+						MessageService.ShowDetailsMessage(frm, title, msg, "Image Viewing Error");
 						}));
 
 			return true;
