@@ -9,6 +9,7 @@ using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {

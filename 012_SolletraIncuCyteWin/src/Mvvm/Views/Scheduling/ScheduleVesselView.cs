@@ -22,6 +22,7 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.IncuCyte.Win.Vessels;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 #endregion
 

@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling;
 using Solletra.IncuCyte.Win.Controls.Main.Scheduling;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Timeline = Solletra.IncuCyte.Win.Controls.Main.Scheduling.Timeline;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling {
     [DevExpress.Utils.MVVM.UI.ViewType("Scheduling.Timeline")]

@@ -22,6 +22,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.Win.Controls;
 
 using DevExpress.XtraEditors.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 #endregion
 

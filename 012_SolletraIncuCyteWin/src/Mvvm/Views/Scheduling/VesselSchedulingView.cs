@@ -20,6 +20,7 @@ using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {

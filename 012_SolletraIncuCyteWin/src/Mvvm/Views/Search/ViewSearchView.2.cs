@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.Customization;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Linq.Expressions;
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {

@@ -11,6 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {

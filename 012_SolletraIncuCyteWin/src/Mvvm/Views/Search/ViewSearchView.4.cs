@@ -18,6 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Drawing;
 using Ionic.Utils.Zip;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {
     using System;

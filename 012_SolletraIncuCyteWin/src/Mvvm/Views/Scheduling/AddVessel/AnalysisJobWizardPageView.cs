@@ -22,6 +22,7 @@ using Solletra.IncuCyte.Win.Jobs.ProcDefs;
 using Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts;
 using Solletra.IncuCyte.Win.Vessels;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

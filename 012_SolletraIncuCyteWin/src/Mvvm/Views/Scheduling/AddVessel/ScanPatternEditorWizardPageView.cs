@@ -9,6 +9,7 @@ using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -18,6 +18,7 @@ using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -15,6 +15,7 @@ using Solletra;
 
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Win.Properties;
+using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
