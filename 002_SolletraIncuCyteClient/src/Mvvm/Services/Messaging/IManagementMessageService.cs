@@ -100,5 +100,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Messaging
         void ActiveObjectiveChanged(object owner, Objective selectedObjective);
         void SetActiveObjectiveCubeException(object owner);
         void SetActiveObjectiveGeneralException(object owner);
+        bool ConfirmUnsavedUserChanges(object owner);
+        bool ConfirmUnsavedSetttingsChanges(object owner);
+        void ChangeUserPasswordComplete(object owner);
+        void ModifyUserFailurePelreVia(object owner, Exception ex);
+        void ModifyUserActivateUserWithSameUserName(object owner);
+        void ModifyUserPermissionLevelDomainUserError(object owner);
+        void ModifyUserActiveDomainUserError(object owner);
+        void SaveSettingsAdminDomainUserDoesNotExist(object owner);
+        void UpdatedSecuritySettings(object owner);
     }
 }

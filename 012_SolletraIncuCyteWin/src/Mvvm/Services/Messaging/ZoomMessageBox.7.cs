@@ -317,6 +317,45 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 			MessageService.ShowMessage(owner, message, caption, DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Warning);
 		}
 
+		bool Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ConfirmUnsavedUserChanges(object owner) {
+			var message = "The user has unsaved changes. Discard them?";
+			return MessageService.ShowMessage(owner, message, "Unsaved Changes", DevExpress.Mvvm.MessageButton.YesNo, DevExpress.Mvvm.MessageIcon.Question) == DevExpress.Mvvm.MessageResult.Yes;
+		}
+
+		bool Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ConfirmUnsavedSetttingsChanges(object owner) {
+			var message = "The security settings have unsaved changes. Discard them?";
+			return MessageService.ShowMessage(owner, message, "Unsaved Changes", DevExpress.Mvvm.MessageButton.YesNo, DevExpress.Mvvm.MessageIcon.Question) == DevExpress.Mvvm.MessageResult.Yes;
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ChangeUserPasswordComplete(object owner) {
+			MessageService.ShowMessage(owner, "The user's password was successfully changed.", "Password Changed", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserFailurePelreVia(object owner, Exception ex) {
+			var details = ex?.GetFullReport() ?? "";
+			MessageService.ShowDetailsMessage(owner, "An error occurred while attempting to modify this user.", details, "Error Modifying User", DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserActivateUserWithSameUserName(object owner) {
+			MessageService.ShowMessage(owner, "Another active user has the same user name, so this user cannot be activated.", "Cannot Activate User", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserPermissionLevelDomainUserError(object owner) {
+			MessageService.ShowMessage(owner, "At least one active Windows user must keep this permission level.", "Cannot Change Permission Level", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserActiveDomainUserError(object owner) {
+			MessageService.ShowMessage(owner, "At least one Windows user with this permission level must stay active.", "Cannot Deactivate User", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.SaveSettingsAdminDomainUserDoesNotExist(object owner) {
+			MessageService.ShowMessage(owner, "Windows sign-in cannot be required until an active Windows user is an administrator.", "Cannot Save Settings", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.UpdatedSecuritySettings(object owner) {
+			MessageService.ShowMessage(owner, "The security settings were saved.", "Security Settings", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
+		}
+
 		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserComplete(object owner) {
 			var message = $"The user account was modified successfully.";
 			var caption = "User Account Modified";
