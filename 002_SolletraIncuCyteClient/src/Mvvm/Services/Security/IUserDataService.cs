@@ -39,20 +39,4 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Security
 
         void SaveSettings(int inactivityTimer, int autoLogOffTimer, bool allowWinAuth, bool requireWinAuth);
     }
-
-    /// <summary>
-    /// One row of the security pages' user grid.
-    /// </summary>
-    public class UserGridItem
-    {
-        public int UserID { get; set; }
-
-        public string UserName { get; set; }
-
-        public string PermissionLevel { get; set; }
-
-        public string UserType { get; set; }
-
-        public bool Active { get; set; }
-    }
 }
