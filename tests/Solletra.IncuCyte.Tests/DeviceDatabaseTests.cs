@@ -17,16 +17,21 @@ namespace Solletra.IncuCyte.Tests
     /// configurator's database structure update.
     /// </summary>
     [Collection(SqlServerStandInCollection.Name)]
-    public class DeviceDatabaseTests
+    public class DeviceDatabaseTests : IDisposable
     {
-        private static readonly SqlServerStandInHost Host = Start();
+        private static readonly SqlServerStandInHost Host = SqlServerStandInHost.Shared;
+        private readonly object _shippedFormat = Properties.Settings.Default["SqlServer_ConnectionStringFormat"];
 
-        private static SqlServerStandInHost Start()
+        // Each test points the program's setting at the stand-in and puts the shipped one back.
+        public DeviceDatabaseTests()
         {
-            var host = SqlServerStandInHost.Shared;
             Properties.Settings.Default["SqlServer_ConnectionStringFormat"] =
-                "Data Source=127.0.0.1," + host.Port + ";Initial Catalog={1};User ID=sa;Password=standin;Enlist=false";
-            return host;
+                "Data Source=127.0.0.1," + Host.Port + ";Initial Catalog={1};User ID=sa;Password=standin;Enlist=false";
+        }
+
+        public void Dispose()
+        {
+            Properties.Settings.Default["SqlServer_ConnectionStringFormat"] = _shippedFormat;
         }
 
         private static object Scalar(string sql, string text = "")
