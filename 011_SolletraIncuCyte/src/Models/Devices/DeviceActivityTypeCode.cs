@@ -40,6 +40,7 @@ namespace Solletra.IncuCyte.Models.Devices
         FrontSpatialConfirmTest = 29,
         MiddleSpatialConfirmTest = 30,
         RearSpatialConfirmTest = 31,
-        LampHouseMismatchError = 32
+        LampHouseMismatchError = 32,
+        SystemCancel = 33
     }
 }

@@ -17,6 +17,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
         Atp = 11,
         ImageLockQC = 12,
         FLRCalibrationSlideQC = 13,
-        OrganoidQC = 14
+        OrganoidQC = 14,
+        FocusCalibration = 15
     }
 }
