@@ -546,6 +546,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.FrontSpatialConfirmTest:
                 case DeviceActivityTypeCode.MiddleSpatialConfirmTest:
                 case DeviceActivityTypeCode.RearSpatialConfirmTest:
+                case DeviceActivityTypeCode.SystemCancel:
                     return true;
 
                 case DeviceActivityTypeCode.Idle:

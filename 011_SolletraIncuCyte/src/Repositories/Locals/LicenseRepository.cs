@@ -87,6 +87,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					var validAcquisitions = new List<AcquisitionTypeCode>();
 					foreach (AcquisitionTypeCode code in Enum.GetValues(typeof(AcquisitionTypeCode)))
 					{
+						if (code == AcquisitionTypeCode.FocusCalibration) continue; // has no AcquisitionType
 						if (!code.ToAcquisitionType().RequiresLicense)
 						{
 							validAcquisitions.Add(code);
@@ -121,6 +122,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					IEnumerable<AcquisitionTypeCode> licensedAcquisitionTypes = Licenses.LicensedAcquisitionTypes;
 					foreach (AcquisitionTypeCode acquisitionCode in Enum.GetValues(typeof(AcquisitionTypeCode)))
 					{
+						if (acquisitionCode == AcquisitionTypeCode.FocusCalibration) continue; // has no AcquisitionType
 						AcquisitionType acquisitionType = acquisitionCode.ToAcquisitionType();
 						// Job types of an acquisition type that needs a licence and lacks one are
 						// skipped entirely, even if the job type itself is licensed.

@@ -45,10 +45,10 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition {
         }
 
         /// <summary>
-        /// Rebuilt from the enum on every access. Each AcquisitionTypeCode value goes through
-        /// ToAcquisitionType, so every code needs a mapping.
+        /// Rebuilt from the enum on every access. Each AcquisitionTypeCode value but FocusCalibration
+        /// (which has no AcquisitionType) goes through ToAcquisitionType.
         /// </summary>
-        public static IEnumerable<AcquisitionType> All => Enum.GetValues(typeof(AcquisitionTypeCode)).Cast<AcquisitionTypeCode>().Select(acqTc => acqTc.ToAcquisitionType());
+        public static IEnumerable<AcquisitionType> All => Enum.GetValues(typeof(AcquisitionTypeCode)).Cast<AcquisitionTypeCode>().Where(acqTc => acqTc != AcquisitionTypeCode.FocusCalibration).Select(acqTc => acqTc.ToAcquisitionType());
         public static IEnumerable<AcquisitionType> SpheroidTypes => All.Where(x => x is BaseTypes.BaseSpheroidAcquisition);
         public static IEnumerable<AcquisitionType> QcTypes => All.Where(x => x is BaseTypes.QCAcquisitionType);
 

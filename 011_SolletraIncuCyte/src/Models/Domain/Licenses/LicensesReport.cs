@@ -122,6 +122,7 @@ namespace Solletra.IncuCyte.Models.Domain.Licenses {
 
             {//Imaging
                 foreach (var code in Enum.GetValues(typeof(Acquisition.AcquisitionTypeCode))) {
+                    if ((Acquisition.AcquisitionTypeCode)code == Acquisition.AcquisitionTypeCode.FocusCalibration) continue; // has no AcquisitionType
                     var at = ((Acquisition.AcquisitionTypeCode)code).ToAcquisitionType();
                     var showAcqType = false;
                     showAcqType = at.ShowInLicensesReport;

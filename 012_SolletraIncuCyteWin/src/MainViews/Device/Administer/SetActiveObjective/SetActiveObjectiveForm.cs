@@ -119,6 +119,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Device.Administer.SetActiveObjective
             var dAcvTypeCodes = Enum.GetValues(typeof(DeviceActivityTypeCode));
             foreach (DeviceActivityTypeCode dAcvTypeCode in dAcvTypeCodes)
             {
+                if (dAcvTypeCode == DeviceActivityTypeCode.SystemCancel) continue; // has no DeviceActivity
                 var dAcvType = dAcvTypeCode.ToDeviceActivity();
                 if (!dAcvType.IsSetActiveObjectiveAllowed)
                     yield return dAcvType;
