@@ -6,7 +6,7 @@ using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
-	public class ZoomMessageBox :
+	public partial class ZoomMessageBox :
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ICalTestMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ICreateCustomMetricMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IEditMetricsMessageService,
@@ -33,7 +33,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IObjectExportMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselInformationMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselViewMessageService {
-		private Solletra.Mvvm.Services.IMessageService MessageService { get; }
 
 		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ExportSetupFilesCompleted(object owner) {
 			MessageService.ShowMessage(owner, "Setup files have been successfully exported", "Export Setup Files", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
@@ -316,6 +315,45 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 			var message = "Changing the user's permission level will not take full effect until the next time the user connects.{0}{0}If the user is connected to this system remotely, the user should disconnect and reconnect in order to operate under the new permission level.".FormatSafe("<br>");
 			var caption = $"User Permission Level Changing";
 			MessageService.ShowMessage(owner, message, caption, DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Warning);
+		}
+
+		bool Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ConfirmUnsavedUserChanges(object owner) {
+			var message = "The user has unsaved changes. Discard them?";
+			return MessageService.ShowMessage(owner, message, "Unsaved Changes", DevExpress.Mvvm.MessageButton.YesNo, DevExpress.Mvvm.MessageIcon.Question) == DevExpress.Mvvm.MessageResult.Yes;
+		}
+
+		bool Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ConfirmUnsavedSetttingsChanges(object owner) {
+			var message = "The security settings have unsaved changes. Discard them?";
+			return MessageService.ShowMessage(owner, message, "Unsaved Changes", DevExpress.Mvvm.MessageButton.YesNo, DevExpress.Mvvm.MessageIcon.Question) == DevExpress.Mvvm.MessageResult.Yes;
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ChangeUserPasswordComplete(object owner) {
+			MessageService.ShowMessage(owner, "The user's password was successfully changed.", "Password Changed", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserFailurePelreVia(object owner, Exception ex) {
+			var details = ex?.GetFullReport() ?? "";
+			MessageService.ShowDetailsMessage(owner, "An error occurred while attempting to modify this user.", details, "Error Modifying User", DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserActivateUserWithSameUserName(object owner) {
+			MessageService.ShowMessage(owner, "Another active user has the same user name, so this user cannot be activated.", "Cannot Activate User", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserPermissionLevelDomainUserError(object owner) {
+			MessageService.ShowMessage(owner, "At least one active Windows user must keep this permission level.", "Cannot Change Permission Level", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserActiveDomainUserError(object owner) {
+			MessageService.ShowMessage(owner, "At least one Windows user with this permission level must stay active.", "Cannot Deactivate User", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.SaveSettingsAdminDomainUserDoesNotExist(object owner) {
+			MessageService.ShowMessage(owner, "Windows sign-in cannot be required until an active Windows user is an administrator.", "Cannot Save Settings", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error);
+		}
+
+		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.UpdatedSecuritySettings(object owner) {
+			MessageService.ShowMessage(owner, "The security settings were saved.", "Security Settings", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
 		}
 
 		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ModifyUserComplete(object owner) {
