@@ -253,7 +253,7 @@ namespace Solletra.IncuCyte.AutomationApi
 
                 // Copies the status into a public DeviceStatus, so callers hold no reference to
                 // the inner status object.
-                return new DeviceStatus()
+                return new Implementation.DeviceStatus()
                 {
                     Activity = AutomationEnumConverter.ToDeviceActivityCode(ics.Activity),
                     ActivityPercentComplete = ics.ActivityPercentComplete
@@ -763,8 +763,8 @@ namespace Solletra.IncuCyte.AutomationApi
     {
         public static bool CanBeginScan(this DeviceActivityCode val)
         {
-            // None always returns false without being looked up.
-            if (val == DeviceActivityCode.None) return false;
+            // Unknown always returns false without being looked up.
+            if (val == DeviceActivityCode.Unknown) return false;
 
             // Several inner types can map to the same public code. They must all agree, or the
             // answer is ambiguous.
@@ -790,11 +790,11 @@ namespace Solletra.IncuCyte.AutomationApi
 
         public static bool CanRestartIncuCyte(this DeviceActivityCode val)
         {
-            if (val == DeviceActivityCode.None) return false;
+            if (val == DeviceActivityCode.Unknown) return false;
 
             var sources = GetSources(val);
             var booleans = sources
-                .Select(x => x.GetPowerDownAvailabilityCode() != PowerDownAvailabilityCode.Blocked)
+                .Select(x => x.GetPowerDownAvailabilityCode() != PowerDownAvailabilityCode.Prohibited)
                 .Distinct()
                 .ToArray();
 

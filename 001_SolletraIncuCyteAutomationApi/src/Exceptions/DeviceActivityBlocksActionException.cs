@@ -4,8 +4,6 @@ using System.Runtime.Serialization;
 
 namespace Solletra.IncuCyte.AutomationApi.Exceptions
 {
-  using DeviceActivityCode = Solletra.IncuCyte.AutomationApi.Automation.DeviceStatus.DeviceActivityCode;
-
   [Serializable]
   public class DeviceActivityBlocksActionException : AutomationException
   {

@@ -47,63 +47,62 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
 
             switch ((Models.Devices.DeviceActivityTypeCode)val)
             {
-                // Active states that still report are treated as waiting to scan, not as able to
-                // scan.
-                case DeviceActivityTypeCode.ActiveHaveReport:
-                case DeviceActivityTypeCode.ActiveNoReport:
-                case DeviceActivityTypeCode.ActiveWaitToScan:
+                case DeviceActivityTypeCode.Idle:
+                    return DeviceActivityCode.Idle;
+
+                case DeviceActivityTypeCode.Scanning:
+                    return DeviceActivityCode.Scanning;
+
+                // Activities that hold the device until they end, so a scan waits for them.
+                case DeviceActivityTypeCode.ActivityPaused:
+                case DeviceActivityTypeCode.WarmingUp:
+                case DeviceActivityTypeCode.PrintingVesselMarks:
                     return DeviceActivityCode.OtherActivityWaitToScan;
 
-                case DeviceActivityTypeCode.DeviceErrorFromActive:
-                case DeviceActivityTypeCode.DeviceErrorFromIdle:
-                case DeviceActivityTypeCode.DeviceErrorFromScanNoReport:
-                case DeviceActivityTypeCode.DeviceErrorFromScanPartialReport:
-                case DeviceActivityTypeCode.DeviceErrorFromWaitToScan:
-                // A degraded but functional RAID array is reported as an error, whereas a
-                // rebuilding array has its own code.
-                case DeviceActivityTypeCode.RaidArrayIsFunctionalButDegraded:
+                case DeviceActivityTypeCode.DeviceError:
+                case DeviceActivityTypeCode.DiskFull:
+                case DeviceActivityTypeCode.DatabaseFull:
+                case DeviceActivityTypeCode.OpticsMismatchError:
+                case DeviceActivityTypeCode.LampHouseMismatchError:
+                case DeviceActivityTypeCode.RaidOffline:
                     return DeviceActivityCode.DeviceError;
 
-                case DeviceActivityTypeCode.DeviceWarningFromIdle:
-                case DeviceActivityTypeCode.DeviceWarningFromScanNoReport:
-                case DeviceActivityTypeCode.DeviceWarningFromScanPartialReport:
-                case DeviceActivityTypeCode.DeviceWarningFromScanWithReport:
-                case DeviceActivityTypeCode.DeviceWarningFromWaitActiveNoReport:
-                case DeviceActivityTypeCode.DeviceWarningFromWaitActiveWithReport:
+                // A degraded but functional RAID array still images, so it is a warning, whereas a
+                // rebuilding array has its own code.
+                case DeviceActivityTypeCode.DiskNearlyFull:
+                case DeviceActivityTypeCode.DatabaseNearlyFull:
+                case DeviceActivityTypeCode.BadControllerFan:
+                case DeviceActivityTypeCode.HighCpuTemp:
+                case DeviceActivityTypeCode.HighPchTemp:
+                case DeviceActivityTypeCode.RaidDegraded:
                     return DeviceActivityCode.DeviceWarning;
 
-                case DeviceActivityTypeCode.CalibrateAean2:
-                case DeviceActivityTypeCode.CalibrateBrightfield:
-                case DeviceActivityTypeCode.CalibrateGreen:
-                case DeviceActivityTypeCode.CalibrateO1:
-                case DeviceActivityTypeCode.CalibrateOrange:
-                case DeviceActivityTypeCode.CalibrateR1:
-                case DeviceActivityTypeCode.CalibrateRed:
-                case DeviceActivityTypeCode.CalibrateT1:
+                case DeviceActivityTypeCode.FluorescenceCalibration:
+                case DeviceActivityTypeCode.OpticsTest:
+                case DeviceActivityTypeCode.FrontSpatialCalibration:
+                case DeviceActivityTypeCode.MiddleSpatialCalibration:
+                case DeviceActivityTypeCode.RearSpatialCalibration:
+                case DeviceActivityTypeCode.FrontSpatialConfirmTest:
+                case DeviceActivityTypeCode.MiddleSpatialConfirmTest:
+                case DeviceActivityTypeCode.RearSpatialConfirmTest:
                     return DeviceActivityCode.Calibrating;
 
                 // These activities are grouped as ones that still allow a scan to start.
-                case DeviceActivityTypeCode.ActiveWithRealTimeProtocolReport:
-                case DeviceActivityTypeCode.DeviceWarningFromActiveWithRealTimeReport:
-                case DeviceActivityTypeCode.MeasureIntensity:
+                case DeviceActivityTypeCode.GatheringMetrics:
+                case DeviceActivityTypeCode.SelfTest:
+                case DeviceActivityTypeCode.StitchingImages:
                     return DeviceActivityCode.OtherActivityCanScan;
-
-                case DeviceActivityTypeCode.ScanWithJobTransfer:
-                    return DeviceActivityCode.Scanning;
 
                 case DeviceActivityTypeCode.FrontPanelOpen:
                     return DeviceActivityCode.FrontPanelOpen;
 
-                case DeviceActivityTypeCode.Idle:
-                    return DeviceActivityCode.Idle;
-
-                case DeviceActivityTypeCode.RaidArrayIsRebuilding:
+                case DeviceActivityTypeCode.RaidRebuilding:
                     return DeviceActivityCode.RaidRebuilding;
 
-                case DeviceActivityTypeCode.StatusRestarting:
+                case DeviceActivityTypeCode.Restarting:
                     return DeviceActivityCode.Restarting;
 
-                case DeviceActivityTypeCode.StatusUpdating:
+                case DeviceActivityTypeCode.Updating:
                     return DeviceActivityCode.Updating;
             }
 

@@ -75,4 +75,12 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
 		public override string RouteSuffix => "UpdateJobNotes";                
 	}
 
+
+	/// <summary>
+	/// Base for the analysis-job routes; every suffix in this file is joined to the "Jobs" prefix.
+	/// </summary>
+	public abstract class JobReq : WebApiRequest {
+		public override string RoutePrefix => "Jobs";
+	}
+
 }

@@ -1,0 +1,79 @@
+using System;
+using System.Net.NetworkInformation;
+using Solletra.IncuCyte.Client.Services.Requests;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Domain.Users;
+
+namespace Solletra.IncuCyte.Client
+{
+    /// <summary>
+    /// A logged-in session with one device: who is logged in, the clock offset to the device and
+    /// the handler for its Web API routes.
+    /// </summary>
+    public class IncuCyteDeviceClient
+    {
+        public IncuCyteDeviceClient(IncuCyteDeviceUri deviceUri, User user, TimeSpan clockDiff, IncuCyteUserPreferences userPrefs, AuthorizationInfo authInfo)
+        {
+            SnAssert.NotNull(deviceUri, user);
+            DeviceUri = deviceUri;
+            User = user;
+            ClockDiff = clockDiff;
+            UserPrefs = userPrefs;
+            AuthInfo = authInfo;
+            RequestHandler = new WebApiRequestHandler(deviceUri.DeviceDescriptor, authInfo);
+        }
+
+        public IncuCyteDeviceUri DeviceUri { get; private set; }
+
+        public string DeviceDescriptor
+        {
+            get { return DeviceUri.DeviceDescriptor; }
+        }
+
+        public User User { get; private set; }
+
+        public TimeSpan ClockDiff { get; set; }
+
+        public IncuCyteUserPreferences UserPrefs { get; private set; }
+
+        public AuthorizationInfo AuthInfo { get; private set; }
+
+        public WebApiRequestHandler RequestHandler { get; private set; }
+
+        /// <summary>
+        /// Logs in through the device's utils/connect route. A refused login throws
+        /// UnauthorizedAccessException.
+        /// </summary>
+        public static ConnectState ConnectAndLogin(string deviceDescriptor, string userName, string userPasswordEncrypted)
+        {
+            var loginState = new UserLoginState
+            {
+                User = new UserState { UserName = userName, Password = userPasswordEncrypted },
+                SessionDescription = deviceDescriptor
+            };
+            var requests = new UtilityRequests(new WebApiRequestHandler(deviceDescriptor));
+            return requests.ConnectAndLogin(loginState).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Pings the host part of the descriptor (the port is not part of a ping).
+        /// </summary>
+        public static IPingReply PingIncuCyte(string deviceDescriptor)
+        {
+            using (var ping = new Ping())
+            {
+                return new PingReplyAdapter(ping.Send(new IncuCyteDeviceUri(deviceDescriptor).ServerName, 3000));
+            }
+        }
+
+        private class PingReplyAdapter : IPingReply
+        {
+            public PingReplyAdapter(PingReply reply)
+            {
+                Status = reply.Status;
+            }
+
+            public IPStatus Status { get; private set; }
+        }
+    }
+}

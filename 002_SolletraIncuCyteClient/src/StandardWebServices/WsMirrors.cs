@@ -1,0 +1,215 @@
+using System;
+using System.Drawing;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
+
+namespace Solletra.IncuCyte.Client.StandardWebServices
+{
+    public partial class ImageStackIdentifierState
+    {
+        public ScanVesselImageStackIdentifierState ScanVesselIdentifier { get; set; }
+        public int JobID { get; set; }
+    }
+
+    public enum JobTypeCode
+    {
+        Angiogenesis = 1,
+        BasicAnalyzer = 2,
+        ChemotaxisTop = 3,
+        ChemotaxisTopBot = 4,
+        NeuroTrack = 5,
+        ScratchWound = 6,
+        Spheroid = 7,
+        Ssa = 8,
+        SubPopulation = 9,
+        SubPopGating = 10,
+        Atp = 11,
+        AdherentSubPopulation = 12,
+        SpheroidInvasion = 13,
+        OrganoidQC = 14
+    }
+
+    public partial class VesselImageMarkGroup : TemplateImageMarkGroup
+    {
+        public int VesselID { get; set; }
+    }
+
+    public partial class TemplateImageMarkGroup
+    {
+        public int ImageMarkGroupID { get; set; }
+        public string GroupName { get; set; }
+        public int GroupColorArgb { get; set; }
+    }
+
+    public partial class VesselDocumentationState
+    {
+        public int? ID { get; set; }
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public string CellType { get; set; }
+        public int Passage { get; set; }
+        public int UserID { get; set; }
+        public string UserName { get; set; }
+        public PlateMapState PlateMap { get; set; }
+        public byte[] Version { get; set; }
+    }
+
+    public enum ScanVesselColorImageTypeCode
+    {
+        Color1 = 2,
+        Color2 = 3,
+        Color3 = 17,
+        ChemoColor1Top = 6,
+        ChemoColor1Bottom = 7,
+        ChemoColor2Top = 8,
+        ChemoColor2Bottom = 9,
+        ChemoColor3Top = 18,
+        ChemoColor3Bottom = 19
+    }
+
+    public enum ObjectiveMagnificationCode
+    {
+        x20 = 1,
+        x10 = 2,
+        x04 = 3
+    }
+
+    public enum JobImageTypeCode
+    {
+        Color1BackgroundSinglePlane = 101,
+        Color2BackgroundSinglePlane = 102,
+        Color3BackgroundSinglePlane = 104,
+        SwPhaseMask = 601,
+        SwInitialWoundMask = 602,
+        SwWoundMask = 603,
+        BaPhaseMask = 301,
+        BaColor1Mask = 302,
+        BaColor2Mask = 303,
+        BaOverlap12Mask = 304,
+        BaColor3Mask = 305,
+        BaOverlap123Mask = 306,
+        BaOverlap13Mask = 307,
+        BaOverlap23Mask = 308,
+        AngTubeMask = 201,
+        AngSkeletonMask = 202,
+        AngNucleusMask = 203,
+        NogPhaseNeuriteMask = 501,
+        NogPhaseCellMask = 502,
+        NogNucleusMask = 503,
+        NogColorNeuriteMask = 504,
+        NogColorCellMask = 505,
+        ChemoPhaseTopMask = 401,
+        ChemoPhaseBottomMask = 402,
+        ChemoColor1TopPreProc = 404,
+        ChemoColor1TopBackground = 111,
+        ChemoColor1TopMask = 405,
+        ChemoColor1BottomPreProc = 406,
+        ChemoColor1BottomMask = 407,
+        ChemoColor2TopPreProc = 408,
+        ChemoColor2TopBackground = 112,
+        ChemoColor2TopMask = 409,
+        ChemoColor2BottomPreProc = 410,
+        ChemoColor2BottomMask = 411,
+        ChemoColor3TopPreProc = 413,
+        ChemoColor3TopBackground = 113,
+        ChemoColor3TopMask = 414,
+        ChemoColor3BottomPreProc = 415,
+        ChemoColor3BottomMask = 416,
+        SwColor1Mask = 604,
+        SwColor2Mask = 605,
+        SwColor3Mask = 606,
+        SphBrightFieldMask = 801,
+        SphColor1Mask = 802,
+        SphColor2Mask = 803,
+        SphColor3Mask = 806,
+        SphWholeObjectMask = 804,
+        SphInvadingCellObjectMask = 805,
+        SsaColor1Mask = 901,
+        SsaColor2Mask = 902,
+        SsaColor3Mask = 903,
+        SubPopPhaseMask = 1001,
+        SubPopGatingPhaseMask = 1002,
+        AdherentSeedMask = 1051,
+        AdherentConfluenceMask = 1052,
+        SubPopGatingMask = 1101,
+        AtpPhaseMask = 1201,
+        AtpColorMask = 1202,
+        AtpRatioImage = 1203,
+        AtpRatioCorrectedImage = 1204,
+        OqcBrightFieldMask = 1401,
+        CorrectedBrightFieldImage = 1402
+    }
+
+    public enum ScanVesselImageTypeCode
+    {
+        PhaseSinglePlane = 1,
+        Color1SinglePlane = 2,
+        Color2SinglePlane = 3,
+        Color3SinglePlane = 17,
+        BrightFieldSinglePlane = 13,
+        BrightFieldZStandardDeviation = 15,
+        BrightFieldZMax = 20,
+        AdherentSubPopSeed = 16,
+        ChemoPhaseTop = 4,
+        ChemoPhaseBottom = 5,
+        ChemoColor1Top = 6,
+        ChemoColor1Bottom = 7,
+        ChemoColor2Top = 8,
+        ChemoColor2Bottom = 9,
+        ChemoColor3Top = 18,
+        ChemoColor3Bottom = 19,
+        ChemoAcquisitionPoreMask = 10
+    }
+
+    public partial class ImageSize
+    {
+        public Size Size_pixels { get; set; }
+        public float MicronsPerPixel { get; set; }
+    }
+
+    public enum DrawerPositionCode
+    {
+        Front=1,
+        Middle=2,
+        Rear=3
+    }
+
+    public enum ChemoPhaseMaskTypeCode
+    {
+        ChemoPhaseTopMask = 401,
+        ChemoPhaseBottomMask = 402
+    }
+
+    public enum ChemoMaskTypeCode
+    {
+        ChemoPhaseTopMask = ChemoPhaseMaskTypeCode.ChemoPhaseTopMask,
+        ChemoPhaseBottomMask = ChemoPhaseMaskTypeCode.ChemoPhaseBottomMask,
+        ChemoColor1TopMask = ChemoColorMaskTypeCode.ChemoColor1TopMask,
+        ChemoColor1BottomMask = ChemoColorMaskTypeCode.ChemoColor1BottomMask,
+        ChemoColor2TopMask = ChemoColorMaskTypeCode.ChemoColor2TopMask,
+        ChemoColor2BottomMask = ChemoColorMaskTypeCode.ChemoColor2BottomMask
+    }
+
+    public enum ChemoGrayImageTypeCode
+    {
+        ChemoColor1TopPreProc = 404,
+        ChemoColor1BottomPreProc = 406,
+        ChemoColor2TopPreProc = 408,
+        ChemoColor2BottomPreProc = 410
+    }
+
+    public enum ChemoColorMaskTypeCode
+    {
+        ChemoColor1TopMask = 405,
+        ChemoColor1BottomMask = 407,
+        ChemoColor2TopMask = 409,
+        ChemoColor2BottomMask = 411
+    }
+
+    public partial class ChemoColorMaskPayload : Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite
+    {
+    }
+
+    public partial class ChemoPhaseMaskPayload : Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite
+    {
+    }
+}

@@ -1,0 +1,150 @@
+using Solletra.DateTimeManagement;
+using Solletra.IncuCyte.Drawing.DeepView;
+using Solletra.IncuCyte.Models.Data.TableRows;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Devices.Logs.System;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Analysis;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Metrics.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentNucleus;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Metrics.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Jobs.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Metrics.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Metrics.Sets;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Archiving;
+using Solletra.IncuCyte.Models.Domain.Archiving.IO;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Tasks;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting;
+using Solletra.IncuCyte.Models.Domain.Diagnostics;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.CalTests;
+using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
+using Solletra.IncuCyte.Models.Domain.Images.ImageStackSets;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds.Loading;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Metrics;
+using Solletra.IncuCyte.Models.Domain.Metrics.MetricTypes;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Schedules;
+using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.VesselWares;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace Solletra.IncuCyte.Client.WebServices
+{
+    /// <summary>
+    /// SOAP client of the device's UtilityWebServices service; the address comes from the settings with
+    /// localhost replaced by the device (IncuCyteDeviceUri.CorrectServiceUrl).
+    /// </summary>
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="UtilityWebServicesSoap", Namespace="http://imaging.example/IncuCyteWS/")]
+    public partial class UtilityWebServices : System.Web.Services.Protocols.SoapHttpClientProtocol
+    {
+        public UtilityWebServices()
+        {
+            this.Url = global::Solletra.IncuCyte.Client.Properties.Settings.Default.Solletra_IncuCyte_Client_WebServices_UtilityWebServices;
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientConnectEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddClientConnectEntryResp AddClientConnectEntry(ClientConnectEntry entry)
+        {
+            object[] results = this.Invoke("AddClientConnectEntry", new object[] { entry });
+            return (AddClientConnectEntryResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientHardwareEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddClientHardwareEntryResp AddClientHardwareEntry(ClientHardwareEntry entry)
+        {
+            object[] results = this.Invoke("AddClientHardwareEntry", new object[] { entry });
+            return (AddClientHardwareEntryResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientSoftwareEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddClientSoftwareEntryResp AddClientSoftwareEntry(ClientSoftwareEntry entry)
+        {
+            object[] results = this.Invoke("AddClientSoftwareEntry", new object[] { entry });
+            return (AddClientSoftwareEntryResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientStatusEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddClientStatusEntryResp AddClientStatusEntry(ClientStatusEntry entry)
+        {
+            object[] results = this.Invoke("AddClientStatusEntry", new object[] { entry });
+            return (AddClientStatusEntryResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddUsageEntries", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddUsageEntriesResp AddUsageEntries(byte[] csvFile, bool compressed)
+        {
+            object[] results = this.Invoke("AddUsageEntries", new object[] { csvFile, compressed });
+            return (AddUsageEntriesResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddUsageEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public AddUsageEntryResp AddUsageEntry(UsageEntry entry)
+        {
+            object[] results = this.Invoke("AddUsageEntry", new object[] { entry });
+            return (AddUsageEntryResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/GetUsageReport", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public GetUsageReportResp GetUsageReport(string clientGuid, int numberOfRows, int xmlIndent)
+        {
+            object[] results = this.Invoke("GetUsageReport", new object[] { clientGuid, numberOfRows, xmlIndent });
+            return (GetUsageReportResp)results[0];
+        }
+    }
+
+    public class AddClientConnectEntryResp : WebServicesResponse
+    {
+    }
+
+    public class AddClientHardwareEntryResp : WebServicesResponse
+    {
+    }
+
+    public class AddClientSoftwareEntryResp : WebServicesResponse
+    {
+    }
+
+    public class AddClientStatusEntryResp : WebServicesResponse
+    {
+    }
+
+    public class AddUsageEntriesResp : WebServicesResponse
+    {
+    }
+
+    public class AddUsageEntryResp : WebServicesResponse
+    {
+    }
+
+    public class GetUsageReportResp : WebServicesResponse
+    {
+        public string Value { get; set; }
+    }
+}
