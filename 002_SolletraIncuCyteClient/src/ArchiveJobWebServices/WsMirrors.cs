@@ -2,7 +2,7 @@ using System;
 
 namespace Solletra.IncuCyte.Client.ArchiveJobWebServices
 {
-    public partial class ScanDateTimeState
+    public partial class ScanDateTimeState : Solletra.IncuCyte.Models.Domain.Vessels.IScanDateTimeState
     {
         public int Year { get; set; }
         public int Month { get; set; }

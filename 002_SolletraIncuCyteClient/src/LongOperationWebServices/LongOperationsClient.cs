@@ -80,4 +80,8 @@ namespace Solletra.IncuCyte.Client.LongOperationWebServices
     public class DeleteVesselResp : WebServicesResponse
     {
     }
+
+    public class DeleteAlysJobResp : WebServicesResponse
+    {
+    }
 }

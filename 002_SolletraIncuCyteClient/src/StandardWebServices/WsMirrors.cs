@@ -1,3 +1,8 @@
+using Solletra.Drawing.Sizes;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.VesselWares;
 using System;
 using System.Drawing;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
@@ -210,6 +215,247 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     }
 
     public partial class ChemoPhaseMaskPayload : Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite
+    {
+    }
+
+    public partial class ColorImageChannelState : ImageChannelState
+    {
+        public string ColorName { get; set; }
+        public int AcquisitionTime { get; set; }
+        public int StareTime { get; set; }
+        public int FrameCount { get; set; }
+    }
+
+    public partial class ImageChannelState
+    {
+        public bool Collected { get; set; }
+    }
+
+    public partial class CubeState
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public CubeColorStateSet Colors { get; set; }
+    }
+
+    public enum CalTestTypeCode
+    {
+        OpticsCalTest = 1,
+        FlrCalTest = 2,
+        SpatialCalTest = 3
+    }
+
+    public enum CalTestImageTypeCode
+    {
+        CalTestPhase = 1,
+        CalTestColor = 2
+    }
+
+    public enum AcquisitionTypeCode
+    {
+        Standard = 1,
+        ImageLock = 2,
+        ScratchWound = 3,
+        Chemotaxis = 5,
+        WholeWell = 6,
+        DilutionCloning = 7,
+        Spheroid = 8,
+        SpontaneousSynapticActivity = 9,
+        MultiSpheroid = 10,
+        Atp = 11,
+        ImageLockQC = 12,
+        FLRCalibrationSlideQC = 13,
+        OrganoidQC = 14
+    }
+
+    public partial class VesselTypeState : ImpliedTypeVesselTypeState
+    {
+        public VesselTypeCategoryCode TypeCode { get; set; }
+        public int ObjectiveMagnificationTypeID { get; set; }
+    }
+
+    public partial class ImpliedTypeVesselTypeState
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public SwellState[] ValidSwells { get; set; }
+        public SizeF SwellSize { get; set; }
+        public Size SizeInSwells { get; set; }
+        public SizeF SwellSeparation { get; set; }
+        public PointF Offset { get; set; }
+        public float GrowthArea { get; set; }
+        public float GrowthSurfaceThickness { get; set; }
+        public VertexList OuterVertices { get; set; }
+        public VertexList InnerVertices { get; set; }
+        public string[] CatalogEntries { get; set; }
+        public string ManufacturerName { get; set; }
+        public AcquisitionTypeCode[] ValidVesselScanTypesCodes { get; set; }
+        public float? PlateWellDepth { get; set; }
+        public WellShapeTypeCode? WellShape { get; set; }
+        public float? FlaskLipDepth { get; set; }
+        public SizeF FieldOfView { get; set; }
+        public float Thickness { get; set; }
+        public ObjectiveMagnificationCode Magnification { get; set; }
+        public bool Available { get; set; }
+    }
+
+    public enum VesselTypeCategoryCode
+    {
+        Plate = 0x1,
+        Dish = 0x2,
+        Slide = 0x3,
+        Flask = 0x4
+    }
+
+    public partial class ScheduleJobState
+    {
+        public int ID { get; set; }
+        public JobTypeCode JobType { get; set; }
+        public int ProcDefID { get; set; }
+        public string Notes { get; set; }
+        public string Name { get; set; }
+        public SwellState[] Swells { get; set; }
+        public int UserID { get; set; }
+    }
+
+    public partial class ScanPatternState
+    {
+        public int ID { get; set; }
+        public int ImagesPerSwell { get; set; }
+        public ObjectiveMagnificationCode Magnification { get; set; }
+        public string Name { get; set; }
+        public bool SamplePattern { get; set; }
+        public SwellState[] Swells { get; set; }
+        public int VesselTypeID { get; set; }
+        public bool IsWholeWellSamplePattern { get; set; }
+    }
+
+    public partial class ProcDefImageStackState
+    {
+        public int ID { get; set; }
+        public int ImageStackSetID { get; set; }
+        public ScanVesselImageStackIdentifierState Identifier { get; set; }
+        public VesselUnmixPairState[] ColorUnmixes { get; set; }
+        public ProcDefImageStackVesselState StackVessel { get; set; }
+        public ProcDefImageStackChipState ChipInfo { get; set; }
+    }
+
+    public enum PrintingMarkTypeCode
+    {
+        Square = 1,
+        Circle = 2
+    }
+
+    public partial class PhaseImageChannelState : ImageChannelState
+    {
+    }
+
+    public enum JobStatusTypeCode
+    {
+        Incomplete = 1,
+        Complete = 2,
+        CompleteWithErrors = 3,
+        Continuing = 4,
+        CompleteCantDo = 5,
+        LicenseExpired = 6
+    }
+
+    public partial class ImagePyramidLevelState
+    {
+        public int Level0 { get; set; }
+        public SnSizeState Size_pixels { get; set; }
+    }
+
+    public enum ImageFileTypeCode
+    {
+        Jpeg=1,
+        Png,
+        Bmp,
+        TiffGray8,
+        TiffGray16,
+        TiffFloat32,
+        TiffLabeled32
+    }
+
+    public enum DeviceActivityTypeCode
+    {
+        Idle = 1,
+        Scanning = 2,
+        GatheringMetrics = 3,
+        DeviceError = 4,
+        FluorescenceCalibration = 5,
+        ActivityPaused = 6,
+        WarmingUp = 7,
+        OpticsTest = 8,
+        Restarting = 9,
+        DiskNearlyFull = 10,
+        DiskFull = 11,
+        SelfTest = 12,
+        Updating = 13,
+        DatabaseNearlyFull = 14,
+        DatabaseFull = 15,
+        OpticsMismatchError = 16,
+        FrontPanelOpen = 17,
+        BadControllerFan = 18,
+        HighCpuTemp = 19,
+        HighPchTemp = 20,
+        RaidDegraded = 21,
+        RaidOffline = 22,
+        RaidRebuilding = 23,
+        PrintingVesselMarks = 24,
+        StitchingImages = 25,
+        FrontSpatialCalibration = 26,
+        MiddleSpatialCalibration = 27,
+        RearSpatialCalibration = 28,
+        FrontSpatialConfirmTest = 29,
+        MiddleSpatialConfirmTest = 30,
+        RearSpatialConfirmTest = 31,
+        LampHouseMismatchError = 32
+    }
+
+    public partial class CubeAcquisitionTypeColorExclusionState
+    {
+        public int AcquisitionTypeID { get; set; }
+        public bool IsInternalOnly { get; set; }
+    }
+
+    public partial class BrightFieldImageChannelState : ImageChannelState
+    {
+    }
+
+    /// <summary>
+    /// Whether an image channel is on; the phase and colour specs below carry only that.
+    /// </summary>
+    [System.Xml.Serialization.XmlInclude(typeof(PhaseChannelCoreSpecState))]
+    [System.Xml.Serialization.XmlInclude(typeof(Color1ChannelCoreSpecState))]
+    [System.Xml.Serialization.XmlInclude(typeof(Color2ChannelCoreSpecState))]
+    [System.Xml.Serialization.XmlInclude(typeof(Color1ActivityChannelCoreSpecState))]
+    public abstract partial class ImageChannelCoreSpecState
+    {
+        public bool On { get; set; }
+    }
+
+    public partial class PhaseChannelCoreSpecState : ImageChannelCoreSpecState
+    {
+    }
+
+    public abstract partial class ColorChannelCoreSpecState : ImageChannelCoreSpecState
+    {
+    }
+
+    public partial class Color1ChannelCoreSpecState : ColorChannelCoreSpecState
+    {
+    }
+
+    public partial class Color2ChannelCoreSpecState : ColorChannelCoreSpecState
+    {
+    }
+
+    public abstract partial class ColorActivityChannelCoreSpecState : ImageChannelCoreSpecState
+    {
+    }
+
+    public partial class Color1ActivityChannelCoreSpecState : ColorActivityChannelCoreSpecState
     {
     }
 }

@@ -147,4 +147,97 @@ namespace Solletra.IncuCyte.Client.WebServices
     {
         public string Value { get; set; }
     }
+
+    public partial class ClientConnectEntry : UtilityDbEntry
+    {
+        public DateTime CreatedAt { get; set; }
+        public string ClientMachineName { get; set; }
+        public string ClientGuid { get; set; }
+        public string ClientPath { get; set; }
+        public string ClientVersion { get; set; }
+        public string ClientType { get; set; }
+        public bool? ClientRunAsAdministrator { get; set; }
+        public string ClientNetClrVersions { get; set; }
+        public int? UserID { get; set; }
+        public string WindowsUserName { get; set; }
+        public string WindowsDomain { get; set; }
+        public bool? WindowsUserIsAdministrator { get; set; }
+        public bool? ConnectDisconnect { get; set; }
+    }
+
+    public partial class UtilityDbEntry
+    {
+    }
+
+    public partial class ClientHardwareEntry : UtilityDbEntry
+    {
+        public DateTime CreatedAt { get; set; }
+        public string ClientMachineName { get; set; }
+        public string ClientGuid { get; set; }
+        public string Manufacturer { get; set; }
+        public string Model { get; set; }
+        public string MainboardManufacturer { get; set; }
+        public string MainboardModel { get; set; }
+        public int? ProcessorNumber { get; set; }
+        public string ProcessorModel { get; set; }
+        public string ProcessorType { get; set; }
+        public int? ProcessorSpeed { get; set; }
+        public int? ProcessorCores { get; set; }
+        public int? ProcessorTotalLogicalCores { get; set; }
+        public bool? ProcessorHyperThreading { get; set; }
+        public long? Memory { get; set; }
+        public string DisplayAdapterModel { get; set; }
+        public string MonitorResolutions { get; set; }
+    }
+
+    public partial class ClientSoftwareEntry : UtilityDbEntry
+    {
+        public DateTime CreatedAt { get; set; }
+        public string ClientMachineName { get; set; }
+        public string ClientGuid { get; set; }
+        public string WindowsEdition { get; set; }
+        public string WindowsServicePack { get; set; }
+        public string WindowsVersion { get; set; }
+        public string WindowsPlatform { get; set; }
+        public string WindowsSystemType { get; set; }
+        public string WindowsNetVersions { get; set; }
+    }
+
+    public partial class ClientStatusEntry : UtilityDbEntry
+    {
+        public DateTime CreatedAt { get; set; }
+        public string ClientMachineName { get; set; }
+        public string ClientGuid { get; set; }
+        public long? WindowsMemoryPhysicalTotal { get; set; }
+        public long? WindowsMemoryPhysicalFree { get; set; }
+        public long? WindowsMemoryPagedTotal { get; set; }
+        public long? WindowsMemoryPagedFree { get; set; }
+        public long? WindowsMemoryVirtualTotal { get; set; }
+        public long? WindowsMemoryVirtualFree { get; set; }
+        public long? ClientMemoryPhysicalSystem { get; set; }
+        public long? ClientMemoryPhysicalWorkingSet { get; set; }
+        public long? ClientMemoryPhysicalWorkingSetPeak { get; set; }
+        public long? ClientMemoryPagedSystem { get; set; }
+        public long? ClientMemoryPaged { get; set; }
+        public long? ClientMemoryPagedPeak { get; set; }
+        public long? ClientMemoryVirtual { get; set; }
+        public long? ClientMemoryVirtualPeak { get; set; }
+        public string WindowsDiskPartitionsTotal { get; set; }
+        public string WindowsDiskPartitionsFree { get; set; }
+    }
+
+    public partial class UsageEntry : UtilityDbEntry
+    {
+        public DateTime CreatedAt { get; set; }
+        public String ClientMachineName { get; set; }
+        public String ClientGuid { get; set; }
+        public int? UserID { get; set; }
+        public String ObjectType { get; set; }
+        public String ObjectGuid { get; set; }
+        public DateTime? ObjectCreatedAt { get; set; }
+        public String Action { get; set; }
+        public double? ActionDuration { get; set; }
+        public int? VesselID { get; set; }
+        public int? JobID { get; set; }
+    }
 }
