@@ -152,10 +152,15 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
                         }
 
                         // Finallly, the thing we've been waiting for...
-                        CurrentScan.ConfluenceDataSet.AllConfluenceValues.ToList().Add(val);
+                        CurrentScan.ConfluenceValues.Add(val);
                     }
                 }
             }
+            CurrentScan.ConfluenceDataSet = new ConfluenceDataSet
+            {
+                AllConfluenceValues = CurrentScan.ConfluenceValues,
+                MeanVesselConfluence = CurrentScan.ConfluenceValues.Where(v => v.Value.HasValue).Average(v => v.Value.Value),
+            };
 
             // Reset.
             CurrentScan = null;

@@ -14,7 +14,7 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
         public DateTime ScanDateTime;
         public ScanConfluenceStatus ConfluenceStatus;
         /// <summary>
-        /// Nothing shown reads or fills ConfluenceValues.
+        /// ManualScanner.Step8_AnalysisDone fills it and hands it on as ConfluenceDataSet.
         /// </summary>
         public List<ConfluenceData> ConfluenceValues = new List<ConfluenceData>();
         public ConfluenceDataSet ConfluenceDataSet;
