@@ -160,7 +160,23 @@ namespace Solletra.IncuCyte.Client.Automations
         public VesselDocumentation GetVesselDocumentation(int vesselID)
         {
             var resp = new GetSearchVesselReq { DeviceDescriptor = DeviceClient.DeviceDescriptor }.Do(vesselID);
-            return new VesselDocumentation(resp.Value.VesselDocumentation);
+            var state = resp.Value.VesselDocumentation;
+            return new VesselDocumentation(new VesselDocumentationState
+            {
+                ID = state.ID,
+                Label = state.Label,
+                Notes = state.Notes,
+                CellType = state.CellType,
+                Passage = state.Passage,
+                UserID = state.UserID,
+                UserName = state.UserName,
+                PlateMap = state.PlateMap == null ? null : new Solletra.IncuCyte.Models.Domain.PlateMaps.PlateMapState
+                {
+                    Bytes = state.PlateMap.Bytes,
+                    Info = new Solletra.IncuCyte.Models.Domain.PlateMaps.PlateMapInfoState { ID = state.PlateMap.Info.ID, MapHash = state.PlateMap.Info.MapHash, MapHasCellType = state.PlateMap.Info.MapHasCellType }
+                },
+                Version = state.Version
+            });
         }
 
         /// <summary>
@@ -185,7 +201,11 @@ namespace Solletra.IncuCyte.Client.Automations
                 Passage = state.Passage,
                 UserID = state.UserID,
                 UserName = state.UserName,
-                PlateMap = state.PlateMap,
+                PlateMap = state.PlateMap == null ? null : new StandardWebServices.PlateMapState
+                {
+                    Bytes = state.PlateMap.Bytes,
+                    Info = new StandardWebServices.PlateMapInfoState { ID = state.PlateMap.Info.ID, MapHash = state.PlateMap.Info.MapHash, MapHasCellType = state.PlateMap.Info.MapHasCellType }
+                },
                 Version = state.Version
             };
         }

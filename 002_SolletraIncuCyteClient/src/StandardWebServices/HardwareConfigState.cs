@@ -29,5 +29,7 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
                 this.objectiveMountTypeIDField = value;
             }
         }
+
+        public int BuildTypeID { get; set; }
     }
 }

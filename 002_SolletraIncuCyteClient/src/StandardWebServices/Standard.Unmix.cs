@@ -1,6 +1,3 @@
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
-using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
-
 namespace Solletra.IncuCyte.Client.StandardWebServices
 {
     public partial class Standard
@@ -13,8 +10,8 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
         {
             return SaveScanVesselUnmix(vesselID, new[]
             {
-                new VesselUnmixPairState(ColorChannelTypeCode.C1, ColorChannelTypeCode.C2, c1Crosstalk),
-                new VesselUnmixPairState(ColorChannelTypeCode.C2, ColorChannelTypeCode.C1, c2Crosstalk)
+                new VesselUnmixPairState { Recipient = ColorChannelTypeCode.C1, Contributor = ColorChannelTypeCode.C2, ValueRatio = c1Crosstalk },
+                new VesselUnmixPairState { Recipient = ColorChannelTypeCode.C2, Contributor = ColorChannelTypeCode.C1, ValueRatio = c2Crosstalk }
             });
         }
     }

@@ -210,11 +210,11 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
         ChemoColor2BottomMask = 411
     }
 
-    public partial class ChemoColorMaskPayload : Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite
+    public partial class ChemoColorMaskPayload : JobImagePayloadLite
     {
     }
 
-    public partial class ChemoPhaseMaskPayload : Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite
+    public partial class ChemoPhaseMaskPayload : JobImagePayloadLite
     {
     }
 
