@@ -4,7 +4,7 @@ namespace Solletra.IncuCyte.Client.WebServices
 {
     public partial class DomainWebServicesTypeConverter
     {
-        public StandardWebServices.ProcDefMetricState ConvertProcDefMetricState(Models.Domain.Graphing.ProcDefMetricState val)
+        public StandardWebServices.ProcDefMetricState ConvertProcDefMetricState(IncuCyte.Models.Domain.Graphing.ProcDefMetricState val)
         {
             // ReferenceEquals tests for null without calling any overloaded == operator on the
             // domain type. A null input gives a null result.
@@ -34,7 +34,7 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Graphing.ProcDefMetricState ConvertProcDefMetricState(StandardWebServices.ProcDefMetricState val)
+        public IncuCyte.Models.Domain.Graphing.ProcDefMetricState ConvertProcDefMetricState(StandardWebServices.ProcDefMetricState val)
         {
             if (val == null)
             {
@@ -49,14 +49,14 @@ namespace Solletra.IncuCyte.Client.WebServices
             // numerator IDs (classification, channel, type, value), then the four denominator IDs
             // in the same order, then the normalization mode, scan state, units option and name.
             // Swapping two IDs would still compile but would silently pair the wrong metrics.
-            var ret = new Models.Domain.Graphing.ProcDefMetricState(val.ID, val.NumMetricClassificationID,
+            var ret = new IncuCyte.Models.Domain.Graphing.ProcDefMetricState(val.ID, val.NumMetricClassificationID,
                                                                     val.NumMetricChannelID, val.NumMetricTypeID, val.NumMetricValueID, val.DenomMetricClassificationID,
                                                                     val.DenomMetricChannelID, val.DenomMetricTypeID, val.DenomMetricValueID, val.ScanNormalizationModeID,
                                                                     scanState, val.UnitsOptionID, val.Name);
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Tasks.SphBrightFieldChannelTaskResultState ConvertSphBrightFieldChannelTaskResultState(
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Tasks.SphBrightFieldChannelTaskResultState ConvertSphBrightFieldChannelTaskResultState(
                                                         StandardWebServices.SphBrightFieldChannelTaskResultState val)
         {
             if (val == null)
@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.Client.WebServices
 
             // val.Objects must not be null, because Select throws on a null source. An empty array
             // gives an empty list, and a null Metrics gives null Metrics.
-            var ret = new Models.Domain.Analysis.Spheroid.Tasks.SphBrightFieldChannelTaskResultState()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Tasks.SphBrightFieldChannelTaskResultState()
             {
                 Labels = val.Labels,
                 LabelsFileType = Convert(val.LabelsFileType),
@@ -77,11 +77,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObject ConvertSphBfObject(StandardWebServices.SphBfObject val)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObject ConvertSphBfObject(StandardWebServices.SphBfObject val)
         {
             // There is no null check here, so a null val throws. Callers that map arrays must not
             // pass arrays with null entries.
-            var ret = new Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObject()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObject()
             {
                 Area = val.Area,
                 Color1IntegratedIntensity = val.Color1IntegratedIntensity,
@@ -93,11 +93,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObjectTransport ConvertSphBfObjectTransport(StandardWebServices.SphBfObjectTransport t)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObjectTransport ConvertSphBfObjectTransport(StandardWebServices.SphBfObjectTransport t)
         {
             // t and t.Objects must not be null. The row, column and site indices are copied
             // unchanged.
-            var ret = new Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObjectTransport()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfObjectTransport()
             {
                 Column0 = t.Column0,
                 Objects = t.Objects.Select(o => ConvertSphBfObject(o)).ToList(),
@@ -107,14 +107,14 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfMetrics ConvertSphBfMetrics(StandardWebServices.SphBfMetrics val)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfMetrics ConvertSphBfMetrics(StandardWebServices.SphBfMetrics val)
         {
             if(val == null)
             {
                 return null;
             }
 
-            var ret = new Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfMetrics()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField.SphBfMetrics()
             {
                 Color1MeanIntensity = val.Color1MeanIntensity,
                 Color1TotalIntegratedIntensity = val.Color1TotalIntegratedIntensity,
@@ -133,11 +133,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Metrics.Sets.SphBrightFieldMetricSetState ConvertSphBrightFieldMetricSetState(StandardWebServices.SphBrightFieldMetricSetState value)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets.SphBrightFieldMetricSetState ConvertSphBrightFieldMetricSetState(StandardWebServices.SphBrightFieldMetricSetState value)
         {
             // value must not be null. A null Metrics comes through as null because
             // ConvertSphBfMetrics returns null for null input.
-            var ret = new Models.Domain.Analysis.Spheroid.Metrics.Sets.SphBrightFieldMetricSetState()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets.SphBrightFieldMetricSetState()
             {
                 SwellSitePair = Convert(value.SwellSitePair),
                 Metrics = ConvertSphBfMetrics(value.Metrics)
@@ -145,14 +145,14 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.SegmentColor.SphColorMetrics ConvertSphColorMetrics(StandardWebServices.SphColorMetrics val)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor.SphColorMetrics ConvertSphColorMetrics(StandardWebServices.SphColorMetrics val)
         {
             if (val == null)
             {
                 return null;
             }
 
-            var ret = new Models.Domain.Analysis.Spheroid.SegmentColor.SphColorMetrics()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.SegmentColor.SphColorMetrics()
             {
                 Count = val.Count,
                 LargestObjectArea = val.LargestObjectArea,
@@ -165,10 +165,10 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Metrics.Sets.SphColorMetricSetState ConvertSphColorMetricSetState(StandardWebServices.SphColorMetricSetState value)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets.SphColorMetricSetState ConvertSphColorMetricSetState(StandardWebServices.SphColorMetricSetState value)
         {
             // value must not be null. A null Metrics maps to null through ConvertSphColorMetrics.
-            var ret = new Models.Domain.Analysis.Spheroid.Metrics.Sets.SphColorMetricSetState()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets.SphColorMetricSetState()
             {
                 SwellSitePair = Convert(value.SwellSitePair),
                 Metrics = ConvertSphColorMetrics(value.Metrics)
@@ -176,7 +176,7 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Tasks.SphColorChannelTaskResultState ConvertSphColorChannelTaskResultState(
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Tasks.SphColorChannelTaskResultState ConvertSphColorChannelTaskResultState(
                                                     StandardWebServices.SphColorChannelTaskResultState val)
         {
             if (val == null)
@@ -186,7 +186,7 @@ namespace Solletra.IncuCyte.Client.WebServices
 
             // val.Objects must not be null. Each object goes through ConvertBasicColorObject, so
             // any null handling comes from that method.
-            var ret = new Models.Domain.Analysis.Spheroid.Tasks.SphColorChannelTaskResultState()
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Tasks.SphColorChannelTaskResultState()
             {
                 Labels = val.Labels,
                 LabelsFileType = Convert(val.LabelsFileType),
@@ -197,11 +197,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Images.Payloads.SphBrightFieldMaskPayload ConvertSphBrightFieldMaskPayload(StandardWebServices.SphBrightFieldMaskPayload val)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Images.Payloads.SphBrightFieldMaskPayload ConvertSphBrightFieldMaskPayload(StandardWebServices.SphBrightFieldMaskPayload val)
         {
             // val must not be null. A null TaskResult stays null because
             // ConvertSphBrightFieldChannelTaskResultState returns null for null input.
-            var ret = new Models.Domain.Analysis.Spheroid.Images.Payloads.SphBrightFieldMaskPayload();
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Images.Payloads.SphBrightFieldMaskPayload();
 
             ret.ImageInfo = Convert(val.ImageInfo);
             ret.StagePosition = val.StagePosition;
@@ -210,11 +210,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.Spheroid.Images.Payloads.SphColorMaskPayload ConvertSphColorMaskPayload(StandardWebServices.SphColorMaskPayload val)
+        public IncuCyte.Models.Domain.Analysis.Spheroid.Images.Payloads.SphColorMaskPayload ConvertSphColorMaskPayload(StandardWebServices.SphColorMaskPayload val)
         {
             // val must not be null. A null TaskResult becomes null through
             // ConvertSphColorChannelTaskResultState.
-            var ret = new Models.Domain.Analysis.Spheroid.Images.Payloads.SphColorMaskPayload();
+            var ret = new IncuCyte.Models.Domain.Analysis.Spheroid.Images.Payloads.SphColorMaskPayload();
 
             ret.ImageInfo = Convert(val.ImageInfo);
             ret.StagePosition = val.StagePosition;
@@ -223,11 +223,11 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public Models.Domain.Analysis.SSA.Images.Payloads.SsaColorMaskPayload Convert(StandardWebServices.SsaColorMaskPayload value)
+        public IncuCyte.Models.Domain.Analysis.SSA.Images.Payloads.SsaColorMaskPayload Convert(StandardWebServices.SsaColorMaskPayload value)
         {
             // value must not be null. The TaskResult overload used here has no null check, so
             // value.TaskResult must also be set.
-            var ret = new Models.Domain.Analysis.SSA.Images.Payloads.SsaColorMaskPayload();
+            var ret = new IncuCyte.Models.Domain.Analysis.SSA.Images.Payloads.SsaColorMaskPayload();
 
             ret.ImageInfo = Convert(value.ImageInfo);
             ret.StagePosition = value.StagePosition;
@@ -236,10 +236,10 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        Models.Domain.Analysis.SSA.Tasks.SsaColorChannelTaskResultState Convert(StandardWebServices.SsaColorChannelTaskResultState val)
+        IncuCyte.Models.Domain.Analysis.SSA.Tasks.SsaColorChannelTaskResultState Convert(StandardWebServices.SsaColorChannelTaskResultState val)
         {
             // val and val.Objects must not be null. A null Metrics maps to null.
-            var ret = new Models.Domain.Analysis.SSA.Tasks.SsaColorChannelTaskResultState()
+            var ret = new IncuCyte.Models.Domain.Analysis.SSA.Tasks.SsaColorChannelTaskResultState()
             {
                 Labels = val.Labels,
                 LabelsFileType = Convert(val.LabelsFileType),
@@ -253,14 +253,14 @@ namespace Solletra.IncuCyte.Client.WebServices
         /// <summary>
         /// A null input gives null, and every field is copied without change of units.
         /// </summary>
-        Models.Domain.Analysis.SSA.SegmentColor.SsaMetrics Convert(StandardWebServices.SsaMetrics val)
+        IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaMetrics Convert(StandardWebServices.SsaMetrics val)
         {
             if (val == null)
             {
                 return null;
             }
 
-            var ret = new Models.Domain.Analysis.SSA.SegmentColor.SsaMetrics()
+            var ret = new IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaMetrics()
             {
                 Count = val.Count,
                 MeanBurstDuration_sec = val.MeanBurstDuration_sec,
@@ -277,7 +277,7 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        public System.Collections.Generic.List<Models.Domain.Analysis.SSA.SegmentColor.SsaObject> Convert(StandardWebServices.SsaObject[] objects)
+        public System.Collections.Generic.List<IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaObject> Convert(StandardWebServices.SsaObject[] objects)
         {
             // A null array throws, but null entries come back as null list items, so the list
             // length always equals the array length. For example, three objects with one null give
@@ -286,7 +286,7 @@ namespace Solletra.IncuCyte.Client.WebServices
             return ret;
         }
 
-        Models.Domain.Analysis.SSA.SegmentColor.SsaObject Convert(StandardWebServices.SsaObject val)
+        IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaObject Convert(StandardWebServices.SsaObject val)
         {
             if(val == null)
             {
@@ -295,7 +295,7 @@ namespace Solletra.IncuCyte.Client.WebServices
 
             // Intensity is copied into a new list with ToList, so val.Intensity must not be null.
             // The domain object does not share the transport array.
-            var ret = new Models.Domain.Analysis.SSA.SegmentColor.SsaObject()
+            var ret = new IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaObject()
             {
                 Area = val.Area,
                 BurstDuration = val.BurstDuration,

@@ -75,7 +75,7 @@ namespace Solletra.IncuCyte.Client.WebServices {
 		//
 		public SwColorMetrics Convert( StandardWebServices.SwColorMetrics m ) {
 			if( m != null ) {
-				return new Models.Domain.Analysis.ScratchWound.SegmentColor.SwColorMetrics( m.WoundCount, m.TotalCount, m.WoundConfluence, m.WoundCellsArea_umSq, m.TotalCellsArea_umSq );
+				return new IncuCyte.Models.Domain.Analysis.ScratchWound.SegmentColor.SwColorMetrics( m.WoundCount, m.TotalCount, m.WoundConfluence, m.WoundCellsArea_umSq, m.TotalCellsArea_umSq );
 			}
 			return null;
 		}
