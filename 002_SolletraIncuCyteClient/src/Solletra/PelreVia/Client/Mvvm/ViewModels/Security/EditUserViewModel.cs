@@ -5,9 +5,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.Log;
-using static Solletra.PelreVia.Models.Domain.Users.UserLoginTypeCodeExtensions;
+using static Solletra.IncuCyte.Models.Domain.Users.UserLoginTypeCodeExtensions;
 
-namespace Solletra.PelreVia.Client.Mvvm.ViewModels.Security
+namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
 {
     /// <summary>
     /// Edit screen for a single local user. Its fields are filled from messages rather than
