@@ -12,7 +12,7 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     public class RuleTests
     {
-        private const string StandardNs = "http://imaging.example/IncuCyteWS/";
+        private const string StandardNs = "http://alviro.com/IncuCyteWS/";
 
         private static string AddLogEntriesResult(string status, string extra)
         {

@@ -14,7 +14,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://archive-service.example/IncuCyteWS/")]
     public class ArchJobReportState: IArchJobReportState {
 
         private string archiveDirField;
@@ -309,7 +309,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class GetArchEstPlanResp : WebServicesResponse {
         
         private ArchEstPlan valueField;
@@ -328,7 +328,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ArchEstPlan {
         
         private ScanDateTimeState[] scanDirsField;
@@ -369,7 +369,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class SwellState {
         
         private byte rowZeroBasedField;
@@ -399,7 +399,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class StatusArchJob {
         
         private int archiveJobIDField;
@@ -497,7 +497,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyJobDbTaskReportState))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopySwimDirTaskReportState))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class JobIdTaskReportState : StartStopErrorState {
         
         private int jobIDField;
@@ -525,7 +525,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyIncuCyteDbTaskReportState))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyJobScanDirTaskReportState))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyLicenseFilesTaskReportState))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class StartStopErrorState {
         
         private string errorField;
@@ -573,7 +573,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyScanVesselDirTask))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyJobScanDirTask))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyPlateMapTask))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public abstract class ArchiveJobTask {
         
         private int archiveJobIDField;
@@ -614,7 +614,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyJobDbTask : ArchiveJobTask {
         
         private int jobIDField;
@@ -633,7 +633,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyPlateMapTask : ArchiveJobTask {
         
         private int vesselIDField;
@@ -667,7 +667,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopySwimDirTask))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyScanDirTask))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyScanVesselDirTask))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public abstract class CopyDirArchiveJobTask : ArchiveJobTask {
         
         private string[] relativeFileNamesField;
@@ -686,7 +686,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopySwimDirTask : CopyDirArchiveJobTask {
         
         private int jobIDField;
@@ -705,7 +705,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyJobScanDirTask : CopyDirArchiveJobTask {
         
         private int jobIDField;
@@ -735,7 +735,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyScanVesselDirTask : CopyDirArchiveJobTask {
         
         private ScanDateTimeState scanDateTimeField;
@@ -765,7 +765,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyScanDirTask : CopyDirArchiveJobTask {
         
         private ScanDateTimeState scanDateTimeField;
@@ -784,7 +784,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ProcessingGuide {
         
         private ArchiveJobStatusCode statusField;
@@ -913,7 +913,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ArchiveJobWideSpec {
         
         private int archiveJobIDField;
@@ -988,7 +988,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ScanVesselAllDirsArchEst {
         
         private ScanVesselDirArchEst[] estimatesField;
@@ -1007,7 +1007,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ScanVesselDirArchEst : ArchEstTask {
         
         private ScanDateTimeState scanDateTimeField;
@@ -1030,7 +1030,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(IcDbArchEst))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ScanVesselDirArchEst))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ScanDirArchEst))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public abstract class ArchEstTask {
         
         private System.Nullable<long> size_bytesField;
@@ -1061,7 +1061,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class AlysJobDirArchEst : ArchEstTask {
         
         private int alysJobIDField;
@@ -1080,7 +1080,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class ScanDirArchEst : ArchEstTask {
         
         private ScanDateTimeState scanDateTimeField;
@@ -1099,14 +1099,14 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class IcDbArchEst : ArchEstTask { }
     
     [System.SerializableAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class VesselArchEstPlan {
         
         private int vesselIDField;

@@ -10,7 +10,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2558.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="ArchiveJobsSoap", Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="ArchiveJobsSoap", Namespace="http://archive-service.example/IncuCyteWS/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ArchiveJobTask))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(StartStopErrorState))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ArchEstTask))]
@@ -262,7 +262,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
         
         public event AllowsDemoArchiveCreationCompletedEventHandler AllowsDemoArchiveCreationCompleted;
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetArchEstPlan", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetArchEstPlan", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetArchEstPlanResp GetArchEstPlan(int[] vesselIDs) {
             object[] results = this.Invoke("GetArchEstPlan", new object[] {
                         vesselIDs});
@@ -288,7 +288,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetFilteredArchEstPlan", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetFilteredArchEstPlan", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetArchEstPlanResp GetFilteredArchEstPlan(int vesselID, ScanDateTimeState[] filterScanTimes) {
             object[] results = this.Invoke("GetFilteredArchEstPlan", new object[] {
                         vesselID,
@@ -316,7 +316,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/EstimateIncuCyteDbArchSize", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/EstimateIncuCyteDbArchSize", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EstimateIncuCyteDbArchSizeResp EstimateIncuCyteDbArchSize(int[] vesselIDs) {
             object[] results = this.Invoke("EstimateIncuCyteDbArchSize", new object[] {
                         vesselIDs});
@@ -342,7 +342,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/EstimateIncuCyteDbFilteredArchSize", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/EstimateIncuCyteDbFilteredArchSize", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EstimateIncuCyteDbArchSizeResp EstimateIncuCyteDbFilteredArchSize(int vesselID, ScanDateTimeState[] scans) {
             object[] results = this.Invoke("EstimateIncuCyteDbFilteredArchSize", new object[] {
                         vesselID,
@@ -370,7 +370,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/EstimateAllScanDirArchSize", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/EstimateAllScanDirArchSize", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EstimateAllScanDirArchSizeResp EstimateAllScanDirArchSize(ScanDateTimeState[] allScanDirs) {
             object[] results = this.Invoke("EstimateAllScanDirArchSize", new object[] {
                         allScanDirs});
@@ -396,7 +396,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/EstimateScanVesselArchSize", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/EstimateScanVesselArchSize", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EstimateScanVesselArchSizeResp EstimateScanVesselArchSize(VesselArchEstPlan vplan, SwellState[] selectedSwells) {
             object[] results = this.Invoke("EstimateScanVesselArchSize", new object[] {
                         vplan,
@@ -424,7 +424,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/EstimateAlysJobArchSize", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/EstimateAlysJobArchSize", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EstimateAlysJobArchSizeResp EstimateAlysJobArchSize(int alysJobID, ScanDateTimeState[] selectedScanTimes, SwellState[] selectedSwells) {
             object[] results = this.Invoke("EstimateAlysJobArchSize", new object[] {
                         alysJobID,
@@ -454,7 +454,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/IsDirInArchive", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/IsDirInArchive", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public IsDirInArchiveResp IsDirInArchive(string archiveDirCandidate) {
             object[] results = this.Invoke("IsDirInArchive", new object[] {
                         archiveDirCandidate});
@@ -480,7 +480,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/AddNewArchiveJob", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/AddNewArchiveJob", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GenericWebServiceRespOfInt32 AddNewArchiveJob(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobTypeCode jobType, int userID, int[] vesselIDs, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<long> sizeEstimate_bytes, string volumeName, bool isDemo) {
             object[] results = this.Invoke("AddNewArchiveJob", new object[] {
                         archiveDir,
@@ -522,7 +522,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/AddNewArchiveJobFilterable", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/AddNewArchiveJobFilterable", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GenericWebServiceRespOfInt32 AddNewArchiveJobFilterable(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobTypeCode jobType, int userID, int vesselID, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<long> sizeEstimate_bytes, string volumeName, bool isDemo, ScanDateTimeState[] selectedScanTimes, SwellState[] selectedSwells) {
             object[] results = this.Invoke("AddNewArchiveJobFilterable", new object[] {
                         archiveDir,
@@ -568,7 +568,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetArchiveJobWideSpec", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetArchiveJobWideSpec", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetJobWideSpecResp GetArchiveJobWideSpec(int archiveJobID) {
             object[] results = this.Invoke("GetArchiveJobWideSpec", new object[] {
                         archiveJobID});
@@ -594,7 +594,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/StartCreateIncuCyteDbTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/StartCreateIncuCyteDbTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public StartCreateIncuCyteDbTaskResp StartCreateIncuCyteDbTask(int archiveJobID) {
             object[] results = this.Invoke("StartCreateIncuCyteDbTask", new object[] {
                         archiveJobID});
@@ -620,7 +620,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetCreateIncuCyteDbTaskReport", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetCreateIncuCyteDbTaskReport", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetCreateIncuCyteDbTaskReportResp GetCreateIncuCyteDbTaskReport(int archiveJobID) {
             object[] results = this.Invoke("GetCreateIncuCyteDbTaskReport", new object[] {
                         archiveJobID});
@@ -646,7 +646,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/MarkCopyIncuCyteDbTaskStarted", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/MarkCopyIncuCyteDbTaskStarted", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public MarkCopyIncuCyteDbTaskStartedResp MarkCopyIncuCyteDbTaskStarted(int archiveJobID) {
             object[] results = this.Invoke("MarkCopyIncuCyteDbTaskStarted", new object[] {
                         archiveJobID});
@@ -672,7 +672,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/FailCreateIncuCyteDbTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/FailCreateIncuCyteDbTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public FailCreateIncuCyteDbTaskResp FailCreateIncuCyteDbTask(int archiveJobID, string error) {
             object[] results = this.Invoke("FailCreateIncuCyteDbTask", new object[] {
                         archiveJobID,
@@ -700,7 +700,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyIncuCyteDbTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyIncuCyteDbTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyIncuCyteDbTaskResp CompleteCopyIncuCyteDbTask(int archiveJobID, string error) {
             object[] results = this.Invoke("CompleteCopyIncuCyteDbTask", new object[] {
                         archiveJobID,
@@ -728,7 +728,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/DoCopyLicenseFilesTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/DoCopyLicenseFilesTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DoCopyLicenseFilesTaskResp DoCopyLicenseFilesTask(int archiveJobID) {
             object[] results = this.Invoke("DoCopyLicenseFilesTask", new object[] {
                         archiveJobID});
@@ -754,7 +754,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyLicenseFilesTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyLicenseFilesTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyLicenseFilesTaskResp CompleteCopyLicenseFilesTask(int archiveJobID, string error) {
             object[] results = this.Invoke("CompleteCopyLicenseFilesTask", new object[] {
                         archiveJobID,
@@ -782,7 +782,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopyScanDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopyScanDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopyScanDirTaskResp GetNextCopyScanDirTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopyScanDirTask", new object[] {
                         archiveJobID});
@@ -808,7 +808,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyScanDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyScanDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyScanDirTaskResp CompleteCopyScanDirTask(int archiveJobID, ScanDateTimeState sdt, string[] errors) {
             object[] results = this.Invoke("CompleteCopyScanDirTask", new object[] {
                         archiveJobID,
@@ -838,7 +838,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopyScanVesselDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopyScanVesselDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopyScanVesselDirTaskResp GetNextCopyScanVesselDirTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopyScanVesselDirTask", new object[] {
                         archiveJobID});
@@ -864,7 +864,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyScanVesselDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyScanVesselDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyScanVesselDirTaskResp CompleteCopyScanVesselDirTask(int archiveJobID, ScanDateTimeState sdt, int vesselID, string[] errors) {
             object[] results = this.Invoke("CompleteCopyScanVesselDirTask", new object[] {
                         archiveJobID,
@@ -896,7 +896,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopyPlateMapTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopyPlateMapTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopyPlateMapTaskResp GetNextCopyPlateMapTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopyPlateMapTask", new object[] {
                         archiveJobID});
@@ -922,7 +922,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyPlateMapTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyPlateMapTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyPlateMapTaskResp CompleteCopyPlateMapTask(int archiveJobID, int vesselID, int plateMapID, string error) {
             object[] results = this.Invoke("CompleteCopyPlateMapTask", new object[] {
                         archiveJobID,
@@ -954,7 +954,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopyJobScanDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopyJobScanDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopyJobScanDirTaskResp GetNextCopyJobScanDirTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopyJobScanDirTask", new object[] {
                         archiveJobID});
@@ -980,7 +980,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyJobScanDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyJobScanDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyJobScanDirTaskResp CompleteCopyJobScanDirTask(int archiveJobID, int jobID, ScanDateTimeState sdt, string[] errors) {
             object[] results = this.Invoke("CompleteCopyJobScanDirTask", new object[] {
                         archiveJobID,
@@ -1012,7 +1012,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopySwimDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopySwimDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopySwimDirTaskResp GetNextCopySwimDirTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopySwimDirTask", new object[] {
                         archiveJobID});
@@ -1038,7 +1038,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopySwimDirTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopySwimDirTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopySwimDirTaskResp CompleteCopySwimDirTask(int archiveJobID, int jobID, string[] errors) {
             object[] results = this.Invoke("CompleteCopySwimDirTask", new object[] {
                         archiveJobID,
@@ -1068,7 +1068,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetNextCopyJobDbTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetNextCopyJobDbTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetNextCopyJobDbTaskResp GetNextCopyJobDbTask(int archiveJobID) {
             object[] results = this.Invoke("GetNextCopyJobDbTask", new object[] {
                         archiveJobID});
@@ -1094,7 +1094,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCopyJobDbTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCopyJobDbTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCopyJobDbTaskResp CompleteCopyJobDbTask(int archiveJobID, int jobID, string error) {
             object[] results = this.Invoke("CompleteCopyJobDbTask", new object[] {
                         archiveJobID,
@@ -1124,7 +1124,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/SetStatusArchivingVessels", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/SetStatusArchivingVessels", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SetStatusArchivingVesselsResp SetStatusArchivingVessels(int archiveJobID) {
             object[] results = this.Invoke("SetStatusArchivingVessels", new object[] {
                         archiveJobID});
@@ -1150,7 +1150,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/SetStatusArchivingAnalysisJobs", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/SetStatusArchivingAnalysisJobs", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SetStatusArchivingAnalysisJobsResp SetStatusArchivingAnalysisJobs(int archiveJobID) {
             object[] results = this.Invoke("SetStatusArchivingAnalysisJobs", new object[] {
                         archiveJobID});
@@ -1176,7 +1176,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/FinalizeArchiveJob", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/FinalizeArchiveJob", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public FinalizeArchiveJobResp FinalizeArchiveJob(int archiveJobID, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<long> archiveDirSize_bytes, bool insufficientDriveSpace) {
             object[] results = this.Invoke("FinalizeArchiveJob", new object[] {
                         archiveJobID,
@@ -1206,7 +1206,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/DeleteViaClientArchiveJobForClosedProcessor", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/DeleteViaClientArchiveJobForClosedProcessor", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DeleteViaClientArchiveJobForClosedProcessorResp DeleteViaClientArchiveJobForClosedProcessor(int archiveJobID, string archJobName) {
             object[] results = this.Invoke("DeleteViaClientArchiveJobForClosedProcessor", new object[] {
                         archiveJobID,
@@ -1234,7 +1234,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetArchiveJobReport", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetArchiveJobReport", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetArchiveJobReportResp GetArchiveJobReport(int archiveJobID) {
             object[] results = this.Invoke("GetArchiveJobReport", new object[] {
                         archiveJobID});
@@ -1260,7 +1260,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetViaDeviceOrAutoArchiveTargetDriveCandidates", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetViaDeviceOrAutoArchiveTargetDriveCandidates", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetViaDeviceOrAutoArchiveTargetDriveCandidatesResp GetViaDeviceOrAutoArchiveTargetDriveCandidates() {
             object[] results = this.Invoke("GetViaDeviceOrAutoArchiveTargetDriveCandidates", new object[0]);
             return ((GetViaDeviceOrAutoArchiveTargetDriveCandidatesResp)(results[0]));
@@ -1284,7 +1284,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetArchiveJobType", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetArchiveJobType", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetArchiveJobTypeResp GetArchiveJobType(int archiveJobID) {
             object[] results = this.Invoke("GetArchiveJobType", new object[] {
                         archiveJobID});
@@ -1310,7 +1310,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/DoesDeviceDirExist", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/DoesDeviceDirExist", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DoesDeviceDirExistResp DoesDeviceDirExist(string dir) {
             object[] results = this.Invoke("DoesDeviceDirExist", new object[] {
                         dir});
@@ -1336,7 +1336,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/DoCreateCopyCreationLogTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/DoCreateCopyCreationLogTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DoCreateCopyCreationLogTaskResp DoCreateCopyCreationLogTask(int archiveJobID) {
             object[] results = this.Invoke("DoCreateCopyCreationLogTask", new object[] {
                         archiveJobID});
@@ -1362,7 +1362,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CompleteCreateCopyCreationLogTask", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CompleteCreateCopyCreationLogTask", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CompleteCreateCopyCreationLogTaskResp CompleteCreateCopyCreationLogTask(int archiveJobID, string error) {
             object[] results = this.Invoke("CompleteCreateCopyCreationLogTask", new object[] {
                         archiveJobID,
@@ -1390,7 +1390,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/GetArchJobStatuses", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/GetArchJobStatuses", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetArchJobStatusesResp GetArchJobStatuses() {
             object[] results = this.Invoke("GetArchJobStatuses", new object[0]);
             return ((GetArchJobStatusesResp)(results[0]));
@@ -1414,7 +1414,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/UserInitiatedDeleteArchiveJob", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/UserInitiatedDeleteArchiveJob", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DeleteViaDeviceArchiveJobResp UserInitiatedDeleteArchiveJob(int archiveJobID, int UserId) {
             object[] results = this.Invoke("UserInitiatedDeleteArchiveJob", new object[] {
                         archiveJobID,
@@ -1442,7 +1442,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/ShouldCleanupAfterArchiveJob", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/ShouldCleanupAfterArchiveJob", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ShouldCleanupAfterArchiveJobResp ShouldCleanupAfterArchiveJob(int archiveJobID) {
             object[] results = this.Invoke("ShouldCleanupAfterArchiveJob", new object[] {
                         archiveJobID});
@@ -1468,7 +1468,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/AreThereCurrentViaClientJobsRunning", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/AreThereCurrentViaClientJobsRunning", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AreThereCurrentViaClientJobsRunningResp AreThereCurrentViaClientJobsRunning() {
             object[] results = this.Invoke("AreThereCurrentViaClientJobsRunning", new object[0]);
             return ((AreThereCurrentViaClientJobsRunningResp)(results[0]));
@@ -1492,7 +1492,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CreateProcessorStartedLog", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CreateProcessorStartedLog", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CreateProcessorStartedLogResp CreateProcessorStartedLog(string archName) {
             object[] results = this.Invoke("CreateProcessorStartedLog", new object[] {
                         archName});
@@ -1518,7 +1518,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CreateProcessorResumedLog", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CreateProcessorResumedLog", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CreateProcessorResumedLogResp CreateProcessorResumedLog(string archName) {
             object[] results = this.Invoke("CreateProcessorResumedLog", new object[] {
                         archName});
@@ -1544,7 +1544,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/VirtualDriveAvailableBytesGreatEnough", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/VirtualDriveAvailableBytesGreatEnough", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public VirtualDriveAvailableBytesGreatEnoughResp VirtualDriveAvailableBytesGreatEnough(long freeDriveSpaceBytes, long archiveSizeBytes) {
             object[] results = this.Invoke("VirtualDriveAvailableBytesGreatEnough", new object[] {
                         freeDriveSpaceBytes,
@@ -1572,7 +1572,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/CleanUpStagingDirectory", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/CleanUpStagingDirectory", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CleanUpStagingDirectoryResp CleanUpStagingDirectory(int archiveJobID) {
             object[] results = this.Invoke("CleanUpStagingDirectory", new object[] {
                         archiveJobID});
@@ -1598,7 +1598,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://vendor.example/IncuCyteWS/AllowsDemoArchiveCreation", RequestNamespace="http://vendor.example/IncuCyteWS/", ResponseNamespace="http://vendor.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://archive-service.example/IncuCyteWS/AllowsDemoArchiveCreation", RequestNamespace="http://archive-service.example/IncuCyteWS/", ResponseNamespace="http://archive-service.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GenericWebServiceRespOfBoolean AllowsDemoArchiveCreation() {
             object[] results = this.Invoke("AllowsDemoArchiveCreation", new object[0]);
             return ((GenericWebServiceRespOfBoolean)(results[0]));

@@ -7,7 +7,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyScanVesselDirTaskReportState : StartStopErrorState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.ICopyScanVesselDirTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState {
         
         private  ScanDateTimeState scanDateTimeField ;
@@ -62,7 +62,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopySwimDirTaskReportState : JobIdTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.ICopySwimDirTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IJobIdTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState {
         
         Solletra.DateTimeState Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState.StartAt
@@ -87,7 +87,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CreateIncuCyteDbTaskReportState : StartStopErrorState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.ICreateIncuCyteDbTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState {
         
         private  int? getSchema_secField ;
@@ -177,7 +177,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class CopyIncuCyteDbTaskReportState : StartStopErrorState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.ICopyIncuCyteDbTaskReportState, Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState {
         
         Solletra.DateTimeState Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Reporting.IStartStopErrorState.StartAt
@@ -202,7 +202,7 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://vendor.example/IncuCyteWS/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://archive-service.example/IncuCyteWS/")]
     public class UserState : object, Solletra.IncuCyte.Models.Domain.Users.IUserState {
         
         private  int idField ;

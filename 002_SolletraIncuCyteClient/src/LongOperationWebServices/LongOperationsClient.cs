@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Client.LongOperationWebServices
     /// localhost replaced by the device (IncuCyteDeviceUri.CorrectServiceUrl).
     /// </summary>
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="LongOperationsSoap", Namespace="http://imaging.example/IncuCyteWS/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="LongOperationsSoap", Namespace="http://alviro.com/IncuCyteWS/")]
     public partial class LongOperations : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
         public LongOperations()
@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Client.LongOperationWebServices
             this.Url = global::Solletra.IncuCyte.Client.Properties.Settings.Default.Solletra_IncuCyte_Client_LongOperationWebServices_LongOperations;
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/DeleteVessel", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/DeleteVessel", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DeleteVesselResp DeleteVessel(int vesselID, int deletingUserID)
         {
             object[] results = this.Invoke("DeleteVessel", new object[] { vesselID, deletingUserID });

@@ -15,7 +15,7 @@ namespace Solletra.IncuCyte.Client.Properties
         public string Solletra_IncuCyte_Client_WebApi { get { return (string)this[nameof(Solletra_IncuCyte_Client_WebApi)]; } }
 
         [System.Configuration.ApplicationScopedSetting]
-        [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/IncuCyteStandardWebService.asmx")]
+        [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/Standard.asmx")]
         public string Solletra_IncuCyte_Client_StandardWebServices_Standard { get { return (string)this[nameof(Solletra_IncuCyte_Client_StandardWebServices_Standard)]; } }
 
         [System.Configuration.ApplicationScopedSetting]

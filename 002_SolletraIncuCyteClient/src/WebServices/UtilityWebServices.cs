@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Client.WebServices
     /// localhost replaced by the device (IncuCyteDeviceUri.CorrectServiceUrl).
     /// </summary>
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="UtilityWebServicesSoap", Namespace="http://imaging.example/IncuCyteWS/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="UtilityWebServicesSoap", Namespace="http://alviro.com/IncuCyteWS/")]
     public partial class UtilityWebServices : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
         public UtilityWebServices()
@@ -69,49 +69,49 @@ namespace Solletra.IncuCyte.Client.WebServices
             this.Url = global::Solletra.IncuCyte.Client.Properties.Settings.Default.Solletra_IncuCyte_Client_WebServices_UtilityWebServices;
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientConnectEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddClientConnectEntry", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddClientConnectEntryResp AddClientConnectEntry(ClientConnectEntry entry)
         {
             object[] results = this.Invoke("AddClientConnectEntry", new object[] { entry });
             return (AddClientConnectEntryResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientHardwareEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddClientHardwareEntry", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddClientHardwareEntryResp AddClientHardwareEntry(ClientHardwareEntry entry)
         {
             object[] results = this.Invoke("AddClientHardwareEntry", new object[] { entry });
             return (AddClientHardwareEntryResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientSoftwareEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddClientSoftwareEntry", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddClientSoftwareEntryResp AddClientSoftwareEntry(ClientSoftwareEntry entry)
         {
             object[] results = this.Invoke("AddClientSoftwareEntry", new object[] { entry });
             return (AddClientSoftwareEntryResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddClientStatusEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddClientStatusEntry", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddClientStatusEntryResp AddClientStatusEntry(ClientStatusEntry entry)
         {
             object[] results = this.Invoke("AddClientStatusEntry", new object[] { entry });
             return (AddClientStatusEntryResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddUsageEntries", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddUsageEntries", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddUsageEntriesResp AddUsageEntries(byte[] csvFile, bool compressed)
         {
             object[] results = this.Invoke("AddUsageEntries", new object[] { csvFile, compressed });
             return (AddUsageEntriesResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/AddUsageEntry", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/AddUsageEntry", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AddUsageEntryResp AddUsageEntry(UsageEntry entry)
         {
             object[] results = this.Invoke("AddUsageEntry", new object[] { entry });
             return (AddUsageEntryResp)results[0];
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://imaging.example/IncuCyteWS/GetUsageReport", RequestNamespace="http://imaging.example/IncuCyteWS/", ResponseNamespace="http://imaging.example/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetUsageReport", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetUsageReportResp GetUsageReport(string clientGuid, int numberOfRows, int xmlIndent)
         {
             object[] results = this.Invoke("GetUsageReport", new object[] { clientGuid, numberOfRows, xmlIndent });
