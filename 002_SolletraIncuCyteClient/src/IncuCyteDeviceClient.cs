@@ -2,6 +2,7 @@ using System;
 using System.Net.NetworkInformation;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 
 namespace Solletra.IncuCyte.Client
@@ -53,6 +54,15 @@ namespace Solletra.IncuCyte.Client
             };
             var requests = new UtilityRequests(new WebApiRequestHandler(deviceDescriptor));
             return requests.ConnectAndLogin(loginState).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// The kind of an archive job, read from the device's archive-job service.
+        /// </summary>
+        public static ArchiveJobTypeCode GetArchiveJobType(string deviceDescriptor, int archiveJobID)
+        {
+            var resp = new WebServices.Requests.GetArchiveJobTypeReq { DeviceDescriptor = deviceDescriptor }.Do(archiveJobID);
+            return (ArchiveJobTypeCode)Enum.Parse(typeof(ArchiveJobTypeCode), resp.Value.ToString());
         }
 
         /// <summary>
