@@ -5,6 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.Log;
+using Solletra.IncuCyte.Client.Models.Security;
+using Solletra.IncuCyte.Client.Mvvm.Services;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.Services.Security;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Domain.Users;
 using static Solletra.IncuCyte.Models.Domain.Users.UserLoginTypeCodeExtensions;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
