@@ -99,7 +99,9 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
                 case DeviceActivityTypeCode.RaidRebuilding:
                     return DeviceActivityCode.RaidRebuilding;
 
+                // SystemCancel is the start-up message that the COM server keeps while the device starts.
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                     return DeviceActivityCode.Restarting;
 
                 case DeviceActivityTypeCode.Updating:

@@ -345,6 +345,7 @@ namespace Solletra.IncuCyte.Models.Devices
 
                 case DeviceActivityTypeCode.Scanning:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.Updating:
                     return false;
 
@@ -384,6 +385,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.DatabaseFull:
@@ -446,6 +448,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.DeviceError:
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskNearlyFull:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.SelfTest:
@@ -497,6 +500,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 // Kept apart from Block so callers can tell a controller restart or update from a
                 // storage problem.
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.Updating:
                     return JobProcessabilityCode.BlockedControllerUpdatingRestarting;
 
@@ -605,6 +609,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.PrintingVesselMarks:
@@ -658,6 +663,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.PrintingVesselMarks:
@@ -722,6 +728,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
@@ -772,6 +779,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.ActivityPaused:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.DatabaseFull:
