@@ -566,6 +566,12 @@ namespace Solletra.Win
             Exception = 3,
             ThreadException = 4,
             CorruptedStateException = 5,
+            ParseError = 6,
+            SetupUpdateError = 7,
+            SetupUpdatePreconditionError = 8,
+            STARTUP_PHASE_ERROR = 9,
+            CRITICAL_RESOURCES_MISSING = 10,
+            SmallFont = 11,
             Other = 100
         }
 

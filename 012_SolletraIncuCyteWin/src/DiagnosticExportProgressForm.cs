@@ -7,7 +7,6 @@ using System.Text;
 using System.IO;
 using System.Threading;
 
-using DevExpress.XtraSkins;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;

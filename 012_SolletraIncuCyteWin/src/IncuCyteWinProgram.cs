@@ -40,6 +40,7 @@ using Solletra.IncuCyte.Utils.UsageLogging;
 using Solletra.DateTimeManagement;
 using System.Drawing;
 using DevExpress.Skins;
+using static Solletra.Win.WinOSs.SnWinOS;
 
 namespace Solletra.IncuCyte.Win
 {

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.LicenseValidation;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Client;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Configuration
 {

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Win.Controls.Grids;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Blending;
 using System.ComponentModel;
-using DevExpress.XtraPrinting;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Columns;
@@ -18,7 +16,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Controls;
 using Field = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Field;
 using Op = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Op;
-using DevExpress.XtraEditors.Menu;
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Win.Controls.Main;
 

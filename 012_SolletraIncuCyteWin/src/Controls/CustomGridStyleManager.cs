@@ -7,6 +7,7 @@ using Solletra.Win;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Win.Controls
 {

@@ -88,7 +88,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             0,
             0,
             0});
-            this._max.Mode = Solletra.Win.Controls.LookMode.Text;
+            this._max.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._max.Name = "_max";
             this._max.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._max.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;
@@ -133,7 +133,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             0,
             0,
             0});
-            this._min.Mode = Solletra.Win.Controls.LookMode.Text;
+            this._min.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._min.Name = "_min";
             this._min.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._min.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;
@@ -177,7 +177,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             0,
             0,
             0});
-            this._fixed.Mode = Solletra.Win.Controls.LookMode.Text;
+            this._fixed.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._fixed.Name = "_fixed";
             this._fixed.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._fixed.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;

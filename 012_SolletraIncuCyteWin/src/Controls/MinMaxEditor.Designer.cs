@@ -86,7 +86,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             0,
             0,
             0});
-            this._max.Mode = Solletra.Win.Forms.LookMode.Text;
+            this._max.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._max.Name = "_max";
             this._max.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._max.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;
@@ -131,7 +131,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             0,
             0,
             0});
-            this._min.Mode = Solletra.Win.Forms.LookMode.Text;
+            this._min.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._min.Name = "_min";
             this._min.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._min.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;

@@ -5,7 +5,7 @@ namespace Solletra.IncuCyte.Win.Controls
    /// <summary>
    /// Our custom grid control
    /// </summary>
-   public class SnDateTimePickerCustomGridControl : Solletra.Win.CustomGridControl
+   public class SnDateTimePickerCustomGridControl : Solletra.IncuCyte.Win.Controls.CustomGridControl
    {
       /// <summary>
       /// Creates a default instance of the custom grid view.

@@ -19,8 +19,8 @@ namespace Solletra.IncuCyte.Win.Jobs
 
     using Forms;
 
-    using Models.Domain.Analysis.ProcDefs;
-    using Models.Domain.Jobs;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Jobs;
 
     using MainViews.Jobs;
 

@@ -651,7 +651,7 @@ namespace Solletra.IncuCyte.Win.Jobs
 
             // No job is given because the metrics belong to the definition alone.
             var metricProvider = new CustomMetricProvider(
-                (Models.Domain.Jobs.Job)null, currProcDef, _userPrefs);
+                (IncuCyte.Models.Domain.Jobs.Job)null, currProcDef, _userPrefs);
             SnAssert.NotNull(metricProvider);
 
             EditMetricsViewModel viewModel = null;

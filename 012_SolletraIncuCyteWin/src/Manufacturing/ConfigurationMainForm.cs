@@ -25,6 +25,8 @@ using Solletra.Log;
 using System.Xml.Linq;
 using Solletra.IO;
 using Solletra.IncuCyte.Win.Manufacturing;
+using Solletra.Win.LocalSystem.FileBrowsing;
+using Solletra.Win.Controls;
 
 /* NOTE TO CODE MAINTAINER:
  * 

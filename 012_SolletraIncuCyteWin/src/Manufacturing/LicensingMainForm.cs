@@ -21,6 +21,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using static Solletra.IncuCyte.Models.Devices.Models.IcModel;
+using Solletra.Win.LocalSystem.FolderBrowsing;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Manufacturing
 {

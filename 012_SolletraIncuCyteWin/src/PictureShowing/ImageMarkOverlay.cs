@@ -11,6 +11,7 @@ using DevExpress.Mvvm;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using DevExpress.XtraBars;
+using Solletra.Win.PictureShowing;
 
 namespace Solletra.IncuCyte.Win.PictureShowing
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
+using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.PlateMaps
 {

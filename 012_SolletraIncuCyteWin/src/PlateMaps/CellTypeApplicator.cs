@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using Solletra.IncuCyte.Win.Forms;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraEditors.Repository;
 using Solletra.IncuCyte.Client;
 using Newtonsoft.Json.Linq;

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Win.Forms;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.PlateMaps
 {

@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.PlateMaps
 {

@@ -546,11 +546,11 @@ namespace Solletra.IncuCyte.Win.UpdateActions
             try
             {
                 ControllerUpdateActions.LineWriterHandler = ConsoleWriteLine; // log output redirection
-                var request = new Models.Devices.PowerDowns.PowerDownRequest();
+                var request = new IncuCyte.Models.Devices.PowerDowns.PowerDownRequest();
                 // Seconds are converted to milliseconds, for example 30 becomes 30000. Delays
                 // above 2147483 seconds do not fit in int.
                 request.Delay_MS = delay_sec * 1000;
-                request.Mode = Models.Devices.PowerDowns.PowerDownModeCode.Reboot;
+                request.Mode = Models.Devices.PowerDowns.PowerDownModeCode.RebootIncuCyte.;
                 request.UserName = "#console#";
 
                 // This developer switch skips only the reboot call. The activity updates before

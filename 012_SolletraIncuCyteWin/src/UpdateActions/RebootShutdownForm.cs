@@ -87,7 +87,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                     ControllerUpdateActions.Reboot(new PowerDownRequest()
                                                    {
                                                        Delay_MS = _delay_ms,
-                                                       Mode = PowerDownModeCode.Reboot,
+                                                       Mode = PowerDownModeCode.Restart,
                                                        UserName = "#console#"
                                                    });
                 }
@@ -113,7 +113,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                     ControllerUpdateActions.Shutdown(new PowerDownRequest()
                                                      {
                                                          Delay_MS = _delay_ms,
-                                                         Mode = PowerDownModeCode.Shutdown,
+                                                         Mode = PowerDownModeCode.ShutDown,
                                                          UserName = "#console#"
                                                      });
                 }

@@ -16,7 +16,6 @@ using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Win.DragDrop;
 using DevExpress.XtraGrid.Columns;
 using Solletra.IncuCyte.Win.Forms;
-using DevExpress.XtraGrid.Columns.QueryData;
 
 namespace Solletra.IncuCyte.Win.VesselViewing
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.XtraPrinting;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Forms;

@@ -255,7 +255,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing
             }
         }
 
-        public Models.Devices.Optics.Cube Cube
+        public IncuCyte.Models.Devices.Optics.Cube Cube
         {
             // Null when either the vessel or its optics config is missing.
             get

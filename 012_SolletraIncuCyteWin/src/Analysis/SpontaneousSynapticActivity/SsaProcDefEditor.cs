@@ -24,6 +24,7 @@ using Solletra.Win.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
+using FlyoutPanel = DevExpress.Utils.FlyoutPanel;
 
 namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 {

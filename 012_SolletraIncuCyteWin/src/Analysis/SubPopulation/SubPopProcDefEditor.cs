@@ -265,7 +265,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Models.Domain.Analysis.ProcDefs.ProcDef ProcDef
+        public IncuCyte.Models.Domain.Analysis.ProcDefs.ProcDef ProcDef
         {
             get { return _procDef; }
         }

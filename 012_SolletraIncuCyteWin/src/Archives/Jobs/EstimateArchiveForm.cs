@@ -14,6 +14,7 @@ using Solletra.IncuCyte.Win.Forms;
 using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using DevExpress.Mvvm;
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs
 {

@@ -26,6 +26,7 @@ using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 using Solletra.IO;
+using Solletra.Win.LocalSystem.FolderBrowsing;
 
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs

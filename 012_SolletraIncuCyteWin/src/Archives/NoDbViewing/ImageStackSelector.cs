@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ImageLocation = Solletra.IncuCyte.Models.Domain.Images.ImageLocation;
 
 namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
 {

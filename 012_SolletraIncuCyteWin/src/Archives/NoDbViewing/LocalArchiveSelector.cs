@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Client.DeepView.FileManager;
 using Solletra.IncuCyte.Models.Domain.FolderStructure;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Win.Controls;
+using Solletra.Win.LocalSystem.FolderBrowsing;
 
 namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
 {

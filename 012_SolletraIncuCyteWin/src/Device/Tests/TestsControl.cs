@@ -19,7 +19,7 @@ namespace Solletra.IncuCyte.Win.Device.Tests
     public partial class TestsControl : IcControlBase
     {
         private ICalTestsApi _api;
-        Models.Devices.BuildTypes.BuildType BuildType;
+        IncuCyte.Models.Devices.BuildTypes.BuildType BuildType;
         IcEdition IcEdition;
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
         /// </summary>
         private ImageMarkExportContext CreateContext(ISequenceItem i, PoiExportServices poiServices, SequenceSpec spec)
         {
-            return new ImageMarkExportContext(poiServices, spec.Area, spec.Site, new Models.Domain.Vessels.ScanDateTime(i.DateTime), spec.VesselID);
+            return new ImageMarkExportContext(poiServices, spec.Area, spec.Site, new IncuCyte.Models.Domain.Vessels.ScanDateTime(i.DateTime), spec.VesselID);
         }
     }  // CroppedImageExportProcessor
 }  // Solletra.IncuCyte.Win.Exports.Sequences

@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
 			if ( skipped )
 			{
 				var processor = _processors.Peek();
-				_errorFrames.Add( new SequenceExportErrorFrame( processor.Spec.VesselID, processor.Spec.JobID, scan, new Models.Domain.Vessels.ImageSite( processor.Spec.Area, processor.Spec.Site ) ) );
+				_errorFrames.Add( new SequenceExportErrorFrame( processor.Spec.VesselID, processor.Spec.JobID, scan, new IncuCyte.Models.Domain.Vessels.ImageSite( processor.Spec.Area, processor.Spec.Site ) ) );
 			}
 			var message = string.Empty;
 			if ( numberOfImagesPerFrame == 1 )

@@ -41,8 +41,8 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 
         public event Action MarksFiltered = () => { };
 
-        private Models.Domain.Users.User _currentUser;
-        private Models.Domain.Images.ScanVesselImageStackIdentifier _identifier;
+        private IncuCyte.Models.Domain.Users.User _currentUser;
+        private IncuCyte.Models.Domain.Images.ScanVesselImageStackIdentifier _identifier;
         private bool _isArchive;
 
         private System.ComponentModel.IContainer components;
@@ -165,8 +165,8 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
             _imageMarkingGridControl.SyncMarksWithOverlay();
         }
 
-        public void LoadContext( IEnumerable<VesselImageMark> marks, Models.Domain.Users.User currentUser,
-            Models.Domain.Images.ScanVesselImageStackIdentifier ident, bool isWellVessel, bool isArchive, IncuCyteUserPreferences prefs )
+        public void LoadContext( IEnumerable<VesselImageMark> marks, IncuCyte.Models.Domain.Users.User currentUser,
+            IncuCyte.Models.Domain.Images.ScanVesselImageStackIdentifier ident, bool isWellVessel, bool isArchive, IncuCyteUserPreferences prefs )
         {
             _isArchive = isArchive;
             _currentUser = currentUser;

@@ -11,10 +11,8 @@ using ICControls = Solletra.IncuCyte.Win.Controls;
 
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using DevExpress.XtraRichEdit.Services;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid;
-using DevExpress.XtraPrinting;
 using static System.FormattableString;
 using System.Drawing.Printing;
 using DevExpress.XtraWaitForm;
@@ -28,7 +26,6 @@ using static Solletra.IncuCyte.Win.Solletra.TileDriver.SolletraTileDriver;
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;
-using DevExpress.XtraEditors.Mvvm;
 using DevExpress.XtraBars;
 
 namespace Solletra.IncuCyte.Win.Jobs.BasicAnalyzer

@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Win.Jobs.BasicAnalyzer
 			this._titleAccordionControlElement.Image = Solletra.IncuCyte.Win.Properties.Resources.settings_gear_32x32.ChangeColor(SolletraWinConstants.ActiveColor);
 		}
 
-		private Models.Domain.Users.User _currentUser;
+		private IncuCyte.Models.Domain.Users.User _currentUser;
 		private int? _jobEngVersion;
 
 		/// <summary>

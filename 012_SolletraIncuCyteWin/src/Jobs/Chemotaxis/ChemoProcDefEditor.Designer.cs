@@ -18,6 +18,7 @@ using DevExpress.XtraBars;
 using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.IncuCyte.Models.Domain.Users;
+using FlyoutPanel = DevExpress.Utils.FlyoutPanel;
 
 namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
 {

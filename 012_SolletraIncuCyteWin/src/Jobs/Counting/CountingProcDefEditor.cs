@@ -21,6 +21,7 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using DevExpress.Utils;
 using Image = System.Drawing.Image;
+using FlyoutPanel = DevExpress.Utils.FlyoutPanel;
 
 namespace Solletra.IncuCyte.Win.Jobs.Counting
 {
@@ -30,7 +31,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Counting
         private bool _readOnly;
         private EnableInfoBalloonTextOnDisabledContainerControl _enablerDisabler;
         private bool AllowObjectTagsEdit;
-        private Models.Domain.Users.User _currentUser;
+        private IncuCyte.Models.Domain.Users.User _currentUser;
         bool _showTitleElement = true;
         public bool ShowTitleElement
         {

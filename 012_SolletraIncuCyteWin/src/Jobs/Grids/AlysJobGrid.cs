@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data.Linq.Helpers;
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -8,12 +8,12 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.Win.Controls;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using Padding=DevExpress.XtraLayout.Utils.Padding;
 using SizeType=System.Windows.Forms.SizeType;
+using DevExpress.XtraLayout;
 
 namespace Solletra.IncuCyte.Win.Jobs.Neurite
 {

@@ -4,10 +4,10 @@ using Solletra.IncuCyte.Win.Jobs.Neurite;
 
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 {
-	using Models.Domain.Analysis.Angiogenesis.ProcDefs;
-	using Models.Domain.Analysis.NeuroTrack.ProcDefs;
-	using Models.Domain.Jobs.ProcDefs;
-	using Models.Domain.Jobs.ProcDefs.ImageStacks;
+	using IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
+	using IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
+	using IncuCyte.Models.Domain.Jobs.ProcDefs;
+	using IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 
 	/// <summary>
 	/// Asks the user through a modal dialog, owned by the given window, to resolve channels for the

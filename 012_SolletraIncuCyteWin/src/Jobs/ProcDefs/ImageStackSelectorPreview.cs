@@ -7,10 +7,10 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 	using DevExpress.XtraWaitForm;
 	using ImageStacks;
 	using Logging;
-	using Models.Domain.Analysis.ProcDefs;
-	using Models.Domain.Images;
-	using Models.Domain.Jobs.ProcDefs.ImageStacks;
-	using Models.Domain.Vessels;
+	using IncuCyte.Models.Domain.Analysis.ProcDefs;
+	using IncuCyte.Models.Domain.Images;
+	using IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+	using IncuCyte.Models.Domain.Vessels;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -1,7 +1,7 @@
 namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 {
 	using Forms;
-	using Models.Domain.Jobs.ProcDefs.ImageStacks;
+	using IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 	using System;
 	using System.Windows.Forms;
 

@@ -412,7 +412,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
          this.ShowFinishStatus( "Quit", false, false );
       }
 
-      private void _processor_TaskTimedOut( object sender, Solletra.Eventing.EventArguments.SnEventArgs<Models.Domain.Jobs.Specialties.ScanVesselImageStackIdentifier_TaskTimeout_OptionalTaskID> e )
+      private void _processor_TaskTimedOut( object sender, Solletra.Eventing.EventArguments.SnEventArgs<IncuCyte.Models.Domain.Jobs.Specialties.ScanVesselImageStackIdentifier_TaskTimeout_OptionalTaskID> e )
       {
          this.Status = "Processing task timed out.";
 

@@ -20,6 +20,7 @@ using Solletra.IncuCyte.Win.UserMessaging;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using DevExpress.Utils;
+using FlyoutPanel = DevExpress.Utils.FlyoutPanel;
 
 namespace Solletra.IncuCyte.Win.Jobs.ScratchWound
 {
@@ -32,7 +33,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ScratchWound
         /// This is null until LoadContext runs. Every member that reads it needs a prior
         /// LoadContext.
         /// </summary>
-        private Models.Domain.Analysis.ScratchWound.ProcDefs.SwProcDef _procDef;
+        private IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs.SwProcDef _procDef;
         private User _currentUser;
         private EnableInfoBalloonTextOnDisabledContainerControl _enablerDisabler;
         private bool _allowObjectNamesEdit;

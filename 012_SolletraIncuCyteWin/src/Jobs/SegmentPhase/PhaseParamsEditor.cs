@@ -21,7 +21,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
 
         private ProcDefImageStackSet _SelectedSet;
 
-        private Models.Domain.Jobs.JobType _JobType;
+        private IncuCyte.Models.Domain.Jobs.JobType _JobType;
 
         /// <summary>
         /// Starts with an empty handler so raising it needs no null check.
@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
         }
 
         public void LoadContext(PhaseEngDef engDef, PhaseModelStackSetInfo pmStackSet,
-            ProcDefImageStackSet selectedSet, Boolean readOnly, Models.Domain.Jobs.JobType jtc, User currentUser)
+            ProcDefImageStackSet selectedSet, Boolean readOnly, IncuCyte.Models.Domain.Jobs.JobType jtc, User currentUser)
         {
             // Handlers are detached while Init sets the slider, so loading writes nothing back and
             // raises no ProcDefChanged. Detaching first also keeps repeated loads from subscribing

@@ -9,8 +9,6 @@ using Solletra.IncuCyte.Win.Analysis.SubPopulation;
 using System.Collections.Generic;
 using Solletra.IncuCyte.Win.Controls;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.Data.Mask;
-using DevExpress.Utils.Editors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using Solletra.IncuCyte.Win.UserMessaging;

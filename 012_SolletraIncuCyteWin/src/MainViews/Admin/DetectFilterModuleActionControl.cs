@@ -6,7 +6,6 @@ using Solletra.Win.Controls;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using Solletra.Mvvm.Services;
 using Solletra.IncuCyte.Client.Models.Main;

@@ -12,6 +12,7 @@ using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using Solletra.Log;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.MainViews.Admin {
     /// <summary>

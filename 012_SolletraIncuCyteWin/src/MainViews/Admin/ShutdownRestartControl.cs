@@ -229,7 +229,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
           var powerDownActivity = _api.DeviceActivity(true /* forceRefresh */ );
           var powerDownAvailability = powerDownActivity.PowerDownAvailabilty;
 
-          if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithoutCurrentSessionConfirmation)
+          if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithoutCurrentSessionConfirmationIncuCyte.)
           {
             // The two available codes differ only in the flag passed to the confirmation dialog.
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), true, actionDescriptionFirstLetterCapital))
@@ -237,14 +237,14 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
               return;
             }
           }
-          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithCurrentSessionConfirmation)
+          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithCurrentSessionConfirmationIncuCyte.)
           {
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), false, actionDescriptionFirstLetterCapital))
             {
               return;
             }
           }
-          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.ProhibitedWithNoConfirmation)
+          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.ProhibitedWithNoConfirmationIncuCyte.)
           {
             ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartProhibited(this, actionDescriptionFirstLetterCapital);
             return;

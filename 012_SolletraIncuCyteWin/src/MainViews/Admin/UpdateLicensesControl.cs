@@ -24,6 +24,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
     using Solletra.Log;
     using Solletra.Win.Controls;
     using Solletra.Win.Forms;
+    using Solletra.Win.LocalSystem.FolderBrowsing;
 
     /// <summary>
     /// A control that is used by an administrator to load a new license onto the IncuCyte DD.

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Win.Configuration;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win.Controls;
 using System;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.MainViews.Admin
 {

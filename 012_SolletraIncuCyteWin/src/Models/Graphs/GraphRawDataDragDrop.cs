@@ -1,4 +1,3 @@
-using DevExpress.Charts.Designer.Native;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
@@ -6,6 +5,7 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Win.DragDrop;
 using System;
+using Solletra.IncuCyte.Win.Models.GraphingExporting;
 
 namespace Solletra.IncuCyte.Win.Models.Graphs
 {

@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Win.Vessels.DeepViews;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using System.Drawing;
+using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
 {

@@ -53,6 +53,8 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
+using Solletra.Win.LocalSystem.FolderBrowsing;
+using DevExpress.XtraEditors;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {

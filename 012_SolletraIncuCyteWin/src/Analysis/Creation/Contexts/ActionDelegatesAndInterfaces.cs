@@ -89,7 +89,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
         ScanVessel SelectedScanVessel { get; }
         JobType SelectedAlysJobType { get; }
         bool HasChannelSelectionChanged { get; set; }
-        Models.Domain.Analysis.Creation.ImageChannelSelections ChannelSelections { get; set; }
+        IncuCyte.Models.Domain.Analysis.Creation.ImageChannelSelections ChannelSelections { get; set; }
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
     public interface ISelectOverlapChannelsWizardStepContext: IAnalysisCreationWizardServices
     {
         JobType SelectedAlysJobType { get; }
-        Models.Domain.Analysis.Creation.ImageChannelSelections ChannelSelections { get; set; }
+        IncuCyte.Models.Domain.Analysis.Creation.ImageChannelSelections ChannelSelections { get; set; }
         ScanVessel SelectedScanVessel { get; }
         bool HasChannelSelectionChanged { get; set; }
     }

@@ -81,7 +81,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
         /// <summary>
         /// The job type always comes from the ProcDef being edited, not from a user choice.
         /// </summary>
-        protected override Models.Domain.Jobs.JobType GetSelectedAlysJobType()
+        protected override IncuCyte.Models.Domain.Jobs.JobType GetSelectedAlysJobType()
         {
             return ProcDef.JobType;
         }

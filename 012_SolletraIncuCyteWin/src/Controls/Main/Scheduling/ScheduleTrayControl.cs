@@ -17,7 +17,7 @@ using Solletra.Win;
 
 namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
 {
-    public class ScheduleTrayControl : PictureBox, Models.Domain.Schedules.IScheduleSelectionContext
+    public class ScheduleTrayControl : PictureBox, IncuCyte.Models.Domain.Schedules.IScheduleSelectionContext
     {
         const string PROCESSING_STRING = "Processing";
 

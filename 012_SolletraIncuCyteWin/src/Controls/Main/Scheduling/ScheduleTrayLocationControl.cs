@@ -123,7 +123,7 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
             return !args.Cancel;
         }
 
-        public System.ComponentModel.BindingList<Models.Domain.Schedules.VesselScheduling.VesselSchedulingItem> VesselSchedulingItems { get; set; }
+        public System.ComponentModel.BindingList<IncuCyte.Models.Domain.Schedules.VesselScheduling.VesselSchedulingItem> VesselSchedulingItems { get; set; }
         private void TrayControlMouseMove(ScheduleTrayControl.TrayControlMouseEventArgs e)
         {
             // Hover hints are only built while no button is pressed, so dragging over vessels

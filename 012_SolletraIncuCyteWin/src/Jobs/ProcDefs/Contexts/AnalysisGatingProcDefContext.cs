@@ -6,7 +6,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using Apis;
     using Controls;
     using DevExpress.XtraBars;
-    using Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
 
     /// <summary>
     /// Grid context for picking a gating definition from a fixed list supplied by the caller, not

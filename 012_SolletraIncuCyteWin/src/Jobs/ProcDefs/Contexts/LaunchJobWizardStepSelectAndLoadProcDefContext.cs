@@ -3,7 +3,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using System.Collections.Generic;
     using Apis;
     using Controls;
-    using Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
 
     /// <summary>
     /// Same fixed-list behaviour as its base, but the wizard step stores its column layout under a

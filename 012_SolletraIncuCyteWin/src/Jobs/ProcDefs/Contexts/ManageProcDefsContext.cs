@@ -6,9 +6,9 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using Controls;
     using DevExpress.XtraBars;
     using DevExpress.XtraGrid.Columns;
-    using Models.Domain.Analysis.ProcDefs;
-    using Models.Domain.Jobs;
-    using Models.Domain.Users;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Jobs;
+    using IncuCyte.Models.Domain.Users;
 
     /// <summary>
     /// Full management screen: the only context shown with an action button, per-item enablement

@@ -13,10 +13,10 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using DevExpress.XtraBars;
     using Solletra.Mvvm.Services;
     using Models;
-    using Models.Devices.Models;
-    using Models.Domain.Analysis.ProcDefs;
-    using Models.Domain.Jobs;
-    using Models.Domain.Users;
+    using IncuCyte.Models.Devices.Models;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Jobs;
+    using IncuCyte.Models.Domain.Users;
 
     /// <summary>
     /// Base for the definition-grid screens. Subclasses choose the layout key, double-click

@@ -6,7 +6,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using Apis;
     using Controls;
     using DevExpress.XtraBars;
-    using Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
 
     /// <summary>
     /// Selects from a caller-supplied list instead of the store; lookups go by ID within that list

@@ -5,7 +5,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
     using Controls;
     using DevExpress.XtraBars;
     using DevExpress.XtraGrid.Columns;
-    using Models.Domain.Analysis.ProcDefs;
+    using IncuCyte.Models.Domain.Analysis.ProcDefs;
 
     /// <summary>
     /// Picker for opening a definition in the editor; read-only definitions are hidden and no

@@ -38,6 +38,7 @@ using Solletra.IO;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.Win.Text;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer
 {

@@ -26,7 +26,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
         /// This body never calls InitializeComponent, so the controls it touches must already exist
         /// before it runs.
         /// </summary>
-        public SpatialCalTestPositionControlForm(bool trayPositionsLimited, Models.Devices.BuildTypes.BuildType buildType, Models.Devices.Editions.IcEdition icEdition)
+        public SpatialCalTestPositionControlForm(bool trayPositionsLimited, IncuCyte.Models.Devices.BuildTypes.BuildType buildType, IncuCyte.Models.Devices.Editions.IcEdition icEdition)
         {
             // create combobox list with appropriate item(s)
             List<DrawerTrayPositionCode> pos = ((DrawerTrayPositionCode[]) Enum.GetValues(typeof(DrawerTrayPositionCode))).Cast<DrawerTrayPositionCode>().ToList();
@@ -50,15 +50,15 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
             SetDescriptionText(buildType, icEdition);
         }
         
-        private void SetDescriptionText(Models.Devices.BuildTypes.BuildType buildType, Models.Devices.Editions.IcEdition icEdition)
+        private void SetDescriptionText(IncuCyte.Models.Devices.BuildTypes.BuildType buildType, IncuCyte.Models.Devices.Editions.IcEdition icEdition)
         {
             _descriptionLabelControl.Text = buildType.SpatialCalBodyText(icEdition);
             // Any build type other than these three throws, so the form cannot be built for it.
-            if (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.NextGen)
+            if (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.NextGenIncuCyte.)
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             }
-            else if((buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.Legacy) || (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.Silenus))
+            else if((buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Legacy) || (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.Silenus)IncuCyte.)
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             }

@@ -5,6 +5,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
     using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
     using Solletra.IncuCyte.Win.Models.Graphs.KineticEc50;
     using Solletra.Mvvm.Services;
+    using DevExpress.Mvvm;
 
     using global::System.Linq;
 

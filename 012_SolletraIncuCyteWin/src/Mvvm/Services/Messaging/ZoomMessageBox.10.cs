@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Win.Controls;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Utils.Text;
 using DevExpress.Utils;
 using Solletra.IncuCyte.Client.Mvvm.Services;
 using Solletra.Diagnostics;

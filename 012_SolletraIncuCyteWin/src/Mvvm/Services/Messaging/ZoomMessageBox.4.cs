@@ -139,7 +139,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             {
 			// The pre-release warning text is built elsewhere from these descriptors. The
 			// confirmation question is appended here.
-			string extraMsg = Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage(objectDescriptor: "created", "archive");
+			string extraMsg = Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage(objectDescriptor: "created", "archive")IncuCyte.;
 			string msg = $"{extraMsg}<br><br>Are you sure you wish to continue?";
 			string title = "Archive Creation";
 			var result = MessageService.ShowMessage(owner, msg, title, MessageButton.YesNo, MessageIcon.Question);
@@ -452,7 +452,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		/// Unsynchronizeds the time zone server connected.
 		/// </summary>
 		/// <param name="level">The level.</param>
-		void IConnectionMessageService.UnsynchronizedTimeZoneServerConnected(object owner, Models.Domain.Users.UserPermissionLevel level, string serverName)
+		void IConnectionMessageService.UnsynchronizedTimeZoneServerConnected(object owner, IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
 			{
 			StringBuilder sb = new StringBuilder();
 
@@ -485,7 +485,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		/// </summary>
 		/// <param name="level">The level.</param>
 		/// <param name="serverName">Name of the server.</param>
-		void IConnectionMessageService.UnsynchronizedTimeServerConnected(object owner, Models.Domain.Users.UserPermissionLevel level, string serverName)
+		void IConnectionMessageService.UnsynchronizedTimeServerConnected(object owner, IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
 			{
 			string msg;
 

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;

@@ -1,12 +1,10 @@
 using DevExpress.Charts.Native;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraPrinting;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Newtonsoft.Json.Linq;
 

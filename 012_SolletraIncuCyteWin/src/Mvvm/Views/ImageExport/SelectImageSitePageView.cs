@@ -97,7 +97,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
             base.OnDeactivateView();
             _dvControl.BeforeWizardTransition();
             IDeepViewDemoApi demoApi = ViewModel.Manager.Api.DeepViewDemoApi();
-            Models.Domain.Images.Exports.BlenderExportDelayLoader blenderDelayLoader = DvImageAndMovieExporter.CreateBlenderDelayLoader(demoApi.DeepViewImageProviderApi(), _dvControl.UiState, this);
+            IncuCyte.Models.Domain.Images.Exports.BlenderExportDelayLoader blenderDelayLoader = DvImageAndMovieExporter.CreateBlenderDelayLoader(demoApi.DeepViewImageProviderApi(), _dvControl.UiState, this);
             ViewModel.Manager.ExportContext.ImageExportProviderContext.ImageExportProvider.BlenderDelayLoader = blenderDelayLoader;
         }
     }

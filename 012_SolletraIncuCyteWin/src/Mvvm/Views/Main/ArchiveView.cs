@@ -16,6 +16,7 @@ using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Archives;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win.Controls;
+using DevExpress.XtraLayout;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 {

@@ -1,6 +1,7 @@
 using System.Linq;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
+using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 {

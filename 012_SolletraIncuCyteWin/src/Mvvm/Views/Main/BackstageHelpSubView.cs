@@ -1,4 +1,5 @@
 using DevExpress.Utils.MVVM.UI;
+using Solletra.Win.Controls;
 
 // ReSharper disable once CheckNamespace
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main

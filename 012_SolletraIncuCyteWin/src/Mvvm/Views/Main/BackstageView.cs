@@ -11,7 +11,6 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.Main;
 using Solletra.Win;
 using Solletra.Win.Controls;
 // -- PROGRAMMER-MODIFIED CODE END -- //
-using DevExpress.Utils.Commands;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 // -- PROGRAMMER-MODIFIED CODE BEGIN -- //

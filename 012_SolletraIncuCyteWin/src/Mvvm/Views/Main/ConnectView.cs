@@ -24,6 +24,7 @@ using Solletra.IncuCyte.Win.WinForms.Archiving;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 {

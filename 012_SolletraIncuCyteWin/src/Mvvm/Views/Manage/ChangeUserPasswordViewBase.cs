@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.UI;
 
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Manage;

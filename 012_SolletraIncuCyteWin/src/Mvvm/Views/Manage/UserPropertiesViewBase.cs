@@ -1,15 +1,11 @@
 using System.Windows.Forms;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraRichEdit;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Manage;
 using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Win;
-using ToolTipIcon = DevExpress.Utils.ToolTipIcon;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.Mvvm.UI;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils.MVVM;

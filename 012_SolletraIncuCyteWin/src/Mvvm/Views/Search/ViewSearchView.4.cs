@@ -15,7 +15,6 @@ using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Text;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Drawing;
 using Ionic.Utils.Zip;
 using Solletra.Win.Controls;
 

@@ -1,11 +1,9 @@
 using Solletra.IncuCyte.Win.Controls.Grids;
 using System.Windows.Forms;
-using DevExpress.Mvvm.UI;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;

@@ -12,10 +12,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
     using DevExpress.Utils.MVVM;
     using DevExpress.Utils.MVVM.UI;
     using DevExpress.XtraBars;
-    using DevExpress.XtraBars.Docking2010.Customization;
     using DevExpress.XtraBars.Docking2010.Views;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Camera.NET;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;

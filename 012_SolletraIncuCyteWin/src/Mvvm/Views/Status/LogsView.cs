@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.Diagnostics;
 using Solletra.Mvvm.ViewModels;
 using Solletra.Win.Controls;
+using Solletra.Win.LocalSystem.FileBrowsing;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 {
@@ -360,7 +361,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
             ViewModel.AddServiceEntry(entry);
         }
 
-        string ILogViewService.LogFooter(string sessionIdentifier, Models.Devices.IAboutDeviceDetails deviceDetails)
+        string ILogViewService.LogFooter(string sessionIdentifier, IncuCyte.Models.Devices.IAboutDeviceDetails deviceDetails)
         {
             // The footer is built by the shared diagnostic reporter, so log exports carry the same
             // device footer as device reports.

@@ -7,6 +7,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Solletra.Drawing;
+using DevExpress.XtraEditors.Repository;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 {

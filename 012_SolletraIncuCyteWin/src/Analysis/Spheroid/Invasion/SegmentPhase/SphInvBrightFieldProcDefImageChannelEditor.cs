@@ -18,7 +18,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
     public partial class SphInvBrightFieldProcDefImageChannelEditor : BrightFieldProcDefChannelEditor, IProcDefChannelEditor
     {
         private SphInvBrightFieldEngDef _EngDef;
-        private Models.Domain.Jobs.JobType _JobType;
+        private IncuCyte.Models.Domain.Jobs.JobType _JobType;
         private bool _ReadOnly;
         bool _analyzeColor1, _analyzeColor2, _analyzeColor3;
         string _color3Name, _color1Name, _color2Name;

@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.UI;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;

@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;

@@ -14,6 +14,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
     using System.Linq;
     using System.Windows.Forms;
     using Solletra.IncuCyte.Win.Controls;
+    using DevExpress.Mvvm;
 
     [ViewType("SsaDataExport.SelectScansAndWells")]
     public partial class SsaSelectScansAndWellsPageView : SsaSelectScansAndWellsPageViewBase

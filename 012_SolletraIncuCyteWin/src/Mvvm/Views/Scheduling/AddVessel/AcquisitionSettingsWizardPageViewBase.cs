@@ -1,4 +1,3 @@
-using DevExpress.Mvvm.UI;
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Models;

@@ -15,13 +15,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Win.Controls;
-using DevExpress.Data.ExpressionEditor;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Blending;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BarCode;
-using DevExpress.XtraPrinting.Shape;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Win.Mvvm.Views.Common;
 

@@ -6,8 +6,10 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Win.Controls;
 
-namespace Solletra.PelreVia.Win.Jobs
+namespace Solletra.IncuCyte.Win.Jobs
 {
     public class ProcDefEditor : IcControlBase, IProcDefEditor
     {

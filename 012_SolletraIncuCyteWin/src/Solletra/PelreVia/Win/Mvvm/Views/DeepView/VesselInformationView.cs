@@ -9,15 +9,15 @@ using DevExpress.Utils.MVVM.UI;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.PelreVia.Models;
 using Solletra.Mvvm.Services;
 using SpinEdit = DevExpress.XtraEditors.SpinEdit;
+using Solletra.IncuCyte.Win.PlateMaps;
+using Solletra.IncuCyte.Win.MainViews.Jobs;
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.DeepView
+namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {
     [ViewType("DeepView.VesselInformation")]
     public partial class VesselInformationView : VesselInformationViewBase, IWindowView

@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Win.Mvvm.Views.GraphingExporting
+namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {
 	partial class GraphCustomizationView
 	{
@@ -145,7 +145,7 @@ namespace Solletra.PelreVia.Win.Mvvm.Views.GraphingExporting
             new DevExpress.XtraEditors.Controls.EditorButton(editorButtonImageOptions1, DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, ((DevExpress.Utils.SuperToolTip)(null)))});
 			this._addButtonEdit.Name = "_addButtonEdit";
 			this._addButtonEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-			editorButtonImageOptions1.Image = Solletra.PelreVia.Win.Properties.Resources.addflat_16x16;
+			editorButtonImageOptions1.Image = Solletra.IncuCyte.Win.Properties.Resources.addflat_16x16;
 			// 
 			// _removeButtonEdit
 			// 
@@ -155,7 +155,7 @@ namespace Solletra.PelreVia.Win.Mvvm.Views.GraphingExporting
 			this._removeButtonEdit.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.Value;
 			this._removeButtonEdit.Name = "_removeButtonEdit";
 			this._removeButtonEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-			editorButtonImageOptions2.Image = Solletra.PelreVia.Win.Properties.Resources.deleteflat_16x16;
+			editorButtonImageOptions2.Image = Solletra.IncuCyte.Win.Properties.Resources.deleteflat_16x16;
 			// 
 			// _defaultButtonEdit
 			// 

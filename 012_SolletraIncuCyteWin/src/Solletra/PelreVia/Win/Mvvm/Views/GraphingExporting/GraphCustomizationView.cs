@@ -18,8 +18,13 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using Solletra.Mvvm.Services;
 using Solletra.Win;
+using Solletra.IncuCyte.Win.Models.GraphingExporting;
+using Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization;
+using Solletra.IncuCyte.Win.GraphingExporting;
+using Solletra.IncuCyte.Win.Models.Graphs.KineticEc50;
+using Solletra.Win.Controls;
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.GraphingExporting
+namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 {
 	[ViewType("GraphingExporting.GraphCustomization")]
 	public partial class GraphCustomizationView : GraphCustomizationViewBase, IGraphCustomizationService, IWindowView 

@@ -1,9 +1,10 @@
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
+using Solletra.IncuCyte.Win.Controls.Grids;
 
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.Search {
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Search {
     public partial class ViewSearchView : ViewSearchViewBase, IViewSearchService, ISnGridFindControlContentContext {
         /// <summary>
         /// Initializes bindings between view and viewmodel

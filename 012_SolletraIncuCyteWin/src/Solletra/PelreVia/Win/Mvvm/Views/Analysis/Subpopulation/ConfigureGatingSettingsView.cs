@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 using Solletra.Win;
 using Solletra.Win.Controls;
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {
     /// <summary>
     /// Settings panel for a gating plot with a metric name, an autoscale switch and min/max boxes
@@ -201,10 +201,10 @@ override
 void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             this._rootLayoutControl = new Solletra.Win.Controls.SnLayoutControl();
-            this._maxXSpinEdit = new global::Solletra.PelreVia.Win.Controls.SnSpinEdit();
-            this._minXSpinEdit = new global::Solletra.PelreVia.Win.Controls.SnSpinEdit();
-            this._maxYSpinEdit = new global::Solletra.PelreVia.Win.Controls.SnSpinEdit();
-            this._minYSpinEdit = new global::Solletra.PelreVia.Win.Controls.SnSpinEdit();
+            this._maxXSpinEdit = new global::Solletra.IncuCyte.Win.Controls.SnSpinEdit();
+            this._minXSpinEdit = new global::Solletra.IncuCyte.Win.Controls.SnSpinEdit();
+            this._maxYSpinEdit = new global::Solletra.IncuCyte.Win.Controls.SnSpinEdit();
+            this._minYSpinEdit = new global::Solletra.IncuCyte.Win.Controls.SnSpinEdit();
             this._autoscaleYSwitch = new Solletra.Win.Controls.SnRoundToggleSwitchControl();
             this._autoscaleXSwitch = new Solletra.Win.Controls.SnRoundToggleSwitchControl();
             this._rootLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
@@ -279,7 +279,7 @@ void InitializeComponent() {
             0,
             0,
             0});
-            this._maxXSpinEdit.Mode = Solletra.PelreVia.Win.Controls.LookMode.Text;
+            this._maxXSpinEdit.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._maxXSpinEdit.Name = "_maxXSpinEdit";
             this._maxXSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._maxXSpinEdit.Properties.Appearance.BorderColor = System.Drawing.Color.DarkGray;
@@ -323,7 +323,7 @@ void InitializeComponent() {
             0,
             0,
             0});
-            this._minXSpinEdit.Mode = Solletra.PelreVia.Win.Controls.LookMode.Text;
+            this._minXSpinEdit.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._minXSpinEdit.Name = "_minXSpinEdit";
             this._minXSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._minXSpinEdit.Properties.Appearance.BorderColor = System.Drawing.Color.DarkGray;
@@ -367,7 +367,7 @@ void InitializeComponent() {
             0,
             0,
             0});
-            this._maxYSpinEdit.Mode = Solletra.PelreVia.Win.Controls.LookMode.Text;
+            this._maxYSpinEdit.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._maxYSpinEdit.Name = "_maxYSpinEdit";
             this._maxYSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._maxYSpinEdit.Properties.Appearance.BorderColor = System.Drawing.Color.DarkGray;
@@ -411,7 +411,7 @@ void InitializeComponent() {
             0,
             0,
             0});
-            this._minYSpinEdit.Mode = Solletra.PelreVia.Win.Controls.LookMode.Text;
+            this._minYSpinEdit.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._minYSpinEdit.Name = "_minYSpinEdit";
             this._minYSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._minYSpinEdit.Properties.Appearance.BorderColor = System.Drawing.Color.DarkGray;

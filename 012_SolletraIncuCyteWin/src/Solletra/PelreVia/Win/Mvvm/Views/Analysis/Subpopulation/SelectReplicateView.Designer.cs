@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation {
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation {
     #region Using Directives
 
     using System.ComponentModel;
@@ -8,6 +8,8 @@ namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation {
     using DevExpress.XtraLayout;
     using Solletra.Win.Controls;
     using Solletra.Win.Mvvm.Views;
+    using Solletra.IncuCyte.Win.Models.GraphingView;
+    using Solletra.IncuCyte.Win.PlateMaps;
 
     #endregion // Using Directives
 

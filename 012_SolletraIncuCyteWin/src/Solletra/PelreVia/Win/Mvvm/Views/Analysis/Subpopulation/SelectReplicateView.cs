@@ -9,8 +9,10 @@ using DevExpress.Mvvm;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Win.Models.GraphingView;
+using Solletra.IncuCyte.Win.PlateMaps;
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {
     [ViewType("Analysis.Subpopulation.SelectReplicate")]
     public partial class SelectReplicateView : SelectReplicateViewBase

@@ -1,4 +1,4 @@
-namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {
     partial class SingleGatingHistogramView
     {

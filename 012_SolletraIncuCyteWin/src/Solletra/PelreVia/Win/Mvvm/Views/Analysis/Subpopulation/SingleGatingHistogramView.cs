@@ -13,10 +13,11 @@ using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using DevExpress.Utils.Paint;
 using System.Globalization;
+using Solletra.IncuCyte.Win.Models.GraphingView;
 
 #endregion
 
-namespace Solletra.PelreVia.Win.Mvvm.Views.Analysis.Subpopulation
+namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {
     [ViewType("Analysis.Subpopulation.SingleGatingHistogram")]
     public partial class SingleGatingHistogramView : SingleGatingHistogramViewBase, IWindowView
