@@ -1,5 +1,7 @@
 namespace Solletra.Win.Controls
 {
+    using DevExpress.Mvvm;
+    using Solletra.Mvvm.Services;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid.Columns;
@@ -102,7 +104,7 @@ namespace Solletra.Win.Controls
 
             return superToolTip;
         }
-        public static SuperToolTip CreateSuperTip(string text, string title = null, ToolTipIconType icon = ToolTipIconType.None, Image textImage = null)
+        public static SuperToolTip CreateSuperTip(this string text, string title = null, ToolTipIconType icon = ToolTipIconType.None, Image textImage = null)
         {
             var superToolTip = CreateSuperTip();
 
@@ -160,6 +162,23 @@ namespace Solletra.Win.Controls
                 imgItem.Image = textImage;
                 control.Add(imgItem);
             }
+        }
+
+        /// <summary>
+        /// True, after telling the user that the named field must be filled in and putting the
+        /// cursor there, when the box holds nothing but white space.
+        /// </summary>
+        public static bool WarnedBecauseEmpty(this TextEdit textEdit, string fieldName)
+        {
+            if (!string.IsNullOrWhiteSpace(textEdit.Text))
+            {
+                return false;
+            }
+
+            ServiceContainer.Default.GetRequiredService<IMessageService>(ServiceSearchMode.PreferLocal)
+                .ShowMessage(textEdit, fieldName + " cannot be empty.", fieldName, MessageButton.OK, MessageIcon.Warning);
+            textEdit.Focus();
+            return true;
         }
 
         public static SuperToolTip CreateSuperTip()

@@ -44,7 +44,7 @@ namespace Solletra.IncuCyte.Win.Manufacturing
 			_magnificationComboBox.ClearItemsSetSelectedNull();
 			_magnificationComboBox.Properties.Items.AddRange(magnificationValues);
 			// X20 is the default until LoadConfigSpec sets another value.
-			SelectedMagnification = ObjectiveMagnificationCode.X20.ToObjectiveMagnification();
+			SelectedMagnification = ObjectiveMagnificationCode.x20.ToObjectiveMagnification();
 
 			// Coupling rules are read from the application's startup folder.
 			_licensesControl.LoadExternalizedCouplingRules(new DirectoryInfo(Application.StartupPath));

@@ -349,7 +349,7 @@ namespace Solletra.IncuCyte.Win.Manufacturing
                 // licenses control before returning it.
                 var toRet = _licensesCtrl.LicenseSet;
                 toRet.DeviceTag = _incuCyteIdText.Text;
-                toRet.Edition = _limitedFeaturesRadioButton.Checked ? IcEditionCode.Limited : IcEditionCode.Unlimited;
+                toRet.Edition = _limitedFeaturesRadioButton.Checked ? IcEditionCode.LimitedFeatures : IcEditionCode.FullFeatures;
                 return toRet;
             }
             set
@@ -390,7 +390,7 @@ namespace Solletra.IncuCyte.Win.Manufacturing
             // checked one updates the edition code.
             if (_fullFeaturesRadioButton.Checked)
             {
-                _licensesCtrl.EditionCode = IcEditionCode.Unlimited;
+                _licensesCtrl.EditionCode = IcEditionCode.FullFeatures;
             }
         }
 
@@ -398,7 +398,7 @@ namespace Solletra.IncuCyte.Win.Manufacturing
         {
             if (_limitedFeaturesRadioButton.Checked)
             {
-                _licensesCtrl.EditionCode = IcEditionCode.Limited;
+                _licensesCtrl.EditionCode = IcEditionCode.LimitedFeatures;
             }
         }
 

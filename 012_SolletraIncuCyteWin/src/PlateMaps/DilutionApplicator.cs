@@ -315,15 +315,15 @@ namespace Solletra.IncuCyte.Win.PlateMaps {
         _createDilutionAccordionControlElement.SuperTip = superTip;
       }
 
-      _byDivisionAccordionControlElement.Tag = DilutionOperatorCode.DivideBy;
+      _byDivisionAccordionControlElement.Tag = DilutionOperatorCode.Divide;
       // The element Tags must be set before any SelectedElement is assigned below. The change
       // handlers cast the Tag and match radio buttons by Tag with Single, which throws on a null
       // or duplicate Tag.
-      _bySubtractionAccordionControlElement.Tag = DilutionOperatorCode.SubtractBy;
+      _bySubtractionAccordionControlElement.Tag = DilutionOperatorCode.Subtract;
       _byManualAccordionControlElement.Tag = DilutionOperatorCode.Manual;
 
-      _byDivisionCheckEdit.Tag = DilutionOperatorCode.DivideBy;
-      _bySubtractionCheckEdit.Tag = DilutionOperatorCode.SubtractBy;
+      _byDivisionCheckEdit.Tag = DilutionOperatorCode.Divide;
+      _bySubtractionCheckEdit.Tag = DilutionOperatorCode.Subtract;
       _byManualCheckEdit.Tag = DilutionOperatorCode.Manual;
 
       _topToBottomAccordionControlElement.Tag = DilutionDirectionCode.TopToBottom;
@@ -519,14 +519,14 @@ namespace Solletra.IncuCyte.Win.PlateMaps {
     /// <summary>Retrieve a value indicating that successive wells should be calculated by subtracting a constant.</summary>
     public bool IsSubtractBy {
       get {
-        return DilutionOperator == DilutionOperatorCode.SubtractBy;
+        return DilutionOperator == DilutionOperatorCode.Subtract;
       }
     }
 
     /// <summary>Retrieve a value indicating that successive wells should be calculated by division by a constant.</summary>
     public bool IsDivideBy {
       get {
-        return DilutionOperator == DilutionOperatorCode.DivideBy;
+        return DilutionOperator == DilutionOperatorCode.Divide;
       }
     }
 

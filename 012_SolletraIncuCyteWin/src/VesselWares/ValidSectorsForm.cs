@@ -93,9 +93,9 @@ namespace Solletra.IncuCyte.Win.VesselWares
         // This value lies within the spin edit's 5 to 95 range, which is set in
         // InitializeComponent.
         nudPercetageViewable.Value = Convert.ToDecimal(95f);
-        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.X20);
-        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.X10);
-        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.X4);
+        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.x20);
+        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.x10);
+        cBoxMagnification.Properties.Items.Add(ObjectiveMagnificationCode.x04);
 
         _imagesPerSwellCombo.Properties.Items.Add(1);
         _imagesPerSwellCombo.Properties.Items.Add(4);
@@ -816,7 +816,7 @@ namespace Solletra.IncuCyte.Win.VesselWares
       // the sector control.
       RemoveAllSectorContext();
       UpdateImageRules();
-      x04.LoadContext(_wrapper.X04Wrapper, ObjectiveMagnificationCode.X4);
+      x04.LoadContext(_wrapper.X04Wrapper, ObjectiveMagnificationCode.x04);
       x04.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
       _selectedVesselTypeByMag = x04.VesselType;
     }
@@ -825,7 +825,7 @@ namespace Solletra.IncuCyte.Win.VesselWares
     {
       RemoveAllSectorContext();
       UpdateImageRules();
-      x10.LoadContext(_wrapper.X10Wrapper, ObjectiveMagnificationCode.X10);
+      x10.LoadContext(_wrapper.X10Wrapper, ObjectiveMagnificationCode.x10);
       x10.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
 
       _selectedVesselTypeByMag = x10.VesselType;
@@ -835,7 +835,7 @@ namespace Solletra.IncuCyte.Win.VesselWares
     {
       RemoveAllSectorContext();
       UpdateImageRules();
-      x20.LoadContext(_wrapper.X20Wrapper, ObjectiveMagnificationCode.X20);
+      x20.LoadContext(_wrapper.X20Wrapper, ObjectiveMagnificationCode.x20);
       x20.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
       _selectedVesselTypeByMag = x20.VesselType;
     }
@@ -861,11 +861,11 @@ namespace Solletra.IncuCyte.Win.VesselWares
       _wrapper = wrapper;
       // The designer always opens at 20X, and its vessel type must be selected before
       // UpdateImageRules reads it.
-      _selectedMag = new ObjectiveMagnification(ObjectiveMagnificationCode.X20);
+      _selectedMag = new ObjectiveMagnification(ObjectiveMagnificationCode.x20);
 
-      x20.LoadContext(_wrapper.X20Wrapper, ObjectiveMagnificationCode.X20);
-      x10.LoadContext(_wrapper.X10Wrapper, ObjectiveMagnificationCode.X10);
-      x04.LoadContext(_wrapper.X04Wrapper, ObjectiveMagnificationCode.X4);
+      x20.LoadContext(_wrapper.X20Wrapper, ObjectiveMagnificationCode.x20);
+      x10.LoadContext(_wrapper.X10Wrapper, ObjectiveMagnificationCode.x10);
+      x04.LoadContext(_wrapper.X04Wrapper, ObjectiveMagnificationCode.x04);
 
       _selectedVesselTypeByMag = x20.VesselType;
       UpdateImageRules();

@@ -258,28 +258,28 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         {
             var cube = _ProcDef.Cube;
             var colors = cube.Colors;
-            _pObjNameTextBox.SetSuperTip(Text: ZoomInfoBubble.ProcDefs.PhaseObjectNameInfo.Text,
-                Title: ZoomInfoBubble.ProcDefs.PhaseObjectNameInfo.Title,
-                Icon: ToolTipIconType.None,
-                ContentImage: null);
+            _pObjNameTextBox.SetSuperTip(text: ZoomInfoBubble.ProcDefs.PhaseObjectNameInfo.Text,
+                title: ZoomInfoBubble.ProcDefs.PhaseObjectNameInfo.Title,
+                icon: ToolTipIconType.None,
+                textImage: null);
 
             var c1CubeCol = _ProcDef.JobType.GetCubeColorDisplayName(colors.Color1);
-            _c1ObjNameTextBox.SetSuperTip(Text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c1CubeCol).Text,
-                Title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c1CubeCol).Title,
-                Icon: ToolTipIconType.None,
-                ContentImage: null);
+            _c1ObjNameTextBox.SetSuperTip(text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c1CubeCol).Text,
+                title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c1CubeCol).Title,
+                icon: ToolTipIconType.None,
+                textImage: null);
 
             var c2CubeCol = _ProcDef.JobType.GetCubeColorDisplayName(colors.Color2);
-            _c2ObjNameTextBox.SetSuperTip(Text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c2CubeCol).Text,
-                Title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c2CubeCol).Title,
-                Icon: ToolTipIconType.None,
-                ContentImage: null);
+            _c2ObjNameTextBox.SetSuperTip(text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c2CubeCol).Text,
+                title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c2CubeCol).Title,
+                icon: ToolTipIconType.None,
+                textImage: null);
 
             var c3CubeCol = _ProcDef.JobType.GetCubeColorDisplayName(colors.Color3);
-            _c3ObjNameTextBox.SetSuperTip(Text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c3CubeCol).Text,
-                Title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c3CubeCol).Title,
-                Icon: ToolTipIconType.None,
-                ContentImage: null);
+            _c3ObjNameTextBox.SetSuperTip(text: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c3CubeCol).Text,
+                title: ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(c3CubeCol).Title,
+                icon: ToolTipIconType.None,
+                textImage: null);
 
         }
 

@@ -146,7 +146,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
         private void InitializeToolTips()
         {
             this._jobsStatusBtn.SetSuperTip("Provides a view of the current Analysis Jobs.",
-                superTipTitle: "Analysis Jobs Status");
+                title: "Analysis Jobs Status");
         }
 
         void LoadContextInternal(IAlysJobGridApi api, int? vesselID, bool showProgressWhileLoading)

@@ -70,29 +70,29 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
             {
                 // Phase with both colors starts with neurites on C2 and nuclei on C1. Both
                 // analyses are on and can be switched off, and both channel pickers are enabled.
-                ColorNeuritesInit(true, true, ScanVesselColorImageTypeCode.C2, true);
-                NucleusInit______(true, true, ScanVesselColorImageTypeCode.C1, true);
+                ColorNeuritesInit(true, true, ScanVesselColorImageTypeCode.Color2, true);
+                NucleusInit______(true, true, ScanVesselColorImageTypeCode.Color1, true);
             }
             else if (Is_C1_C2)
             {
                 // Without phase, the color-neurite checkbox is locked on and only nucleus analysis
                 // can be switched off.
-                ColorNeuritesInit(true, false, ScanVesselColorImageTypeCode.C2, true);
-                NucleusInit______(true, true, ScanVesselColorImageTypeCode.C1, true);
+                ColorNeuritesInit(true, false, ScanVesselColorImageTypeCode.Color2, true);
+                NucleusInit______(true, true, ScanVesselColorImageTypeCode.Color1, true);
             }
             else if (Is_P_C1)
             {
                 // Either Color neurites are phase or nucleus is phase
-                ColorNeuritesInit(false, true, ScanVesselColorImageTypeCode.C1, false);
+                ColorNeuritesInit(false, true, ScanVesselColorImageTypeCode.Color1, false);
                 // Both groups are pointed at the single color. Neurites start off and the channel
                 // pickers are disabled, because there is nothing to choose.
-                NucleusInit______(true, true, ScanVesselColorImageTypeCode.C1, false);
+                NucleusInit______(true, true, ScanVesselColorImageTypeCode.Color1, false);
             }
             else if (Is_P_C2)
             {
                 // Either Color neurites are phase or nucleus is phase
-                ColorNeuritesInit(false, true, ScanVesselColorImageTypeCode.C2, false);
-                NucleusInit______(true, true, ScanVesselColorImageTypeCode.C2, false);
+                ColorNeuritesInit(false, true, ScanVesselColorImageTypeCode.Color2, false);
+                NucleusInit______(true, true, ScanVesselColorImageTypeCode.Color2, false);
             }
             else
             {

@@ -63,16 +63,16 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
             var segTooltips =
                 ZoomInfoBubble.ProcDefs.ColorSegmentation.ColorSegmentationInfo(_segTypes.Any(x => !x.MakesMask));
             _segmentationInfoTooltip =
-                ControlExtensions.CreateSuperTip(segTooltips.Text, segTooltips.Title, imageIcon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
+                ControlExtensions.CreateSuperTip(segTooltips.Text, segTooltips.Title, icon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
             _seedGrowTooltip =
-                ControlExtensions.CreateSuperTip(ZoomInfoBubble.ProcDefs.ColorSegmentation.SeedAndGrowInfo.Text, ZoomInfoBubble.ProcDefs.ColorSegmentation.SeedAndGrowInfo.Title, imageIcon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
+                ControlExtensions.CreateSuperTip(ZoomInfoBubble.ProcDefs.ColorSegmentation.SeedAndGrowInfo.Text, ZoomInfoBubble.ProcDefs.ColorSegmentation.SeedAndGrowInfo.Title, icon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
             _seedGrowTooltip.Items.Add(new ToolTipSeparatorItem());
             // The image is shown at half size with integer division, so a 201×100 bitmap becomes
             // 100×50.
             _seedGrowTooltip.Items.Add(new ToolTipItem() { Image = new Bitmap(Resources.Seed_Grow_Color, Resources.Seed_Grow_Color.Width/2, Resources.Seed_Grow_Color.Height/2) });
-            _refinement.SetSuperTip(RefinementInfo.Text, RefinementInfo.Title, imageIcon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
-            _holeFill.SetSuperTip(ZoomInfoBubble.ProcDefs.CleanUpInfo.Text, ZoomInfoBubble.ProcDefs.CleanUpInfo.Title, imageIcon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
-            _adjustSize.SetSuperTip(ZoomInfoBubble.ProcDefs.CleanUpInfo.Text, ZoomInfoBubble.ProcDefs.CleanUpInfo.Title, imageIcon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
+            _refinement.SetSuperTip(RefinementInfo.Text, RefinementInfo.Title, icon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
+            _holeFill.SetSuperTip(ZoomInfoBubble.ProcDefs.CleanUpInfo.Text, ZoomInfoBubble.ProcDefs.CleanUpInfo.Title, icon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
+            _adjustSize.SetSuperTip(ZoomInfoBubble.ProcDefs.CleanUpInfo.Text, ZoomInfoBubble.ProcDefs.CleanUpInfo.Title, icon: SuperToolTipSetupArgs.DefaultImageTypeIcon);
         }
 
         private void StartObservingEvents()

@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
             {
                 RecurseBind(t.Controls, text);
                 t.SetSuperTip(text: text,
-                    iconType: ToolTipIconType.WindLogo);
+                    icon: ToolTipIconType.WindLogo);
             }
         }
     }

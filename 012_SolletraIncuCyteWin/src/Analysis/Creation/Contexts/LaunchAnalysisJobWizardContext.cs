@@ -120,8 +120,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 			}
 
 			CreateNewProcDefStepGroup.SetStepsEnabled(LajFlowType == LaunchAlysJobFlowType.CreateNew);
-			SelectExistingProcDefStepGroup.SetStepsEnabled(LajFlowType == LaunchAlysJobFlowType.RunFromExistingProcDef);
-			CopyExistingProcDefStepGroup.SetStepsEnabled(LajFlowType == LaunchAlysJobFlowType.CopyAndModifyExistingProcDef);
+			SelectExistingProcDefStepGroup.SetStepsEnabled(LajFlowType == LaunchAlysJobFlowType.UseExisting);
+			CopyExistingProcDefStepGroup.SetStepsEnabled(LajFlowType == LaunchAlysJobFlowType.CopyExisting);
 		}
 
 		public void SetSelectedExistingProcDef(ProcDef val, bool clearProcDefPhaseModelOnStacksEdit)
@@ -136,11 +136,11 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 			// and throws.
 			switch ( LajFlowType )
 			{
-				case LaunchAlysJobFlowType.RunFromExistingProcDef:
+				case LaunchAlysJobFlowType.UseExisting:
 					ProcDef = val;
 					break;
 
-				case LaunchAlysJobFlowType.CopyAndModifyExistingProcDef:
+				case LaunchAlysJobFlowType.CopyExisting:
 					var fullCopy = false;
 					var user = Api.CurrentUser();
 					ProcDef = val == null ? 
@@ -295,7 +295,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 				throw new InvalidOperationException("It is invalid to call the private helper method CreateProcDefStacklessIfAbsent before LajFlowType has been set.");
 			}
 
-			if ( LajFlowType == LaunchAlysJobFlowType.RunFromExistingProcDef )
+			if ( LajFlowType == LaunchAlysJobFlowType.UseExisting )
 			{
 				throw new InvalidOperationException("It is invalid to call the private helper method CreateProcDefStacklessIfAbsent when electing to use an existing proc def (instead of create a new one).");
 			}
@@ -418,7 +418,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 		{
 			// The ProcDef is saved before the job is built because the job refers to it by
 			// ProcDef.ID. A ProcDef run as is from an existing one is not saved again.
-			if ( LajFlowType == LaunchAlysJobFlowType.CreateNew || LajFlowType == LaunchAlysJobFlowType.CopyAndModifyExistingProcDef )
+			if ( LajFlowType == LaunchAlysJobFlowType.CreateNew || LajFlowType == LaunchAlysJobFlowType.CopyExisting )
 			{
 				Api.ProcessingDefinitionSetupApi().SaveProcDef(this.ProcDef);
 			}

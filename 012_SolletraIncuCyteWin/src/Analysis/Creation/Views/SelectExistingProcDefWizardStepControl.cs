@@ -60,8 +60,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views {
             // Only Copy and Use are accepted, so ActionName's fallback always means Copy.
             var lajFlowType = stepContext.LajFlowType;
             SnAssert.IsTrue(
-                lajFlowType == LaunchAlysJobFlowType.Copy ||
-                lajFlowType == LaunchAlysJobFlowType.Use
+                lajFlowType == LaunchAlysJobFlowType.CopyExisting ||
+                lajFlowType == LaunchAlysJobFlowType.UseExisting
             );
 
             // Use member variables to maintain context.
@@ -163,7 +163,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views {
 
         private string ActionName {
             get {
-                return LajFlowType == LaunchAlysJobFlowType.Use ? "Use" : "Copy";
+                return LajFlowType == LaunchAlysJobFlowType.UseExisting ? "Use" : "Copy";
             }
         }
 
@@ -190,7 +190,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views {
             }
 
             // If re-using the phase model - prompt to clear when saving stacks.
-            if(procDef.AllowsReUseOfTrainingModel && LajFlowType == LaunchAlysJobFlowType.Copy) {
+            if(procDef.AllowsReUseOfTrainingModel && LajFlowType == LaunchAlysJobFlowType.CopyExisting) {
                 var yesNoCancel = ServiceContainer.Default.GetRequiredService<IAnalysisJobMessageService>(
                     ).WouldYouLikeToReuseTheProcDefsPhaseModel(this);
                 if(yesNoCancel == null)

@@ -321,7 +321,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views.SelectImageChannels
 			string TOOLTIP_TTTTT = (NoChannelSelected) ? 
 				"Please select at least one image channel." : 
 				string.Empty;
-			_imageLabel.SetSuperTip(TOOLTIP_TTTTT, iconType: ToolTipIconType.None);
+			_imageLabel.SetSuperTip(TOOLTIP_TTTTT, icon: ToolTipIconType.None);
 
 			#endregion
 		}

@@ -121,11 +121,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
 
         private void InitializeTooltips()
         {
-            _createMetricSimpleButton.SetSuperTip("Create Metric", toolTipIconType: ToolTipIconType.Information);
-            _editMetricSimpleButton.SetSuperTip("Edit Metric", toolTipIconType: ToolTipIconType.Information);
-            _deleteMetricSimpleButton.SetSuperTip("Delete Metric", toolTipIconType: ToolTipIconType.Information);
-            _saveToDefSimpleButton.SetSuperTip("Apply Metrics to Definition", toolTipIconType: ToolTipIconType.Information);
-            _saveSimpleButton.SetSuperTip("Save Changes and Close", toolTipIconType: ToolTipIconType.Information);
+            _createMetricSimpleButton.SetSuperTip("Create Metric", icon: ToolTipIconType.Information);
+            _editMetricSimpleButton.SetSuperTip("Edit Metric", icon: ToolTipIconType.Information);
+            _deleteMetricSimpleButton.SetSuperTip("Delete Metric", icon: ToolTipIconType.Information);
+            _saveToDefSimpleButton.SetSuperTip("Apply Metrics to Definition", icon: ToolTipIconType.Information);
+            _saveSimpleButton.SetSuperTip("Save Changes and Close", icon: ToolTipIconType.Information);
         }
 
         private void OnDisplayMetricsTreeListDoubleClick(object sender, EventArgs e)
