@@ -59,7 +59,7 @@ namespace Solletra.IncuCyte.Win {
                 _vessel = value;
                 if (this.Vessel != null) {
                     VesselType type = this.Vessel.VesselType();
-                    _vesselPainter = this.Vessel.VesselType().CreatePainter();
+                    _vesselPainter = this.Vessel.VesselType().CreatePainter(false);
                     this.AvailableSectors.Clear();
                     this.AvailableSectors.AddRange( this.Vessel.ScanPattern().Swells );
                     ScanPatternColor         = ScanPatternColor        .Equals( default(Color) ) ?           _vesselPainter.ScanPatternColor        : ScanPatternColor;

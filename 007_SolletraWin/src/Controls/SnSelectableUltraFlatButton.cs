@@ -231,6 +231,32 @@ namespace Solletra.Win.Controls
             }
         }
 
+        /// <summary>
+        /// Raised before a click is passed on; a handler that sets Cancel stops it.
+        /// </summary>
+        public event CancelEventHandler Selecting;
+
+        /// <summary>
+        /// A selected button ignores clicks unless this is set.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AllowClickWhenSelected { get; set; }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            if (Selected && !AllowClickWhenSelected)
+            {
+                return;
+            }
+
+            var args = new CancelEventArgs();
+            Selecting?.Invoke(this, args);
+            if (!args.Cancel)
+            {
+                base.OnClick(e);
+            }
+        }
+
         protected override BaseStyleControlViewInfo CreateViewInfo()
         {
             return new SnSelectableUltraFlatButtonViewInfo(this);

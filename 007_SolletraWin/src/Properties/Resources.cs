@@ -9,7 +9,7 @@ namespace Solletra.Win.Properties
     /// The images, icon and cursors the controls name. They are drawn here in code: small glyphs
     /// in place of the original artwork, which is not part of the sources.
     /// </summary>
-    internal static class Resources
+    public static class Resources
     {
         private static Bitmap Glyph(int size, Action<Graphics, int> draw)
         {
@@ -66,7 +66,7 @@ namespace Solletra.Win.Properties
         }), 1, Point.Empty)));
 
         /// <summary>A cross-hair cursor, hot spot in the centre.</summary>
-        internal static byte[] Cursor_NewRuler => IconFile(Glyph(32, (g, s) =>
+        public static byte[] Cursor_NewRuler => IconFile(Glyph(32, (g, s) =>
         {
             g.SmoothingMode = SmoothingMode.None;
             g.DrawLine(Pens.Black, 15, 2, 15, 29);

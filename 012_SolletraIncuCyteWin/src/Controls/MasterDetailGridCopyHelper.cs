@@ -80,7 +80,7 @@ namespace Solletra.IncuCyte.Win.Controls
             }
             selection.AppendLine(header.ToString());
             selection.Append(lines);
-            System.Windows.Clipboard.SetText(selection.ToString());
+            System.Windows.Forms.Clipboard.SetText(selection.ToString());
         }
     }
 }

@@ -212,8 +212,8 @@ namespace Solletra.IncuCyte.Win.Manufacturing
                     DatabasesUpdateLog dbLogUpdate = incuCyteDatabaseSet.EnsureDbsUpdated();
 
                     var adapter = new DatabasesLogConfigResultAdapter(dbLogCreate, dbLogUpdate);
-                    var receiver = new ConfigResultsForm(isForDbCheckStatus: true,
-                                                         configResults: adapter)
+                    var receiver = new ConfigResultsForm(aShowFailuresOnly: true,
+                                                         aResults: adapter)
                     {
                         Text = "Update Database Structure Results"
                     };
@@ -400,7 +400,7 @@ namespace Solletra.IncuCyte.Win.Manufacturing
         /// </summary>
         private void _configurationResultsDetailsButton_Click(object sender, EventArgs e)
         {
-            var resultsForm = new ConfigResultsForm(isForDbCheckStatus: true, configResults: _configResults);
+            var resultsForm = new ConfigResultsForm(aShowFailuresOnly: true, aResults: _configResults);
             resultsForm.Show(this);
         }
 

@@ -301,7 +301,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             // SetDataSource again, which would recurse. The flag is restored only after
             // SelectedIndex has been set.
             this._colorSourcePickerChangedByUser = false;
-            _ = this._colorSourcePicker.ClearItemsSetSelectedNull();
+            this._colorSourcePicker.ClearItemsSetSelectedNull();
 
             foreach (ReferenceItem ri in commonItems)
             {

@@ -326,7 +326,7 @@ namespace Solletra.IncuCyte.Win.Temperatures
                 foreach (var temp in _temperatureHistory.Values)
                 {
                     // Every activity code other than DeviceIdling is plotted as active.
-                    bool isIdle = temp.DeviceActivity == DeviceActivityTypeCode.DeviceIdling;
+                    bool isIdle = temp.DeviceActivity == DeviceActivityTypeCode.Idle;
                     var point = new SeriesPoint(temp.DeviceDateTime, new double[] {temp.PredictedTemp});
 
                     if (isIdle)

@@ -215,7 +215,7 @@ namespace Solletra.IncuCyte.Win.VesselWares
             {
                 _vesselWrapper.VesselType = value;
                 _vesselType = VesselType.Create(_vesselWrapper.VesselType);
-                _vesselPainter = _vesselType.CreatePainter(excludeOldImageSiteDrawings: false);
+                _vesselPainter = _vesselType.CreatePainter(false);
             }
         }
 

@@ -17,6 +17,12 @@ namespace DevExpress.Utils.Win
     public enum PopupToolWindowAnchor { TopLeft, TopRight, Top, Bottom, Left, Right, Center, Manual }
 
     public enum PopupToolWindowAnimation { Slide, Fade, None }
+
+    /// <summary>A host that hands out the Windows Forms control it stands for.</summary>
+    public interface IDXControl
+    {
+        Control Control { get; }
+    }
 }
 
 namespace DevExpress.Utils

@@ -147,7 +147,7 @@ namespace DevExpress.XtraNavBar
             }
         }
 
-        public bool Expanded
+        public virtual bool Expanded
         {
             get => _expanded;
             set

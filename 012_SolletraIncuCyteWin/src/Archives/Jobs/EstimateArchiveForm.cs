@@ -15,6 +15,7 @@ using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using DevExpress.Mvvm;
+using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs
 {

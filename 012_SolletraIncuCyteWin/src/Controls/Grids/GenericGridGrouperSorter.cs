@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using Solletra.IncuCyte.Client.Models.Grids;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using SnBitmaps = Solletra.Win.Controls.Bitmaps.Bitmaps;
 using Solletra.IncuCyte.Win.Controls.Main;
 
 namespace Solletra.IncuCyte.Win.Controls.Grids

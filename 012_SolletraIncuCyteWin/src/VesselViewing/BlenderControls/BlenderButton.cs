@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraNavBar.ViewInfo;
-using Ionic.Utils;
 using System.Xml.Serialization;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls

@@ -199,7 +199,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 			// job loaded.
 			bool isPreviewJob = imgSite != null &&
 			                    (_uiState.View.IsPreviewMode || _uiState.Job != null) &&
-			                    _uiState.ScanVessel.AcquisitionType().TypeCode == AcquisitionTypeCode.SSA;
+			                    _uiState.ScanVessel.AcquisitionType().TypeCode == AcquisitionTypeCode.SpontaneousSynapticActivity;
 			
 			bool allowsMovies = _uiState.ScanVessel.AcquisitionType().AllowsViewingMovies && imgSite != null;
 

@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
     {
         private bool _hasDualColor;
 
-        public override JobType AlysType => JobTypeCode.Angio.ToJobType();
+        public override JobType AlysType => JobTypeCode.Angiogenesis.ToJobType();
 
         /// <summary>
         /// Does not call the base method, so the basic control is never loaded for this type.

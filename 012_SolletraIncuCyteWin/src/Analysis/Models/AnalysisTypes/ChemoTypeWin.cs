@@ -50,7 +50,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
     /// </summary>
     public class ChemoDualPlaneAlysTypeWin : ChemoAlysTypeWin
     {
-        public override JobType AlysType => JobTypeCode.ChemoTaxisDualPlane.ToJobType();
+        public override JobType AlysType => JobTypeCode.ChemotaxisTopBot.ToJobType();
 
         public override IEnumerable<Image> GetLanchAnalysisJobImages()
         {
@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
     /// </summary>
     public class ChemoTopAlysTypeWin : ChemoAlysTypeWin
     {
-        public override JobType AlysType => JobTypeCode.ChemoTaxisTopOnly.ToJobType();
+        public override JobType AlysType => JobTypeCode.ChemotaxisTop.ToJobType();
 
         public override IEnumerable<Image> GetLanchAnalysisJobImages()
         {

@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
     /// </summary>
     public class OqcAlysTypeWin : AlysTypeWin
     {
-        public override JobType AlysType => JobTypeCode.Oqc.ToJobType();
+        public override JobType AlysType => JobTypeCode.OrganoidQC.ToJobType();
 
         /// <summary>
         /// Fixed text that ignores the cube and the vessel.

@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
 
         #region fields and properties
 
-        public override JobType AlysType => JobTypeCode.SphGrowth.ToJobType();
+        public override JobType AlysType => JobTypeCode.Spheroid.ToJobType();
 
         #endregion fields and properties
 

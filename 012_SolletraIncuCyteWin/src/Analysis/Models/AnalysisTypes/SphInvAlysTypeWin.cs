@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes
     /// </summary>
     public class SphInvAlysTypeWin : AlysTypeWin
     {
-        public override JobType AlysType => JobTypeCode.SphInv.ToJobType();
+        public override JobType AlysType => JobTypeCode.SpheroidInvasion.ToJobType();
 
         public override string LaunchAlysJobSelectImageChannelsDescription(Cube c)
         {

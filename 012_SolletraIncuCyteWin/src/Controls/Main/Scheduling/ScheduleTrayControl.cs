@@ -388,7 +388,7 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
             PointF vesselOffset = cutout.VesselTypeOffset;
             g.RotateTransform(cutout.Orientation);
             g.TranslateTransform(vesselOffset.X, vesselOffset.Y);
-            VesselTypePainter painter = cutout.Vessel.VesselType().CreatePainter();
+            VesselTypePainter painter = cutout.Vessel.VesselType().CreatePainter(false);
             cutout.Vessel.Draw(g, IncuCyteWinConstants.VesselColors.Vessel, painter);
 
             // Vessels whose ID is not in ActiveGroupVesselIds get the disabled overlay over their

@@ -6,7 +6,7 @@ using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
-	public class ZoomMessageBox :
+	public partial class ZoomMessageBox :
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ICalTestMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.ICreateCustomMetricMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IEditMetricsMessageService,
@@ -33,8 +33,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IObjectExportMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselInformationMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselViewMessageService {
-		private Solletra.Mvvm.Services.IMessageService MessageService { get; }
-
 		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ExportSetupFilesCompleted(object owner) {
 			MessageService.ShowMessage(owner, "Setup files have been successfully exported", "Export Setup Files", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
 		}

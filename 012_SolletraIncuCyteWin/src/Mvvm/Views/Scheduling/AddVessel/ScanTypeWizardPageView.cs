@@ -241,7 +241,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
             bind(_spheroidCheckButton, AcquisitionTypeCode.SPHEROID_TYPE);
             bind(_synapticActivityCheckButton, AcquisitionTypeCode.SYNAPTIC_ACTIVITY);
             bind(_atpCheckButton, AcquisitionTypeCode.ATP_NO_SCAN);
-            bind(_oqcCheckButton, AcquisitionTypeCode.OQC);
+            bind(_oqcCheckButton, AcquisitionTypeCode.OrganoidQC);
             bind(_imageLockQcCheckButton, AcquisitionTypeCode.IMAGELOCK_QC);
             bind(_flrQcCheckButton, AcquisitionTypeCode.FLR_QC);
         }
@@ -450,7 +450,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
             iat(_spheroidCheckButton, AcquisitionTypeCode.SPHEROID_TYPE);
             iat(_synapticActivityCheckButton, AcquisitionTypeCode.SYNAPTIC_ACTIVITY);
             iat(_atpCheckButton, AcquisitionTypeCode.ATP_NO_SCAN);
-            iat(_oqcCheckButton, AcquisitionTypeCode.OQC);
+            iat(_oqcCheckButton, AcquisitionTypeCode.OrganoidQC);
 
             // Rows are assigned in the order items were added by the calls above. Each type gets
             // an even row, and the odd row after it is left for a break line.
@@ -608,7 +608,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                     ResetAllOthers(_atpCheckButton);
 
                     break;
-                case AcquisitionTypeCode.OQC:
+                case AcquisitionTypeCode.OrganoidQC:
                     ResetAllOthers(_oqcCheckButton);
 
                     break;
