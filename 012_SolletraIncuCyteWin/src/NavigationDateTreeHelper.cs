@@ -164,7 +164,7 @@ namespace Solletra.IncuCyte.Win {
         /// </summary>
         protected virtual List<DateTime> GetVesselScanDateTimes(Func<int, IEnumerable<DateTime>> getVesselScanDateTimes, int vesselID, DateTime dt) {
             try {
-                if (!Vessel.IsValid(vesselID) || dt < Models.Domain.Scans.Scan.ZoomMin) IncuCyte.{
+                if (!Vessel.IsValid(vesselID) || dt < IncuCyte.Models.Domain.Scans.Scan.ZoomMin) {
                     return new List<DateTime>();
                 }
                 return getVesselScanDateTimes(vesselID).ToList();

@@ -550,7 +550,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                 // Seconds are converted to milliseconds, for example 30 becomes 30000. Delays
                 // above 2147483 seconds do not fit in int.
                 request.Delay_MS = delay_sec * 1000;
-                request.Mode = Models.Devices.PowerDowns.PowerDownModeCode.RebootIncuCyte.;
+                request.Mode = IncuCyte.Models.Devices.PowerDowns.PowerDownModeCode.Reboot;
                 request.UserName = "#console#";
 
                 // This developer switch skips only the reboot call. The activity updates before

@@ -229,7 +229,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
           var powerDownActivity = _api.DeviceActivity(true /* forceRefresh */ );
           var powerDownAvailability = powerDownActivity.PowerDownAvailabilty;
 
-          if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithoutCurrentSessionConfirmationIncuCyte.)
+          if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithoutCurrentSessionConfirmation)
           {
             // The two available codes differ only in the flag passed to the confirmation dialog.
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), true, actionDescriptionFirstLetterCapital))
@@ -237,14 +237,14 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
               return;
             }
           }
-          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithCurrentSessionConfirmationIncuCyte.)
+          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithCurrentSessionConfirmation)
           {
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), false, actionDescriptionFirstLetterCapital))
             {
               return;
             }
           }
-          else if (powerDownAvailability == Models.Devices.PowerDowns.PowerDownAvailabilityCode.ProhibitedWithNoConfirmationIncuCyte.)
+          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.ProhibitedWithNoConfirmation)
           {
             ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartProhibited(this, actionDescriptionFirstLetterCapital);
             return;

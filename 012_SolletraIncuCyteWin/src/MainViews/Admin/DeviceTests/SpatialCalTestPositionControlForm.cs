@@ -54,11 +54,11 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
         {
             _descriptionLabelControl.Text = buildType.SpatialCalBodyText(icEdition);
             // Any build type other than these three throws, so the form cannot be built for it.
-            if (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.NextGenIncuCyte.)
+            if (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.NextGen)
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             }
-            else if((buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Legacy) || (buildType.TypeCode == Models.Devices.BuildTypes.BuildTypeCode.Silenus)IncuCyte.)
+            else if((buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Legacy) || (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Silenus))
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             }

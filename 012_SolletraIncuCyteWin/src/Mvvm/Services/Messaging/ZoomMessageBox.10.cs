@@ -134,7 +134,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
         {
             // This is checked first, so callers that do not pre-check can still rely on a blocked
             // update never reaching the confirmation.
-            if (du == DeviceUpdatabilityCode.NotAllowedDeviceActivity)
+            if (du == DeviceUpdatabilityCode.Disallowed)
             {
                 string msg = IncuCyteConstants.ControllerUpdateActions.UpdateSoftwareNotAllowedFormatString.FormatSafe(action, da);
                 MessageService.ShowMessage(owner, msg, "Cannot " + action, MessageButton.OK, MessageIcon.Error);
@@ -143,7 +143,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 
             StringBuilder sb = new StringBuilder();
             sb.Append(updateDescription);
-            if (du == DeviceUpdatabilityCode.AllowedDeviceNotIdle)
+            if (du == DeviceUpdatabilityCode.RequiresUserConsent)
             {
                 sb.Append("<br><br>");
                 sb.Append("The device is not Idle.");
@@ -172,7 +172,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             // This duplicates the check in UpdateConfirm so that the database case can show its
             // own "Database Update Error" caption. UpdateConfirm's "Cannot ..." caption is then
             // never reached from here.
-            if (du == DeviceUpdatabilityCode.NotAllowedDeviceActivity)
+            if (du == DeviceUpdatabilityCode.Disallowed)
             {
                 string msg = IncuCyteConstants.ControllerUpdateActions.UpdateSoftwareNotAllowedFormatString.FormatSafe(action, da);
                 MessageService.ShowMessage(owner, msg, "Database Update Error", MessageButton.OK, MessageIcon.Error);
@@ -423,7 +423,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             DeviceActivity da, string controllerMachineName)
         {
             const string action = "Update IncuCyte";
-            if (du == DeviceUpdatabilityCode.NotAllowedDeviceActivity)
+            if (du == DeviceUpdatabilityCode.Disallowed)
             {
                 string msg = IncuCyteConstants.ControllerUpdateActions.UpdateSoftwareNotAllowedFormatString.FormatSafe(action, da);
                 MessageService.ShowMessage(owner, msg, "Cannot Update", MessageButton.OK, MessageIcon.Error);

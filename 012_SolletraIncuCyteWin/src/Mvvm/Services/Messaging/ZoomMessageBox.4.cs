@@ -139,7 +139,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             {
 			// The pre-release warning text is built elsewhere from these descriptors. The
 			// confirmation question is appended here.
-			string extraMsg = Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage(objectDescriptor: "created", "archive")IncuCyte.;
+			string extraMsg = IncuCyte.Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage(objectDescriptor: "created", "archive");
 			string msg = $"{extraMsg}<br><br>Are you sure you wish to continue?";
 			string title = "Archive Creation";
 			var result = MessageService.ShowMessage(owner, msg, title, MessageButton.YesNo, MessageIcon.Question);

@@ -14,6 +14,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Win.Mvvm;
 using Solletra.Mvvm.Services;
+using Solletra.SystemNamespaceExtensions;
 
 #endregion
 

@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             var operationString = "restart";
             var operationTitle = "Restart";
             // Only Shutdown changes the wording. Every other mode is worded as a restart.
-            if (request.Mode == PowerDownModeCode.Shutdown)
+            if (request.Mode == PowerDownModeCode.ShutDown)
             {
                 operationString = "shutdown";
                 operationTitle = "Shut Down";
@@ -556,7 +556,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
         {
             // The edition name is looked up from its code, so the text follows that edition's
             // FriendlyName.
-            var spExEdition = IcEditionCode.SPEXLimitedFeatures.ToIcEdition().FriendlyName;
+            var spExEdition = IcEditionCode.LimitedFeatures.ToIcEdition().FriendlyName;
             var unselected = string.Join(", ", unselectedNames);
             var cubeLabel = "Optical Module";
 

@@ -174,7 +174,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             this._vesselSwellSelectionControl.TabStop = false;
             this._vesselSwellSelectionControl.Tooltip = "Left-click to toggle individual sectors or wells.  Right-click for more options.";
             this._vesselSwellSelectionControl.VesselColor = System.Drawing.Color.PapayaWhip;
-            this._vesselSwellSelectionControl.VesselFillType = Models.Domain.VesselWares.Drawing.VesselTypeFillType.ColorIncuCyte.;
+            this._vesselSwellSelectionControl.VesselFillType = IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Color;
             this._vesselSwellSelectionControl.VesselGradientBrush = null;
             this._vesselSwellSelectionControl.VesselHatchBrush = null;
             this._vesselSwellSelectionControl.VesselLabelColor = System.Drawing.Color.Black;
