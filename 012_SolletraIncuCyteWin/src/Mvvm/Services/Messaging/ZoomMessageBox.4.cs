@@ -139,7 +139,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
             {
 			// The pre-release warning text is built elsewhere from these descriptors. The
 			// confirmation question is appended here.
-			string extraMsg = IncuCyte.Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage(objectDescriptor: "created", "archive");
+			string extraMsg = Solletra.IncuCyte.Models.Domain.IncuCyteVersion.GetPreReleaseArchiveWarningMessage("created", "archive");
 			string msg = $"{extraMsg}<br><br>Are you sure you wish to continue?";
 			string title = "Archive Creation";
 			var result = MessageService.ShowMessage(owner, msg, title, MessageButton.YesNo, MessageIcon.Question);
@@ -404,6 +404,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		/// Connects the incu cyte failure bad login.
 		/// </summary>
 		/// <param name="owner">The owner.</param>
+		void IConnectionMessageService.ConnectDomainUserNotAuthorized(object owner)
+			{
+			string msg = "Login failed. This Windows user is not a user of the device. Please ask an administrator to add the user.";
+			string title = "Login Failed";
+			MessageService.ShowMessage(owner, msg, title);
+			}
+
 		void IConnectionMessageService.ConnectIncuCyteFailureLogin(object owner)
 			{
 			string msg = "Login failed. Please enter a valid User Name and Password.";
@@ -452,7 +459,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		/// Unsynchronizeds the time zone server connected.
 		/// </summary>
 		/// <param name="level">The level.</param>
-		void IConnectionMessageService.UnsynchronizedTimeZoneServerConnected(object owner, IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
+		void IConnectionMessageService.UnsynchronizedTimeZoneServerConnected(object owner, Solletra.IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
 			{
 			StringBuilder sb = new StringBuilder();
 
@@ -485,7 +492,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		/// </summary>
 		/// <param name="level">The level.</param>
 		/// <param name="serverName">Name of the server.</param>
-		void IConnectionMessageService.UnsynchronizedTimeServerConnected(object owner, IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
+		void IConnectionMessageService.UnsynchronizedTimeServerConnected(object owner, Solletra.IncuCyte.Models.Domain.Users.UserPermissionLevel level, string serverName)
 			{
 			string msg;
 
@@ -614,7 +621,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 							title = ex.Message;
 							msg = ex.GetFullReport();
 							}
-						MessageService.ShowDetails(frm, title, msg, "Image Viewing Error");
+						MessageService.ShowDetailsMessage(frm, title, msg, "Image Viewing Error");
 						}));
 
 			return true;

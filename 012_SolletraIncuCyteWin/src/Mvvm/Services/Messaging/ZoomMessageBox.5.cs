@@ -26,6 +26,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		void IDemoMessageService.CannotCreateUser(Object owner) { this.DemoCannotComplete(owner, "created the user."); }
 		void IDemoMessageService.CannotModifyUser(Object owner) { this.DemoCannotComplete(owner, "modified the selected user."); }
 		void IDemoMessageService.CannotDeleteUser(Object owner) { this.DemoCannotComplete(owner, "deleted the selected user."); }
+		void IDemoMessageService.CannotChangePassword(Object owner) { this.DemoCannotComplete(owner, "changed the password of the selected user."); }
+		void IDemoMessageService.CannotSaveSecuritySettings(Object owner) { this.DemoCannotComplete(owner, "saved the security settings."); }
+		void IDemoMessageService.CannotViewDetailedCalTestResults(Object owner) { this.DemoCannotComplete(owner, "shown the detailed calibration results."); }
 		/// <summary>
 		/// Every demo-mode notice goes through this method, so the action text must finish the
 		/// sentence "this action would have ...". It should therefore be a past participle phrase
@@ -375,6 +378,17 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		void IGeneralMessageService.UserManualFileNotFound(Object owner, String userManualFileName) {
 			String message = "Could not find user manual {0}.".FormatSafe(userManualFileName);
 			this.MessageService.ShowMessage(owner, message, "Cannot Open User Manual", MessageButton.OK, MessageIcon.Error);
+		}
+
+		void IGeneralMessageService.TechnicalNotesFailure(Object owner, Exception ex, String technicalNotesPath) {
+			String message = "Could not open the Technical Notes folder {0}.".FormatSafe(technicalNotesPath);
+			String fullReport = ex != null ? ex.GetFullReport() : "";
+			this.MessageService.ShowDetailsMessage(owner, message, fullReport, "Cannot Open Technical Notes", MessageIcon.Error);
+		}
+
+		void IGeneralMessageService.TechnicalNotesFolderNotFound(Object owner, String technicalNotesPath) {
+			String message = "Could not find the Technical Notes folder {0}.".FormatSafe(technicalNotesPath);
+			this.MessageService.ShowMessage(owner, message, "Cannot Open Technical Notes", MessageButton.OK, MessageIcon.Error);
 		}
 
 		void IGeneralMessageService.ShowMessage_FiDebugger_NotDisposed(Object owner, String msg, String caption) {

@@ -33,6 +33,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IObjectExportMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselInformationMessageService,
 		Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IVesselViewMessageService {
+
 		void Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ExportSetupFilesCompleted(object owner) {
 			MessageService.ShowMessage(owner, "Setup files have been successfully exported", "Export Setup Files", DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Information);
 		}

@@ -48,6 +48,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
         /// Shared caption for every IProcDefMetricMessageService dialog, so they all carry the same
         /// title. Changing it retitles all of them.
         /// </summary>
+        private const MessageButton OKCANCEL = MessageButton.OKCancel;
         private const string ApplyMetricsToAnalysisDefinition = "Apply Metrics to Analysis Definition";
 
         void ICalTestMessageService.RunCalTest(object owner, int minutesForCalibration)
