@@ -28,6 +28,9 @@ namespace DevExpress.XtraEditors
         public FormBorderEffect FormBorderEffect { get; set; }
         public bool AllowMdiBar { get; set; }
         public Image IconOptionsImage { get; set; }
+
+        /// <summary>Whether the title bar offers its close button (the whole control box here).</summary>
+        public bool CloseBox { get => ControlBox; set => ControlBox = value; }
     }
 
     public class XtraUserControl : UserControl

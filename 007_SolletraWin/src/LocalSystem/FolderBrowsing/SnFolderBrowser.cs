@@ -27,6 +27,8 @@ namespace Solletra.Win.LocalSystem.FolderBrowsing
 
         public string DirectoryName => _dialog.SelectedPath;
 
+        public void PublishDirectoryName(System.Windows.Forms.Control control) => control.Text = DirectoryName;
+
         public DialogResult ShowDialog() => _dialog.ShowDialog();
 
         public DialogResult ShowDialog(IWin32Window owner) => _dialog.ShowDialog(owner);

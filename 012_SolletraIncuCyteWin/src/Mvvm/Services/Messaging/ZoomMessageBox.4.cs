@@ -221,7 +221,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 				// a copy that did not happen.
 				try
 					{
-                    System.Windows.Clipboard.SetText(upgradeReport);
+                    System.Windows.Forms.Clipboard.SetText(upgradeReport);
 					wasAbleToCopyToClipboard = true;
 					}
 				catch(Exception ex2)
