@@ -17,6 +17,7 @@ using System.Text;
 using DevExpress.XtraGrid.Views.Grid;
 using Ionic.Utils.Zip;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Solletra.Drawing;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using SolletraLib.Imaging;
+using SolletraLib.Processing;
+
+namespace MivoVio
+{
+    /// <summary>
+    /// What the engine wrappers share: the images handed to a native engine as planes, and its
+    /// labels, backgrounds and corrected images written back into the caller's images and pyramids.
+    /// </summary>
+    internal static class EngineResults
+    {
+        // Pyramid levels halve the image until its longer side is at most this many pixels.
+        private const int PyramidTopPixels = 256;
+
+        internal static float Confluence(ChannelResult ch)
+        {
+            return ch.Labels.Length == 0 ? 0f : 100f * ch.ObjectPixels / ch.Labels.Length;
+        }
+
+
+
+
+
+        internal static uint BackgroundGrid(ChannelResult ch, bool rows)
+        {
+            unsafe
+            {
+                int nCols, nRows;
+                BackgroundSubtraction.SizeFor(ch.Cols, ch.Rows, &nCols, &nRows);
+                return (uint)(rows ? nRows : nCols);
+            }
+        }
+
+        internal static Plane ToPlane(IImageData img)
+        {
+            if (img == null) return new Plane();
+            IFlrImageData flr = img as IFlrImageData;
+            return new Plane
+            {
+                Data = img.PData, StepBytes = img.StepBytes, Rows = (int)img.NRows, Cols = (int)img.NCols,
+                BitsPerPixel = img.BitsPerPixel, Scale = flr != null ? flr.Scale : 1f, Bias = flr != null ? flr.Bias : 0f
+            };
+        }
+
+        /// <summary>Writes value(row, col) of a rows x cols grid into the (locked) image, sampling it to the image's size.</summary>
+        internal static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value)
+        {
+            for (int r = 0; r < image.NRows; r++)
+            {
+                byte* row = (byte*)image.PData + (long)r * image.StepBytes;
+                for (int c = 0; c < image.NCols; c++)
+                {
+                    uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
+                    if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
+                    else if (image.BitsPerPixel == 16) ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
+                    else row[c] = (byte)Math.Min(v, byte.MaxValue);
+                }
+            }
+        }
+
+        internal static void CopyLabels(ChannelResult ch, IImageData image)
+        {
+            Fill(image, ch.Rows, ch.Cols, (r, c) => ch.Labels[r * ch.Cols + c]);
+        }
+
+        internal static void FillBackground(ChannelResult ch, IImageData image)
+        {
+            Fill(image, ch.Rows, ch.Cols, (r, c) => (uint)ch.Background);
+        }
+
+        internal static void LabelsPyramid(ChannelResult ch, ILockingImage32uC1List imgPyramid)
+        {
+            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                ILockingImage32uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                CopyLabels(ch, level);
+                level.Unlock();
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+
+        internal static void BackgroundPyramid(ChannelResult ch, ILockingImage16uC1List imgPyramid)
+        {
+            for (uint rows = (uint)ch.Rows, cols = (uint)ch.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                FillBackground(ch, level);
+                level.Unlock();
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+
+        /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>
+        internal static PhaseModel PhaseModelOf(ObjectSegmenter engine)
+        {
+            if (!engine.IsTrained) return null;
+            return new PhaseModel(PhaseModelTypeCode.Ent9Std5.ToPhaseModelType(),
+                new PhaseModelValues(1, 1, new List<double> { engine.TrainedMean }, new List<double> { 1.0 }, new List<double> { engine.TrainedVariance }));
+        }
+
+        internal static List<PhaseObject> PhaseObjects(ChannelResult ch)
+        {
+            return ch.Regions.Select(r => new PhaseObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
+        }
+
+        internal static PhaseMetrics PhaseMetrics(ChannelResult ch)
+        {
+            int count = ch.Regions.Count;
+            return new PhaseMetrics(count, 1f, Confluence(ch), ch.Labels.Length,
+                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), 0f,
+                count == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[0]) / ch.ObjectPixels));
+        }
+
+        /// <summary>Every object passes: the engine applies no filter.</summary>
+        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
+        {
+            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
+        }
+
+        internal static double Total(ChannelResult ch, int channel) { return ch.Regions.Sum(r => r.Sums[channel]); }
+
+        internal static float Mean(ChannelResult ch, int channel) { return ch.ObjectPixels == 0 ? 0f : (float)(Total(ch, channel) / ch.ObjectPixels); }
+
+        internal static float MeanEccentricity(ChannelResult ch) { return ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity); }
+
+        /// <summary>The input plane less the background the engine found for it.</summary>
+        internal static void BackgroundSubtracted(ObjectSegmenter engine, int channel, IImageData image)
+        {
+            Plane plane = engine.Input(channel);
+            double background = engine.Channel(channel).Background;
+            Fill(image, plane.Rows, plane.Cols, (r, c) => (uint)Math.Max(0, plane.Raw(r, c) - background));
+        }
+
+        internal static void BackgroundSubtractedPyramid(ObjectSegmenter engine, int channel, ILockingImage16uC1List imgPyramid)
+        {
+            Plane plane = engine.Input(channel);
+            for (uint rows = (uint)plane.Rows, cols = (uint)plane.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                BackgroundSubtracted(engine, channel, level);
+                level.Unlock();
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+
+        internal static void CopyImage(Plane plane, IImageData image)
+        {
+            Fill(image, plane.Rows, plane.Cols, (r, c) => (uint)plane.Raw(r, c));
+        }
+
+        internal static void ImagePyramid(Plane plane, ILockingImage8uC1List imgPyramid)
+        {
+            for (uint rows = (uint)plane.Rows, cols = (uint)plane.Cols; ; rows = (rows + 1) / 2, cols = (cols + 1) / 2)
+            {
+                ILockingImage8uC1Data level = imgPyramid.AddImage(rows, cols);
+                level.Lock();
+                CopyImage(plane, level);
+                level.Unlock();
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
+            }
+        }
+    }
+}
