@@ -26,7 +26,7 @@ namespace Solletra.IncuCyte.Win
         {
             switch(code)
             {
-                case ColorSegmentationTypeCode.ACS_Deck:
+                case ColorSegmentationTypeCode.Adaptive:
 
                     var acsEditor = new AdaptiveSegmentationEditor();
 
@@ -34,15 +34,15 @@ namespace Solletra.IncuCyte.Win
 
                     return acsEditor;
 
-                case ColorSegmentationTypeCode.FTS_Deck:
+                case ColorSegmentationTypeCode.FixedThreshold:
 
                     var ftsEditor = new FixedThresoldSegmentationEditorControl();
                     ftsEditor.LoadContext(def);
 
                     return ftsEditor;
 
-                case ColorSegmentationTypeCode.TBS_Deck:
-                case ColorSegmentationTypeCode.NewMetricTBS:
+                case ColorSegmentationTypeCode.TopHatBackSub:
+                case ColorSegmentationTypeCode.SurfaceFitBackSub:
 
                     var tbsEditor = new TopHatBackSubEditor();
                     tbsEditor.LoadContext(def);
@@ -50,27 +50,27 @@ namespace Solletra.IncuCyte.Win
 
                     return tbsEditor;
 
-                case ColorSegmentationTypeCode.HTS_Deck:
+                case ColorSegmentationTypeCode.HysteresisThreshold:
 
                     var htsEditor = new HysteresisSegmentationEditor(containerDefinedTooltip);
                     htsEditor.LoadContext(def);
 
                     return htsEditor;
 
-                case ColorSegmentationTypeCode.NMS_Deck:
+                case ColorSegmentationTypeCode.NoMask:
 
                     return new NoMaskSegmentationEditor();
 
-                case ColorSegmentationTypeCode.NMT_Deck:
-                case ColorSegmentationTypeCode.NewMetricNMT:
+                case ColorSegmentationTypeCode.NoMaskTopHat:
+                case ColorSegmentationTypeCode.NoMaskSurfaceFit:
 
                     var nmtEditor = new NoMaskTopHatSegmentationEditor();
                     nmtEditor.LoadContext(def);
 
                     return nmtEditor;
 
-                case ColorSegmentationTypeCode.RCS_Deck:
-                case ColorSegmentationTypeCode.RCS_Message:
+                case ColorSegmentationTypeCode.RelativeNoTopHat:
+                case ColorSegmentationTypeCode.SsaRelativeTopHat:
 
                     var rcsEditor = new RelativeSegmentationEditor();
                     rcsEditor.LoadContext(def);

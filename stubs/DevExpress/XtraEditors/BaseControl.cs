@@ -155,6 +155,11 @@ namespace DevExpress.XtraEditors
             _properties.Attach(this);
         }
 
+        /// <summary>Commits what the user is still typing into EditValue (nothing is pending in most editors).</summary>
+        public virtual void FlushPendingEditActions()
+        {
+        }
+
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
         public event EventHandler Modified;

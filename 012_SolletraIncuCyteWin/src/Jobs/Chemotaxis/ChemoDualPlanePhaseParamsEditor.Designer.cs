@@ -342,7 +342,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         private DevExpress.XtraEditors.GroupControl _parameters;
         private Controls.SnSpinEdit _poreSizeSpinEdit;
         private DevExpress.XtraEditors.LabelControl label1;
-        private Win.Controls.SnSimpleTrackBarControl _highThresholdTrackBar;
+        private Solletra.Win.Controls.SnSimpleTrackBarControl _highThresholdTrackBar;
         private DevExpress.XtraEditors.LabelControl label6;
         private DevExpress.XtraEditors.LabelControl label5;
         private DevExpress.XtraEditors.LabelControl label4;
@@ -350,8 +350,8 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         private DevExpress.XtraEditors.LabelControl label2;
         private DevExpress.XtraEditors.LabelControl label3;
         private DevExpress.XtraEditors.LabelControl label7;
-        private Win.Controls.InformationBalloon _thresholdInfoBalloon;
-        private Win.Controls.InformationBalloon _poreSizeInfoBalloon;
+        private Solletra.Win.Controls.InformationBalloon _thresholdInfoBalloon;
+        private Solletra.Win.Controls.InformationBalloon _poreSizeInfoBalloon;
         private DevExpress.XtraEditors.LabelControl _growThresholdSliderLbl;
         private DevExpress.XtraEditors.LabelControl _seedThresholdSliderLbl;
     }

@@ -49,9 +49,9 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
 
         private void Init()
         {
-            this._poreSizeSpinEdit.SetSuperTip(ProcDefs.ChemoDualPhasePoreSizeInfo.Text, ProcDefs.ChemoDualPhasePoreSizeInfo.Title, DevExpress.Utils.ToolTipIconType.None, null);
+            this._poreSizeSpinEdit.SetSuperTip(UserMessaging.ZoomInfoBubble.ProcDefs.ChemoDualPhasePoreSizeInfo.Text, UserMessaging.ZoomInfoBubble.ProcDefs.ChemoDualPhasePoreSizeInfo.Title, DevExpress.Utils.ToolTipIconType.None, null);
             var image = new Bitmap(Resources.Seed_Grow_Phase, Resources.Seed_Grow_Phase.Width / 2, Resources.Seed_Grow_Phase.Height / 2); 
-            label2.SetSuperTip(ProcDefs.ChemoDualPlanePhaseSeendAndGrowInfo.Text, ProcDefs.ChemoDualPlanePhaseSeendAndGrowInfo.Title, DevExpress.Utils.ToolTipIconType.None, image);
+            label2.SetSuperTip(UserMessaging.ZoomInfoBubble.ProcDefs.ChemoDualPlanePhaseSeendAndGrowInfo.Text, UserMessaging.ZoomInfoBubble.ProcDefs.ChemoDualPlanePhaseSeendAndGrowInfo.Title, DevExpress.Utils.ToolTipIconType.None, image);
             // All seed and grow labels share this one super tip.
             var superTip = label2.SuperTip;
 
