@@ -1062,12 +1062,24 @@ namespace DevExpress.XtraCharts
 
     // ----- legend -----
 
+    /// <summary>An image a chart element draws (a custom legend item's marker); disposing it releases the image.</summary>
+    public class ChartImage : IDisposable
+    {
+        public Image Image { get; set; }
+
+        public void Dispose()
+        {
+            Image?.Dispose();
+            Image = null;
+        }
+    }
+
     public class CustomLegendItem : ChartElement
     {
         public string Name { get; set; } = string.Empty;
         public string Text { get; set; } = string.Empty;
         public Color MarkerColor { get; set; } = Color.Empty;
-        public Image MarkerImage { get; set; }
+        public ChartImage MarkerImage { get; } = new ChartImage();
         public bool MarkerVisible { get; set; } = true;
         public bool TextVisible { get; set; } = true;
         public bool Visible { get; set; } = true;
@@ -1776,7 +1788,7 @@ namespace DevExpress.XtraCharts
                     foreach (ConstantLine constant in xy.AllAxes.SelectMany(a => a.ConstantLines).Where(l => l.Visible && l.ShowInLegend))
                         items.Add((constant, constant.LegendText ?? constant.Name, constant.Color.IsEmpty ? Color.Gray : constant.Color, null, true, Color.Empty));
                 foreach (CustomLegendItem custom in legend.CustomItems.Where(i => i.Visible))
-                    items.Add((custom, custom.TextVisible ? custom.Text : string.Empty, custom.MarkerVisible ? custom.MarkerColor : Color.Empty, custom.MarkerVisible ? custom.MarkerImage : null, true, Color.Empty));
+                    items.Add((custom, custom.TextVisible ? custom.Text : string.Empty, custom.MarkerVisible ? custom.MarkerColor : Color.Empty, custom.MarkerVisible ? custom.MarkerImage.Image : null, true, Color.Empty));
                 if (items.Count == 0)
                     continue;
                 Font font = legend.Font ?? Font;

@@ -187,7 +187,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                     maxY = 1.05f * _histogramData.ToDataTable().AsEnumerable().Max (row => row.Field<int> ("BinCount"));
                     break;
 
-                case HistogramValue.Percentage:
+                case HistogramValue.Percent:
                     minY = 0;
                     // The percent column is read as float, the count column as int; the field
                     // types must match the table or Field throws.

@@ -114,7 +114,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                     _series.ValueDataMembers.AddRange (new string[] { "BinCount" });
                     break;
                     
-                case HistogramValue.Percentage:
+                case HistogramValue.Percent:
                     _series.ValueDataMembers.AddRange (new string[] { "BinPercent" });
                     break;
             }

@@ -112,7 +112,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
                     if (!(gridView1.GetRow(row) is SearchFLRCalTest o)) return;
 
                     var f = new CalTestViewerForm();
-                    f.LoadContext(_api.ViewableCalTestsApi(), CalTestTypeCode.FLR, o.CalTestID);
+                    f.LoadContext(_api.ViewableCalTestsApi(), CalTestTypeCode.FlrCalTest, o.CalTestID);
                     f.Show();
                     f.Activate();
                 }
