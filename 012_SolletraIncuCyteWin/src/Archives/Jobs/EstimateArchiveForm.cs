@@ -14,6 +14,8 @@ using Solletra.IncuCyte.Win.Forms;
 using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using DevExpress.Mvvm;
+using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
 
 namespace Solletra.IncuCyte.Win.Archives.Jobs
 {
