@@ -33,6 +33,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Main;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Models;

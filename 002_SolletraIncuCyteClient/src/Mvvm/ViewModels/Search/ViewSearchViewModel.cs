@@ -126,6 +126,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Search
             ViewSearchService?.VesselRefreshCompleted();
         }
 
+        /// <summary>
+        /// The grids go back to their original column layouts.
+        /// </summary>
+        [Command(false)]
+        public void ResetUserPrefs() => ViewSearchService?.ResetUserPrefs();
+
         [Command(false)]
         public void Load(IEnumerable<SearchVesselJob> vesselJobs)
         {

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
 using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Win.Controls;

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using Solletra.IncuCyte.Win.Controls.Grids;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM;

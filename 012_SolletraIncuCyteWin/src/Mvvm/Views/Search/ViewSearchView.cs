@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {

@@ -1,3 +1,5 @@
+using Solletra.IncuCyte.Client.Mvvm.Services.Search;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using DevExpress.Utils.MVVM;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
