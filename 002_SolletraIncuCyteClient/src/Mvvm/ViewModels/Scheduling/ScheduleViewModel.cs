@@ -92,6 +92,24 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         }
 
         /// <summary>
+        /// Called as the device's status comes in: the schedule is read again unless there are
+        /// unsaved edits, and the selected vessel stays selected when it is still scheduled.
+        /// </summary>
+        [Command(false)]
+        public async Task TryRefreshSchedule()
+        {
+            if (IsScheduleDirty || UpcomingScansApi == null)
+                return;
+            var selectedId = SelectedVessel.Vessel?.ID();
+            await PerformScheduleRefresh(false);
+            var vessel = selectedId == null ? null : RepeatingSchedule?.UpcomingScan?.GetVessel(selectedId.Value);
+            if (vessel == null)
+                return;
+            SelectedVessel.Vessel = vessel;
+            ScheduleViewService?.SelectVessel(vessel);
+        }
+
+        /// <summary>
         /// Shows the schedule; the active group is kept when it still exists, else the first is used.
         /// </summary>
         [Command(false)]
