@@ -5,9 +5,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.Log;
-using static Solletra.PelreVia.Models.Domain.Users.UserLoginTypeCodeExtensions;
+using Solletra.IncuCyte.Client.Models.Security;
+using Solletra.IncuCyte.Client.Mvvm.Services;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.Services.Security;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Domain.Users;
+using static Solletra.IncuCyte.Models.Domain.Users.UserLoginTypeCodeExtensions;
 
-namespace Solletra.PelreVia.Client.Mvvm.ViewModels.Security
+namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
 {
     /// <summary>
     /// Edit screen for a single local user. Its fields are filled from messages rather than
