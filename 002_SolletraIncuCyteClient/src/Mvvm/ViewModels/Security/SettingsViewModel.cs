@@ -12,7 +12,6 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Security;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.Log;
-using ViewService = Solletra.IncuCyte.Client.Mvvm.Services.ViewService;
 
 #endregion
 
