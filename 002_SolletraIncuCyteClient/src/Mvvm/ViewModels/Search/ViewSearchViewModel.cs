@@ -187,11 +187,20 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Search
             IsSubJobSelected = SelectedJob?.ParentJobID != null;
             int? vesselId = SelectedVessel?.VesselID ?? SelectedJob?.VesselID;
             var searchVessel = vesselId == null ? null : SearchVessels.FirstOrDefault(v => v.VesselID == vesselId.Value);
-            SelectedVesselProperties = new SearchVesselProperties(searchVessel, LoadScanVessel(searchVessel));
-            SelectedJobProperties = new SearchJobProperties(LoadJobDetails(SelectedJob));
-            ShowVesselProperties = IsVesselSelected;
-            AllowAnalysisDeletion = IsJobSelected && CanDeleteSelectedJob();
-            this.RaisePropertyChanged(x => x.VesselDrawingSpec);
+            // The view shows its loading panel meanwhile and redraws the vessel when loading ends.
+            IsLoading = true;
+            try
+            {
+                SelectedVesselProperties = new SearchVesselProperties(searchVessel, LoadScanVessel(searchVessel));
+                SelectedJobProperties = new SearchJobProperties(LoadJobDetails(SelectedJob));
+                ShowVesselProperties = IsVesselSelected;
+                AllowAnalysisDeletion = IsJobSelected && CanDeleteSelectedJob();
+                this.RaisePropertyChanged(x => x.VesselDrawingSpec);
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         private ScanVessel LoadScanVessel(GridSearchVessel sv)
