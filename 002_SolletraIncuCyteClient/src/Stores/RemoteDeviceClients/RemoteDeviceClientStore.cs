@@ -46,6 +46,15 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         }
 
         /// <summary>
+        /// Posts parm to the request's route where no reply is wanted.
+        /// </summary>
+        protected void MakeWebApiRequest<TWebApiRequest>(object parm, double timeout, RetrySpec retrySpec)
+            where TWebApiRequest : WebApiRequest, new()
+        {
+            MakeWebApiRequest<TWebApiRequest, object>(parm, WebApiRequestHandler.WebApiFormat.Json, (int)timeout, retrySpec);
+        }
+
+        /// <summary>
         /// Posts parm to the request's route on the store set's device; a renewed token is kept for
         /// the next request.
         /// </summary>
