@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.NetworkInformation;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Models.Devices;
@@ -54,6 +55,54 @@ namespace Solletra.IncuCyte.Client
             };
             var requests = new UtilityRequests(new WebApiRequestHandler(deviceDescriptor));
             return requests.ConnectAndLogin(loginState).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// The session's Web API token. Stand-in for the device's token service: the device web site
+        /// (006) hands out no token and checks none, so the token is empty and never expires.
+        /// </summary>
+        public static AuthorizationInfo GenerateAuthenticationToken(string deviceName, string userName, string password)
+        {
+            SnAssert.NotNullOrWhiteSpace(deviceName, userName);
+            return new AuthorizationInfo { Token = null, ExpirationDate = DateTime.MaxValue };
+        }
+
+        /// <summary>
+        /// The token of a device web service check (camera serial number and pass code instead of a
+        /// user); the same stand-in as the user's token.
+        /// </summary>
+        public static AuthorizationInfo GenerateAuthenticationToken(string deviceName, string cameraSN, string passCodeString, string validationUrl)
+        {
+            SnAssert.NotNullOrWhiteSpace(deviceName, cameraSN);
+            return new AuthorizationInfo { Token = null, ExpirationDate = DateTime.MaxValue };
+        }
+
+        /// <summary>
+        /// Which logins the device accepts, from its Connections/GetDeviceLoginModes route.
+        /// </summary>
+        public static DeviceLoginModes GetDeviceLoginModes(string deviceDescriptor)
+        {
+            using (var req = new WebServices.Requests.Connections.GetDeviceLoginModesReq { DeviceDescriptor = deviceDescriptor })
+            {
+                return req.Do<DeviceLoginModes>(retrySpec: new Solletra.IO.RetrySpec(1, 0));
+            }
+        }
+
+        /// <summary>
+        /// A device older than 2020C serves only the older utils/connect route: its Connections
+        /// routes answer 404.
+        /// </summary>
+        public static bool IsDevicePre2020C(string deviceDescriptor)
+        {
+            try
+            {
+                GetDeviceLoginModes(deviceDescriptor);
+                return false;
+            }
+            catch (WebException ex) when (ex.Status == WebExceptionStatus.ProtocolError && ex.Message.Contains(": 404 "))
+            {
+                return true;
+            }
         }
 
         /// <summary>
