@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using Solletra.IncuCyte.Client;
+using Solletra.IncuCyte.Client.Models.Main;
+using Solletra.IncuCyte.Client.Services.Requests;
+using Solletra.IncuCyte.Client.Stores.RemoteDeviceClients;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Domain;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Xunit;
+
+namespace Solletra.IncuCyte.AutomationApi.Tests
+{
+    /// <summary>
+    /// D1: the connect screens' ConnectThread reports each outcome of a login by its own event;
+    /// the device client tells an older device by its missing Connections routes; D14: the
+    /// general store puts the device's three database backups into one archive.
+    /// </summary>
+    public class ConnectAndStoreTests
+    {
+        private static ConnectState State(DeviceCriticalErrorState errorState)
+        {
+            var version = IncuCyteClientAssemblyVersion.GetVersion();
+            return new ConnectState
+            {
+                WebVersion = new WebServiceVersion(version),
+                MinimumGuiVersion = new IncuCyteVersion(version),
+                UserLogin = new UserLoginState { User = new UserState { ID = 3, UserName = "ann" } },
+                CurrentDeviceActivity = DeviceActivityTypeCode.Idle,
+                DeviceErrorState = errorState
+            };
+        }
+
+        private static string Outcome(FakeDevice device)
+        {
+            string outcome = null;
+            var thread = new ConnectThread(device.Descriptor, "ann", "secret".SnEncrypt());
+            thread.ConnectCompleted += (s, cs) => outcome = "completed:" + cs.UserLogin.User.UserName;
+            thread.LoginFailed += (s, e) => outcome = "login failed";
+            thread.DeviceErrorState += (s, e) => outcome = "error:" + e.ErrorState;
+            thread.FindFailed += (s, e) => outcome = "find failed";
+            thread.ConnectFailed += (s, e) => outcome = "connect failed";
+            thread.GuiDeviceVersionMismatch += (s, e) => outcome = "disallowed";
+            thread.Start();
+            return outcome;
+        }
+
+        [Fact]
+        public void ConnectThreadRaisesOneEventPerOutcome()
+        {
+            using (var device = new FakeDevice())
+            {
+                device.Api("utils/connect", State(DeviceCriticalErrorState.DeviceNormal));
+                Assert.Equal("completed:ann", Outcome(device));
+
+                device.Api("utils/connect", State(DeviceCriticalErrorState.DPartitionMissing));
+                Assert.Equal("error:DPartitionMissing", Outcome(device));
+
+                device.Route("api/utils/connect", body => Tuple.Create(401, ""));
+                Assert.Equal("login failed", Outcome(device));
+            }
+        }
+
+        [Fact]
+        public void ADeviceWithoutTheConnectionsRoutesIsPre2020C()
+        {
+            using (var device = new FakeDevice())
+            {
+                Assert.True(IncuCyteDeviceClient.IsDevicePre2020C(device.Descriptor));
+
+                device.Api("Connections/GetDeviceLoginModes", new DeviceLoginModes { AllowWinAuth = true });
+                Assert.False(IncuCyteDeviceClient.IsDevicePre2020C(device.Descriptor));
+                Assert.True(IncuCyteDeviceClient.GetDeviceLoginModes(device.Descriptor).AllowWinAuth);
+            }
+        }
+
+        [Fact]
+        public void BackupDatabasesPutsTheThreeBackupsInOneArchive()
+        {
+            var zipPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip");
+            try
+            {
+                using (var device = new FakeDevice())
+                {
+                    device.Api("General/GetIncuCyteDbBackup", new GetDatabaseBackupReqResp("IncuCyte.bak", new byte[] { 1, 2, 3 }));
+                    device.Api("General/GetArchiveJobDbBackup", new GetDatabaseBackupReqResp("ArchiveJob.bak", new byte[] { 4 }));
+                    device.Api("General/GetUtilityDbBackup", new GetDatabaseBackupReqResp("Utility.bak", new byte[] { 5, 6 }));
+
+                    new GeneralStore(new RemoteDeviceClientStoreSet(device.Descriptor, null, null)).BackupDatabases(zipPath);
+                }
+
+                using (var zip = Ionic.Zip.ZipFile.Read(zipPath))
+                {
+                    Assert.Equal(new[] { "ArchiveJob.bak", "IncuCyte.bak", "Utility.bak" }, zip.Entries.Select(e => e.FileName).OrderBy(n => n).ToArray());
+                    using (var bytes = new MemoryStream())
+                    {
+                        zip["Utility.bak"].Extract(bytes);
+                        Assert.Equal(new byte[] { 5, 6 }, bytes.ToArray());
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(zipPath);
+            }
+        }
+    }
+}
