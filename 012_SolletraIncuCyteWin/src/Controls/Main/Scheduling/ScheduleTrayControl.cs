@@ -17,7 +17,7 @@ using Solletra.Win;
 
 namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
 {
-    public class ScheduleTrayControl : PictureBox, Models.Domain.Schedules.IScheduleSelectionContext
+    public class ScheduleTrayControl : PictureBox, IncuCyte.Models.Domain.Schedules.IScheduleSelectionContext
     {
         const string PROCESSING_STRING = "Processing";
 
@@ -388,7 +388,7 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
             PointF vesselOffset = cutout.VesselTypeOffset;
             g.RotateTransform(cutout.Orientation);
             g.TranslateTransform(vesselOffset.X, vesselOffset.Y);
-            VesselTypePainter painter = cutout.Vessel.VesselType().CreatePainter();
+            VesselTypePainter painter = cutout.Vessel.VesselType().CreatePainter(false);
             cutout.Vessel.Draw(g, IncuCyteWinConstants.VesselColors.Vessel, painter);
 
             // Vessels whose ID is not in ActiveGroupVesselIds get the disabled overlay over their
