@@ -106,11 +106,6 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
 
                 case DeviceActivityTypeCode.Updating:
                     return DeviceActivityCode.Updating;
-
-                // The device's own cancel of an activity has no scan or power-down rule, so no public
-                // code but Unknown fits it.
-                case DeviceActivityTypeCode.SystemCancel:
-                    return DeviceActivityCode.Unknown;
             }
 
             // An internal value not listed above throws, rather than falling back to Unknown.
