@@ -345,6 +345,7 @@ namespace Solletra.IncuCyte.Models.Devices
 
                 case DeviceActivityTypeCode.Scanning:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.Updating:
                     return false;
 
@@ -384,6 +385,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.DatabaseFull:
@@ -446,6 +448,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.DeviceError:
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskNearlyFull:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.SelfTest:
@@ -497,6 +500,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 // Kept apart from Block so callers can tell a controller restart or update from a
                 // storage problem.
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.Updating:
                     return JobProcessabilityCode.BlockedControllerUpdatingRestarting;
 
@@ -546,6 +550,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.FrontSpatialConfirmTest:
                 case DeviceActivityTypeCode.MiddleSpatialConfirmTest:
                 case DeviceActivityTypeCode.RearSpatialConfirmTest:
+                case DeviceActivityTypeCode.SystemCancel:
                     return true;
 
                 case DeviceActivityTypeCode.Idle:
@@ -604,6 +609,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.PrintingVesselMarks:
@@ -657,6 +663,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.PrintingVesselMarks:
@@ -721,6 +728,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.WarmingUp:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.SelfTest:
                 case DeviceActivityTypeCode.Updating:
@@ -771,6 +779,7 @@ namespace Solletra.IncuCyte.Models.Devices
                 case DeviceActivityTypeCode.ActivityPaused:
                 case DeviceActivityTypeCode.OpticsTest:
                 case DeviceActivityTypeCode.Restarting:
+                case DeviceActivityTypeCode.SystemCancel:
                 case DeviceActivityTypeCode.DiskFull:
                 case DeviceActivityTypeCode.Updating:
                 case DeviceActivityTypeCode.DatabaseFull:
