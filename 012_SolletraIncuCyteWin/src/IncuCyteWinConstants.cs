@@ -269,6 +269,19 @@ namespace Solletra.IncuCyte.Win
                         return _UserManualPath;
                     }
                 }
+
+                /// <summary>
+                /// The Technical Notes folder shipped next to the executable.
+                /// </summary>
+                public static string TechnicalNotesPath
+                {
+                    get
+                    {
+                        return Path.Combine(
+                            Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath),
+                            "Technical Notes");
+                    }
+                }
             }
 
 

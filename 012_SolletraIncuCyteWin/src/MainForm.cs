@@ -542,7 +542,7 @@ namespace Solletra.IncuCyte.Win {
             _softwareUpdateInProgress = true;
             HubClientManager.Instance.SuppressReconnectingMessage = true;
 
-            ConnectionMessageService.ConnectIncuCyteWhileUpdatingSoftware(this, device.Uri.DeviceDescriptor);
+            ConnectionMessageService.ConnectIncuCyteWhileUpdatingSoftware(this, device.DeviceUri.DeviceDescriptor);
 
             // If user decided to connect, refresh status.
             if (HubClientManager.Instance.IsConnected) {
@@ -574,10 +574,10 @@ namespace Solletra.IncuCyte.Win {
 
             if (!report.TimeZoneOK) {
                 ConnectionMessageService.UnsynchronizedTimeZoneServerConnected(this,
-                    CurrentSession.Stores().Users().Current.PermissionLevel, device.Uri.DeviceDescriptor);
+                    CurrentSession.Stores().Users().Current.PermissionLevel, device.DeviceUri.DeviceDescriptor);
             } else if (!report.TimeOK) {
                 ConnectionMessageService.UnsynchronizedTimeServerConnected(this,
-                    CurrentSession.Stores().Users().Current.PermissionLevel, device.Uri.DeviceDescriptor);
+                    CurrentSession.Stores().Users().Current.PermissionLevel, device.DeviceUri.DeviceDescriptor);
             }
         }
 
@@ -655,8 +655,8 @@ namespace Solletra.IncuCyte.Win {
                 return false;
             }
 
-            if (status.DeviceActivity is DeviceActivityTypeCode.UpdatingFirmware) {
-                // A missing percentage becomes -1, so UpdatingFirmware without a percentage is not
+            if (status.DeviceActivity is DeviceActivityTypeCode.Updating) {
+                // A missing percentage becomes -1, so Updating without a percentage is not
                 // counted as an update.
                 return status.PercentageComplete.GetValueOrDefault(-1) >= 0;
             }
@@ -1222,7 +1222,7 @@ namespace Solletra.IncuCyte.Win {
                 _archivesMainView.HideColumnChooser();
 
                 var mode = StatusView.ViewModel.Mode;
-                if (StatusView.ViewModel.Mode == StatusMode.DeviceStatus) {
+                if (StatusView.ViewModel.Mode == StatusMode.CurrentStatus) {
                     ((IWaitService)this).ShowIndicator("Loading device status...");
 
                     DeviceStatusResult result = await GetDeviceStatus();
@@ -1230,7 +1230,7 @@ namespace Solletra.IncuCyte.Win {
                     StatusView.ViewModel.CurrentStatusViewModel.UpdateStatus(result);
                 } else if (StatusView.ViewModel.Mode == StatusMode.Logs) {
                     StatusView.ViewModel.LogsViewModel.ReloadLogs();
-                } else if (StatusView.ViewModel.Mode == StatusMode.RecentScans) {
+                } else if (StatusView.ViewModel.Mode == StatusMode.ScanHistory) {
                     StatusView.ViewModel.ScanHistoryViewModel.RefreshScans();
                 }
 
@@ -1382,7 +1382,7 @@ namespace Solletra.IncuCyte.Win {
         private void StopDeviceStatus() {
             // This dereferences CurrentSession, so it must run while a session is still set. The
             // CurrentSession setter only calls it when the old session is not null.
-            IcUser currentUser = CurrentSession.Apis().ContextMenuApi().CurrentUser();
+            User currentUser = CurrentSession.Apis().ContextMenuApi().CurrentUser();
             lock ( DeviceStatusLock ) {
                 if ( _statusTimer != null ) {
                     _statusTimer.Change( Timeout.Infinite, Timeout.Infinite );
@@ -1746,10 +1746,10 @@ namespace Solletra.IncuCyte.Win {
             SetApplicationText();
 
             if (CurrentSession.SessionType.IsDevice || CurrentSession.SessionType.IsDemo) {
-                // Observers skip the startup screen and go straight to the View screen. Other
+                // Guests skip the startup screen and go straight to the View screen. Other
                 // users on device or demo sessions get the startup chooser.
                 if (CurrentSession.Stores().Users().Current.PermissionLevel.TypeCode ==
-                    UserPermissionLevelTypeCode.Observer) {
+                    UserPermissionLevelTypeCode.Guest) {
                     SelectStartupTask(StartupModule.View);
                 } else
                     PerformStartupTransition(ShowStartupView);
@@ -1890,8 +1890,8 @@ namespace Solletra.IncuCyte.Win {
         async Task<bool> IWaitService.ShowProgress( IIncrementalProcess process, string description, bool showTimeEstimate ) {
             _progressSplashScreenManager.ShowWaitForm();
             _progressSplashScreenManager.SetWaitFormDescription( description );
-            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.SetShouldShowTimeEstimate, showTimeEstimate );
-            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.SetIncrementalProcess, process );
+            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.DisplayTimeEstimate, showTimeEstimate );
+            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.LinkProcess, process );
 
             // ConfigureAwait(false) means the close check below can run off the UI thread.
             bool completed = await process.StartAsync().ConfigureAwait(false);
@@ -2038,6 +2038,11 @@ namespace Solletra.IncuCyte.Win {
         }
 
         bool IMainFormService.IsScheduleDirty => _scheduleView?.ViewModel?.IsScheduleDirty ?? false;
+
+        // The main window holds no security screen, so it has no unsaved security changes.
+        bool IMainFormService.IsSecurityDirty => false;
+
+        IIncuCyteSession IMainFormService.GetSession() => CurrentSession;
 
         void IMainFormService.SetIgnoreUnsavedScheduleChanges(bool ignore) {
             if (_scheduleView?.ViewModel != null)
@@ -2189,6 +2194,27 @@ namespace Solletra.IncuCyte.Win {
                     IGeneralMessageService generalMessageService =
                         ServiceContainer.Default.GetRequiredService<IGeneralMessageService>();
                     generalMessageService.UserManualFailureAdobeAcrobat(this, exception, path);
+                }
+            }
+        }
+
+        void IHelpService.ShowTechnicalNotes() {
+            CloseBackstage();
+
+            string path = IncuCyteWinConstants.FilenamesAndPaths.App.TechnicalNotesPath;
+            IGeneralMessageService generalMessageService =
+                ServiceContainer.Default.GetRequiredService<IGeneralMessageService>();
+
+            if (!System.IO.Directory.Exists(path)) {
+                generalMessageService.TechnicalNotesFolderNotFound(this, path);
+            } else {
+                try {
+                    Process.Start(path);
+                } catch (Win32Exception exception) {
+                    SnTrace.WriteLine(
+                        $"MainForm.ShowTechnicalNotes: ERROR{Environment.NewLine}Path={path}{Environment.NewLine}{exception}");
+                    GUILogger.Instance.WriteLog(exception);
+                    generalMessageService.TechnicalNotesFailure(this, exception, path);
                 }
             }
         }

@@ -53,5 +53,24 @@ namespace Solletra.IncuCyte.Client.Models.Status
                 .Where(p => p != null));
             return text.Length == 0 ? "0 mins" : text;
         }
+
+        /// <summary>
+        /// The next scan as the main window words it, seen from now: "1 day 2 hrs (date set by
+        /// user)", or "N/A" when no scan is scheduled.
+        /// </summary>
+        public string GetNextScanString(DateTime now)
+        {
+            string when = BuildNextScanString(NextScan, SetBy);
+            return when == "N/A" ? when : string.Format("{0} ({1})", BuildNextScanString(NextScan - now), when);
+        }
+
+        /// <summary>
+        /// The status bar's line: the device's status and, when a scan is scheduled, the next scan.
+        /// </summary>
+        public string GetStatusString(DateTime now)
+        {
+            string next = GetNextScanString(now);
+            return next == "N/A" ? Status : Status + " - Next Scan: " + next;
+        }
     }
 }

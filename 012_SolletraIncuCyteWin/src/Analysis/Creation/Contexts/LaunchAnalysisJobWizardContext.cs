@@ -18,6 +18,7 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Creation.Services;
 using Solletra.IncuCyte.Win.Analysis.Creation.Steps;
+using Solletra.IncuCyte.Win.Mvvm.Services.Jobs;
 using DevExpress.Mvvm;
 
 namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
