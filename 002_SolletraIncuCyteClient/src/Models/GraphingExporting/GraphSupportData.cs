@@ -88,7 +88,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 
             // Only replicate grouping gets colours; for any other grouping the palette comes back
             // empty, so callers must handle tables with no entry.
-            if (Vessel.GroupBy == RegionGroup.Replicate)
+            if (Vessel.GroupBy == RegionGroup.Replicates)
             {
                 var map = Vessel.VesselDocumentation.MapRef.Map;
                 var replicates = map.Replicates;
@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                 throw new InvalidOperationException("Attempt to retrieve replicate colors for graph that does not support replicates");
             }
 
-            if (Vessel.GroupBy == RegionGroup.Replicate)
+            if (Vessel.GroupBy == RegionGroup.Replicates)
             {
                 var map = Vessel.VesselDocumentation.MapRef.Map;
                 var replicates = map.Replicates;

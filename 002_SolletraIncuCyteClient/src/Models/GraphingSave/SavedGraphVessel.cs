@@ -1,0 +1,60 @@
+using System;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.VesselWares;
+
+namespace Solletra.IncuCyte.Client.Models.GraphingSave
+{
+    /// <summary>
+    /// The vessel a saved graph was drawn from: the scanned vessel, the job, the grouping, the
+    /// metric and the palette the series were coloured with.
+    /// </summary>
+    public class SavedGraphVessel
+    {
+        public SavedGraphVessel(ScanVessel vessel)
+        {
+            ScanVessel = vessel;
+        }
+
+        public SavedGraphVessel(Guid graphID, ScanVessel vessel, Job job, RegionGroup groupBy, ITimePlotMetric metric)
+            : this(vessel)
+        {
+            GraphID = graphID;
+            Job = job;
+            GroupBy = groupBy;
+            TimePlotMetric = metric;
+        }
+
+        public SavedGraphVessel(Guid graphID, ScanVessel vessel, Job job, RegionGroup groupBy, IHistogramMetric metric)
+            : this(vessel)
+        {
+            GraphID = graphID;
+            Job = job;
+            GroupBy = groupBy;
+            HistogramMetric = metric;
+        }
+
+        public Guid GraphID { get; set; }
+
+        public ScanVessel ScanVessel { get; }
+
+        public Job Job { get; }
+
+        public RegionGroup GroupBy { get; set; }
+
+        public ITimePlotMetric TimePlotMetric { get; }
+
+        public IHistogramMetric HistogramMetric { get; }
+
+        public string PaletteName { get; set; }
+
+        public VesselDocumentation VesselDocumentation => ScanVessel?.Documentation();
+
+        public VesselType VesselType => ScanVessel?.VesselType();
+
+        public AcquisitionType AcquisitionType => ScanVessel?.AcquisitionType();
+    }
+}
