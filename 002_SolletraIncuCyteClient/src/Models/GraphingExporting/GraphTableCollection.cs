@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
@@ -85,6 +88,116 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                 InitialScan = InitialScan,
                 SelectedScans = SelectedScans,
             };
+        }
+
+        /// <summary>
+        /// Tab-separated export lines of the series: in Table layout one line per scan with a
+        /// column per series, otherwise one line per series and scan. A missing value is written
+        /// as nullValueReplacement; the chosen statistic, and with breakDownToImages the values of
+        /// each image, follow the value. The series are already grouped as the graph shows them,
+        /// so the grouping arguments select nothing further here.
+        /// </summary>
+        public IEnumerable<MetricExportRecord> GetRecords(MetricExportRecordLayout layout, bool showLabels, string nullValueReplacement,
+            MetricStatisticsShown statistics, bool breakDownToImages, string metricName, bool isGroupedByNone, bool showElapsedDays,
+            List<Replicate> replicates)
+        {
+            string statColumn = StatisticColumn(statistics);
+            var records = new List<MetricExportRecord>();
+            if (layout == MetricExportRecordLayout.Table && TableLayoutAvailable)
+            {
+                if (showLabels)
+                {
+                    var header = new List<string> { showElapsedDays ? "Elapsed" : "Date Time" };
+                    foreach (var t in this)
+                    {
+                        header.Add($"{t.TableName} ({metricName})");
+                        if (statColumn != null) header.Add($"{t.TableName} ({statistics})");
+                    }
+                    records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = string.Join("\t", header) });
+                }
+                var rows = this.Select(t => t.Rows.Cast<DataRow>().OrderBy(r => (DateTime)r["Scan"]).ToList()).ToList();
+                for (int i = 0; i < rows[0].Count; i++)
+                {
+                    var scan = (DateTime)rows[0][i]["Scan"];
+                    var cells = new List<string> { TimeText(scan, this[0].AbsoluteStart, showElapsedDays) };
+                    foreach (var tableRows in rows)
+                    {
+                        cells.AddRange(Cells(tableRows[i], statColumn, breakDownToImages, nullValueReplacement));
+                    }
+                    records.Add(new MetricExportRecord { dt = scan, record = string.Join("\t", cells) });
+                }
+                return records;
+            }
+
+            if (showLabels)
+            {
+                var header = new List<string> { "Series", showElapsedDays ? "Elapsed" : "Date Time", metricName };
+                if (statColumn != null) header.Add(statistics.ToString());
+                records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = string.Join("\t", header) });
+            }
+            foreach (var t in this)
+            {
+                foreach (DataRow row in t.Rows.Cast<DataRow>().OrderBy(r => (DateTime)r["Scan"]))
+                {
+                    var scan = (DateTime)row["Scan"];
+                    var cells = new List<string> { t.TableName, TimeText(scan, t.AbsoluteStart, showElapsedDays) };
+                    cells.AddRange(Cells(row, statColumn, breakDownToImages, nullValueReplacement));
+                    records.Add(new MetricExportRecord { dt = scan, record = string.Join("\t", cells) });
+                }
+            }
+            return records;
+        }
+
+        static string StatisticColumn(MetricStatisticsShown statistics)
+        {
+            switch (statistics)
+            {
+                case MetricStatisticsShown.StdErrorPerImage: return "StandardErrorPerImage";
+                case MetricStatisticsShown.StdDeviationPerImage: return "StandardDeviationPerImage";
+                case MetricStatisticsShown.StdErrorPerWell: return "StandardErrorPerWell";
+                case MetricStatisticsShown.StdDeviationPerWell: return "StandardDeviationPerWell";
+                default: return null;
+            }
+        }
+
+        static string TimeText(DateTime scan, DateTime start, bool elapsed)
+        {
+            if (!elapsed)
+            {
+                return scan.ToString("g", CultureInfo.InvariantCulture);
+            }
+            var span = scan - start;
+            return $"{(int)span.TotalDays}d{span.Hours:00}h{span.Minutes:00}m";
+        }
+
+        static IEnumerable<string> Cells(DataRow row, string statColumn, bool breakDownToImages, string nullValueReplacement)
+        {
+            yield return Number(row["Value"], nullValueReplacement);
+            if (statColumn != null)
+            {
+                yield return Number(row[statColumn], nullValueReplacement);
+            }
+            if (breakDownToImages && row["SampleValues"] is List<float?> samples)
+            {
+                foreach (var sample in samples)
+                {
+                    yield return sample.HasValue ? Number(sample.Value, nullValueReplacement) : nullValueReplacement;
+                }
+            }
+        }
+
+        static string Number(object value, string nullValueReplacement)
+        {
+            if (value == null || value is DBNull)
+            {
+                return nullValueReplacement;
+            }
+            double d = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+            if (double.IsNaN(d) || d == int.MinValue || d == double.MaxValue || d == float.MaxValue)
+            {
+                return nullValueReplacement;
+            }
+            return d.ToString(CultureInfo.InvariantCulture);
         }
 
         static IEnumerable<DateTime> Scans(GraphTable table)
