@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Client.Models.GraphingSave;
+using Solletra.IncuCyte.Models.Domain.Graphing;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests.Models
@@ -75,6 +76,31 @@ namespace Solletra.IncuCyte.Client.Tests.Models
             var ex = Assert.Throws<FileCouldNotBeParsedException>(() =>
                 TimePlotGraphDataSerialization.DeserializeDataSeriesProperties(graphXml, new GraphTableCollection { Series("B2", Start, 1f) }));
             Assert.Contains("SessionType", ex.Message);
+        }
+    
+        [Fact]
+        public void MetricExportDropsPlaceholdersAndLaysSeriesOutByScan()
+        {
+            var tables = new GraphTableCollection { Series("B2", Start, 1f, float.NaN, int.MinValue), Series("B3", Start, 4f, 5f) };
+            var describer = new SavedGraphMetricDescriber { MetricName = "Confluence (%)" };
+
+            var exporter = new TimePlotMetricExporter(describer, tables);
+
+            Assert.Equal(2, tables[0].Rows.Count);
+            Assert.True(exporter.TableLayoutAvailable);
+            Assert.True(exporter.StatisticsAvailable);
+            var table = exporter.GetExportRecords(MetricExportRecordLayout.Table, true, "-", MetricStatisticsShown.StdErrorPerImage,
+                false, false, true, null).Select(r => r.record).ToList();
+            Assert.Equal(new[]
+            {
+                "Elapsed\tB2 (Confluence (%))\tB2 (StdErrorPerImage)\tB3 (Confluence (%))\tB3 (StdErrorPerImage)",
+                "0d00h00m\t1\t-\t4\t-",
+                "0d02h00m\t-\t-\t5\t-",
+            }, table);
+
+            var lines = exporter.GetExportRecords(MetricExportRecordLayout.SingleColumn, false, "", MetricStatisticsShown.Average,
+                true, false, true, null).Select(r => r.record).ToList();
+            Assert.Equal("B3\t0d02h00m\t5\t5\t", lines.Last());
         }
     }
 }
