@@ -2,6 +2,7 @@ using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.Statistics;
+using Solletra.Graphing;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Newtonsoft.Json;

@@ -37,7 +37,24 @@ namespace Solletra.IncuCyte.Client.Models.GraphingSave
             HistogramMetric = metric;
         }
 
+        /// <summary>
+        /// A vessel read back from a graph file: what was saved, without the live vessel.
+        /// </summary>
+        public SavedGraphVessel(Guid graphID, int vesselID, RegionGroup groupBy, string paletteName, VesselDocumentation documentation)
+        {
+            GraphID = graphID;
+            _vesselID = vesselID;
+            GroupBy = groupBy;
+            PaletteName = paletteName;
+            _documentation = documentation;
+        }
+
+        private readonly int _vesselID;
+        private readonly VesselDocumentation _documentation;
+
         public Guid GraphID { get; set; }
+
+        public int VesselID => ScanVessel?.ID() ?? _vesselID;
 
         public ScanVessel ScanVessel { get; }
 
@@ -51,7 +68,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingSave
 
         public string PaletteName { get; set; }
 
-        public VesselDocumentation VesselDocumentation => ScanVessel?.Documentation();
+        public VesselDocumentation VesselDocumentation => ScanVessel?.Documentation() ?? _documentation;
 
         public VesselType VesselType => ScanVessel?.VesselType();
 
