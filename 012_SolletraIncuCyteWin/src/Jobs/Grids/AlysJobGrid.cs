@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data.Linq.Helpers;
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -147,7 +146,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
         private void InitializeToolTips()
         {
             this._jobsStatusBtn.SetSuperTip("Provides a view of the current Analysis Jobs.",
-                superTipTitle: "Analysis Jobs Status");
+                title: "Analysis Jobs Status");
         }
 
         void LoadContextInternal(IAlysJobGridApi api, int? vesselID, bool showProgressWhileLoading)

@@ -53,6 +53,8 @@ using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
 using Solletra.Win.Forms;
+using Solletra.Win.LocalSystem.FolderBrowsing;
+using DevExpress.XtraEditors;
 
 namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 {
@@ -197,7 +199,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 			// job loaded.
 			bool isPreviewJob = imgSite != null &&
 			                    (_uiState.View.IsPreviewMode || _uiState.Job != null) &&
-			                    _uiState.ScanVessel.AcquisitionType().TypeCode == AcquisitionTypeCode.SSA;
+			                    _uiState.ScanVessel.AcquisitionType().TypeCode == AcquisitionTypeCode.SpontaneousSynapticActivity;
 			
 			bool allowsMovies = _uiState.ScanVessel.AcquisitionType().AllowsViewingMovies && imgSite != null;
 
