@@ -33,7 +33,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingSave
                 throw new FileCouldNotBeParsedException($"{Path.GetFileName(_filePath)} is not a graph file.", ex);
             }
 
-            if (FileContentXml.Name != GraphXml.ELEMENT_GRAPH)
+            if (FileContentXml.Name != GraphXml.ELEMENT_GRAPH && FileContentXml.Name != GraphXml.ELEMENT_GRAPHS)
             {
                 throw new FileCouldNotBeParsedException($"{Path.GetFileName(_filePath)} is not a graph file.");
             }
