@@ -1,5 +1,5 @@
 // Stand-in for the native image blend engines behind MivoVio's (009) ImageBlendEngineInterop and
-// StripedImageBlendEngineInterop, and for the DeepView render helper: their native objects (holding a
+// StripedImageBlendEngineInterop, and for the DeepView engine's tender (DvEngineInterop): their native objects (holding a
 // handle to their settings) and the setting codes the wrappers convert to and from.
 using System.Runtime.InteropServices;
 
@@ -46,4 +46,5 @@ public struct CImageBlendEngine
 [StructLayout(LayoutKind.Sequential, Size = 144)]
 public struct CStripedImageBlendEngine { public System.IntPtr State; }
 
-public struct DvTenderInterop { }
+/// <summary>The native tender that passes the DeepView engine's calls on: a handle to the managed tender.</summary>
+public struct DvTenderInterop { public System.IntPtr State; }
