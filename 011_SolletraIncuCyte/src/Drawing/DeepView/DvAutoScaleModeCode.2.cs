@@ -7,6 +7,11 @@ namespace Solletra.IncuCyte.Drawing.DeepView {
     Swell = 0x02,
     Vessel = 0x03,
     // Vessel scaling that the view keeps (the ATP acquisition reads it as plain Vessel)
-    VesselPersistent = 0x04
+    VesselPersistent = 0x04,
+    // The names the blend controls use: manual scaling, and the vessel (all) or well (selected) toggle.
+    Off = None,
+    ManualScale = None,
+    All = Vessel,
+    Selected = Swell
   }
 }

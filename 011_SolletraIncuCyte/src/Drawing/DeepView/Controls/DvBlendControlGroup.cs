@@ -16,6 +16,25 @@ namespace Solletra.IncuCyte.Drawing.DeepView.Controls {
     /// <summary>
     /// No inline comment, unlike the other groups; its value is 6.
     /// </summary>
-    WoundMasks = 6
+    WoundMasks = 6,
+
+    // The groups of the desktop program's blend controls: the same groups under their names there,
+    // and the sections and placements its blending panel adds.
+    ColorImage = ImageChannels,
+    Masks = ChannelMasks,
+    Overlays = OverlapMasks,
+    Keepout = KeepoutMasks,
+    Image = 7, // placed directly in the blending panel
+    Hidden = 8,
+    Ignored = 9,
+    PhaseAndFluorescence = 10,
+    Color = 11,
+    ProcessedImage = 12,
+    Ungrouped = 13,
+    MaskSet = 14,
+    Workflow = 15,
+    PhaseAlysMasks = 16, // the mask panel's sections
+    FluorAlysMasks = 17,
+    FluorParticleMasks = 18
   };
 }

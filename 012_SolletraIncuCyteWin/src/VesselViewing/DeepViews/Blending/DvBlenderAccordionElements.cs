@@ -23,6 +23,6 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         /// Puts the control into AccordionElement.
         /// </summary>
         void AddControlToElement();
-        Drawing.DeepView.Controls.DvBlendControlGroup BlendControlGroup { get; }
+        Solletra.IncuCyte.Drawing.DeepView.Controls.DvBlendControlGroup BlendControlGroup { get; }
     }
 }
