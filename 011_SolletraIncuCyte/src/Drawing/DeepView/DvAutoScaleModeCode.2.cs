@@ -10,7 +10,9 @@ namespace Solletra.IncuCyte.Drawing.DeepView {
     VesselPersistent = 0x04,
     // The names the blend controls use: manual scaling, and the vessel (all) or well (selected) toggle.
     Off = None,
+    Manual = None,
     ManualScale = None,
+    SmartWholeWell = Swell,
     All = Vessel,
     Selected = Swell
   }

@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls
             }
         }
 
-        private Models.Domain.Images.BlendMode BlendMode
+        private Solletra.IncuCyte.Models.Domain.Images.BlendMode BlendMode
         {
             get
             {
@@ -98,7 +98,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls
             string totalString = textPrefix + modeText;
             // The weight is only shown in SpotFind mode; it must match the same check further
             // down, or the centring width will not match what is drawn.
-            if (BlendMode == Models.Domain.Images.BlendMode.SpotFind) // user-configurable
+            if (BlendMode == Solletra.IncuCyte.Models.Domain.Images.BlendMode.SpotFind) // user-configurable
             {
                 totalString += modeWeight + weightText;
             }
@@ -113,7 +113,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls
 
             startPoint = DrawString(textPrefix, regularFont, startPoint, e, centredFormat);
             startPoint = DrawString(modeText, boldFont, startPoint, e, centredFormat);
-            if (BlendMode == Models.Domain.Images.BlendMode.SpotFind) // user-configurable
+            if (BlendMode == Solletra.IncuCyte.Models.Domain.Images.BlendMode.SpotFind) // user-configurable
             {
                 startPoint = DrawString(modeWeight, regularFont, startPoint, e, centredFormat);
                 startPoint = DrawString(weightText, boldFont, startPoint, e, centredFormat);

@@ -6,6 +6,7 @@ using DevExpress.XtraBars.Navigation;
 using Solletra.IncuCyte.Drawing.DeepView;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
+using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;
 using Solletra.Win;

@@ -97,7 +97,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             var nav = e.SelectedControl == _nxtTimeBtn;
             var prev = e.SelectedControl == _prevTimeBtn;
 
-            Models.Domain.Vessels.ScanDateTime scan;
+            Solletra.IncuCyte.Models.Domain.Vessels.ScanDateTime scan;
             if (nav) scan = _uiState.NextAvailableTime;
             else if (prev) scan = _uiState.PreviousAvailableTime;
             else return;
@@ -202,7 +202,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
 
         #region uiEvents
 
-        private void _uiState_ScanAdded(Models.Domain.Vessels.ScanDateTime sdt, Models.Domain.VesselWares.ScanPattern sp)
+        private void _uiState_ScanAdded(Solletra.IncuCyte.Models.Domain.Vessels.ScanDateTime sdt, Solletra.IncuCyte.Models.Domain.VesselWares.ScanPattern sp)
         {
             ManageNextPrevScanButtons();
         }

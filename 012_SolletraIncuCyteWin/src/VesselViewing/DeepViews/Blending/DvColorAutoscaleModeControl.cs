@@ -119,7 +119,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             Height = height;
         }
 
-        public void UpdateConfig(DvEngineChannelConfigManager _configManager, List<IDvBlendControl> controls)
+        public void UpdateConfig(DvEngineChannelConfigManager _configManager, List<IDvBlendControl> controls = null)
         {
             // Checked shows "VESSEL" and maps to All; unchecked shows "WELL" and maps to Selected.
             _configManager.ColorChannelAutoscale = _autoScaleToggle.Checked ?

@@ -21,7 +21,7 @@ using Solletra.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 {
-    public class DvColorImprovedBlendControl : DvBlendControlBase
+    public class DvColorImprovedBlendControl : DvBlendControlBase, IDvBlendControl
     {
         private DvEngineChannelConfigManager _configManager;
 

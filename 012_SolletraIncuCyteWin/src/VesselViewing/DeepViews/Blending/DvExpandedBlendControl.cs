@@ -84,7 +84,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         /// Nested elements are visited whatever the parent's state. Example: a start of 0 and one
         /// expanded element of height 40 with content 100 and no children gives 140.
         /// </summary>
-        protected int SizeCorrectly(AccordionControlElementCollection elements, int height)
+        protected int SizeCorrectly(AccordionControlElementCollection elements, int height = 0)
         {
             var heightLocal = height;
 

@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
     /// DvBlendControlGroup, and each section nests its own accordion inside a group element of
     /// _subAccordion.
     /// </summary>
-    public class DvMaskSetBlendControl : DvExpandedBlendControl, IProvidesAccordionElement
+    public class DvMaskSetBlendControl : DvExpandedBlendControl, IProvidesAccordionElement, IDvBlendControl
     {
         #region Private Fields
 
@@ -205,7 +205,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             }
         }
 
-        public void UpdateConfig(DvEngineChannelConfigManager _configManager, List<IDvBlendControl> controls)
+        public void UpdateConfig(DvEngineChannelConfigManager _configManager, List<IDvBlendControl> controls = null)
         {
             // The weight is always 1. A checked toggle (OVERLAY) saves Multiply and an unchecked
             // one (BLEND) saves Normal.

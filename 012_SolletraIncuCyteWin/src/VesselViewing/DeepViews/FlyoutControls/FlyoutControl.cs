@@ -8,8 +8,8 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls
     using Apis;
     using Solletra.Win.Controls;
     using IncuCyte.Win.Vessels.DeepViews;
-    using Models.Domain.Vessels;
-    using Models.Domain.Jobs;
+    using Solletra.IncuCyte.Models.Domain.Vessels;
+    using Solletra.IncuCyte.Models.Domain.Jobs;
     using Properties;
 
     public class FlyoutControl : UserControl
