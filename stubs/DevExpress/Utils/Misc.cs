@@ -97,6 +97,8 @@ namespace DevExpress.Utils
         public event FlyoutPanelEventHandler Showing;
         public event FlyoutPanelEventHandler Hiding;
 
+        /// <summary>How fast the panel slides in; the stand-in shows and hides it at once at any rate.</summary>
+        public int AnimationRate { get; set; }
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; } = new FlyoutPanelBeakPanelOptions();
         public Control OwnerControl { get; set; }

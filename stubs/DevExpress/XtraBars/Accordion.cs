@@ -325,8 +325,15 @@ namespace DevExpress.XtraBars.Navigation
             foreach (var (button, bounds) in info.ContextButtons)
             {
                 Image image = button.ImageFor(info.Hot);
-                if (image != null)
-                    cache.Graphics.DrawImage(image, bounds.Left + (bounds.Width - Math.Min(bounds.Width, image.Width)) / 2, bounds.Top + (bounds.Height - Math.Min(bounds.Height, image.Height)) / 2, Math.Min(bounds.Width, image.Width), Math.Min(bounds.Height, image.Height));
+                if (image == null) continue;
+                var target = new Rectangle(bounds.Left + (bounds.Width - Math.Min(bounds.Width, image.Width)) / 2, bounds.Top + (bounds.Height - Math.Min(bounds.Height, image.Height)) / 2, Math.Min(bounds.Width, image.Width), Math.Min(bounds.Height, image.Height));
+                // Outside the hot element the buttons are drawn at the normal-state opacity.
+                float opacity = info.Hot || Owner == null ? 1f : Owner.ContextButtonsOptions.NormalStateOpacity;
+                using (var attributes = new System.Drawing.Imaging.ImageAttributes())
+                {
+                    attributes.SetColorMatrix(new System.Drawing.Imaging.ColorMatrix { Matrix33 = opacity });
+                    cache.Graphics.DrawImage(image, target, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                }
             }
         }
     }
@@ -517,9 +524,17 @@ namespace DevExpress.XtraBars.Navigation
         private void Owner() => AccordionControl?.RefreshElements();
     }
 
+    public class AccordionContextButtonsOptions
+    {
+        /// <summary>Opacity (0 to 1) of the context buttons of elements the mouse is not over.</summary>
+        public float NormalStateOpacity { get; set; } = 1f;
+    }
+
     /// <summary>The accordion control (see the file header).</summary>
     public class AccordionControl : ScrollableControl, ISupportInitialize
     {
+        public AccordionContextButtonsOptions ContextButtonsOptions { get; } = new AccordionContextButtonsOptions();
+
         private readonly AccordionControlViewInfo _viewInfo;
         private AccordionControlPainter _painter;
         private AccordionElementBaseViewInfo _hot;

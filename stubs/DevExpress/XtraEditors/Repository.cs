@@ -163,8 +163,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool PopupSizeable { get; set; } = true;
     }
 
-    public enum HighlightStyle { Default, Standard, Skinned }
-
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public int DropDownItemHeight { get; set; }
@@ -397,4 +395,9 @@ namespace DevExpress.XtraEditors.Registrator
 
         public string RegistrationMethodName { get; }
     }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum HighlightStyle { Default, Standard, Skinned }
 }

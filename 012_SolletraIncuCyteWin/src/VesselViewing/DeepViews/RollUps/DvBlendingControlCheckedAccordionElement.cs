@@ -171,10 +171,11 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.RollUps
         }
 
         /// <summary>
-        /// Set-only through the interface; it writes straight to the base element image.
+        /// Through the interface it reads and writes the base element image.
         /// </summary>
         Image IBlenderCheckedAccordionElement.Image
         {
+            get { return base.Image; }
             set
             {
                 base.Image = value;
