@@ -14,7 +14,7 @@ namespace Solletra.IncuCyte.Web.Hubs
     /// </summary>
     public class ConsoleUserHub : Hub<IConsoleUserHubClient>, IConsoleUserHub
     {
-        private readonly List<string> _consoleUserIds = new List<string>();
+        private static readonly List<string> _consoleUserIds = new List<string>();
         private const string ConsoleUserGroup = "ConsoleUserGroup";
 
         public WebResponse<bool> AreConsoleUsersConnected()
