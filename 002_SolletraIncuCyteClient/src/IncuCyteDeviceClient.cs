@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 
@@ -133,6 +134,15 @@ namespace Solletra.IncuCyte.Client
             }
 
             public IPStatus Status { get; private set; }
+        }
+
+        /// <summary>
+        /// Registers the console user of machineName for the device's restart and shutdown notices;
+        /// disposing the returned client ends the registration.
+        /// </summary>
+        public static IDisposable RegisterPowerDownCallbackClient(string machineName, Guid clientGuid, Action<PowerDownRequest> handler)
+        {
+            return new Hubs.Clients.PowerDownCallbackClient(machineName, clientGuid, handler);
         }
     }
 }

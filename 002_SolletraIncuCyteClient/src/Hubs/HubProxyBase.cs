@@ -35,6 +35,11 @@ namespace Solletra.IncuCyte.Client.Hubs
         {
             return Proxy.Invoke<WebResponse>(methodName, args).GetAwaiter().GetResult();
         }
+
+        protected WebResponse<T> CallHubMethod<T>(string methodName, params object[] args)
+        {
+            return Proxy.Invoke<WebResponse<T>>(methodName, args).GetAwaiter().GetResult();
+        }
     }
 
     /// <summary>
