@@ -51,7 +51,7 @@ namespace DevExpress.Utils
             container?.Add(this);
         }
 
-        public List<Image> Images { get; } = new List<Image>();
+        public ImageCollectionImages Images { get; } = new ImageCollectionImages();
         public Size ImageSize { get; set; } = new Size(16, 16);
 
         public ImageCollectionStreamer ImageStream
@@ -71,6 +71,14 @@ namespace DevExpress.Utils
 
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    /// <summary>The images of an <see cref="ImageCollection"/>, each one optionally named by a key.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly Dictionary<int, string> _keyNames = new Dictionary<int, string>();
+
+        public void SetKeyName(int index, string name) => _keyNames[index] = name;
     }
 
     public class FlyoutPanelBeakPanelOptions

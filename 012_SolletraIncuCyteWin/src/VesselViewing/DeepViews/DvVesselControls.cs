@@ -29,6 +29,7 @@ using Solletra.Mvvm.Services;
 using Solletra.IncuCyte.Client.Mvvm;
 using Solletra.IncuCyte.Win.Properties;
 using System.Text;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
 {

@@ -272,6 +272,31 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             }
         }
 
+        public void LoadContext(IScannedVesselsApi api)
+        {
+            if (api == null)
+            {
+                ClearContext();
+                return;
+            }
+
+            _gridUserSorter = new GenericGridUserSorter(api.CurrentUser());
+
+            if (IcUtil.EqualSessionIdentifiers(this._searchScannedVesselsApi, api))
+                return;
+
+            using (new Mute(_muteable))
+            {
+                _searchScannedVesselsApi = api;
+                _supportColor3Cube = _searchScannedVesselsApi.GetIcModel().BuildType.Supports3ColorCube;
+                ManageVisibilities();
+
+                InitGridWithScannedVessels(_searchScannedVesselsApi.GetAllScannedVessels);
+
+                _vesselsGridView.LoadColumnLayout(IncuCyteConstants.UserPrefs.Keys.Partials.SearchVessels, _searchScannedVesselsApi.UserPrefs());
+            }
+        }
+
         public void LoadContext(IDeleteVesselsApi api)
         {
             if (api == null)

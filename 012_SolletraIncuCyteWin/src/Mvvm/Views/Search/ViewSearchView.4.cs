@@ -225,14 +225,5 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
         }
 
         #endregion
-
-        protected override void Dispose(Boolean disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

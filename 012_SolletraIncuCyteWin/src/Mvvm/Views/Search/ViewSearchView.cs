@@ -69,7 +69,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
         private readonly List<GridView> _detailViews = new List<GridView>();
         private Font _emptyStringFont = null;
 
-        private IContainer components;
         private MVVMContext _mvvmContext;
         private SnLayoutControl _layoutControl;
         private LayoutControlGroup _rootLayoutControlGroup;

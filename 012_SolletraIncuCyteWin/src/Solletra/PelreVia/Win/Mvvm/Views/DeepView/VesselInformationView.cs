@@ -16,6 +16,7 @@ using Solletra.Mvvm.Services;
 using SpinEdit = DevExpress.XtraEditors.SpinEdit;
 using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.IncuCyte.Win.MainViews.Jobs;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
 {
