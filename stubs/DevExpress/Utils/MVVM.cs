@@ -315,13 +315,17 @@ namespace DevExpress.Utils.MVVM
         }
 
         /// <summary>Clicking the target runs the method; the target is enabled while its Can method allows.</summary>
-        public void BindCommand(object target, Expression<Action<TViewModel>> command)
-            => BindCommand(target, command, (Func<TViewModel, object>)null);
+        public MVVMContextFluentAPI<TViewModel> BindCommand(object target, Expression<Action<TViewModel>> command)
+        {
+            BindCommand(target, command, (Func<TViewModel, object>)null);
+            return this;
+        }
 
-        public void BindCommand<T>(object target, Expression<Action<TViewModel>> command, Expression<Func<TViewModel, T>> parameter)
+        public MVVMContextFluentAPI<TViewModel> BindCommand<T>(object target, Expression<Action<TViewModel>> command, Expression<Func<TViewModel, T>> parameter)
         {
             Func<TViewModel, T> getParameter = parameter.Compile();
             BindCommand(target, command, vm => getParameter(vm));
+            return this;
         }
 
         private void BindCommand(object target, Expression<Action<TViewModel>> command, Func<TViewModel, object> parameter)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Client.Models.PlateMaps
 {
@@ -48,6 +49,35 @@ namespace Solletra.IncuCyte.Client.Models.PlateMaps
             double white = 0.6 * (concentrations.Count - 1 - rank) / concentrations.Count;
             Func<int, int> mix = c => (int)Math.Round(c + (255 - c) * white);
             return Color.FromArgb(color.A, mix(color.R), mix(color.G), mix(color.B));
+        }
+
+        /// <summary>
+        /// Shows the map on the grid: each well of a replicate takes the replicate's colour, the
+        /// other wells stay white. Given available wells, only those show their replicate.
+        /// </summary>
+        public static void ApplyPlateMapToGrid(PlateMap map, IPlateMapGrid grid, IEnumerable<Swell> availableSwells = null)
+        {
+            var data = Enumerable.Range(0, grid.Rows * grid.Columns)
+                .Select(i => new GridWellData { color = Color.White })
+                .ToArray();
+            var available = availableSwells == null ? null : new HashSet<Swell>(availableSwells);
+            var itemConcentrations = BuildItemConcentrations(map);
+
+            foreach (var replicate in map.Replicates)
+            {
+                var color = GetReplicateColor(replicate, itemConcentrations);
+                foreach (var swell in replicate.WellAreas)
+                {
+                    if (swell.RowZeroBased >= grid.Rows || swell.ColumnZeroBased >= grid.Columns
+                        || (available != null && !available.Contains(swell)))
+                    {
+                        continue;
+                    }
+                    data[swell.RowZeroBased * grid.Columns + swell.ColumnZeroBased] = new GridWellData { color = color, replicate = replicate };
+                }
+            }
+
+            grid.SetWellData(data);
         }
     }
 }

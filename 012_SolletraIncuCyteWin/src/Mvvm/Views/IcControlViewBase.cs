@@ -121,8 +121,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views
         {
             _progressSplashScreenManager.ShowWaitForm();
             _progressSplashScreenManager.SetWaitFormDescription( description );
-            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.ShowTimeEstimate, showTimeEstimate );
-            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.SetProcess, process );
+            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.DisplayTimeEstimate, showTimeEstimate );
+            _progressSplashScreenManager.SendCommand( SnProgressForm.ProgressFormCommand.LinkProcess, process );
 
             // ConfigureAwait(false) means the close below can run off the UI thread; the splash
             // manager then has to handle it.

@@ -276,8 +276,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
             // The view model gets the current definition together with both validation flags, so
             // it can judge whether the definition is usable.
             ViewModel.AnalysisDefinition = _analysisJobDetailsControl.CurrentProcDefEditor.ProcDef;
-            ViewModel.DoesProcDefHaveOtherValidationIssues = _analysisJobDetailsControl.CurrentProcDefEditor.HasOtherValidationIssues;
-            ViewModel.DoesProcDefHavePreValidationIssues = _analysisJobDetailsControl.CurrentProcDefEditor.HasPreValidationIssues;
+            ViewModel.DoesProcDefHaveOtherValidationIssues = _analysisJobDetailsControl.CurrentProcDefEditor.HasOtherValidationIssues();
+            ViewModel.DoesProcDefHavePreValidationIssues = _analysisJobDetailsControl.CurrentProcDefEditor.HasPreValidationIssues();
         }
 
         private void _analysisJobDetailsControl_NotesChanged()
