@@ -1,11 +1,25 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.Text;
+using Microsoft.AspNet.SignalR.Client;
 using Solletra.IncuCyte.Client.Services.Requests;
+using Solletra.IncuCyte.Client.Stores.RemoteDeviceClients;
+using Solletra.IncuCyte.Client.WebServices;
+using Solletra.IncuCyte.Client.WebServices.Requests;
+using Solletra.IncuCyte.Hubs;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.PowerDowns;
+using Solletra.IncuCyte.Models.Devices.DateTimeManagement;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
+using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Services;
+using Solletra.IncuCyte.Stores;
+using Solletra.OSes;
+using Solletra.Reflections;
+using Solletra.Win32.DateTimeManagement;
 
 namespace Solletra.IncuCyte.Client
 {
@@ -13,15 +27,15 @@ namespace Solletra.IncuCyte.Client
     /// A logged-in session with one device: who is logged in, the clock offset to the device and
     /// the handler for its Web API routes.
     /// </summary>
-    public class IncuCyteDeviceClient
+    public class IncuCyteDeviceClient : IncuCyteSession
     {
         public IncuCyteDeviceClient(IncuCyteDeviceUri deviceUri, User user, TimeSpan clockDiff, IncuCyteUserPreferences userPrefs, AuthorizationInfo authInfo)
+            : base(userPrefs)
         {
             SnAssert.NotNull(deviceUri, user);
             DeviceUri = deviceUri;
             User = user;
             ClockDiff = clockDiff;
-            UserPrefs = userPrefs;
             AuthInfo = authInfo;
             RequestHandler = new WebApiRequestHandler(deviceUri.DeviceDescriptor, authInfo);
         }
@@ -37,11 +51,134 @@ namespace Solletra.IncuCyte.Client
 
         public TimeSpan ClockDiff { get; set; }
 
-        public IncuCyteUserPreferences UserPrefs { get; private set; }
-
         public AuthorizationInfo AuthInfo { get; private set; }
 
         public WebApiRequestHandler RequestHandler { get; private set; }
+
+        public override string SessionIdentifier
+        {
+            get { return DeviceDescriptor; }
+        }
+
+        public override string SessionDescriptor
+        {
+            get { return DeviceDescriptor; }
+        }
+
+        public override string Description
+        {
+            get { return DeviceDescriptor; }
+        }
+
+        public override SessionType SessionType
+        {
+            get { return SessionTypeCode.Device.ToSessionType(); }
+        }
+
+        public override string ToolTip
+        {
+            get { return SessionIdentifier; }
+        }
+
+        public override string HostMachineName
+        {
+            get { return DeviceUri.ServerName; }
+        }
+
+        public override string ToString()
+        {
+            return SessionIdentifier;
+        }
+
+        private RemoteDeviceClientStoreSet _stores;
+
+        /// <summary>
+        /// The device's stores, reached through its Web API routes with this session's token.
+        /// </summary>
+        public override IStoreSet Stores()
+        {
+            if (_stores == null)
+                _stores = new RemoteDeviceClientStoreSet(DeviceDescriptor, AuthInfo, () => AuthInfo);
+            return _stores;
+        }
+
+        public override IAboutDeviceDetails AboutDeviceDetails()
+        {
+            var details = new GetAboutDeviceDetailsReq { DeviceDescriptor = DeviceDescriptor }.Do().Value;
+            return new Solletra.IncuCyte.Models.Devices.AboutDeviceDetails(details.IncuCyteBuild, details.WebServiceVersion, details.DeviceDetails);
+        }
+
+        public override void IdentifyToMainCrashReport(StringBuilder sb, Func<IEnumerable<IScreen>> getAllScreens, bool withGui = true, int xmlIdent = 0)
+        {
+            var xversion = SnAssembly.GetCurrentProductVersion();
+            DiagnosticReporter.AppendDevice(sb, getAllScreens, xversion.ToString(), SessionIdentifier, AboutDeviceDetails(), withGui, xmlIdent);
+        }
+
+        /// <summary>
+        /// Shutdown and restart share the device's power-down route; the mode tells them apart.
+        /// </summary>
+        public override void Shutdown(string userName, int delay_ms)
+        {
+            PowerDown(userName, PowerDownModeCode.ShutDown, delay_ms);
+        }
+
+        public override void Restart(string userName, int delay_ms)
+        {
+            PowerDown(userName, PowerDownModeCode.Restart, delay_ms);
+        }
+
+        private void PowerDown(string userName, PowerDownModeCode mode, int delay_ms)
+        {
+            var request = new PowerDownRequest { UserName = userName, Mode = mode, Delay_MS = delay_ms };
+            RequestHandler.PerformPost("device/reshut", request).GetAwaiter().GetResult();
+        }
+
+        public override void SetDynamicTimeZone(string userName, DynamicTimeZoneInformation tzi)
+        {
+            var request = new TimeZoneChangeRequest { UserName = userName, UpdatedTimeZone = tzi };
+            RequestHandler.PerformPost("device/time/settimezone", request).GetAwaiter().GetResult();
+        }
+
+        public override void SetTime(string userName, DateTime dt)
+        {
+            var request = new DateTimeChangeRequest { UserName = userName, UpdatedDateTime = dt };
+            RequestHandler.PerformPost("device/time/settime", request).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Asks the device's ConsoleUserHub whether a console user's GUI is connected to it.
+        /// </summary>
+        public override bool ConsoleGuiUserPresent()
+        {
+            var siteUrl = IncuCyteDeviceUri.CorrectServiceUrl(Properties.Settings.Default.Solletra_IncuCyte_Client_WebApi, DeviceDescriptor);
+            using (var connection = new HubConnection(siteUrl))
+            {
+                var hub = connection.CreateHubProxy(Hubs.Clients.PowerDownCallbackClient.HubName);
+                connection.Start().GetAwaiter().GetResult();
+                var resp = hub.Invoke<WebResponse<bool>>(nameof(IConsoleUserHub.AreConsoleUsersConnected)).GetAwaiter().GetResult();
+                new IcWebServicesResponseSuccessAsserter().AssertSuccess(resp);
+                return resp.Data;
+            }
+        }
+
+        /// <summary>
+        /// The client runs on the controller when this machine is the one the device names as its
+        /// controller.
+        /// </summary>
+        public override bool IsClientRunningOnController()
+        {
+            return string.Equals(Stores().AppSettings().ControllerMachineName, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override bool IsValidControllerUpdateVersion(Version updaterVersion, string updaterProductVersion)
+        {
+            return new IsValidControllerUpdateVersionReq { DeviceDescriptor = DeviceDescriptor }.Do(updaterVersion, updaterProductVersion).Value;
+        }
+
+        public override void UpdateSoftware(User user, byte[] updater, byte[] signature, byte[] configuration)
+        {
+            new UpdateSoftwareReq { DeviceDescriptor = DeviceDescriptor }.Do(user.UserName, updater, signature, configuration);
+        }
 
         /// <summary>
         /// Logs in through the device's utils/connect route. A refused login throws

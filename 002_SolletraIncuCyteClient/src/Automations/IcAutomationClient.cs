@@ -241,6 +241,9 @@ namespace Solletra.IncuCyte.Client.Automations
 
         public IncuCyteDeviceClient NewDeviceClient(string deviceDescriptor, UserState user, IncuCyteUserPreferences userPrefs, AuthorizationInfo authInfo)
         {
+            // A session needs preferences; an automation client has none of its own, so it gets an
+            // unloaded set.
+            userPrefs = userPrefs ?? new IncuCyteUserPreferences(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "IcAutomationClient.UserPrefs.xml"), skipLoad: true);
             return new IncuCyteDeviceClient(new IncuCyteDeviceUri(deviceDescriptor), new User(user), TimeSpan.Zero, userPrefs, authInfo);
         }
     }

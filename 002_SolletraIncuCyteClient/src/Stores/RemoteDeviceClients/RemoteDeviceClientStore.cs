@@ -1,15 +1,20 @@
 using System;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Client.WebServices.Requests;
+using Solletra.IncuCyte.Models.Domain;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Stores;
 using Solletra.IO;
 
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// What the stores of one remote device share: the device, the session's token and how to
-    /// renew it.
+    /// renew it. As a session's store set it serves the remote stores this client has; the others
+    /// throw NotSupportedException.
     /// </summary>
-    public class RemoteDeviceClientStoreSet
+    public class RemoteDeviceClientStoreSet : IStoreSet
     {
         public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever)
         {
@@ -24,6 +29,52 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public AuthorizationInfo AuthInfo { get; set; }
 
         public Func<AuthorizationInfo> TokenRetriever { get; private set; }
+
+        string IStoreSet.SessionDescriptor
+        {
+            get { return DeviceDescriptor; }
+        }
+
+        private AppSettingStore _appSettings;
+
+        public IAppSettingStore AppSettings()
+        {
+            if (_appSettings == null)
+                _appSettings = new AppSettingStore(this);
+            return _appSettings;
+        }
+
+        public IDeviceStatusStore DeviceStatuses() { throw NotBuilt("DeviceStatusStore"); }
+        public IDeviceTemperatureStore DeviceTemperatures() { throw NotBuilt("DeviceTemperatureStore"); }
+        public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
+        public IScheduleStore Schedules() { throw NotBuilt("ScheduleStore"); }
+        public IVesselStore Vessels() { throw NotBuilt("VesselStore"); }
+        public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
+        public IUserStore Users() { throw NotBuilt("UserStore"); }
+        public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
+        public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
+        public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
+        public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
+        public IScanStore Scans() { throw NotBuilt("ScanStore"); }
+        public IImageStore Images() { throw NotBuilt("ImageStore"); }
+        public IImageMarkStore ImageMarks() { throw NotBuilt("ImageMarkStore"); }
+        public ILicenseStore Licenses() { throw NotBuilt("LicenseStore"); }
+        public IJobStore Jobs() { throw NotBuilt("JobStore"); }
+        public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
+        public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
+        public IDiagnosticsStore Diagnostics() { throw NotBuilt("DiagnosticsStore"); }
+        public IArchiveJobStore ArchiveJobs() { throw NotBuilt("ArchiveJobStore"); }
+        public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
+        public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
+        public ILogStore LogEntries() { throw NotBuilt("LogStore"); }
+        public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
+        public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
+        public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
+
+        private Exception NotBuilt(string member)
+        {
+            return new NotSupportedException(DeviceDescriptor + ": this client has no remote " + member + ".");
+        }
     }
 
     /// <summary>
