@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Client.Models.Main;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Client.Stores.RemoteDeviceClients;
 using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Devices.PowerDowns;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Xunit;
@@ -103,6 +104,30 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
             finally
             {
                 File.Delete(zipPath);
+            }
+        }
+
+        /// <summary>
+        /// The desktop's device session powers the device down through its reshut route, and
+        /// a refusal the device reports reaches the caller.
+        /// </summary>
+        [Fact]
+        public void DeviceSessionPowersDownThroughTheDevice()
+        {
+            using (var device = new FakeDevice())
+            {
+                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "DeviceSessionTest.prefs"), skipLoad: true);
+                IncuCyteSession session = new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), new User(new UserState { ID = 3, UserName = "ann" }), TimeSpan.Zero, prefs, null);
+                device.Api("device/reshut", null);
+
+                session.Shutdown("ann", 500);
+
+                var body = Newtonsoft.Json.Linq.JObject.Parse(device.Requests.Single(r => r.Item1 == "api/device/reshut").Item2);
+                Assert.Equal((int)PowerDownModeCode.ShutDown, (int)body["Mode"]);
+                Assert.Equal(500, (int)body["Delay_MS"]);
+
+                device.ApiThrows("device/reshut", new InvalidOperationException("Scanning."));
+                Assert.ThrowsAny<Exception>(() => session.Restart("ann", 0));
             }
         }
     }
