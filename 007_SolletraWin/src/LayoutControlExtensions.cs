@@ -19,5 +19,9 @@ namespace Solletra.Win
         {
             group.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
         }
+        public static LayoutVisibility FromBoolean(this bool visible)
+        {
+            return LayoutVisibilityConvertor.FromBoolean(visible);
+        }
     }
 }

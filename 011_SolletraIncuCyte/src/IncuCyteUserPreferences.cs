@@ -320,16 +320,19 @@ public class IncuCyteUserPreferences
         DebugTraceSet(fullKey, val);
     }
 
+    public const float DefaultBlackLevel = 0.08f;
+    public const float DefaultWhiteLevel = 1.0f;
+
     public float GetColorBandDisplayBlackLevel(string colorBand)
     {
         // Default display black level is 0.08 for any band with nothing stored.
-        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), 0.08f);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayBlackLevel(colorBand), DefaultBlackLevel);
     }
 
     public float GetColorBandDisplayWhiteLevel(string colorBand)
     {
         // Default white level is 1.0 for any band with nothing stored.
-        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), 1.0f);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GetColorBandDisplayWhiteLevel(colorBand), DefaultWhiteLevel);
     }
 
     public delegate void ColorBandDisplayBlackOrWhiteLevelChangedHandler(object sender, string colorBand);

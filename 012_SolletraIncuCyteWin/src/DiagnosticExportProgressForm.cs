@@ -24,6 +24,7 @@ using DevExpress.Mvvm;
 
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
+using Solletra.IncuCyte.Client.DeviceServices;
 using Solletra.Eventing.EventArguments;
 
 #pragma warning disable 1591

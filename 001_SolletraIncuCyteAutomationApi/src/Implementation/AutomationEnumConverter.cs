@@ -29,6 +29,10 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
                 case DrawerStatusTypeCode.Opening:
                     return DrawerStateCode.Opening;
                 case DrawerStatusTypeCode.Unknown:
+                case DrawerStatusTypeCode.JammedWhileOpening:
+                case DrawerStatusTypeCode.JammedWhileClosing:
+                case DrawerStatusTypeCode.Verifying:
+                case DrawerStatusTypeCode.Resetting:
                     return DrawerStateCode.Unknown;
             }
 

@@ -28,5 +28,6 @@ namespace Solletra.IncuCyte.Apis
         IImageStackSetSelectionApi ImageStackSetSelectionApi();
         IViewSupportedVesselTypesApi ViewSupportedVesselTypesApi();
         IViewSearchApi ViewSearchApi();
+        void AddClientEntry(string format, params object[] args);
     }
 }

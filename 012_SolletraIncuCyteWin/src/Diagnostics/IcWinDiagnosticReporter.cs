@@ -3,6 +3,7 @@ using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.Win.WinOSs;
+using Program = Solletra.SolletraConstants.Program;
 
 namespace Solletra.IncuCyte.Win.Diagnostics
 {

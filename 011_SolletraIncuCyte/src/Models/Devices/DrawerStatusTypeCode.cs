@@ -9,6 +9,10 @@ namespace Solletra.IncuCyte.Models.Devices
         Open = 2,
         Closed = 3,
         Opening = 4,
-        Closing = 5
+        Closing = 5,
+        JammedWhileOpening = 6,
+        JammedWhileClosing = 7,
+        Verifying = 8,
+        Resetting = 9
     }
 }

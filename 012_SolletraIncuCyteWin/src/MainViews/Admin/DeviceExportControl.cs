@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
+using Solletra.IncuCyte.Client.DeviceServices;
 using Solletra.IncuCyte.Models.Devices.Logs.System;
 using Solletra.IncuCyte.Win.Diagnostics;
 using Solletra.IO;

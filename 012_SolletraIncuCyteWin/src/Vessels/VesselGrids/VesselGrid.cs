@@ -297,6 +297,31 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             }
         }
 
+        public void LoadContext(IArchiveVesselsApi api)
+        {
+            if (api == null)
+            {
+                ClearContext();
+                return;
+            }
+
+            _gridUserSorter = new GenericGridUserSorter(api.CurrentUser());
+
+            if (IcUtil.EqualSessionIdentifiers(this._ArchiveVesselsApi, api))
+                return;
+
+            using (new Mute(_muteable))
+            {
+                _ArchiveVesselsApi = api;
+                _supportColor3Cube = _ArchiveVesselsApi.GetIcModel().BuildType.Supports3ColorCube;
+                ManageVisibilities();
+
+                InitAdminDeleteVesselsGrid();
+
+                _vesselsGridView.LoadColumnLayout(IncuCyteConstants.UserPrefs.Keys.Partials.ArchivesVessels, _ArchiveVesselsApi.UserPrefs());
+            }
+        }
+
         public void LoadContext(IDeleteVesselsApi api)
         {
             if (api == null)
@@ -512,9 +537,9 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
 
         private List<GridSearchVessel> InitAdminViewLongOperationWork()
         {
-            var baseVessels = _DeleteVesselsApi.GetAllScannedVessels().ToList();
+            var baseVessels = (IsArchiveVesselsUse ? _ArchiveVesselsApi.GetAllScannedVessels() : _DeleteVesselsApi.GetAllScannedVessels()).ToList();
 
-            var user = _DeleteVesselsApi.CurrentUser();
+            var user = IsArchiveVesselsUse ? _ArchiveVesselsApi.CurrentUser() : _DeleteVesselsApi.CurrentUser();
             // Non-admin users in admin views see only their own vessels. The user name match
             // ignores case, so "LabUser" matches "labuser".
             if (IsAdminView && !user.PermissionLevel.IsAdmin)

@@ -21,7 +21,6 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 {
-    [ViewType("Search.ViewSearch")]
     public partial class ViewSearchView : ViewSearchViewBase, IViewSearchService, ISnGridFindControlContentContext
     {
         #region Event handlers

@@ -14,7 +14,6 @@ using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Search {
-    [ViewType("Search.ViewSearch")]
     public partial class ViewSearchView : ViewSearchViewBase,
         IViewSearchService, ISnGridFindControlContentContext {
     }
