@@ -31,5 +31,6 @@ namespace Solletra.IncuCyte.Apis {
     Task<Scan> GetLatestScan();
 
     IScanTimeInfoProvider ScanTimeInfoServices();
+    ICompactVesselViewApi CompactVesselViewApi();
   }
 }

@@ -10,12 +10,8 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
 using Solletra.IncuCyte.Models.Domain.Users;
-using SnBitmaps = Solletra.Win.Controls.Bitmaps.Bitmaps;
-using System.Windows.Media;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Controls;
-using Field = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Field;
-using Op = Solletra.IncuCyte.Client.Models.Grids.SearchVesselGridCondition.Op;
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Win.Controls.Main;
 

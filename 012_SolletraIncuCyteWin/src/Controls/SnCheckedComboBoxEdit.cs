@@ -44,6 +44,14 @@ namespace Solletra.IncuCyte.Win.Controls
             return popup;
         }
 
+        /// <summary>
+        /// Each opening redraws the list so its glyphs come from the example check edit.
+        /// </summary>
+        private void SnCheckedComboBoxEdit_Popup(object sender, System.EventArgs e)
+        {
+            _popupListBox?.Invalidate();
+        }
+
         private void BindEvents(CheckedListBoxControl plb)
         {
             // Detaching from the previous list stops an old popup list from still drawing through

@@ -95,9 +95,9 @@ namespace Solletra.IncuCyte.Win.Controls
             }
 
             // The event number continues the 1-based count, so the fourth appended time gets 4.
-            var sdtw = new RelativeDateTimeWrapper(sdt: sdt,
-                                                   scanEventNumber: DateTimes.Count() + 1,
-                                                   timeSpan: time);
+            var sdtw = new RelativeDateTimeWrapper(sdt,
+                                                   DateTimes.Count() + 1,
+                                                   time);
 
             DateTimes.Add(sdtw);
 
@@ -456,7 +456,7 @@ namespace Solletra.IncuCyte.Win.Controls
 
             foreach (var sdtw in DateTimes)
             {
-                sdtw.ApplyHoursGreaterThan96(applyVersion1Formatting: true, areAllPeaksGreaterThan96: isPeak);
+                sdtw.ApplyHoursGreaterThan96(true, isPeak);
             }
         }
 
@@ -468,7 +468,7 @@ namespace Solletra.IncuCyte.Win.Controls
 
             foreach (var sdtw in DateTimes)
             {
-                sdtw.ApplyHoursGreaterThan96(applyVersion1Formatting: false, areAllPeaksGreaterThan96: isPeak);
+                sdtw.ApplyHoursGreaterThan96(false, isPeak);
             }
         }
 
@@ -492,9 +492,9 @@ namespace Solletra.IncuCyte.Win.Controls
                 // Otherwise, for a reference at 08:00 and a scan at 14:30, the span is 6:30.
                 var timeSpan = (object)firstRefTime == null ? sdt.ToDateTime() - sdt.ToDateTime() : sdt.ToDateTime() - firstRefTime.ToDateTime();
                 newDateTimes.Add(new RelativeDateTimeWrapper(
-                    sdt: new ScanDateTime(sdt),
-                    scanEventNumber: index + 1,
-                    timeSpan: timeSpan));
+                    new ScanDateTime(sdt),
+                    index + 1,
+                    timeSpan));
             }
 
             // The list is replaced wholesale, so the previous selection is lost. BindGrid then

@@ -388,6 +388,14 @@ namespace DevExpress.XtraCharts
 
     public class SeriesPointCollection : ChartCollection<SeriesPoint> { }
 
+    public class RectanglePadding
+    {
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+    }
+
     public class CustomLegendItemCollection : ChartCollection<CustomLegendItem> { }
 
     public class SeriesCollection : ChartCollection<Series>
@@ -758,6 +766,11 @@ namespace DevExpress.XtraCharts
         {
             _argument = argument;
             Values = values ?? new double[0];
+        }
+
+        public SeriesPoint(object argument, object[] values, int id)
+            : this(argument, (values ?? new object[0]).Select(v => Convert.ToDouble(v, CultureInfo.InvariantCulture)).ToArray())
+        {
         }
 
         public object Argument { get => _argument; set => _argument = value; }
@@ -1439,6 +1452,9 @@ namespace DevExpress.XtraCharts
     /// <summary>The chart control (see the file header).</summary>
     public class ChartControl : Control, IChartContainer, ISupportInitialize
     {
+        /// <summary>The space around the chart; its sides are set one by one.</summary>
+        public new RectanglePadding Padding { get; } = new RectanglePadding();
+
         private Diagram _diagram;
         private object _hot;
         private readonly List<(Series Series, SeriesPoint Point, PointF Location)> _drawnPoints = new List<(Series, SeriesPoint, PointF)>();

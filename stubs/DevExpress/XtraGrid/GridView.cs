@@ -2024,6 +2024,8 @@ namespace DevExpress.XtraGrid.Views.Layout
 
     public enum FilterButtonShowMode { Default, Button, SmartTag }
 
+    public enum FocusRectStyle { Default, None, DottedCellFocus, DottedCardFocus }
+
     public class LayoutViewOptionsView
     {
         public LayoutViewMode ViewMode { get; set; } = LayoutViewMode.MultiRow;
@@ -2033,7 +2035,7 @@ namespace DevExpress.XtraGrid.Views.Layout
         public bool ShowHeaderPanel { get; set; } = true;
         public bool ShowFilterPanelMode { get; set; }
         public bool ShowCardFieldBorders { get; set; }
-        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public FocusRectStyle FocusRectStyle { get; set; }
     }
 
     public class LayoutViewOptionsCarouselMode

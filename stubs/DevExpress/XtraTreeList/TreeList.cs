@@ -161,7 +161,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeList TreeList { get; internal set; }
         public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => Nodes.Count > 0;
+        private bool? _hasChildren;
+        /// <summary>Set to show the expand button before the children are loaded.</summary>
+        public bool HasChildren { get => Nodes.Count > 0 || _hasChildren == true; set => _hasChildren = value; }
         public int StateImageIndex { get; set; } = -1;
         public int ImageIndex { get; set; } = -1;
         public bool Checked { get; set; }

@@ -149,6 +149,7 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		IVesselViewImageSiteNavigationAndImageDetailsApi,
 		IViewableCalTestApi,
 		IViewCompletedScansApi,
+		ICompactVesselViewApi,
 		IViewDeviceAttachedArchVesselsApi,
 		IZoomWinSchedulingHelperApi,
 	    IFilterModuleApi
@@ -265,6 +266,11 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		}
 
 		public IViewCompletedScansApi ViewCompletedScansApi()
+		{
+			return this;
+		}
+
+		public ICompactVesselViewApi CompactVesselViewApi()
 		{
 			return this;
 		}
@@ -1067,6 +1073,11 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		public VesselDocumentationState UpdateDocumentation(VesselDocumentation update, VesselDocumentationState updateBaseline)
 		{
 			return Stores().Vessels().UpdateDocumentation(update, updateBaseline);
+		}
+
+		public VesselDocumentationState UpdateDocumentation(ScanVessel v, VesselDocumentationState preApplyState)
+		{
+			return UpdateDocumentation(v.Documentation(), preApplyState);
 		}
 
 		public string SessionIdentifier()

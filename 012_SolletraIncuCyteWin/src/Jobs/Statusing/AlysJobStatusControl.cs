@@ -148,6 +148,25 @@ namespace Solletra.IncuCyte.Win.Jobs.Statusing
         #region DELETE
 
         /// <summary>
+        /// Steps run in this order: selection, permission, confirmation, delete, refresh. The job
+        /// ID is named in the confirmation only when another row has the same definition name.
+        /// </summary>
+        public void DeleteSelectedJob()
+        {
+            var job = this.jobStatusGridView.SelectedItem as GridStatusJob;
+            if (job == null) return;
+            var messageService = SolletraMvvmServices.AnalysisJobMessageService;
+            if (!UserHasDeletePermission(job))
+            {
+                messageService.UserLacksPermissionToDeleteAnalysisJob(this, job.ProcDefName);
+                return;
+            }
+            var jobId = HasMultipleRowsWithProcDefName(job.ProcDefName) ? job.JobID.ToString() : null;
+            if (!messageService.JobStatusConfirmJobDelete(this, job.ProcDefName, jobId, _api.SessionType())) return;
+            IncuCyteUiActions.Jobs.DeleteJob(this, job.JobID, _api.DeleteAlysJob, RefreshData);
+        }
+
+        /// <summary>
         /// True when at least two rows share the name. Assumes DataSource is the List set by
         /// RefreshData; a null name matches rows whose ProcDefName is null.
         /// </summary>

@@ -175,8 +175,8 @@ namespace Solletra.IncuCyte.Win.MainViews.Jobs
             _analyzesFutureScans.Text = _jobDetails.IsOpenEnded.ToYesNo();
             _tasks.Text = _jobDetails.TasksCount.ToString();
 
-            // Notes are read-only unless the current user has at least ReadWrite permission.
-            var isReadOnly = !_api.CurrentUser().PermissionLevel.HasAtleastPermission(UserPermissionLevelTypeCode.ReadWrite);
+            // Notes are read-only unless the current user has at least LimitedUser permission (above Guest).
+            var isReadOnly = !_api.CurrentUser().PermissionLevel.HasAtleastPermission(UserPermissionLevelTypeCode.LimitedUser);
             _notesTextBox.ApplyStandardLookAndFeel( isReadOnly );
             _notesTextBox.Text = _jobDetails.Notes.RestoreWebServiceNewLines();
 
@@ -304,7 +304,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Jobs
             this._finishedAtLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this._imageNoLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.label7 = new DevExpress.XtraEditors.LabelControl();
-            this._vesselSectorSelectionControl = new Solletra.IncuCyte.Win.MainViews.Jobs.VesselSwellSelectionControl();
+            this._vesselSectorSelectionControl = new Solletra.IncuCyte.Win.VesselSwellSelectionControl();
             this._procErrorsGridControl = new Solletra.IncuCyte.Win.Controls.CustomGridControl();
             this._procErrorsGridView = new Solletra.IncuCyte.Win.Controls.CustomGridView();
             this._notesTextBox = new DevExpress.XtraEditors.MemoEdit();

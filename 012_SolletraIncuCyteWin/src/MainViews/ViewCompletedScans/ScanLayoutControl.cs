@@ -277,11 +277,11 @@ namespace Solletra.IncuCyte.Win.MainViews.ViewCompletedScans
             DevExpress.XtraLayout.RowDefinition rowDefinition2 = new DevExpress.XtraLayout.RowDefinition();
             DevExpress.XtraLayout.RowDefinition rowDefinition3 = new DevExpress.XtraLayout.RowDefinition();
             this.panel0 = new DevExpress.XtraEditors.PanelControl();
-            this._trayControl0 = new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl();
+            this._trayControl0 = new Solletra.IncuCyte.Win.ScanTrayControl();
             this.panel1 = new DevExpress.XtraEditors.PanelControl();
-            this._trayControl1 = new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl();
+            this._trayControl1 = new Solletra.IncuCyte.Win.ScanTrayControl();
             this.panel2 = new DevExpress.XtraEditors.PanelControl();
-            this._trayControl2 = new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl();
+            this._trayControl2 = new Solletra.IncuCyte.Win.ScanTrayControl();
             this._layoutControl = new Solletra.Win.Controls.SnLayoutControl();
             this._rootLayoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this._trayLayoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -326,8 +326,8 @@ namespace Solletra.IncuCyte.Win.MainViews.ViewCompletedScans
             this._trayControl0.Size = new System.Drawing.Size(407, 183);
             this._trayControl0.TabIndex = 78;
             this._trayControl0.TabStop = false;
-            this._trayControl0.CutoutMouseDown += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
-            this._trayControl0.CutoutMouseMove += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
+            this._trayControl0.CutoutMouseDown += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
+            this._trayControl0.CutoutMouseMove += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
             // 
             // panel1
             // 
@@ -351,8 +351,8 @@ namespace Solletra.IncuCyte.Win.MainViews.ViewCompletedScans
             this._trayControl1.Size = new System.Drawing.Size(407, 183);
             this._trayControl1.TabIndex = 76;
             this._trayControl1.TabStop = false;
-            this._trayControl1.CutoutMouseDown += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
-            this._trayControl1.CutoutMouseMove += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
+            this._trayControl1.CutoutMouseDown += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
+            this._trayControl1.CutoutMouseMove += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
             // 
             // panel2
             // 
@@ -376,8 +376,8 @@ namespace Solletra.IncuCyte.Win.MainViews.ViewCompletedScans
             this._trayControl2.Size = new System.Drawing.Size(407, 183);
             this._trayControl2.TabIndex = 77;
             this._trayControl2.TabStop = false;
-            this._trayControl2.CutoutMouseDown += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
-            this._trayControl2.CutoutMouseMove += new Solletra.IncuCyte.Win.MainViews.ViewCompletedScans.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
+            this._trayControl2.CutoutMouseDown += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseDown);
+            this._trayControl2.CutoutMouseMove += new Solletra.IncuCyte.Win.ScanTrayControl.TrayControlMouseEventHandler(this.trayControl_CutoutMouseMove);
             // 
             // _layoutControl
             // 

@@ -118,6 +118,14 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
 			return _ID;
 		}
 
+		/// <summary>
+		/// A selection holds a valid vessel when there is one and its ID is not the invalid ID.
+		/// </summary>
+		public static bool IsValid(ScanVessel vessel)
+		{
+			return vessel != null && IsValid(vessel.ID());
+		}
+
 		public ScanDateTime ScanTime()
 		{
 			return _ScanTime;

@@ -16,5 +16,8 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
         NotificationValue = 0x00000040,
         NotificationMetricType = 0x00000080,
         MetricLabel = 0x000000100,
+        AutoNumber = 0x00000200,
+        Phase = 0x00000400,
+        Metrics = 0x00000800,
     }
 }

@@ -4,12 +4,11 @@ using Solletra.IncuCyte.Models;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
 {
     /// <summary>
-    /// Non-generic base for the logs view, so the designer has a concrete type to host; it passes
-    /// fixed flags to IcControlViewBase.
+    /// Non-generic base for the logs view, so the designer has a concrete type to host.
     /// </summary>
     public class LogsViewBase : IcControlViewBase<LogsViewModel>
     {
-        public LogsViewBase() : base(false, true)
+        public LogsViewBase() : base()
         {
 
         }
