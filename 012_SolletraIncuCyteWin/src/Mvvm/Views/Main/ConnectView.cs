@@ -276,7 +276,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
                 IGeneralMessageService messageService = ServiceContainer.Default.GetRequiredService<IGeneralMessageService>();
                 if (!messageService.LargeFontDetected(this))
                 {
-                    IncuCyteWinProgram.Exit(IncuCyteWinProgram.ExitCode.SmallFont);
+                    IncuCyteWinProgram.Exit(Solletra.Win.SolletraWinProgram.ExitCode.SmallFont);
                 }
             }
         }
