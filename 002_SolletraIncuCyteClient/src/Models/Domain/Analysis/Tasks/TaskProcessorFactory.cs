@@ -1,0 +1,44 @@
+using System;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
+
+namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
+{
+    /// <summary>
+    /// Makes the client's task processors and phase-model trainers. This client holds no task
+    /// processor or trainer that builds (the spheroid processors need a TaskProcessor base that
+    /// exists nowhere), so every request names the job type it could not serve.
+    /// </summary>
+    public class TaskProcessorFactory : ITaskProcessorFactory
+    {
+        public ITaskProcessor CreateTaskProcessor(JobType jobType, TaskProcessorMode aMode)
+        {
+            throw new NotSupportedException("This client has no task processor for " + jobType + ".");
+        }
+
+        public IBaPhaseModelTrainer CreateBaPhaseModelTrainer()
+        {
+            throw new NotSupportedException("This client has no basic-analyzer phase-model trainer.");
+        }
+
+        public IChemoTopPhaseModelTrainer CreateChemoTopPhaseModelTrainer(IScanVesselImageServices aScanVesselImageServices)
+        {
+            throw new NotSupportedException("This client has no chemotaxis phase-model trainer.");
+        }
+
+        public IAtpPhaseModelTrainer CreateAtpPhaseModelTrainer()
+        {
+            throw new NotSupportedException("This client has no ATP phase-model trainer.");
+        }
+
+        public IAdherentSubPopPhaseModelTrainer CreateAdherentSubPopPhaseModelTrainer()
+        {
+            throw new NotSupportedException("This client has no adherent sub-population phase-model trainer.");
+        }
+    }
+}
