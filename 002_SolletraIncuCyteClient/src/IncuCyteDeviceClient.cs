@@ -98,7 +98,7 @@ namespace Solletra.IncuCyte.Client
         public override IStoreSet Stores()
         {
             if (_stores == null)
-                _stores = new RemoteDeviceClientStoreSet(DeviceDescriptor, AuthInfo, () => AuthInfo);
+                _stores = new RemoteDeviceClientStoreSet(DeviceDescriptor, AuthInfo, () => AuthInfo, User);
             return _stores;
         }
 
@@ -193,6 +193,18 @@ namespace Solletra.IncuCyte.Client
             };
             var requests = new UtilityRequests(new WebApiRequestHandler(deviceDescriptor));
             return requests.ConnectAndLogin(loginState).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// The session of a job processor started for the device: it logs in as the device's job
+        /// processor user.
+        /// </summary>
+        public static IncuCyteDeviceClient CreateJobProcessorDeviceClient(string deviceDescriptor, IncuCyteUserPreferences userPrefs)
+        {
+            var login = new DoJobProcessorLoginReq { DeviceDescriptor = deviceDescriptor }.Do().Value;
+            var user = new User(login.User);
+            var authInfo = GenerateAuthenticationToken(deviceDescriptor, user.UserName, user.Password);
+            return new IncuCyteDeviceClient(new IncuCyteDeviceUri(deviceDescriptor), user, TimeSpan.Zero, userPrefs, authInfo);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Client.WebServices.Requests;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Stores;
 using Solletra.IO;
 
@@ -16,13 +17,19 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// </summary>
     public class RemoteDeviceClientStoreSet : IStoreSet
     {
-        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever)
+        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever, User currentUser = null)
         {
             SnAssert.NotNullOrWhiteSpace(deviceDescriptor);
             DeviceDescriptor = deviceDescriptor;
             AuthInfo = authInfo;
             TokenRetriever = tokenRetriever;
+            CurrentUser = currentUser;
         }
+
+        /// <summary>
+        /// The user the session logged in as; the users store hands it out as its Current.
+        /// </summary>
+        public User CurrentUser { get; private set; }
 
         public string DeviceDescriptor { get; private set; }
 
@@ -50,20 +57,24 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IScheduleStore Schedules() { throw NotBuilt("ScheduleStore"); }
         public IVesselStore Vessels() { throw NotBuilt("VesselStore"); }
         public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
-        public IUserStore Users() { throw NotBuilt("UserStore"); }
+        private UserStore _users;
+        public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
         public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
         public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
         public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
         public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
-        public IScanStore Scans() { throw NotBuilt("ScanStore"); }
+        private ScanStore _scans;
+        public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
         public IImageStore Images() { throw NotBuilt("ImageStore"); }
         public IImageMarkStore ImageMarks() { throw NotBuilt("ImageMarkStore"); }
-        public ILicenseStore Licenses() { throw NotBuilt("LicenseStore"); }
+        private LicenseStore _licenses;
+        public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
         public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
         public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
         public IDiagnosticsStore Diagnostics() { throw NotBuilt("DiagnosticsStore"); }
-        public IArchiveJobStore ArchiveJobs() { throw NotBuilt("ArchiveJobStore"); }
+        private ArchiveJobStore _archivejobs;
+        public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
         public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
         public ILogStore LogEntries() { throw NotBuilt("LogStore"); }
@@ -71,7 +82,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
         public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
 
-        private Exception NotBuilt(string member)
+        internal Exception NotBuilt(string member)
         {
             return new NotSupportedException(DeviceDescriptor + ": this client has no remote " + member + ".");
         }

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Devices.Editions;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Stores;
+using IncuCyteClientWebApiRequestsRoot = Solletra.IncuCyte.Client.WebServices.Requests;
+
+namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
+{
+    /// <summary>
+    /// The device's licensing, asked of its Licensing routes on every read.
+    /// </summary>
+    public class LicenseStore : RemoteDeviceClientStore, ILicenseStore
+    {
+        public LicenseStore(RemoteDeviceClientStoreSet aStoreSet) : base(aStoreSet)
+        { }
+
+        public bool IsLicensingValid
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.GetIsLicensingValidReq, bool>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120);
+            }
+        }
+
+        public IcEdition IcEdition { get { throw StoreSet.NotBuilt("LicenseStore.IcEdition"); } }
+        public IEnumerable<AcquisitionType> ValidAcquisitionTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidAcquisitionTypes"); } }
+        public IEnumerable<JobType> ValidJobTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidJobTypes"); } }
+        public bool HasColorCubeLicense { get { throw StoreSet.NotBuilt("LicenseStore.HasColorCubeLicense"); } }
+        public bool SnaAnyColorCapable { get { throw StoreSet.NotBuilt("LicenseStore.SnaAnyColorCapable"); } }
+        public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { throw StoreSet.NotBuilt("LicenseStore.IsValidControllerUpdateLicense"); }
+        public void UpdateLicenses(byte[] licenses, byte[] signature) { throw StoreSet.NotBuilt("LicenseStore.UpdateLicenses"); }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Solletra.IncuCyte.Client.WebServices;
+using Solletra.IncuCyte.Client.WebServices.Requests;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Stores;
+
+namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
+{
+    /// <summary>
+    /// The device's scans through its Standard service: the members the client calls on a device
+    /// session; the rest are served by the session's APIs elsewhere.
+    /// </summary>
+    public class ScanStore : IScanStore
+    {
+        private readonly RemoteDeviceClientStoreSet StoreSet;
+
+        public ScanStore(RemoteDeviceClientStoreSet aStoreSet)
+        {
+            SnAssert.NotNull(aStoreSet);
+            StoreSet = aStoreSet;
+        }
+
+        public ScanUltraLight ScanUltraLight(ScanDateTime sdt)
+        {
+            var resp = new GetScanUltraLightReq { DeviceDescriptor = StoreSet.DeviceDescriptor }.Do(sdt.ToDateTime());
+            return WsConvert.To<ScanUltraLight>(resp.Value);
+        }
+
+        public bool DoesScanExist(ScanDateTime sdt)
+        {
+            return new DoesScanExistReq { DeviceDescriptor = StoreSet.DeviceDescriptor }.Do(sdt.ToDateTime()).Value;
+        }
+
+        public bool ScansExist()
+        {
+            return new ScansExistReq { DeviceDescriptor = StoreSet.DeviceDescriptor }.Do().Value;
+        }
+
+        public ReferenceLayout GetReferenceScanLayout(int scanLayoutID) { throw StoreSet.NotBuilt("ScanStore.GetReferenceScanLayout"); }
+        public Scan GetScan(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.GetScan"); }
+        public string ScanLog(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.ScanLog"); }
+        public Task<Scan> GetLatestScan() { throw StoreSet.NotBuilt("ScanStore.GetLatestScan"); }
+        public IEnumerable<int> AllScanYears() { throw StoreSet.NotBuilt("ScanStore.AllScanYears"); }
+        public IEnumerable<int> AllScanMonths(int year) { throw StoreSet.NotBuilt("ScanStore.AllScanMonths"); }
+        public IEnumerable<int> AllScanDays(int year, int month) { throw StoreSet.NotBuilt("ScanStore.AllScanDays"); }
+        public IEnumerable<DateTime> AllScanTimes(int year, int month, int day) { throw StoreSet.NotBuilt("ScanStore.AllScanTimes"); }
+        public Task<IEnumerable<CompletedScan>> AllScans() { throw StoreSet.NotBuilt("ScanStore.AllScans"); }
+    }
+}

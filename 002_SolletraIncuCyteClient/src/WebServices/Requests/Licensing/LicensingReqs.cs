@@ -1,0 +1,14 @@
+
+namespace Solletra.IncuCyte.Client.WebServices.Requests.Licensing {
+	/// <summary>
+	/// Base for the device's licensing routes under the "Licensing" prefix.
+	/// </summary>
+	public abstract class LicensingReq : WebApiRequest {
+		public override string RoutePrefix => "Licensing";
+	}
+
+
+	public class GetIsLicensingValidReq : LicensingReq {
+		public override string RouteSuffix => "GetIsLicensingValid";
+	}
+}
