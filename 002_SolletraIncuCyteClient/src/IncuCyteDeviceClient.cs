@@ -162,12 +162,11 @@ namespace Solletra.IncuCyte.Client
         }
 
         /// <summary>
-        /// The client runs on the controller when this machine is the one the device names as its
-        /// controller.
+        /// Asks the device whether a client program runs on its controller.
         /// </summary>
         public override bool IsClientRunningOnController()
         {
-            return string.Equals(Stores().AppSettings().ControllerMachineName, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+            return new IsClientRunningOnControllerReq { DeviceDescriptor = DeviceDescriptor }.Do().Value;
         }
 
         public override bool IsValidControllerUpdateVersion(Version updaterVersion, string updaterProductVersion)

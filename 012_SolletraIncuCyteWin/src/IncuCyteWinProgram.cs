@@ -510,7 +510,7 @@ namespace Solletra.IncuCyte.Win
                 {
                     IncuCyteWinProgram._userPrefs = vm.UserPrefs;
                     IncuCyteWinProgram._session = vm.Session;
-                    IncuCyteWinProgram._connectToDeviceSelected = (vm.CurrentConnectMode == ConnectViewModel.ConnectMode.ConnectToInstrument);
+                    IncuCyteWinProgram._connectToDeviceSelected = (vm.CurrentConnectMode == ConnectViewModel.ConnectMode.ConnectToDevice);
                 }
 
                 // Connection parameters built from the command line are cleared once the dialog is
