@@ -6,7 +6,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Messaging
 	/// <summary>
 	/// Dialogs for loading saved graph files.
 	/// </summary>
-	public interface IGraphSaveMessageService
+	public interface IGraphSaveMessageService : IGeneralMessageService
 	{
 		[Description("Displayed when attempting to parse the saved graph xml file.")]
 		void ErrorFileCouldNotBeParsed(

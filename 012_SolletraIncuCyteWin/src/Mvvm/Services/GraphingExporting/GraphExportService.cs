@@ -75,7 +75,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.GraphingExporting
 
         private IMetricExportProvider CreateMetricExporterForDoseResponse(GraphMetricData doseResponseData)
         {
-            return null;
+            return new DoseResponseMetricExportProvider(doseResponseData.DataSources);
         }
 
         #endregion

@@ -1,3 +1,5 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
+using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using System;
 using System.Collections.Generic;
 using System.Data;

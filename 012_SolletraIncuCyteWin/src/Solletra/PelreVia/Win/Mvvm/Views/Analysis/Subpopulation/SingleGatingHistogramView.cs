@@ -1,5 +1,6 @@
 #region Using Directives
 
+using Solletra.IncuCyte.Client.Models.GraphingView;
 using System;
 using System.ComponentModel;
 using System.Drawing;
