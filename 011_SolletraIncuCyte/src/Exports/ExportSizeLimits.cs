@@ -19,13 +19,13 @@ namespace Solletra.IncuCyte.Exports {
             HighDefinitionLimitHeight = null;
         }
 
-        public ExportSizeLimits(int? maxWidth, int? maxHeight, int? highDefinitionLimitWidth, int? highDefinitionLimitHeight )
+        public ExportSizeLimits(int? maximumWidth, int? maximumHeight, int? defaultWidth, int? defaultHeight )
             : this() {
 
-            MaxWidth = maxWidth;
-            MaxHeight = maxHeight;
-            HighDefinitionLimitWidth = highDefinitionLimitWidth;
-            HighDefinitionLimitHeight = highDefinitionLimitHeight;
+            MaxWidth = maximumWidth;
+            MaxHeight = maximumHeight;
+            HighDefinitionLimitWidth = defaultWidth;
+            HighDefinitionLimitHeight = defaultHeight;
         }
 
         public bool HasMaxSize() {

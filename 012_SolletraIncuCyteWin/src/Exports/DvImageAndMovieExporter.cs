@@ -46,7 +46,7 @@ namespace Solletra.IncuCyte.Win.Exports
 
             // The export works on its own UI state, built from the serialized configuration of the
             // current view, so export changes stay out of the live view.
-            var uIState = new DeepViewUIState(api.UserPrefs(), 0, currUiState.View, currUiState.ConfigManager.SerializeToString(), messagingView);
+            var uIState = new DeepViewUIState(api.UserPrefs(), 0, currUiState.View, currUiState.ConfigManager.SerializeToString(), messagingView, false, null);
             uIState.PackedView = true;
 
             var context =

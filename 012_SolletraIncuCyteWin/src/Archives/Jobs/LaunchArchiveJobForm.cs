@@ -93,11 +93,11 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs
                 {
                 if(_myComputerRadioButton.Checked)
                     {
-                    return ArchiveJobTypeCode.ToLaunchWebUplinkDownload.ToArchiveJobType();
+                    return ArchiveJobTypeCode.ViaClient.ToArchiveJobType();
                     }
                 else if(_deviceRadioButton.Checked)
                     {
-                    return ArchiveJobTypeCode.UploadToIncuCyte.ToArchiveJobType();
+                    return ArchiveJobTypeCode.ViaDevice.ToArchiveJobType();
                     }
                 else
                     {

@@ -35,7 +35,7 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs {
             this._selectAllBtn = new System.Windows.Forms.Button();
             this._openEndedCheckEdit = new Solletra.Win.Controls.SnCheckEdit();
             this._DateTimePicker = new Solletra.IncuCyte.Win.Controls.SnDateTimePicker();
-            this._vesselSwellSelectionControl = new Solletra.IncuCyte.Win.Archives.Jobs.VesselSwellSelectionControl();
+            this._vesselSwellSelectionControl = new Solletra.IncuCyte.Win.VesselSwellSelectionControl();
             ((System.ComponentModel.ISupportInitialize)(this._openEndedCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._vesselSwellSelectionControl)).BeginInit();
             this.SuspendLayout();
@@ -131,7 +131,7 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs {
             this._vesselSwellSelectionControl.TabStop = false;
             this._vesselSwellSelectionControl.Tooltip = "Left-click to select.  Right-click for more options.";
             this._vesselSwellSelectionControl.VesselColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(221)))), ((int)(((byte)(221)))));
-            this._vesselSwellSelectionControl.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.SolidFill;
+            this._vesselSwellSelectionControl.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Solid;
             this._vesselSwellSelectionControl.VesselGradientBrush = null;
             this._vesselSwellSelectionControl.VesselLabelColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
             this._vesselSwellSelectionControl.VesselOutlineColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(221)))), ((int)(((byte)(221)))));

@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs {
             var firstScan = allScans.Min();
 
 
-            _DateTimePicker.LoadContext(allScans, firstScan);
+            _DateTimePicker.LoadContext(allScans, firstScan, null);
             _vesselSwellSelectionControl.Vessel = v;
             _DateTimePicker.SelectedScanDateTimes = null;
 
@@ -68,7 +68,7 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs {
 
             UpdateSelectionArea();
             // The area name is pluralized only when the acquisition covers all wells.
-            var imgFreq = v.VesselType().Terminology.GetImagableAreaName(case1: true, pluralize: v.AcquisitionType().AllWell);
+            var imgFreq = v.VesselType().Terminology.GetImagableAreaName(plural: v.AcquisitionType().AllWell);
 
             var title = "Scan Times and {0}".FormatSafe(imgFreq);
             Title = title;

@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Client.Mvvm.Services.Exports;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Win.Forms;
 using Solletra.Win.Controls;

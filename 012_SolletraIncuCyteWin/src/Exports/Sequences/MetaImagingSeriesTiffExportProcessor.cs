@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
         {
             // Times are not forced into the name, because each split file is named per scan index
             // below.
-            return exportFilenameContext.GetFilename(withoutDirectory, forceFilenameIncludingTime: false);
+            return exportFilenameContext.GetFilename(withoutDirectory, withScanDateTime: false);
         }
 
         public static int GetFileCount(ExportFilenameContext exportFilenameContext)

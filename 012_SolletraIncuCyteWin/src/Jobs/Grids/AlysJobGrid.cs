@@ -14,6 +14,8 @@ using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
+using Solletra.IncuCyte.Client.Mvvm.Services.VesselViewing;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Models.Data;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -572,6 +574,20 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
             }
         }
 
+        /// <summary>
+        /// False, after the user was told why, when the selected job is deleted or not yet complete.
+        /// </summary>
+        bool CanAlysJobBeViewedMessaged()
+        {
+            if (SelectedSearchJob == null)
+                return false;
+            var checks = ServiceContainer.Default.GetRequiredService<IVesselViewingService>().CanAlysJobBeViewedMessaged(
+                this, SelectedSearchJob, _api.IsJobDeleted, _api.SessionType(), _api.IsJobSomeCompleteForNow, true);
+            if (!checks.Item1 && checks.Item2)
+                GridRefresh();
+            return checks.Item1;
+        }
+
         void DeepViewSelection()
         {
             if (!CanAlysJobBeViewedMessaged())
@@ -624,7 +640,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(sqlCeEx);
                 GUILogger.Instance.WriteLog(sqlCeEx);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, sqlCeEx);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, sqlCeEx, false);
                 return;
             }
             catch (SnSqlCeException snSqlCeEx)
@@ -632,7 +648,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(snSqlCeEx);
                 GUILogger.Instance.WriteLog(snSqlCeEx);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, snSqlCeEx);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, snSqlCeEx, false);
                 return;
             }
             catch (JobDbNotFoundException jdbex)
@@ -640,7 +656,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(jdbex);
                 GUILogger.Instance.WriteLog(jdbex);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, jdbex);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, jdbex, false);
                 return;
             }
             catch (Exception ex)
@@ -648,7 +664,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(ex);
                 GUILogger.Instance.WriteLog(ex);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_GeneralException(this, ex);
+                    .ViewAlysJobOrDetailsFailed_GeneralException(this, ex, false);
                 return;
             }
 

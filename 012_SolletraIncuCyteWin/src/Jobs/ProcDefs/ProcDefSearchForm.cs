@@ -192,7 +192,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
             this._procDefGrid = new Solletra.IncuCyte.Win.Jobs.ProcDefs.ProcDefGrid();
             this.snLayoutControl1 = new Solletra.Win.Controls.SnLayoutControl();
             this._procDefEditorGroupControl = new DevExpress.XtraEditors.GroupControl();
-            this._procDefEditor = new Solletra.IncuCyte.Win.Jobs.ProcDefs.ProcDefEditor();
+            this._procDefEditor = new Solletra.IncuCyte.Win.Jobs.ProcDefEditor();
             this._okButton = new Solletra.IncuCyte.Win.Controls.SnBlueButton();
             this._emptySpace = new Solletra.IncuCyte.Win.Controls.SnPanelWithEmptyText();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();

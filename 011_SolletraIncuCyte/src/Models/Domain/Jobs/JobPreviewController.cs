@@ -17,6 +17,13 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
         private JobPreviewer _previewer;
 
         /// <summary>
+        /// For controllers that build and subscribe their own previewer; they override Preview and
+        /// CancelPreview.
+        /// </summary>
+        protected JobPreviewController() {
+        }
+
+        /// <summary>
         /// Subscribes to the previewer at construction and never unsubscribes. Disposing the
         /// previewer is what ends those callbacks.
         /// </summary>
@@ -58,7 +65,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
         // PUBLIC members
         #region PUBLIC
 
-        public void CancelPreview() {
+        public virtual void CancelPreview() {
             // Cancellation only sets a flag, and the previewer is expected to notice it.
             if (this._previewer == null)
                 return;
@@ -84,6 +91,14 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
             this._procDefSetupController.BeginPreview(_stackSet);
             _previewer.Cancelled = false;
             _previewer.Preview(this._jobVersion, this._procDef, this._stackSet, this._forceTrain);
+        }
+
+        /// <summary>
+        /// InitPreview and Preview in one call.
+        /// </summary>
+        public virtual void Preview(IJobVersion jobVersion, ProcDef procDef, ProcDefImageStackSet stackSet, bool forceTrain) {
+            InitPreview(jobVersion, procDef, stackSet, forceTrain);
+            Preview();
         }
         #endregion
 

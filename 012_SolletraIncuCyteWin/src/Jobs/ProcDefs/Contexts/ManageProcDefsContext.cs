@@ -2,7 +2,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
 {
     using System;
     using Apis;
-    using Collections;
+    using global::Solletra.Collections;
     using Controls;
     using DevExpress.XtraBars;
     using DevExpress.XtraGrid.Columns;

@@ -10,6 +10,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs
         Standard = 1,
         Demo,
         UserSealed,
-        Imported
+        Imported,
+        /// <summary>
+        /// Callers that name the user's own, editable definitions User mean Standard.
+        /// </summary>
+        User = Standard,
+        Template = 5,
+        Enhancement = 6
     }
 }

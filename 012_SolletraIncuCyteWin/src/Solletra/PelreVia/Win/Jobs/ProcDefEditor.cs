@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Win.Jobs
         public bool ExpandFirstSegmentOnLoad { get; set; }
 
         public void LoadContext(ProcDef procDef, IImageStackGridApi api,
-            bool allowObjNamesEdit, bool allWell, bool showCollapseButton, bool isReadOnly, int? jobVersion)
+            bool allowObjNamesEdit, bool allWell, bool showCollapseButton, bool isReadOnly, int? jobVersion = null)
         {
             _api = api;
             _readOnly = procDef.ReadOnly;

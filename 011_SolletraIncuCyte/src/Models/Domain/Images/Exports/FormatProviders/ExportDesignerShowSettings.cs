@@ -19,6 +19,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
 		/// <summary>
 		/// ImagesTypical is ImagesSingle plus preview options.
 		/// </summary>
-		ImagesTypical = ImagesSingle | PreviewOptions
+		ImagesTypical = ImagesSingle | PreviewOptions,
+		ShowAddingTimestamp = Timestamp, ShowAddingLegend = Legend, ShowMovieQuality = Quality,
+		ShowSourceCropping = 128, ShowScale = 256, Scale = ShowScale, Color = 512,
+		ShowTypeSpecific = 1024, ShowImageOverlaysById = 2048, ShowAreasSitesRange = 4096
     }
 }

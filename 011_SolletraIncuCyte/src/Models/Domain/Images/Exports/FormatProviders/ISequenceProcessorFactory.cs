@@ -57,6 +57,49 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
     public enum ImageExportFormatGroup
     {
         Display = 0,
-        Original = 1
+        Original = 1,
+        DisplayLayers = 2,
+        Images = 3,
+        _15Bit_TIFF = 4,
+        _24bColor_JPEG = 5,
+        FixedOutputSizeFullFieldStaticImage = 6
+    }
+
+    /// <summary>
+    /// Movie containers: frames are rendered from the display images.
+    /// </summary>
+    public interface IMovieSequenceProcessorFactory : ISequenceProcessorFactory
+    { }
+
+    /// <summary>
+    /// Plain or designer-cropped image sets written through a generic image format provider.
+    /// </summary>
+    public interface IGenericImageSetProcessorFactory : ISequenceProcessorFactory
+    { }
+
+    /// <summary>
+    /// Multi-image files (stacks) for image analysis programs.
+    /// </summary>
+    public interface IMetaMorphSequenceProcessorFactory : ISequenceProcessorFactory
+    { }
+
+    public static class ImageExportFormatGroupExtensions
+    {
+        /// <summary>
+        /// Only rendered (display) images can be framed into a movie; original data can't.
+        /// </summary>
+        public static bool SupportsMovieExport(this ImageExportFormatGroup group)
+        {
+            return group == ImageExportFormatGroup.Display || group == ImageExportFormatGroup.DisplayLayers ||
+                group == ImageExportFormatGroup._24bColor_JPEG;
+        }
+
+        /// <summary>
+        /// Rendered images are cropped, scaled and labelled in the export designer.
+        /// </summary>
+        public static bool RequiresExportDesigner(this ImageExportFormatGroup group)
+        {
+            return group.SupportsMovieExport() || group == ImageExportFormatGroup.FixedOutputSizeFullFieldStaticImage;
+        }
     }
 }
