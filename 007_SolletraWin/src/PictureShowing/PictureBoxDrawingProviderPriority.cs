@@ -6,6 +6,9 @@ namespace Solletra.Win.PictureShowing
 	public enum PictureBoxDrawingProviderPriority
 	{
 		AllowHiding = 1,
-		AlwaysShow = 2
+		AlwaysShow = 2,
+		// Names 012's overlays use: an overlay hides with the others, the chipping stack is part of the main drawing.
+		Overlay = AllowHiding,
+		MainBoxDrawingStack = AlwaysShow
 	}
 }

@@ -218,7 +218,7 @@ namespace Solletra.IncuCyte.Win.PictureShowing
 
             LastUnitsPerPixel = unitsPerPixel;
 
-            _chippingProvider.Mark.Draw(graphics, scaleFactorOverall, imageSpaceFlippedAlongXYAxis, imageViewportToScreenViewport, Factor, unitsPerPixel, showClippingROI: true, OverlayEnabled, rect, crop);
+            _chippingProvider.Mark.Draw(graphics, scaleFactorOverall, imageSpaceFlippedAlongXYAxis, imageViewportToScreenViewport, Factor, unitsPerPixel, selected: true, OverlayEnabled, rect, crop);
         }
 
         public void CenterChipInViewport(RectanglePair rectangles)

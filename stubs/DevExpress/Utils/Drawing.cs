@@ -46,6 +46,7 @@ namespace DevExpress.Utils.Drawing
         public void FillRectangle(Color color, Rectangle bounds) => Graphics.FillRectangle(GetSolidBrush(color), bounds);
 
         public void FillRectangle(Brush brush, Rectangle bounds) => Graphics.FillRectangle(brush, bounds);
+        public void FillRectangle(Brush brush, RectangleF bounds) => Graphics.FillRectangle(brush, bounds);
 
         public void DrawRectangle(Pen pen, Rectangle bounds) => Graphics.DrawRectangle(pen, bounds);
 

@@ -7,6 +7,11 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 	public enum BlendMode 
 	{
 		Blend=1,
-		Overlay=2
+		Overlay=2,
+		// Names the blending screens use: masks coloured into the image, the weighted (spot
+		// finding) blend, and painting the mask over the image.
+		Color = Blend,
+		SpotFind = Blend,
+		SourceOver = Overlay
 	}
 }

@@ -34,6 +34,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 		/// </summary>
 		int ImageTypeBlenderGroupOffset0 { get; }
 
+		/// <summary>Blender channel slot for this image type.</summary>
+		int BlenderChannelIndex0 { get; }
+
 		IDvEngineChannelConfigList GetConfigListForType (DvEngineChannelConfigManager manager);
 		/// <summary>
 		/// Adds the type to the manager only when it is absent; the bool reports the result.

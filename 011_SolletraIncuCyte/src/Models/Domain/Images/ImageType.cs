@@ -35,6 +35,11 @@ public abstract class ImageType : IImageType
     }
 
     /// <summary>
+    /// Blender channel slot; a type without a slot of its own takes its group's first one.
+    /// </summary>
+    public virtual int BlenderChannelIndex0 => ImageTypeBlenderGroupOffset0;
+
+    /// <summary>
     /// Masks are uses in setting unmixing references.  They will not show up in UI for this function.
     /// </summary>
     public abstract bool IsMask

@@ -6,6 +6,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 	public enum OutlineMode {
 		Solid=1,
 		Outline=2,
-		Skeleton = 3
+		Skeleton = 3,
+		// The blending screens' name for a filled mask.
+		Area = Solid
 	}
 }

@@ -106,6 +106,12 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
 
 		public IEnumerable<VesselUnmixPair> ColorUnmixes { get; }
 
+		/// <summary>The job's colour 1 unmixing (colour 2's signal taken out), from its unmix pairs.</summary>
+		public Color1SpectralUnmixingCoefficient Color1Unmix => new Color1SpectralUnmixingCoefficient(VesselUnmixPair.RatioOf(ColorUnmixes, Images.ChannelTypes.ImageChannelTypeCode.C1, Images.ChannelTypes.ImageChannelTypeCode.C2));
+
+		/// <summary>The job's colour 2 unmixing (colour 1's signal taken out), from its unmix pairs.</summary>
+		public Color2SpectralUnmixingCoefficient Color2Unmix => new Color2SpectralUnmixingCoefficient(VesselUnmixPair.RatioOf(ColorUnmixes, Images.ChannelTypes.ImageChannelTypeCode.C2, Images.ChannelTypes.ImageChannelTypeCode.C1));
+
 		/// <summary>
 		/// The ranges, in space and time, that the job is scoped to, in all dimensions.
 		/// </summary>

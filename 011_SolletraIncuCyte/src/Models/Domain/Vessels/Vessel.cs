@@ -387,6 +387,14 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
             }
         }
 
+        /// <summary>Colour 2's signal taken out of colour 1, from the unmix pairs.</summary>
+        [JsonIgnore]
+        public Color1SpectralUnmixingCoefficient Color1Unmix => new Color1SpectralUnmixingCoefficient(VesselUnmixPair.RatioOf(ColorUnmixes, Images.ChannelTypes.ImageChannelTypeCode.C1, Images.ChannelTypes.ImageChannelTypeCode.C2));
+
+        /// <summary>Colour 1's signal taken out of colour 2, from the unmix pairs.</summary>
+        [JsonIgnore]
+        public Color2SpectralUnmixingCoefficient Color2Unmix => new Color2SpectralUnmixingCoefficient(VesselUnmixPair.RatioOf(ColorUnmixes, Images.ChannelTypes.ImageChannelTypeCode.C2, Images.ChannelTypes.ImageChannelTypeCode.C1));
+
         /// <summary>
         /// Returns true only when the value actually changed; null is stored as an empty list.
         /// Comparison is reference equality, so a new list with the same items counts as a change.

@@ -39,6 +39,17 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing
         }
 
         /// <summary>
+        /// The ratio of the contributor's signal taken out of the recipient; 0 (no unmixing) when no
+        /// pair names the two channels.
+        /// </summary>
+        public static float RatioOf(IEnumerable<VesselUnmixPair> pairs, ImageChannelTypeCode recipient, ImageChannelTypeCode contributor)
+        {
+            var pair = (pairs ?? Enumerable.Empty<VesselUnmixPair>())
+                .FirstOrDefault(u => u.Recipient.Code == recipient && u.Contributor.Code == contributor);
+            return pair != null ? pair.ValueRatio : 0;
+        }
+
+        /// <summary>
         /// Lazily yields one pair per state, so nothing is built until the result is enumerated.
         /// </summary>
         public static IEnumerable<VesselUnmixPair> CreatePairs(CubeColorSet set)
