@@ -252,8 +252,14 @@ namespace Solletra.Win.Controls
         }
 
         public static SimpleButton ApplyStandardLookAndFeel(this SimpleButton button,
-            LayoutControlItem layoutItem = null, bool autoSize = true)
+            LayoutControlItem layoutItem = null, bool autoSize = true, LayoutControlItem buttonLayoutItem = null, bool setDefaultButton = false)
         {
+            // buttonLayoutItem is the name some callers give the layout item; setDefaultButton
+            // makes the button its form's accept button.
+            layoutItem = layoutItem ?? buttonLayoutItem;
+            if (setDefaultButton && button.FindForm() is System.Windows.Forms.Form form)
+                form.AcceptButton = button;
+
             // The starting back colour depends on Enabled at the moment of the call. Later changes
             // are handled by the EnabledChanged handler below.
             var standardAppearance = new AppearanceObject
@@ -410,7 +416,9 @@ namespace Solletra.Win.Controls
         /// isReadOnly drives both the ReadOnly flag and the border. The appearance objects are
         /// assigned whichever way it is set.
         /// </summary>
-        public static TextEdit ApplyStandardLookAndFeel(this TextEdit textEdit, bool isReadOnly = false)
+        /// includeLabel and setDefaultMask are accepted for callers that name them; the box's
+        /// label and edit mask are left as the designer set them either way.
+        public static TextEdit ApplyStandardLookAndFeel(this TextEdit textEdit, bool isReadOnly = false, bool includeLabel = true, bool setDefaultMask = true)
         {
             var standardAppearance = new AppearanceObject
             {

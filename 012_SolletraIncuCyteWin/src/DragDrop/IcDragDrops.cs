@@ -56,6 +56,15 @@ namespace Solletra.IncuCyte.Win.DragDrop
         }
 
         /// <summary>
+        /// Images dragged out of a zoom picture box go out as a lossless file at the program's
+        /// drag-drop path.
+        /// </summary>
+        public static void InitScrollableZoomPictureBox(Solletra.Win.PictureShowing.ScrollableZoomPictureBox box)
+        {
+            box.DragDropFilename = ImageFilePathLossless;
+        }
+
+        /// <summary>
         /// createFileOnly defaults to true and calls DoImageAsFile. Passing false calls
         /// DoImageAsBitmapAndFile with the same path.
         /// </summary>

@@ -16,6 +16,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
     {
         Screen,
         Print,
+        Edit,
     }
 
     /// <summary>

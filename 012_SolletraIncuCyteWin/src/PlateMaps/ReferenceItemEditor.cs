@@ -116,7 +116,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
 		
 		private void _colorButton_Click(object sender, EventArgs e)
 		{
-			using (HuePicker colorPickerForm = new HuePicker(_item.TypeCode == ItemTypeCode.Sample, null))
+			using (HuePicker colorPickerForm = new HuePicker(_item.TypeCode == ItemTypeCode.Compound, null))
 			{
 				colorPickerForm.Color = _colorButton.Appearance.BackColor;
 				// Cancelling the picker keeps the current colour.

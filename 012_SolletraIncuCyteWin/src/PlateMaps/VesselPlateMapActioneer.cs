@@ -148,6 +148,23 @@ namespace Solletra.IncuCyte.Win.PlateMaps
         public PlateMap BeginSessionPostGetMapCopy { get; private set; }
 
         /// <summary>
+        /// Fetches the vessel's stored map if it is not loaded yet (a vessel without one gets a new
+        /// map of its size) and keeps a copy to compare with, or go back to, at the end.
+        /// </summary>
+        public override void BeginSession()
+        {
+            if (MapRef != null && MapRef.Map == null && MapRef.ID.HasValue)
+                MapRef.Load(Services.GetPlateMap);
+            var map = MapRef?.Map;
+            BeginSessionPostGetMapCopy = map != null ? new PlateMap(map) : null;
+            if (map != null)
+                HandleReplacement(new PlateMapReplacement(Map, map));
+            else
+                SetMap(CreateNewMap());
+            base.BeginSession();
+        }
+
+        /// <summary>
         /// A map deleted locally ends the session as null. Canceled or undoable changes restore the
         /// session-start copy. Both happen before base.EndSession.
         /// </summary>

@@ -152,6 +152,19 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 OnAnalysisDefinitionObjectNameUpdate);
         }
 
+        /// <summary>
+        /// Takes the vessel as scanned at the picked time, with the deep view's job, and builds
+        /// the blend controls for it if there are none yet. A null time changes nothing.
+        /// </summary>
+        public void LoadVessel(RelativeDateTimeWrapper dt)
+        {
+            if (dt == null || _api == null)
+                return;
+            _vessel = _api.GetScanVessel(_vesselId, dt.ScanDateTime);
+            _job = _uiState.Job;
+            InitializeFromVesselAndJob(false);
+        }
+
         private void OnAnalysisDefinitionObjectNameUpdate(ProcDef procDef)
         {
             // Only a rename of the current job's definition relabels masks. A missing ID on either
