@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
 
         private IArchiveViewService ArchiveViewService => this.GetService<IArchiveViewService>();
 
-        private static IArchiveMessageService MessageService => ServiceContainer.Default.GetRequiredService<IArchiveMessageService>();
+        private static IArchiveMessageService MessageService => DevExpress.Mvvm.ServiceContainer.Default.GetRequiredService<IArchiveMessageService>();
 
         [Command(false)]
         public void Initialize(IViewDeviceAttachedArchVesselsApi api)
