@@ -149,6 +149,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         public bool IsMainGridSelected => SelectedMainItem != null && SelectedDetailItem == null;
         public bool IsDetailGridSelected => SelectedDetailItem != null;
 
+        /// <summary>
+        /// The preferences the grids' column layouts are saved to and loaded from.
+        /// </summary>
+        public void LoadUserPrefs(Solletra.IncuCyte.IncuCyteUserPreferences userPrefs)
+        {
+            UserPrefs = userPrefs;
+        }
+
         public void Initialize(CustomGridWithDetailGridBuilder builder)
         {
             _mainIdSelector = builder.MainIdSelector;

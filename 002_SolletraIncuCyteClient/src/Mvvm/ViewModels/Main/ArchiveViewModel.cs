@@ -29,7 +29,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
 
         public virtual IEnumerable GridVesselData { get; protected set; }
 
-        public virtual object SelectedArchive { get; set; }
+        public virtual ArchMap SelectedArchive { get; set; }
 
         public virtual object SelectedVessel { get; set; }
 
@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         [BindableProperty(false)]
         public User CurrentUser => Api?.CurrentUser();
 
-        private ArchMap SelectedArchMap => SelectedArchive as ArchMap;
+        private ArchMap SelectedArchMap => SelectedArchive;
 
         private IArchiveViewService ArchiveViewService => this.GetService<IArchiveViewService>();
 
@@ -170,7 +170,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         [Command(false)]
         public void OpenServerArchive(object archive)
         {
-            SelectedArchive = archive;
+            SelectedArchive = archive as ArchMap;
         }
 
         [Command(false)]

@@ -17,6 +17,7 @@ using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Win.Controls;
 using DevExpress.XtraLayout;
+using ColumnDefinition = Solletra.IncuCyte.Client.Mvvm.ViewModels.Common.ColumnDefinition;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 {
