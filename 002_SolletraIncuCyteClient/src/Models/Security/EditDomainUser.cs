@@ -43,7 +43,7 @@ namespace Solletra.IncuCyte.Client.Models.Security
                 }
                 else if (DataContext.SelectedPermissionLevel != UserPermissionLevelTypeCode.DomainUser.ToString() &&
                          !userList.Where(user => user.UserID != DataContext.SelectedUser.UserID &&
-                                                user.UserType == UserLoginTypeCode.DomainUser.ToUserLoginType().FriendlyName &&
+                                                user.UserType == UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName &&
                                                 user.PermissionLevel == UserPermissionLevelTypeCode.DomainUser.ToString() &&
                                                 user.Active)
                         .Any())
@@ -52,7 +52,7 @@ namespace Solletra.IncuCyte.Client.Models.Security
                     return;
                 }
                 else if (!DataContext.IsActive && !userList.Where(user => user.UserID != DataContext.SelectedUser.UserID &&
-                                                                         user.UserType == UserLoginTypeCode.DomainUser.ToUserLoginType().FriendlyName &&
+                                                                         user.UserType == UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName &&
                                                                          user.PermissionLevel == UserPermissionLevelTypeCode.DomainUser.ToString() &&
                                                                          user.Active)
                     .Any())

@@ -73,7 +73,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.DataService.Security
         }
 
         /// <summary>
-        /// SSO users need a password and Windows users need an SID; other login types may pass
+        /// IncuCyte users need a password and Windows users need an SID; other login types may pass
         /// neither. All empty-input checks throw ArgumentNullException without a parameter name.
         /// </summary>
         public void AddUser(string userName, string password, string permissionLevel, bool isActive, string sID, UserLoginTypeCode userLoginTypeID)
@@ -81,14 +81,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.DataService.Security
             try
             {
                 if (string.IsNullOrWhiteSpace(userName)) throw new ArgumentNullException();
-                if (userLoginTypeID == UserLoginTypeCode.SSO && string.IsNullOrWhiteSpace(password)) throw new ArgumentNullException();
-                if (userLoginTypeID == UserLoginTypeCode.WINDOWS && string.IsNullOrWhiteSpace(sID)) throw new ArgumentNullException();
+                if (userLoginTypeID == UserLoginTypeCode.IncuCyte && string.IsNullOrWhiteSpace(password)) throw new ArgumentNullException();
+                if (userLoginTypeID == UserLoginTypeCode.Windows && string.IsNullOrWhiteSpace(sID)) throw new ArgumentNullException();
                 if (string.IsNullOrWhiteSpace(permissionLevel)) throw new ArgumentNullException();
 
                 var pwd = string.Empty;
-                // Only SSO users get an encrypted password; every other type stores an empty
+                // Only IncuCyte users get an encrypted password; every other type stores an empty
                 // string.
-                if (userLoginTypeID == UserLoginTypeCode.SSO )
+                if (userLoginTypeID == UserLoginTypeCode.IncuCyte )
                     pwd = Encryption.EncryptedString(password);
 
                 // Single throws if the text matches no level or more than one, so permissionLevel

@@ -95,7 +95,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.DataService.Security
                 if (!string.IsNullOrEmpty(biqQCUserValue) && userValue.Equals(biqQCUserValue))
                 {
                     // and make sure the permission levelIs admin, otherwise return false
-                    okIfValueNotMatch = permissionLevelTypeCode == UserPermissionLevelTypeCode.IFLVL_Admin;
+                    okIfValueNotMatch = permissionLevelTypeCode == UserPermissionLevelTypeCode.Admin;
                 }
 
                 return okIfValueNotMatch;

@@ -378,7 +378,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             {
                 try
                 {
-                    var archiveUri = new IcArchiveDemoUri(message.ArchiveUri);
+                    var archiveUri = new IncuCyteArchiveUri(message.ArchiveUri);
                     // The demo session uses a fixed three-second value. A wrong demo login raises
                     // InvalidDemoLoginException, which is handled separately below.
                     Session = IncuCyteDemo.GetSingleton(
@@ -559,7 +559,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 UserPrefs.LastDeviceChosen = Session.SessionDescriptor;
                 // The last user name is stored only for forms logins. Windows authentication users
                 // are never written to "lastusername".
-                if (user.UserLoginType.TypeCode == UserLoginTypeCode.Forms)
+                if (user.UserLoginType.TypeCode == UserLoginTypeCode.IncuCyte)
                 {
                     // Spaces are replaced by USERNAME_SPACE_HOLDER before the name is stored. For
                     // example, "lab user" is saved as "lab?user". Whatever reads this preference
@@ -648,7 +648,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 {
                     // The message depends on the login type captured when the connect started, not
                     // on the user the device returns.
-                    if (_userLoginTypeCode == UserLoginTypeCode.WinAuth)
+                    if (_userLoginTypeCode == UserLoginTypeCode.Windows)
                     {
                         ConnectionMessageService.ConnectDomainUserNotAuthorized(ViewService.GetView());
                     }
@@ -732,7 +732,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 {
                     // Only a dismounted D partition produces a message. Any other error state is
                     // ignored here.
-                    if (e.ErrorState == DeviceCriticalErrorState.DPartitionDismounted)
+                    if (e.ErrorState == DeviceCriticalErrorState.DPartitionMissing)
                     {
                         ConnectionMessageService.ConnectIncuCyteFailureDeviceMissingDPartition(ViewService.GetView());
                     }

@@ -126,7 +126,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 Messenger.Default.Send(new InitializeConnectDeviceConnectMessage
                 {
                     ServerName = targetDevice,
-                    LoginTypeCode = Solletra.IncuCyte.Models.Domain.Users.UserLoginTypeCode.Login,
+                    LoginTypeCode = Solletra.IncuCyte.Models.Domain.Users.UserLoginTypeCode.IncuCyte,
                     UserName = username,
                     Password = encryptedPassword,
                 }, MessageIdentifiers.Main.InitializeConnectDevice);

@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Main;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Devices;
+using Solletra.DomainModel;
 using Solletra.Log;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
@@ -114,7 +115,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 Messenger.Default.Send(new InitializeConnectDeviceConnectMessage
                 {
                     ServerName = serverName, 
-                    LoginTypeCode = UserLoginTypeCode.PlainText,
+                    LoginTypeCode = UserLoginTypeCode.IncuCyte,
                     UserName = userName, 
                     Password = encryptedPassword
                 }, MessageIdentifiers.Main.InitializeConnectDevice);
@@ -168,7 +169,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 ServerName = message.SelectedServer;
                 // The stored preference holds spaces as the placeholder, so they are turned back
                 // into spaces here.
-                UserName = DomainModel.StaticUserPreferences.GetPref("lastusername", "").Replace(USERNAME_SPACE_HOLDER, " ");
+                UserName = StaticUserPreferences.GetPref("lastusername", "").Replace(USERNAME_SPACE_HOLDER, " ");
                 UnencryptedPassword = string.Empty;
 
                 // The developer login name is used only when no user name was remembered.

@@ -155,7 +155,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
 
                 // Defaults new users to the normal-user level after the permission list has
                 // loaded.
-                this.SelectedPermissionLevel = UserPermissionLevelTypeCode.NormalUser.ToPermissionLevel().ToString();
+                this.SelectedPermissionLevel = UserPermissionLevelTypeCode.StandardUser.ToPermissionLevel().ToString();
             }
             catch (System.Exception e)
             {
@@ -246,7 +246,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                     this.SelectedPermissionLevel,
                     true,
                     domainSid,
-                    UserLoginTypeCode.Domain);
+                    UserLoginTypeCode.Windows);
 
                 // Select new existing user
                 newUserName = this.PrincipalUserName;

@@ -323,7 +323,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                 PermissionLevelList = UserDataService.RetrievePermissionLevels();
                 UserList = UserDataService.RetrieveUsers();
                 // All users added here will be a standard user.
-                SelectedPermissionLevel = UserPermissionLevelTypeCode.Standard.ToPermissionLevel().ToString();
+                SelectedPermissionLevel = UserPermissionLevelTypeCode.StandardUser.ToPermissionLevel().ToString();
             }
             catch (Exception ex)
             {

@@ -234,7 +234,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                 // The checks run in a fixed order: password rules first, then the demo-session
                 // block, and only then the update. A demo session with an invalid password
                 // therefore reports the rule failure and not the demo restriction.
-                var validationResult = UserValidationService.ValidateUserPasswords(NewPassword, RepeatPassword, UserLoginTypeCode.Password);
+                var validationResult = UserValidationService.ValidateUserPasswords(NewPassword, RepeatPassword, UserLoginTypeCode.IncuCyte);
 
                 // A null result is treated as a failed validation with a generic message, so the
                 // update is never attempted.

@@ -155,7 +155,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                 // remove default timer setting if exists
                 if (AutoLogOffTimerOptions.Exists(c => c.Description == DEFAULT_TIMER))
                     AutoLogOffTimerOptions.RemoveAt(
-                        AutoLogOffTimerOptions.IndexOf(c => c.Description == DEFAULT_TIMER));
+                        AutoLogOffTimerOptions.FindIndex(c => c.Description == DEFAULT_TIMER));
 
                 AutoLogOffTimer_Selected =
                     AutoLogOffTimerOptions.Where(t => t.Description == DEFAULT_AUTOLOGOFFTIMER)
@@ -197,8 +197,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                         userDataItemList.Where(
                             user =>
                                 (user.UserType ==
-                                 UserLoginTypeCode.WindowsUserLogin.ToUserLoginType().FriendlyName) &&
-                                (user.PermissionLevel == UserPermissionLevelTypeCode.Administrator.ToString()) &&
+                                 UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName) &&
+                                (user.PermissionLevel == UserPermissionLevelTypeCode.Admin.ToString()) &&
                                 user.Active);
 
                     // Requiring Windows sign-in without an active Windows administrator would

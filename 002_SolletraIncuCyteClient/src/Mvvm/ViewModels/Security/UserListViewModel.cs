@@ -70,7 +70,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                 // the friendly name of the Windows login type, so both sides must come from the
                 // same name. SelectedUser must be set before this command runs; a null selection
                 // throws and ends up in the catch below.
-                if (SelectedUser.UserType == UserLoginTypeCode.WindowsUserLogin.ToUserLoginType()
+                if (SelectedUser.UserType == UserLoginTypeCode.Windows.ToUserLoginType()
                     .FriendlyName)
                     //
                     // user has choosen to view a windows domain

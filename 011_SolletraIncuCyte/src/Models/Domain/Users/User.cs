@@ -23,6 +23,7 @@ namespace Solletra.IncuCyte.Models.Domain.Users
             PermissionLevel = aPermissionLevel.ToPermissionLevel();
             Available = aAvailable;
             Cloaked = aCloaked;
+            UserLoginType = UserLoginTypeCode.IncuCyte.ToUserLoginType();
         }
 
         public User(IUserState aState)
@@ -48,6 +49,16 @@ namespace Solletra.IncuCyte.Models.Domain.Users
 
         public bool Cloaked { get; private set; }
 
+        /// <summary>
+        /// How the user logs in; users read from a store log in with their IncuCyte password.
+        /// </summary>
+        public UserLoginType UserLoginType { get; private set; }
+
+        /// <summary>
+        /// The Windows account's security identifier of a Windows user.
+        /// </summary>
+        public string SID { get; private set; }
+
         public override string ToString()
         {
             return UserName;
@@ -65,6 +76,29 @@ namespace Solletra.IncuCyte.Models.Domain.Users
         {
             // ID 0 marks a user not yet stored; a real ID is presumably assigned on save.
             return new User(0, aUserName, aPassword, aPermissionLevel, aAvailable, aCloaked);
+        }
+
+        /// <summary>
+        /// Factory Method that creates a user of the given login type with an ID of 0.
+        /// </summary>
+        public static User Create(
+            String aUserName,
+            String aPassword,
+            UserPermissionLevelTypeCode aPermissionLevel,
+            bool aAvailable,
+            bool aCloaked,
+            string aSID,
+            UserLoginTypeCode aLoginType)
+        {
+            var user = Create(aUserName, aPassword, aPermissionLevel, aAvailable, aCloaked);
+            user.SID = aSID;
+            user.UserLoginType = aLoginType.ToUserLoginType();
+            return user;
+        }
+
+        public void SetIsActive(bool isActive)
+        {
+            this.Available = isActive;
         }
 
         public void SetPassword(string password)

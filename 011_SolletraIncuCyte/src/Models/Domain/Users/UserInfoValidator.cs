@@ -131,6 +131,45 @@ namespace Solletra.IncuCyte.Models.Domain.Users
             return result;
         }
 
+        /// <summary>
+        /// A Windows user logs in with its account's own password, so only its name is checked.
+        /// </summary>
+        public DescribedBooleanResult ValidateUserInfo(
+            string[] reservedUserNames,
+            string userName,
+            string password1, string password2,
+            List<string> existingUserNames,
+            UserLoginTypeCode loginType)
+        {
+            if (loginType == UserLoginTypeCode.Windows)
+                return ValidateDomainUserInfo(userName, existingUserNames);
+            return ValidateUserInfo(reservedUserNames, userName, password1, password2, existingUserNames);
+        }
+
+        public DescribedBooleanResult ValidatePasswords(
+            string password1, string password2, UserLoginTypeCode loginType)
+        {
+            return loginType == UserLoginTypeCode.Windows ? new DescribedBooleanResult() : ValidatePasswords(password1, password2);
+        }
+
+        /// <summary>
+        /// A Windows account's name ("DOMAIN\user") keeps its own characters; it only must not be
+        /// a user already.
+        /// </summary>
+        public DescribedBooleanResult ValidateDomainUserInfo(string principalUserName, List<string> existingUserNames)
+        {
+            DescribedBooleanResult result = new DescribedBooleanResult();
+            if (IsExistingUserName(principalUserName, existingUserNames))
+            {
+                result.Value = false;
+                UserMessage message = MessageProvider.ExistingUserName(principalUserName);
+                result.LongDescription = message.Text;
+                result.ShortDescription = message.Caption;
+            }
+
+            return result;
+        }
+
         public bool IsPasswordChangeAllowed(string userName, bool isNotGuest)
         {
             // Guests may never change a password, whatever the name.

@@ -349,7 +349,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Security
                 // directory user's values are copied into the fields. IsNavigating suppresses
                 // IsDirty, so leaving for the domain screen does not prompt. The send is queued on
                 // the dispatcher instead of running inside this property-change callback.
-                if (!IsLoading && !IsSaving && SelectedUser.UserType == UserLoginTypeCode.LDAP.ToUserLoginType().FriendlyName)
+                if (!IsLoading && !IsSaving && SelectedUser.UserType == UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName)
                 {
                     IsNavigating = true;
                     DispatcherService.BeginInvoke(() =>
