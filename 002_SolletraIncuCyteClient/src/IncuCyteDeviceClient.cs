@@ -98,7 +98,7 @@ namespace Solletra.IncuCyte.Client
         public override IStoreSet Stores()
         {
             if (_stores == null)
-                _stores = new RemoteDeviceClientStoreSet(DeviceDescriptor, AuthInfo, () => AuthInfo, User);
+                _stores = new RemoteDeviceClientStoreSet(DeviceDescriptor, AuthInfo, () => AuthInfo, User, ClockDiff);
             return _stores;
         }
 

@@ -17,13 +17,34 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// </summary>
     public class RemoteDeviceClientStoreSet : IStoreSet
     {
-        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever, User currentUser = null)
+        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever, User currentUser = null, TimeSpan clockDiff = default(TimeSpan))
         {
             SnAssert.NotNullOrWhiteSpace(deviceDescriptor);
             DeviceDescriptor = deviceDescriptor;
             AuthInfo = authInfo;
             TokenRetriever = tokenRetriever;
             CurrentUser = currentUser;
+            ClockDiff = clockDiff;
+        }
+
+        /// <summary>
+        /// The device's clock less this machine's when the session was opened.
+        /// </summary>
+        public TimeSpan ClockDiff { get; private set; }
+
+        public WebApiRequestHandler RequestHandler
+        {
+            get { return new WebApiRequestHandler(DeviceDescriptor, AuthInfo); }
+        }
+
+        private SessionCache _cache;
+
+        /// <summary>
+        /// The latest status update of the device, as every session keeps it.
+        /// </summary>
+        public SessionCache Cache
+        {
+            get { return _cache ?? (_cache = new SessionCache(thumbprint => ((DeviceStatusStore)DeviceStatuses()).GetDeviceStatusUpdatePair(thumbprint))); }
         }
 
         /// <summary>
@@ -51,7 +72,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return _appSettings;
         }
 
-        public IDeviceStatusStore DeviceStatuses() { throw NotBuilt("DeviceStatusStore"); }
+        private DeviceStatusStore _deviceStatuses;
+        public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
         public IDeviceTemperatureStore DeviceTemperatures() { throw NotBuilt("DeviceTemperatureStore"); }
         public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
         public IScheduleStore Schedules() { throw NotBuilt("ScheduleStore"); }
