@@ -37,12 +37,11 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         }
 
         /// <summary>
-        /// This client keeps no schedule of the device, so the next scan the update names is only
-        /// refined and cached here.
+        /// The next scan the update names goes to the schedule store.
         /// </summary>
         public async Task<DeviceStatusUpdate> GetDeviceStatusUpdate()
         {
-            return await CommonStore.GetDeviceStatusUpdate(GetDeviceStatusUpdatePair, StoreSet.Cache, nextScan => { });
+            return await CommonStore.GetDeviceStatusUpdate(GetDeviceStatusUpdatePair, StoreSet.Cache, ((ScheduleStore)StoreSet.Schedules()).SetNextScan);
         }
 
         public async Task<DeviceStatusUpdateState> CheckForNewSchedules(StatusThumbprint thumbprint)

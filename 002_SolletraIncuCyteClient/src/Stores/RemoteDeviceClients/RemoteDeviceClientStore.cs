@@ -76,7 +76,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
         public IDeviceTemperatureStore DeviceTemperatures() { throw NotBuilt("DeviceTemperatureStore"); }
         public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
-        public IScheduleStore Schedules() { throw NotBuilt("ScheduleStore"); }
+        private ScheduleStore _schedules;
+        public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
         public IVesselStore Vessels() { throw NotBuilt("VesselStore"); }
         public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
         private UserStore _users;
