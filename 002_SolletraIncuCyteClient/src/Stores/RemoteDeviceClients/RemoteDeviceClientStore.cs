@@ -78,7 +78,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
         private ScheduleStore _schedules;
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
-        public IVesselStore Vessels() { throw NotBuilt("VesselStore"); }
+        private VesselStore _vessels;
+        public IVesselStore Vessels() { return _vessels ?? (_vessels = new VesselStore(this)); }
         public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
         private UserStore _users;
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
