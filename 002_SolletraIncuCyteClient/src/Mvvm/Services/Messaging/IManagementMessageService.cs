@@ -70,6 +70,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Messaging
         bool ConfirmDeleteUser(object owner, string userName);
         void DeleteUserComplete(object owner);
         void DeleteUserFailureIncuCyte(object owner);
+        bool DeleteVesselsWithArchiveIssues(object owner, VesselArchivalInfo archivalInfo, int totalSelectedToDelete);
+        void DeleteVesselsFailed(object owner, Exception ex);
         void ChangePasswordFailureInvalidOriginal(object owner);
         void ChangePasswordFailurePasswordsDoNotMatch(object owner);
         void ChangePasswordFailureMinimumLength(object owner);

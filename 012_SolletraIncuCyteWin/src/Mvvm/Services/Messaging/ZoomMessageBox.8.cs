@@ -233,6 +233,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
                 MessageButton.OK, MessageIcon.Error);
         }
 
+        void IManagementMessageService.DeleteVesselsFailed(object owner, Exception ex)
+        {
+            // A null exception gives empty details instead of a report.
+            string details = ex == null ? "" : ex.GetFullReport();
+            MessageService.ShowDetailsMessage(owner, "Failed to delete the selected vessels.", details, "Delete Failure");
+        }
+
         /// <summary>
         /// Confirms deleting vessels whose archives have problems. Returns false without showing
         /// anything when there are no archive issues, so a false result means either "no prompt was
