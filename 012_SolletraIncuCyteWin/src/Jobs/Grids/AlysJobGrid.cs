@@ -624,7 +624,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(sqlCeEx);
                 GUILogger.Instance.WriteLog(sqlCeEx);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, sqlCeEx, false);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, sqlCeEx);
                 return;
             }
             catch (SnSqlCeException snSqlCeEx)
@@ -632,7 +632,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(snSqlCeEx);
                 GUILogger.Instance.WriteLog(snSqlCeEx);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, snSqlCeEx, false);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, snSqlCeEx);
                 return;
             }
             catch (JobDbNotFoundException jdbex)
@@ -640,7 +640,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(jdbex);
                 GUILogger.Instance.WriteLog(jdbex);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, jdbex, false);
+                    .ViewAlysJobOrDetailsFailed_CantReadJobDB(this, jdbex);
                 return;
             }
             catch (Exception ex)
@@ -648,7 +648,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Grids
                 SnTrace.WriteLine(ex);
                 GUILogger.Instance.WriteLog(ex);
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>()
-                    .ViewAlysJobOrDetailsFailed_GeneralException(this, ex, false);
+                    .ViewAlysJobOrDetailsFailed_GeneralException(this, ex);
                 return;
             }
 
