@@ -25,11 +25,33 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             }
         }
 
-        public IcEdition IcEdition { get { throw StoreSet.NotBuilt("LicenseStore.IcEdition"); } }
-        public IEnumerable<AcquisitionType> ValidAcquisitionTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidAcquisitionTypes"); } }
+        public IcEdition IcEdition
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.GetIcEditionReq, IcEditionCode>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120).ToIcEdition();
+            }
+        }
+
+        public bool SnaAnyColorCapable
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.IsSnaAnyColorCapableReq, bool>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120);
+            }
+        }
+
+        /// <summary>
+        /// The acquisition types the device's latest status update names as licensed.
+        /// </summary>
+        public IEnumerable<AcquisitionType> ValidAcquisitionTypes
+        {
+            get { return StoreSet.Cache.LicensedAcquisitionTypes; }
+        }
         public IEnumerable<JobType> ValidJobTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidJobTypes"); } }
         public bool HasColorCubeLicense { get { throw StoreSet.NotBuilt("LicenseStore.HasColorCubeLicense"); } }
-        public bool SnaAnyColorCapable { get { throw StoreSet.NotBuilt("LicenseStore.SnaAnyColorCapable"); } }
         public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { throw StoreSet.NotBuilt("LicenseStore.IsValidControllerUpdateLicense"); }
         public void UpdateLicenses(byte[] licenses, byte[] signature) { throw StoreSet.NotBuilt("LicenseStore.UpdateLicenses"); }
     }

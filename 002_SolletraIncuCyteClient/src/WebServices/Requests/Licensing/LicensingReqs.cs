@@ -11,4 +11,13 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests.Licensing {
 	public class GetIsLicensingValidReq : LicensingReq {
 		public override string RouteSuffix => "GetIsLicensingValid";
 	}
+
+	public class GetIcEditionReq : LicensingReq {
+		public override string RouteSuffix => "GetIcEdition";
+	}
+
+
+	public class IsSnaAnyColorCapableReq : LicensingReq {
+		public override string RouteSuffix => "IsSnaAnyColorCapable";
+	}
 }
