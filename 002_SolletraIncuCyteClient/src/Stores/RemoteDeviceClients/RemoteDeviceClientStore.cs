@@ -74,7 +74,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         private DeviceStatusStore _deviceStatuses;
         public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
-        public IDeviceTemperatureStore DeviceTemperatures() { throw NotBuilt("DeviceTemperatureStore"); }
+        private DeviceTemperatureStore _deviceTemperatures;
+        public IDeviceTemperatureStore DeviceTemperatures() { return _deviceTemperatures ?? (_deviceTemperatures = new DeviceTemperatureStore(this)); }
         public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
         private ScheduleStore _schedules;
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }

@@ -2,11 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.AutomationApi.Tests;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Domain.Users;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests
 {
-    public class ArchiveJobDeviceSessionTests
+    public class DeviceSessionTests
     {
         private const string StandardNs = "http://alviro.com/IncuCyteWS/";
         private const string ArchiveJobsNs = "http://archive-service.example/IncuCyteWS/";
@@ -29,7 +31,7 @@ namespace Solletra.IncuCyte.Client.Tests
                     + "<ScanDateTime><Year>2026</Year><Month>12</Month><Day>13</Day><Hour24>10</Hour24><Minute>30</Minute></ScanDateTime></Value>")));
                 device.Route("soap:CompleteCopyScanDirTask", body => Tuple.Create(200, FakeDevice.SoapEnvelope(ArchiveJobsNs, "CompleteCopyScanDirTask", "<Status>Succeeded</Status>")));
 
-                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ArchiveJobDeviceSessionTests.prefs"), skipLoad: true);
+                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "DeviceSessionTests.prefs"), skipLoad: true);
                 var session = IncuCyteDeviceClient.CreateJobProcessorDeviceClient(device.Descriptor, prefs);
                 Assert.Equal("JobProcessor", session.Stores().Users().Current.UserName);
 
@@ -44,6 +46,32 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Contains("<archiveJobID>7</archiveJobID>", complete);
                 Assert.Contains("<Year>2026</Year>", complete);
                 Assert.Contains("A1-2-P.tif: not found", complete);
+            }
+        }
+    
+        /// <summary>
+        /// The temperature history of a device session comes from the device's Standard service,
+        /// every reading with its activity and temperatures.
+        /// </summary>
+        [Fact]
+        public void DeviceSessionReadsTheDevicesTemperatureHistory()
+        {
+            using (var device = new FakeDevice())
+            {
+                device.Route("soap:GetDeviceTemperaturesLimited", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "GetDeviceTemperaturesLimited",
+                    "<Status>Succeeded</Status><Value><DeviceTemperature><DeviceDateTime>2026-12-13T10:30:00</DeviceDateTime><DeviceActivity>Scanning</DeviceActivity>"
+                    + "<GantryBoardDegreesCelcius>37.5</GantryBoardDegreesCelcius><CubeBoardDegreesCelcius xsi:nil=\"true\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" />"
+                    + "<PredictedTemp>36.9</PredictedTemp><AcquisitionTypeID>2</AcquisitionTypeID></DeviceTemperature></Value>")));
+                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "DeviceSessionTests.prefs"), skipLoad: true);
+                var session = new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), new User(new UserState { ID = 3, UserName = "ann" }), TimeSpan.Zero, prefs, null);
+
+                var reading = session.Stores().DeviceTemperatures().GetDeviceTemperatures(new DateTime(2026, 12, 13), new DateTime(2026, 12, 14), 10).Single();
+
+                Assert.Equal(new DateTime(2026, 12, 13, 10, 30, 0), reading.DeviceDateTime);
+                Assert.Equal(DeviceActivityTypeCode.Scanning, reading.DeviceActivity);
+                Assert.Equal(37.5f, reading.GantryBoardDegreesCelcius);
+                Assert.Null(((DeviceTemperature)reading).CubeBoardDegreesCelcius);
+                Assert.Contains("<maxReturnedResults>10</maxReturnedResults>", device.Requests.Single().Item2);
             }
         }
     }
