@@ -76,7 +76,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
         private DeviceTemperatureStore _deviceTemperatures;
         public IDeviceTemperatureStore DeviceTemperatures() { return _deviceTemperatures ?? (_deviceTemperatures = new DeviceTemperatureStore(this)); }
-        public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
+        private FilterModuleStore _filterModules;
+        public IFilterModuleStore FilterModules() { return _filterModules ?? (_filterModules = new FilterModuleStore(this)); }
         private ScheduleStore _schedules;
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
         private VesselStore _vessels;
