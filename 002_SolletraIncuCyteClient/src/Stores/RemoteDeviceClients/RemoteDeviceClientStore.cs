@@ -103,7 +103,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
         public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
-        public ILogStore LogEntries() { throw NotBuilt("LogStore"); }
+        private LogStore _logEntries;
+        public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
         public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
