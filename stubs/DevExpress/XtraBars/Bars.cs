@@ -662,7 +662,6 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-        public event EventHandler Opened;
 
         public BarManager Manager { get; set; }
         public string Name { get; set; }
@@ -673,6 +672,7 @@ namespace DevExpress.XtraBars
         /// <summary>The links as a designer lists them.</summary>
         public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
         public bool Visible => _strip != null && _strip.Visible;
+        public bool Opened => Visible;
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 
@@ -693,7 +693,6 @@ namespace DevExpress.XtraBars
             _strip?.Dispose();
             _strip = BuildStrip();
             _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            _strip.Opened += (s, e) => Opened?.Invoke(this, EventArgs.Empty);
             _strip.Show(screenLocation);
             Popup?.Invoke(this, EventArgs.Empty);
         }

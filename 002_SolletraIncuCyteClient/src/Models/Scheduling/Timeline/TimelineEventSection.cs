@@ -4,8 +4,8 @@ namespace Solletra.IncuCyte.Client.Models.Scheduling.Timeline
 {
     public enum TimelineEventSectionType
     {
-        Scanning,
-        Cooling
+        Scan,
+        Delay
     }
 
     /// <summary>

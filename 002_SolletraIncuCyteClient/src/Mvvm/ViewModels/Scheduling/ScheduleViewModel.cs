@@ -63,6 +63,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
 
         public virtual string VesselName { get; protected set; }
 
+        /// <summary>
+        /// The timeline page's view model; it shows the edited schedule's scan times.
+        /// </summary>
+        [BindableProperty(false)]
+        public TimelineViewModel Timeline { get; private set; }
+
         [ServiceProperty(false)]
         protected virtual IScheduleViewService ScheduleViewService => this.GetService<IScheduleViewService>();
 
@@ -77,6 +83,23 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             UpcomingScansApi = api;
             CurrentTime = currentTime;
             Messenger.Default.Register<DateTime>(this, MessageIdentifiers.DeviceTimeUpdate, t => CurrentTime = t);
+            this.GetService<IDocumentManagerService>(TimelineViewKey)?.CreateDocument("Scheduling.Timeline", null, null, this).Show();
+            this.GetService<IDocumentManagerService>(ScheduleModeViewKey)?.CreateDocument("Scheduling.ScheduleVesselMode", null, null, this).Show();
+        }
+
+        /// <summary>
+        /// Told by the timeline page when it is shown under this page.
+        /// </summary>
+        [Command(false)]
+        public void AttachTimeline(TimelineViewModel timeline)
+        {
+            Timeline = timeline;
+            timeline.TimelineChanged += (s, e) =>
+            {
+                IsScheduleDirty = true;
+                UpdateSchedulingItems();
+            };
+            ShowTimeline();
         }
 
         /// <summary>
@@ -123,6 +146,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             SelectedVessel.Vessel = null;
             ScheduleViewService?.ClearSelection();
             UpdateSchedulingItems();
+            ShowTimeline();
         }
 
         public async Task RefreshSchedule()
@@ -151,6 +175,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             SelectedVessel.Vessel = null;
             ScheduleViewService?.ClearSelection();
             UpdateSchedulingItems();
+            ShowTimeline();
         }
 
         public bool CanRemoveVessel() => IsVesselSelected && CanModifySchedule();
@@ -209,6 +234,30 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             var vessel = SelectedVessel?.Vessel;
             IsVesselSelected = vessel != null;
             VesselName = vessel?.Documentation()?.Label;
+        }
+
+        protected void OnActiveScheduleGroupIdChanged()
+        {
+            if (Timeline != null)
+                Timeline.ActiveScheduleGroupId = ActiveScheduleGroupId;
+        }
+
+        protected void OnCurrentTimeChanged()
+        {
+            if (Timeline != null)
+                Timeline.CurrentTime = CurrentTime;
+        }
+
+        private void ShowTimeline()
+        {
+            if (Timeline == null)
+                return;
+            Timeline.TimelineApi = UpcomingScansApi?.TimelineApi();
+            Timeline.CurrentTime = CurrentTime;
+            Timeline.AllowEditSchedule = CanModifySchedule();
+            Timeline.AllowEdits = Timeline.AllowEditSchedule;
+            Timeline.LoadSchedule(RepeatingSchedule?.UpcomingScan, UpcomingScansApi?.VesselScanDurationEstimator());
+            Timeline.ActiveScheduleGroupId = ActiveScheduleGroupId;
         }
 
         private bool CanModifySchedule()

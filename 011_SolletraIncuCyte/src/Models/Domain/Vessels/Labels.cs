@@ -16,5 +16,6 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
         NotificationValue = 0x00000040,
         NotificationMetricType = 0x00000080,
         MetricLabel = 0x000000100,
+        AutoNumber = 0x000000200,
     }
 }

@@ -395,7 +395,7 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
             // outline.
             if (!ActiveGroupVesselIds.Contains(cutout.Vessel.ID().Value))
             {
-                cutout.Vessel.VesselType().OuterVertices.Draw(g, overlayBrush, null, true);
+                cutout.Vessel.VesselType().OuterVertices.Draw(g, overlayBrush, null, true, false);
             }
 
             if (selected)

@@ -262,7 +262,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
                 // Each editor gets the vessel's optics cube and acquisition type together with its
                 // pair. ViewModel.Vessel and its OpticsConfig must therefore be set before this
                 // runs.
-                UnmixEditList[actualIndex].LoadContext(ViewModel.Vessel.OpticsConfig.Cube, ViewModel.Vessel.AcquisitionType(), unmixer);
+                UnmixEditList[actualIndex].LoadContext(ViewModel.Vessel.OpticsConfig.Cube, ViewModel.Vessel.AcquisitionType(), unmixer, false);
                 // The editors are disabled because the screen only shows the unmixing settings and
                 // does not allow editing them.
                 UnmixEditList[actualIndex].Enabled = false;
