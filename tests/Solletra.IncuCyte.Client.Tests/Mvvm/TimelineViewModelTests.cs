@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             var group = new RepeatingScheduleGroup(1, new ScheduleLayout(0, new List<ScheduleTray>()),
                 new List<ScanDateTime> { new ScanDateTime(Day.AddHours(8)) });
             var schedule = new RepeatingSchedule(1, (ScheduleOpticsConfig)FormatterServices.GetUninitializedObject(typeof(ScheduleOpticsConfig)),
-                (User)FormatterServices.GetUninitializedObject(typeof(User)), new SnDateTime(Day), new List<RepeatingScheduleGroup> { group });
+                (User)FormatterServices.GetUninitializedObject(typeof(User)), new SnDateTime(DateTime.Now), new List<RepeatingScheduleGroup> { group });
             var vm = ViewModelSource.Create<TimelineViewModel>();
             int changes = 0;
             vm.TimelineChanged += (s, e) => changes++;
