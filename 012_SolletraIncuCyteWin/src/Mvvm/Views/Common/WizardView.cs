@@ -562,7 +562,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
             this._completeSimpleButton.Appearance.Options.UseForeColor = true;
             this._completeSimpleButton.Appearance.Options.UseTextOptions = true;
             this._completeSimpleButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this._completeSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Right;
+            this._completeSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Forward;
             this._completeSimpleButton.Location = new System.Drawing.Point(532, 432);
             this._completeSimpleButton.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
             this._completeSimpleButton.LookAndFeel.UseDefaultLookAndFeel = false;
@@ -584,7 +584,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
             this._nextSimpleButton.Appearance.Options.UseTextOptions = true;
             this._nextSimpleButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this._nextSimpleButton.AutoWidthInLayoutControl = true;
-            this._nextSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Right;
+            this._nextSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Forward;
             this._nextSimpleButton.Location = new System.Drawing.Point(532, 432);
             this._nextSimpleButton.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
             this._nextSimpleButton.LookAndFeel.UseDefaultLookAndFeel = false;
@@ -606,7 +606,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
             this._backSimpleButton.Appearance.Options.UseTextOptions = true;
             this._backSimpleButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this._backSimpleButton.AutoWidthInLayoutControl = true;
-            this._backSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Left;
+            this._backSimpleButton.Direction = Solletra.Win.Controls.SnButtonDirection.Backward;
             this._backSimpleButton.Location = new System.Drawing.Point(12, 432);
             this._backSimpleButton.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
             this._backSimpleButton.LookAndFeel.UseDefaultLookAndFeel = false;
