@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraBars.Navigation;
-using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.IncuCyte.Win.VesselViewing;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
