@@ -4,6 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using Solletra.Alglib.CurveFitting;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 {
@@ -25,17 +27,25 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             NotConvergent = Nonconvergent
         }
 
+        /// <summary>Which of the source's three tables a chart series shows.</summary>
+        public enum TableType
+        {
+            ConcentrationMean,
+            WellMean,
+            FitCurve
+        }
+
         /// <summary>A well's measured metric value at one concentration.</summary>
         public class WellValue
         {
-            public WellValue(string wellName, double concentration, double value)
+            public WellValue(Swell swell, double concentration, double value)
             {
-                WellName = wellName;
+                Swell = swell;
                 Concentration = concentration;
                 Value = value;
             }
 
-            public string WellName { get; }
+            public Swell Swell { get; }
             public double Concentration { get; }
             public double Value { get; }
         }
@@ -51,21 +61,28 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             WellMarkerKind = "Circle";
             WellMarkerSize = 6;
             SynchronizeColors = true;
-            TopPlateauMin = double.MinValue;
-            TopPlateauMax = double.MaxValue;
-            BottomPlateauMin = double.MinValue;
-            BottomPlateauMax = double.MaxValue;
-            SlopeMin = double.MinValue;
-            SlopeMax = double.MaxValue;
+            TopPlateauMin = double.NegativeInfinity;
+            TopPlateauMax = double.PositiveInfinity;
+            BottomPlateauMin = double.NegativeInfinity;
+            BottomPlateauMax = double.PositiveInfinity;
+            SlopeMin = double.NegativeInfinity;
+            SlopeMax = double.PositiveInfinity;
         }
 
         public Guid DataSourceID { get; set; }
         public string VesselName { get; set; }
+        public int VesselID { get; set; }
+        public SessionTypeCode SessionTypeID { get; set; }
+        public string SessionDescriptor { get; set; }
+        public int AnalysisID { get; set; }
+        public JobTypeCode AnalysisTypeID { get; set; }
+        public DateTime FirstScanTime { get; set; }
         public DateTime ScanTime { get; set; }
         public string RelativeTimeStamp { get; set; }
         public string CompoundReplicateName { get; set; }
         public string MetricName { get; set; }
         public string SelectedCompoundUnits { get; set; }
+        public string ConcentrationUnits => SelectedCompoundUnits;
         public Color SelectedCompoundColor { get; set; }
         public string ConcentrationMarkerKind { get; set; }
         public int ConcentrationMarkerSize { get; set; }
@@ -83,9 +100,9 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 
         public List<WellValue> WellValues { get; } = new List<WellValue>();
 
-        public object WellMeanDataSource { get; set; }
-        public object ConcentrationMeanDataSource { get; set; }
-        public object FitCurveDataSource { get; set; }
+        public DataTable WellMeanDataSource { get; set; }
+        public DataTable ConcentrationMeanDataSource { get; set; }
+        public DataTable FitCurveDataSource { get; set; }
 
         public FitModelResultType FitModelResult { get; set; }
         public double Ec50Value { get; set; }
@@ -104,14 +121,14 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             var values = WellValues.Where(w => w.Concentration > 0 && !double.IsNaN(w.Value)).ToList();
             var name = CompoundReplicateName + " - " + MetricName;
 
-            var wellTable = NewTable(name + " Wells", "Concentration", "Mean");
-            wellTable.Columns.Add("Well", typeof(string));
+            var wellTable = NewTable(name + " Wells", "Concentration", "Mean", TableType.WellMean);
+            wellTable.Columns.Add("Swell", typeof(Swell));
             foreach (var w in values)
             {
-                wellTable.Rows.Add(w.Concentration, w.Value, SelectedCompoundColor, w.WellName);
+                wellTable.Rows.Add(w.Concentration, w.Value, SelectedCompoundColor, w.Swell);
             }
 
-            var concentrationTable = NewTable(name, "Concentration", "Mean");
+            var concentrationTable = NewTable(name, "Concentration", "Mean", TableType.ConcentrationMean);
             concentrationTable.Columns.Add("StdDev", typeof(double));
             var means = values.GroupBy(w => w.Concentration).OrderBy(g => g.Key)
                 .Select(g => new { Concentration = g.Key, Mean = g.Average(w => w.Value), StdDev = StdDev(g.Select(w => w.Value).ToList()) })
@@ -121,7 +138,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                 concentrationTable.Rows.Add(m.Concentration, m.Mean, SelectedCompoundColor, m.StdDev);
             }
 
-            var curveTable = NewTable(name + " Fit", "CurveX", "CurveY");
+            var curveTable = NewTable(name + " Fit", "CurveX", "CurveY", TableType.FitCurve);
             FitModelResult = FitModelResultType.NotFitted;
             if (means.Count >= 4)
             {
@@ -180,9 +197,24 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             }
         }
 
-        private static DataTable NewTable(string name, string xColumn, string yColumn)
+        /// <summary>
+        /// The table's extended properties carry what the chart reads back from a series: which
+        /// table it is and the source, session, vessel and analysis it came from.
+        /// </summary>
+        private DataTable NewTable(string name, string xColumn, string yColumn, TableType tableType)
         {
             var table = new DataTable(name);
+            table.ExtendedProperties[nameof(TableType)] = tableType;
+            table.ExtendedProperties[nameof(DataSourceID)] = DataSourceID;
+            table.ExtendedProperties[nameof(FirstScanTime)] = FirstScanTime;
+            table.ExtendedProperties[nameof(ConcentrationUnits)] = ConcentrationUnits;
+            table.ExtendedProperties[nameof(SynchronizeColors)] = SynchronizeColors;
+            table.ExtendedProperties[nameof(SessionTypeID)] = SessionTypeID;
+            table.ExtendedProperties[nameof(SessionDescriptor)] = SessionDescriptor;
+            table.ExtendedProperties[nameof(VesselID)] = VesselID;
+            table.ExtendedProperties[nameof(AnalysisID)] = AnalysisID;
+            table.ExtendedProperties[nameof(AnalysisTypeID)] = AnalysisTypeID;
+            table.ExtendedProperties[nameof(VesselName)] = VesselName;
             table.Columns.Add(xColumn, typeof(double));
             table.Columns.Add(yColumn, typeof(double));
             table.Columns.Add("Color", typeof(Color));

@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         public Color CompoundColor { get; set; }
         public bool ScientificNotationAxisY { get; set; }
         public List<DoseResponseDataSource> ConcentrationData { get; set; } = new List<DoseResponseDataSource>();
-        public object DataSource { get; set; }
+        public DataTable DataSource { get; set; }
 
         /// <summary>
         /// Fits each scan's concentration response and tabulates the EC50s against the time

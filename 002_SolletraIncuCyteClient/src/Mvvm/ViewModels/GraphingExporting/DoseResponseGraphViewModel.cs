@@ -88,7 +88,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             }
         }
 
-        public void ShowVesselView(SessionType sessionType, string sessionDescriptor, int vesselID, int analysisID, JobTypeCode analysisType, Swell swell, DateTime scanTime)
+        public void ShowVesselView(SessionType sessionType, string sessionDescriptor, int vesselID, int analysisID, JobType analysisType, Swell swell, DateTime scanTime)
         {
             var viewing = this.GetService<IVesselViewingService>() ?? DevExpress.Mvvm.ServiceContainer.Default.GetService<IVesselViewingService>();
             if (Api == null || viewing == null)
