@@ -136,7 +136,8 @@ public static class alglib
 
     private static Vector<double> Bounds(double[] bounds, int k, double free)
     {
-        return Vector<double>.Build.Dense(k, i => bounds != null && i < bounds.Length ? bounds[i] : free);
+        // ALGLIB takes an infinite bound as no bound at all.
+        return Vector<double>.Build.Dense(k, i => bounds != null && i < bounds.Length && !double.IsInfinity(bounds[i]) ? bounds[i] : free);
     }
 
     /// <summary>
