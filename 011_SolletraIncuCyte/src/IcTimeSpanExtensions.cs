@@ -19,6 +19,16 @@ namespace Solletra.IncuCyte
             return CalcRelativeHoursStringV2Approach(relativeTime, isFileNameFormatting, totalHoursGreaterThan96);
         }
 
+        /// <summary>
+        /// A label in hours and minutes as FormatRelativeTime(false, false, false) gives it, with
+        /// the seconds appended when getSeconds is set, e.g. "53h 4m 9s".
+        /// </summary>
+        public static string FormatRelativeTime(this TimeSpan relativeTime, bool getSeconds)
+        {
+            var label = relativeTime.FormatRelativeTime(false, false, false);
+            return getSeconds ? label + " {0}s".FormatSafe(relativeTime.Seconds) : label;
+        }
+
         private static string CalcRelativeHoursStringV1Approach(TimeSpan relativeTime, bool isFileNameFormatting)
         {
             // Whole days are folded into hours, so 2 days 5 hours gives 53 hours.

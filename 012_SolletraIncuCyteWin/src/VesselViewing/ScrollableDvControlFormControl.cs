@@ -337,6 +337,26 @@ namespace Solletra.IncuCyte.Win.VesselViewing
         /// loaded instance. The handlers and objects from the previous call are detached or
         /// disposed so events are not doubled.
         /// </summary>
+        /// <summary>
+        /// The Deep View window's load: no saved configuration or viewport and no previewer;
+        /// logProviderButtonAvailability says whether the tools offer the metric provider's edit
+        /// metrics button.
+        /// </summary>
+        public void LoadContext(
+            int vesselID,
+            DvDataFetcher fetcher,
+            TimeRangeScanPatternSet scannedScanPatterns,
+            ScanDateTime firstScanTime,
+            IDeepViewDemoApi api,
+            IDvModeView mode,
+            bool logProviderButtonAvailability,
+            SearchJob job = null,
+            ScanDateTime initialScan = null)
+        {
+            LoadContext(vesselID, fetcher, scannedScanPatterns, firstScanTime, api, mode, null, null,
+                logProviderButtonAvailability, null, job, initialScan);
+        }
+
         public void LoadContext(
             int vesselID,
             DvDataFetcher fetcher,
@@ -396,7 +416,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing
                 scanTimes = api.ImageSiteNavigationAndImageDetailsApi()
                     .ImageSiteNavigatorApi()
                     .GetAllJobScanDateTimes(searchJob.JobID);
-                if (searchJob.JobType == JobTypeCode.CellTrace)
+                if (searchJob.JobType == JobTypeCode.Ssa)
                 {
                     // Removing the handler before adding it keeps a repeated load from subscribing
                     // twice.

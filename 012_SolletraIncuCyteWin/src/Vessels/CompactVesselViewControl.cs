@@ -721,9 +721,9 @@ namespace Solletra.IncuCyte.Win.Vessels
                 // later rows get a single space. For example, if Color1 is not collected and
                 // Color2 is, Color2 gets the caption and Phase gets " ".
                 bool notFirstChannel = false;
-                if (_vessel.ImageChannels.Color1 != null && _vessel.ImageChannels.Color1Collected)
+                if (_vessel.ImageChannels.Colors.Color1 != null && _vessel.ImageChannels.Colors.Color1Collected)
                 {
-                    _color1ChannelDescription.SetChannelProperties(_vessel.ImageChannels.Color1.ColorName, _vessel.ImageSize(), _vessel.ImageChannels.Color1.GetAcquisitionTime().ToString());
+                    _color1ChannelDescription.SetChannelProperties(_vessel.ImageChannels.Colors.Color1.ColorName, _vessel.ImageSize(), _vessel.ImageChannels.Colors.Color1.GetAcquisitionTime().ToString());
                     _color1ChannelLayoutControlItem.SetVisible(true);
                     notFirstChannel = true;
                 }
@@ -732,9 +732,9 @@ namespace Solletra.IncuCyte.Win.Vessels
                     _color1ChannelLayoutControlItem.SetVisible(false);
                 }
 
-                if (_vessel.ImageChannels.Color2 != null && _vessel.ImageChannels.Color2Collected)
+                if (_vessel.ImageChannels.Colors.Color2 != null && _vessel.ImageChannels.Colors.Color2Collected)
                 {
-                    _color2ChannelDescription.SetChannelProperties(_vessel.ImageChannels.Color2.ColorName, _vessel.ImageSize(), _vessel.ImageChannels.Color2.GetAcquisitionTime().ToString());
+                    _color2ChannelDescription.SetChannelProperties(_vessel.ImageChannels.Colors.Color2.ColorName, _vessel.ImageSize(), _vessel.ImageChannels.Colors.Color2.GetAcquisitionTime().ToString());
                     _color2ChannelLayoutControlItem.SetVisible(true);
                     _color2ChannelLayoutControlItem.Text = notFirstChannel ? " " : "Image\r\nChannels";
                     notFirstChannel = true;

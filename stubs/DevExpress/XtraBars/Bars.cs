@@ -662,7 +662,8 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-        public event EventHandler Opened;
+        /// <summary>Whether the menu is showing.</summary>
+        public bool Opened => Visible;
 
         public BarManager Manager { get; set; }
         public string Name { get; set; }
@@ -693,7 +694,6 @@ namespace DevExpress.XtraBars
             _strip?.Dispose();
             _strip = BuildStrip();
             _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            _strip.Opened += (s, e) => Opened?.Invoke(this, EventArgs.Empty);
             _strip.Show(screenLocation);
             Popup?.Invoke(this, EventArgs.Empty);
         }

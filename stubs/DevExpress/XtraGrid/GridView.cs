@@ -2022,7 +2022,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 
     public enum LayoutViewMode { SingleRecord, Row, Column, MultiRow, MultiColumn, Carousel }
 
-    public enum FilterButtonShowMode { Default, Button, SmartTag }
+    public enum SortFilterButtonShowMode { Default, Nowhere, Button, SmartTag }
 
     public class LayoutViewOptionsView
     {
@@ -2082,7 +2082,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 
     public class LayoutViewOptionsField
     {
-        public FilterButtonShowMode SortFilterButtonShowMode { get; set; }
+        public SortFilterButtonShowMode SortFilterButtonShowMode { get; set; }
     }
 
     /// <summary>A column of a card view, shown as a field of each card.</summary>

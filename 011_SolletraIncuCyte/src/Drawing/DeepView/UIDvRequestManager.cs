@@ -157,9 +157,10 @@ namespace Solletra.IncuCyte.Drawing.DeepView
         }
 
         /// <summary>
-        /// Returns 0 when disposed or when no info is available.
+        /// Returns 0 when disposed or when no info is available. The channel defaults to the first
+        /// labelled mask channel.
         /// </summary>
-        public uint ObjectIdForCurrentLocation(int channelID)
+        public uint ObjectIdForCurrentLocation(int channelID = 0)
         {
             if (IsDisposed)
                 return 0;

@@ -222,6 +222,17 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             _metricsTree.SetSelectedNode(curSelection);
         }
 
+        /// <summary>
+        /// Loads the vessel's stored plate map, if it has one not loaded yet, so metrics can be
+        /// grouped by its replicates.
+        /// </summary>
+        void LoadPlateMap()
+        {
+            var mapRef = _uiState.ScanVessel.Documentation().MapRef;
+            if (mapRef != null && mapRef.Map == null && mapRef.ID.HasValue)
+                mapRef.Load(_api.PlateMapServices().GetPlateMap);
+        }
+
         void EditMetrics_Click(object sender, EventArgs e)
         {
             var metricProvider = _uiState.Job.CreateCustomMetricProvider(_uiState.UserPrefs);

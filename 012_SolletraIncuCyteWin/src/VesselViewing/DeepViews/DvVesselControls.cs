@@ -264,7 +264,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             }
 
             // Subpopulation gating needs the CompositeGroup job type among the licensed job types.
-            var jobType = JobTypeCode.CompositeGroup.ToJobType();
+            var jobType = JobTypeCode.SubPopGating.ToJobType();
             var validJobTypes = Api.LaunchAnalysisJobWizardApi().GetValidJobTypes();
             if (!validJobTypes.Contains(jobType))
             {

@@ -291,7 +291,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
         /// </summary>
         protected override void InitializeComponent()
         {
-            this._unmixEditor = new Solletra.IncuCyte.Win.Vessels.DeepViews.UnmixEditor();
+            this._unmixEditor = new Solletra.IncuCyte.Win.Vessels.UnmixEditor();
             this.SuspendLayout();
             // 
             // _unmixEditor

@@ -211,7 +211,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 			// The movie item starts its own group only when the object items above it are hidden.
 			_viewMovieBarItem.Links[0].BeginGroup = allowsMovies && !isPreviewJob;
 
-			bool viewGatingHistogram = imgSite != null && _uiState.Job?.JobType.TypeCode == JobTypeCode.SSASubPopGating;
+			bool viewGatingHistogram = imgSite != null && _uiState.Job?.JobType.TypeCode == JobTypeCode.SubPopGating;
 			_viewGatingHistogramBarButtonItem.Visibility = viewGatingHistogram ? BarItemVisibility.Always : BarItemVisibility.Never;
 
 			if (viewGatingHistogram)

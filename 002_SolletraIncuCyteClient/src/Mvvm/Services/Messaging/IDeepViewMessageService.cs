@@ -23,7 +23,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Messaging
     /// <summary>
     /// The messages the desktop program shows for this area; the program's message box implements it.
     /// </summary>
-    public interface IDeepViewMessageService
+    public interface IDeepViewMessageService : IDeepViewErrorHandlerService
     {
 
     }

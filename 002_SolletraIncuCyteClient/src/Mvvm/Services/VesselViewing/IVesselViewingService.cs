@@ -24,6 +24,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.VesselViewing
         /// <returns><c>true</c> if the vessel may be viewed, otherwise <c>false</c></returns>
         bool IsViewVesselAllowed(object owner, IncuCyteUserPreferences prefs, SearchVessel sv);
 
+        /// <summary>The same check for a scanned vessel, from its image size.</summary>
+        bool IsViewVesselAllowed(object owner, IncuCyteUserPreferences prefs, Solletra.IncuCyte.Models.Domain.Scans.ScanVessel v);
+
         /// <summary>
         /// Depending on deep view subscription level, this will display either the demo version or
         /// the paid version of deep view.  For example, the results of the nigh scanner throw results can be selecteds

@@ -36,6 +36,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.VesselViewing {
         }
 
         /// <summary>
+        /// True if viewing the scanned vessel is allowed given the prefs.
+        /// </summary>
+        public bool IsViewVesselAllowed(object owner, IncuCyteUserPreferences prefs, Models.Domain.Scans.ScanVessel v) {
+            return IsViewVesselAllowed(owner, prefs, v.ImageSize().PixelCount);
+        }
+
+        /// <summary>
         /// True if viewing an image of sizeImageSize is allowed given the prefs.
         /// </summary>
         bool IsViewVesselAllowed(object owner, IncuCyteUserPreferences prefs, int pixelCount) {

@@ -640,7 +640,7 @@ void InitializeComponent() {
             // _mvvmContext
             // 
             this._mvvmContext.ContainerControl = this;
-            this._mvvmContext.ViewModelType = typeof(Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation.ConfigureGatingSettingsViewModel);
+            this._mvvmContext.ViewModelType = typeof(Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation.ConfigureGatingSettingsViewModel);
             // 
             // ConfigureGatingSettingsView
             // 

@@ -30,7 +30,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation {
         private DevExpress.XtraBars.BarButtonItem _selectAllBarButtonItem;
         private DevExpress.XtraBars.BarButtonItem _unselectWellBarButtonItem;
         private DevExpress.XtraBars.BarButtonItem _unselectAllBarButtonItem;
-        private Solletra.PelreVia.Models.Domain.PlateMaps.PlateMap _plateMap;
+        private Solletra.IncuCyte.Models.Domain.PlateMaps.PlateMap _plateMap;
         private DevExpress.XtraBars.PopupMenu _popupMenu;
         private SnSimpleButton _okSimpleButton;
         private LayoutControlItem _OkLayoutControlItem;
@@ -173,7 +173,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation {
             // _mvvmContext
             // 
             this._mvvmContext.ContainerControl = this;
-            this._mvvmContext.ViewModelType = typeof(Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation.SelectReplicateViewModel);
+            this._mvvmContext.ViewModelType = typeof(Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation.SelectReplicateViewModel);
             // 
             // _popupMenu
             // 

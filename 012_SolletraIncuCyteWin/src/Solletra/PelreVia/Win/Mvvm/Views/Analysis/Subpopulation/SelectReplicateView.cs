@@ -11,6 +11,9 @@ using DevExpress.Utils.MVVM.UI;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Win.Models.GraphingView;
 using Solletra.IncuCyte.Win.PlateMaps;
+using Solletra.IncuCyte.Client.Models.PlateMaps;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {

@@ -79,7 +79,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             // _mvvmContext
             // 
             this._mvvmContext.ContainerControl = this;
-            this._mvvmContext.ViewModelType = typeof(Solletra.PelreVia.Client.Mvvm.ViewModels.Analysis.Subpopulation.SingleGatingHistogramViewModel);
+            this._mvvmContext.ViewModelType = typeof(Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation.SingleGatingHistogramViewModel);
             // 
             // _layoutControl
             // 

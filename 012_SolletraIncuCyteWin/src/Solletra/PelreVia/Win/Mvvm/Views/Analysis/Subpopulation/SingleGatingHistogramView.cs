@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
         private int _fixedLabelWidth = 6;
 
         private ConstantLine _histogramLineX;
-        private PelreVia.Win.Models.GraphingView.GatingLine _histogramGateX;
+        private Win.Models.GraphingView.GatingLine _histogramGateX;
         private AxisTitle _axisTitleX;
 
         // hot-tracked series
@@ -135,7 +135,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             _histogramLineX = new ConstantLine { Title = { Visible = false } };
             XYDiagram diagram = GetDiagram(_histogramXChartControl);
             diagram.AxisX.ConstantLines.Add(_histogramLineX);
-            _histogramGateX = new PelreVia.Win.Models.GraphingView.GatingLine().Chart(_histogramXChartControl).GateX(_histogramLineX);
+            _histogramGateX = new Win.Models.GraphingView.GatingLine().Chart(_histogramXChartControl).GateX(_histogramLineX);
             _axisTitleX = diagram.AxisX.Title;
         }
 
