@@ -662,8 +662,6 @@ namespace DevExpress.XtraBars
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
         public event EventHandler CloseUp;
-        /// <summary>Whether the menu is showing.</summary>
-        public bool Opened => Visible;
 
         public BarManager Manager { get; set; }
         public string Name { get; set; }
@@ -674,6 +672,7 @@ namespace DevExpress.XtraBars
         /// <summary>The links as a designer lists them.</summary>
         public LinkPersistInfoCollection LinksPersistInfo => new LinkPersistInfoCollection(ItemLinks);
         public bool Visible => _strip != null && _strip.Visible;
+        public bool Opened => Visible;
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 

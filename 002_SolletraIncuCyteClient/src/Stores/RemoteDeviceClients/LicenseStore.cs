@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using Solletra.IncuCyte.Models.Devices.Editions;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Stores;
+using IncuCyteClientWebApiRequestsRoot = Solletra.IncuCyte.Client.WebServices.Requests;
+
+namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
+{
+    /// <summary>
+    /// The device's licensing, asked of its Licensing routes on every read.
+    /// </summary>
+    public class LicenseStore : RemoteDeviceClientStore, ILicenseStore
+    {
+        public LicenseStore(RemoteDeviceClientStoreSet aStoreSet) : base(aStoreSet)
+        { }
+
+        public bool IsLicensingValid
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.GetIsLicensingValidReq, bool>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120);
+            }
+        }
+
+        public IcEdition IcEdition
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.GetIcEditionReq, IcEditionCode>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120).ToIcEdition();
+            }
+        }
+
+        public bool SnaAnyColorCapable
+        {
+            get
+            {
+                return MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.Licensing.IsSnaAnyColorCapableReq, bool>(
+                    null, Services.Requests.WebApiRequestHandler.WebApiFormat.Json, 120);
+            }
+        }
+
+        /// <summary>
+        /// The acquisition types the device's latest status update names as licensed.
+        /// </summary>
+        public IEnumerable<AcquisitionType> ValidAcquisitionTypes
+        {
+            get { return StoreSet.Cache.LicensedAcquisitionTypes; }
+        }
+        public IEnumerable<JobType> ValidJobTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidJobTypes"); } }
+        public bool HasColorCubeLicense { get { throw StoreSet.NotBuilt("LicenseStore.HasColorCubeLicense"); } }
+        public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { throw StoreSet.NotBuilt("LicenseStore.IsValidControllerUpdateLicense"); }
+        public void UpdateLicenses(byte[] licenses, byte[] signature) { throw StoreSet.NotBuilt("LicenseStore.UpdateLicenses"); }
+    }
+}
