@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Solletra.FlowControl;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Models.Vessels;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
@@ -589,7 +590,7 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             // Show.
             var selectedVessel = SelectedGridVessel;
 
-            var main = MainForm.Current;
+            IWaitService main = MainForm.Current;
 
             try
             {
@@ -700,123 +701,92 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             _vesselsGridView.ActionButtonEnabled = CheckedRows.Any();
         }
 
+	    /// <summary>
+	    /// Steps run in this order: confirmation, schedule check, open-view check, delete with
+	    /// progress, results. Leaving at any check deletes nothing; the grid is reloaded on every
+	    /// path.
+	    /// </summary>
 	    private async Task DoDeleteVessel()
 	    {
 	        var ws = ServiceContainer.Default.GetRequiredService<IWaitService>();
-	        var deleter = new VesselSetDeleter(this._DeleteVesselsApi);
+	        var ms = ServiceContainer.Default.GetRequiredService<IManagementMessageService>();
 	        try
 	        {
 	            ws.LockScreen();
 	            var vessels = CheckedRows.Select(v => v.ToSearchVessel()).ToList();
 
-	            // The user confirms before any job checks run. Refusing here skips all later
-	            // checks.
-	            bool canDelete = ConfirmDelete(vessels.Select(v => v.VesselID));
-
-	            if (!canDelete)
+	            if (!ConfirmDelete(vessels.Select(v => v.VesselID)))
                     return;
 
-	            ws.ShowIndicator("Checking for active jobs...");
-	            var deleteStatus = deleter.CheckDeleteVessels(vessels);
-
-	            // Unreadable local job statistics are read again before the user is asked. Online
-	            // issues only prompt.
-	            if (deleteStatus.HasUnderlyingJobStatsIssues)
+	            // A vessel of the current repeating schedule cannot be deleted.
+	            var scheduledIds = _DeleteVesselsApi.CurrentCachedScheduleQuerier.GetRepeatingScheduleVesselIDs().ToList();
+	            if (vessels.Any(v => scheduledIds.Contains(v.VesselID)))
 	            {
-	                bool reReadJobs = await deleter.ReadLocalJobStats();
-	                // The status is re-checked even when the re-read failed, so the message below
-	                // always reflects the latest job statistics.
-	                deleteStatus = deleter.CheckDeleteVessels(vessels);
-	                if (!reReadJobs)
-	                {
-	                    //NOTE: iss11962, This method renders the message and tells us if they clicked Cancel or "Delete Anyway"
-
-	                    if (!ShowErrorReadingMessage()) return;
-	                }
-	            }
-                else if (deleteStatus.HasOnlineJobStatsIssues)
-	            {
-                    if (!ShowOnlineJobIssueMessage()) return;
+	                ms.RefuseDeleteVesselInSchedule(this);
+	                return;
 	            }
 
-	            // Placeholder only: every path below either replaces it with the status's ID list
-	            // or returns before it is read.
-	            IEnumerable<int> vesselsToDelete = new[]{-1};
-	            if (!deleteStatus.HasJobIssuesAffectingAnyVessel)
+	            // A vessel view holds its vessel's files open, so vessels shown in one are refused.
+	            var openIds = OpenDeepViewVesselIds();
+	            int openCount = vessels.Count(v => openIds.Contains(v.VesselID));
+	            if (openCount > 0)
 	            {
-	                vesselsToDelete = deleteStatus.DeletableVesselIds;
-	            }
-	            else
-	            {
-	                //NOTE: iss11962, This method renders the message and tells us the Y/N response
-	                bool okToDeleteVessels = ShowAffectedVesselsMessage(deleteStatus);
-
-	                if (okToDeleteVessels)
-	                {
-	                    vesselsToDelete = deleteStatus.TotalVesselIds;
-	                }
-	                else
-	                    return;
+	                ms.DeleteVesselsRefusedForOpenVesselViews(this, openCount);
+	                return;
 	            }
 
-                ws.ShowIndicator("Deleting Vessels...");
-
-	            //NOTE: iss11962, This is a litte weird because of how the viewer gets raw bytes from the api.
-	            //NOTE: We can't let that viewer call the API while deleting, because it hangs the app on deleted file handles.
-	            var vesselsToDeleteVesselRecords =
-                    this.CheckedRows.Where(v => vesselsToDelete.Contains(((ISearchVessel)v).VesselID)).ToList();
-				
-	            var okToDelete = true;
-
-				//Only close the form if the deleted vessel is the one being viewed
-	            using (var mainForm = XtraForms.FindXtraForms<CompositeMainForm>().Focused())
-	            {
-                    Func<DeepViewFormViewModel, bool> isVesselDisplayedInDeleteSet = vm =>
-	                    vesselsToDelete.Any(v => v == vm.VesselID);
-
-	                if (mainForm.Composite.AnyDeepViewForm(isVesselDisplayedInDeleteSet))
-	                {
-	                    // When this returns false, the open viewers stay and the deletion below is
-	                    // skipped, but the finally block still unlocks the screen and refreshes
-	                    // the grid.
-	                    var autoClosed = mainForm.Composite.AutoCloseDeepViewFormsError(isVesselDisplayedInDeleteSet);
-	                    
-                        if (autoClosed)
-	                    {
-                            //NOTE: iss12987, The business layer detects open handles doing the delete and includes them in the exception unless we closed them.
-	                        XtraForms.TryCloseXtraForms<DeepViewForm>(f => f.NodWindow.VesselID == vesselsToDelete.First());
-	                        okToDelete = true;
-	                    }
-	                    else
-	                    {
-	                        okToDelete = false;
-	                    }
-	                }
-
-	                if (okToDelete)
-	                {
-	                    DeepViewFormViewModel.CloseViewsForViewers(vesselsToDeleteVesselRecords);
-	                    deleter.DeleteVessels(vesselsToDelete);
-	                }
-                }
-                // Runs whether or not the deletion went ahead, so a refused or skipped delete
-                // still clears all ticks.
-                UnCheckAll();
+	            var deleter = new VesselSetDeleter(vessels, _DeleteVesselsApi.CurrentUser(), _DeleteVesselsApi.Remove);
+	            bool completed = await ws.ShowProgress(deleter, "Deleting Vessels...", true);
+	            ms.ShowVesselDeletionResults(this, !completed, deleter);
+	            UnCheckAll();
 	        }
 	        catch (Exception ex)
 	        {
-	            // Any failure in the checks, the viewer closing or the delete ends here as a
-	            // message, and the grid is then refreshed.
-	            var mgsService = ServiceContainer.Default.GetRequiredService<IManagementMessageService>();
-                mgsService.DeleteVesselsFailed(this, ex);
+	            ms.ErrorDeletingVessel(this, ex);
 	        }
 	        finally
 	        {
-	            // Runs on every path, including the early returns after a refused confirmation and
-	            // any caught failure, so the screen is never left locked.
-	            ws.HideIndicator();
 	            ws.UnlockScreen();
 	            RefreshGrid(true);
+	        }
+	    }
+
+	    /// <summary>
+	    /// The vessels shown in the open vessel (deep view) windows.
+	    /// </summary>
+	    private static List<int> OpenDeepViewVesselIds()
+	    {
+	        var ids = new List<int>();
+	        foreach (Form form in Application.OpenForms)
+	        {
+	            var pending = new Stack<Control>(new Control[] { form });
+	            while (pending.Count > 0)
+	            {
+	                var control = pending.Pop();
+	                if (control is Solletra.Win.Mvvm.Views.SnControlViewBase<DeepViewFormViewModel> view)
+	                    ids.Add(view.ViewModel.VesselID);
+	                foreach (Control child in control.Controls)
+	                    pending.Push(child);
+	            }
+	        }
+	        return ids;
+	    }
+
+	    /// <summary>
+	    /// Reloads the rows from the grid's API, so rows deleted, archived or added elsewhere show
+	    /// as they are now; reload false leaves the rows as they are.
+	    /// </summary>
+	    private void RefreshGrid(bool reload)
+	    {
+	        if (!reload)
+	            return;
+
+	        using (new Mute(_muteable))
+	        {
+	            if (IsSearchScannedVesselsUse)
+	                InitGridWithScannedVessels(_searchScannedVesselsApi.GetAllScannedVessels);
+	            else if (IsAdminView)
+	                InitAdminDeleteVesselsGrid();
 	        }
 	    }
 
@@ -907,7 +877,7 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
 
 		    // A demo archive needs Ctrl+Alt+Shift held when the action fires, the API allowing it
 		    // and a confirmation. Otherwise demo stays false.
-		    if (KeyCombos.IsCtrlAltShiftPressed
+		    if (Solletra.Win.SnWin.KeyCombos.IsCtrlAltShiftPressed
 				&& _ArchiveVesselsApi.AllowsDemoArchiveCreation())
 		    {
                 var ms = ServiceContainer.Default.GetRequiredService<IDemoMessageService>();
