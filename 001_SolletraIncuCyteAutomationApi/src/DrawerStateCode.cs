@@ -9,6 +9,10 @@ namespace Solletra.IncuCyte.AutomationApi
         Open,
         Closed,
         Opening,
-        Closing
+        Closing,
+        JammedWhileOpening,
+        JammedWhileClosing,
+        Verifying,
+        Resetting
     }
 }
