@@ -9,10 +9,6 @@ namespace Solletra.IncuCyte.AutomationApi
         Open,
         Closed,
         Opening,
-        Closing,
-        JammedWhileOpening,
-        JammedWhileClosing,
-        Verifying,
-        Resetting
+        Closing
     }
 }

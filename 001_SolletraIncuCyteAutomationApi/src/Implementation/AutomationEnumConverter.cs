@@ -29,15 +29,11 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
                 case DrawerStatusTypeCode.Opening:
                     return DrawerStateCode.Opening;
                 case DrawerStatusTypeCode.Unknown:
-                    return DrawerStateCode.Unknown;
                 case DrawerStatusTypeCode.JammedWhileOpening:
-                    return DrawerStateCode.JammedWhileOpening;
                 case DrawerStatusTypeCode.JammedWhileClosing:
-                    return DrawerStateCode.JammedWhileClosing;
                 case DrawerStatusTypeCode.Verifying:
-                    return DrawerStateCode.Verifying;
                 case DrawerStatusTypeCode.Resetting:
-                    return DrawerStateCode.Resetting;
+                    return DrawerStateCode.Unknown;
             }
 
             // Any internal value with no case here throws, so adding a member to the internal enum
