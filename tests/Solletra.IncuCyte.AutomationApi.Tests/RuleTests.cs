@@ -108,7 +108,9 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
 
             foreach (DrawerStatusTypeCode drawer in Enum.GetValues(typeof(DrawerStatusTypeCode)))
             {
-                Assert.Equal(drawer.ToString(), AutomationEnumConverter.ToDrawerStateCode(drawer).ToString());
+                // Jammed, verifying and resetting drawers have no public code of their own.
+                var expected = Enum.IsDefined(typeof(DrawerStateCode), drawer.ToString()) ? drawer.ToString() : "Unknown";
+                Assert.Equal(expected, AutomationEnumConverter.ToDrawerStateCode(drawer).ToString());
             }
             Assert.Equal(DrawerStateCode.Unknown, AutomationEnumConverter.ToDrawerStateCode(null));
         }
