@@ -7,7 +7,7 @@ namespace Solletra.IncuCyte.LicenseValidation
     /// <summary>
     /// Handler for digital signature operations over an array of bytes.
     /// </summary>
-    public sealed class DigitalSignatureHandler
+    public sealed class DigitalSignatureHandler : IDigitalSignatureHandler
     {
         const string PUBLIC_KEY_XML = @"
 			<DSAKeyValue>

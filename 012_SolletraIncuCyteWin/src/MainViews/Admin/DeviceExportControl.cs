@@ -333,8 +333,8 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
             IcWinDiagnosticReporter.AppendDeviceReportFooter(footerBuilder, _logControlApi.SessionIdentifier(), _logControlApi.GetAboutDeviceDetails());
             // The cast assumes GetLogEntries returns a List; any other collection type throws
             // InvalidCastException and fails the whole export. Passing -1 is forwarded as is,
-            // together with a filter that keeps init lines, warnings and errors.
-            var lines = (List<LogEntry>)_logControlApi.LogEntryApi().GetLogEntries(-1, LogEntryFilterTypeCode.InitAndWarningsAndErrors);
+            // together with the filter that keeps every line (init lines, warnings and errors among them).
+            var lines = (List<LogEntry>)_logControlApi.LogEntryApi().GetLogEntries(-1, LogEntryFilterTypeCode.All);
             foreach (var line in lines) {
                 footerBuilder.AppendLine("{0} {1}".FormatSafe(line.DateTime, line.Entry));
             }

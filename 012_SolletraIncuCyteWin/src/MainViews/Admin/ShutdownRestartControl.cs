@@ -201,6 +201,16 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
       /// Steps run in a fixed order and any of them can end the action: demo block, running-jobs
       /// warning, availability confirmation, console-user prompt, then the power-down itself.
       /// </summary>
+      private void _shutdown_Click(object sender, EventArgs e)
+      {
+        HandleShutdownRestart("Shutdown", "Shutting down...", delay_ms => _api.Shutdown(delay_ms));
+      }
+
+      private void _restart_Click(object sender, EventArgs e)
+      {
+        HandleShutdownRestart("Restart", "Restarting...", delay_ms => _api.Restart(delay_ms));
+      }
+
       private void HandleShutdownRestart(string actionDescriptionFirstLetterCapital, string progressText, Action<int> powerDownAction)
       {
         if (_api == null)
@@ -229,7 +239,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
           var powerDownActivity = _api.DeviceActivity(true /* forceRefresh */ );
           var powerDownAvailability = powerDownActivity.PowerDownAvailabilty;
 
-          if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithoutCurrentSessionConfirmation)
+          if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.ConfirmIdleLike)
           {
             // The two available codes differ only in the flag passed to the confirmation dialog.
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), true, actionDescriptionFirstLetterCapital))
@@ -237,14 +247,14 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
               return;
             }
           }
-          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.AvailableWithCurrentSessionConfirmation)
+          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.ConfirmNotIdleLike)
           {
             if (!ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartConfirm(this, _api.IsClientRunningOnController(), _api.ControllerMachineName(), false, actionDescriptionFirstLetterCapital))
             {
               return;
             }
           }
-          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.ProhibitedWithNoConfirmation)
+          else if (powerDownAvailability == IncuCyte.Models.Devices.PowerDowns.PowerDownAvailabilityCode.Prohibited)
           {
             ServiceContainer.Default.GetRequiredService<IManagementMessageService>().ShutdownRestartProhibited(this, actionDescriptionFirstLetterCapital);
             return;
