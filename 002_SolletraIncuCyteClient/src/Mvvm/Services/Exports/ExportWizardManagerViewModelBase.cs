@@ -5,7 +5,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
     /// <summary>
     /// Base of the export wizards' managers: the progress form cancels a running export through it.
     /// </summary>
-    public class ExportWizardManagerViewModelBase : IcViewModelBase
+    public abstract class ExportWizardManagerViewModelBase : WizardManagerViewModel
     {
         /// <summary>
         /// Set by CancelExport; a running export checks it between files and stops.
