@@ -409,6 +409,13 @@ namespace DevExpress.Mvvm.POCO
         public static void RaisePropertyChanged<T, TProperty>(this T viewModel, Expression<Func<T, TProperty>> propertyExpression)
             => POCORuntime.RaisePropertyChanged(viewModel, ((MemberExpression)propertyExpression.Body).Member.Name);
 
+        /// <summary>Sets the view model's parent (ISupportParentViewModel).</summary>
+        public static T SetParentViewModel<T>(this T viewModel, object parentViewModel)
+        {
+            ((ISupportParentViewModel)viewModel).ParentViewModel = parentViewModel;
+            return viewModel;
+        }
+
         private static string MethodName(LambdaExpression expression)
             => expression.Body is MethodCallExpression call ? call.Method.Name : throw new ArgumentException("The expression must call a method of the view model.");
     }

@@ -268,7 +268,7 @@ namespace Solletra.IncuCyte.Win.Analysis.ProcDefs.ImportExports
             this._txtFileNameControl.FileFilters = GetProcDefFileFilter();
             this._txtFileNameControl.BrowseButtonToolTip = "Browse to an Analysis Definition for import";
             this._txtFileNameControl.BrowseFormTitle = "Import Analysis Definition";
-            this._txtFileNameControl.DialogType = SnDirectoryInputControl.DialogBrowseType.Open;
+            this._txtFileNameControl.DialogType = SnDirectoryInputControl.DialogBrowseType.FileOpen;
             this._txtFileNameControl.DefaultFolder =
                 _api?.UserPrefs()
                     .ImportExportProcDefLastImportFileDirectory;
@@ -294,7 +294,7 @@ namespace Solletra.IncuCyte.Win.Analysis.ProcDefs.ImportExports
             this._txtFileNameControl.FileFilters = GetProcDefFileFilter();
             this._txtFileNameControl.BrowseButtonToolTip = "Browse to a file to export the Analysis Definition";
             this._txtFileNameControl.BrowseFormTitle = "Export Analysis Definition As";
-            this._txtFileNameControl.DialogType = SnDirectoryInputControl.DialogBrowseType.Save;
+            this._txtFileNameControl.DialogType = SnDirectoryInputControl.DialogBrowseType.FileSave;
             this._txtFileNameControl.DefaultFolder = _api?.UserPrefs()
                 .ImportExportProcDefLastExportFileDirectory;
 

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM.UI;

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 {

@@ -416,7 +416,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 			// Ensure there's scan vessel images and types for the current vessel, whatever that might be.
 			sv.ImageChannels.CreateScanVesselImageTypes();
 			var factory = new ScanVesselImageFactory(Api.ScanVesselImageServices());
-			var baseIdentifier = new ScanVesselImageStackIdentifier(sv.ID(), sv.ScanTime(), new Swell(), new SwellSite());
+			var baseIdentifier = new ScanVesselImageStackIdentifier(sv.ID(), sv.ScanTime(), new Swell(0, 0), new SwellSite(0));
 			var scanVesselImages = sv.CreateScanVesselImagesForAsSavedExport(factory, baseIdentifier, null, IncuCyteConstants.ImpatientIORetrySpec).ToList();
 			var unmixPairs = sv.ColorUnmixes.ToList();
 			List<ImageType> allTypes = new List<ImageType>();

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -119,7 +120,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
     private System.Windows.Forms.Panel _descPanel;
     private System.Windows.Forms.Label _exportTypeDescriptionLabel;
     private System.Windows.Forms.Panel _div;
-    private Analysis.Creation.Views.Controls.WizardTableLayout _exportTypesTable;
+    private Solletra.IncuCyte.Win.Analysis.Creation.Views.Controls.WizardTableLayout _exportTypesTable;
     #endregion
 
     #region private Windows Designer public methods

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
     #region SelectExportTypePageViewBase

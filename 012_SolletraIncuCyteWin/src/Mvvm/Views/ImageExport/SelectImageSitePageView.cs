@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using System;
 using System.Collections.Generic;
 using DevExpress.Utils.MVVM;

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsStored;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -156,7 +157,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
                 _DateTimePicker.Visible = true;
             }
 
-            if (ViewModel.Manager.ExportContext.Vessel.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.StareMode)
+            if (ViewModel.Manager.ExportContext.Vessel.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.SpontaneousSynapticActivity)
             {
                 this.snaDisclaimerLabel.Visible = true;
                 // The image-series default is applied only on the first activation of this view.

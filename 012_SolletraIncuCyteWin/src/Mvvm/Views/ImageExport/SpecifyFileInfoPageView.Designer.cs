@@ -124,7 +124,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
             this._directoryInputControl.BrowseButtonToolTip = "Browse to a destination";
             this._directoryInputControl.BrowseFormTitle = "Select a folder";
             this._directoryInputControl.DefaultFolder = null;
-            this._directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.FolderBrowserDialog;
+            this._directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.Folder;
             this._directoryInputControl.FileFilters = "Text Files (*.txt)|*.txt";
             this._directoryInputControl.Location = new System.Drawing.Point( 171, 11 );
             this._directoryInputControl.Margin = new System.Windows.Forms.Padding( 0 );

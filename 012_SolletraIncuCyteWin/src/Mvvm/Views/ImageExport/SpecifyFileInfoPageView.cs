@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -33,7 +34,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
             // Directory 
             _directoryInputControl.BrowseButtonToolTip = "Browse to a destination for your export";
             _directoryInputControl.BrowseFormTitle = "Select a folder to export to";
-            _directoryInputControl.DialogType = SnDirectoryInputControl.DialogBrowseType.FolderBrowserDialog;
+            _directoryInputControl.DialogType = SnDirectoryInputControl.DialogBrowseType.Folder;
             _directoryInputControl.DefaultFolder = Environment.GetFolderPath( Environment.SpecialFolder.DesktopDirectory );
             // Captures the control's placeholder path text before any folder is set.
             ViewModel.InitialBrowseFolderUserDirectiveText = _directoryInputControl.PathText;

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsStored;
 using DevExpress.Utils.MVVM.UI;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport.AsStored
