@@ -9,7 +9,7 @@ namespace Solletra.IncuCyte.Win.DragDrop
 	/// Wrappers that fix the temporary file path for each kind of export and forward to DragDrops.
 	/// The file format comes from the path constant; nothing here converts the data.
 	/// </summary>
-	class IcDragDrops
+	static class IcDragDrops
 	{
         /// <summary>
         /// Always do image as JPEG.
@@ -67,7 +67,7 @@ namespace Solletra.IncuCyte.Win.DragDrop
                 return DragDrops.DoImageAsBitmapAndFile(c, image, ImageFilePathLossy);
         }
 
-        public static DragDropEffects DoImageLossless(Control c, System.Drawing.Image image, bool createFileOnly = true)
+        public static DragDropEffects DoImageLossless(this Control c, System.Drawing.Image image, bool createFileOnly = true)
         {            
             if (createFileOnly)
                 return DragDrops.DoImageAsFile(c, image, ImageFilePathLossless);
@@ -79,7 +79,7 @@ namespace Solletra.IncuCyte.Win.DragDrop
         /// Text and CSV follow the same pattern: false selects DoStringAsTextAndFile, with the path
         /// unchanged.
         /// </summary>
-        public static DragDropEffects DoText(Control c, string text, bool createFileOnly = true)
+        public static DragDropEffects DoText(this Control c, string text, bool createFileOnly = true)
         {            
             if (createFileOnly)
                 return DragDrops.DoStringAsFile(c, text, GraphTextFilePath);

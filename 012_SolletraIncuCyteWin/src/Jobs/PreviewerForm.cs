@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

@@ -155,6 +155,16 @@ namespace DevExpress.XtraBars.Navigation
             Controls.Add(page);
         }
 
+        /// <summary>Adds a page holding the control, filling it.</summary>
+        public NavigationPage AddPage(Control control)
+        {
+            var page = new NavigationPage();
+            control.Dock = DockStyle.Fill;
+            page.Controls.Add(control);
+            AddPage(page);
+            return page;
+        }
+
         internal void RemovePage(NavigationPageBase page)
         {
             if (!Pages.Items.Remove(page))

@@ -360,11 +360,10 @@ namespace DevExpress.XtraCharts
                 Add(item);
         }
 
-        public new bool Remove(T item)
+        public new void Remove(T item)
         {
-            bool removed = base.Remove(item);
+            base.Remove(item);
             Owner?.Invalidate();
-            return removed;
         }
 
         public new void RemoveAt(int index)
@@ -879,7 +878,7 @@ namespace DevExpress.XtraCharts
     public abstract class XYDiagramSeriesViewBase : SeriesViewBase
     {
         public AxisX AxisX { get; set; }
-        public AxisY AxisY { get; set; }
+        public AxisYBase AxisY { get; set; }
     }
 
     public abstract class XYDiagram2DSeriesViewBase : XYDiagramSeriesViewBase
@@ -1471,6 +1470,13 @@ namespace DevExpress.XtraCharts
         public event LegendItemCheckedEventHandler LegendItemChecked;
         public event ChartZoomEventHandler Zoom;
         public event EventHandler BoundDataChanged;
+
+        /// <summary>The designer sets this to null to say the chart has no control bindings.</summary>
+        public new ControlBindingsCollection DataBindings
+        {
+            get => base.DataBindings;
+            set { if (value == null) base.DataBindings.Clear(); }
+        }
 
         public Chart Chart { get; }
         public UserLookAndFeel LookAndFeel { get; }

@@ -161,7 +161,10 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeList TreeList { get; internal set; }
         public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => Nodes.Count > 0;
+        private bool? _hasChildren;
+
+        /// <summary>Whether the node shows an expand button; set it to show one before the children are loaded.</summary>
+        public bool HasChildren { get => _hasChildren ?? Nodes.Count > 0; set => _hasChildren = value; }
         public int StateImageIndex { get; set; } = -1;
         public int ImageIndex { get; set; } = -1;
         public bool Checked { get; set; }

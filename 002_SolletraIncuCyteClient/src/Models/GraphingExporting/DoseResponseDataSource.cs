@@ -32,7 +32,10 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         {
             ConcentrationMean,
             WellMean,
-            FitCurve
+            FitCurve,
+            Concentration = ConcentrationMean,
+            Well = WellMean,
+            FitCurves = FitCurve
         }
 
         /// <summary>A well's measured metric value at one concentration.</summary>

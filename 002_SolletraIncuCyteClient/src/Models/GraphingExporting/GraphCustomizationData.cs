@@ -31,5 +31,11 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         public string PaletteName { get; set; }
 
         public GraphRanges Ranges { get; set; }
+
+        /// <summary>A cell-trace graph's traces, carried with its layout through customizing and drag and drop.</summary>
+        public List<CellTrace> CellTraces { get; set; }
+
+        /// <summary>The time plots of a graph-on-graph, carried with its layout through customizing.</summary>
+        public List<TimePlotGraphData> TimePlotList { get; set; }
     }
 }

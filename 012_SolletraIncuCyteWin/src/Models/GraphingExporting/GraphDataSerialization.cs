@@ -71,7 +71,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
 
 			var sb = new StringBuilder();
 			sb.AppendLine( JsonConvert.SerializeObject( this, GetDefaultJsonSettings() ) );
-			if(this.GraphType == DragDropGraphType.DragDropGraphCustom )
+			if(this.GraphType == DragDropGraphType.TimePlot )
 			{
 				var vtToSave = new SerializeScanVessel().SetVessel(this.Vessel);
 				vtToSave.Serialize();

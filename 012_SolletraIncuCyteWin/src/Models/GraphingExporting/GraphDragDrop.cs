@@ -241,7 +241,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                     e.Effect = (eventArgs.IsTimePlotGraphs && eventArgs.PrimaryGraphId != Guid.Empty && eventArgs.PrimaryGraphId != _timePlot.GraphID) 
                         ? DragDropEffects.Move : DragDropEffects.None;
                 }
-                else if (_dragDropGraphType == DragDropGraphType.Group)
+                else if (_dragDropGraphType == DragDropGraphType.SummaryCellTrace)
                 {
                     var eventargs = GraphDragDropEventArgs.FromSerializedString(data, _userPrefs, _user);
                     // Group and SingleCell charts compare against _cellTraceID. An unset id is
@@ -249,7 +249,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                     e.Effect = (eventargs.IsSummaryCellTraceGraphs && eventargs.PrimaryGraphId != Guid.Empty && eventargs.PrimaryGraphId != _cellTraceID) 
                         ? DragDropEffects.Move : DragDropEffects.None;
                 }
-                else if (_dragDropGraphType == DragDropGraphType.SingleCell)
+                else if (_dragDropGraphType == DragDropGraphType.SingleCellTrace)
                 {
                     var eventArgs = GraphDragDropEventArgs.FromSerializedString(data, _userPrefs, _user);
                     e.Effect = (eventArgs.IsSingleCellTraceGraphs && eventArgs.PrimaryGraphId != Guid.Empty && eventArgs.PrimaryGraphId != _cellTraceID) 
@@ -288,7 +288,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
             if (buttons.HasFlag(MouseButtons.Right) 
                 && !_mouseDragRect.IsEmpty 
                 && !_mouseDragRect.Contains(xCoord, yCoord)
-                && _dragDropGraphType != DragDropGraphType.Unspecified)
+                && _dragDropGraphType != DragDropGraphType.None)
             {
                 if (_dragDropValue == DragDropBarValue.GraphData)
                 {
@@ -327,12 +327,12 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                         // The source offers Copy while DragOver answers Move.
                         _chart.DoDragDrop(dragDropEventArgs.SerializeToString(), DragDropEffects.Copy);
                     }
-                    else if (_dragDropGraphType == DragDropGraphType.Group)
+                    else if (_dragDropGraphType == DragDropGraphType.SummaryCellTrace)
                     {
                         var dragDropEventArgs = new GraphDragDropEventArgs();
                         var primaryGraphData = new GraphDragDropGraphData
                         {
-                            GraphType = DragDropGraphType.Group,
+                            GraphType = DragDropGraphType.SummaryCellTrace,
                             CellTraces = _cellTraces,
                             GraphID = _cellTraceID,
                             CustomPalette = _customPalette,
@@ -346,12 +346,12 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                         _chart.DoDragDrop(dragDropEventArgs.SerializeToString(), DragDropEffects.Copy);
 
                     }
-                    else if (_dragDropGraphType == DragDropGraphType.SingleCell)
+                    else if (_dragDropGraphType == DragDropGraphType.SingleCellTrace)
                     {
                         var dragDropEventArgs = new GraphDragDropEventArgs();
                         var primaryGraphData = new GraphDragDropGraphData
                         {
-                            GraphType = DragDropGraphType.SingleCell,
+                            GraphType = DragDropGraphType.SingleCellTrace,
                             CellTraces = _cellTraces,
                             GraphID = _cellTraceID,
                             CustomPalette = _customPalette,

@@ -105,7 +105,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting {
 				throw WasNotCalledException("SetSeriesIndex");
 			}
 			// Undefined stands for "not set", because the units field is not nullable.
-			if (_units == Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Undefined) {
+			if (_units == Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Unknown) {
 				throw WasNotCalledException("SetScaleUnits");
 			}
 
@@ -126,7 +126,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting {
 		public static void SetXAxisDataMember(Series series, Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits units) {
 			string argDataMember = string.Empty;
 			switch (units) {
-				case Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Scan:
+				case Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Date:
 					argDataMember = "Scan";
 					break;
 				case Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Days:

@@ -84,7 +84,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting {
 			if (_isRateOfChange == null) {
 				throw WasNotCalledException("UsingRateOfChange");
 			}
-			if (_units == Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Undefined) {
+			if (_units == Solletra.IncuCyte.Models.Domain.Graphing.XScaleUnits.Unknown) {
 				throw WasNotCalledException("SetScaleUnits");
 			}
 

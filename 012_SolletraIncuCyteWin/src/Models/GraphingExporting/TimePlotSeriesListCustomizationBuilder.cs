@@ -99,10 +99,10 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting {
 			}
 			// ReplicateColor grouping needs the dictionary overload of UsingPalette; any other
 			// grouping needs the Palette overload.
-			if (_wellGrouping == RegionGroup.ReplicateColor && _replicatePalette == null) {
+			if (_wellGrouping == RegionGroup.Replicates && _replicatePalette == null) {
 				throw WasNotCalledException("UsingPalette");
 			}
-			if (_wellGrouping != RegionGroup.ReplicateColor && _palette == null) {
+			if (_wellGrouping != RegionGroup.Replicates && _palette == null) {
 				throw WasNotCalledException("UsingPalette");
 			}
 
@@ -111,7 +111,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting {
 				// Markers copy the line color, so colors must be set before markers in each
 				// branch.
 				SetMarkersWithCustomPalette();
-			} else if (_wellGrouping == RegionGroup.ReplicateColor && _replicatePalette != null) {
+			} else if (_wellGrouping == RegionGroup.Replicates && _replicatePalette != null) {
 				SetLineColorsWithReplicatePalette();
 				SetMarkersWithReplicatePalette();
 			} else {

@@ -162,19 +162,19 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
 
 			// Custom grouping needs the replicate dictionary, and every other grouping needs the
 			// standard palette; supplying the wrong one fails here.
-			if (_wellGrouping == RegionGroup.Custom && _replicatePalette == null)
+			if (_wellGrouping == RegionGroup.Replicates && _replicatePalette == null)
 			{
 				throw WasNotCalledException("UsingColorsFrom");
 			}
 
-			if (_wellGrouping != RegionGroup.Custom && _standardPalette == null)
+			if (_wellGrouping != RegionGroup.Replicates && _standardPalette == null)
 			{
 				throw WasNotCalledException("UsingColorsFrom");
 			}
 
 			// Colours are added one per row in table order, so the palette index of a colour
 			// matches the row that shows it.
-			if (_wellGrouping == RegionGroup.Custom)
+			if (_wellGrouping == RegionGroup.Replicates)
 			{
 				// Group by replicate and use their available default printing colors for custom data points
 				AddReplicatePaletteColors();

@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs
 
             // Raw data is rebuilt on every drag so the text matches the chart's current state.
             var rawData = RawDataBuilder.Build().RawData;
-            IcDragDrops.DoText(chart, rawData, shiftKey: false);
+            IcDragDrops.DoText(chart, rawData, createFileOnly: false);
         }
 
         public override bool CanDrag()

@@ -692,7 +692,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
             this._rangeLayoutControl = new Solletra.Win.Controls.SnLayoutControl();
             this._paddingDesciptionLabel = new System.Windows.Forms.Label();
             this._paddingRangeSpinEdit = new DevExpress.XtraEditors.SpinEdit();
-            this._minMaxDateTime = new Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization.MinMaxDateTime();
+            this._minMaxDateTime = new Solletra.IncuCyte.Win.Controls.MinMaxDateTime();
             this._maxRangeSpinEdit = new DevExpress.XtraEditors.SpinEdit();
             this._autoRangeToggleSwitch = new Solletra.Win.Controls.SnRoundToggleSwitchControl();
             this._minRangeSpinEdit = new DevExpress.XtraEditors.SpinEdit();

@@ -91,7 +91,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
 				}
 				// "Plate Map Replicates" is offered only when the vessel is grouped by region.
 				if (CustomizationView.ParentGraph.SupportData != null &&
-					CustomizationView.ParentGraph.SupportData.Vessel.GroupBy == RegionGroup.Region)
+					CustomizationView.ParentGraph.SupportData.Vessel.GroupBy == RegionGroup.None)
 				{
 					palettes.Add("Plate Map Replicates");
 				}
@@ -248,7 +248,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
 			{
 				var extraPaletteName = new System.Collections.Generic.List<string>() { "Custom" };
 				// Cell trace graphs never get "Plate Map Replicates" here.
-				if (!(CustomizationView.ParentGraph is CellTraceGraphViewModel) && CustomizationView.ParentGraph.SupportData.Vessel.GroupBy == RegionGroup.Region)
+				if (!(CustomizationView.ParentGraph is CellTraceGraphViewModel) && CustomizationView.ParentGraph.SupportData.Vessel.GroupBy == RegionGroup.None)
 				{
 					extraPaletteName.Add("Plate Map Replicates");
 				}

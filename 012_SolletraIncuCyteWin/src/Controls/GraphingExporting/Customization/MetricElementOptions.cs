@@ -58,7 +58,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
             _metricsLayoutControl.ApplyStandardLookAndFeel();
 
             // The combo box is styled only when it will be shown.
-            if (_paletteOptions != PaletteOptions.DoNotUsePalette)
+            if (_paletteOptions != PaletteOptions.None)
                 _paletteComboBox.ApplyStandardLookAndFeel();
         }
 
@@ -67,7 +67,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
         /// </summary>
         private void InitializeProperties() {
             //-PALETTE-
-            if (_paletteOptions == PaletteOptions.DoNotUsePalette) {
+            if (_paletteOptions == PaletteOptions.None) {
                 _paletteComboBoxLayoutControlItem.Visibility = LayoutVisibility.Never;
             } else {
                 var preloadedPalettes = new List<string>();
@@ -77,7 +77,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
                 if (_timePlotData.SupportData.Vessel.PaletteName == "Custom")
                     preloadedPalettes.Add("Custom");
 
-                 if (_timePlotData.SupportData.Vessel.GroupBy == RegionGroup.ByID)
+                 if (_timePlotData.SupportData.Vessel.GroupBy == RegionGroup.None)
                     preloadedPalettes.Add("Plate Map Replicates");
 
 
@@ -102,7 +102,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
         /// Initialize Eventing
         /// </summary>
         private void InitializeEventing() {
-            if (_paletteOptions != PaletteOptions.DoNotUsePalette)
+            if (_paletteOptions != PaletteOptions.None)
                 _paletteComboBox.SelectedValueChanged += this.OnPaletteChanged;
         }
 
@@ -113,13 +113,13 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
             // Stops OnPaletteChanged from reacting while the palette list is reloaded.
             _isInitializing = true;
 
-            if (_paletteOptions != PaletteOptions.DoNotUsePalette) {
+            if (_paletteOptions != PaletteOptions.None) {
                 // A reload is needed only while "Custom" is the active palette, because
                 // OnPaletteChanged removes "Custom" from the list once it is discarded.
                 if (_timePlotData.SupportData.Vessel.PaletteName == "Custom") {
                     var preloadedPalettes = new List<string> {"Custom"};
 
-                    if (_timePlotData.SupportData.Vessel.GroupBy == RegionGroup.ByID)
+                    if (_timePlotData.SupportData.Vessel.GroupBy == RegionGroup.None)
                         preloadedPalettes.Add("Plate Map Replicates");
 
                     _paletteComboBox.LoadPalettes(CustomizationView.Chart, preloadedPalettes);
@@ -165,11 +165,11 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
                     // Every other palette groups wells by region.
                     var replicateColorMapping = _timePlotData.SupportData.RetrieveReplicatePalette(graphTables);
 
-                    _builder.GroupWellsBy(RegionGroup.ByID)
+                    _builder.GroupWellsBy(RegionGroup.Replicates)
                             .UsingPalette(replicateColorMapping);
 
                 } else {
-                    _builder.GroupWellsBy(RegionGroup.ByRegion)
+                    _builder.GroupWellsBy(RegionGroup.None)
                             .UsingPalette(_paletteComboBox.SelectedPalette);
                 }
 

@@ -125,8 +125,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 // A single-trace drag only when this is not a summary trace and drag and drop is
                 // on. Every other case drags as a summary graph.
                 var dragDropGraphType = !this.ViewModel.IsSummaryTrace && this.ViewModel.DragAndDropEnabled
-                    ? DragDropGraphType.SingleTraceGraph
-                    : DragDropGraphType.SummaryTraceGraph;
+                    ? DragDropGraphType.SingleCellTrace
+                    : DragDropGraphType.SummaryCellTrace;
 
                 _dragDropBuilder.SetDragDropValue( value ).SetDragDropGraphType( dragDropGraphType );
             } );

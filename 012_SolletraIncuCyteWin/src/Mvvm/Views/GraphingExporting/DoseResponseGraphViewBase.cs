@@ -1,4 +1,3 @@
-using System.Windows.Media.Animation;
 using DevExpress.XtraCharts;
 using Solletra.IncuCyte.Client;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;

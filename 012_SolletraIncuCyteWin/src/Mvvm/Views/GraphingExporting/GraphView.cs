@@ -109,7 +109,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			this._rawDataToDocumentSubItem.Tag = DragDropBarValue.RawDataToDoc;
 			this._countBarCheckItem.Tag = HistogramValue.Count;
 			this._percentBarCheckItem.Tag = HistogramValue.Percent;
-			this._showDateScaleBarCheckItem.Tag = XScaleUnits.DateTime;
+			this._showDateScaleBarCheckItem.Tag = XScaleUnits.Date;
 			this._showDaysScaleBarCheckItem.Tag = XScaleUnits.Days;
 			this._showHoursScaleBarCheckItem.Tag = XScaleUnits.Hours;
             this._errorPerImageBarCheckItem.Tag = ErrorCalculationType.PerImage;
@@ -417,7 +417,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			string argMember = this._chart.Series[0].ArgumentDataMember;
 			if (argMember == "Scan")
 			{
-				xDisplayUnit = XScaleUnits.DateTime;
+				xDisplayUnit = XScaleUnits.Date;
 			}
 			else if (argMember == "DaysElapsed")
 			{
@@ -587,7 +587,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			// Replicate grouping uses the replicate palette name and every other grouping uses the
 			// default palette. The chosen name is kept in _currentPalette and saved with the
 			// customization data.
-			this.ViewModel.SupportData.Vessel.PaletteName = groupBy == RegionGroup.Replicate ? ReplicatePaletteName : DefaultPalette.Name;
+			this.ViewModel.SupportData.Vessel.PaletteName = groupBy == RegionGroup.Replicates ? ReplicatePaletteName : DefaultPalette.Name;
 			this._currentPalette = this.ViewModel.SupportData.Vessel.PaletteName;
 			if (this.ViewModel.IsSingleScan)
 			{
@@ -1367,7 +1367,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 
 		private void _showDateScaleBarCheckItem_CheckedChanged(object sender, ItemClickEventArgs e)
 		{
-			this.ViewModel.XDisplayUnits = XScaleUnits.DateTime;
+			this.ViewModel.XDisplayUnits = XScaleUnits.Date;
 		}
 
 
@@ -1469,7 +1469,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			bool short_circuitToggledMin = diagram.AxisX.WholeRange.Auto;
 
 			// fix the diagram x-axes title text (hopefully it's Min)
-			bool isDate = newUnits != XScaleUnits.DateTime;
+			bool isDate = newUnits != XScaleUnits.Date;
 			// This must run while PreviousXDisplayUnits still holds the old units, because the old
 			// enum name is the text that gets replaced in the axis title.
 			this.UpdateGraphTitleForNewUnits(newUnits);
@@ -1582,7 +1582,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 		private GraphRangeMinMax GetRangeNewUnits(Range range, XScaleUnits newUnits)
 		{
 			DateTime start = this.ViewModel.StartTime;
-			if (newUnits == XScaleUnits.DateTime)
+			if (newUnits == XScaleUnits.Date)
 			{
 				DateTime minDate = this.ConvertToDateTime(this.PreviousXDisplayUnits, start, range.MinValue);
 				DateTime maxDate = this.ConvertToDateTime(this.PreviousXDisplayUnits, start, range.MaxValue);
@@ -1629,7 +1629,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 		/// </summary>
 		private double ConvertToDouble(XScaleUnits prevUnits, XScaleUnits newUnits, DateTime start, object value)
 		{
-			if (prevUnits == XScaleUnits.DateTime)
+			if (prevUnits == XScaleUnits.Date)
 			{
 				TimeSpan span = (DateTime)value - start;
 				if (newUnits != XScaleUnits.Days)

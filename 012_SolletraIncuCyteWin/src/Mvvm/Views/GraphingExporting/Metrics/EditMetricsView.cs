@@ -1,4 +1,3 @@
-using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using System;
 using System.ComponentModel;
 using System.Drawing;

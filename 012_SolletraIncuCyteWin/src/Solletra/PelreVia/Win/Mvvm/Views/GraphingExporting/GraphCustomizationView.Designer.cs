@@ -30,7 +30,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			this.components = new System.ComponentModel.Container();
 			DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions1 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
 			DevExpress.XtraEditors.Controls.EditorButtonImageOptions editorButtonImageOptions2 = new DevExpress.XtraEditors.Controls.EditorButtonImageOptions();
-			this._splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(PelreViaWaitForm), true, true, typeof(System.Windows.Forms.UserControl));
+			this._splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(Solletra.IncuCyte.Win.IncuCyteWaitForm), true, true, typeof(System.Windows.Forms.UserControl));
 			this._mvvmContext = new DevExpress.Utils.MVVM.MVVMContext(this.components);
 			this._layoutControl = new Solletra.Win.Controls.SnLayoutControl();
 			this._okSimpleButton = new Solletra.Win.Controls.SnSimpleButton();
@@ -74,7 +74,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			// _mvvmContext
 			// 
 			this._mvvmContext.ContainerControl = this;
-			this._mvvmContext.ViewModelType = typeof(Solletra.PelreVia.Client.Mvvm.ViewModels.GraphingExporting.GraphCustomizationViewModel);
+			this._mvvmContext.ViewModelType = typeof(Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.GraphCustomizationViewModel);
 			// 
 			// _layoutControl
 			// 

@@ -1,3 +1,6 @@
+using DevExpress.Utils.MVVM;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using System;
