@@ -16,7 +16,6 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 	using System.Linq;
 	using System.Windows.Forms;
 	using Action = System.Action;
-	using MZoomCtrl = Imaging.MosaicImages.MZoomCtrl;
 
 
 	/// <summary>
