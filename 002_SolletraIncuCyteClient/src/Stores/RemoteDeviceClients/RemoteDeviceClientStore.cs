@@ -98,7 +98,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
         public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
         public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
-        public IDiagnosticsStore Diagnostics() { throw NotBuilt("DiagnosticsStore"); }
+        private DiagnosticsStore _diagnostics;
+        public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
         private ArchiveJobStore _archivejobs;
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
