@@ -109,7 +109,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         public IcModel GetIcModel()
         {
-            throw StoreSet.NotBuilt("DeviceStatusStore.GetIcModel");
+            using (var req = new WebServices.Requests.DeviceStatuses.GetIcModelReq { DeviceDescriptor = StoreSet.DeviceDescriptor })
+            {
+                return req.Do<IcModelState>(StoreSet.AuthInfo).ToIcModel();
+            }
         }
     }
 }
