@@ -82,7 +82,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
         private VesselStore _vessels;
         public IVesselStore Vessels() { return _vessels ?? (_vessels = new VesselStore(this)); }
-        public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
+        private ReferenceDataStore _referenceData;
+        public IReferenceDataStore ReferenceData() { return _referenceData ?? (_referenceData = new ReferenceDataStore(this)); }
         private UserStore _users;
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
         public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
@@ -108,7 +109,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
-        public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
+        private IFactoryFactory _factoryFactory;
+        public IFactoryFactory FactoryFactory { get { return _factoryFactory ?? (_factoryFactory = new Models.Domain.FactoryFactory()); } }
 
         internal Exception NotBuilt(string member)
         {
