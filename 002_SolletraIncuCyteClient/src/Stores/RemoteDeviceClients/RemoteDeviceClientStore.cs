@@ -97,7 +97,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         private LicenseStore _licenses;
         public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
-        public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
+        private CustomPlotGroupStore _customPlotGroups;
+        public ICustomPlotGroupStore CustomPlotGroups() { return _customPlotGroups ?? (_customPlotGroups = new CustomPlotGroupStore(this)); }
         public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
         private DiagnosticsStore _diagnostics;
         public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
