@@ -105,7 +105,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         private ArchiveJobStore _archivejobs;
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
-        public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
+        private UtilityStore _utilities;
+        public IUtilityStore Utilities() { return _utilities ?? (_utilities = new UtilityStore(this)); }
         private LogStore _logEntries;
         public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
