@@ -18,10 +18,10 @@ using Ws = Solletra.IncuCyte.Client.ArchiveJobWebServices;
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
-    /// The device's archive jobs through its ArchiveJobs service: everything an archive job
-    /// processor on this client asks of the device, and the job list and deletion. The device does
-    /// the copies of its licence files, database and creation log itself; the client copies the
-    /// directories through the device's file URIs.
+    /// The device's archive jobs through its ArchiveJobs service: what an archive job processor on
+    /// this client asks of the device, and the job list and deletion. The licence-file, database
+    /// and creation-log steps are the service's own calls (for the database: marking its copy
+    /// started); the directories are copied through the device's file URIs.
     /// </summary>
     public class ArchiveJobStore : IArchiveJobStore
     {
