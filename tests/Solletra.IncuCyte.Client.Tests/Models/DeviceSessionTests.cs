@@ -74,5 +74,29 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Contains("<maxReturnedResults>10</maxReturnedResults>", device.Requests.Single().Item2);
             }
         }
+    
+        /// <summary>
+        /// A vessel-ware update the device refuses comes back to the updater as a failed result
+        /// with the device's message; an accepted one names the session's user to the device.
+        /// </summary>
+        [Fact]
+        public void VesselWareUpdateRefusedByTheDeviceIsAFailedResult()
+        {
+            using (var device = new FakeDevice())
+            {
+                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "DeviceSessionTests.prefs"), skipLoad: true);
+                var session = new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), new User(new UserState { ID = 3, UserName = "ann" }), TimeSpan.Zero, prefs, null);
+                device.Route("soap:UpdateDatabase", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "UpdateDatabase",
+                    "<Status>Failed</Status><ShortMessage>Update Vessel Database is not allowed while Scanning.</ShortMessage>")));
+
+                var refused = session.Stores().Database().UpdateDatabase(new byte[] { 1, 2 });
+                Assert.False(refused.Success);
+                Assert.Contains("Update Vessel Database is not allowed while Scanning.", refused.ShortMessage);
+
+                device.Route("soap:UpdateDatabase", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "UpdateDatabase", "<Status>Succeeded</Status><Value>true</Value>")));
+                Assert.True(session.Stores().Database().UpdateDatabase(new byte[] { 1, 2 }).Success);
+                Assert.Contains("<userID>3</userID>", device.Requests.Last().Item2);
+            }
+        }
     }
 }

@@ -99,7 +99,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
         private CustomPlotGroupStore _customPlotGroups;
         public ICustomPlotGroupStore CustomPlotGroups() { return _customPlotGroups ?? (_customPlotGroups = new CustomPlotGroupStore(this)); }
-        public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
+        private UpdateDatabaseStore _database;
+        public IUpdateDatabaseStore Database() { return _database ?? (_database = new UpdateDatabaseStore(this)); }
         private DiagnosticsStore _diagnostics;
         public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
         private ArchiveJobStore _archivejobs;
