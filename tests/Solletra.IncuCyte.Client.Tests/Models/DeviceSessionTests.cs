@@ -3,7 +3,10 @@ using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.AutomationApi.Tests;
 using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.ImageMarking;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests
@@ -96,6 +99,41 @@ namespace Solletra.IncuCyte.Client.Tests
                 device.Route("soap:UpdateDatabase", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "UpdateDatabase", "<Status>Succeeded</Status><Value>true</Value>")));
                 Assert.True(session.Stores().Database().UpdateDatabase(new byte[] { 1, 2 }).Success);
                 Assert.Contains("<userID>3</userID>", device.Requests.Last().Item2);
+            }
+        }
+    
+        /// <summary>
+        /// A counting mark placed on a device's image is saved on the device and takes the name the
+        /// device gave it; the image's marks come back from the device where they were placed.
+        /// </summary>
+        [Fact]
+        public void CountingMarksAreKeptOnTheDevice()
+        {
+            using (var device = new FakeDevice())
+            {
+                var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "DeviceSessionTests.prefs"), skipLoad: true);
+                var ann = new User(new UserState { ID = 3, UserName = "ann" });
+                var session = new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), ann, TimeSpan.Zero, prefs, null);
+                var image = new ScanVesselImageStackIdentifier(12, new ScanDateTime(2026, 12, 13, 10, 30), new Swell(0, 1), new SwellSite(0));
+                device.Route("soap:SaveCountingMark", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "SaveCountingMark", "<Status>Succeeded</Status><Value>4</Value>")));
+                device.Route("soap:GetCountingMarksForID", body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, "GetCountingMarksForID",
+                    "<Status>Succeeded</Status><Value><VesselImageMarkState><ID>9</ID><NameID>4</NameID><Location><X>120.5</X><Y>64</Y></Location>"
+                    + "<Group><ImageMarkGroupID>2</ImageMarkGroupID><GroupName>Colonies</GroupName><GroupColorArgb>-65536</GroupColorArgb><VesselID>12</VesselID></Group>"
+                    + "<Score>5</Score><User><ID>3</ID><UserName>ann</UserName><PermissionLevel>StandardUser</PermissionLevel></User>"
+                    + "<Swell><RowZeroBased>0</RowZeroBased><ColumnZeroBased>1</ColumnZeroBased></Swell><Site><ValueZeroBased>0</ValueZeroBased></Site></VesselImageMarkState></Value>")));
+                var group = new VesselImageMarkGroup { ImageMarkGroupID = 2, GroupName = "Colonies", GroupColorArgb = -65536, VesselID = 12 };
+                var mark = new VesselImageMark(new System.Drawing.PointF(120.5f, 64f), group, ann, new Swell(0, 1), new SwellSite(0));
+
+                session.Stores().ImageMarks().SaveCountingMark(image, mark);
+                Assert.Equal(4, mark.NameID);
+                var saved = device.Requests.Single(r => r.Item1 == "soap:SaveCountingMark").Item2;
+                Assert.Contains("<VesselID>12</VesselID>", saved);
+                Assert.Contains("<X>120.5</X>", saved);
+
+                var read = session.Stores().ImageMarks().GetCountingMarksForID(image).Single();
+                Assert.Equal(4, read.NameID);
+                Assert.Equal(new System.Drawing.PointF(120.5f, 64f), read.Location);
+                Assert.Equal("Colonies", read.Group.GroupName);
             }
         }
     }

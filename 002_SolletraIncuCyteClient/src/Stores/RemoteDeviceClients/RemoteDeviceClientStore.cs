@@ -93,7 +93,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         private ScanStore _scans;
         public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
         public IImageStore Images() { throw NotBuilt("ImageStore"); }
-        public IImageMarkStore ImageMarks() { throw NotBuilt("ImageMarkStore"); }
+        private ImageMarkStore _imageMarks;
+        public IImageMarkStore ImageMarks() { return _imageMarks ?? (_imageMarks = new ImageMarkStore(this)); }
         private LicenseStore _licenses;
         public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
