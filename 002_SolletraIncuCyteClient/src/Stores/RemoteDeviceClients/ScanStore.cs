@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Threading.Tasks;
 using Solletra.IncuCyte.Client.WebServices;
 using Solletra.IncuCyte.Client.WebServices.Requests;
@@ -43,11 +44,33 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public ReferenceLayout GetReferenceScanLayout(int scanLayoutID) { throw StoreSet.NotBuilt("ScanStore.GetReferenceScanLayout"); }
         public Scan GetScan(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.GetScan"); }
         public string ScanLog(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.ScanLog"); }
-        public Task<Scan> GetLatestScan() { throw StoreSet.NotBuilt("ScanStore.GetLatestScan"); }
         public IEnumerable<int> AllScanYears() { throw StoreSet.NotBuilt("ScanStore.AllScanYears"); }
         public IEnumerable<int> AllScanMonths(int year) { throw StoreSet.NotBuilt("ScanStore.AllScanMonths"); }
         public IEnumerable<int> AllScanDays(int year, int month) { throw StoreSet.NotBuilt("ScanStore.AllScanDays"); }
         public IEnumerable<DateTime> AllScanTimes(int year, int month, int day) { throw StoreSet.NotBuilt("ScanStore.AllScanTimes"); }
-        public Task<IEnumerable<CompletedScan>> AllScans() { throw StoreSet.NotBuilt("ScanStore.AllScans"); }
+
+        /// <summary>
+        /// Every completed scan of the device, from its scans route.
+        /// </summary>
+        public async Task<IEnumerable<CompletedScan>> AllScans()
+        {
+            return (await StoreSet.RequestHandler.PerformGetAll<List<CompletedScan>>("scans")).Data;
+        }
+
+        /// <summary>
+        /// The device's latest scan; null when it has scanned nothing (its route answers 404).
+        /// </summary>
+        public async Task<Scan> GetLatestScan()
+        {
+            try
+            {
+                var state = (await StoreSet.RequestHandler.PerformGetAll<ScanState>("scans/latest")).Data;
+                return state == null ? null : new Scan(state);
+            }
+            catch (WebException ex) when (ex.Status == WebExceptionStatus.ProtocolError && ex.Message.Contains(": 404 "))
+            {
+                return null;
+            }
+        }
     }
 }
