@@ -82,7 +82,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
         private VesselStore _vessels;
         public IVesselStore Vessels() { return _vessels ?? (_vessels = new VesselStore(this)); }
-        public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
+        private ReferenceDataStore _referenceData;
+        public IReferenceDataStore ReferenceData() { return _referenceData ?? (_referenceData = new ReferenceDataStore(this)); }
         private UserStore _users;
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
         public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
@@ -92,22 +93,28 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         private ScanStore _scans;
         public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
         public IImageStore Images() { throw NotBuilt("ImageStore"); }
-        public IImageMarkStore ImageMarks() { throw NotBuilt("ImageMarkStore"); }
+        private ImageMarkStore _imageMarks;
+        public IImageMarkStore ImageMarks() { return _imageMarks ?? (_imageMarks = new ImageMarkStore(this)); }
         private LicenseStore _licenses;
         public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
         public IJobStore Jobs() { throw NotBuilt("JobStore"); }
-        public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
-        public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
-        public IDiagnosticsStore Diagnostics() { throw NotBuilt("DiagnosticsStore"); }
+        private CustomPlotGroupStore _customPlotGroups;
+        public ICustomPlotGroupStore CustomPlotGroups() { return _customPlotGroups ?? (_customPlotGroups = new CustomPlotGroupStore(this)); }
+        private UpdateDatabaseStore _database;
+        public IUpdateDatabaseStore Database() { return _database ?? (_database = new UpdateDatabaseStore(this)); }
+        private DiagnosticsStore _diagnostics;
+        public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
         private ArchiveJobStore _archivejobs;
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
-        public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
+        private UtilityStore _utilities;
+        public IUtilityStore Utilities() { return _utilities ?? (_utilities = new UtilityStore(this)); }
         private LogStore _logEntries;
         public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
-        public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
+        private IFactoryFactory _factoryFactory;
+        public IFactoryFactory FactoryFactory { get { return _factoryFactory ?? (_factoryFactory = new Models.Domain.FactoryFactory()); } }
 
         internal Exception NotBuilt(string member)
         {
