@@ -1454,19 +1454,6 @@ namespace DevExpress.XtraCharts
         /// <summary>The space around the chart; its sides are set one by one.</summary>
         public new RectanglePadding Padding { get; } = new RectanglePadding();
 
-        /// <summary>The chart's bindings; assigning a collection (or null) replaces them.</summary>
-        public new ControlBindingsCollection DataBindings
-        {
-            get => base.DataBindings;
-            set
-            {
-                var bindings = value?.Cast<Binding>().ToList() ?? new List<Binding>();
-                base.DataBindings.Clear();
-                foreach (var binding in bindings)
-                    base.DataBindings.Add(binding);
-            }
-        }
-
         private Diagram _diagram;
         private object _hot;
         private readonly List<(Series Series, SeriesPoint Point, PointF Location)> _drawnPoints = new List<(Series, SeriesPoint, PointF)>();
