@@ -14,6 +14,10 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
   public class DeviceTabControl : IcControlBase {
     private SnTabControl _tabControl;
     private XtraTabPage _administerTabPage;
+    private FlowLayoutPanel _administerPanel;
+    private SetDeviceTimeControl _setTimeControl;
+    private ShutdownRestartControl _shutdownRestartControl;
+    private UpdateLicensesControl _updateLicensesControl;
     private SetActiveObjectiveActionControl _setActiveObjectiveControl;
     private IDeviceApi _Api;
     private string _sessionIdentifier;
@@ -46,6 +50,9 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
     private void ClearContext() {
       _Api = null;
       _sessionIdentifier = null;
+      _setTimeControl.ClearContext();
+      _shutdownRestartControl.ClearContext();
+      _updateLicensesControl.ClearContext();
       _setActiveObjectiveControl.ClearContext();
     }
 
@@ -55,6 +62,9 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
       }
 
       if (ReferenceEquals(_tabControl.SelectedTabPage, _administerTabPage)) {
+        _setTimeControl.LoadContext(_Api.SetDeviceTimeApi());
+        _shutdownRestartControl.LoadContext(_Api.ShutdownRestartApi());
+        _updateLicensesControl.LoadContext(_Api.UpdateLicensesApi());
         _setActiveObjectiveControl.LoadContext(_Api.DeviceAdministerApi().SetActiveObjectiveApi());
       }
     }
@@ -62,6 +72,10 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
     protected override void InitializeComponent() {
       _tabControl = new SnTabControl();
       _administerTabPage = new XtraTabPage();
+      _administerPanel = new FlowLayoutPanel();
+      _setTimeControl = new SetDeviceTimeControl();
+      _shutdownRestartControl = new ShutdownRestartControl();
+      _updateLicensesControl = new UpdateLicensesControl();
       _setActiveObjectiveControl = new SetActiveObjectiveActionControl();
       ((ISupportInitialize)_tabControl).BeginInit();
       _tabControl.SuspendLayout();
@@ -74,9 +88,19 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
 
       _administerTabPage.Name = "_administerTabPage";
       _administerTabPage.Text = "Administer";
-      _administerTabPage.Controls.Add(_setActiveObjectiveControl);
+      _administerTabPage.Controls.Add(_administerPanel);
 
-      _setActiveObjectiveControl.Dock = DockStyle.Top;
+      // Device time, device control, licence and active objective, one below the other.
+      _administerPanel.Dock = DockStyle.Fill;
+      _administerPanel.FlowDirection = FlowDirection.TopDown;
+      _administerPanel.WrapContents = false;
+      _administerPanel.AutoScroll = true;
+      _administerPanel.Name = "_administerPanel";
+      _administerPanel.Controls.AddRange(new Control[] { _setTimeControl, _shutdownRestartControl, _updateLicensesControl, _setActiveObjectiveControl });
+
+      _setTimeControl.Name = "_setTimeControl";
+      _shutdownRestartControl.Name = "_shutdownRestartControl";
+      _updateLicensesControl.Name = "_updateLicensesControl";
       _setActiveObjectiveControl.Name = "_setActiveObjectiveControl";
 
       AutoScaleMode = AutoScaleMode.None;
