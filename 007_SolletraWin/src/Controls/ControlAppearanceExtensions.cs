@@ -252,7 +252,8 @@ namespace Solletra.Win.Controls
         }
 
         public static SimpleButton ApplyStandardLookAndFeel(this SimpleButton button,
-            LayoutControlItem layoutItem = null, bool autoSize = true, LayoutControlItem buttonLayoutItem = null, bool setDefaultButton = false)
+            LayoutControlItem layoutItem = null, bool autoSize = true, LayoutControlItem buttonLayoutItem = null, bool setDefaultButton = false,
+            bool showFillerBorder = false)
         {
             // buttonLayoutItem is the name some callers give the layout item; setDefaultButton
             // makes the button its form's accept button.
@@ -273,6 +274,13 @@ namespace Solletra.Win.Controls
 
             button.BorderStyle = BorderStyles.UltraFlat;
             button.LookAndFeel.SetUltraFlatStyle();
+            // showFillerBorder: a button standing outside a layout gets a border in its own back
+            // colour, so it keeps the size and outline of the layout's buttons.
+            if (showFillerBorder)
+            {
+                button.Appearance.BorderColor = button.Appearance.BackColor;
+                button.Appearance.Options.UseBorderColor = true;
+            }
 
             // Each call adds another handler here, so a button styled twice runs this twice on
             // every change. It keeps the back colour in step when Enabled changes after styling.
@@ -283,6 +291,8 @@ namespace Solletra.Win.Controls
                 localButton.Appearance.BackColor = localButton.Enabled
                     ? SolletraWinConstants.Button.BackColor
                     : SolletraWinConstants.Button.Disabled.BackColor;
+                if (showFillerBorder)
+                    localButton.Appearance.BorderColor = localButton.Appearance.BackColor;
             };
 
             // With autoSize false the size is left alone. With no layout item, only a button that

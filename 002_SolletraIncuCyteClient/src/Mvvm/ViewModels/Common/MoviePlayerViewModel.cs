@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.DataAnnotations;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Exports.Sequences;
+using Solletra.IncuCyte.Exports.Sequences.Movies;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.Movies;
+using Solletra.Mvvm.Services;
+
+namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
+{
+    /// <summary>
+    /// The deep view's movie player: plays the frames of a stare-mode movie, scaled between the
+    /// colour bounds, at a chosen rate, and exports them as a movie file.
+    /// </summary>
+    public class MoviePlayerViewModel : IcViewModelBase
+    {
+        private readonly List<Bitmap> _frames = new List<Bitmap>();
+        private IMoviePlayerApi _api;
+        private ScanVesselImageStackIdentifier _identifier;
+
+        /// <summary>The formats a movie is exported in.</summary>
+        public static readonly VideoWriter.Encoding[] MovieEncodings =
+            { VideoWriter.Encoding.Mpeg4, VideoWriter.Encoding.AviMpeg4, VideoWriter.Encoding.AviUncompressed, VideoWriter.Encoding.Wmv1 };
+
+        public virtual bool Playing { get; set; }
+
+        public virtual bool Repeat { get; set; } = true;
+
+        /// <summary>Zero-based index of the frame shown.</summary>
+        public virtual int Index { get; set; }
+
+        [BindableProperty(false)]
+        public int DisplayIndex => Index + 1;
+
+        public virtual int TotalFrameCount { get; protected set; }
+
+        /// <summary>Playback rate; the movie's length follows it.</summary>
+        public virtual int FPS { get; set; } = 1;
+
+        /// <summary>The rate the frames were collected at.</summary>
+        public virtual int CollectedFPS { get; protected set; } = 1;
+
+        public virtual double MovieDurationSeconds { get; protected set; }
+
+        public virtual float ColorMin { get; set; }
+
+        public virtual float ColorMax { get; set; } = 255f;
+
+        public virtual Size MovieFrameSize { get; protected set; }
+
+        public virtual string MovieDescription { get; protected set; }
+
+        /// <summary>
+        /// Takes the loaded movie: its TIFF pages are the frames; the colour bounds come from the
+        /// deep view's autoscale.
+        /// </summary>
+        [Command(false)]
+        public void Initialize(SSAMovieImage movie, IMoviePlayerApi api, ScanVessel vessel, ScanVesselImageStackIdentifier identifier,
+            float colorMin, float colorMax, ScanDateTime firstScanTime)
+        {
+            _api = api;
+            _identifier = identifier;
+            LoadFrames(movie.ImageBytes);
+            var channel = vessel.ImageChannels.Colors.Collected.First();
+            if (channel.GetStareTime() > 0)
+                CollectedFPS = Math.Max(1, (int)Math.Round(channel.GetFrameCount() / (double)channel.GetStareTime()));
+            ColorMin = colorMin;
+            ColorMax = colorMax;
+            MovieDescription = $"Movie - VID{identifier.VesselID} {identifier.Swell} Image {identifier.SwellSite.ValueZeroBased + 1}, "
+                + $"{(identifier.ScanDateTime.ToDateTime() - firstScanTime.ToDateTime()).TotalHours:0.##} h";
+            FPS = CollectedFPS;
+        }
+
+        /// <summary>The frames of a multi-page TIFF.</summary>
+        [Command(false)]
+        public void LoadFrames(byte[] movieBytes)
+        {
+            using (var stream = new MemoryStream(movieBytes))
+            using (var image = Image.FromStream(stream))
+            {
+                int count = image.GetFrameCount(FrameDimension.Page);
+                for (int i = 0; i < count; i++)
+                {
+                    image.SelectActiveFrame(FrameDimension.Page, i);
+                    _frames.Add(new Bitmap(image));
+                }
+                MovieFrameSize = image.Size;
+            }
+            Index = 0;
+            TotalFrameCount = _frames.Count;
+            OnFPSChanged();
+        }
+
+        protected void OnFPSChanged()
+        {
+            MovieDurationSeconds = FPS > 0 ? TotalFrameCount / (double)FPS : 0;
+        }
+
+        /// <summary>The frame at Index, scaled between the colour bounds.</summary>
+        [Command(false)]
+        public Image GetCurrentFrame() => _frames.Count == 0 ? null : ScaledFrame(Index);
+
+        /// <summary>Moves on a frame; at the end it starts over when repeating, else it stops.</summary>
+        [Command(false)]
+        public Image GetNextFrame()
+        {
+            if (_frames.Count == 0)
+                return null;
+            if (Index + 1 < _frames.Count)
+                Index++;
+            else if (Repeat)
+                Index = 0;
+            else
+                Playing = false;
+            return ScaledFrame(Index);
+        }
+
+        /// <summary>A copy of frame index whose gray levels ColorMin..ColorMax are stretched to black..white.</summary>
+        [Command(false)]
+        public Bitmap ScaledFrame(int index)
+        {
+            var source = _frames[index];
+            float range = Math.Max(1f, ColorMax - ColorMin);
+            float scale = 255f / range;
+            float offset = -ColorMin / range;
+            var matrix = new ColorMatrix(new[]
+            {
+                new[] { scale, 0f, 0f, 0f, 0f },
+                new[] { 0f, scale, 0f, 0f, 0f },
+                new[] { 0f, 0f, scale, 0f, 0f },
+                new[] { 0f, 0f, 0f, 1f, 0f },
+                new[] { offset, offset, offset, 0f, 1f }
+            });
+            var result = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
+            using (var g = Graphics.FromImage(result))
+            using (var attributes = new ImageAttributes())
+            {
+                attributes.SetColorMatrix(matrix);
+                g.DrawImage(source, new Rectangle(Point.Empty, source.Size), 0, 0, source.Width, source.Height, GraphicsUnit.Pixel, attributes);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Asks where to export, then writes the movie in the background while the status window
+        /// shows its progress.
+        /// </summary>
+        public void LaunchExport()
+        {
+            Playing = false;
+            var prefs = _api.UserPrefs();
+            MoviePlayerExportSetupViewModel setup = null;
+            var result = WindowingService.ShowDialog<MoviePlayerExportSetupViewModel>(this, ViewIdentifiers.DeepView.Movies.MovieExportSetupID,
+                "Export Movie", this, null, vm =>
+                {
+                    setup = vm;
+                    vm.Folder = string.IsNullOrEmpty(prefs.ExportSequenceLastFolder)
+                        ? Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) : prefs.ExportSequenceLastFolder;
+                    vm.FileName = $"VID{_identifier.VesselID}_{_identifier.Swell}_{_identifier.SwellSite.ValueZeroBased + 1}";
+                    vm.FramesPerSecond = FPS;
+                    vm.Encoding = MovieEncodings.Where(e => e.ToDescription() == prefs.ExportLastMovieFileName).DefaultIfEmpty(VideoWriter.Encoding.Mpeg4).First();
+                });
+            if (result != MessageResult.OK)
+                return;
+            prefs.ExportSequenceLastFolder = setup.Folder;
+            prefs.ExportLastMovieFileName = setup.Encoding.ToDescription();
+            var status = WindowingService.Show<MoviePlayerExportStatusViewModel>(this, ViewIdentifiers.DeepView.Movies.MovieExportStatusID,
+                "Movie Export", this, null, vm => vm.TotalFrameCount = TotalFrameCount);
+            var messages = this.GetRequiredService<IExportMessageService>();
+            Task.Run(() => ExportMovie(setup.FullPath, setup.Encoding, setup.FramesPerSecond, status)).ContinueWith(t =>
+            {
+                if (status != null)
+                    status.Completed = true;
+                if (t.IsFaulted)
+                    messages.MoviePlayerExportFinishedWithErrors(this, t.Exception.GetBaseException().Message);
+                else if (t.Result == null)
+                    messages.ExportCancelled(this);
+                else if (t.Result.Any())
+                    messages.MoviePlayerExportFinishedWithErrors(this, "Frames not exported: " + string.Join(", ", t.Result.Select(i => i + 1)));
+                else if (messages.MoviePlayerExportFinishedWithoutErrors(this))
+                    System.Diagnostics.Process.Start(setup.Folder);
+            }, TaskScheduler.FromCurrentSynchronizationContext());
+        }
+
+        /// <summary>
+        /// Writes every frame, scaled as shown, to filename; returns the indexes of frames that
+        /// failed, or null when cancelled.
+        /// </summary>
+        [Command(false)]
+        public IList<int> ExportMovie(string filename, VideoWriter.Encoding encoding, int fps, MoviePlayerExportStatusViewModel status)
+        {
+            var failed = new List<int>();
+            var writer = new VideoWriterFfMpegSequenceWriter(filename, MovieFrameSize, encoding, fps, 100, true);
+            for (int i = 0; i < _frames.Count; i++)
+            {
+                if (status != null && status.IsCancelled)
+                {
+                    writer.Abort();
+                    return null;
+                }
+                try
+                {
+                    using (var frame = ScaledFrame(i))
+                        writer.Add(new SimpleSequenceItem(frame), null);
+                }
+                catch (Exception ex)
+                {
+                    SnTrace.WriteLine(ex);
+                    failed.Add(i);
+                }
+                if (status != null)
+                    status.Frame = i + 1;
+            }
+            writer.Finish();
+            return failed;
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            Playing = false;
+            _frames.ForEach(f => f.Dispose());
+            _frames.Clear();
+        }
+    }
+}
