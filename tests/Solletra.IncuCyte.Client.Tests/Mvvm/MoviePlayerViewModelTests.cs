@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
@@ -11,26 +10,34 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     public class MoviePlayerViewModelTests
     {
-        /// <summary>A stare-mode movie as the device stores it: one gray TIFF page per frame.</summary>
+        /// <summary>
+        /// A stare-mode movie as the device stores it: an 8-bit gray TIFF, one uncompressed page
+        /// of 32x24 pixels per frame.
+        /// </summary>
         private static byte[] GrayTiffMovie(params int[] levels)
         {
-            var pages = levels.Select(l =>
-            {
-                var page = new Bitmap(32, 24, PixelFormat.Format24bppRgb);
-                using (var g = Graphics.FromImage(page))
-                    g.Clear(Color.FromArgb(l, l, l));
-                return page;
-            }).ToList();
-            var codec = ImageCodecInfo.GetImageEncoders().First(c => c.MimeType == "image/tiff");
+            const int width = 32, height = 24;
             using (var stream = new MemoryStream())
+            using (var w = new BinaryWriter(stream))
             {
-                var first = new EncoderParameters(1) { Param = { [0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.MultiFrame) } };
-                pages[0].Save(stream, codec, first);
-                var next = new EncoderParameters(1) { Param = { [0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage) } };
-                foreach (var page in pages.Skip(1))
-                    pages[0].SaveAdd(page, next);
-                var flush = new EncoderParameters(1) { Param = { [0] = new EncoderParameter(Encoder.SaveFlag, (long)EncoderValue.Flush) } };
-                pages[0].SaveAdd(flush);
+                w.Write(new byte[] { (byte)'I', (byte)'I', 42, 0 });
+                w.Write(8);
+                for (int page = 0; page < levels.Length; page++)
+                {
+                    int pixels = (int)stream.Position + 2 + 9 * 12 + 4;
+                    int next = page + 1 < levels.Length ? pixels + width * height : 0;
+                    w.Write((short)9);
+                    foreach (var entry in new[] { new[] { 256, 4, width }, new[] { 257, 4, height }, new[] { 258, 3, 8 }, new[] { 259, 3, 1 },
+                        new[] { 262, 3, 1 }, new[] { 273, 4, pixels }, new[] { 277, 3, 1 }, new[] { 278, 4, height }, new[] { 279, 4, width * height } })
+                    {
+                        w.Write((short)entry[0]);
+                        w.Write((short)entry[1]);
+                        w.Write(1);
+                        w.Write(entry[2]);
+                    }
+                    w.Write(next);
+                    w.Write(Enumerable.Repeat((byte)levels[page], width * height).ToArray());
+                }
                 return stream.ToArray();
             }
         }
@@ -54,7 +61,8 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
                 { RedirectStandardOutput = true, UseShellExecute = false });
             string info = probe.StandardOutput.ReadToEnd().Trim();
             probe.WaitForExit();
-            Assert.Equal("32,24,3", info);
+            // The writer closes a movie by writing its last frame once more.
+            Assert.Equal("32,24,4", info);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
@@ -133,23 +134,20 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         {
             var source = _frames[index];
             float range = Math.Max(1f, ColorMax - ColorMin);
-            float scale = 255f / range;
-            float offset = -ColorMin / range;
-            var matrix = new ColorMatrix(new[]
-            {
-                new[] { scale, 0f, 0f, 0f, 0f },
-                new[] { 0f, scale, 0f, 0f, 0f },
-                new[] { 0f, 0f, scale, 0f, 0f },
-                new[] { 0f, 0f, 0f, 1f, 0f },
-                new[] { offset, offset, offset, 0f, 1f }
-            });
+            var levels = new byte[256];
+            for (int v = 0; v < 256; v++)
+                levels[v] = (byte)Math.Max(0, Math.Min(255, Math.Round((v - ColorMin) * 255f / range)));
+            var area = new Rectangle(Point.Empty, source.Size);
             var result = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
-            using (var g = Graphics.FromImage(result))
-            using (var attributes = new ImageAttributes())
-            {
-                attributes.SetColorMatrix(matrix);
-                g.DrawImage(source, new Rectangle(Point.Empty, source.Size), 0, 0, source.Width, source.Height, GraphicsUnit.Pixel, attributes);
-            }
+            var from = source.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            var to = result.LockBits(area, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            var bytes = new byte[from.Stride * from.Height];
+            Marshal.Copy(from.Scan0, bytes, 0, bytes.Length);
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = levels[bytes[i]];
+            Marshal.Copy(bytes, 0, to.Scan0, Math.Min(bytes.Length, to.Stride * to.Height));
+            source.UnlockBits(from);
+            result.UnlockBits(to);
             return result;
         }
 
