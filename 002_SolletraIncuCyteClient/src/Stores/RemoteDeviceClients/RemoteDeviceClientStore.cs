@@ -74,8 +74,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         private DeviceStatusStore _deviceStatuses;
         public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
-        public IDeviceTemperatureStore DeviceTemperatures() { throw NotBuilt("DeviceTemperatureStore"); }
-        public IFilterModuleStore FilterModules() { throw NotBuilt("FilterModuleStore"); }
+        private DeviceTemperatureStore _deviceTemperatures;
+        public IDeviceTemperatureStore DeviceTemperatures() { return _deviceTemperatures ?? (_deviceTemperatures = new DeviceTemperatureStore(this)); }
+        private FilterModuleStore _filterModules;
+        public IFilterModuleStore FilterModules() { return _filterModules ?? (_filterModules = new FilterModuleStore(this)); }
         private ScheduleStore _schedules;
         public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
         private VesselStore _vessels;
@@ -101,7 +103,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
         public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
         public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
-        public ILogStore LogEntries() { throw NotBuilt("LogStore"); }
+        private LogStore _logEntries;
+        public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
         public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
