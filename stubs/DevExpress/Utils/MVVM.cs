@@ -324,7 +324,8 @@ namespace DevExpress.Utils.MVVM
         public MVVMContextFluentAPI<TViewModel> BindCommand<T>(object target, Expression<Action<TViewModel>> command, Expression<Func<TViewModel, T>> parameter)
         {
             Func<TViewModel, T> getParameter = parameter.Compile();
-            BindCommand(target, command, vm => getParameter(vm));
+            Func<TViewModel, object> boxed = vm => getParameter(vm);
+            BindCommand(target, command, boxed);
             return this;
         }
 

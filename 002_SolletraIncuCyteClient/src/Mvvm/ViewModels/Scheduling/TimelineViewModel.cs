@@ -24,6 +24,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
     {
         private const int MinutesPerDay = 24 * 60;
 
+        public TimelineViewModel()
+        {
+            TimelinePackage = new TimelineEventPackage(new Dictionary<int, List<TimelineEventSection>>(), new List<TimelineEvent>());
+        }
+
         [BindableProperty(false)]
         public RepeatingSchedule Schedule { get; private set; }
 

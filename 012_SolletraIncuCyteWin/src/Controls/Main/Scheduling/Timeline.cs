@@ -744,7 +744,12 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
                 this.SetupTimelineCoords(g);
                 // Page to world applies the inverse of the timeline transform, so X comes back in
                 // minutes from Start, truncated to whole units by Point.
-                g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, points);
+                // (through the matrix: Mono's libgdiplus has no Graphics.TransformPoints)
+                using (Matrix toWorld = g.Transform)
+                {
+                    toWorld.Invert();
+                    toWorld.TransformPoints(points);
+                }
             } // end using
             return points[0];
         }
