@@ -46,8 +46,8 @@ namespace Solletra.Win
         /// <param name="tiffType"> </param>
         /// <param name="tiffTiles"> </param>
         /// <returns></returns>
-        public static DragDropEffects DoImageAsFile(Control c, Image image, string filePath, int jpegQuality,
-            TiffHandler.TiffCompression tiffType, bool tiffTiles)
+        public static DragDropEffects DoImageAsFile(Control c, Image image, string filePath, int jpegQuality = -1,
+            TiffHandler.TiffCompression tiffType = TiffHandler.TiffCompression.Default, bool tiffTiles = false)
         {
             // Any existing file at the path is deleted first, and the image is then written afresh
             // to that same path.
@@ -93,7 +93,7 @@ namespace Solletra.Win
         /// <param name="tiffTiles"> </param>
         /// <returns></returns>
         public static DragDropEffects DoImageAsBitmapAndFile(Control c, Image image,
-            string filePath, int jpegQuality, TiffHandler.TiffCompression tiffType, bool tiffTiles)
+            string filePath, int jpegQuality = -1, TiffHandler.TiffCompression tiffType = TiffHandler.TiffCompression.Default, bool tiffTiles = false)
         {
             // Any existing file is removed first, then rewritten from the image below.
             StringCollection fileNames = GetFileNames(filePath);
