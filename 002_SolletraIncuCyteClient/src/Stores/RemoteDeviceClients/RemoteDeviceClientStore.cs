@@ -1,29 +1,118 @@
 using System;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Client.WebServices.Requests;
+using Solletra.IncuCyte.Models.Domain;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Stores;
 using Solletra.IO;
 
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// What the stores of one remote device share: the device, the session's token and how to
-    /// renew it.
+    /// renew it. As a session's store set it serves the remote stores this client has; the others
+    /// throw NotSupportedException.
     /// </summary>
-    public class RemoteDeviceClientStoreSet
+    public class RemoteDeviceClientStoreSet : IStoreSet
     {
-        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever)
+        public RemoteDeviceClientStoreSet(string deviceDescriptor, AuthorizationInfo authInfo, Func<AuthorizationInfo> tokenRetriever, User currentUser = null, TimeSpan clockDiff = default(TimeSpan))
         {
             SnAssert.NotNullOrWhiteSpace(deviceDescriptor);
             DeviceDescriptor = deviceDescriptor;
             AuthInfo = authInfo;
             TokenRetriever = tokenRetriever;
+            CurrentUser = currentUser;
+            ClockDiff = clockDiff;
         }
+
+        /// <summary>
+        /// The device's clock less this machine's when the session was opened.
+        /// </summary>
+        public TimeSpan ClockDiff { get; private set; }
+
+        public WebApiRequestHandler RequestHandler
+        {
+            get { return new WebApiRequestHandler(DeviceDescriptor, AuthInfo); }
+        }
+
+        private SessionCache _cache;
+
+        /// <summary>
+        /// The latest status update of the device, as every session keeps it.
+        /// </summary>
+        public SessionCache Cache
+        {
+            get { return _cache ?? (_cache = new SessionCache(thumbprint => ((DeviceStatusStore)DeviceStatuses()).GetDeviceStatusUpdatePair(thumbprint))); }
+        }
+
+        /// <summary>
+        /// The user the session logged in as; the users store hands it out as its Current.
+        /// </summary>
+        public User CurrentUser { get; private set; }
 
         public string DeviceDescriptor { get; private set; }
 
         public AuthorizationInfo AuthInfo { get; set; }
 
         public Func<AuthorizationInfo> TokenRetriever { get; private set; }
+
+        string IStoreSet.SessionDescriptor
+        {
+            get { return DeviceDescriptor; }
+        }
+
+        private AppSettingStore _appSettings;
+
+        public IAppSettingStore AppSettings()
+        {
+            if (_appSettings == null)
+                _appSettings = new AppSettingStore(this);
+            return _appSettings;
+        }
+
+        private DeviceStatusStore _deviceStatuses;
+        public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
+        private DeviceTemperatureStore _deviceTemperatures;
+        public IDeviceTemperatureStore DeviceTemperatures() { return _deviceTemperatures ?? (_deviceTemperatures = new DeviceTemperatureStore(this)); }
+        private FilterModuleStore _filterModules;
+        public IFilterModuleStore FilterModules() { return _filterModules ?? (_filterModules = new FilterModuleStore(this)); }
+        private ScheduleStore _schedules;
+        public IScheduleStore Schedules() { return _schedules ?? (_schedules = new ScheduleStore(this)); }
+        private VesselStore _vessels;
+        public IVesselStore Vessels() { return _vessels ?? (_vessels = new VesselStore(this)); }
+        public IReferenceDataStore ReferenceData() { throw NotBuilt("ReferenceDataStore"); }
+        private UserStore _users;
+        public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
+        public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
+        public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
+        public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
+        public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
+        private ScanStore _scans;
+        public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
+        public IImageStore Images() { throw NotBuilt("ImageStore"); }
+        public IImageMarkStore ImageMarks() { throw NotBuilt("ImageMarkStore"); }
+        private LicenseStore _licenses;
+        public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
+        public IJobStore Jobs() { throw NotBuilt("JobStore"); }
+        public ICustomPlotGroupStore CustomPlotGroups() { throw NotBuilt("CustomPlotGroupStore"); }
+        public IUpdateDatabaseStore Database() { throw NotBuilt("UpdateDatabaseStore"); }
+        public IDiagnosticsStore Diagnostics() { throw NotBuilt("DiagnosticsStore"); }
+        private ArchiveJobStore _archivejobs;
+        public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
+        public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
+        public IUtilityStore Utilities() { throw NotBuilt("UtilityStore"); }
+        private LogStore _logEntries;
+        public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
+        public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
+        public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
+        public IFactoryFactory FactoryFactory { get { throw NotBuilt("FactoryFactory"); } }
+
+        internal Exception NotBuilt(string member)
+        {
+            return new NotSupportedException(DeviceDescriptor + ": this client has no remote " + member + ".");
+        }
     }
 
     /// <summary>
