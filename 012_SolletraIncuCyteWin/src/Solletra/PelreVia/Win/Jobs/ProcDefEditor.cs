@@ -7,6 +7,10 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes;
 using Solletra.IncuCyte.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs
