@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Win.Analysis.Models.AnalysisTypes;
 using Solletra.IncuCyte.Win.Controls;
 
 namespace Solletra.IncuCyte.Win.Jobs
