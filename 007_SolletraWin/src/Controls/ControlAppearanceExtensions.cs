@@ -416,9 +416,11 @@ namespace Solletra.Win.Controls
         /// isReadOnly drives both the ReadOnly flag and the border. The appearance objects are
         /// assigned whichever way it is set.
         /// </summary>
-        /// includeLabel and setDefaultMask are accepted for callers that name them; the box's
-        /// label and edit mask are left as the designer set them either way.
-        public static TextEdit ApplyStandardLookAndFeel(this TextEdit textEdit, bool isReadOnly = false, bool includeLabel = true, bool setDefaultMask = true)
+        /// includeLabel, setDefaultMask and memoStyle are accepted for callers that name them; the
+        /// box's label, edit mask and memo style are left as the designer set them either way.
+        /// removeBorder takes the border off whether or not the box is read-only.
+        public static TextEdit ApplyStandardLookAndFeel(this TextEdit textEdit, bool isReadOnly = false, bool includeLabel = true, bool setDefaultMask = true,
+            bool memoStyle = true, bool removeBorder = false)
         {
             var standardAppearance = new AppearanceObject
             {
@@ -453,7 +455,7 @@ namespace Solletra.Win.Controls
             textEdit.Properties.UseReadOnlyAppearance = true;
             // A MemoEdit keeps its border even when read-only. Single-line boxes lose it, so they
             // read as plain text.
-            if (isReadOnly && !(textEdit is MemoEdit))
+            if ((isReadOnly && !(textEdit is MemoEdit)) || removeBorder)
             {
                 textEdit.Properties.BorderStyle = BorderStyles.NoBorder;
             }
