@@ -23,13 +23,12 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.GraphingSave {
         /// </summary>
         public IncuCyteUserPreferences GetSavedGraphUserPreferences() {
             // A new preferences object is built on every call from the user preferences path and
-            // upgrade settings, with backwards compatibility turned off.
+            // upgrade settings.
             return new IncuCyteUserPreferences(
                     IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsPath,
                     IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsUpgradeSearchDir,
                     IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsUpgradeSearchDirFilter,
-                    IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsUpgradeOldestPossibleVersion,
-                    backwardsCompatible: false);
+                    IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsUpgradeOldestPossibleVersion);
         }
 
         /// <summary>
