@@ -2256,3 +2256,19 @@ namespace DevExpress.XtraGrid.Views.Base
         public override string ToString() => _view.ActiveFilterString;
     }
 }
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>
+    /// Holds Grid in its first panel; the second panel (a split view of the grid) stays collapsed.
+    /// </summary>
+    public class GridSplitContainer : DevExpress.XtraEditors.SplitContainerControl
+    {
+        public GridSplitContainer()
+        {
+            Panel2Collapsed = true;
+        }
+
+        public GridControl Grid { get; set; }
+    }
+}

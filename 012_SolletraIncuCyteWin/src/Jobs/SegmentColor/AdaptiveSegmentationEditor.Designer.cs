@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
             0,
             0,
             0});
-            this._thresholdSpinEdit.Mode = Controls.LookMode.Text;
+            this._thresholdSpinEdit.Mode = Solletra.IncuCyte.Win.Controls.LookMode.Text;
             this._thresholdSpinEdit.Name = "_thresholdSpinEdit";
             this._thresholdSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this._thresholdSpinEdit.Properties.Appearance.BackColor = System.Drawing.Color.DimGray;

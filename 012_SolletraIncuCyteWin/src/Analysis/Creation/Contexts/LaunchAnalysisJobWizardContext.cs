@@ -29,7 +29,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
 	/// channels) clears the choices that depend on it, and clearing ProcDef disposes it.
 	/// </summary>
 	public class LaunchAnalysisJobWizardContext : AnalysisCreationWizardContext, IDisposable,
-			INewOrExistingProcDefForkWizardStepContext, IAnalysisCreationWizardServices,
+			IAnalysisCreationWizardServices,
 			ISelectAlysJobTypeWizardStepContext, ISelectImageChannelsWizardStepContext,
 			ISelectOverlapChannelsWizardStepContext, ISelectScanVesselImageStackWizardStepContext, 
 			ISelectLajFlowTypeWizardStepContext,

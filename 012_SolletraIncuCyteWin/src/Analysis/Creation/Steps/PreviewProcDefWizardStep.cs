@@ -52,7 +52,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Steps
                 Context.ClearProcDefPhaseModelOnStacksEdit,
                 Context.HasChannelSelectionChanged,
                 Context.HasImageStackChanged,
-                isForLaunch: true
+                usePreviousPreviewData: true
                 );
             // This must come after LoadContext so the control receives the flag before it is
             // cleared.

@@ -31,8 +31,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Steps
              _Control.LoadContext(
                 Context.Api.ImageStackGridApi(),
                 Context.Api.GetAllCompatibleProcDefs(Context.SelectedScanVessel).ToArray(),
-                isForLaunch : true,
-                context: Context);
+                allWell : true,
+                stepContext: Context);
             _Control.ProcDefGridDoubleClick += _Control_ProcDefGridDoubleClick;
         }
 

@@ -348,14 +348,14 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
           CreateVesselSummary(VesselSectionTitle);
           break;
 
-        case LaunchAlysJobFlowType.UseExistingProcDef:
+        case LaunchAlysJobFlowType.UseExisting:
           AnalysisDefinitionSummary(UseExistingAlysDefInfoSectionTitle, "Analysis Definition");
           CreateScanTimesAndWellsSummary(ScanTimeAndWellsSectionTitle);
           CreateAnalysisNotesSummary(AnalysisDefinitonNotesSectionTitle);
           CreateVesselSummary(VesselSectionTitle);
           break;
 
-        case LaunchAlysJobFlowType.CopyExistingAlysJob:
+        case LaunchAlysJobFlowType.CopyExisting:
           AnalysisDefinitionSummary(CopyExistingAlysDefInfoSectionTitle, "Copied From");
           CreateImageSetSelectionSummary(ImageSetSectionTitle);
           CreateScanTimesAndWellsSummary(ScanTimeAndWellsSectionTitle);
@@ -382,7 +382,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
       SummaryData.Add(new WizardSummaryItem(vesselCategory, "ID", selectedVessel.ID()));
       // Name is null when the vessel has no documentation.
       SummaryData.Add(new WizardSummaryItem(vesselCategory, "Name", selectedVessel.Documentation()?.Label));
-      SummaryData.Add(new WizardSummaryItem(vesselCategory, "Vessel Type", selectedVessel.VesselType().ToStringSafe()));
+      SummaryData.Add(new WizardSummaryItem(vesselCategory, "Vessel Type", selectedVessel.VesselType()?.ToString()));
       SummaryData.Add(new WizardSummaryItem(vesselCategory, "Scan Type", selectedVessel.ScanTypeDisplayText));
     }
 

@@ -65,14 +65,9 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
         {
             this.ProcDefsAvailable = aProcDefsAvailable;
 
-            // Both create-new flow types check the same button, so the difference between them is
-            // lost here; see LajFlowType.
             switch (lajFlowType)
             {
-                case LaunchAlysJobFlowType.CreateNewForAddingImages:
-                    this._CreateNewRadioButton.Checked = true;
-                    break;
-                case LaunchAlysJobFlowType.CreateNewForRequestingHelp:
+                case LaunchAlysJobFlowType.CreateNew:
                     this._CreateNewRadioButton.Checked = true;
                     break;
                 case LaunchAlysJobFlowType.UseExisting:
@@ -119,14 +114,12 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
         {
             get
             {
-                // Create new always reports CreateNewForRequestingHelp, even when the step was
-                // loaded with CreateNewForAddingImages.
-                if (this._CreateNewRadioButton.Checked) return LaunchAlysJobFlowType.CreateNewForRequestingHelp;
+                if (this._CreateNewRadioButton.Checked) return LaunchAlysJobFlowType.CreateNew;
                 if (this._UseExistingRadioButton.Checked) return LaunchAlysJobFlowType.UseExisting;
                 if (this._CopyExistingRadioButton.Checked) return LaunchAlysJobFlowType.CopyExisting;
 
                 // Reached only when none of the three buttons is checked.
-                throw new UnexpectedCaseException(LaunchAlysJobFlowType.CreateNewForAddingImages);
+                throw new UnexpectedCaseException(LaunchAlysJobFlowType.Unknown);
             }
         }
 
