@@ -623,7 +623,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks
         {
             if (_api == null || ProcDef == null) return false;
 
-            return _api.CurrentUser().UserMayAddOrRemoveProcDefImageStack(ProcDef);
+            return IcPermissionRules.UserMayAddOrRemoveProcDefImageStack(_api.CurrentUser(), ProcDef);
         }
 
         private void _RemoveImageStackButton_Click(object sender, EventArgs e)
