@@ -67,6 +67,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
 
             switch (lajFlowType)
             {
+                // A new wizard context has no flow yet; create new is then the preselected choice.
+                case LaunchAlysJobFlowType.Unknown:
                 case LaunchAlysJobFlowType.CreateNew:
                     this._CreateNewRadioButton.Checked = true;
                     break;
