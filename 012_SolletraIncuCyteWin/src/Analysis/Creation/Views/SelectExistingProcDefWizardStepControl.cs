@@ -125,10 +125,10 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views {
                 _procDefEditor.LoadContext(
                     procDef: procDef,
                     api: _api,
-                    analysisTemplateEditor: false,
+                    allowObjNamesEdit: false,
                     allWell: AllWellVessel,
-                    showControlsForZAndTime: false,
-                    showValueOutputs: true
+                    showCollapseButton: false,
+                    isReadOnly: true
                 );
 
                 _procDefEditor.ExpandFirstAvailableSegment(false);
