@@ -436,7 +436,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
 
             vesselInformationViewModel.SearchJobInfo = _searchJob;
             vesselInformationViewModel.Vessel = UiState.ScanVessel;
-            _ = vesselInformationViewModel.ViewService.Activate();
+            vesselInformationViewModel.ViewService.Activate();
 
             // Remembered so the next click activates this window rather than opening another.
             _vesselInformationGuid = vesselInformationViewModel.UniqueId;

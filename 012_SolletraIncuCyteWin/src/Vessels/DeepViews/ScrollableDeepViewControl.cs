@@ -478,7 +478,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 			// Channel object-id conversion is used only for a single-object trace.
 			bool useChannelObjectIdConversion = !isGroup;
 			viewModel.Initialize(_uiState.UserPrefs, _uiState.CurrentUser, useDetailSettings: false, useChannelObjectIdConversion: useChannelObjectIdConversion);
-			viewModel.CellTraces = cellTraceBuilder.SetImageChannels(_uiState.ScanVessel.ImageChannels.Colors).SetProcDef(_uiState.Job.ProcDef).Build(objectId).CellTraces;
+			viewModel.CellTraces = cellTraceBuilder.SetImageChannels((Solletra.IncuCyte.Models.Domain.Images.Channels.IColorImageChannelSet)_uiState.ScanVessel.ImageChannels.Colors).SetProcDef(_uiState.Job.ProcDef).Build(objectId).CellTraces;
 			viewModel.GraphTitle = graphTitle;
 			viewModel.YAxisUnitType = cellTraceBuilder.ColorUnits;
 

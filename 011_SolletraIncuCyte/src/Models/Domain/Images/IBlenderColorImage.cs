@@ -19,5 +19,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images {
 		/// This is the color assigned to each color channel by the designated formula
 		/// </summary>
 		System.Drawing.Color ChannelColor { get; }
+
+		bool IsUsingBacksub { get; }
+
+		bool HasBacksubImageLoadException { get; }
 	}
 }

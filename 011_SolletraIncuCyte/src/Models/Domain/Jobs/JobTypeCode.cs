@@ -19,7 +19,8 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
         Atp = 11,
         AdherentSubPopulation = 12,
         SpheroidInvasion = 13,
-        OrganoidQC = 14
+        OrganoidQC = 14,
+        MachineLearning = 15
 
         // ReSharper restore InconsistentNaming
     }

@@ -199,6 +199,25 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages {
         protected override FiBase GetFiImage() { return Image; }
         #endregion
 
+        #region Background subtraction
+        /// <summary>
+        /// The background subtracted from this image while UseBackSub is on; null when there is none.
+        /// </summary>
+        public Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds.BackgroundImage MyBackground { get; set; }
+
+        /// <summary>
+        /// The user's choice to subtract MyBackground.
+        /// </summary>
+        public bool UseBackSub { get; set; }
+
+        public bool IsUsingBacksub => UseBackSub && MyBackground != null;
+
+        /// <summary>
+        /// The background-subtracted image failed to load when it is in use and this image has a load exception.
+        /// </summary>
+        public bool HasBacksubImageLoadException => IsUsingBacksub && HasLoadException;
+        #endregion
+
         #region ColorSpecifics
 
         /// <summary>

@@ -14,6 +14,7 @@ using Solletra.IncuCyte.Win.PlateMaps;
 using Solletra.IncuCyte.Client.Models.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {
