@@ -19,8 +19,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
         Atp = 11,
         AdherentSubPopulation = 12,
         SpheroidInvasion = 13,
-        OrganoidQC = 14,
-        MachineLearning = 15
+        OrganoidQC = 14
 
         // ReSharper restore InconsistentNaming
     }
