@@ -20,6 +20,7 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
 using Solletra.IncuCyte.Models.Domain.Analysis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Win.Jobs

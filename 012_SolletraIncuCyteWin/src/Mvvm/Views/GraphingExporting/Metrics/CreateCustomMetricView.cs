@@ -5,6 +5,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
   using DevExpress.Utils.MVVM.UI;
   using DevExpress.XtraLayout;
   using DevExpress.XtraLayout.Utils;
+  using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
   using Solletra.IncuCyte.Models.Domain.Graphing;
   using Solletra.IncuCyte.Models.Domain.Vessels;
   using Solletra.IncuCyte.Win.Models.GraphingExporting;

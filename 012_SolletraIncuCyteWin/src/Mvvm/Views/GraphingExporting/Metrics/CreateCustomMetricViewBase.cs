@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using DevExpress.Mvvm;
 using Solletra.IncuCyte.Win.Mvvm;
 using Solletra.IncuCyte.Win.Mvvm.Services;

@@ -19,6 +19,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using Solletra;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting.Metrics;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.Mvvm.Services;

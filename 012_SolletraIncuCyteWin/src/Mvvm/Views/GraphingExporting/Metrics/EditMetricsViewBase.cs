@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 
