@@ -26,6 +26,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics
         CustomMetricProvider _provider;
         IDvJob _job;
         bool _loading;
+        bool _changed;
 
         public MessageResult Result { get; private set; } = MessageResult.Cancel;
 
@@ -91,23 +92,37 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics
                 : NumClassifications.FirstOrDefault(c => c.Classification == existing.NumMetricClassification);
             LoadNumChannels(existing);
             SelectedNormalizationScan = existing?.NormalizationScanDateTime == null ? null
-                : NormalizationScanTimes.FirstOrDefault(w => w.ScanDateTime == existing.NormalizationScanDateTime);
+                : NormalizationScanTimes.FirstOrDefault(w => w.ScanDateTime.Equals(existing.NormalizationScanDateTime));
             SelectedUnitsOption = UnitsOptions.FirstOrDefault(u => u.UnitsOption == (existing?.UnitsOption ?? MetricUnitsOption.AsCalculated));
             Name = existing?.Name;
             _loading = false;
             UpdateDefaultName();
+            _changed = false;
         }
 
-        protected void OnSelectedNumClassificationChanged() { if (!_loading) LoadNumChannels(null); }
-        protected void OnSelectedNumChannelChanged() { if (!_loading) LoadNumTypes(null); }
-        protected void OnSelectedNumTypeChanged() { if (!_loading) LoadNumValues(null); }
-        protected void OnSelectedNumValueChanged() { if (!_loading) LoadDenomClassifications(null); }
-        protected void OnSelectedDenomClassificationChanged() { if (!_loading) LoadDenomChannels(null); }
-        protected void OnSelectedDenomChannelChanged() { if (!_loading) LoadDenomTypes(null); }
-        protected void OnSelectedDenomTypeChanged() { if (!_loading) LoadDenomValues(null); }
+        protected void OnSelectedNumClassificationChanged() { Cascade(LoadNumChannels); }
+        protected void OnSelectedNumChannelChanged() { Cascade(LoadNumTypes); }
+        protected void OnSelectedNumTypeChanged() { Cascade(LoadNumValues); }
+        protected void OnSelectedNumValueChanged() { Cascade(LoadDenomClassifications); }
+        protected void OnSelectedDenomClassificationChanged() { Cascade(LoadDenomChannels); }
+        protected void OnSelectedDenomChannelChanged() { Cascade(LoadDenomTypes); }
+        protected void OnSelectedDenomTypeChanged() { Cascade(LoadDenomValues); }
         protected void OnSelectedDenomValueChanged() { UpdateDefaultName(); }
         protected void OnSelectedNormalizationScanChanged() { UpdateDefaultName(); }
         protected void OnSelectedUnitsOptionChanged() { UpdateDefaultName(); }
+
+        /// <summary>
+        /// Reloads the lists after a changed choice; the selections it makes start no cascade of
+        /// their own.
+        /// </summary>
+        void Cascade(System.Action<ProcDefMetric> load)
+        {
+            if (_loading) return;
+            _loading = true;
+            load(null);
+            _loading = false;
+            UpdateDefaultName();
+        }
 
         IEnumerable<FundamentalMetric> NumCandidates =>
             _fundamentals.Where(f => f.MetricClassification == SelectedNumClassification);
@@ -201,9 +216,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics
                 SelectedUnitsOption?.UnitsOption ?? MetricUnitsOption.AsCalculated, name, _provider.ProcDef.Cube, JobTypeCode);
         }
 
+        protected void OnNameChanged() { if (!_loading) _changed = true; }
+
         void UpdateDefaultName()
         {
             if (_loading) return;
+            _changed = true;
             DefaultName = BuildMetric(null)?.GetNameOrDefaultName(_fundamentals, _job);
         }
 
@@ -221,7 +239,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics
         [Command(false)]
         public bool ConfirmClose()
         {
-            return GeneralMessageService.AreYouSure(ViewService?.GetView(), "Close without saving the metric?", "Custom Metric");
+            return !_changed || GeneralMessageService.AreYouSure(ViewService?.GetView(), "Close without saving the metric?", "Custom Metric");
         }
     }
 }
