@@ -60,12 +60,12 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             // Row height 1.0 rather than 0 shrinks the scan time buttons row for single-scan graph
             // types while keeping the row in the table layout; Invalidate then forces the group to
             // repaint at the new height.
-            timeButtonsLayoutRow.Height = GraphType.TimePlot == g || GraphType.MultiWellTimePlot == g ? _intialHeightOfTimeButtons : 1.0;
+            timeButtonsLayoutRow.Height = GraphType.TimePlot == g ? _intialHeightOfTimeButtons : 1.0;
             _scanDatesLayoutControlGroup.Invalidate();
 
             // Only the two time plot types take a range of scans; every other graph type works
             // from one scan, so the picker drops to single selection.
-            _dateTimePicker.IsMultiSelect = (new[] { GraphType.TimePlot, GraphType.MultiWellTimePlot }).Contains(g);
+            _dateTimePicker.IsMultiSelect = g == GraphType.TimePlot;
 
             List<ScanDateTime> defaultTimeBinding = null;
             // If using default value only choose the first
@@ -79,7 +79,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             switch (g)
             {
                 case GraphType.TimePlot:
-                case GraphType.MultiWellTimePlot:
                     break;
                 default:
                     _dateTimePicker.SelectedScanDateTimes = defaultTimeBinding;
@@ -100,20 +99,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 _vesselSwellSelectionControl.ShowRightClickContextMenu = true;
                 _vesselSwellSelectionControl.SetSuperTip("Left-click to select.  Right-click for more options.");
             }
-            else if (g == GraphType.ObjectTrace)
+            else if (g == GraphType.ObjectTraces)
             {
                 _selectTimeLabel.Text = @"Select Scan";
                  // Object traces take their well selection rules from the trace kind, not the
                  // graph type, so the current trace is reapplied here instead of setting the swell
                  // control directly.
                  OnSelectedObjectTraceChanged(ViewModel.SelectedObjectTrace);
-            }
-            else if (g == GraphType.MultiWellTimePlot)
-            {
-                _selectTimeLabel.Text = @"Select Scans";
-                _vesselSwellSelectionControl.AllowRubberBandSelection = true;
-                _vesselSwellSelectionControl.ShowRightClickContextMenu = true;
-                _vesselSwellSelectionControl.SetSuperTip("Left-click to select.  Right-click for more options.");
             }
         }
 
@@ -122,7 +114,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             // A single-well trace graphs one well, so rubber band and context menu selection are
             // turned off and any selection of more than one swell is cleared; a selection of
             // exactly one is kept.
-            if (objectTrace == ObjectTraceGraph.SingleWell)
+            if (objectTrace == ObjectTraceGraph.AllTracesForSingleSwell)
             {
                 _vesselSwellSelectionControl.AllowRubberBandSelection = false;
                 _vesselSwellSelectionControl.ShowRightClickContextMenu = false;
@@ -248,7 +240,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 // For a swell vessel the replicate name is preferred, then "None"; any other
                 // vessel prefers "All". When the preferred entry is missing the first item is
                 // used, and with an empty list nothing is selected.
-                if (ViewModel.Vessel.VesselType().TypeCode == VesselTypeCategoryCode.Swell)
+                if (ViewModel.Vessel.VesselType().TypeCode == VesselTypeCategoryCode.Plate)
                 {
                     index = _groupComboBoxEdit.Properties.Items.IndexOf(ViewModel.ReplicateName);
                     if (index == -1)
@@ -303,7 +295,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             tl.ClearNodes();
 
             var objectTracesNode = tl.AppendNode(new object[] { "Object Traces" }, null);
-            tl.AppendNode(new object[] { "All Traces for Single Well" }, objectTracesNode, ObjectTraceGraph.SingleWell);
+            tl.AppendNode(new object[] { "All Traces for Single Well" }, objectTracesNode, ObjectTraceGraph.AllTracesForSingleSwell);
             tl.AppendNode(new object[] { "Summary Trace" }, objectTracesNode, ObjectTraceGraph.SummaryTrace);
             // The first child is focused so a trace kind is selected as soon as the list is
             // rebuilt.

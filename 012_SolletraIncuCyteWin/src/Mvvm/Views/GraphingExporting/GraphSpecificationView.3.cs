@@ -111,7 +111,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 // This matches the exact message text of the first child. If that text changes
                 // anywhere, this branch stops matching and the message node gets the focus
                 // instead.
-                if (ViewModel.Vessel.AcquisitionType().TypeCode == AcquisitionTypeCode.Confluence && metricsTree.Nodes.FirstNode.FirstNode.GetDisplayText(0) == "Click the + button above to add additional metrics and normalizations.")
+                if (ViewModel.Vessel.AcquisitionType().TypeCode == AcquisitionTypeCode.Atp && metricsTree.Nodes.FirstNode.FirstNode.GetDisplayText(0) == "Click the + button above to add additional metrics and normalizations.")
                 {
                     // If the only available group is SelectAMetricMessage (with no metrics), we need to focus on ATP metric group
                     GetDefaultMetricSelectionForAtp(metricsTree);
@@ -186,8 +186,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         private void UpdateTabVisibility()
         {
             // When there is no vessel, both comparisons are false and both buttons are hidden.
-            _objectTracesSimpleButton.Visible = ViewModel.Vessel?.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.ObjectCount;
-            _doseResponseSimpleButton.Visible = ViewModel.Vessel?.VesselType().TypeCode == VesselTypeCategoryCode.Microplate;
+            _objectTracesSimpleButton.Visible = ViewModel.Vessel?.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.SpontaneousSynapticActivity;
+            _doseResponseSimpleButton.Visible = ViewModel.Vessel?.VesselType().TypeCode == VesselTypeCategoryCode.Plate;
 
             // Move _objectTracesSimpleButton if only tab visible
             if (_objectTracesSimpleButton.Visible && !_doseResponseSimpleButton.Visible)
@@ -301,7 +301,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 ViewModel.SelectedObjectTrace = (ObjectTraceGraph)e.Node.Tag;
                 // The overview accepts a single swell, so an existing multi-swell selection is
                 // cleared.
-                if (ViewModel.SelectedObjectTrace == ObjectTraceGraph.AverageObjectCountOverview && _vesselSwellSelectionControl.SelectedSwells.Count > 1)
+                if (ViewModel.SelectedObjectTrace == ObjectTraceGraph.SummaryTrace && _vesselSwellSelectionControl.SelectedSwells.Count > 1)
                 {
                     ClearSwellSelection();
                 }
@@ -372,7 +372,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                 }
             }
 
-            if (ViewModel.SelectedMetricType == GraphType.ObjectTraces && ViewModel.SelectedObjectTrace == ObjectTraceGraph.AverageObjectCountOverview)
+            if (ViewModel.SelectedMetricType == GraphType.ObjectTraces && ViewModel.SelectedObjectTrace == ObjectTraceGraph.SummaryTrace)
             {
                 selection = HandleSingleSwellSelection(selection, rawSelection);
             }

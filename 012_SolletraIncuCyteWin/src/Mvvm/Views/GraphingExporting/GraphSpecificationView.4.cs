@@ -630,7 +630,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             _vesselSwellSelectionControl.TabStop = false;
             _vesselSwellSelectionControl.Tooltip = null;
             _vesselSwellSelectionControl.VesselColor = Color.PapayaWhip;
-            _vesselSwellSelectionControl.VesselFillType = IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.ColorFill;
+            _vesselSwellSelectionControl.VesselFillType = IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Solid;
             _vesselSwellSelectionControl.VesselGradientBrush = null;
             _vesselSwellSelectionControl.VesselHatchBrush = null;
             _vesselSwellSelectionControl.VesselLabelColor = Color.Black;

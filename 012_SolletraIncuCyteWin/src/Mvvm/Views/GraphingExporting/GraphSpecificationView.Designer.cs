@@ -20,8 +20,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             fluentApi.SetBinding(_metricsLayoutControlGroup, l => l.Visibility, vm => vm.CanEditMetrics, LayoutVisibilityConvertor.FromBoolean);
             fluentApi.SetBinding(_timePlotMetricsSimpleButton, b => b.Selected, vm => vm.SelectedMetricType, graphType => graphType == GraphType.TimePlot, 
                                                               selected => selected ? GraphType.TimePlot : GraphType.None);
-            fluentApi.SetBinding(_histogramMetricsSimpleButton, b => b.Selected, vm => vm.SelectedMetricType, graphType => graphType == GraphType.HistogramPlot, 
-                                                              selected => selected ? GraphType.HistogramPlot : GraphType.None);
+            fluentApi.SetBinding(_histogramMetricsSimpleButton, b => b.Selected, vm => vm.SelectedMetricType, graphType => graphType == GraphType.Histogram, 
+                                                              selected => selected ? GraphType.Histogram : GraphType.None);
             fluentApi.SetBinding(_doseResponseSimpleButton, b => b.Selected, vm => vm.SelectedMetricType, graphType => graphType == GraphType.DoseResponse, 
                                                               selected => selected ? GraphType.DoseResponse : GraphType.None);
             fluentApi.SetBinding(_objectTracesSimpleButton, b => b.Selected, vm => vm.SelectedMetricType, graphType => graphType == GraphType.ObjectTraces, 
@@ -32,7 +32,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             fluentApi.SetBinding(_timePlotMetricsListLayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
                                 graphType => graphType == GraphType.TimePlot ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_histogramMetricsListLayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
-                                graphType => graphType == GraphType.HistogramPlot ? LayoutVisibility.Always : LayoutVisibility.Never);
+                                graphType => graphType == GraphType.Histogram ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_objectTracesMetricsLayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
                                 graphType => graphType == GraphType.ObjectTraces ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_doseResponseSpecLayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
@@ -43,7 +43,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             fluentApi.SetBinding(_autoScaleHistogramToggle, a => a.Checked, 
                                 vm => vm.AutoScaleHistogramSettings);
             fluentApi.SetBinding(_histoLayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
-                                graphType => graphType == GraphType.HistogramPlot ? LayoutVisibility.Always : LayoutVisibility.Never);
+                                graphType => graphType == GraphType.Histogram ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_selectGroupinglayoutControlItem, l => l.Visibility, vm => vm.SelectedMetricType, 
                                 graphType => graphType == GraphType.TimePlot ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_groupBySimpleLabelItem, l => l.Visibility, vm => vm.SelectedMetricType, 
@@ -52,7 +52,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
                                 graphType => graphType == GraphType.TimePlot || graphType == GraphType.DoseResponse ? 
                                 LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetBinding(_histoSettingsLabel, l => l.Visibility, vm => vm.SelectedMetricType, 
-                                graphType => graphType == GraphType.HistogramPlot ? LayoutVisibility.Always : LayoutVisibility.Never);
+                                graphType => graphType == GraphType.Histogram ? LayoutVisibility.Always : LayoutVisibility.Never);
             fluentApi.SetTrigger(vm => vm.IsProcessingHisto, arg => OnCalculatingAutoHistogramValuesOperation(arg));
             fluentApi.SetBinding(_histoBin, h => h.Value, vm => vm.HistogramBin, bin => (decimal)bin, bin => Convert.ToInt32(bin));
             fluentApi.SetBinding(_histoMin, h => h.Value, vm => vm.HistogramMin, 
