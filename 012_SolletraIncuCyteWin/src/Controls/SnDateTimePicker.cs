@@ -476,7 +476,7 @@ namespace Solletra.IncuCyte.Win.Controls
         // those which depend on refTime. The constructor for the two classes currently sets both refTime independent
         // and refTime dependent values, which is confusing. There is no way to load scan times without changing the refTime dependent
         // values.
-        public void LoadContext(IEnumerable<ScanDateTime> vesselDateTimes, ScanDateTime firstRefTime, ScanDateTime selected)
+        public void LoadContext(IEnumerable<ScanDateTime> vesselDateTimes, ScanDateTime firstRefTime, ScanDateTime selected = null)
         {
             var newDateTimes = new List<IScanDateTimeTreeWrapper>();
 
