@@ -3,8 +3,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
+using DevExpress.Mvvm;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Models.GraphingExporting;
+using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
+using Solletra.IncuCyte.Client.Mvvm.Services.ProcDefMetrics;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Domain.Metrics;
+using Solletra.IncuCyte.Models.Domain.Metrics.MetricProviders;
+using Solletra.Statistics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
@@ -103,7 +110,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                 }
                 SelectedAreaAsIndividualSectors = new MultiSectorArea();
                 IsMicroplateVessel = vessel.VesselType().TypeCode == VesselTypeCategoryCode.Plate;
-                LoadMetrics();
+                LoadMetrics(vessel);
                 Vessel = vessel;
             }
             finally
@@ -112,17 +119,226 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             }
         }
 
-        /// <summary>Splits the job's metrics by the graph kinds they serve.</summary>
-        protected void LoadMetrics()
+        /// <summary>
+        /// Reads the metrics of the job (custom and fundamental) and of the vessel itself; the
+        /// lists offer each metric once, the graphs take it at every selected scan.
+        /// </summary>
+        protected void LoadMetrics(ScanVessel vessel)
         {
-            var metrics = Job?.ProcDef?.Metrics?.Cast<object>().ToList() ?? new List<object>();
-            TimePlotMetrics = metrics.OfType<ITimePlotMetric>().ToList();
-            HistogramMetrics = metrics.OfType<IHistogramMetric>().ToList();
-            ObjectTraces = metrics.OfType<IMetricBase>().Where(m => !(m is ITimePlotMetric) && !(m is IHistogramMetric)).ToList();
+            var exportApi = Api.GraphExportApi();
+            _userPrefs = exportApi.UserPrefs();
+            var jobMetrics = Job?.CreateMetricProvider(_userPrefs);
+            var imagesPerWell = vessel.ScanPattern()?.ImagesPerSwell ?? 1;
+            _metrics = new BakedDownMetricProvider(new CombinedMetricSource(jobMetrics, new WholeVesselMetricSource(exportApi, vessel.ID(), imagesPerWell)));
+
+            TimePlotMetrics = _metrics.GetTimePlotMetrics().GroupBy(m => m.Text).Select(g => g.First()).ToList();
+            HistogramMetrics = _metrics.GetHistogramMetrics().GroupBy(m => m.Text).Select(g => g.First()).ToList();
+            ObjectTraces = vessel.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.SpontaneousSynapticActivity
+                ? TimePlotMetrics.Cast<IMetricBase>().ToList() : new List<IMetricBase>();
             CanEditMetrics = Job != null;
             HasHistogramMetrics = HistogramMetrics.Any();
             HasObjectTraces = ObjectTraces.Any();
             IsDoseResponseAvailable = IsMicroplateVessel && TimePlotMetrics.Any();
+            SelectedTimePlotMetric = TimePlotMetrics.FirstOrDefault();
+            SelectedHistogramMetric = HistogramMetrics.FirstOrDefault();
+        }
+
+        private IMetricProvider _metrics;
+        private IncuCyteUserPreferences _userPrefs;
+
+        public RegionGroup GroupBy =>
+            GroupByAll ? RegionGroup.All : GroupByRows ? RegionGroup.Rows : GroupByColumns ? RegionGroup.Columns :
+            GroupByReplicates ? RegionGroup.Replicates : RegionGroup.None;
+
+        /// <summary>The series a time plot draws: one per selected well, or one per group.</summary>
+        private List<VesselAreaFilter> TraceAreas()
+        {
+            var area = SelectedAreaAsIndividualSectors;
+            switch (GroupBy)
+            {
+                case RegionGroup.All: return new List<VesselAreaFilter> { area };
+                case RegionGroup.Rows: return area.GroupByRow().Cast<VesselAreaFilter>().ToList();
+                case RegionGroup.Columns: return area.GroupByColumn().Cast<VesselAreaFilter>().ToList();
+                case RegionGroup.Replicates:
+                    var replicates = Vessel.Documentation()?.MapRef?.Map?.Replicates?.ToList() ?? new List<Solletra.IncuCyte.Models.Domain.PlateMaps.Replicate>();
+                    return area.GroupByReplicates(replicates).Cast<VesselAreaFilter>().ToList();
+                default: return area.SectorAreas.Cast<VesselAreaFilter>().ToList();
+            }
+        }
+
+        private bool CanGraph()
+        {
+            if (SelectedAreaAsIndividualSectors == null || SelectedAreaAsIndividualSectors.Sectors.Count == 0)
+            {
+                GeneralMessageService.ShowError(null, "Select at least one well to graph.", "Graph");
+                return false;
+            }
+            if (SelectedMetricType == GraphType.Histogram ? SelectedHistogramMetric == null : SelectedTimePlotMetric == null)
+            {
+                GeneralMessageService.ShowError(null, "Select a metric to graph.", "Graph");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// One table per series, one row per selected scan: the wells' mean or median with their
+        /// spread and count, and the per-image values behind them.
+        /// </summary>
+        public TimePlotGraphData BuildTimePlot()
+        {
+            var name = SelectedTimePlotMetric.Text;
+            var scans = new HashSet<ScanDateTime>(ScanDateTimeSet ?? Enumerable.Empty<ScanDateTime>());
+            var metrics = _metrics.GetTimePlotMetrics().Where(m => m.Text == name && (scans.Count == 0 || scans.Contains(m.ScanDateTime)))
+                .OrderBy(m => m.ScanDateTime).ToList();
+            var tables = new GraphTableCollection { Title = name, SubTitle = Vessel.Description() };
+            var sessionType = Api.GraphExportApi().SessionType();
+            var descriptor = Api.GraphExportApi().SessionDescriptor();
+            var jobRef = Job == null ? null : new JobReference(Job.ID, Job.JobType.TypeCode);
+            foreach (var area in TraceAreas())
+            {
+                var table = new GraphTable
+                {
+                    TableName = area.Name,
+                    SessionType = sessionType,
+                    SessionDescriptor = descriptor,
+                    VesselID = Vessel.ID(),
+                    JobRef = jobRef,
+                    Area = (area as SingleSectorArea)?.Swell,
+                    IsGrouped = GroupBy != RegionGroup.None,
+                    HasStandardDeviation = GroupBy != RegionGroup.None,
+                };
+                foreach (var metric in metrics)
+                {
+                    var parts = metric.GetIndividualValuesForGraphing(area, OutlierRemovalMethod.None, () => false).ToList();
+                    var wells = parts.Select(c => c.Value).Where(v => !float.IsNaN(v)).ToList();
+                    var images = parts.Where(c => c.IndividualValues != null).SelectMany(c => c.IndividualValues).ToList();
+                    var imageValues = images.Where(v => v.HasValue && !float.IsNaN(v.Value)).Select(v => v.Value).ToList();
+                    var mean = wells.Count > 0 ? wells.Average() : float.NaN;
+                    var median = Median(wells);
+                    var row = table.NewRow();
+                    row["Scan"] = metric.ScanDateTime.ToDateTime();
+                    row["Value"] = mean;
+                    row["MeanValue"] = mean;
+                    row["MedianValue"] = median;
+                    row["StandardDeviationPerWell"] = StdDev(wells);
+                    row["SampleCountPerWell"] = wells.Count;
+                    row["StandardErrorPerWell"] = wells.Count > 0 ? StdDev(wells) / Math.Sqrt(wells.Count) : double.NaN;
+                    row["StandardDeviationPerImage"] = StdDev(imageValues);
+                    row["SampleCountPerImage"] = imageValues.Count;
+                    row["StandardErrorPerImage"] = imageValues.Count > 0 ? StdDev(imageValues) / Math.Sqrt(imageValues.Count) : double.NaN;
+                    row["SampleValues"] = images;
+                    table.Rows.Add(row);
+                }
+                tables.Add(table);
+            }
+            tables.SetAbsoluteStartTime();
+            var support = new GraphSupportData(_userPrefs, Api.GraphExportApi().User(), new GraphCustomizationData(), Guid.NewGuid(),
+                Vessel, Job, GroupBy, SelectedTimePlotMetric);
+            return new TimePlotGraphData(tables, SelectedTimePlotMetric, false, support);
+        }
+
+        /// <summary>The selected histogram metric at the first selected scan, over the selected wells.</summary>
+        public HistogramGraphData BuildHistogram()
+        {
+            var scan = ScanDateTimeSet?.FirstOrDefault() ?? StartScan;
+            var metric = _metrics.GetHistogramMetrics().FirstOrDefault(m => m.Text == SelectedHistogramMetric.Text && m.ScanDateTime.Equals(scan))
+                         ?? SelectedHistogramMetric;
+            var spec = new AreaHistogramSpec(metric, SelectedAreaAsIndividualSectors, SelectedAreaAsIndividualSectors.Name);
+            var binning = AutoScaleHistogramSettings ? spec.DefaultSpec : new Solletra.Graphing.HistogramSpec(HistogramMin, HistogramMax, HistogramBin);
+            var histogram = spec.GetHistogram(binning, _userPrefs);
+            var support = new GraphSupportData(_userPrefs, Api.GraphExportApi().User(), new GraphCustomizationData(), Guid.NewGuid(),
+                Vessel, Job, GroupBy, metric);
+            return new HistogramGraphData(histogram, metric.ScanDateTime.ToDateTime(), metric, spec, support);
+        }
+
+        private static float Median(List<float> values)
+        {
+            if (values.Count == 0) return float.NaN;
+            var sorted = values.OrderBy(v => v).ToList();
+            var mid = sorted.Count / 2;
+            return sorted.Count % 2 == 1 ? sorted[mid] : (sorted[mid - 1] + sorted[mid]) / 2f;
+        }
+
+        private static double StdDev(List<float> values)
+        {
+            if (values.Count < 2) return double.NaN;
+            var mean = values.Average();
+            return Math.Sqrt(values.Sum(v => (v - mean) * (v - mean)) / (values.Count - 1));
+        }
+
+        public void OpenGraph()
+        {
+            if (!CanGraph()) return;
+            if (SelectedMetricType == GraphType.Histogram)
+            {
+                var histogram = BuildHistogram();
+                WindowingService.Show<GraphViewModel>(null, "GraphingExporting.Graph", histogram.GraphTitle, this, null, vm => { vm.Api = Api; vm.Initialize(histogram); });
+            }
+            else
+            {
+                var timePlot = BuildTimePlot();
+                WindowingService.Show<GraphViewModel>(null, "GraphingExporting.Graph", timePlot.GraphTitle, this, null, vm => { vm.Api = Api; vm.Initialize(timePlot); });
+            }
+        }
+
+        public void ExportData()
+        {
+            if (!CanGraph()) return;
+            var exportService = this.GetService<IGraphExportService>() ?? DevExpress.Mvvm.ServiceContainer.Default.GetService<IGraphExportService>();
+            if (exportService == null) return;
+            if (SelectedMetricType == GraphType.Histogram)
+            {
+                exportService.ExportHistogramData(BuildHistogram());
+            }
+            else
+            {
+                exportService.ExportTimePlotData(BuildTimePlot(), ErrorValue.StandardDeviation, ErrorCalculationType.PerWell);
+            }
+        }
+
+        /// <summary>A small trace per well of the selected metric, laid out as the plate.</summary>
+        public void OpenVesselGraph()
+        {
+            if (SelectedTimePlotMetric == null) return;
+            var name = SelectedTimePlotMetric.Text;
+            var scans = new HashSet<ScanDateTime>(ScanDateTimeSet ?? Enumerable.Empty<ScanDateTime>());
+            var metrics = _metrics.GetTimePlotMetrics().Where(m => m.Text == name && (scans.Count == 0 || scans.Contains(m.ScanDateTime))).ToList();
+            var swells = Vessel.VesselType().ValidSwells.ToList();
+            var rows = swells.Select(w => w.RowZeroBased).DefaultIfEmpty(0).Max() + 1;
+            var columns = swells.Select(w => w.ColumnZeroBased).DefaultIfEmpty(0).Max() + 1;
+            var data = new MiniTraceData[rows * columns];
+            foreach (var swell in AvailableAreaAsIndividualSectors.Sectors)
+            {
+                var well = new SingleSectorArea(swell);
+                var values = new Dictionary<DateTime, double>();
+                foreach (var metric in metrics)
+                {
+                    var parts = metric.GetIndividualValuesForGraphing(well, OutlierRemovalMethod.None, () => false).Select(c => c.Value).Where(v => !float.IsNaN(v)).ToList();
+                    if (parts.Count > 0) values[metric.ScanDateTime.ToDateTime()] = parts.Average();
+                }
+                data[swell.RowZeroBased * columns + swell.ColumnZeroBased] = new MiniTraceData { Values = values };
+            }
+            var grid = new VesselGraphData(columns, rows, data, new List<string> { name, Vessel.Description() }, _userPrefs);
+            WindowingService.Show<VesselGraphViewModel>(null, "GraphingExporting.VesselGraph", name, this, null, vm => vm.Initialize(grid, new VesselGraphAxis()));
+        }
+
+        /// <summary>Removes the selected custom metric from the job's analysis definition.</summary>
+        public async Task DeleteMetric()
+        {
+            var custom = (SelectedTimePlotMetric as DelegateJobTimePlotMetric)?.CustomMetric ?? (SelectedTimePlotMetric as LegacyTimePlotMetric)?.CustomMetric;
+            if (custom == null || Job == null) return;
+            await Api.GraphExportApi().DeleteProcDefMetric(custom.ID);
+            Job.ProcDef.UpdateMetricsLocal(Job.ProcDef.Metrics.Where(m => m.ID != custom.ID));
+            LoadMetrics(Vessel);
+        }
+
+        /// <summary>Applies this job's analysis definition metrics to other definitions.</summary>
+        public void SaveMetricsToDefinition()
+        {
+            if (Job?.ProcDef == null) return;
+            var service = this.GetService<IProcDefMetricService>() ?? DevExpress.Mvvm.ServiceContainer.Default.GetService<IProcDefMetricService>();
+            service?.ApplyMetricsToOther(null, Api.ApplyMetricsToProcDefApi(), Job.ProcDef);
         }
     }
 }
