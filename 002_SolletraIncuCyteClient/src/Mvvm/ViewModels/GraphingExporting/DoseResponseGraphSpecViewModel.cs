@@ -23,6 +23,5 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public virtual double? BottomMaxValue { get; set; }
         public virtual double? SlopeMinValue { get; set; }
         public virtual double? SlopeMaxValue { get; set; }
-
     }
 }
