@@ -110,8 +110,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                 }
                 SelectedAreaAsIndividualSectors = new MultiSectorArea();
                 IsMicroplateVessel = vessel.VesselType().TypeCode == VesselTypeCategoryCode.Plate;
-                LoadMetrics(vessel);
+                // The metric lists' handlers in the view read the vessel, so it comes first.
                 Vessel = vessel;
+                LoadMetrics(vessel);
             }
             finally
             {
@@ -131,7 +132,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             var imagesPerWell = vessel.ScanPattern()?.ImagesPerSwell ?? 1;
             _metrics = new BakedDownMetricProvider(new CombinedMetricSource(jobMetrics, new WholeVesselMetricSource(exportApi, vessel.ID(), imagesPerWell)));
 
-            TimePlotMetrics = _metrics.GetTimePlotMetrics().GroupBy(m => m.Text).Select(g => g.First()).ToList();
+            TimePlotMetrics = _metrics.GetTimePlotMetrics().GroupBy(MetricKey).Select(g => g.First()).ToList();
             HistogramMetrics = _metrics.GetHistogramMetrics().GroupBy(m => m.Text).Select(g => g.First()).ToList();
             ObjectTraces = vessel.AcquisitionType().TypeCode == Solletra.IncuCyte.Models.Domain.Acquisition.AcquisitionTypeCode.SpontaneousSynapticActivity
                 ? TimePlotMetrics.Cast<IMetricBase>().ToList() : new List<IMetricBase>();
@@ -144,6 +145,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         }
 
         private IMetricProvider _metrics;
+
+        /// <summary>A time plot metric is told apart by its group and its text, as the metric tree shows it.</summary>
+        private static string MetricKey(ITimePlotMetric m) => m.Group?.GroupName + "\n" + m.Text;
         private IncuCyteUserPreferences _userPrefs;
 
         public RegionGroup GroupBy =>
@@ -188,8 +192,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public TimePlotGraphData BuildTimePlot()
         {
             var name = SelectedTimePlotMetric.Text;
+            var key = MetricKey(SelectedTimePlotMetric);
             var scans = new HashSet<ScanDateTime>(ScanDateTimeSet ?? Enumerable.Empty<ScanDateTime>());
-            var metrics = _metrics.GetTimePlotMetrics().Where(m => m.Text == name && (scans.Count == 0 || scans.Contains(m.ScanDateTime)))
+            var metrics = _metrics.GetTimePlotMetrics().Where(m => MetricKey(m) == key && (scans.Count == 0 || scans.Contains(m.ScanDateTime)))
                 .OrderBy(m => m.ScanDateTime).ToList();
             var tables = new GraphTableCollection { Title = name, SubTitle = Vessel.Description() };
             var sessionType = Api.GraphExportApi().SessionType();
@@ -302,8 +307,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         {
             if (SelectedTimePlotMetric == null) return;
             var name = SelectedTimePlotMetric.Text;
+            var key = MetricKey(SelectedTimePlotMetric);
             var scans = new HashSet<ScanDateTime>(ScanDateTimeSet ?? Enumerable.Empty<ScanDateTime>());
-            var metrics = _metrics.GetTimePlotMetrics().Where(m => m.Text == name && (scans.Count == 0 || scans.Contains(m.ScanDateTime))).ToList();
+            var metrics = _metrics.GetTimePlotMetrics().Where(m => MetricKey(m) == key && (scans.Count == 0 || scans.Contains(m.ScanDateTime))).ToList();
             var swells = Vessel.VesselType().ValidSwells.ToList();
             var rows = swells.Select(w => w.RowZeroBased).DefaultIfEmpty(0).Max() + 1;
             var columns = swells.Select(w => w.ColumnZeroBased).DefaultIfEmpty(0).Max() + 1;
