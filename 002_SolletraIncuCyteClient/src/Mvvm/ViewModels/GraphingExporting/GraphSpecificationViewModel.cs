@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
 using Solletra.IncuCyte.Client.Mvvm.Services.ProcDefMetrics;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics;
 using Solletra.IncuCyte.Models.Domain.Metrics;
 using Solletra.IncuCyte.Models.Domain.Metrics.MetricProviders;
 using Solletra.Statistics;
@@ -337,6 +338,29 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             await Api.GraphExportApi().DeleteProcDefMetric(custom.ID);
             Job.ProcDef.UpdateMetricsLocal(Job.ProcDef.Metrics.Where(m => m.ID != custom.ID));
             LoadMetrics(Vessel);
+        }
+
+        /// <summary>Opens the job's metrics for editing; the metric lists reload when they were saved.</summary>
+        public void EditMetric()
+        {
+            if (Job?.ProcDef == null) return;
+            var provider = Job.CreateCustomMetricProvider(_userPrefs);
+            var result = WindowingService.ShowDialog<EditMetricsViewModel>(null, "GraphingExporting.Metrics.EditMetrics", "Edit Metrics", this, null,
+                vm => vm.InitializeForJobProcDef(Api.GraphExportApi(), provider, Api, Vessel.ID(), Job));
+            if (result == MessageResult.OK) LoadMetrics(Vessel);
+        }
+
+        /// <summary>Adds a custom metric to the job's analysis definition and stores it at once.</summary>
+        public void CreateCustomMetric()
+        {
+            if (Job?.ProcDef == null) return;
+            CreateCustomMetricViewModel dialog = null;
+            var result = WindowingService.ShowDialog<CreateCustomMetricViewModel>(null, "GraphingExporting.Metrics.CreateCustomMetric", "Create Metric", this, null,
+                vm => { dialog = vm; vm.Initialize(Job.CreateCustomMetricProvider(_userPrefs), Job, null); });
+            if (result != MessageResult.OK || dialog?.Metric == null) return;
+            Job.ProcDef.SaveMetrics(Job.ProcDef.Metrics.Concat(new[] { dialog.Metric }), Api.GraphExportApi().SaveProcDefMetrics);
+            LoadMetrics(Vessel);
+            this.GetService<IGraphSpecificationViewService>()?.OnCustomMetricSaved(dialog.Metric);
         }
 
         /// <summary>Applies this job's analysis definition metrics to other definitions.</summary>
