@@ -194,12 +194,8 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             var curSelection = _metricsTree.SelectedDropDownTreeValue;
             _metricsTree.Clear();
 
-            IMetricProvider userDefinedMetricProvider = null;
-            // Machine-learning jobs get no user-defined vessel metrics.
-            if (_uiState.Job != null && _uiState.Job.JobType.TypeCode == JobTypeCode.MachineLearning)
-                userDefinedMetricProvider = new EmptyMetricProvider();
-            else
-                userDefinedMetricProvider = new ScanVesselMetricProvider(_uiState.ScanVessel, _uiState.CurrentUser);
+            // This version has no machine-learning job type, whose jobs got no user-defined vessel metrics.
+            IMetricProvider userDefinedMetricProvider = new ScanVesselMetricProvider(_uiState.ScanVessel, _uiState.CurrentUser);
 
             var metricProvider1 = new ScanVesselImageMarkMetricProvider(_uiState.ScanVessel);
             var scanVesselMetricSource = new CombinedMetricSource(userDefinedMetricProvider, metricProvider1);

@@ -19,5 +19,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images {
 		ColorImages.ColorImageType ImageType { get; }
 
 		IEnumerable<VesselUnmixPair> ColorUnmixes { get; }
+
+		Jobs.JobImages.Backgrounds.BackgroundImage MyBackground { get; }
 	}
 }
