@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
                 }
                 if (_toManyFiles.Checked)
                 {
-                    return MetricExportDestination.MultipleFiles;
+                    return MetricExportDestination.MultiFile;
                 }
                 return MetricExportDestination.Clipboard;
             }
@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
                     case MetricExportDestination.SingleFile:
                         _toSingleFile.Checked = true;
                         break;
-                    case MetricExportDestination.MultipleFiles:
+                    case MetricExportDestination.MultiFile:
                         _toManyFiles.Checked = true;
                         break;
                     case MetricExportDestination.Clipboard:
@@ -201,7 +201,7 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
             _singleExportDirectoryInputControl.OverwritePrompt = false;
             _singleExportDirectoryInputControl.FileFilters = "Text Files (*.txt)|*.txt";
             _singleExportDirectoryInputControl.BrowseFormTitle = "Export Metrics As";
-            _singleExportDirectoryInputControl.DialogType = SnDirectoryInputControl.DialogBrowseType.PromptFile;
+            _singleExportDirectoryInputControl.DialogType = SnDirectoryInputControl.DialogBrowseType.FileSave;
             _errorPerWellRadioButton.Properties.Caption = "Calculate Error Per " + imageAreaTypeName;
             _prefixBox.Text = UserPrefs.MetricDestinationMultiPrefix;
             _multiExportDirectoryInputControl.PathText = UserPrefs.MetricDestinationMultiFolder;
@@ -239,12 +239,12 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
             // Bars start on only for StdDev or StdErr. Any other value turns them off but still
             // selects standard error, so StatisticShown has an error kind if bars are ticked
             // later.
-            if (errorValue == ErrorValue.StdDev)
+            if (errorValue == ErrorValue.StandardDeviation)
             {
                 _stdDeviationChoice.Checked = true;
                 _includeBarsCheckbox.Checked = true;
             }
-            else if (errorValue == ErrorValue.StdErr)
+            else if (errorValue == ErrorValue.StandardError)
             {
                 _stdErrorChoice.Checked = true;
                 _includeBarsCheckbox.Checked = true;
@@ -259,16 +259,16 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
             if (!isMultiImagePerWell || (isHistogram | isKineticEc50))
                 _errorTypeLayoutControlItem.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
-            // For Default the saved choice decides; otherwise the caller's value does.
-            if (errorType == ErrorCalculationType.Default)
+            // For None the saved choice decides; otherwise the caller's value does.
+            if (errorType == ErrorCalculationType.None)
             {
                 _errorPerImageRadioButton.Checked = UserPrefs.MetricErrorPerImage;
                 _errorPerWellRadioButton.Checked = !UserPrefs.MetricErrorPerImage;
             }
             else
             {
-                _errorPerImageRadioButton.Checked = errorType == ErrorCalculationType.ErrorPerImage;
-                _errorPerWellRadioButton.Checked = errorType == ErrorCalculationType.ErrorPerMultipleImages;
+                _errorPerImageRadioButton.Checked = errorType == ErrorCalculationType.PerImage;
+                _errorPerWellRadioButton.Checked = errorType == ErrorCalculationType.PerWell;
             }
    
             _individualImagesCheckbox.Checked = UserPrefs.MetricIndividualImages;
@@ -462,7 +462,7 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
                     // skips closing, so the user can correct the path.
                     if (!exportToFile()) return;
                     break;
-                case MetricExportDestination.MultipleFiles:
+                case MetricExportDestination.MultiFile:
                     if (!exportToMultipleFiles()) return;
                     break;
             }
@@ -705,7 +705,7 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
             _singleExportDirectoryInputControl.Enabled = singleFile;
             
             bool multiFile =
-                Destination == MetricExportDestination.MultipleFiles;
+                Destination == MetricExportDestination.MultiFile;
             _multiExportDirectoryInputControl.Enabled = multiFile;
             _prefixBox.Enabled = multiFile;
             _previewBox.Enabled = multiFile;

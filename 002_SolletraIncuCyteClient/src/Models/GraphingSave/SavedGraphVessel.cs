@@ -73,5 +73,19 @@ namespace Solletra.IncuCyte.Client.Models.GraphingSave
         public VesselType VesselType => ScanVessel?.VesselType();
 
         public AcquisitionType AcquisitionType => ScanVessel?.AcquisitionType();
+
+        public string MetricName => TimePlotMetric?.Text ?? HistogramMetric?.Text;
+
+        /// <summary>The vessel line the metric export heads its data with.</summary>
+        public string VesselShortDescription => "Vessel Name: " + VesselDocumentation?.Label;
+
+        /// <summary>The vessel line, then the metric, the vessel's documentation and the analysis job.</summary>
+        public string VesselLongDescription => string.Join(Environment.NewLine, VesselShortDescription, "Metric: " + MetricName,
+            "Cell Type: " + VesselDocumentation?.CellType, "Passage: " + VesselDocumentation?.Passage, "Notes: " + VesselDocumentation?.Notes)
+            + (Job == null ? string.Empty : Environment.NewLine + "Analysis: " + Job.Name);
+
+        public bool IsMultiImagePerWell => ScanVessel?.ScanPattern()?.ImagesPerSwell > 1;
+
+        public string ImagableAreaName => (VesselType?.Terminology ?? VesselTypeTerminology.Flask).GetImagableAreaName(false, AcquisitionType?.AllWell ?? false);
     }
 }

@@ -60,7 +60,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
 
     private bool IsAdmin { get { return _Api.User().PermissionLevel.IsAdmin; } }
 
-    private bool ShowDetectFilterModule { get { return _Api.User().PermissionLevel.CanDetectFilterModule; } }
+    private bool ShowDetectFilterModule { get { return _Api.User().PermissionLevel.CanAdministerOptics; } }
 
     #endregion
 

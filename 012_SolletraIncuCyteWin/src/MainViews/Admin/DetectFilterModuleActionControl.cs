@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
             var deviceStatusHubClient = SessionType.IsArchiveOrDemo ? null : HubClientManager.Instance.Clients.DeviceStatusHubClient;
             // The numeric argument is 1000 * 90 = 90000. SessionType is read from MainForm.Current
             // once per call.
-            this._controller = new DetectFilterModuleController(this, messengerService, api, this._waitService, deviceStatusHubClient, 1000 * 90, SessionType);
+            this._controller = new DetectFilterModuleController(messengerService, api, this._waitService, deviceStatusHubClient, 1000 * 90, SessionType);
         }
 
         //

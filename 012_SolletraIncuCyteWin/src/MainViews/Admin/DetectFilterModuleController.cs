@@ -225,22 +225,22 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
 
                 // go through device acitvity types that are defined as an error
 
-                if (_currentActivityType == DeviceActivityTypeCode.OpticsLampHouseEvent)
+                if (_currentActivityType == DeviceActivityTypeCode.LampHouseMismatchError)
                 {
                     // The result of the wait is not checked. After a release or a timeout, the
                     // last activity cached by the status handler decides the outcome.
                     return OpticsTestResults.LamphouseMismatch;
                 }
-                // OpticsEvent here means the check was still running when the wait ended, so it
-                // counts as a failure, like a filter module event or Unknown.
-                if (_currentActivityType == DeviceActivityTypeCode.OpticsEvent || 
-                    _currentActivityType == DeviceActivityTypeCode.OpticsFilterModuleEvent ||
-                    _currentActivityType == DeviceActivityTypeCode.Unknown)
+                // OpticsTest here means the check was still running when the wait ended, so it
+                // counts as a failure, like a filter module mismatch or a device error.
+                if (_currentActivityType == DeviceActivityTypeCode.OpticsTest || 
+                    _currentActivityType == DeviceActivityTypeCode.OpticsMismatchError ||
+                    _currentActivityType == DeviceActivityTypeCode.DeviceError)
                 {
                     return OpticsTestResults.Failed;
                 }
 
-                // Any other cached activity, including None, counts as success.
+                // Any other cached activity, including Idle, counts as success.
                 return OpticsTestResults.Success;
             }
             catch (Exception e)
@@ -298,17 +298,17 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
             _currentActivityType = e.DeviceActivity;
 
             //we've registered that optics testing has begun
-            if (_currentActivityType == DeviceActivityTypeCode.OpticsEvent)
+            if (_currentActivityType == DeviceActivityTypeCode.OpticsTest)
             {
-                // Optics running means the check has started. The handler keeps waiting and
+                // OpticsTest means the check has started. The handler keeps waiting and
                 // records that testing began.
                 _hasBegunOpticsTesting = true;
                 return;
             }
 
             //We've begun optics testing. res tested here indicates that any kind of optics error has occurred
-            if (_currentActivityType == DeviceActivityTypeCode.OpticsFilterModuleEvent ||
-                _currentActivityType == DeviceActivityTypeCode.OpticsLampHouseEvent)
+            if (_currentActivityType == DeviceActivityTypeCode.OpticsMismatchError ||
+                _currentActivityType == DeviceActivityTypeCode.LampHouseMismatchError)
             {
                 // A filter module or lamphouse event ends the wait even if the start of testing
                 // was never seen.
@@ -317,11 +317,11 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
 
             //We've begun optics testing, and our activity has changed to anything other than optics/none (no work in progress).
             if (_hasBegunOpticsTesting &&
-                _currentActivityType != DeviceActivityTypeCode.OpticsEvent && 
-                _currentActivityType != DeviceActivityTypeCode.None)
+                _currentActivityType != DeviceActivityTypeCode.OpticsTest && 
+                _currentActivityType != DeviceActivityTypeCode.Idle)
             {
                 // Once testing has begun, a change to any activity other than optics or None ends
-                // the wait. An idle None keeps waiting until the timeout.
+                // the wait. Idle keeps waiting until the timeout.
                 resetEvent.Release();
                 return;
             }

@@ -107,7 +107,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.GraphingExporting
 
             // Histograms always open with standard deviation over the population as the default
             // error, and the rate-of-change and graph-export flags off.
-            this.LaunchExportData(exporter, histogramData.SupportData, ErrorValue.Std, ErrorCalculationType.Population, true, false, false, false, false);
+            this.LaunchExportData(exporter, histogramData.SupportData, ErrorValue.StandardDeviation, ErrorCalculationType.None, true, false, false, false, false);
         }
 
         void IGraphExportService.ExportTimePlotData(TimePlotGraphData timePlotData, ErrorValue defaultErrorValue, ErrorCalculationType defaultErrorType, bool isRateOfChangeData, bool isGraphExport)
@@ -132,7 +132,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.GraphingExporting
         /// </summary>
         void IGraphExportService.ExportKineticEc50Data(KineticEc50MetricExportProvider provider, GraphSupportData supportData, bool isRateOfChangeData, bool isGraphExport)
         {
-            this.LaunchExportData(provider, supportData, ErrorValue.Std, ErrorCalculationType.Population, false, false, false, false, true);
+            this.LaunchExportData(provider, supportData, ErrorValue.StandardDeviation, ErrorCalculationType.None, false, false, false, false, true);
         }
     }
 }
