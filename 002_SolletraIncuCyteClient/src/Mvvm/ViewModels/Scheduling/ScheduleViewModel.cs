@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling;
@@ -181,6 +182,43 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         public bool CanRemoveVessel() => IsVesselSelected && CanModifySchedule();
 
         /// <summary>
+        /// Opens the add-vessel wizard; completing it puts the new vessel into the edited schedule.
+        /// </summary>
+        public void AddVessel() => ShowAddVesselWizard(null, "Add Vessel");
+
+        public bool CanAddVessel() => CanModifySchedule();
+
+        /// <summary>
+        /// Opens the add-vessel wizard on the selected vessel; completing it replaces the vessel.
+        /// </summary>
+        public void EditVessel() => ShowAddVesselWizard(SelectedVessel.Vessel, "Edit Vessel");
+
+        public bool CanEditVessel() => IsVesselSelected && CanModifySchedule();
+
+        /// <summary>
+        /// Told by the add-vessel wizard on completion: the vessel replaces the one edited, or goes
+        /// into the given group's tray position, and becomes the selected vessel.
+        /// </summary>
+        [Command(false)]
+        public void PlaceVessel(ScheduleVessel original, ScheduleVessel vessel, int scheduleGroupId, int tray, int cutout)
+        {
+            var schedule = RepeatingSchedule.UpcomingScan;
+            var group = original == null ? null : schedule.FindGroupForVessel(original);
+            if (group != null)
+                group.Layout.GetPosition(original, out tray, out cutout);
+            else
+                group = schedule.ScheduleGroups.FirstOrDefault(g => g.ID == scheduleGroupId) ?? schedule.ScheduleGroups.First();
+            group.Layout.Trays[tray].CutoutAt(cutout).Vessel = vessel;
+            if (original == null)
+                schedule.MoveVesselToGroup(vessel, scheduleGroupId);
+            IsScheduleDirty = true;
+            UpdateSchedulingItems();
+            ShowTimeline();
+            SelectedVessel.Vessel = vessel;
+            ScheduleViewService?.SelectVessel(vessel);
+        }
+
+        /// <summary>
         /// Sends the edited schedule to the device; a schedule changed meanwhile by someone else is
         /// sent again only when the user agrees.
         /// </summary>
@@ -258,6 +296,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             Timeline.AllowEdits = Timeline.AllowEditSchedule;
             Timeline.LoadSchedule(RepeatingSchedule?.UpcomingScan, UpcomingScansApi?.VesselScanDurationEstimator());
             Timeline.ActiveScheduleGroupId = ActiveScheduleGroupId;
+        }
+
+        private void ShowAddVesselWizard(ScheduleVessel vessel, string caption)
+        {
+            var manager = ViewModelSource.Create<AddVesselWizardManagerViewModel>();
+            manager.SetParentViewModel(this);
+            manager.LoadContext(this, vessel);
+            WindowingService.ShowDialog<WizardViewModel>(Owner, "Common.Wizard", caption, null, manager, null);
         }
 
         private bool CanModifySchedule()
