@@ -231,16 +231,16 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
             fluentApi.SetBinding(_scanGroupsLayoutControlItem, l => l.Enabled, vm => vm.EnableAddExisting);
 
             fluentApi.SetBinding(_scanIndefinitelyRadioButton, r => r.Checked, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.Indefinitely, b => b ? ScheduleDurationModeCode.Indefinitely : ViewModel.DurationModeCode);
+                t => t == ScheduleDurationModeCode.Indefinite, b => b ? ScheduleDurationModeCode.Indefinite : ViewModel.DurationModeCode);
 
             fluentApi.SetBinding(_stopAfterScansRadioButton, r => r.Checked, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.End, b => b ? ScheduleDurationModeCode.End : ViewModel.DurationModeCode);
+                t => t == ScheduleDurationModeCode.NumberOfScans, b => b ? ScheduleDurationModeCode.NumberOfScans : ViewModel.DurationModeCode);
 
             fluentApi.SetBinding(_stopAfterRelativeRadioButton, r => r.Checked, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.OffsetFromStart, b => b ? ScheduleDurationModeCode.OffsetFromStart : ViewModel.DurationModeCode);
+                t => t == ScheduleDurationModeCode.RelativeDateTime, b => b ? ScheduleDurationModeCode.RelativeDateTime : ViewModel.DurationModeCode);
 
             fluentApi.SetBinding(_stopAfterDateRadioButton, r => r.Checked, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.AbsoluteEndTime, b => b ? ScheduleDurationModeCode.AbsoluteEndTime : ViewModel.DurationModeCode);
+                t => t == ScheduleDurationModeCode.AbsoluteDateTime, b => b ? ScheduleDurationModeCode.AbsoluteDateTime : ViewModel.DurationModeCode);
 
             fluentApi.SetBinding(_numberOfScansSpinEdit, d => d.EditValue, vm => vm.NumberOfScans);
             // The completed-count suffix appears only when the vessel has scans. VesselHasScans is
@@ -259,13 +259,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 
             // Each duration input is enabled only while its own stop mode is selected.
             fluentApi.SetBinding(_numberOfScansLayoutControlGroup, g => g.Enabled, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.End);
+                t => t == ScheduleDurationModeCode.NumberOfScans);
 
             fluentApi.SetBinding(_stopAfterRelativeLayoutControlGroup, g => g.Enabled, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.OffsetFromStart);
+                t => t == ScheduleDurationModeCode.RelativeDateTime);
             
             fluentApi.SetBinding(_absoluteEndTimeLayoutControlItem, l => l.Enabled, vm => vm.DurationModeCode,
-                t => t == ScheduleDurationModeCode.AbsoluteEndTime);
+                t => t == ScheduleDurationModeCode.AbsoluteDateTime);
             
             fluentApi.SetBinding(_hintSimpleLabelItem, l => l.Text, vm => vm.Hint);
             fluentApi.SetTrigger(vm => vm.LeftAlignHint, OnLeftAlignHintChanged);
@@ -293,7 +293,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
                 // for vessels whose duration mode is an absolute end time.
                 if (ViewModel.IsEditVesselFlow || ViewModel.IsRestoreVesselFlow)
                 {
-                    if (ViewModel.Vessel.ScheduleDurationMode.Code == ScheduleDurationModeCode.AbsoluteEndTime)
+                    if (ViewModel.Vessel.ScheduleDurationMode.Code == ScheduleDurationModeCode.AbsoluteDateTime)
                     {
                         // In the edit and restore flows, an end time stored earlier than one hour
                         // from now would fall outside the date editor's window. The minimum is

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
@@ -6,6 +7,7 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
+using Solletra.IncuCyte.Models.Domain.VesselWares;
 using DevExpress.Mvvm;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
@@ -41,6 +43,24 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         [BindableProperty(false)]
         public bool SnaAnyColorCapable { get; private set; }
 
+        /// <summary>How the vessel is made: from a vessel type, or from a scheduled, scanned or restored vessel.</summary>
+        public enum CreationModes { Create, CopyCurrent, CopyPrevious, Restore }
+
+        [BindableProperty(false)]
+        public CreationModes CreationMode { get; private set; }
+
+        /// <summary>Scan once now rather than on the repeating schedule.</summary>
+        [BindableProperty(false)]
+        public bool IsScanOnDemand { get; set; }
+
+        /// <summary>The device's trays, vessel types and sample scan patterns.</summary>
+        [BindableProperty(false)]
+        public VesselWare VesselWare { get; private set; }
+
+        /// <summary>The tray type put in at TrayIndex when the chosen position's tray can't hold the vessel; else null.</summary>
+        [BindableProperty(false)]
+        public TrayType ReplacementTray { get; set; }
+
         /// <summary>Where a new vessel goes: tray and cutout position, and its scan group.</summary>
         [BindableProperty(false)]
         public int TrayIndex { get; set; }
@@ -71,6 +91,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             SnaAnyColorCapable = api?.SnaAnyColorCapable() ?? false;
             OpticsConfig = IsEditing ? vessel.OpticsConfig : parentSchedule.RepeatingSchedule?.UpcomingScan?.OpticsConfig;
             ScheduleGroupId = parentSchedule.ActiveScheduleGroupId;
+            VesselWare = api?.DeviceStatusApi()?.CurrentVesselWare();
             UpdatedVessel = IsEditing ? CreateEditCopy(vessel) : null;
         }
 
@@ -92,12 +113,48 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             };
         }
 
+        /// <summary>Sets how the vessel is made; the search pages that don't apply are skipped.</summary>
+        [Command(false)]
+        public void SetCreationMode(CreationModes mode)
+        {
+            CreationMode = mode;
+            if (Wizard == null)
+                return;
+            foreach (var page in Wizard.Pages)
+            {
+                if (page is VesselTypeSearchWizardPageViewModel)
+                    page.IsSkipped = mode != CreationModes.Create;
+                else if (page is ScannedVesselSearchWizardPageViewModel)
+                    page.IsSkipped = mode == CreationModes.Create;
+            }
+        }
+
+        /// <summary>A new vessel of the given type with its default scan type and sample scan pattern.</summary>
+        [Command(false)]
+        public void CreateNewVessel(VesselType vesselType)
+        {
+            var patterns = VesselWare?.SampleScanPatterns?.Values ?? Enumerable.Empty<ScanPattern>();
+            UpdatedVessel = NewScheduleVessel.CreateDefaultNewScheduleVessel(OpticsConfig, patterns, vesselType, FocusOffsets());
+        }
+
+        /// <summary>The device's focus offsets of the objective and cube for each of the cube's colors.</summary>
+        private FocusOffsetSet FocusOffsets()
+        {
+            var api = ParentSchedule?.UpcomingScansApi;
+            var objective = OpticsConfig.Objective;
+            var cube = OpticsConfig.Cube;
+            System.Func<CubeColor, float?> offset = color => color == null || api == null ? (float?)null : api.GetColorFocusOffset(objective.ID, cube.ID, color.ID);
+            return new FocusOffsetSet(offset(cube.Colors?.Color1), offset(cube.Colors?.Color2), offset(cube.Colors?.Color3));
+        }
+
         public override bool CanComplete() => UpdatedVessel != null && (IsEditing || CutoutIndex >= 0);
 
         public override bool Complete()
         {
             if (!CanComplete())
                 return false;
+            if (!IsEditing && ReplacementTray != null)
+                ParentSchedule.RepeatingSchedule.UpcomingScan.SetTray(TrayIndex, ReplacementTray);
             ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex);
             return true;
         }

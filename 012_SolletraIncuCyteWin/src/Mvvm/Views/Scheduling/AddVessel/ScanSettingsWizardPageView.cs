@@ -487,11 +487,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
           // SelectedObjective is dereferenced without a null check here and below. A selected
           // objective is required whenever wide mode is available, or when the spheroid and
           // cell-by-cell blocks run.
-          if (ViewModel.SelectedObjective.Magnification.TypeCode == ObjectiveMagnificationCode.Magnification4)
+          if (ViewModel.SelectedObjective.Magnification.TypeCode == ObjectiveMagnificationCode.x04)
           {
             wideExp = "Wide mode acquisition is not available when acquiring images with the 4x objective.";
           }
-          else if (ViewModel.SelectedObjective.Magnification.TypeCode == ObjectiveMagnificationCode.Magnification20)
+          else if (ViewModel.SelectedObjective.Magnification.TypeCode == ObjectiveMagnificationCode.x20)
           {
             wideExp = "Wide mode acquisition is mandatory when acquiring images with the 20x objective.";
           }
@@ -514,10 +514,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
           var MultiSpheroid10x = "";
           // If a 10x objective is licensed and already selected, nothing is added, even though the
           // type stays disabled.
-          if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.Magnification10))
+          if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.x10))
           {
             if (ViewModel.SelectedObjective.Magnification.TypeCode != 
-                ObjectiveMagnificationCode.Magnification10)
+                ObjectiveMagnificationCode.x10)
               MultiSpheroid10x = "<br><br>Multi-Spheroid acquistion requires the 10x objective to be the active objective.";
           }
           else MultiSpheroid10x = "<br><br>Multi- Spheroid acquistion requires the instrument to be configured with a 10x objective.";
@@ -540,9 +540,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 
             if (!ViewModel.IsAdherentCellByCellEnabled)
             {
-              if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.Magnification10))
+              if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.x10))
               {
-                if (ViewModel.SelectedObjective.Magnification.TypeCode != ObjectiveMagnificationCode.Magnification10) ckExp = "Adherent Cell-by-Cell requires the 10x objective to be the active objective.";
+                if (ViewModel.SelectedObjective.Magnification.TypeCode != ObjectiveMagnificationCode.x10) ckExp = "Adherent Cell-by-Cell requires the 10x objective to be the active objective.";
               }
               else ckExp = "Adherent Cell-by-Cell requires the instrument to be configured with a 10x objective.";
             }
@@ -553,9 +553,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 
             if (!ViewModel.IsNonAdherentCellByCellEnabled)
             {
-              if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.Magnification20))
+              if (ViewModel.IsLicensedObjective.Any(o => o.Magnification.TypeCode == ObjectiveMagnificationCode.x20))
               {
-                if (ViewModel.SelectedObjective.Magnification.TypeCode != ObjectiveMagnificationCode.Magnification20) ckExp += "Non-Adherent Cell-by-Cell requires the 20x objective to be the active objective.";
+                if (ViewModel.SelectedObjective.Magnification.TypeCode != ObjectiveMagnificationCode.x20) ckExp += "Non-Adherent Cell-by-Cell requires the 20x objective to be the active objective.";
               }
               else ckExp += "Non-Adherent Cell-by-Cell requires the instrument to be configured with a 20x objective.";
             }

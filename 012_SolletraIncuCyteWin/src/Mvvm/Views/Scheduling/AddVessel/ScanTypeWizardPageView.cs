@@ -233,18 +233,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                             : default(AcquisitionTypeCode));
                 };
 
-            bind(_standardCheckButton, AcquisitionTypeCode.SCAN_TYPE);
-            bind(_imageLockCheckButton, AcquisitionTypeCode.SIXTYFOUR);
-            bind(_scratchWoundCheckButton, AcquisitionTypeCode.SCRATCH_WOUND);
-            bind(_wholeWellCheckButton, AcquisitionTypeCode.WHOLE_WELL);
-            bind(_dilutionCloningCheckButton, AcquisitionTypeCode.CLONING_TYPE);
-            bind(_chemotaxisCheckButton, AcquisitionTypeCode.CELL_MIGRATION);
-            bind(_spheroidCheckButton, AcquisitionTypeCode.SPHEROID_TYPE);
-            bind(_synapticActivityCheckButton, AcquisitionTypeCode.SYNAPTIC_ACTIVITY);
-            bind(_atpCheckButton, AcquisitionTypeCode.ATP_NO_SCAN);
+            bind(_standardCheckButton, AcquisitionTypeCode.Standard);
+            bind(_imageLockCheckButton, AcquisitionTypeCode.ImageLock);
+            bind(_scratchWoundCheckButton, AcquisitionTypeCode.ScratchWound);
+            bind(_wholeWellCheckButton, AcquisitionTypeCode.WholeWell);
+            bind(_dilutionCloningCheckButton, AcquisitionTypeCode.DilutionCloning);
+            bind(_chemotaxisCheckButton, AcquisitionTypeCode.Chemotaxis);
+            bind(_spheroidCheckButton, AcquisitionTypeCode.Spheroid);
+            bind(_synapticActivityCheckButton, AcquisitionTypeCode.SpontaneousSynapticActivity);
+            bind(_atpCheckButton, AcquisitionTypeCode.Atp);
             bind(_oqcCheckButton, AcquisitionTypeCode.OrganoidQC);
-            bind(_imageLockQcCheckButton, AcquisitionTypeCode.IMAGELOCK_QC);
-            bind(_flrQcCheckButton, AcquisitionTypeCode.FLR_QC);
+            bind(_imageLockQcCheckButton, AcquisitionTypeCode.ImageLockQC);
+            bind(_flrQcCheckButton, AcquisitionTypeCode.FLRCalibrationSlideQC);
         }
 
         private void BindCommands(
@@ -437,20 +437,20 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                 };
 
             // QC acquisition types are initialized first
-            iat(_imageLockQcCheckButton, AcquisitionTypeCode.IMAGELOCK_QC);
-            iat(_flrQcCheckButton, AcquisitionTypeCode.FLR_QC);
+            iat(_imageLockQcCheckButton, AcquisitionTypeCode.ImageLockQC);
+            iat(_flrQcCheckButton, AcquisitionTypeCode.FLRCalibrationSlideQC);
 
             // Together with the QC calls above, this call order is the top-to-bottom order of
             // available types.
-            iat(_standardCheckButton, AcquisitionTypeCode.SCAN_TYPE);
-            iat(_imageLockCheckButton, AcquisitionTypeCode.SIXTYFOUR);
-            iat(_scratchWoundCheckButton, AcquisitionTypeCode.SCRATCH_WOUND);
-            iat(_wholeWellCheckButton, AcquisitionTypeCode.WHOLE_WELL);
-            iat(_dilutionCloningCheckButton, AcquisitionTypeCode.CLONING_TYPE);
-            iat(_chemotaxisCheckButton, AcquisitionTypeCode.CELL_MIGRATION);
-            iat(_spheroidCheckButton, AcquisitionTypeCode.SPHEROID_TYPE);
-            iat(_synapticActivityCheckButton, AcquisitionTypeCode.SYNAPTIC_ACTIVITY);
-            iat(_atpCheckButton, AcquisitionTypeCode.ATP_NO_SCAN);
+            iat(_standardCheckButton, AcquisitionTypeCode.Standard);
+            iat(_imageLockCheckButton, AcquisitionTypeCode.ImageLock);
+            iat(_scratchWoundCheckButton, AcquisitionTypeCode.ScratchWound);
+            iat(_wholeWellCheckButton, AcquisitionTypeCode.WholeWell);
+            iat(_dilutionCloningCheckButton, AcquisitionTypeCode.DilutionCloning);
+            iat(_chemotaxisCheckButton, AcquisitionTypeCode.Chemotaxis);
+            iat(_spheroidCheckButton, AcquisitionTypeCode.Spheroid);
+            iat(_synapticActivityCheckButton, AcquisitionTypeCode.SpontaneousSynapticActivity);
+            iat(_atpCheckButton, AcquisitionTypeCode.Atp);
             iat(_oqcCheckButton, AcquisitionTypeCode.OrganoidQC);
 
             // Rows are assigned in the order items were added by the calls above. Each type gets
@@ -573,39 +573,39 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
             // Values without a case leave the buttons unchanged.
             switch (ViewModel.ScanType)
             {
-                case AcquisitionTypeCode.SCRATCH_WOUND:
+                case AcquisitionTypeCode.ScratchWound:
                     ResetAllOthers(_scratchWoundCheckButton);
 
                     break;
-                case AcquisitionTypeCode.CELL_MIGRATION:
+                case AcquisitionTypeCode.Chemotaxis:
                     ResetAllOthers(_chemotaxisCheckButton);
 
                     break;
-                case AcquisitionTypeCode.CLONING_TYPE:
+                case AcquisitionTypeCode.DilutionCloning:
                     ResetAllOthers(_dilutionCloningCheckButton);
 
                     break;
-                case AcquisitionTypeCode.SIXTYFOUR:
+                case AcquisitionTypeCode.ImageLock:
                     ResetAllOthers(_imageLockCheckButton);
 
                     break;
-                case AcquisitionTypeCode.SCAN_TYPE:
+                case AcquisitionTypeCode.Standard:
                     ResetAllOthers(_standardCheckButton);
 
                     break;
-                case AcquisitionTypeCode.WHOLE_WELL:
+                case AcquisitionTypeCode.WholeWell:
                     ResetAllOthers(_wholeWellCheckButton);
 
                     break;
-                case AcquisitionTypeCode.SPHEROID_TYPE:
+                case AcquisitionTypeCode.Spheroid:
                     ResetAllOthers(_spheroidCheckButton);
 
                     break;
-                case AcquisitionTypeCode.SYNAPTIC_ACTIVITY:
+                case AcquisitionTypeCode.SpontaneousSynapticActivity:
                     ResetAllOthers(_synapticActivityCheckButton);
 
                     break;
-                case AcquisitionTypeCode.ATP_NO_SCAN:
+                case AcquisitionTypeCode.Atp:
                     ResetAllOthers(_atpCheckButton);
 
                     break;
@@ -613,15 +613,15 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                     ResetAllOthers(_oqcCheckButton);
 
                     break;
-                case AcquisitionTypeCode.FOR_IMAGELOCK:
-                case AcquisitionTypeCode.FOR_SENSORIA:
+                case AcquisitionTypeCode.MultiSpheroid:
+                case AcquisitionTypeCode.FocusCalibration:
                     // Nothing has to be done...no button are displayed
                     break;
-                case AcquisitionTypeCode.IMAGELOCK_QC:
+                case AcquisitionTypeCode.ImageLockQC:
                     ResetAllOthers(_imageLockQcCheckButton);
 
                     break;
-                case AcquisitionTypeCode.FLR_QC:
+                case AcquisitionTypeCode.FLRCalibrationSlideQC:
                     ResetAllOthers(_flrQcCheckButton);
 
                     break;
