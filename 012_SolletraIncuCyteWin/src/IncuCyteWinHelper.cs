@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Win
         /// editor. Only the top-hat and hysteresis editors take the tooltip, and the no-mask editor
         /// is returned without loading the definition. An unlisted code throws.
         /// </summary>
-        public static Control CreateLoadedEditor( ColorSegmentationEngDef def, ColorSegmentationTypeCode code, SuperToolTip containerDefinedTooltip )
+        public static Control CreateLoadedEditor( this ColorSegmentationEngDef def, ColorSegmentationTypeCode code, SuperToolTip containerDefinedTooltip = null )
         {
             switch(code)
             {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
+using Solletra.Win.Layout;
 using Solletra.IncuCyte.Win.Imaging;
 using Solletra.IncuCyte.Win.Vessels;
 

@@ -13,6 +13,7 @@ using Solletra.IncuCyte.Win.Jobs.Chemotaxis;
 using Solletra.IncuCyte.Win.Jobs.Neurite;
 using Solletra.IncuCyte.Win.Jobs.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Win.Analysis.Spheroid;
 
 

@@ -1,11 +1,12 @@
 using System;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Previews;
-using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 
 namespace Solletra.IncuCyte.Win.Analysis.Spheroid
 {

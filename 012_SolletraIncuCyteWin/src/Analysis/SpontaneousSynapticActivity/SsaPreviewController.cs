@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 
 namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 {

@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 
         public SsaProcDefEditor()
         {
-            _c1AccordionElement.Name = ScanVesselImageTypeCode.Color1.ToScanVesselImageType().FriendlyName;
+            _c1AccordionElement.Name = ScanVesselImageTypeCode.Color1SinglePlane.ToScanVesselImageType().FriendlyName;
             _titleAccordionControlElement.Text = IncuCyteConstants.Analysis.ProcDefs.BaseTypeDescription;
             // This caps the object name at 50 characters as typed.
             _cTag.Properties.MaxLength = 50;
@@ -150,7 +150,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
         private void SetProcDef(bool isSolletraOwnedDevice)
         {
             UpdateInfoBalloon();
-            AcquisitionType acquisitionType = AcquisitionTypeCode.CellCounting.ToAcquisitionType();
+            AcquisitionType acquisitionType = AcquisitionTypeCode.SpontaneousSynapticActivity.ToAcquisitionType();
             // This editor expects exactly one analysed core colour channel. Every later lookup
             // takes First() of that set.
             SnAssert.IsTrue(_procDef.AnalyzedCoreColorChannels.Count() == 1);

@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 
 namespace Solletra.IncuCyte.Win.Jobs.Angio
 {
@@ -64,7 +65,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Angio
         #endregion
 
         /// <summary>
-        /// forceTrain is accepted for the shared signature but is not passed to this previewer.
+        /// forceTrain is accepted for the shared signature; this previewer always gets false.
         /// </summary>
         public override void Preview(IJobVersion jobVersion, ProcDef procDef, ProcDefImageStackSet stackSet, bool forceTrain)
         {
@@ -72,7 +73,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Angio
             // Reset so a cancel from an earlier run does not stop this one.
             _angPreviewer.Cancelled = false;
             // Throws InvalidCastException if procDef is not an AngProcDef.
-            _angPreviewer.Preview(jobVersion, (AngProcDef)procDef, stackSet);
+            _angPreviewer.Preview(jobVersion, (AngProcDef)procDef, stackSet, false);
         }
 
         private void _angPreviewer_StatusChanged(object sender, ProcDefPreviewEventArgs e)

@@ -550,7 +550,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Angio {
             // instead. A revisited type skips this and keeps its cached editor and values.
             if ( _segmentationControlList.ContainsKey(SegmentationComboBoxSelection) == false )
             {
-                bool IsSurfaceFit = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFit;
+                bool IsSurfaceFit = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFitBackSub;
                 _engDef.SegmentationDef.BackgroundSubRadius = IsSurfaceFit
                     ? _defaultSurfaceFitRadius
                     : _defaultColorSegEngDef.BackgroundSubRadius;

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 
 namespace Solletra.IncuCyte.Win.Jobs.Atp

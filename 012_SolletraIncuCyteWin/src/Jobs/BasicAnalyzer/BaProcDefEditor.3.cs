@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraLayout.Utils;
 
-using ICForms = Solletra.IncuCyte.Win.Controls.Forms;
 using ICControls = Solletra.IncuCyte.Win.Controls;
 
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -22,7 +21,6 @@ using System.Xml.Linq;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.Mvvm;
 using Solletra.Drawing;
-using static Solletra.IncuCyte.Win.Solletra.TileDriver.SolletraTileDriver;
 using DevExpress.Mvvm;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Navigation;

@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 
 namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
 {
@@ -28,9 +29,9 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         {
             // aScanVesselImageServices is passed on without being part of this check.
             SnAssert.NotNull(aPreviewerServices, aJobImageServices);
-            _chemoPreviewer = aChemoJobType.CreateChemoPreviewer(
-                aPreviewerServices, new TaskProcessorFactory(), new JobImageFactory(aJobImageServices),
-                aScanVesselImageServices);
+            _chemoPreviewer = (ChemoPreviewer)aChemoJobType.CreatePreviewer(
+                aPreviewerServices, aScanVesselImageServices, new JobImageFactory(aJobImageServices),
+                new TaskProcessorFactory());
 
             _chemoPreviewer.BeginPreviewResultsClear += _chemoPreviewer_BeginPreviewResultsClear;
             _chemoPreviewer.PreviewCancelled += _chemoPreviewer_PreviewCancelled;

@@ -19,6 +19,7 @@ using Solletra.Win.Controls;
 using Solletra.Win.Forms;
 
 #endregion
+using static Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 
 namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
 {

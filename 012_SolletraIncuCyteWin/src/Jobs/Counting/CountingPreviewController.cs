@@ -1,5 +1,6 @@
 using System;
 using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Previews;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;

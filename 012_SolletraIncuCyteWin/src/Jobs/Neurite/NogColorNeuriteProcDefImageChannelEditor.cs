@@ -214,7 +214,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
             // of that type.
             if (!_segmentationControlList.ContainsKey(SegmentationComboBoxSelection))
             {
-                bool adaptiveBkgd = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.AdaptiveBkgd;
+                bool adaptiveBkgd = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFitBackSub;
                 _engDef.ColorNeurites.SegmentationDef.BackgroundSubRadius =
                     adaptiveBkgd ? _surfaceFitDefaultBackgroundSubRadius : _defaultColorSegEngDef.BackgroundSubRadius;
                 _engDef.ColorNeurites.SegmentationDef.BackgroundThreshold1 = _defaultColorSegEngDef.BackgroundThreshold1;

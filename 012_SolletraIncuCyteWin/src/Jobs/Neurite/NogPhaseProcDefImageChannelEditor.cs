@@ -437,7 +437,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
                 _procDef.EngineDef == null || _procDef.EngineDef.PhaseNeurites == null || !_procDef.EngineDef.PhaseNeuritesOn
                     || _procDef.PhaseModelStackSet == null ? PhaseRetrainingResponse.False :
                     PhaseRetrainingResponse.GetPhaseRetrainingResponse(
-                        JobTypeCode.NuclearTranslocationNeuronMNeurite.ToJobType(),
+                        JobTypeCode.NeuroTrack.ToJobType(),
                         SelectedTrainingImageStackSet, _procDef.EngineDef.PhaseNeurites.PhaseModel,
                         _procDef.PhaseModelStackSet);
         }

@@ -166,15 +166,15 @@ namespace Solletra.IncuCyte.Win.Jobs.ScratchWound
             CubeColorSet colors = _procDef.Cube.Colors;
 
             var color1JobType = _procDef.JobType.GetCubeColorDisplayName(colors.Color1);
-            TagInfoBubblePackage color1InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color1JobType);
+            var color1InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color1JobType);
             _c1ObjNameTextBox.SetSuperTip(color1InfoBubblePackage.Text, color1InfoBubblePackage.Title, ToolTipIconType.None);
 
             var color2JobType = _procDef.JobType.GetCubeColorDisplayName(colors.Color2);
-            TagInfoBubblePackage color2InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color2JobType);
+            var color2InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color2JobType);
             _c2ObjNameTextBox.SetSuperTip(color2InfoBubblePackage.Text, color2InfoBubblePackage.Title, ToolTipIconType.None);
 
             var color3JobType = _procDef.JobType.GetCubeColorDisplayName(colors.Color3);
-            TagInfoBubblePackage color3InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color3JobType);
+            var color3InfoBubblePackage = ZoomInfoBubble.ProcDefs.ColorObjectNameInfo(color3JobType);
             _c3ObjNameTextBox.SetSuperTip(color3InfoBubblePackage.Text, color3InfoBubblePackage.Title, ToolTipIconType.None);
         }
 

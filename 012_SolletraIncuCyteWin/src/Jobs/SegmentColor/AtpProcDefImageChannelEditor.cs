@@ -45,7 +45,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 
 			this._eccentricityEditor.SetBounds(1m, 0m);
 			this._eccentricityEditor.SetIncrement(0.05f);
-			this._eccentricityEditor.SetMode(Controls.LookMode.Spin);
+			this._eccentricityEditor.SetMode(LookMode.Spin);
 		}
 
 		private void InitializeTooltips()
@@ -386,13 +386,13 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 				pcOld.ProcDefChanged -= this.ChildProcDefChanged;
 
 			// Defaults are written into the shared definition only the first time a type is
-			// chosen. Dark and light use radius 1000 and threshold 2. Other types restore the
+			// chosen. The surface-fit types use radius 1000 and threshold 2. Other types restore the
 			// values captured at load. The hysteresis factor always comes from the captured
 			// values.
 			if (!_segmentationControlList.ContainsKey(this.SegmentationComboBoxSelection))
 			{
 				var stc = this.SegmentationComboBoxSelection.TypeCode;
-				if (new[] { ColorSegmentationTypeCode.dark, ColorSegmentationTypeCode.light }.Contains(stc))
+				if (new[] { ColorSegmentationTypeCode.SurfaceFitBackSub, ColorSegmentationTypeCode.NoMaskSurfaceFit }.Contains(stc))
 				{
 					this._engDef.Color2.SegmentationDef.BackgroundSubRadius = 1000f;
 					this._engDef.Color2.SegmentationDef.BackgroundThreshold1 = 2f;

@@ -385,11 +385,11 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
             if (!_segmentationControlList.ContainsKey(this.SegmentationComboBoxSelection)) {
                 var code = this.SegmentationComboBoxSelection.TypeCode;
                 _engDef.SegmentationDef.BackgroundSubRadius =
-                    (code == ColorSegmentationTypeCode.SurfaceFitQc || code == ColorSegmentationTypeCode.SurfaceFitBgFit)
+                    (code == ColorSegmentationTypeCode.SurfaceFitBackSub || code == ColorSegmentationTypeCode.NoMaskSurfaceFit)
                         ? defaultSurfaceFitRadius
                         : _defaultColorSegEngDef.BackgroundSubRadius;
                 _engDef.SegmentationDef.BackgroundThreshold1 = 
-                    (code == ColorSegmentationTypeCode.TopHat) ? defaultTopHatThreshold : _defaultColorSegEngDef.BackgroundThreshold1;
+                    (code == ColorSegmentationTypeCode.TopHatBackSub) ? defaultTopHatThreshold : _defaultColorSegEngDef.BackgroundThreshold1;
                 // The hysteresis factor is always restored to the load-time value on a type's
                 // first visit.
                 _engDef.SegmentationDef.HysteresisFactor = _defaultColorSegEngDef.HysteresisFactor;
@@ -449,7 +449,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 			        edgeSplit.ProcDefChanged += ChildProcDefChanged;
 			        edgeSplit.LoadContext(this._engDef.RefinementDef);
 			        return edgeSplit;
-		        case ColorRefinementTypeCode.NoRefinement:
+		        case ColorRefinementTypeCode.None:
 			        return new NoRefinementEditorControl();
                 default:
 				    // Any refinement code other than EdgeSplit or NoRefinement throws.

@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Win.Controls;
+using static Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 
 namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
 {

@@ -203,13 +203,13 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase {
         private void HandleRefinementTypeControls() {
             ColorRefinementType rtype = (ColorRefinementType) _edgeRefinementComboBox.SelectedItem;
             switch (rtype.TypeCode) {
-                case ColorRefinementTypeCode.Custom_AdjacentSensitivity:
+                case ColorRefinementTypeCode.EdgeSplit:
                     _edgeSensitivityLabel.Visible = true;
                     _edgeSensitivityTrackBar.Visible = true;
                     _irregularLabel.Visible = true;
                     _roundLabel.Visible = true;
                     break;
-                case ColorRefinementTypeCode.Cells:
+                case ColorRefinementTypeCode.None:
                     _edgeSensitivityLabel.Visible = false;
                     _edgeSensitivityTrackBar.Visible = false;
                     _irregularLabel.Visible = false;

@@ -146,6 +146,55 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             ProcessingDefinitionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>A preview run started (called by the definition's ProcessingDefinitionSetupController, from any thread).</summary>
+        public void OnPreviewStarted()
+        {
+            OnUiThread(() =>
+            {
+                IsPreviewThreadActive = true;
+                BeginPreview?.Invoke(this, EventArgs.Empty);
+            });
+        }
+
+        /// <summary>Every stack was previewed with the current settings.</summary>
+        public void OnPreviewCompleted()
+        {
+            OnUiThread(() =>
+            {
+                IsPreviewThreadActive = false;
+                ProcessingSetupStateControlMode = new PreviewMode(_api.SessionIdentifier());
+            });
+        }
+
+        public void OnPreviewCancelled()
+        {
+            OnUiThread(() =>
+            {
+                IsPreviewThreadActive = false;
+                ProcessingSetupStateControlMode = new UnappliedPreview(_api.SessionIdentifier());
+                PreviewCancelled?.Invoke(this, EventArgs.Empty);
+            });
+        }
+
+        /// <summary>The preview failed on an image stack.</summary>
+        public void OnPreviewAborted()
+        {
+            OnUiThread(() =>
+            {
+                IsPreviewThreadActive = false;
+                ProcessingSetupStateControlMode = new UnableToPreview(_api.SessionIdentifier());
+                PreviewAborted?.Invoke(this, EventArgs.Empty);
+            });
+        }
+
+        private void OnUiThread(MethodInvoker action)
+        {
+            if (InvokeRequired)
+                BeginInvoke(action);
+            else
+                action();
+        }
+
         /// <summary>Turns the previewer's controls on or off, e.g. while its deep view loads an image stack.</summary>
         public void EnsureEnabledness(bool enabled)
         {

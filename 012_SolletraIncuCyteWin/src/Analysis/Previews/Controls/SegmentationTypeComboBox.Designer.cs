@@ -113,7 +113,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
       
     }
 
-    public void LoadContext(IEnumerable<ColorSegmentationType> segmentationTypes, bool hideGroupHeaders)
+    public void LoadContext(IEnumerable<ColorSegmentationType> segmentationTypes, bool hideGroupHeaders = false)
     {
         List<ColorSegmentTypeDisplay> withBackSub = new List<ColorSegmentTypeDisplay>();
         List<ColorSegmentTypeDisplay> withoutBackSub = new List<ColorSegmentTypeDisplay>();

@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 
@@ -17,6 +18,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Previews
         event EventHandler<ProcDefPreviewEventArgs> ProcessingProgressChanged;
         event Action<ProcDefImageStackSet> BeginPreviewResultsClear;
         event EventHandler<JobTaskExceptionArgs> ProcessingException;
+        void Preview(IJobVersion selectedEngineVersion, ProcDef procDef, ProcDefImageStackSet sset, bool forceTrain);
         void Dispose();
     }
 }
