@@ -298,6 +298,30 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             }
         }
 
+        /// <summary>
+        /// Lists the vessels that can give images to a definition's image stacks; the vessels in
+        /// excludedVesselIds (the definition's own vessel) are left out.
+        /// </summary>
+        public void LoadContext(ISelectProcDefImageStackDonorVesselApi api, List<int> excludedVesselIds)
+        {
+            if (api == null)
+            {
+                ClearContext();
+                return;
+            }
+
+            _gridUserSorter = new GenericGridUserSorter(api.CurrentUser());
+
+            using (new Mute(_muteable))
+            {
+                _SelectProcDefImageStackDonorVesselApi = api;
+                _supportColor3Cube = api.GetIcModel().BuildType.Supports3ColorCube;
+                ManageVisibilities();
+
+                InitGridWithScannedVessels(api.GetAllProcDefImageStackDonorVessels, excludedVesselIds);
+            }
+        }
+
         public void LoadContext(IArchiveVesselsApi api)
         {
             if (api == null)

@@ -20,8 +20,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
         }
         public void LoadContext(ISelectProcDefImageStackDonorVesselApi api, int? currentVesselID = null)
         {
-            // Empty when no current vessel is given. Otherwise it holds that one id to preselect
-            // in the grid.
+            // Empty when no current vessel is given. Otherwise it holds that one id, which the
+            // grid leaves out.
             var preSelectedVessels = new System.Collections.Generic.List<int>();
             if(currentVesselID != null)
             {

@@ -34,7 +34,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
             this._nextButton.Appearance.Options.UseTextOptions = true;
             this._nextButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this._nextButton.AutoWidthInLayoutControl = true;
-            this._nextButton.Direction = Solletra.Win.Controls.SnButtonDirection.RightArrow;
+            this._nextButton.Direction = Solletra.Win.Controls.SnButtonDirection.Forward;
             this._nextButton.Location = new System.Drawing.Point(278, 11);
             this._nextButton.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
             this._nextButton.LookAndFeel.UseDefaultLookAndFeel = false;
@@ -57,7 +57,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
             this._backButton.Appearance.Options.UseTextOptions = true;
             this._backButton.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this._backButton.AutoWidthInLayoutControl = true;
-            this._backButton.Direction = Solletra.Win.Controls.SnButtonDirection.LeftArrow;
+            this._backButton.Direction = Solletra.Win.Controls.SnButtonDirection.Backward;
             this._backButton.Location = new System.Drawing.Point(6, 11);
             this._backButton.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.UltraFlat;
             this._backButton.LookAndFeel.UseDefaultLookAndFeel = false;
