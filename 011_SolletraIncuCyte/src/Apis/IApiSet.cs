@@ -28,6 +28,7 @@ namespace Solletra.IncuCyte.Apis
         IImageStackSetSelectionApi ImageStackSetSelectionApi();
         IViewSupportedVesselTypesApi ViewSupportedVesselTypesApi();
         IViewSearchApi ViewSearchApi();
+        ISecuritySettingApi SecuritySettingApi();
         void AddClientEntry(string format, params object[] args);
     }
 }

@@ -35,6 +35,7 @@ namespace Solletra.IncuCyte.Stores
         IUpdateDatabaseStore Database();
         IDiagnosticsStore Diagnostics();
         IAppSettingStore AppSettings();
+        ISecuritySettingStore SecuritySettings();
         IArchiveJobStore ArchiveJobs();
         IArchiveStore Archives();
         IUtilityStore Utilities();

@@ -79,6 +79,7 @@ namespace Solletra.IncuCyte.Stores
 		public abstract IUpdateDatabaseStore Database();
         public abstract IDiagnosticsStore Diagnostics();
         public abstract IAppSettingStore AppSettings();
+        public abstract ISecuritySettingStore SecuritySettings();
 
 		public abstract IArchiveJobStore ArchiveJobs();
 		public abstract IArchiveStore Archives();

@@ -41,10 +41,10 @@ namespace Solletra.IncuCyte.Client.Models.Security
                     ManagementMessageService.ModifyUserActivateUserWithSameUserName(ViewService.GetView());
                     return;
                 }
-                else if (DataContext.SelectedPermissionLevel != UserPermissionLevelTypeCode.DomainUser.ToString() &&
+                else if (DataContext.SelectedPermissionLevel != UserPermissionLevelTypeCode.Admin.ToString() &&
                          !userList.Where(user => user.UserID != DataContext.SelectedUser.UserID &&
                                                 user.UserType == UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName &&
-                                                user.PermissionLevel == UserPermissionLevelTypeCode.DomainUser.ToString() &&
+                                                user.PermissionLevel == UserPermissionLevelTypeCode.Admin.ToString() &&
                                                 user.Active)
                         .Any())
                 {
@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Client.Models.Security
                 }
                 else if (!DataContext.IsActive && !userList.Where(user => user.UserID != DataContext.SelectedUser.UserID &&
                                                                          user.UserType == UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName &&
-                                                                         user.PermissionLevel == UserPermissionLevelTypeCode.DomainUser.ToString() &&
+                                                                         user.PermissionLevel == UserPermissionLevelTypeCode.Admin.ToString() &&
                                                                          user.Active)
                     .Any())
                 {

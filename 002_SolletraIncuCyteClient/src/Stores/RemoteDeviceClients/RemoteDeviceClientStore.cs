@@ -72,6 +72,9 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return _appSettings;
         }
 
+        private SecuritySettingStore _securitySettings;
+        public ISecuritySettingStore SecuritySettings() { return _securitySettings ?? (_securitySettings = new SecuritySettingStore(this)); }
+
         private DeviceStatusStore _deviceStatuses;
         public IDeviceStatusStore DeviceStatuses() { return _deviceStatuses ?? (_deviceStatuses = new DeviceStatusStore(this)); }
         private DeviceTemperatureStore _deviceTemperatures;
@@ -114,7 +117,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
         public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
         private IFactoryFactory _factoryFactory;
-        public IFactoryFactory FactoryFactory { get { return _factoryFactory ?? (_factoryFactory = new Models.Domain.FactoryFactory()); } }
+        public IFactoryFactory FactoryFactory { get { return _factoryFactory ?? (_factoryFactory = new Models.Domain.FactoryFactory()); } set { _factoryFactory = value; } }
 
         internal Exception NotBuilt(string member)
         {

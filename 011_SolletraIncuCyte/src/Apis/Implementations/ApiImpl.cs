@@ -139,6 +139,7 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		IUpdateVesselwareApi,
 		IUpdateSoftwareApi,
 		IUsageLoggerApi,
+		ISecuritySettingApi,
 		IUserApi,
 		IViewSearchApi,
 		IViewSupportedVesselTypesApi,
@@ -567,6 +568,11 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		}
 
 		public IUsageLoggerApi UsageLoggerApi()
+		{
+			return this;
+		}
+
+		public ISecuritySettingApi SecuritySettingApi()
 		{
 			return this;
 		}
@@ -2261,6 +2267,31 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		public bool IsLicensingValid()
 		{
 			return Stores().Licenses().IsLicensingValid;
+		}
+	
+		public int InactivityTimer()
+		{
+			return Stores().SecuritySettings().InactivityTimer;
+		}
+
+		public int AutoLogOffTimer()
+		{
+			return Stores().SecuritySettings().AutoLogOffTimer;
+		}
+
+		public bool AllowWinAuth()
+		{
+			return Stores().SecuritySettings().AllowWinAuth;
+		}
+
+		public bool RequireWinAuth()
+		{
+			return Stores().SecuritySettings().RequireWinAuth;
+		}
+
+		public void SaveSetting(int inactivityTimer, int autoLogOffTimer, bool allowWinAuth, bool requireWinAuth)
+		{
+			Stores().SecuritySettings().SaveSetting(inactivityTimer, autoLogOffTimer, allowWinAuth, requireWinAuth);
 		}
 	}
 }

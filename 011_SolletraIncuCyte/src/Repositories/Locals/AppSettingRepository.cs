@@ -283,6 +283,34 @@ namespace Solletra.IncuCyte.Repositories.Locals
       set { SetInt32("OrphanedArchiveJobCutoffHours", value); }
     }
 
+    /// <summary>
+    /// The security settings: minutes of inactivity before the screen locks and before the user is
+    /// logged off (0 is never), and whether Windows sign-in is allowed or required.
+    /// </summary>
+    public int InactivityTimer
+    {
+      get { return GetOrCreateInt32("InactivityTimer", 0); }
+      set { SetInt32("InactivityTimer", value); }
+    }
+
+    public int AutoLogOffTimer
+    {
+      get { return GetOrCreateInt32("AutoLogOffTimer", 0); }
+      set { SetInt32("AutoLogOffTimer", value); }
+    }
+
+    public bool AllowWinAuth
+    {
+      get { return GetOrCreateBool("AllowWinAuth", false); }
+      set { SetBool("AllowWinAuth", value); }
+    }
+
+    public bool RequireWinAuth
+    {
+      get { return GetOrCreateBool("RequireWinAuth", false); }
+      set { SetBool("RequireWinAuth", value); }
+    }
+
     #region --= Low-level helpers =--
 
     private AppSetting GetSettingEntity(string name)

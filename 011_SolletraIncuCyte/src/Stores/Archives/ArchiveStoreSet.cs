@@ -152,6 +152,14 @@ namespace Solletra.IncuCyte.Stores.Archives
             return ArchiveAppSettings();
         }        
 
+        private SecuritySettingStore _SecuritySettings;
+        public override ISecuritySettingStore SecuritySettings()
+        {
+            if (_SecuritySettings == null)
+                _SecuritySettings = new SecuritySettingStore(this);
+            return _SecuritySettings;
+        }
+
         private ArchiveJobStore _ArchiveJobs;
         /// <summary>
         /// This and the store accessors below share one pattern: created on first call, then the

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Stores;
@@ -10,7 +11,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Jobs
     /// </summary>
     public static class DeviceAlysJobProcessorBuilder
     {
-        public static IJobProcessor Build(JobType jt,
+        public static IJobProcessor Build(string sessionDescriptor,
+            JobType jt,
             int jobID,
             int? jobProcessorID,
             IncuCyteUserPreferences prefs,
@@ -21,7 +23,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Jobs
         {
             // The cast assumes CreateAsSystem returns an IncuCyteSession; any other type throws
             // InvalidCastException.
-            var ic = (IncuCyteSession)IcDeviceClientLocal.CreateAsSystem(new FactoryFactory(), prefs);
+            var ic = (IncuCyteSession)IcDeviceClientLocal.CreateAsSystem(new FactoryFactory(), prefs, sessionDescriptor);
 
             var tpf = new TaskProcessorFactory();
 
