@@ -1,13 +1,19 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Models.Domain;
 using Solletra.IncuCyte.Client.Mvvm.Services.Archive;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Archives;
+using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Archiving;
+using Solletra.IncuCyte.Models.Domain.Archiving.IO;
+using Solletra.IncuCyte.Models.Domain.Archiving.Versioning;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
@@ -34,8 +40,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         public virtual object SelectedVessel { get; set; }
 
         /// <summary>
-        /// Device-attached archives are listed from the device; a local archive folder is not
-        /// browsed from this view.
+        /// Device-attached archives are listed from the device; local ones from ArchiveFolder.
         /// </summary>
         public virtual bool IsLocalArchive { get; protected set; }
 
@@ -63,6 +68,32 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             Refresh();
         }
 
+        private IncuCyteUserPreferences _userPrefs;
+        private Action<IncuCyteArchive> _loadArchive;
+        private bool _singleThreadedArchiveDemoAnalysis;
+
+        /// <summary>
+        /// Local mode: the archives (or only the demos) found under a folder of this computer;
+        /// opening one hands its session to loadArchive.
+        /// </summary>
+        [Command(false)]
+        public void Initialize(IncuCyteUserPreferences prefs, string directory, Action<IncuCyteArchive> loadArchive,
+            bool isLocalArchive, bool showOnlyDemo, bool singleThreadedArchiveDemoAnalysis)
+        {
+            _userPrefs = prefs;
+            _loadArchive = loadArchive;
+            _singleThreadedArchiveDemoAnalysis = singleThreadedArchiveDemoAnalysis;
+            ShowOnlyDemoArchives = showOnlyDemo;
+            IsLocalArchive = isLocalArchive;
+            AreBrowseItemsAvailable = isLocalArchive;
+            ArchiveFolder = directory;
+        }
+
+        protected void OnArchiveFolderChanged()
+        {
+            Refresh();
+        }
+
         [Command(false)]
         public void ClearContext()
         {
@@ -76,6 +107,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         [Command(false)]
         public void Refresh()
         {
+            if (IsLocalArchive)
+            {
+                RefreshLocal();
+                return;
+            }
             if (Api == null)
                 return;
 
@@ -91,6 +127,16 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 return;
             }
 
+            GridArchiveData = archMaps;
+            GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+        }
+
+        private void RefreshLocal()
+        {
+            ArchMap[] archMaps = new ArchMap[0];
+            if (!string.IsNullOrEmpty(ArchiveFolder))
+                ArchiveViewService.ShowArchivesProgress("Loading Archives...",
+                    () => archMaps = ArchIO.GetLocalArchMaps(ArchiveFolder, ShowOnlyDemoArchives).ToArray());
             GridArchiveData = archMaps;
             GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
         }
@@ -164,8 +210,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         }
 
         /// <summary>
-        /// Opening a device-attached archive shows its vessels in the detail grid; a local archive
-        /// (never listed here) is the same row type.
+        /// Opening a device-attached archive shows its vessels in the detail grid.
         /// </summary>
         [Command(false)]
         public void OpenServerArchive(object archive)
@@ -179,10 +224,48 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             SelectedVessel = vessel;
         }
 
+        /// <summary>
+        /// An archive of an older version is updated first, with the user's consent; one that this
+        /// program cannot update is refused.
+        /// </summary>
         [Command(false)]
-        public void OpenLocalArchive(object archive) => OpenServerArchive(archive);
+        public void OpenLocalArchive(object archive)
+        {
+            var archMap = archive as ArchMap ?? SelectedArchMap;
+            if (archMap == null)
+                return;
+
+            var uri = new IncuCyteArchiveUri(archMap.MapLocalArchiveUri);
+            var gui = new IncuCyteVersion(IncuCyteClientAssemblyVersion.GetVersion());
+            var connectable = IncuCyteVersion.ArchConnectable(gui, archMap.ArchiveName,
+                new ArchiveWebServiceVersion(archMap.WebServiceVersion), archMap.IsDemo, new DirectoryInfo(uri.ArchiveDir));
+            if (connectable.Value == ArchConnectResultValue.NotConnectableNotUpdatable)
+            {
+                MessageService.ArchiveNotConnectableNotUpdatable(this, connectable.Title, connectable.Text, connectable.Details);
+                return;
+            }
+            if (connectable.Value == ArchConnectResultValue.NotConnectableButUpdatable
+                && (!MessageService.ArchiveNotConnectableButUpdatable(this, connectable.Title, connectable.Text)
+                    || !ArchiveViewService.ShowArchiveUpdateProgress("Updating " + archMap.ArchiveName + "...", archMap.WebServiceVersion,
+                        () => new ArchiveDbSetUpdater(uri.ArchiveDir).DoAllAbsentUpdates())))
+                return;
+
+            IncuCyteArchive session = null;
+            var ex = ArchiveViewService.ShowArchivesProgress("Opening " + archMap.ArchiveName + "...",
+                () => session = IncuCyteArchive.GetSingleton(uri, _userPrefs, new FactoryFactory(), _singleThreadedArchiveDemoAnalysis));
+            if (ex != null)
+            {
+                MessageService.OpenArchiveDemoUnknownError(this, uri.Value,
+                    (archMap.IsDemo ? SessionTypeCode.Demo : SessionTypeCode.Archive).ToSessionType(), ex);
+                return;
+            }
+            _loadArchive?.Invoke(session);
+        }
 
         [Command(false)]
-        public void OpenLocalArchiveFromVessel(object vessel) => OpenServerVessel(vessel);
+        public void OpenLocalArchiveFromVessel(object vessel)
+        {
+            OpenLocalArchive((GridArchiveData as ArchMap[])?.FirstOrDefault(a => a.Vessels != null && a.Vessels.Contains(vessel)));
+        }
     }
 }

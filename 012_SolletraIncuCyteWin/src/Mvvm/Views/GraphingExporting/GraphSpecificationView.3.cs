@@ -44,7 +44,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
     /// It inherits from the base view class.
     /// It also supplies event handling for the control events.
     /// </summary>
-    [ViewType("GraphingExporting.GraphSpecification")]
     public partial class GraphSpecificationView : GraphSpecificationViewBase, IGraphSpecificationViewService, IWindowView
     {
         #region Private Methods

@@ -5,7 +5,6 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 {
-    [DevExpress.Utils.MVVM.UI.ViewType("Scheduling.ScheduleVesselMode")]
     public partial class ScheduleVesselView : ScheduleVesselViewBase, IScheduleVesselService
     {
         /// <summary>
