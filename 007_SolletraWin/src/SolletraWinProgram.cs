@@ -108,8 +108,10 @@ namespace Solletra.Win
                 }
 
                 // The result is not checked. If there is no parent console the flag is still set,
-                // so attaching is not retried.
-                AttachConsole(ATTACH_PARENT_PROCESS);
+                // so attaching is not retried. Elsewhere than Windows the streams opened above
+                // already are the calling terminal's, and kernel32 does not exist.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    AttachConsole(ATTACH_PARENT_PROCESS);
 
                 _callingConsoleAttached = true;
             }
