@@ -113,6 +113,17 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         private Func<object, string> _mainIdSelector;
         private Func<object, string> _detailToMainIdSelector;
 
+        /// <summary>
+        /// The grid view lays out its columns and menus as soon as it binds, before Initialize.
+        /// </summary>
+        public CustomGridWithDetailGridViewModel()
+        {
+            MainGridColumnDefinitions = new List<ColumnDefinition>();
+            DetailGridColumnDefinitions = new List<ColumnDefinition>();
+            MainContextMenuDefinitions = new List<ContextMenuDefinition>();
+            DetailContextMenuDefinitions = new List<ContextMenuDefinition>();
+        }
+
         public virtual IEnumerable MainGridData { get; set; }
         public virtual IEnumerable DisplayMainGridData { get; set; }
         public virtual IEnumerable DetailGridData { get; set; }

@@ -267,11 +267,17 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
 
         void CheckForLargeFont()
         {
-            IntPtr g_hDC = Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+            // The screen's resolution is read through GDI+ (gdi32's GetDeviceCaps exists only on
+            // Windows), and the graphics is released at once.
+            float dpiX, dpiY;
+            using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                dpiX = graphics.DpiX;
+                dpiY = graphics.DpiY;
+            }
             // 96 pixels per inch on either axis is 100% display scaling; any other value prompts
             // the user, and declining exits the program.
-            if ((GetDeviceCaps(g_hDC, (int) DeviceCap.LOGPIXELSX) != 96) 
-                || (GetDeviceCaps(g_hDC, (int) DeviceCap.LOGPIXELSY) != 96))
+            if (dpiX != 96 || dpiY != 96)
             {
                 IGeneralMessageService messageService = ServiceContainer.Default.GetRequiredService<IGeneralMessageService>();
                 if (!messageService.LargeFontDetected(this))
