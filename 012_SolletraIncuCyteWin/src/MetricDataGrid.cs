@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Win
 		private Metric metric;
 		private Swell _sector;
         private string nullText = "-";
-        private MetricDataGridStyle style = MetricDataGridStyle.Summary;
+        private MetricDataGridStyle style = MetricDataGridStyle.Condensed;
   
 		#region component designer generated code
 		private System.ComponentModel.Container components = null;
@@ -152,7 +152,7 @@ namespace Solletra.IncuCyte.Win
 					// The detailed layout puts Sector, Mean, Median and Std. Dev. first, then
 					// every other column except SectorColumn and SectorRow. Contains stops a
 					// column from being added twice.
-					case MetricDataGridStyle.ExampleFields:
+					case MetricDataGridStyle.Expanded:
 						if(dataTable.Columns.Contains("Sector"))
 						{
 							myGridTableStyle.GridColumnStyles.Add(SectorColumnStyle(g, dataTable));
@@ -170,7 +170,7 @@ namespace Solletra.IncuCyte.Win
 							}
 						}
 						break;
-					case MetricDataGridStyle.Summary:
+					case MetricDataGridStyle.Condensed:
 						// Summary shows nothing but Sector and the statistics. A table without a
 						// Sector column gets an empty style.
 						if(dataTable.Columns.Contains("Sector"))

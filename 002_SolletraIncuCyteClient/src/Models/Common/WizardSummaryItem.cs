@@ -24,11 +24,14 @@ namespace Solletra.IncuCyte.Client.Models.Common
         public WizardSummaryItem(WizardSummaryCategory category, string name, object value)
         {
             SnAssert.NotNull(category);
+            Category = category;
             CategoryID = category.ID;
             CategoryName = category.Name;
             Name = name;
             Value = value;
         }
+
+        public WizardSummaryCategory Category { get; private set; }
 
         public int CategoryID { get; private set; }
 

@@ -26,18 +26,19 @@ namespace Solletra.IncuCyte.Client.Models.GraphingView
 
         /// <summary>
         /// Bins each group's values into <paramref name="binCount"/> bins between the smallest and
-        /// largest value of all groups.
+        /// largest value of all groups, or over the given axis range; values outside it are left out.
         /// </summary>
         public static GatingHistogram Create(IDictionary<string, IEnumerable<double>> valuesByGroup,
-            IDictionary<string, Color> groupColors, int binCount, GatingGraphScaleType scaleType)
+            IDictionary<string, Color> groupColors, int binCount, GatingGraphScaleType scaleType,
+            double? axisMin = null, double? axisMax = null)
         {
             if (binCount < 1) throw new ArgumentOutOfRangeException(nameof(binCount));
             bool log = scaleType == GatingGraphScaleType.Logarithmic;
             var groups = valuesByGroup.ToDictionary(g => g.Key,
                 g => g.Value.Where(v => !double.IsNaN(v) && (!log || v > 0)).Select(v => log ? Math.Log10(v) : v).ToList());
             var all = groups.SelectMany(g => g.Value).ToList();
-            double min = all.Any() ? all.Min() : 0;
-            double max = all.Any() ? all.Max() : 1;
+            double min = axisMin.HasValue && (!log || axisMin > 0) ? (log ? Math.Log10(axisMin.Value) : axisMin.Value) : all.Any() ? all.Min() : 0;
+            double max = axisMax.HasValue && (!log || axisMax > 0) ? (log ? Math.Log10(axisMax.Value) : axisMax.Value) : all.Any() ? all.Max() : 1;
             if (max <= min) max = min + 1;
             double width = (max - min) / binCount;
 
@@ -45,7 +46,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingView
             foreach (var group in groups)
             {
                 var counts = new int[binCount];
-                foreach (var v in group.Value)
+                foreach (var v in group.Value.Where(v => v >= min && v <= max))
                 {
                     counts[Math.Min(binCount - 1, (int)((v - min) / width))]++;
                 }

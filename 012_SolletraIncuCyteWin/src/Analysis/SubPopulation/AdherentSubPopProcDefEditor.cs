@@ -8,6 +8,7 @@ using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls;
 using Solletra.Win.Controls;
+using static Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
                 Parameters.Text = "Segmentation";
             else 
             {
-                Parameters.Text = ColorSegmentationTypeCode.Solletra.ToColorSegmentationType().Description ?? "";
+                Parameters.Text = ColorSegmentationTypeCode.TopHatBackSub.ToColorSegmentationType().Description ?? "";
                 _segTypeComboBox.Visible = false;
                 // With the type combo box hidden, the panel moves up into its slot at y = 30 (the
                 // designed position is y = 61).
@@ -104,7 +104,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             
             _segmentationControlList[SegmentationComboBoxSelection] =
                 IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
-                    SegmentationComboBoxSelection.TypeCode);
+                    SegmentationComboBoxSelection.TypeCode, null);
             
             CreateSegmentationTypeEditor();
         }
@@ -134,12 +134,12 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             // example, choosing SurfaceFit gives 1000.
             if (!_segmentationControlList.ContainsKey(SegmentationComboBoxSelection))
             {
-                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFit;
+                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFitBackSub;
                 _engDef.SegmentationDef.BackgroundSubRadius = useDefaultRadius ? defaultSurfaceFitRadius : _defaultColorSegEngDef.BackgroundSubRadius;
  
                 _segmentationControlList[SegmentationComboBoxSelection] =
                     IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
-                        SegmentationComboBoxSelection.TypeCode);
+                        SegmentationComboBoxSelection.TypeCode, null);
             }
 
             var colorSegDefEditor = (Control)null;

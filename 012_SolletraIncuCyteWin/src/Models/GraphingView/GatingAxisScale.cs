@@ -17,12 +17,12 @@ namespace Solletra.IncuCyte.Win.Models.GraphingView
         public Axis Axis { get; set; }
 
         /// <summary>
-        /// Undefined is rejected. Any other value besides Logarithmic and Linear leaves the axis
+        /// Empty (no scale) is rejected. Any other value besides Logarithmic and Linear leaves the axis
         /// unchanged.
         /// </summary>
         public void ApplyScaleType()
         {
-            if (ScaleType == GatingGraphScaleType.Undefined)
+            if (ScaleType == GatingGraphScaleType.Empty)
             {
                 throw new InvalidOperationException();
             }
@@ -88,9 +88,9 @@ namespace Solletra.IncuCyte.Win.Models.GraphingView
 
             public GatingAxisScaleBuilder WithScaleType(GatingGraphScaleType scaleType)
             {
-                if (scaleType == GatingGraphScaleType.Undefined)
+                if (scaleType == GatingGraphScaleType.Empty)
                 {
-                    // An Undefined value is reported as ArgumentNullException, not
+                    // An Empty value is reported as ArgumentNullException, not
                     // ArgumentOutOfRangeException.
                     throw new ArgumentNullException(nameof(scaleType));
                 }

@@ -7,7 +7,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 {
     /// <summary>
     /// The histograms-with-scatter-plot window of a run two-gate job: the single window's X
-    /// histogram plus one on the Y gate metric.
+    /// histogram plus one on the Y gate metric, and the thinned scatter plot of both.
     /// </summary>
     public class DoubleGatingHistogramViewModel : SingleGatingHistogramViewModel
     {
@@ -15,9 +15,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual double GateValueY { get; set; }
         public virtual string GateLabelY { get; set; }
         public virtual GatingHistogram HistogramY { get; set; }
+        public virtual GatingDownsampler Downsampler { get; set; }
 
         [BindableProperty(false)]
         public GatingMetric MetricY { get; set; }
+
+        /// <summary>Handed in by the view that holds the thinning settings.</summary>
+        [BindableProperty(false)]
+        public ConfigureDownsampleViewModel DownsamplerViewModel { get; set; }
 
         [Command(false)]
         public override void Initialize(IncuCyteUserPreferences prefs)
@@ -26,7 +31,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
             AxisTitleY = MetricY.Description;
             GateLabelY = GateLabel(MetricY);
             GateValueY = Job.ProcDef.YGate?.Gate ?? 0;
-            HistogramY = CreateHistogram(MetricY.GatingMetricType);
+            HistogramY = Population.Histogram(MetricY.GatingMetricType);
+            Downsampler = Population.Downsampler(MetricX.GatingMetricType, MetricY.GatingMetricType);
+            if (DownsamplerViewModel != null)
+                DownsamplerViewModel.Downsampler = Downsampler;
         }
     }
 }

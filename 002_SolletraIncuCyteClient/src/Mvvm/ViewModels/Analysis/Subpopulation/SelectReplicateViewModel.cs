@@ -22,10 +22,21 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 
         public MessageResult Result { get; private set; } = MessageResult.None;
 
+        /// <summary>The wizard page that opened the window, when the gating wizard did.</summary>
+        public virtual SelectImageSiteViewModel ImageSelectionWizardPage { get; protected set; }
+
         public void LoadContext(SelectReplicateContext context, ViewModelBase parentViewModel)
         {
             Context = context;
             ((ISupportParentViewModel)this).ParentViewModel = parentViewModel;
+            ImageSelectionWizardPage = parentViewModel as SelectImageSiteViewModel;
+        }
+
+        /// <summary>Hands the wells selected on the plate map (column in X, row in Y) to the wizard page.</summary>
+        public void SaveSelections(IEnumerable<Point> wells)
+        {
+            if (ImageSelectionWizardPage != null)
+                ImageSelectionWizardPage.ReplicateSelections = wells.Select(p => new Swell(p.Y, p.X)).ToList();
         }
 
         public void SelectWell() { Context.SelectedCells = ReplicateCells(); }

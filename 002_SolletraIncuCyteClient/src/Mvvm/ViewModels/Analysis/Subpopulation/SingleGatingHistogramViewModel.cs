@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Models.GraphingView;
@@ -9,7 +8,6 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
@@ -18,13 +16,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 {
     /// <summary>
     /// The histogram window of a run gating job: the objects of the chosen wells at the viewed
-    /// scan time, binned on the job's X gate metric, one series per well, with the job's gate.
-    /// The deep view sets the job, wells, metric and API, then calls Initialize.
+    /// scan time, binned on the job's X gate metric, one series per well, with the job's gate and
+    /// the wells' class counts. The deep view sets the job, wells, metric and API, then calls
+    /// Initialize.
     /// </summary>
     public class SingleGatingHistogramViewModel : IcViewModelBase
     {
-        public const int BinCount = 100;
-
         public virtual string Header { get; set; }
         public virtual string AxisTitleX { get; set; }
         public virtual double GateValueX { get; set; }
@@ -44,24 +41,29 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         [BindableProperty(false)]
         public IncuCyteUserPreferences UserPrefs { get; private set; }
 
-        /// <summary>The chart's palette, handed in by the view; series take their colours from it in order.</summary>
+        /// <summary>The chart's palette, handed in by the view; wells take their colours from it in order.</summary>
         [BindableProperty(false)]
         public List<Color> DefaultPalette { get; set; }
 
-        /// <summary>The objects read by Initialize, by image site.</summary>
+        /// <summary>Handed in by the view that holds the card list.</summary>
         [BindableProperty(false)]
-        public List<ImageSiteSubPopObjects> Objects { get; private set; }
+        public MetricCardListViewModel MetricCardListViewModel { get; set; }
+
+        /// <summary>The objects read by Initialize.</summary>
+        [BindableProperty(false)]
+        public GatingPopulation Population { get; private set; }
 
         [Command(false)]
         public virtual void Initialize(IncuCyteUserPreferences prefs)
         {
             UserPrefs = prefs;
-            Objects = GatingWizardApi.GetSubPopObjectData(Job.ID, SelectedScanVessel.ScanTime(), Swells, Job.JobType)
-                      ?? new List<ImageSiteSubPopObjects>();
+            Population = new GatingPopulation(
+                GatingWizardApi.GetSubPopObjectData(Job.ID, SelectedScanVessel.ScanTime(), Swells, Job.JobType), DefaultPalette);
             AxisTitleX = MetricX.Description;
             GateLabelX = GateLabel(MetricX);
             GateValueX = Job.ProcDef.XGate?.Gate ?? 0;
-            HistogramX = CreateHistogram(MetricX.GatingMetricType);
+            HistogramX = Population.Histogram(MetricX.GatingMetricType);
+            LoadMetricCards();
         }
 
         [Command(false)]
@@ -73,39 +75,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 
         protected static string GateLabel(GatingMetric metric) => metric.Name + " Gate:";
 
-        /// <summary>One series per well, coloured from the palette in well order.</summary>
-        protected GatingHistogram CreateHistogram(GatingMetricType metric)
+        /// <summary>The wells' class counts under the job's gates and class names.</summary>
+        protected void LoadMetricCards()
         {
-            var byWell = Objects.GroupBy(o => o.ImageSite.Swell.ToString())
-                .ToDictionary(g => g.Key, g => g.SelectMany(s => s.Objects).Select(o => (double)MetricValue(o, metric)));
-            var colors = new Dictionary<string, Color>();
-            var palette = DefaultPalette ?? new List<Color>();
-            foreach (var well in byWell.Keys)
-            {
-                if (palette.Count > 0)
-                    colors[well] = palette[colors.Count % palette.Count];
-            }
-            return GatingHistogram.Create(byWell, colors, BinCount, ScaleType(metric));
-        }
-
-        /// <summary>Intensities span decades and are shown on a log scale; area and eccentricity on a linear one.</summary>
-        public static GatingGraphScaleType ScaleType(GatingMetricType metric)
-        {
-            return metric.IsColor() ? GatingGraphScaleType.Logarithmic : GatingGraphScaleType.Linear;
-        }
-
-        /// <summary>The object's value of a gating metric (the metric names the object's member).</summary>
-        public static float MetricValue(ISubPopObject o, GatingMetricType metric)
-        {
-            switch (metric)
-            {
-                case GatingMetricType.Area: return o.Area;
-                case GatingMetricType.Eccentricity: return o.Eccentricity;
-                case GatingMetricType.FLR1MeanIntensity: return o.FLR1MeanIntensity;
-                case GatingMetricType.FLR2MeanIntensity: return o.FLR2MeanIntensity;
-                case GatingMetricType.FLR3MeanIntensity: return o.FLR3MeanIntensity;
-                default: throw new UnexpectedCaseException("Unknown Gating Metric Type");
-            }
+            var x = Job.ProcDef.XGate;
+            var y = Job.ProcDef.YGate;
+            MetricCardListViewModel?.Load(Population.Groups,
+                Population.Subpopulations(x.GateMetricType, x.Gate, y?.GateMetricType ?? GatingMetricType.None, y?.Gate ?? 0),
+                new[] { x.GatingLowThresholdName, x.GatingHighThresholdName, y?.GatingLowThresholdName, y?.GatingHighThresholdName });
         }
     }
 }

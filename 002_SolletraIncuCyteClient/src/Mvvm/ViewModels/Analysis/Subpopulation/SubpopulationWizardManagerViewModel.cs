@@ -9,7 +9,6 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
-using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
@@ -20,9 +19,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 {
     /// <summary>
     /// The sub-population gating wizard launched from the deep view of a sub-population job: the
-    /// pages choose a new or an existing gating definition, its metrics, classes and gates, the
-    /// wells and scan times; completing saves a new definition and launches the gating job as a
-    /// child of the viewed job.
+    /// pages choose a new, copied or existing gating definition, its metrics, classes and gates,
+    /// the wells and scan times; completing saves a new definition and launches the gating job as
+    /// a child of the viewed job.
     /// </summary>
     public class SubpopulationWizardManagerViewModel : WizardManagerViewModel
     {
@@ -31,7 +30,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         [BindableProperty(false)]
         public IDeepViewDemoApi DvApi { get; private set; }
         [BindableProperty(false)]
-        public ISubPopGatingAnalysisWizardApi GatingApi => DvApi.SubPopGatingAnalysisWizardApi();
+        public ISubPopGatingAnalysisWizardApi GatingWizardApi => DvApi.SubPopGatingAnalysisWizardApi();
         [BindableProperty(false)]
         public ScanVessel ScanVessel { get; private set; }
         /// <summary>The viewed sub-population job, parent of the gating job.</summary>
@@ -45,48 +44,42 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         [ServiceProperty(false)]
         public virtual ISubPopWizardMessageService SubPopWizardMessageService => this.GetService<ISubPopWizardMessageService>();
 
-        public override string CompletionText => "&Launch";
+        public override string CompletionText => "&Apply";
 
-        #region What the pages decide
+        #region The pages
 
-        /// <summary>Run an existing gating definition rather than define a new one.</summary>
-        [BindableProperty(false)]
-        public bool UseExistingDefinition { get; set; }
-        [BindableProperty(false)]
-        public SubPopGatingProcDef ExistingDefinition { get; set; }
+        private T Page<T>() where T : WizardPageViewModel => Wizard?.Pages.OfType<T>().FirstOrDefault();
 
         [BindableProperty(false)]
-        public GatingMetric MetricX { get; set; }
-        /// <summary>GatingMetric.Empty (or null) for a single gate.</summary>
+        public NewOrExistingViewModel NewOrExistingPage => Page<NewOrExistingViewModel>();
         [BindableProperty(false)]
-        public GatingMetric MetricY { get; set; }
+        public SelectExistingGatingDefViewModel ExistingDefinitionPage => Page<SelectExistingGatingDefViewModel>();
         [BindableProperty(false)]
-        public string LowClassX { get; set; }
+        public SelectMetricsViewModel SelectMetricsPage => Page<SelectMetricsViewModel>();
         [BindableProperty(false)]
-        public string HighClassX { get; set; }
+        public SelectImageSiteViewModel SelectImageSitePage => Page<SelectImageSiteViewModel>();
+        /// <summary>The gate page in use: the double one for two metrics, else the single one.</summary>
         [BindableProperty(false)]
-        public string LowClassY { get; set; }
+        public ConfigureSingleGatingViewModel ConfigureGatingPage => IsDoubleGate
+            ? Page<ConfigureDoubleGatingViewModel>()
+            : Wizard?.Pages.OfType<ConfigureSingleGatingViewModel>().FirstOrDefault(p => !(p is ConfigureDoubleGatingViewModel));
         [BindableProperty(false)]
-        public string HighClassY { get; set; }
+        public SelectTimeAndAreaViewModel SelectTimeAndAreaPage => Page<SelectTimeAndAreaViewModel>();
         [BindableProperty(false)]
-        public double GateValueX { get; set; }
-        [BindableProperty(false)]
-        public double GateValueY { get; set; }
+        public SaveAndApplyViewModel SaveAndApplyPage => Page<SaveAndApplyViewModel>();
 
         [BindableProperty(false)]
-        public List<Swell> SelectedSwells { get; set; } = new List<Swell>();
+        public bool CreateNewDefinition => NewOrExistingPage?.CreateNewGatingDef ?? true;
         [BindableProperty(false)]
-        public List<ScanDateTime> SelectedScanDateTimes { get; set; } = new List<ScanDateTime>();
+        public bool UseExistingDefinition => NewOrExistingPage?.UseExistingGatingDef ?? false;
         [BindableProperty(false)]
-        public bool IsOpenEnded { get; set; }
-
+        public bool IsDoubleGate => UseExistingDefinition
+            ? ExistingDefinitionPage?.SelectedProcDef?.YGate != null
+            : SelectMetricsPage?.IsDoubleGate ?? false;
         [BindableProperty(false)]
-        public string SaveDefName { get; set; }
+        public double GateValueX => ConfigureGatingPage?.GateValueX ?? 0;
         [BindableProperty(false)]
-        public string JobNotes { get; set; }
-
-        [BindableProperty(false)]
-        public bool IsDoubleGate => MetricY != null && MetricY.GatingMetricType != GatingMetricType.None;
+        public double GateValueY => (ConfigureGatingPage as ConfigureDoubleGatingViewModel)?.GateValueY ?? 0;
 
         #endregion
 
@@ -99,8 +92,6 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
             Job = job;
             SerializedConfigManager = serializedConfigManager;
             ViewPortInfo = viewPortInfo;
-            SelectedScanDateTimes = job.ScanDateTimes.ToList();
-            SelectedSwells = job.ScopeScanPattern.Swells.ToList();
         }
 
         public override IEnumerable<string> GetPageViews()
@@ -113,24 +104,45 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
                 ViewIdentifiers.Analysis.Subpopulation.SelectImageSiteID,
                 ViewIdentifiers.Analysis.Subpopulation.ConfigureSingleGatingID,
                 ViewIdentifiers.Analysis.Subpopulation.ConfigureDoubleGatingID,
-                ViewIdentifiers.Analysis.Subpopulation.SelectDisplayMetricsID,
                 ViewIdentifiers.Analysis.Subpopulation.SelectTimeAndAreaID,
                 ViewIdentifiers.Analysis.Subpopulation.GatingDefinitionSummaryID,
                 ViewIdentifiers.Analysis.Subpopulation.SaveAndApplyID
             };
         }
 
-        /// <summary>The new gating definition from the chosen metrics, classes and gates, on the parent job's optics.</summary>
+        /// <summary>Each page says whether it is shown for the chosen flow and number of gates.</summary>
+        [Command(false)]
+        public void UpdateSkippedPages()
+        {
+            if (Wizard == null)
+                return;
+            foreach (var page in Wizard.Pages.OfType<SubpopulationWizardPageViewModel>())
+                page.IsSkipped = page.IsSkippedFor(UseExistingDefinition, IsDoubleGate);
+            Wizard.RefreshSteps();
+        }
+
+        /// <summary>A picked existing definition fills the metric and gate pages (they are shown when it is copied).</summary>
+        [Command(false)]
+        public void ApplyDefinition(SubPopGatingProcDef def)
+        {
+            SelectMetricsPage?.Apply(def);
+            foreach (var page in Wizard.Pages.OfType<ConfigureSingleGatingViewModel>())
+                page.SetGates(def);
+            UpdateSkippedPages();
+        }
+
+        /// <summary>The new gating definition from the chosen metrics, classes and gates, on the viewed job's optics.</summary>
         [Command(false)]
         public SubPopGatingProcDef CreateGatingDef()
         {
             var parent = Job.ProcDef;
-            var xGate = new SubPopGateDef(MetricX.GatingMetricType, HighClassX, LowClassX, GateValueX, SubPopGatingMetricAxis.XAxis, 0);
-            var yGate = IsDoubleGate
-                ? new SubPopGateDef(MetricY.GatingMetricType, HighClassY, LowClassY, GateValueY, SubPopGatingMetricAxis.YAxis, 0)
+            var metrics = SelectMetricsPage;
+            var xGate = new SubPopGateDef(metrics.MetricTypeX, metrics.HighClassX, metrics.LowClassX, GateValueX, SubPopGatingMetricAxis.XAxis, 0);
+            var yGate = metrics.IsDoubleGate
+                ? new SubPopGateDef(metrics.MetricTypeY, metrics.HighClassY, metrics.LowClassY, GateValueY, SubPopGatingMetricAxis.YAxis, 0)
                 : null;
-            return new SubPopGatingProcDef(0, SaveDefName, parent.Cube, parent.MicronsPerPixel, parent.Magnification,
-                xGate, yGate, GatingApi.User(), false, ProcDefUsageTypeCode.Standard, DateTime.Now,
+            return new SubPopGatingProcDef(0, SaveAndApplyPage.SaveDefName, parent.Cube, parent.MicronsPerPixel, parent.Magnification,
+                xGate, yGate, GatingWizardApi.User(), false, ProcDefUsageTypeCode.Standard, DateTime.Now,
                 parent.PhaseObjectName,
                 parent.AnalyzesPhase, parent.AnalyzesColor1, parent.AnalyzesColor2, parent.AnalyzesColor3,
                 parent.AnalyzesC1WithBackSub, parent.AnalyzesC2WithBackSub, parent.AnalyzesC3WithBackSub,
@@ -141,46 +153,33 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         [Command(false)]
         public NewJob CreateNewJob(ProcDef gatingDef)
         {
+            var area = SelectTimeAndAreaPage;
             var scope = new JobScopeState
             {
-                SpaceScope = SelectedSwells.Select(sw => new SwellState(sw)).ToList(),
+                SpaceScope = area.SelectedSwells.Select(sw => new SwellState(sw)).ToList(),
                 TimeScope = new JobTimeScopeState
                 {
-                    IsOpenEnded = IsOpenEnded,
-                    ScanTimes = SelectedScanDateTimes.Select(sdt => sdt.ToDateTime()).ToList()
+                    IsOpenEnded = area.IsOpenEnded,
+                    ScanTimes = area.SelectedScanDateTimes.Select(sdt => sdt.ToDateTime()).ToList()
                 }
             };
-            var jobType = JobTypeCode.SubPopGating.ToJobType();
-            var lastOffered = SelectedScanDateTimes.Any() ? SelectedScanDateTimes.Max(sdt => sdt.ToDateTime()) : DateTime.Now;
-            return new NewJob(JobTypeCode.SubPopGating, jobType.CurrentEngineVersion, GatingApi.User(), gatingDef.Name,
-                JobNotes, scope, gatingDef.ID.Value, ScanVessel.ID(), null, Job.ID, lastOffered);
+            var lastOffered = area.SelectedScanDateTimes.Any() ? area.SelectedScanDateTimes.Max(sdt => sdt.ToDateTime()) : DateTime.Now;
+            return new NewJob(JobTypeCode.SubPopGating, JobTypeCode.SubPopGating.ToJobType().CurrentEngineVersion, GatingWizardApi.User(),
+                gatingDef.Name, SaveAndApplyPage.JobNotes, scope, gatingDef.ID.Value, ScanVessel.ID(), null, Job.ID, lastOffered);
         }
 
-        public override bool CanComplete()
-        {
-            return (UseExistingDefinition ? ExistingDefinition != null : MetricX != null)
-                   && SelectedSwells.Any() && (SelectedScanDateTimes.Any() || IsOpenEnded);
-        }
+        public override bool CanComplete() => SaveAndApplyPage != null && SelectTimeAndAreaPage != null;
 
+        /// <summary>Saves a new or copied definition, then adds the gating job.</summary>
         public override bool Complete()
         {
-            ProcDef gatingDef = ExistingDefinition;
+            ProcDef gatingDef = ExistingDefinitionPage?.SelectedProcDef;
             if (!UseExistingDefinition)
             {
-                if (string.IsNullOrWhiteSpace(SaveDefName))
-                {
-                    SubPopWizardMessageService?.GatingDefNameRequired(this);
-                    return false;
-                }
-                if (GatingApi.IsGatingDefNameInUse(SaveDefName))
-                {
-                    SubPopWizardMessageService?.UniqueGatingDefNameRequired(this, SaveDefName);
-                    return false;
-                }
                 gatingDef = CreateGatingDef();
-                GatingApi.SaveProcDef(gatingDef);
+                GatingWizardApi.SaveProcDef(gatingDef);
             }
-            GatingApi.AddNewJob(CreateNewJob(gatingDef));
+            GatingWizardApi.AddNewJob(CreateNewJob(gatingDef));
             _completed = true;
             return true;
         }

@@ -83,8 +83,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             _barManager.SetMenuAppearances();
             _gateXLabelControl.ApplyStandardLookAndFeel();
             _gateYLabelControl.ApplyStandardLookAndFeel();
-            _gateXTextEdit.ApplyStandardLookAndFeel(allowEdit: false);
-            _gateYTextEdit.ApplyStandardLookAndFeel(allowEdit: false);
+            _gateXTextEdit.ApplyStandardLookAndFeel(isReadOnly: true);
+            _gateYTextEdit.ApplyStandardLookAndFeel(isReadOnly: true);
         }
 
         void InitializeProperties()

@@ -176,7 +176,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 
             if (selected.Any())
             {
-                var options = JobTypeCode.SingleMeasurement.ToJobType().GetNewJobScanPatternOptions(ScanPatternsByScan, selected);
+                var options = JobTypeCode.SubPopGating.ToJobType().GetNewJobScanPatternOptions(ScanPatternsByScan, selected);
                 UpdateSwellSelectorControl(options);
             }
             else
@@ -249,7 +249,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             this._selectAllBtn = new System.Windows.Forms.Button();
             this._swellPanel = new DevExpress.XtraEditors.PanelControl();
             this._selectSwellLabelControl = new DevExpress.XtraEditors.LabelControl();
-            this._sectorSelector = new Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation.VesselSwellSelectionControl();
+            this._sectorSelector = new Solletra.IncuCyte.Win.VesselSwellSelectionControl();
             ((System.ComponentModel.ISupportInitialize)(this._mvvmContext)).BeginInit();
             this._layoutTable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._timesPanel)).BeginInit();
@@ -405,7 +405,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             this._sectorSelector.TabStop = false;
             this._sectorSelector.Tooltip = "Left-click to toggle individual sectors or wells.  Right-click for more options.";
             this._sectorSelector.VesselColor = System.Drawing.Color.PapayaWhip;
-            this._sectorSelector.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.None;
+            this._sectorSelector.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Solid;
             this._sectorSelector.VesselGradientBrush = null;
             this._sectorSelector.VesselHatchBrush = null;
             this._sectorSelector.VesselLabelColor = System.Drawing.Color.Black;

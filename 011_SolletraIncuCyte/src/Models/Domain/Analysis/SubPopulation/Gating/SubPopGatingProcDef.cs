@@ -78,6 +78,15 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating
 			return new SubPopGatingProcDefState(this);
 		}
 
+		/// <summary>
+		/// A copy of this definition to use as it is (an exact copy), or else to start a new one
+		/// from, owned by the copying user and sized for the selected vessel.
+		/// </summary>
+		public ProcDef CreateCopy(bool isUseExistingUsage, User copyingUser, Solletra.IncuCyte.Models.Domain.Scans.ScanVessel selectedScanVessel)
+		{
+			return CreateCopy(null, isUseExistingUsage, copyingUser, false, selectedScanVessel);
+		}
+
 		
 		/// <summary>
 		/// May be null

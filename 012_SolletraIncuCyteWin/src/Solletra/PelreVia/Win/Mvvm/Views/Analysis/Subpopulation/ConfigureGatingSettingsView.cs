@@ -7,6 +7,7 @@ using DevExpress.Utils.MVVM;
 using DevExpress.XtraEditors;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
 {

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using Solletra.IncuCyte.Client.Models.GraphingView;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 using System;
 using System.ComponentModel;
 using System.Drawing;
