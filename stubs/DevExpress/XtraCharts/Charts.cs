@@ -642,8 +642,11 @@ namespace DevExpress.XtraCharts
         public FillStyle2D FillStyle { get; } = new FillStyle2D();
     }
 
-    public abstract class Diagram : ChartElement
+    /// <summary>The designer brackets its setup in BeginInit/EndInit; nothing is deferred here.</summary>
+    public abstract class Diagram : ChartElement, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>A diagram of pie-like views (one ring per series).</summary>
@@ -878,8 +881,11 @@ namespace DevExpress.XtraCharts
 
     // ----- views -----
 
-    public abstract class SeriesViewBase : ChartElement
+    public abstract class SeriesViewBase : ChartElement, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public Color Color { get; set; } = Color.Empty;
         public bool ColorEach { get; set; }
         public KeyColorColorizer Colorizer { get; set; }
@@ -969,8 +975,11 @@ namespace DevExpress.XtraCharts
 
     // ----- series -----
 
-    public abstract class SeriesBase : ChartElement
+    public abstract class SeriesBase : ChartElement, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private SeriesViewBase _view;
 
         public SeriesViewBase View { get => _view; set { _view = value; if (_view != null) _view.Owner = Owner; Changed(); } }

@@ -26,7 +26,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual string AxisTitleX { get; set; }
         public virtual double GateValueX { get; set; }
         public virtual string GateLabelX { get; set; }
-        public virtual GatingHistogram HistogramX { get; set; }
+        /// <summary>Empty until Initialize reads the objects.</summary>
+        public virtual GatingHistogram HistogramX { get; set; } = GatingHistogram.Empty();
 
         [BindableProperty(false)]
         public GatingMetric MetricX { get; set; }
