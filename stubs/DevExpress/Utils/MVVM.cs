@@ -303,7 +303,11 @@ namespace DevExpress.Utils.MVVM
                 destination.Observe(target, toSource);
         }
 
-        /// <summary>Calls the action with the property's value now and whenever it changes.</summary>
+        /// <summary>
+        /// Calls the action with the property's value now, when it is set, and whenever it changes.
+        /// A view builds its triggers before its view model is handed its context, so a property
+        /// still unset (null) at that point has nothing to show yet.
+        /// </summary>
         public void SetTrigger<TValue>(Expression<Func<TViewModel, TValue>> property, Action<TValue> triggerAction)
         {
             if (_viewModel == null)
@@ -311,7 +315,8 @@ namespace DevExpress.Utils.MVVM
             var source = new MemberPath(property);
             Action fire = () => triggerAction((TValue)ValueConverter.To(source.GetValue(_viewModel), typeof(TValue)));
             source.Observe(_viewModel, () => _context.Post(fire));
-            fire();
+            if (source.GetValue(_viewModel) != null)
+                fire();
         }
 
         /// <summary>Clicking the target runs the method; the target is enabled while its Can method allows.</summary>

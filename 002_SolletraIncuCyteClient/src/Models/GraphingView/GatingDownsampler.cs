@@ -40,9 +40,6 @@ namespace Solletra.IncuCyte.Client.Models.GraphingView
         public List<GatingScatterPoint> DownsamplePoints { get; private set; } = new List<GatingScatterPoint>();
         public List<GatingScatterPlotContour> ContourLines { get; private set; } = new List<GatingScatterPlotContour>();
 
-        /// <summary>No objects: the scatter plot before any are read.</summary>
-        public static GatingDownsampler Empty() => new GatingDownsampler(new PointF[0]);
-
         /// <summary>The same objects with other settings, not yet computed.</summary>
         public GatingDownsampler Copy()
         {

@@ -24,9 +24,6 @@ namespace Solletra.IncuCyte.Client.Models.GraphingView
         public double AxisMax { get; }
         public List<GatingHistogramSeries> HistogramList { get; } = new List<GatingHistogramSeries>();
 
-        /// <summary>No series, on a linear axis from 0 to 1: the plot before any objects are read.</summary>
-        public static GatingHistogram Empty() => new GatingHistogram(GatingGraphScaleType.Linear, 0, 1);
-
         /// <summary>
         /// Bins each group's values into <paramref name="binCount"/> bins between the smallest and
         /// largest value of all groups, or over the given axis range; values outside it are left out.

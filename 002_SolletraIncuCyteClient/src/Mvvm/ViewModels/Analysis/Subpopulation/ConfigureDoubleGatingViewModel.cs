@@ -18,10 +18,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual bool AutoScaleY { get; set; } = true;
         public virtual double AxisMinY { get; set; }
         public virtual double AxisMaxY { get; set; }
-        public virtual GatingHistogram HistogramY { get; set; } = GatingHistogram.Empty();
+        public virtual GatingHistogram HistogramY { get; set; }
         public virtual GatingGraphScaleType ScaleTypeY { get; set; } = GatingGraphScaleType.Linear;
         public virtual double[] HistogramScaleY { get; set; } = { 0, 1 };
-        public virtual GatingDownsampler Downsampler { get; set; } = GatingDownsampler.Empty();
+        public virtual GatingDownsampler Downsampler { get; set; }
 
         [BindableProperty(false)]
         public ConfigureDownsampleViewModel DownsamplerViewModel { get; set; }

@@ -35,8 +35,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual bool AutoScaleX { get; set; } = true;
         public virtual double AxisMinX { get; set; }
         public virtual double AxisMaxX { get; set; }
-        /// <summary>Empty until the page is shown and reads the objects.</summary>
-        public virtual GatingHistogram HistogramX { get; set; } = GatingHistogram.Empty();
+        /// <summary>Unset until the page is shown and reads the objects.</summary>
+        public virtual GatingHistogram HistogramX { get; set; }
         public virtual GatingGraphScaleType ScaleTypeX { get; set; } = GatingGraphScaleType.Linear;
         /// <summary>The X axis range shown, minimum and maximum.</summary>
         public virtual double[] HistogramScaleX { get; set; } = { 0, 1 };

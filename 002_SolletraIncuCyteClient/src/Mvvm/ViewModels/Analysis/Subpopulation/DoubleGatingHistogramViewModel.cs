@@ -14,8 +14,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual string AxisTitleY { get; set; }
         public virtual double GateValueY { get; set; }
         public virtual string GateLabelY { get; set; }
-        public virtual GatingHistogram HistogramY { get; set; } = GatingHistogram.Empty();
-        public virtual GatingDownsampler Downsampler { get; set; } = GatingDownsampler.Empty();
+        public virtual GatingHistogram HistogramY { get; set; }
+        public virtual GatingDownsampler Downsampler { get; set; }
 
         [BindableProperty(false)]
         public GatingMetric MetricY { get; set; }

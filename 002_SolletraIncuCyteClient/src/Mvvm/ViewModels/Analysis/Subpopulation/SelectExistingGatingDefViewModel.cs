@@ -21,7 +21,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
             OnInitialize += LoadProcDefs;
         }
 
-        public virtual IEnumerable<SubPopGatingProcDef> ProcDefs { get; set; } = new List<SubPopGatingProcDef>();
+        /// <summary>Unset until the page is first shown.</summary>
+        public virtual IEnumerable<SubPopGatingProcDef> ProcDefs { get; set; }
 
         /// <summary>A copy of the definition picked in the grid, set by the view.</summary>
         [BindableProperty(false)]
@@ -49,7 +50,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
 
         public override bool Validate()
         {
-            if (!ProcDefs.Any())
+            if (ProcDefs == null || !ProcDefs.Any())
             {
                 Manager.SubPopWizardMessageService?.NoCompatibleGatingProcDefs(this);
                 return false;

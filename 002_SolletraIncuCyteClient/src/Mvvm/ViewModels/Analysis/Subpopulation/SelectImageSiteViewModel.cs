@@ -23,7 +23,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual List<Swell> SelectedSwells { get; set; } = new List<Swell>();
 
         /// <summary>Wells chosen by replicate on the plate map; the view selects their images.</summary>
-        public virtual List<Swell> ReplicateSelections { get; set; } = new List<Swell>();
+        public virtual List<Swell> ReplicateSelections { get; set; }
 
         public override bool IsSkippedFor(bool useExisting, bool doubleGate) => useExisting;
 

@@ -26,8 +26,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation
         public virtual string AxisTitleX { get; set; }
         public virtual double GateValueX { get; set; }
         public virtual string GateLabelX { get; set; }
-        /// <summary>Empty until Initialize reads the objects.</summary>
-        public virtual GatingHistogram HistogramX { get; set; } = GatingHistogram.Empty();
+        public virtual GatingHistogram HistogramX { get; set; }
 
         [BindableProperty(false)]
         public GatingMetric MetricX { get; set; }
