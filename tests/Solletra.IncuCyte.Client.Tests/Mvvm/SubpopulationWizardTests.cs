@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Analysis.Subpopulation;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs;
@@ -37,21 +38,21 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             return page;
         }
 
-        [Fact]
-        public void Apply_saves_the_new_definition_and_launches_the_gating_job_under_the_viewed_job()
-        {
-            var user = Bare<User>();
-            var gating = new Mock<ISubPopGatingAnalysisWizardApi>();
-            gating.Setup(a => a.User()).Returns(user);
-            var api = new Mock<IDeepViewDemoApi>();
-            api.Setup(a => a.SubPopGatingAnalysisWizardApi()).Returns(gating.Object);
-            ProcDef saved = null;
-            gating.Setup(a => a.SaveProcDef(It.IsAny<ProcDef>())).Callback<ProcDef>(p => saved = p);
-            NewJob launched = null;
-            gating.Setup(a => a.AddNewJob(It.IsAny<NewJob>())).Callback<NewJob>(j => launched = j).Returns(42);
+        private readonly User _user = Bare<User>();
+        private readonly Mock<ISubPopGatingAnalysisWizardApi> _gating = new Mock<ISubPopGatingAnalysisWizardApi>();
+        private readonly Mock<ISubPopWizardMessageService> _messages = new Mock<ISubPopWizardMessageService>();
+        private readonly Mock<IWindowingService> _windowing = new Mock<IWindowingService>();
+        private readonly WizardViewModel _wizard = ViewModelSource.Create<WizardViewModel>();
 
-            var parentDef = new SubPopGatingProcDef(3, "Parent", null, 1.2f, null, null, null, user, false, ProcDefUsageTypeCode.Standard,
-                DateTime.Now, "", true, true, false, false, false, false, false, null, null) { PhaseObjectName = "Nuclei" };
+        /// <summary>The wizard as the deep view opens it on job 7 (nuclei, green) of vessel 11.</summary>
+        public SubpopulationWizardTests()
+        {
+            _gating.Setup(a => a.User()).Returns(_user);
+            var api = new Mock<IDeepViewDemoApi>();
+            api.Setup(a => a.SubPopGatingAnalysisWizardApi()).Returns(_gating.Object);
+            var parentDef = new SubPopGatingProcDef(3, "Parent", new Cube(1, new CubeColorSet(null, null, null, null), "Cube"), 1.2f, null,
+                null, null, _user, false, ProcDefUsageTypeCode.Standard, DateTime.Now, "", true, true, false, false, false, false, false, null, null)
+            { PhaseObjectName = "Nuclei" };
             var job = Bare<SubPopGatingJob>();
             Set(job, typeof(Job), "<ID>k__BackingField", 7);
             Set(job, typeof(Job), "_ProcDef", parentDef);
@@ -60,21 +61,27 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
 
             var manager = ViewModelSource.Create<SubpopulationWizardManagerViewModel>();
             manager.LoadContext(api.Object, vessel, job, "", null);
-            var wizard = ViewModelSource.Create<WizardViewModel>();
-            var windowing = new Mock<IWindowingService>();
-            ((ISupportServices)wizard).ServiceContainer.RegisterService(windowing.Object);
-            ((ISupportServices)manager).ServiceContainer.RegisterService(new Mock<ISubPopWizardMessageService>().Object);
-            ((ISupportParameter)wizard).Parameter = manager;
+            ((ISupportServices)_wizard).ServiceContainer.RegisterService(_windowing.Object);
+            ((ISupportServices)manager).ServiceContainer.RegisterService(_messages.Object);
+            ((ISupportParameter)_wizard).Parameter = manager;
+        }
 
-            var choice = Page<NewOrExistingViewModel>(wizard);
-            Page<SelectExistingGatingDefViewModel>(wizard);
-            var metrics = Page<SelectMetricsViewModel>(wizard);
-            Page<ConfigureSingleGatingViewModel>(wizard).GateValueX = 250;
-            Page<ConfigureDoubleGatingViewModel>(wizard);
-            var area = Page<SelectTimeAndAreaViewModel>(wizard);
-            var save = Page<SaveAndApplyViewModel>(wizard);
+        [Fact]
+        public void Apply_saves_the_new_definition_and_launches_the_gating_job_under_the_viewed_job()
+        {
+            ProcDef saved = null;
+            _gating.Setup(a => a.SaveProcDef(It.IsAny<ProcDef>())).Callback<ProcDef>(p => saved = p);
+            NewJob launched = null;
+            _gating.Setup(a => a.AddNewJob(It.IsAny<NewJob>())).Callback<NewJob>(j => launched = j).Returns(42);
+            var choice = Page<NewOrExistingViewModel>(_wizard);
+            Page<SelectExistingGatingDefViewModel>(_wizard);
+            var metrics = Page<SelectMetricsViewModel>(_wizard);
+            Page<ConfigureSingleGatingViewModel>(_wizard).GateValueX = 250;
+            Page<ConfigureDoubleGatingViewModel>(_wizard);
+            var area = Page<SelectTimeAndAreaViewModel>(_wizard);
+            var save = Page<SaveAndApplyViewModel>(_wizard);
 
-            wizard.GoToPage(choice);
+            _wizard.GoToPage(choice);
             metrics.SelectedMetricX = new GatingMetric(Guid.Empty, GatingMetricType.Area, "Area", "Nuclei Area (µm²)");
             metrics.LowClassX = "Small";
             metrics.HighClassX = "Large";
@@ -83,10 +90,10 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             save.SaveDefName = "Large nuclei";
             save.JobNotes = "split at 250";
 
-            Assert.True(wizard.Pages.OfType<ConfigureDoubleGatingViewModel>().Single().IsSkipped);
-            wizard.GoToPage(save);
-            Assert.True(wizard.IsCompletionPage);
-            wizard.Complete();
+            Assert.True(_wizard.Pages.OfType<ConfigureDoubleGatingViewModel>().Single().IsSkipped);
+            _wizard.GoToPage(save);
+            Assert.True(_wizard.IsCompletionPage);
+            _wizard.Complete();
 
             var def = Assert.IsType<SubPopGatingProcDef>(saved);
             Assert.Equal("Large nuclei", def.Name);
@@ -103,8 +110,35 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.Equal("split at 250", launched.Notes);
             Assert.Equal(2, launched.Scope.SpaceScope.Count);
             Assert.Single(launched.Scope.TimeScope.ScanTimes);
-            Assert.Equal(MessageResult.OK, wizard.Result);
-            windowing.Verify(w => w.Close(wizard.UniqueId), Times.Once);
+            Assert.Equal(MessageResult.OK, _wizard.Result);
+            _windowing.Verify(w => w.Close(_wizard.UniqueId), Times.Once);
+        }
+
+        [Fact]
+        public void Next_stays_on_the_metrics_page_while_a_needed_class_name_is_blank_or_repeated()
+        {
+            var metrics = Page<SelectMetricsViewModel>(_wizard);
+            var next = Page<SaveAndApplyViewModel>(_wizard);
+            _wizard.GoToPage(metrics);
+            Assert.Equal(new[] { GatingMetricType.Area, GatingMetricType.Eccentricity, GatingMetricType.FLR1MeanIntensity },
+                metrics.MetricsX.Select(m => m.GatingMetricType).ToArray());
+
+            metrics.SelectedMetricY = metrics.MetricsY.Last();
+            metrics.LowClassX = "Small";
+            metrics.HighClassX = "Large";
+            metrics.LowClassY = "Dim";
+            _wizard.GoToNextPage();
+            Assert.Same(metrics, _wizard.CurrentPage);
+            _messages.Verify(m => m.ClassificationsCantBeBlank(metrics), Times.Once);
+
+            metrics.HighClassY = "Large";
+            _wizard.GoToNextPage();
+            Assert.Same(metrics, _wizard.CurrentPage);
+            _messages.Verify(m => m.ClassificationNamesNotUnique(metrics), Times.Once);
+
+            metrics.HighClassY = "Bright";
+            _wizard.GoToNextPage();
+            Assert.Same(next, _wizard.CurrentPage);
         }
     }
 }
