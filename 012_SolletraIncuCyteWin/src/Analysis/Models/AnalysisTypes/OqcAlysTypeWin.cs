@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views.SelectImageChannels;
+using Solletra.IncuCyte.Win.Analysis.OrganoidQC;
 using Solletra.IncuCyte.Win.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Win.Properties;
 
