@@ -1,11 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
+using Solletra.IncuCyte.Client.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
+using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
+using Solletra.IncuCyte.Win.Jobs;
 using Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks;
 
 namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
@@ -20,12 +27,21 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         private IProcessingDefinitionSetupApi _api;
         private bool _clearProcDefPhaseModelOnStacksEdit;
         private ProcessingSetupStateMode _processingSetupStateControlMode;
+        private readonly ProcDefEditor _procDefEditor = new ProcDefEditor();
+        private readonly Button _previewButton = new Button { Text = "Preview", Dock = DockStyle.Bottom };
+        private JobPreviewController _previewController;
 
         public PreviewerControl()
         {
             _imageStackSelector.Dock = DockStyle.Top;
             _imageStackSelector.ImageStackAdded += ImageStacksEdited;
             _imageStackSelector.ImageStackRemoved += stack => ImageStacksEdited();
+            _procDefEditor.ProcDefChanged += resetPreview => DefinitionEdited();
+            _procDefEditor.ChannelsChanged += DefinitionEdited;
+            _previewButton.Click += (s, e) => Preview();
+            // The editor fills what the stack selector and the Preview button leave.
+            Controls.Add(_procDefEditor);
+            Controls.Add(_previewButton);
             Controls.Add(_imageStackSelector);
         }
 
@@ -82,6 +98,9 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             _imageStackSelector.SetApi(api.ImageStackSelectionApi());
             _imageStackSelector.PrimaryVesselID = usage.PrimaryVesselID;
             _imageStackSelector.LoadContext(procDef, procDef, clearProcDefPhaseModelOnStacksEdit);
+            bool readOnly = procDef.ReadOnly || !api.CurrentUser().CanEditProcDef(procDef.User.ID);
+            _procDefEditor.CollapseTriggered = CollapseTriggered;
+            _procDefEditor.LoadContext(procDef, api.ImageStackGridApi(), !readOnly, procDef.StackSet.AllWell, false, readOnly);
             HasUnsavedProcDefChanges = hasChannelSelectionChanged || hasImageStackChanged;
             // Earlier preview data stands only while neither channels nor images have changed.
             if (usePreviousPreviewData && !HasUnsavedProcDefChanges)
@@ -144,6 +163,80 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
                 SaveMenuDisabledFromPhaseRetraining = true;
             ProcessingSetupStateControlMode = new UnappliedPreview(_api.SessionIdentifier());
             ProcessingDefinitionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>The results of the last preview run, per image stack.</summary>
+        public ProcessingDefinitionSetupController SetupController { get; private set; }
+
+        /// <summary>
+        /// Runs the loaded definition over its image stacks with the job type's current engine, on
+        /// a worker thread; the run reports through SetupController.
+        /// </summary>
+        public void Preview()
+        {
+            if (CurrentProcDef == null || IsPreviewThreadActive || !ValidateChildren())
+                return;
+            _previewController?.Dispose();
+            SetupController = new ProcessingDefinitionSetupController(this);
+            var procDef = CurrentProcDef;
+            var controller = _previewController = CreatePreviewController(procDef.JobType, SetupController);
+            var setupController = SetupController;
+            Task.Run(() =>
+            {
+                try
+                {
+                    controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, procDef.StackSet, false);
+                }
+                catch (Exception e)
+                {
+                    setupController.ProcessingException(new JobTaskExceptionArgs(e, null));
+                }
+            });
+        }
+
+        public void CancelPreview()
+        {
+            _previewController?.CancelPreview();
+        }
+
+        /// <summary>Each assay has its own preview controller; the others preview through their job type's previewer.</summary>
+        private JobPreviewController CreatePreviewController(JobType jobType, ProcessingDefinitionSetupController setupController)
+        {
+            var factory = new JobPreviewControllerFactory(_api.PreviewerServices(), _api.JobImageServices(),
+                _api.ScanVesselImageServices(), setupController);
+            switch (jobType.TypeCode)
+            {
+                case JobTypeCode.Angiogenesis: return factory.CreateAng();
+                case JobTypeCode.BasicAnalyzer: return factory.CreateBA();
+                case JobTypeCode.ChemotaxisTop:
+                case JobTypeCode.ChemotaxisTopBot: return factory.CreateChemo((ChemoJobType)jobType);
+                case JobTypeCode.NeuroTrack: return factory.CreateNT();
+                case JobTypeCode.ScratchWound: return factory.CreateSW();
+                case JobTypeCode.Spheroid: return factory.CreateSph();
+                case JobTypeCode.Ssa: return factory.CreateSSA();
+                case JobTypeCode.SubPopulation: return factory.CreateSubPop();
+                case JobTypeCode.Atp: return factory.CreateAtp();
+                case JobTypeCode.AdherentSubPopulation: return factory.CreateAdherentSubPop();
+                default:
+                    var previewer = jobType.CreatePreviewer(_api.PreviewerServices(), _api.ScanVesselImageServices(),
+                        new JobImageFactory(_api.JobImageServices()), new TaskProcessorFactory());
+                    return new JobPreviewController(previewer, setupController);
+            }
+        }
+
+        private void DefinitionEdited()
+        {
+            HasUnsavedProcDefChanges = true;
+            if (!IsPreviewThreadActive)
+                ProcessingSetupStateControlMode = new UnappliedPreview(_api.SessionIdentifier());
+            ProcessingDefinitionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _previewController?.Dispose();
+            base.Dispose(disposing);
         }
 
         /// <summary>A preview run started (called by the definition's ProcessingDefinitionSetupController, from any thread).</summary>
