@@ -177,14 +177,16 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             if (CurrentProcDef == null || IsPreviewThreadActive || !ValidateChildren())
                 return;
             _previewController?.Dispose();
-            SetupController = new ProcessingDefinitionSetupController(this);
+            _previewController = null;
+            var setupController = SetupController = new ProcessingDefinitionSetupController(this);
             var procDef = CurrentProcDef;
-            var controller = _previewController = CreatePreviewController(procDef.JobType, SetupController);
-            var setupController = SetupController;
+            IsPreviewThreadActive = true;
             Task.Run(() =>
             {
                 try
                 {
+                    // A job type this program has no task processor for fails here, as a preview failure.
+                    var controller = _previewController = CreatePreviewController(procDef.JobType, setupController);
                     controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, procDef.StackSet, false);
                 }
                 catch (Exception e)
