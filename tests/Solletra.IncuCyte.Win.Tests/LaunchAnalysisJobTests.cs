@@ -1,12 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
 using DevExpress.Mvvm;
+using DevExpress.XtraGrid;
 using Solletra.IncuCyte.Analysis;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Client.Mvvm.Services.Status;
+using Solletra.IncuCyte.Models.Devices.Models;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 using Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos;
 using Solletra.IncuCyte.Win.Mvvm.Services.Jobs;
 using Solletra.Mvvm.Services;
@@ -62,6 +71,36 @@ namespace Solletra.IncuCyte.Win.Tests
                 else
                     Assert.Same(failure, rec.Args["AnalysisJobCreationFailed"][1]);
             }
+        }
+
+        /// <summary>
+        /// The add-images step of the wizard offers the definition's donor vessels without the
+        /// vessel the definition already takes its images from.
+        /// </summary>
+        [Fact]
+        public void DonorVesselStepLeavesOutTheDefinitionsOwnVessel()
+        {
+            var rec = new Recorder();
+            ServiceContainer.Default.RegisterService(rec.Fake<IWaitService>());
+            var vessels = new[] { 1, 2, 3 }.Select(id => new SearchVessel { VesselID = id, Channels = new ImageChannelOnStateSet() }).ToList();
+            var api = rec.Fake<ISelectProcDefImageStackDonorVesselApi>(new Dictionary<string, Func<object>>
+            {
+                ["GetAllProcDefImageStackDonorVessels"] = () => vessels,
+                ["CurrentUser"] = () => new User(new UserState { ID = 3, UserName = "ann" }),
+                ["GetIcModel"] = () => IcModel.All.First(),
+            });
+
+            using (var step = new SelectVesselWizardStepControl())
+            {
+                step.LoadContext(api, 2);
+                var grid = Descendants(step).OfType<GridControl>().Single();
+                Assert.Equal(new[] { 1, 3 }, ((IEnumerable<GridSearchVessel>)grid.DataSource).Select(v => v.VesselID));
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
         }
 
         /// <summary>

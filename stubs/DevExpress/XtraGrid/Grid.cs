@@ -1486,7 +1486,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 visible.Insert(Math.Min(Math.Max(0, column.VisibleIndex), visible.Count), column);
             for (int i = 0; i < visible.Count; i++)
                 visible[i].SetVisibleIndexDirect(i);
-            ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
+            // Not raised while the view is initializing or updating (designer code between
+            // BeginInit and EndInit), only for changes made afterwards.
+            if (!IsUpdateLocked)
+                ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
             LayoutChanged();
         }
 
