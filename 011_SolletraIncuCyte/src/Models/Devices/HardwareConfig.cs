@@ -1,6 +1,7 @@
 namespace Solletra.IncuCyte.Models.Devices
 {
     using Solletra.IncuCyte.Models.Devices.BuildTypes;
+    using Solletra.IncuCyte.Models.Devices.Optics;
 
     /// <summary>
     /// Immutable pairing of a hardware config id with its build type. The two values are only set
@@ -33,6 +34,12 @@ namespace Solletra.IncuCyte.Models.Devices
         /// Gets a value indicating the hardware device type.
         /// </summary>
         public BuildType BuildType { get; private set; }
+
+        /// <summary>
+        /// The objective mount. The hardware configs stopped storing it in 2019C; the devices since
+        /// carry the turret, whose objective is chosen per vessel.
+        /// </summary>
+        public ObjectiveMountType ObjectiveMountType => ObjectiveMountTypeCode.Turret.ToObjectiveMountType();
 
     }
 }

@@ -8,6 +8,7 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SubPopulation;
 using Solletra.IncuCyte.Models.Domain.Scans;
@@ -22,9 +23,6 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
     /// </summary>
     public class SubPopExportWizardManagerViewModel : ExportWizardManagerViewModelBase
     {
-        public const string FileExtension = ".csv";
-        public const string CellDelimiter = ",";
-
         [BindableProperty(false)]
         public ISubPopObjectExportApi Api { get; private set; }
         [BindableProperty(false)]
@@ -48,6 +46,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
         /// <summary>File names carry the scan's date and time rather than the time since the first scan.</summary>
         [BindableProperty(false)]
         public bool ShowAbsTime { get; set; }
+        /// <summary>The file format the format page picked; null while none is picked.</summary>
+        [BindableProperty(false)]
+        public ObjectDataExportType ExportType { get; set; } = ObjectDataExportType.Csv;
 
         [ServiceProperty(false)]
         public virtual IObjectExportMessageService ObjectExportMessageService => this.GetService<IObjectExportMessageService>();
@@ -75,7 +76,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
         public override bool CanComplete()
         {
             return SelectedSwells != null && SelectedSwells.Any() && SelectedScanTimes != null && SelectedScanTimes.Any()
-                   && !string.IsNullOrEmpty(ExportDirectory) && !string.IsNullOrEmpty(ExportPrefix);
+                   && !string.IsNullOrEmpty(ExportDirectory) && !string.IsNullOrEmpty(ExportPrefix) && ExportType != null;
         }
 
         /// <summary>The file written for one scan time: prefix, then the scan's time.</summary>
@@ -92,7 +93,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
                 var since = scanTime.ToDateTime() - (FirstScanTime ?? scanTime).ToDateTime();
                 time = $"{(int)since.TotalDays:00}d{since.Hours:00}h{since.Minutes:00}m";
             }
-            return ExportPrefix + "_" + time + FileExtension;
+            return ExportPrefix + "_" + time + ExportType.FileExtension;
         }
 
         public override bool Complete()
@@ -150,14 +151,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
             var formatter = new SubPopObjectExportFormatter();
             var text = new StringBuilder();
             bool color3 = Job.ProcDef.AnalyzesColor3;
-            formatter.FormatHeader(text, CellDelimiter, color3);
+            formatter.FormatHeader(text, ExportType.CellDelimiter, color3);
             int sites = Job.ScanPattern(scanTime)?.ImagesPerSwell ?? 1;
             for (int s = 0; s < swells.Count; s++)
             {
                 progress?.UpdateIndividualProgress(s + 1);
                 for (int site = 0; site < sites; site++)
                 {
-                    formatter.FormatData(new ImageSite(swells[s], new SwellSite(site)), data, text, CellDelimiter, color3);
+                    formatter.FormatData(new ImageSite(swells[s], new SwellSite(site)), data, text, ExportType.CellDelimiter, color3);
                 }
             }
             return text.ToString();

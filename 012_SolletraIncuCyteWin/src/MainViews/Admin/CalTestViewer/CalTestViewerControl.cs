@@ -475,14 +475,14 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer
 				if (_imageSiteChanged == true)
 				{
 					// When the site changes, every channel gets a new display range auto-scaled
-					// from the summed invalid-pixel stack of this test and site, clipped at 0.3%
+					// from the colour images of this fluorescence test and site, clipped at 0.3%
 					// and 99.7%, so the darkest and brightest 0.3% of pixels fall outside it.
 					foreach (var channelConfig in _imageBlendingControl.UiState.ConfigManager.ColorConfigList.ChannelConfigs)
 					{
 						var info2 = new CalTestImageStackIdentifierState();
 						info2.CalTestID = SelectedTest.CalTest.CalTestID;
-						info2.ImageType = CalTestImageTypeCode.InvalidPixelStackSummed;
-						info2.TestType = CalTestTypeCode.Fluorescent;
+						info2.ImageType = CalTestImageTypeCode.CalTestColor;
+						info2.TestType = CalTestTypeCode.FlrCalTest;
 						info2.CalTestImageSiteFilePrefix = calTestImage.Info.CalTestImageSiteFilePrefix;
 						info2.CalTestImageSiteFriendlyName = site;
 						var newRange = _api.GetCalTestAutoScales(.003f, .997f, info2);

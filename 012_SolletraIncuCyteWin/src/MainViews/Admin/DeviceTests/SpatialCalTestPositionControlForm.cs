@@ -32,8 +32,8 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
             List<DrawerTrayPositionCode> pos = ((DrawerTrayPositionCode[]) Enum.GetValues(typeof(DrawerTrayPositionCode))).Cast<DrawerTrayPositionCode>().ToList();
             if (trayPositionsLimited)
             {
-                pos.Remove(DrawerTrayPositionCode.Position2);
-                pos.Remove(DrawerTrayPositionCode.Position3);
+                pos.Remove(DrawerTrayPositionCode.Middle);
+                pos.Remove(DrawerTrayPositionCode.Rear);
                 _trayPosCombo.Enabled = false;
             }
             
@@ -54,11 +54,11 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
         {
             _descriptionLabelControl.Text = buildType.SpatialCalBodyText(icEdition);
             // Any build type other than these three throws, so the form cannot be built for it.
-            if (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.NextGen)
+            if (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Automation)
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             }
-            else if((buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Legacy) || (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Silenus))
+            else if((buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Standard2Colors) || (buildType.TypeCode == IncuCyte.Models.Devices.BuildTypes.BuildTypeCode.Standard3Colors))
             {
                 _descriptionLabelControl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
             }

@@ -141,7 +141,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
 
                     // The viewer is modeless, so several test viewers can be open at once.
                     var form = new CalTestViewerForm();
-                    form.LoadContext(_api.ViewableCalTestsApi(), CalTestTypeCode.Spatial, calTest.CalTestID);
+                    form.LoadContext(_api.ViewableCalTestsApi(), CalTestTypeCode.SpatialCalTest, calTest.CalTestID);
                     form.Show();
                     form.Activate();
                 }
@@ -187,7 +187,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
                 return;
             }
 
-            var activity = _api.DeviceActivity();
+            var activity = _api.DeviceActivity(false);
             if (activity.IsSpatialCalTestAllowed)
             {
                 // A null config or RunTest false means the dialog was dismissed without choosing

@@ -72,7 +72,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.Optics
          // Checked before the dialog opens so a busy or locked device is refused without the user
          // picking a cube and objective first.
          var deviceActivity = _Api.DeviceActivity(true);
-         if (deviceActivity.IsOpticsReconfigurationAllowed == false)
+         if (deviceActivity.IsSetActiveObjectiveAllowed == false)
          {
             ServiceContainer.Default.GetRequiredService<IManagementMessageService>().OpticsReconfigurationProhibited(this, deviceActivity);
             return;

@@ -37,7 +37,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.Optics
             _lblNote.Text = "NOTE : CHANGING THE {0} WILL CLEAR THE CURRENT SCHEDULE, ".FormatSafe(mount.OpticsReconfigurationLabelText.ToUpper())
                 + "TERMINATING THE SCANS FOR ALL VESSELS CURRENTLY FOUND IN THE SCHEDULE !";
 
-            // Only fixed mounts offer an objective choice; revolving mounts hide it, so
+            // Only fixed mounts offer an objective choice; turrets hide it, so
             // SelectedObjective stays null there.
             switch (mount.Code)
             {
@@ -48,7 +48,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.Optics
                     _objectiveList.SelectedItem = Current.Objective;
                         break;
 
-                case ObjectiveMountTypeCode.Revolving:
+                case ObjectiveMountTypeCode.Turret:
                     _lblNewMagnification.Visible = false;
                     _objectiveList.Visible = false;
                         break;

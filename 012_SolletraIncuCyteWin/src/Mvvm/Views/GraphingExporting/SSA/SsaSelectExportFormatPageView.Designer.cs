@@ -119,7 +119,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             // _mvvmContext
             // 
             this._mvvmContext.ContainerControl = this;
-            this._mvvmContext.ViewModelType = typeof(SelectExportFormatPageViewModel);
+            this._mvvmContext.ViewModelType = typeof(Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon.SelectExportFormatPageViewModel);
             // 
             // _layoutControl
             // 
@@ -173,7 +173,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             this._directoryInputControl.BrowseButtonToolTip = "Browse to a destination";
             this._directoryInputControl.BrowseFormTitle = "Select a folder";
             this._directoryInputControl.DefaultFolder = null;
-            this._directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.FolderBrowse;
+            this._directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.Folder;
             this._directoryInputControl.FileFilters = "Text Files (*.txt)|*.txt";
             this._directoryInputControl.Location = new System.Drawing.Point(171, 11);
             this._directoryInputControl.Margin = new System.Windows.Forms.Padding(0);

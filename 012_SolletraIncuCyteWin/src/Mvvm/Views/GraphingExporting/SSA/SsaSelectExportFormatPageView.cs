@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 
 #endregion
 
@@ -32,7 +33,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             _directoryInputControl.OnDirectoryChanged += OnDirectoryTextChanged;
             _directoryInputControl.BrowseButtonToolTip = "Browse to a destination for your export";
             _directoryInputControl.BrowseFormTitle = "Select a folder to export to";
-            _directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.FolderBrowse;
+            _directoryInputControl.DialogType = Solletra.Win.Controls.SnDirectoryInputControl.DialogBrowseType.Folder;
             _directoryInputControl.DefaultFolder = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
 
             // Needed so the red asterisk markup set on empty input renders as formatting, not

@@ -1,4 +1,5 @@
 using DevExpress.Utils.MVVM.UI;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
 using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views;
 using Solletra.IncuCyte.Win.Analysis.Creation.Views.Controls;

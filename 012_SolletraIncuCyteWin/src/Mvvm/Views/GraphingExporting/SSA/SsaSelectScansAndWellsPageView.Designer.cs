@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             this._selectScansLabel = new DevExpress.XtraEditors.LabelControl();
             this._swellPanel = new DevExpress.XtraEditors.PanelControl();
             this._selectSwellLabelControl = new DevExpress.XtraEditors.LabelControl();
-            this._vesselSwellSelectionControl = new Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA.VesselSwellSelectionControl();
+            this._vesselSwellSelectionControl = new Solletra.IncuCyte.Win.VesselSwellSelectionControl();
             ((System.ComponentModel.ISupportInitialize)(this._mvvmContext)).BeginInit();
             this._layoutTable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._timesPanel)).BeginInit();
@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             this._dateTimePicker.IsMultiSelect = true;
             this._dateTimePicker.Location = new System.Drawing.Point(6, 75);
             this._dateTimePicker.Name = "_dateTimePicker";
-            this._dateTimePicker.PickerMode = Controls.DateTimePickerMode.List;
+            this._dateTimePicker.PickerMode = Solletra.IncuCyte.Win.Controls.DateTimePickerMode.List;
             this._dateTimePicker.Size = new System.Drawing.Size(169, 525);
             this._dateTimePicker.TabIndex = 16;
             // 
@@ -174,7 +174,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
             this._vesselSwellSelectionControl.TabStop = false;
             this._vesselSwellSelectionControl.Tooltip = "Left-click to toggle individual sectors or wells.  Right-click for more options.";
             this._vesselSwellSelectionControl.VesselColor = System.Drawing.Color.PapayaWhip;
-            this._vesselSwellSelectionControl.VesselFillType = IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Color;
+            this._vesselSwellSelectionControl.VesselFillType = IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Solid;
             this._vesselSwellSelectionControl.VesselGradientBrush = null;
             this._vesselSwellSelectionControl.VesselHatchBrush = null;
             this._vesselSwellSelectionControl.VesselLabelColor = System.Drawing.Color.Black;
@@ -203,7 +203,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
 
         #endregion
         private DevExpress.Utils.MVVM.MVVMContext _mvvmContext;
-        private Analysis.Creation.Views.Controls.WizardTableLayout _layoutTable;
+        private Solletra.IncuCyte.Win.Analysis.Creation.Views.Controls.WizardTableLayout _layoutTable;
         private DevExpress.XtraEditors.PanelControl _timesPanel;
         private Controls.SnDateTimePicker _dateTimePicker;
         private DevExpress.XtraEditors.LabelControl _selectScansLabel;

@@ -13,6 +13,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
     using Solletra.IncuCyte.Win.Controls;
     using DevExpress.Mvvm;
 
