@@ -353,7 +353,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                 GUILogger.Instance.WriteLog(ex);
 
                 var mainInstructionText = $"Unable to create or modify configuration file '{outputXmlFilePath}'.";
-                var windowTitle = $"'{IcConstants.Update_IncuCyte}' Failed";
+                var windowTitle = $"'{IncuCyteConstants.UiTerms.UpdateSoftwareShortDescription}' Failed";
                 var additionalInformation = ex?.GetFullReport() ?? "";
                 using (var messageForm = SnMessageForm.CreateForDetails(mainInstructionText, additionalInformation, windowTitle, DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error))
                 {
@@ -404,7 +404,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                     return;
                 }
 
-            if (!ControllerUpdateActions.CheckValidUpdate(setupVersion))
+            if (!ControllerUpdateActions.CheckValidUpdate(setupVersion, null))
             {
                 // This text goes to the summary file as well as stderr. If that append fails,
                 // WriteLogSummary sets SetupUpdateError afterwards.
@@ -550,7 +550,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                 // Seconds are converted to milliseconds, for example 30 becomes 30000. Delays
                 // above 2147483 seconds do not fit in int.
                 request.Delay_MS = delay_sec * 1000;
-                request.Mode = IncuCyte.Models.Devices.PowerDowns.PowerDownModeCode.Reboot;
+                request.Mode = IncuCyte.Models.Devices.PowerDowns.PowerDownModeCode.Restart;
                 request.UserName = "#console#";
 
                 // This developer switch skips only the reboot call. The activity updates before
@@ -579,7 +579,7 @@ namespace Solletra.IncuCyte.Win.UpdateActions
                 // This mode does not redirect exceptions to the console, so the error is shown in
                 // a dialog as well as written to stderr.
                 var mainInstructionText = IncuCyteConstants.ControllerUpdateActions.NotControllerWithFormat.FormatSafe("\"" + Path.GetFileName(Application.ExecutablePath) + "\"");
-                var windowTitle = $"'{IcConstants.Update_IncuCyte}' Failed";
+                var windowTitle = $"'{IncuCyteConstants.UiTerms.UpdateSoftwareShortDescription}' Failed";
                 using (var messageForm = SnMessageForm.CreateForMessage(mainInstructionText, windowTitle, DevExpress.Mvvm.MessageButton.OK, DevExpress.Mvvm.MessageIcon.Error))
                 {
                     messageForm.ShowDialog();

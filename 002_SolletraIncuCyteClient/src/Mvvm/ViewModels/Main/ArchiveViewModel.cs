@@ -8,6 +8,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Archive;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Archiving;
+using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
@@ -34,8 +35,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         public virtual object SelectedVessel { get; set; }
 
         /// <summary>
-        /// Device-attached archives are listed from the device; a local archive folder is not
-        /// browsed from this view.
+        /// Device-attached archives are listed from the device; local archives (or demos) from
+        /// ArchiveFolder, and opening one hands the archive to the caller.
         /// </summary>
         public virtual bool IsLocalArchive { get; protected set; }
 
@@ -63,6 +64,32 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             Refresh();
         }
 
+        private IncuCyteUserPreferences _prefs;
+        private Action<IncuCyteArchive> _loadArchive;
+        private bool _singleThreadedArchiveDemoAnalysis;
+
+        /// <summary>
+        /// Lists the local archives (or, with showOnlyDemo, the demos) found under directory; the
+        /// archive the user opens is passed to loadArchive.
+        /// </summary>
+        [Command(false)]
+        public void Initialize(IncuCyteUserPreferences prefs, string directory, Action<IncuCyteArchive> loadArchive,
+            bool isLocalArchive, bool showOnlyDemo, bool singleThreadedArchiveDemoAnalysis)
+        {
+            _prefs = prefs;
+            _loadArchive = loadArchive;
+            _singleThreadedArchiveDemoAnalysis = singleThreadedArchiveDemoAnalysis;
+            ShowOnlyDemoArchives = showOnlyDemo;
+            IsLocalArchive = isLocalArchive;
+            AreBrowseItemsAvailable = isLocalArchive;
+            ArchiveFolder = directory;
+        }
+
+        protected void OnArchiveFolderChanged()
+        {
+            Refresh();
+        }
+
         [Command(false)]
         public void ClearContext()
         {
@@ -76,6 +103,15 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         [Command(false)]
         public void Refresh()
         {
+            if (IsLocalArchive)
+            {
+                ArchMap[] localMaps = null;
+                var localEx = ArchiveViewService.ShowArchivesProgress("Loading Archives...",
+                    () => localMaps = string.IsNullOrEmpty(ArchiveFolder) ? new ArchMap[0] : ArchIO.GetLocalArchMaps(ArchiveFolder, ShowOnlyDemoArchives).ToArray());
+                GridArchiveData = localMaps ?? new ArchMap[0];
+                GridVesselData = ((ArchMap[])GridArchiveData).SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+                return;
+            }
             if (Api == null)
                 return;
 
@@ -179,10 +215,36 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             SelectedVessel = vessel;
         }
 
+        /// <summary>Opens the chosen local archive (or demo) and hands it to the caller.</summary>
         [Command(false)]
-        public void OpenLocalArchive(object archive) => OpenServerArchive(archive);
+        public void OpenLocalArchive(object archive)
+        {
+            var archMap = archive as ArchMap ?? SelectedArchMap;
+            if (archMap == null)
+                return;
 
+            IncuCyteArchive opened = null;
+            var ex = ArchiveViewService.ShowArchivesProgress(ShowOnlyDemoArchives ? "Opening Demo..." : "Opening Archive...",
+                () => opened = IncuCyteArchive.GetSingleton(new IncuCyteArchiveUri(archMap.MapLocalArchiveUri), _prefs,
+                    new Models.Domain.FactoryFactory(), _singleThreadedArchiveDemoAnalysis));
+            if (ex != null)
+            {
+                var sessionType = (archMap.IsDemo ? SessionTypeCode.Demo : SessionTypeCode.Archive).ToSessionType();
+                if (ex is System.IO.IOException)
+                    MessageService.OpenArchiveDemoSharingViolation(this, archMap.MapLocalArchiveUri, sessionType);
+                else
+                    MessageService.OpenArchiveDemoUnknownError(this, archMap.MapLocalArchiveUri, sessionType, ex);
+                return;
+            }
+            _loadArchive?.Invoke(opened);
+        }
+
+        /// <summary>Opens the local archive that holds the chosen vessel.</summary>
         [Command(false)]
-        public void OpenLocalArchiveFromVessel(object vessel) => OpenServerVessel(vessel);
+        public void OpenLocalArchiveFromVessel(object vessel)
+        {
+            var archMap = ((ArchMap[])GridArchiveData)?.FirstOrDefault(a => a.Vessels != null && a.Vessels.Contains(vessel as SearchVessel));
+            OpenLocalArchive(archMap);
+        }
     }
 }
