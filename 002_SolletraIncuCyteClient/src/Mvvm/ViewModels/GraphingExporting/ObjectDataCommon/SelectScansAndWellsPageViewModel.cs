@@ -3,6 +3,7 @@ using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Client.Mvvm.Services.Exports;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon
