@@ -311,8 +311,9 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
                 _currentActivityType == DeviceActivityTypeCode.LampHouseMismatchError)
             {
                 // A filter module or lamphouse event ends the wait even if the start of testing
-                // was never seen.
+                // was never seen; the wait is released once only.
                 resetEvent.Release();
+                return;
             }
 
             //We've begun optics testing, and our activity has changed to anything other than optics/none (no work in progress).

@@ -1,0 +1,38 @@
+using System.Linq;
+using DevExpress.XtraTab;
+using Moq;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Win.MainViews.Admin;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D32: the device's admin screen offers the optical module and calibration test pages to
+    /// administrators only; every user gets support and administer (time, restart, updates).
+    /// </summary>
+    public class AdminTabControlTests
+    {
+        private static string[] PagesFor(AdminTabControl control, string session, UserPermissionLevelTypeCode level)
+        {
+            var api = new Mock<IAdminApi>();
+            api.Setup(a => a.SessionIdentifier()).Returns(session);
+            api.Setup(a => a.User()).Returns(new User(1, "ann", null, level, true, false));
+            control.LoadContext(api.Object);
+            return control.Controls.OfType<XtraTabControl>().Single().TabPages.Select(p => p.Text).ToArray();
+        }
+
+        [Fact]
+        public void AdminPagesFollowThePermissionOfEachSession()
+        {
+            using (var control = new AdminTabControl())
+            {
+                Assert.Equal(new[] { "Optical Module", "Calibration Tests", "Support", "Administer" },
+                    PagesFor(control, "device-1", UserPermissionLevelTypeCode.Admin));
+                Assert.Equal(new[] { "Support", "Administer" },
+                    PagesFor(control, "device-2", UserPermissionLevelTypeCode.StandardUser));
+            }
+        }
+    }
+}
