@@ -1,14 +1,19 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Models.Domain;
 using Solletra.IncuCyte.Client.Mvvm.Services.Archive;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Archives;
+using Solletra.IncuCyte.Models.Domain;
 using Solletra.IncuCyte.Models.Domain.Archiving;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
+using Solletra.IncuCyte.Models.Domain.Archiving.Versioning;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 
@@ -35,8 +40,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         public virtual object SelectedVessel { get; set; }
 
         /// <summary>
-        /// Device-attached archives are listed from the device; local archives (or demos) from
-        /// ArchiveFolder, and opening one hands the archive to the caller.
+        /// Device-attached archives are listed from the device; local ones from ArchiveFolder.
         /// </summary>
         public virtual bool IsLocalArchive { get; protected set; }
 
@@ -64,19 +68,19 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             Refresh();
         }
 
-        private IncuCyteUserPreferences _prefs;
+        private IncuCyteUserPreferences _userPrefs;
         private Action<IncuCyteArchive> _loadArchive;
         private bool _singleThreadedArchiveDemoAnalysis;
 
         /// <summary>
-        /// Lists the local archives (or, with showOnlyDemo, the demos) found under directory; the
-        /// archive the user opens is passed to loadArchive.
+        /// Local mode: the archives (or only the demos) found under a folder of this computer;
+        /// opening one hands its session to loadArchive.
         /// </summary>
         [Command(false)]
         public void Initialize(IncuCyteUserPreferences prefs, string directory, Action<IncuCyteArchive> loadArchive,
             bool isLocalArchive, bool showOnlyDemo, bool singleThreadedArchiveDemoAnalysis)
         {
-            _prefs = prefs;
+            _userPrefs = prefs;
             _loadArchive = loadArchive;
             _singleThreadedArchiveDemoAnalysis = singleThreadedArchiveDemoAnalysis;
             ShowOnlyDemoArchives = showOnlyDemo;
@@ -105,11 +109,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         {
             if (IsLocalArchive)
             {
-                ArchMap[] localMaps = null;
-                var localEx = ArchiveViewService.ShowArchivesProgress("Loading Archives...",
-                    () => localMaps = string.IsNullOrEmpty(ArchiveFolder) ? new ArchMap[0] : ArchIO.GetLocalArchMaps(ArchiveFolder, ShowOnlyDemoArchives).ToArray());
-                GridArchiveData = localMaps ?? new ArchMap[0];
-                GridVesselData = ((ArchMap[])GridArchiveData).SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+                RefreshLocal();
                 return;
             }
             if (Api == null)
@@ -127,6 +127,16 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 return;
             }
 
+            GridArchiveData = archMaps;
+            GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+        }
+
+        private void RefreshLocal()
+        {
+            ArchMap[] archMaps = new ArchMap[0];
+            if (!string.IsNullOrEmpty(ArchiveFolder))
+                ArchiveViewService.ShowArchivesProgress("Loading Archives...",
+                    () => archMaps = ArchIO.GetLocalArchMaps(ArchiveFolder, ShowOnlyDemoArchives).ToArray());
             GridArchiveData = archMaps;
             GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
         }
@@ -200,8 +210,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
         }
 
         /// <summary>
-        /// Opening a device-attached archive shows its vessels in the detail grid; a local archive
-        /// (never listed here) is the same row type.
+        /// Opening a device-attached archive shows its vessels in the detail grid.
         /// </summary>
         [Command(false)]
         public void OpenServerArchive(object archive)
@@ -215,7 +224,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             SelectedVessel = vessel;
         }
 
-        /// <summary>Opens the chosen local archive (or demo) and hands it to the caller.</summary>
+        /// <summary>
+        /// An archive of an older version is updated first, with the user's consent; one that this
+        /// program cannot update is refused.
+        /// </summary>
         [Command(false)]
         public void OpenLocalArchive(object archive)
         {
@@ -223,28 +235,37 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             if (archMap == null)
                 return;
 
-            IncuCyteArchive opened = null;
-            var ex = ArchiveViewService.ShowArchivesProgress(ShowOnlyDemoArchives ? "Opening Demo..." : "Opening Archive...",
-                () => opened = IncuCyteArchive.GetSingleton(new IncuCyteArchiveUri(archMap.MapLocalArchiveUri), _prefs,
-                    new Models.Domain.FactoryFactory(), _singleThreadedArchiveDemoAnalysis));
-            if (ex != null)
+            var uri = new IncuCyteArchiveUri(archMap.MapLocalArchiveUri);
+            var gui = new IncuCyteVersion(IncuCyteClientAssemblyVersion.GetVersion());
+            var connectable = IncuCyteVersion.ArchConnectable(gui, archMap.ArchiveName,
+                new ArchiveWebServiceVersion(archMap.WebServiceVersion), archMap.IsDemo, new DirectoryInfo(uri.ArchiveDir));
+            if (connectable.Value == ArchConnectResultValue.NotConnectableNotUpdatable)
             {
-                var sessionType = (archMap.IsDemo ? SessionTypeCode.Demo : SessionTypeCode.Archive).ToSessionType();
-                if (ex is System.IO.IOException)
-                    MessageService.OpenArchiveDemoSharingViolation(this, archMap.MapLocalArchiveUri, sessionType);
-                else
-                    MessageService.OpenArchiveDemoUnknownError(this, archMap.MapLocalArchiveUri, sessionType, ex);
+                MessageService.ArchiveNotConnectableNotUpdatable(this, connectable.Title, connectable.Text, connectable.Details);
                 return;
             }
-            _loadArchive?.Invoke(opened);
+            if (connectable.Value == ArchConnectResultValue.NotConnectableButUpdatable
+                && (!MessageService.ArchiveNotConnectableButUpdatable(this, connectable.Title, connectable.Text)
+                    || !ArchiveViewService.ShowArchiveUpdateProgress("Updating " + archMap.ArchiveName + "...", archMap.WebServiceVersion,
+                        () => new ArchiveDbSetUpdater(uri.ArchiveDir).DoAllAbsentUpdates())))
+                return;
+
+            IncuCyteArchive session = null;
+            var ex = ArchiveViewService.ShowArchivesProgress("Opening " + archMap.ArchiveName + "...",
+                () => session = IncuCyteArchive.GetSingleton(uri, _userPrefs, new FactoryFactory(), _singleThreadedArchiveDemoAnalysis));
+            if (ex != null)
+            {
+                MessageService.OpenArchiveDemoUnknownError(this, uri.Value,
+                    (archMap.IsDemo ? SessionTypeCode.Demo : SessionTypeCode.Archive).ToSessionType(), ex);
+                return;
+            }
+            _loadArchive?.Invoke(session);
         }
 
-        /// <summary>Opens the local archive that holds the chosen vessel.</summary>
         [Command(false)]
         public void OpenLocalArchiveFromVessel(object vessel)
         {
-            var archMap = ((ArchMap[])GridArchiveData)?.FirstOrDefault(a => a.Vessels != null && a.Vessels.Contains(vessel as SearchVessel));
-            OpenLocalArchive(archMap);
+            OpenLocalArchive((GridArchiveData as ArchMap[])?.FirstOrDefault(a => a.Vessels != null && a.Vessels.Contains(vessel)));
         }
     }
 }
