@@ -55,6 +55,14 @@ namespace MivoVio.Spheroid
             return process(brightFieldImage, zStdImage, FLR1Image, FLR2Image, FLR3Image);
         }
 
+        public ISpheroidEngine process(IImage8uC1Data brightFieldImage, IImage8uC1Data zStdImage, IImage8uC1Data zMaxImage)
+        {
+            Engine.Process(ToPlane(brightFieldImage), new Plane(), new Plane(), new Plane(), ToPlane(zMaxImage));
+            return this;
+        }
+
+        public void getBFCorrectedImagePyramid(ILockingImage8uC1List imgPyramid) { ImagePyramid(Engine.Input(0), imgPyramid); }
+
         public void getBfLabels(IImage32uC1Data image) { CopyLabels(Engine.Channel(0), image); }
 
         public void getBfLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }

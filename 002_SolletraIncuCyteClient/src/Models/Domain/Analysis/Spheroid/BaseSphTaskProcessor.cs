@@ -19,7 +19,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
     /// Shared base for spheroid processors. Subclasses choose the engine, how images reach it, and
     /// which brightfield results are stored.
     /// </summary>
-    public abstract class BaseSphTaskProcessor : TaskProcessor
+    public abstract partial class BaseSphTaskProcessor : TaskProcessor
     {
         /// <summary>
         /// True when the engine does background correction itself. Subclasses use it to pick the
@@ -74,7 +74,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
             // or source image info.
             if ( tagsSpec.AddTags )
             {
-                var labelsType = JobImageType.CODE_BF_WHOLE_LABELS.ToJobImageType();
+                var labelsType = JobImageTypeCode.SphBrightFieldMask.ToJobImageType();
                 MakeJobLabelsTypicalTags(tagsSpec.JobID, source, labelsType).ApplyTo(labelsPyramid);
             }
             // The two nulls are slots this brightfield result never fills. bfCorrectedImage stays

@@ -23,7 +23,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
         /// The base constructor asserts the job type is a spheroid type, so this code must stay one
         /// that reports IsSpheroid.
         /// </summary>
-        public SphInvTaskProcessor(TaskProcessorMode aMode) : base(JobType.CODE_SPH_INV.ToJobType(), aMode) { }
+        public SphInvTaskProcessor(TaskProcessorMode aMode) : base(JobTypeCode.SpheroidInvasion.ToJobType(), aMode) { }
 
         /// <summary>
         /// This hides the base Config with a narrower type. The cast throws InvalidCastException if
@@ -63,7 +63,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
             IFlrImageData flr1Image, IFlrImageData flr2Image, IFlrImageData flr3Image,
             bool isChipped, ChipDescriptor chipData)
         {
-            if ( isChipped )
+            if ( !isChipped )
             {
                 Engine.process(brightFieldImage, zStdImage, flr1Image, flr2Image, flr3Image);
                 return;
@@ -81,12 +81,12 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
             var cCastTask = ( SphInvTask )task;
             // Failed objects are requested only when the mode includes them. The pyramid is pulled
             // lazily through the delegate into a list CreateBfTaskResult creates.
-            cCastTask.Result.ChannelTaskResults.WholeObjectBrightField = CreateBfTaskResult(AlysChannelTypeCode.BF_INV_WHOLE.ToBrightFieldAlysChannelType(), tagsSpec,
+            cCastTask.Result.ChannelTaskResults.WholeObjectBrightField = CreateBfTaskResult(AlysChannelTypeCode.WholeObjectBrightfield.ToBrightFieldAlysChannelType(), tagsSpec,
                 task.BrightFieldImage,
                 Engine.getBfWholeObjects(Mode.IncludeFailedObjects), Engine.getBfWholeImageMetrics(),
                 i => Engine.getBfWholeLabelsPyramid(i));
 
-            cCastTask.Result.ChannelTaskResults.InvadingCellsBrightField = CreateBfTaskResult(AlysChannelTypeCode.BF_INV_INVADING.ToBrightFieldAlysChannelType(), tagsSpec,
+            cCastTask.Result.ChannelTaskResults.InvadingCellsBrightField = CreateBfTaskResult(AlysChannelTypeCode.InvadingCellsBrightfield.ToBrightFieldAlysChannelType(), tagsSpec,
                 task.BrightFieldImage,
                 Engine.getBfInvadingObjects(Mode.IncludeFailedObjects), Engine.getBfInvadingImageMetrics(),
                 i => Engine.getBfInvadingLabelsPyramid(i));

@@ -19,7 +19,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
     /// </summary>
     public class SphTaskProcessor : BaseSphTaskProcessor
     {
-        public SphTaskProcessor(TaskProcessorMode aMode) : base(JobType.CODE_SPH.ToJobType(), aMode) { }
+        public SphTaskProcessor(TaskProcessorMode aMode) : base(JobTypeCode.Spheroid.ToJobType(), aMode) { }
 
         /// <summary>
         /// This hides the base Config. The cast throws if the base holds a config of another type.
@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
                 Engine.process(brightFieldImage, zStdImage, zMaxImage);
                 return;
             }
-            if ( isChipped )
+            if ( !isChipped )
             {
                 Engine.process(brightFieldImage, zStdImage, flr1Image, flr2Image, flr3Image);
                 return;
@@ -87,7 +87,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid
                 embeddedBfCorrectedImage = new Fi8ImageList();
                 Engine.getBFCorrectedImagePyramid(embeddedBfCorrectedImage);
             }
-            cCastTask.Result.ChannelTaskResults.BrightField = CreateBfTaskResult(AlysChannelTypeCode.BF_ATTACH.ToBrightFieldAlysChannelType(), tagsSpec,
+            cCastTask.Result.ChannelTaskResults.BrightField = CreateBfTaskResult(AlysChannelTypeCode.Brightfield.ToBrightFieldAlysChannelType(), tagsSpec,
                 task.BrightFieldImage,
                 Engine.getBfObjects(Mode.IncludeFailedObjects), Engine.getBfImageMetrics(), i => Engine.getBfLabelsPyramid(i), embeddedBfCorrectedImage);
         }

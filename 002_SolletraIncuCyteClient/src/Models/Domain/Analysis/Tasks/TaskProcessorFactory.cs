@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
@@ -10,15 +11,23 @@ using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 {
     /// <summary>
-    /// Makes the client's task processors and phase-model trainers. This client holds no task
-    /// processor or trainer that builds (the spheroid processors need a TaskProcessor base that
-    /// exists nowhere), so every request names the job type it could not serve.
+    /// Makes the client's task processors and phase-model trainers. The client holds the spheroid
+    /// growth and invasion processors and no trainer; any other request names what it could not
+    /// serve.
     /// </summary>
     public class TaskProcessorFactory : ITaskProcessorFactory
     {
         public ITaskProcessor CreateTaskProcessor(JobType jobType, TaskProcessorMode aMode)
         {
-            throw new NotSupportedException("This client has no task processor for " + jobType + ".");
+            switch (jobType.TypeCode)
+            {
+                case JobTypeCode.Spheroid:
+                    return new SphTaskProcessor(aMode);
+                case JobTypeCode.SpheroidInvasion:
+                    return new SphInvTaskProcessor(aMode);
+                default:
+                    throw new NotSupportedException("This client has no task processor for " + jobType + ".");
+            }
         }
 
         public IBaPhaseModelTrainer CreateBaPhaseModelTrainer()

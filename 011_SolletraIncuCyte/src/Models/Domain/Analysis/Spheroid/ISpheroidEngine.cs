@@ -21,6 +21,14 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid
         /// </summary>
         ISpheroidEngine process( IImage8uC1Data brightFieldImage, IImage8uC1Data zStdImage, IFlrImageData FLR1Image, IFlrImageData FLR2Image, IFlrImageData FLR3Image, ChipDescriptor chipData );
 
+        /// <summary>
+        /// The embedded path: the engine corrects the brightfield background itself from the
+        /// z-stack's standard deviation and maximum images.
+        /// </summary>
+        ISpheroidEngine process( IImage8uC1Data brightFieldImage, IImage8uC1Data zStdImage, IImage8uC1Data zMaxImage );
+
+        void getBFCorrectedImagePyramid( ILockingImage8uC1List imgPyramid );
+
         void getBfLabels( IImage32uC1Data image );
         void getBfLabelsPyramid( ILockingImage32uC1List imgPyramid );
 

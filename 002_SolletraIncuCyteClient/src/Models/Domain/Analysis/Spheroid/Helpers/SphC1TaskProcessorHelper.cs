@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid.Helpers
         public SphC1TaskProcessorHelper(IBaseSpheroidEngine aEngine, BaseSphTaskProcessorConfig aConfig, BaseSphTask aTask)
             : base(aEngine, aConfig, aTask) { }
 
-        public override ColorAlysChannelType AlysChannelType => ColorAlysChannelTypeCode.COLOR_1.ToColorAlysChannelType();
+        public override ColorAlysChannelType AlysChannelType => ColorAlysChannelTypeCode.C1.ToColorAlysChannelType();
 
         /// <summary>
         /// Fills the caller's list with the channel 1 labels pyramid from the last engine run.
@@ -48,7 +48,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid.Helpers
 
         public override IColorImage GetSourceImage() => Task.Color1;
 
-        public override JobImageType GetJobImageType() => JobImageTypeCode.FIX_REG_FLR1.ToJobImageType();
+        public override JobImageType GetJobImageType() => JobImageTypeCode.SphColor1Mask.ToJobImageType();
 
         public override ColorEngDef GetColorEngDef() => ProcDef.EngineDef.ColorEngDefs.Color1;
 

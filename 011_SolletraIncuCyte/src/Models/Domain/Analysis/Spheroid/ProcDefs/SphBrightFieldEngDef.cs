@@ -22,6 +22,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
         private float _HoleFillArea;
         private int _SizeAdjustment;
         private int _threshAboveBkg;
+        private bool _doBackgroundCorrection;
 
         #endregion
 
@@ -60,6 +61,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
             ObjectFilters = new SphBrightFieldObjectFilters(aState.ObjectFilters, aAssertEditable);
             _SizeAdjustment = aState.SizeAdjustment_pixels.GetValueOrDefault();
             _threshAboveBkg = aState.ThreshAboveBkg;
+            _doBackgroundCorrection = aState.DoBackgroundCorrection;
         }
         #endregion State Constructor
 
@@ -92,6 +94,15 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
         {
             get { return _threshAboveBkg; }
             set { AssertEditable.AssertEditable(); _threshAboveBkg = value; }
+        }
+
+        /// <summary>
+        /// Whether the engine corrects the brightfield background itself (the embedded path).
+        /// </summary>
+        public bool DoBackgroundCorrection
+        {
+            get { return _doBackgroundCorrection; }
+            set { AssertEditable.AssertEditable(); _doBackgroundCorrection = value; }
         }
 
         #region RelativeChildProperties

@@ -26,6 +26,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField
         public int ThreshAboveBkg;
 
         /// <summary>
+        /// Absent from definitions saved before it existed, which load with it off.
+        /// </summary>
+        [DataMember]
+        public bool DoBackgroundCorrection;
+
+        /// <summary>
         /// Not a DataMember and not set by either constructor, so it is false after both
         /// construction and deserialization.
         /// </summary>
@@ -52,6 +58,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField
             ObjectFilters = new SphBrightFieldObjectFiltersState(aDef.ObjectFilters);
             SizeAdjustment_pixels = aDef.SizeAdjustment;
             ThreshAboveBkg = aDef.ThreshAboveBkg;
+            DoBackgroundCorrection = aDef.DoBackgroundCorrection;
         }
         private void todo_ComputeC1Metrics()
         {
