@@ -3,8 +3,10 @@ using System.Linq;
 using System.Web.Http.Results;
 using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Web.Controllers.Api.Automation;
+using Solletra.IncuCyte.Web.Controllers.Api.Device;
 using Solletra.IncuCyte.Web.Controllers.Api.FrontPanel;
 using Solletra.IncuCyte.WebServices.WebApiRequests.Automation;
+using Solletra.IncuCyte.WebServices.WebApiRequests.SecuritySettings;
 using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
@@ -128,6 +130,19 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("0.0.0.0", info.ControllerVersion);
             Assert.Equal("0.0", info.MotionControllerVersion);
             Assert.Equal(IncuCyte.Models.Devices.DeviceActivityTypeCode.Idle, info.CurrentDeviceStatus);
+        }
+
+        // D25: the security settings the desktop program saves are the ones the device answers.
+        [Fact]
+        public void Saved_security_settings_are_read_back()
+        {
+            var site = new SecuritySettingsController();
+            site.SaveSettings(new SaveSettingsReqParams(10, 5, true, false));
+
+            Assert.Equal(10, ((OkNegotiatedContentResult<WebResponse<int>>)site.GetInactivityTimer()).Content.Data);
+            Assert.Equal(5, ((OkNegotiatedContentResult<WebResponse<int>>)site.GetAutoLogOffTimer()).Content.Data);
+            Assert.True(((OkNegotiatedContentResult<WebResponse<bool>>)site.GetAllowWinAuth()).Content.Data);
+            Assert.False(((OkNegotiatedContentResult<WebResponse<bool>>)site.GetRequireWinAuth()).Content.Data);
         }
     }
 }
