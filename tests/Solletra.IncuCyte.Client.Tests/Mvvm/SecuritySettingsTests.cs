@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DevExpress.Mvvm;
@@ -57,6 +58,39 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
                 Assert.Contains("\"AllowWinAuth\":true", saved);
                 settings.Dispose();
             }
+        }
+
+        /// <summary>
+        /// A Windows administrator is demoted only while another active Windows administrator
+        /// remains, so the device never loses its last one.
+        /// </summary>
+        [Fact]
+        public void The_last_active_Windows_administrator_keeps_the_administrator_level()
+        {
+            var windows = UserLoginTypeCode.Windows.ToUserLoginType().FriendlyName;
+            var bob = new UserGridItem { UserID = 2, UserName = @"LAB\bob", PermissionLevel = "Admin", UserType = windows, Active = true };
+            var users = new List<UserGridItem> { bob };
+            var data = new Mock<IUserDataService>();
+            data.Setup(d => d.RetrieveUsers()).Returns(() => users);
+            var messages = new Mock<IManagementMessageService>();
+            var edit = ViewModelSource.Create<EditDomainUserViewModel>();
+            var services = ((ISupportServices)edit).ServiceContainer;
+            services.RegisterService(data.Object);
+            services.RegisterService(messages.Object);
+            services.RegisterService(new Mock<IViewService>().Object);
+            services.RegisterService(new Mock<IGeneralMessageService>().Object);
+            services.RegisterService(new Mock<IDemoMessageService>().Object);
+            edit.SelectedUser = bob;
+
+            edit.SelectedPermissionLevel = "Standard User";
+            edit.Save();
+            messages.Verify(m => m.ModifyUserPermissionLevelDomainUserError(It.IsAny<object>()), Times.Once);
+            data.Verify(d => d.UpdateUser(It.IsAny<int>(), It.IsAny<string>(), It.IsAny<bool>()), Times.Never);
+
+            users.Add(new UserGridItem { UserID = 4, UserName = @"LAB\ann", PermissionLevel = "Admin", UserType = windows, Active = true });
+            edit.Save();
+            data.Verify(d => d.UpdateUser(2, "Standard User", true), Times.Once);
+            edit.Dispose();
         }
     }
 }
