@@ -65,7 +65,9 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing
 
         public void Process(JobTask task, JobImageTagsSpec tagsSpec, OpticsConfig opticsConfig)
         {
-            SnAssert.NotNull(task, tagsSpec);
+            SnAssert.NotNull(task);
+            // Previews pass no tag spec: their images carry no job's tags.
+            tagsSpec = tagsSpec ?? new JobImageTagsSpec();
             task.Result = task.CreateNewTaskResult();
             try
             {
