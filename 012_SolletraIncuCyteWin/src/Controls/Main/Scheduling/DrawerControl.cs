@@ -25,6 +25,9 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
     /// </summary>
     public class DrawerControl : IcControlBase, INotifyPropertyChanged
     {
+        /// <summary>Tray positions in the order of SelectedTrayIndex0: front first.</summary>
+        public enum TrayIndex { FrontTray, MiddleTray, RearTray }
+
         private int _activeScheduleGroupId;
         private ScheduleTrayLocationControl selectedTrayLocation;
         private List<ScheduleTrayLocationControl> trayControls = new List<ScheduleTrayLocationControl>();

@@ -1,6 +1,7 @@
 using DevExpress.XtraLayout;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels;
 using Solletra.IncuCyte.Models;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

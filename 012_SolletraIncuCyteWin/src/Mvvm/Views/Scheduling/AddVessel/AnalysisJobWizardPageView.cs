@@ -23,6 +23,7 @@ using Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts;
 using Solletra.IncuCyte.Win.Vessels;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Win.Controls.Main.Scheduling;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

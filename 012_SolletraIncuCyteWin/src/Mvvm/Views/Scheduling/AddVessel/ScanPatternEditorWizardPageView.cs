@@ -10,6 +10,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {
@@ -323,7 +324,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
             this._vesselSwellSelectionControl.TabStop = false;
             this._vesselSwellSelectionControl.Tooltip = null;
             this._vesselSwellSelectionControl.VesselColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(221)))), ((int)(((byte)(221)))));
-            this._vesselSwellSelectionControl.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.SolidColor;
+            this._vesselSwellSelectionControl.VesselFillType = Solletra.IncuCyte.Models.Domain.VesselWares.Drawing.VesselTypeFillType.Solid;
             this._vesselSwellSelectionControl.VesselGradientBrush = null;
             this._vesselSwellSelectionControl.VesselHatchBrush = null;
             this._vesselSwellSelectionControl.VesselLabelColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));

@@ -19,6 +19,7 @@ using Solletra.Text;
 using Solletra.Win;
 using Solletra.Win.Controls;
 using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

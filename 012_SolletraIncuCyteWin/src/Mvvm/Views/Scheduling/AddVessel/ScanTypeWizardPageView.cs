@@ -16,6 +16,7 @@ using Solletra;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Win.Properties;
 using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel

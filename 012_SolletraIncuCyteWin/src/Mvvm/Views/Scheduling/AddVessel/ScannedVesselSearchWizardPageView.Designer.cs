@@ -19,6 +19,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Win.Mvvm.Views.Common;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using DevExpress.Mvvm;
 using DevExpress.Utils.MVVM;
 using DevExpress.Utils.MVVM.UI;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel {
   /// <summary>

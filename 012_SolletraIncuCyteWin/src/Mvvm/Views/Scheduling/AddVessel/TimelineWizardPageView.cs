@@ -7,6 +7,7 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraLayout;
 using Solletra.Win;
 using Solletra.Win.Controls;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.LookAndFeel;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 #endregion using
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel

@@ -1,3 +1,4 @@
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {
     /// <summary>

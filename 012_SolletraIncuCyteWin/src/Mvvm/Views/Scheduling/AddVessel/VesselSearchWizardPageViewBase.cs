@@ -1,5 +1,6 @@
 using Solletra.IncuCyte.Client;
 using Solletra.Win;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 
 namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 {
