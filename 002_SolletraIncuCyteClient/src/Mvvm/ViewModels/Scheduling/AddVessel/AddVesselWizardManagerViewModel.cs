@@ -101,13 +101,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             if (IsEditing)
                 return new[]
                 {
-                    "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanPatternEditor",
+                    "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanSettings", "Scheduling.AddVessel.ScanPatternEditor",
                     "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
                 };
             return new[]
             {
                 "Scheduling.AddVessel.ScheduleType", "Scheduling.AddVessel.VesselCreation", "Scheduling.AddVessel.VesselTypeSearch",
-                "Scheduling.AddVessel.ScannedVesselSearch", "Scheduling.AddVessel.ScanType",
+                "Scheduling.AddVessel.ScannedVesselSearch", "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanSettings",
                 "Scheduling.AddVessel.ScanPatternEditor", "Scheduling.AddVessel.Location",
                 "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
             };

@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 var documentation = vessel.Documentation();
                 Add(items, "Vessel", typeof(VesselTypeSearchWizardPageViewModel), "Vessel type", vessel.VesselType()?.Name);
                 Add(items, "Scan Type", typeof(ScanTypeWizardPageViewModel), "Scan type", vessel.ScanTypeDisplayText);
-                Add(items, "Scan Type", typeof(ScanTypeWizardPageViewModel), "Objective", vessel.OpticsConfig?.Objective?.Name);
+                Add(items, "Scan Settings", typeof(ScanSettingsWizardPageViewModel), "Objective", vessel.OpticsConfig?.Objective?.Name);
                 Add(items, "Scan Pattern", typeof(ScanPatternEditorWizardPageViewModel), "Images per " + vessel.VesselType()?.Terminology.GetImagableAreaName(false), vessel.ScanPattern()?.ImagesPerSwell.ToString());
                 if (!Manager.IsEditing)
                     Add(items, "Location", typeof(LocationWizardPageViewModel), "Position", "Tray " + (Manager.TrayIndex + 1) + ", position " + (Manager.CutoutIndex + 1));

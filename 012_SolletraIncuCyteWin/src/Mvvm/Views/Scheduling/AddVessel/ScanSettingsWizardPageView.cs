@@ -371,7 +371,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
     {
       if (ViewModel.IsSpheroid)
       {
-        ViewModel.AcquisitionTypeCode = ViewModel.UseMultiSpheroidAcqType ? AcquisitionTypeCode.WideScanMultiSpheroid : AcquisitionTypeCode.WideScanSingleSpheroid;
+        ViewModel.AcquisitionTypeCode = ViewModel.UseMultiSpheroidAcqType ? AcquisitionTypeCode.MultiSpheroid : AcquisitionTypeCode.Spheroid;
       }
 
       UpdateExplanation();
