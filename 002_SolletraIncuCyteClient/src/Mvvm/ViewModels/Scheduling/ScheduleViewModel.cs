@@ -197,10 +197,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
 
         /// <summary>
         /// Told by the add-vessel wizard on completion: the vessel replaces the one edited, or goes
-        /// into the given group's tray position, and becomes the selected vessel.
+        /// into the given group's tray position (a group made for it gets newGroupScanTimes), and
+        /// becomes the selected vessel.
         /// </summary>
         [Command(false)]
-        public void PlaceVessel(ScheduleVessel original, ScheduleVessel vessel, int scheduleGroupId, int tray, int cutout)
+        public void PlaceVessel(ScheduleVessel original, ScheduleVessel vessel, int scheduleGroupId, int tray, int cutout,
+            System.Collections.Generic.List<Solletra.IncuCyte.Models.Domain.Vessels.ScanDateTime> newGroupScanTimes = null)
         {
             var schedule = RepeatingSchedule.UpcomingScan;
             var group = original == null ? null : schedule.FindGroupForVessel(original);
@@ -210,7 +212,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
                 group = schedule.ScheduleGroups.FirstOrDefault(g => g.ID == scheduleGroupId) ?? schedule.ScheduleGroups.First();
             group.Layout.Trays[tray].CutoutAt(cutout).Vessel = vessel;
             if (original == null)
+            {
+                bool isNewGroup = schedule.ScheduleGroups.All(g => g.ID != scheduleGroupId);
                 schedule.MoveVesselToGroup(vessel, scheduleGroupId);
+                if (isNewGroup && newGroupScanTimes != null)
+                    schedule.ScheduleGroups.First(g => g.ID == scheduleGroupId).ScanTimes.AddRange(newGroupScanTimes);
+                ActiveScheduleGroupId = scheduleGroupId;
+            }
             IsScheduleDirty = true;
             UpdateSchedulingItems();
             ShowTimeline();

@@ -231,6 +231,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         {
             base.OnParentViewModelChanged(parentViewModel);
             (parentViewModel as ScheduleViewModel)?.AttachTimeline(this);
+            (parentViewModel as AddVessel.TimelineWizardPageViewModel)?.AttachTimeline(this);
         }
 
         protected void OnActiveEventChanged() => UpdateMenus();
@@ -302,7 +303,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             return new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Local).Add(time.TimeOfDay);
         }
 
-        private static ScanDateTime ToScanDateTime(DateTime time)
+        internal static ScanDateTime ToScanDateTime(DateTime time)
         {
             return new ScanDateTime(OnTimelineDay(time));
         }

@@ -16,6 +16,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
@@ -184,8 +185,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
             // Setting CancelButton lets the Esc key close the popup through the close button.
             if (((sender as IPopupControl)?.PopupWindow) is TouchPopupForm form)
             {
-                form.OkButton.ApplyStandardLookAndFeel(popup: false);
-                form.CloseButton.ApplyStandardLookAndFeel(popup: false);
+                form.OkButton.ApplyStandardLookAndFeel();
+                form.CloseButton.ApplyStandardLookAndFeel();
                 form.CancelButton = form.CloseButton;
             }
         }

@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using DevExpress.Mvvm;
 
@@ -71,6 +72,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         [BindableProperty(false)]
         public int ScheduleGroupId { get; set; }
 
+        /// <summary>The scan times of the new group ScheduleGroupId names; null when the vessel joins an existing group.</summary>
+        [BindableProperty(false)]
+        public List<ScanDateTime> NewScanGroupTimes { get; set; }
+
         public override string CompletionText => IsEditing ? "&Update" : "&Add Vessel";
 
         [ServiceProperty(false)]
@@ -102,13 +107,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 return new[]
                 {
                     "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanSettings", "Scheduling.AddVessel.ScanPatternEditor",
-                    "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
+                    "Scheduling.AddVessel.Timeline", "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
                 };
             return new[]
             {
                 "Scheduling.AddVessel.ScheduleType", "Scheduling.AddVessel.VesselCreation", "Scheduling.AddVessel.VesselTypeSearch",
                 "Scheduling.AddVessel.ScannedVesselSearch", "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanSettings",
-                "Scheduling.AddVessel.ScanPatternEditor", "Scheduling.AddVessel.Location",
+                "Scheduling.AddVessel.ScanPatternEditor", "Scheduling.AddVessel.Location", "Scheduling.AddVessel.Timeline",
                 "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
             };
         }
@@ -155,7 +160,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 return false;
             if (!IsEditing && ReplacementTray != null)
                 ParentSchedule.RepeatingSchedule.UpcomingScan.SetTray(TrayIndex, ReplacementTray);
-            ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex);
+            ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex, NewScanGroupTimes);
             return true;
         }
 
