@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             CreateNewLayout = !IsEditVesselFlow;
             AddExistingLayout = !IsEditVesselFlow;
             NoScansLayout = !IsEditVesselFlow;
-            CreateAdvancedLayout = false;
+            CreateAdvancedLayout = !IsEditVesselFlow && EnableAddExisting;
             if (!EnableAddExisting && AddType == ScanGroupAddType.AddToExistingContinue)
                 AddType = ScanGroupAddType.CreateNewContinue;
 
@@ -119,6 +119,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
                     manager.ScheduleGroupId = ExistingScanGroup.ID;
                     manager.NewScanGroupTimes = null;
                     break;
+                case ScanGroupAddType.AdvancedScheduleContinue:
+                    return ParentTimelineWizardPage.ApplyAdvancedSchedule();
                 case ScanGroupAddType.NoScansContinue:
                     manager.ScheduleGroupId = newId;
                     manager.NewScanGroupTimes = new List<ScanDateTime>();
@@ -146,6 +148,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         {
             if (AddType == ScanGroupAddType.AddToExistingContinue && !EnableAddExisting)
                 AddType = ScanGroupAddType.CreateNewContinue;
+            else if (AddType == ScanGroupAddType.AdvancedScheduleContinue)
+                ParentTimelineWizardPage?.ShowAdvancedSchedule();
         }
 
         protected override void OnParentViewModelChanged(object parentViewModel)

@@ -152,6 +152,29 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             return new FocusOffsetSet(offset(cube.Colors?.Color1), offset(cube.Colors?.Color2), offset(cube.Colors?.Color3));
         }
 
+        private readonly Dictionary<ScheduleVessel, int> _scanOrdersToRestore = new Dictionary<ScheduleVessel, int>();
+
+        /// <summary>
+        /// A scheduled vessel whose scan order the wizard changes gets its order back if the wizard
+        /// is closed without completing.
+        /// </summary>
+        [Command(false)]
+        public void KeepScanOrderUntilCompleted(ScheduleVessel vessel)
+        {
+            if (!_scanOrdersToRestore.ContainsKey(vessel))
+                _scanOrdersToRestore[vessel] = vessel.ScanOrderIndex();
+        }
+
+        public override void OnClosed()
+        {
+            if (_completed)
+                return;
+            foreach (var pair in _scanOrdersToRestore)
+                pair.Key.ScanOrderIndex(pair.Value);
+        }
+
+        private bool _completed;
+
         public override bool CanComplete() => UpdatedVessel != null && (IsEditing || CutoutIndex >= 0);
 
         public override bool Complete()
@@ -161,6 +184,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             if (!IsEditing && ReplacementTray != null)
                 ParentSchedule.RepeatingSchedule.UpcomingScan.SetTray(TrayIndex, ReplacementTray);
             ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex, NewScanGroupTimes);
+            _completed = true;
             return true;
         }
 

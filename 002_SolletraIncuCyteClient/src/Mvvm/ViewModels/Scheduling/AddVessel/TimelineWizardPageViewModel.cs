@@ -1,3 +1,4 @@
+using System;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 
@@ -25,12 +26,20 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         [BindableProperty(false)]
         public VesselScheduleAndDurationViewModel VesselSchedule { get; private set; }
 
+        /// <summary>The advanced schedule, shown in place of the vessel's schedule when the user asks for it.</summary>
+        [BindableProperty(false)]
+        public VesselSchedulingViewModel VesselScheduling { get; private set; }
+
+        private IDocument _vesselScheduleDocument;
+        private IDocument _vesselSchedulingDocument;
+
         public override void OnShown()
         {
             if (Timeline == null)
                 this.GetService<IDocumentManagerService>(TimelineViewKey)?.CreateDocument("Scheduling.Timeline", null, null, this).Show();
             if (VesselSchedule == null)
-                this.GetService<IDocumentManagerService>(VesselScheduleViewKey)?.CreateDocument("Scheduling.VesselScheduleAndDuration", null, null, this).Show();
+                _vesselScheduleDocument = this.GetService<IDocumentManagerService>(VesselScheduleViewKey)?.CreateDocument("Scheduling.VesselScheduleAndDuration", null, null, this);
+            _vesselScheduleDocument?.Show();
             var parent = Manager.ParentSchedule;
             if (Timeline != null)
             {
@@ -43,6 +52,23 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         }
 
         public override bool Validate() => VesselSchedule?.Apply() ?? true;
+
+        /// <summary>Shows the advanced schedule with the vessel in it.</summary>
+        [Command(false)]
+        public void ShowAdvancedSchedule()
+        {
+            if (VesselScheduling == null)
+                _vesselSchedulingDocument = this.GetService<IDocumentManagerService>(VesselScheduleViewKey)?.CreateDocument("Scheduling.VesselScheduling", null, null, this);
+            VesselScheduling?.Initialize(Manager.ParentSchedule.UpcomingScansApi?.UserPrefs(), Guid.Empty);
+            _vesselSchedulingDocument?.Show();
+        }
+
+        /// <summary>The vessel's group and scan order from the advanced schedule.</summary>
+        [Command(false)]
+        public bool ApplyAdvancedSchedule() => VesselScheduling?.Apply() ?? false;
+
+        [Command(false)]
+        public void AttachVesselScheduling(VesselSchedulingViewModel vesselScheduling) => VesselScheduling = vesselScheduling;
 
         /// <summary>Told by the timeline page when it is shown in this page.</summary>
         [Command(false)]
