@@ -175,7 +175,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
 
         private bool _completed;
 
-        public override bool CanComplete() => UpdatedVessel != null && (IsEditing || CutoutIndex >= 0);
+        /// <summary>
+        /// Scanning once now goes through the device's on-demand schedule, which this wizard does
+        /// not send yet, so only the repeating schedule can be completed.
+        /// </summary>
+        public override bool CanComplete() => UpdatedVessel != null && !IsScanOnDemand && (IsEditing || CutoutIndex >= 0);
 
         public override bool Complete()
         {
