@@ -8,6 +8,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
     /// </summary>
     public class WizardPageViewModel : IcViewModelBase
     {
+        public WizardPageViewModel()
+        {
+            Wizard = WizardViewModel.Loading;
+        }
+
         public virtual string Title { get; set; }
 
         public virtual string Description { get; set; }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -21,6 +22,15 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         public const string PageViewKey = "WizardDocumentManager";
 
         private readonly Dictionary<WizardPageViewModel, IDocument> _documents = new Dictionary<WizardPageViewModel, IDocument>();
+
+        /// <summary>
+        /// The wizard whose pages are being created: a page's view binds to it (through the page's
+        /// Wizard and Manager) while it is built, before the page joins the wizard.
+        /// </summary>
+        [ThreadStatic]
+        private static WizardViewModel _loading;
+
+        internal static WizardViewModel Loading => _loading;
 
         public WizardViewModel()
         {
@@ -61,12 +71,20 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
             if (Manager == null || Pages.Count > 0)
                 return;
             var documents = this.GetService<IDocumentManagerService>(PageViewKey);
-            foreach (string view in Manager.GetPageViews())
+            _loading = this;
+            try
             {
-                int count = Pages.Count;
-                var document = documents?.CreateDocument(view, null, null, this);
-                if (Pages.Count > count)
-                    _documents[Pages[count]] = document;
+                foreach (string view in Manager.GetPageViews())
+                {
+                    int count = Pages.Count;
+                    var document = documents?.CreateDocument(view, null, null, this);
+                    if (Pages.Count > count)
+                        _documents[Pages[count]] = document;
+                }
+            }
+            finally
+            {
+                _loading = null;
             }
             ShowPage(Pages.FirstOrDefault(p => !p.IsSkipped));
         }

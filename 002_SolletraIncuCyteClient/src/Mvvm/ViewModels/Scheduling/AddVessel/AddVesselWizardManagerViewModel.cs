@@ -98,6 +98,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             ScheduleGroupId = parentSchedule.ActiveScheduleGroupId;
             VesselWare = api?.DeviceStatusApi()?.CurrentVesselWare();
             UpdatedVessel = IsEditing ? CreateEditCopy(vessel) : null;
+            // The pages are built around a vessel, so a new vessel starts as one of the first type
+            // the trays hold; the vessel type page makes it again for the type chosen.
+            var firstType = IsEditing || VesselWare == null || OpticsConfig == null ? null
+                : VesselWare.VesselTypes.All.FirstOrDefault(vt => vt.Available && VesselWare.GetTrayForVesselType(vt) != null
+                    && new ScheduleVesselConstructionRules(OpticsConfig).GetValidAcquisitionTypes(vt).Any());
+            if (firstType != null)
+                CreateNewVessel(firstType);
         }
 
         /// <summary>Editing skips choosing how the vessel is made and where it goes.</summary>

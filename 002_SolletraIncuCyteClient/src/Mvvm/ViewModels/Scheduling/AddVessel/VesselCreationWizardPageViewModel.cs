@@ -51,8 +51,6 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 : IsCopyingPreviousVessel ? AddVesselWizardManagerViewModel.CreationModes.CopyPrevious
                 : IsRestoringVessel ? AddVesselWizardManagerViewModel.CreationModes.Restore
                 : AddVesselWizardManagerViewModel.CreationModes.Create;
-            if (Manager != null && Manager.CreationMode != mode)
-                Manager.UpdatedVessel = null;
             Manager?.SetCreationMode(mode);
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Solletra.IncuCyte.Client.Models.Vessels;
+using Solletra.IncuCyte.Models.Domain.Schedules;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
 {
@@ -34,7 +35,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         {
             if (SelectedVesselType == null)
                 return false;
-            if (Manager.UpdatedVessel == null || Manager.UpdatedVessel.VesselType()?.ID != SelectedVesselType.VesselType.ID)
+            if (!(Manager.UpdatedVessel is NewScheduleVessel) || Manager.UpdatedVessel.VesselType()?.ID != SelectedVesselType.VesselType.ID)
                 Manager.CreateNewVessel(SelectedVesselType.VesselType);
             return Manager.UpdatedVessel != null;
         }
