@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
     {
         private Action _onResetTimeline;
 
-        public virtual BindingList<SchedulingItem> AllScanItems { get; set; }
+        public virtual BindingList<SchedulingItem> AllScanItems { get; set; } = new BindingList<SchedulingItem>();
 
         public virtual bool AllowEdits { get; set; } = true;
 
@@ -79,7 +79,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         [Command(false)]
         public void Destroy()
         {
-            AllScanItems = null;
+            AllScanItems = new BindingList<SchedulingItem>();
         }
 
         [Command(false)]
