@@ -26,12 +26,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         {
             Title = "Scan Settings";
             Description = "Select the image channels and the objective.";
+            // The view reads the settings as it binds, while the wizard builds its pages.
+            Load();
         }
 
         [BindableProperty(false)]
         public AcquisitionType AcquisitionType => AcquisitionTypeCode.ToAcquisitionType();
 
-        public virtual AcquisitionTypeCode AcquisitionTypeCode { get; set; }
+        public virtual AcquisitionTypeCode AcquisitionTypeCode { get; set; } = AcquisitionTypeCode.Standard;
 
         public virtual bool IsSpheroid { get; protected set; }
         public virtual bool UseMultiSpheroidAcqType { get; set; }

@@ -37,10 +37,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         public override bool Validate()
         {
             var vessel = Manager.UpdatedVessel;
-            if (vessel == null || !IsAcquisitionTypeAvailable(ScanType))
+            if (vessel == null)
                 return false;
-            if (vessel.AcquisitionType().TypeCode != ScanType)
-                vessel.AcquisitionType(ScanType.ToAcquisitionType(), Manager.VesselWare.SampleScanPatterns, true, AllObjectives());
+            // The vessel's own scan type may always be kept; another must be available.
+            if (vessel.AcquisitionType().TypeCode == ScanType)
+                return true;
+            if (!IsAcquisitionTypeAvailable(ScanType))
+                return false;
+            vessel.AcquisitionType(ScanType.ToAcquisitionType(), Manager.VesselWare.SampleScanPatterns, true, AllObjectives());
             return true;
         }
 
