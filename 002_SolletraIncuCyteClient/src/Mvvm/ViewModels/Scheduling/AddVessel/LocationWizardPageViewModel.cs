@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
 
         public override bool Validate()
         {
-            if (SelectedTray == null || SelectedCutout == null || Manager.UpdatedVessel == null)
+            if (SelectedTray == null || Manager.UpdatedVessel == null || (SelectedCutout == null && !TrayRemovalRequired))
                 return false;
             if (VesselRemovalRequired && !IsScanOnDemand && !RemovalAcknowledged)
                 return false;
@@ -69,14 +69,18 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             var replacement = TrayRemovalRequired ? Manager.VesselWare?.GetTrayForVesselType(vesselType) : null;
             if (TrayRemovalRequired && replacement == null)
                 return false;
-            int cutoutIndex = SelectedTray.IndexOf(SelectedCutout);
-            if (replacement != null && cutoutIndex >= new ScheduleTray(replacement).Cutouts.Count())
+            // A replaced tray (an empty position has no cutout to pick) takes the vessel at the same
+            // position when it has one, else at its first.
+            int cutoutIndex = SelectedCutout == null ? 0 : SelectedTray.IndexOf(SelectedCutout);
+            var newTray = replacement == null ? null : new ScheduleTray(replacement);
+            if (newTray != null && (cutoutIndex < 0 || cutoutIndex >= newTray.Cutouts.Count()))
                 cutoutIndex = 0;
             Manager.ReplacementTray = replacement;
             Manager.TrayIndex = SelectedTrayIndex;
             Manager.CutoutIndex = cutoutIndex;
             var trays = RepeatingSchedule.UpcomingScan.ScheduleGroups.First().Layout.Trays;
-            (Manager.UpdatedVessel as ScheduleVesselLocationSettable)?.SetLocationInfo(trays.Count, SelectedTrayIndex, cutoutIndex, SelectedCutout.Name);
+            var cutout = newTray == null ? SelectedCutout : newTray.CutoutAt(cutoutIndex);
+            (Manager.UpdatedVessel as ScheduleVesselLocationSettable)?.SetLocationInfo(trays.Count, SelectedTrayIndex, cutoutIndex, cutout?.Name);
             return true;
         }
 
