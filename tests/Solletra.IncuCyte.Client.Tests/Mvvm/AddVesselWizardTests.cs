@@ -20,6 +20,7 @@ using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.Mvvm.Services;
 using Xunit;
@@ -32,7 +33,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
     /// </summary>
     public class AddVesselWizardTests
     {
-        private static ScheduleVessel Vessel()
+        private static ScheduleVessel Vessel(int? id = 42)
         {
             var vesselType = new VesselTypeState
             {
@@ -45,7 +46,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             };
             var state = new ScheduleVesselState
             {
-                ID = 42,
+                ID = id,
                 VesselType = vesselType,
                 AcquisitionType = AcquisitionTypeCode.Standard,
                 ScanPattern = new ScanPatternState
@@ -63,7 +64,29 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
                     Cube = new CubeState { ID = 2, Name = "Phase only", Colors = new CubeColorStateSet() },
                 },
             };
-            return ScheduleVessel.CreateScheduleVessel(state);
+            return id == null ? new NewScheduleVessel(state) : ScheduleVessel.CreateScheduleVessel(state);
+        }
+
+        private static ScheduleViewModel Schedule(params ScheduleCutout[] cutouts)
+        {
+            var tray = new ScheduleTray(5, "Tray", 1, new SizeF(127, 85), new ScheduleCutoutList(cutouts));
+            var group = new RepeatingScheduleGroup(1, new ScheduleLayout(0, new List<ScheduleTray> { tray }), new List<ScanDateTime>());
+            var arg = (RepeatingScheduleManagerArg)FormatterServices.GetUninitializedObject(typeof(RepeatingScheduleManagerArg));
+            arg.EditableSched = new RepeatingSchedule(1, (ScheduleOpticsConfig)FormatterServices.GetUninitializedObject(typeof(ScheduleOpticsConfig)),
+                (User)FormatterServices.GetUninitializedObject(typeof(User)), new SnDateTime(DateTime.Now), new List<RepeatingScheduleGroup> { group });
+            var schedule = ViewModelSource.Create<ScheduleViewModel>();
+            ((ISupportServices)schedule).ServiceContainer.RegisterService(new Mock<IScheduleMessageService>().Object);
+            schedule.Initialize(new Mock<IUpcomingScansControlApi>().Object, new DateTime(2024, 5, 6, 7, 30, 0));
+            schedule.LoadSchedule(new RepeatingScheduleManager(arg));
+            return schedule;
+        }
+
+        private static WizardViewModel Wizard(AddVesselWizardManagerViewModel manager, Mock<IWindowingService> windows)
+        {
+            var wizard = ViewModelSource.Create<WizardViewModel>();
+            ((ISupportServices)wizard).ServiceContainer.RegisterService(windows.Object);
+            ((ISupportParameter)wizard).Parameter = manager;
+            return wizard;
         }
 
         [Fact]
@@ -71,26 +94,15 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
         {
             var vessel = Vessel();
             var cutout = new ScheduleCutout("A1", new VertexList(new PointF[0]), 0, new List<ScheduleCutoutVesselType>(), vessel, null);
-            var tray = new ScheduleTray(5, "Tray", 1, new SizeF(127, 85), new ScheduleCutoutList(new[] { cutout }));
-            var group = new RepeatingScheduleGroup(1, new ScheduleLayout(0, new List<ScheduleTray> { tray }), new List<ScanDateTime>());
-            var arg = (RepeatingScheduleManagerArg)FormatterServices.GetUninitializedObject(typeof(RepeatingScheduleManagerArg));
-            arg.EditableSched = new RepeatingSchedule(1, (ScheduleOpticsConfig)FormatterServices.GetUninitializedObject(typeof(ScheduleOpticsConfig)),
-                (User)FormatterServices.GetUninitializedObject(typeof(User)), new SnDateTime(DateTime.Now), new List<RepeatingScheduleGroup> { group });
-
-            var schedule = ViewModelSource.Create<ScheduleViewModel>();
+            var schedule = Schedule(cutout);
             var windows = new Mock<IWindowingService>();
-            ((ISupportServices)schedule).ServiceContainer.RegisterService(new Mock<IScheduleMessageService>().Object);
-            schedule.Initialize(new Mock<IUpcomingScansControlApi>().Object, DateTime.Now);
-            schedule.LoadSchedule(new RepeatingScheduleManager(arg));
 
             var manager = ViewModelSource.Create<AddVesselWizardManagerViewModel>();
             manager.LoadContext(schedule, vessel);
             Assert.NotSame(vessel, manager.UpdatedVessel);
             Assert.Equal(42, manager.UpdatedVessel.ID());
 
-            var wizard = ViewModelSource.Create<WizardViewModel>();
-            ((ISupportServices)wizard).ServiceContainer.RegisterService(windows.Object);
-            ((ISupportParameter)wizard).Parameter = manager;
+            var wizard = Wizard(manager, windows);
             var notebook = ViewModelSource.Create<VesselNotebookWizardPageViewModel>();
             ((ISupportParentViewModel)notebook).ParentViewModel = wizard;
             wizard.GoToPage(notebook);
@@ -111,6 +123,40 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.Same(cutout.Vessel, schedule.SelectedVessel.Vessel);
             Assert.Equal(MessageResult.OK, wizard.Result);
             windows.Verify(w => w.Close(wizard.UniqueId), Times.Once);
+        }
+
+        [Fact]
+        public void A_vessel_added_in_a_new_scan_group_gets_that_group_with_a_scan_every_chosen_interval()
+        {
+            var scheduled = new ScheduleCutout("A1", new VertexList(new PointF[0]), 0, new List<ScheduleCutoutVesselType>(), Vessel(), null);
+            var free = new ScheduleCutout("A2", new VertexList(new PointF[0]), 0, new List<ScheduleCutoutVesselType>(), null, null);
+            var schedule = Schedule(scheduled, free);
+            var manager = ViewModelSource.Create<AddVesselWizardManagerViewModel>();
+            manager.LoadContext(schedule, null);
+            var added = Vessel(null);
+            manager.UpdatedVessel = added;
+            manager.CutoutIndex = 1;
+            var wizard = Wizard(manager, new Mock<IWindowingService>());
+            var timeline = ViewModelSource.Create<TimelineWizardPageViewModel>();
+            ((ISupportParentViewModel)timeline).ParentViewModel = wizard;
+            var duration = ViewModelSource.Create<VesselScheduleAndDurationViewModel>();
+            ((ISupportParentViewModel)duration).ParentViewModel = timeline;
+            wizard.GoToPage(timeline);
+            Assert.Equal(VesselScheduleAndDurationViewModel.ScanGroupAddType.CreateNewContinue, duration.AddType);
+
+            duration.ScanInterval = new TimelineInterval(6 * 60);
+            duration.DurationModeCode = ScheduleDurationModeCode.NumberOfScans;
+            duration.NumberOfScans = 5;
+            wizard.Complete();
+
+            var groups = schedule.RepeatingSchedule.UpcomingScan.ScheduleGroups;
+            Assert.Equal(new[] { 1, 2 }, groups.Select(g => g.ID));
+            Assert.Same(added, groups[1].Layout.Trays[0].CutoutAt(1).Vessel);
+            Assert.Null(groups[0].Layout.Trays[0].CutoutAt(1).Vessel);
+            Assert.Equal(new[] { "02:00", "08:00", "14:00", "20:00" }, groups[1].ScanTimes.Select(t => t.ToDateTime().ToString("HH:mm")));
+            Assert.Equal(5, added.StopAfterScanCount);
+            Assert.Equal(2, schedule.ActiveScheduleGroupId);
+            Assert.True(schedule.IsScheduleDirty);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             var user = CurrentUser ?? Manager.ParentSchedule.UpcomingScansApi.User();
             Manager.UpdatedVessel = mode == AddVesselWizardManagerViewModel.CreationModes.Restore
                 ? source
-                : ScheduleVessel.CreateScheduleVessel(source.ToCopyPasteState(user.ID, user.UserName));
+                : new NewScheduleVessel(source.ToCopyPasteState(user.ID, user.UserName));
             _madeFromVesselId = id;
         }
     }
