@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Models.Devices.BuildTypes;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Win.Analysis.Previews.Controls;
+using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D20: the analysis definition editor loads a definition into its previewer, which shows the
+    /// job type's editor and waits for Preview; a preview this program has no task processor for
+    /// ends as "Unable to Preview" and frees the editor again.
+    /// </summary>
+    public class DefinitionPreviewTests
+    {
+        [Fact]
+        public void PreviewWithoutATaskProcessorEndsUnableToPreview()
+        {
+            var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
+            var cube = new CubeState(1, "Cube", new CubeColorStateSet()).ToCube();
+            var stackSet = new ProcDefImageStackSet(1, cube, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                JobTypeCode.ScratchWound.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
+                user, false, new ProcDefImageStack[0], null, new ImageSize(1280, 960, 1.24f));
+            var procDef = new SwProcDef(stackSet, "Wound", user, BuildTypeCode.Standard3Colors.ToBuildType());
+            var api = Fake<IProcessingDefinitionSetupApi>(new Dictionary<string, Func<object>>
+            {
+                ["CurrentUser"] = () => user,
+                ["SessionIdentifier"] = () => "session",
+                ["ImageStackGridApi"] = () => Fake<IImageStackGridApi>(new Dictionary<string, Func<object>> { ["CurrentUser"] = () => user }),
+            });
+
+            using (var previewer = new PreviewerControl())
+            {
+                previewer.LoadContext(api, procDef, new PreviewFormUsage(), false, false, false, false);
+                Assert.IsType<UnappliedPreview>(previewer.ProcessingSetupStateControlMode);
+                bool aborted = false;
+                previewer.PreviewAborted += (s, e) => aborted = true;
+
+                previewer.Preview();
+                for (int waited = 0; previewer.IsPreviewThreadActive && waited < 5000; waited += 20)
+                    Thread.Sleep(20);
+
+                Assert.False(previewer.IsPreviewThreadActive);
+                Assert.True(aborted);
+                Assert.IsType<UnableToPreview>(previewer.ProcessingSetupStateControlMode);
+                Assert.Empty(previewer.SetupController.PreviewResults);
+            }
+        }
+
+        private static T Fake<T>(Dictionary<string, Func<object>> answers)
+        {
+            return (T)new Proxy(typeof(T), answers).GetTransparentProxy();
+        }
+
+        /// <summary>Answers the named calls; every other call returns its type's default.</summary>
+        private class Proxy : RealProxy
+        {
+            private readonly Dictionary<string, Func<object>> _answers;
+
+            public Proxy(Type t, Dictionary<string, Func<object>> answers) : base(t)
+            {
+                _answers = answers;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var method = (System.Reflection.MethodInfo)call.MethodBase;
+                object result = _answers.TryGetValue(method.Name, out var answer) ? answer()
+                    : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
