@@ -23,5 +23,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images {
 		bool IsUsingBacksub { get; }
 
 		bool HasBacksubImageLoadException { get; }
+
+		bool IsBlendEngineBindLegal { get; }
 	}
 }

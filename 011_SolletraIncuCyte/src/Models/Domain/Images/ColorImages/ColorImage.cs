@@ -216,6 +216,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages {
         /// The background-subtracted image failed to load when it is in use and this image has a load exception.
         /// </summary>
         public bool HasBacksubImageLoadException => IsUsingBacksub && HasLoadException;
+
+        /// <summary>The blend engine may bind this image only when it loaded.</summary>
+        public bool IsBlendEngineBindLegal => !HasLoadException;
         #endregion
 
         #region ColorSpecifics
