@@ -99,12 +99,17 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A panel that pops up over its owner control, placed at the side the anchor names.</summary>
-    public class FlyoutPanel : UserControl
+    public class FlyoutPanel : UserControl, ISupportInitialize
     {
         public FlyoutPanel()
         {
             Visible = false;
         }
+
+        /// <summary>Designer initialisation brackets; the panel lays itself out only when shown, so there is nothing to hold back.</summary>
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         public event EventHandler Shown;
         public event EventHandler Hidden;

@@ -12,8 +12,11 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
+using Solletra.IncuCyte.Win.Imaging.ImageCollections;
 using Solletra.IncuCyte.Win.Jobs;
+using Solletra.IncuCyte.Win.Jobs.ProcDefs;
 using Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Win.VesselViewing;
 
 namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
 {
@@ -30,19 +33,28 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         private readonly ProcDefEditor _procDefEditor = new ProcDefEditor();
         private readonly Button _previewButton = new Button { Text = "Preview", Dock = DockStyle.Bottom };
         private JobPreviewController _previewController;
+        private readonly ImageStackSetSelectorControl _imageStackSetSelector = new ImageStackSetSelectorControl { Visible = false };
+        private readonly ScrollableDvControlFormControl _deepView = new ScrollableDvControlFormControl { Dock = DockStyle.Fill };
+        private readonly ImageCollectionEditorController _imageCollectionEditor;
+        private bool _viewsPreviewing;
 
         public PreviewerControl()
         {
+            // The selected image stack is shown in the deep view with its preview results.
+            _imageCollectionEditor = new ImageCollectionEditorController(_imageStackSetSelector, _imageStackSelector, _deepView, this);
             _imageStackSelector.Dock = DockStyle.Top;
             _imageStackSelector.ImageStackAdded += ImageStacksEdited;
             _imageStackSelector.ImageStackRemoved += stack => ImageStacksEdited();
+            _procDefEditor.Dock = DockStyle.Left;
             _procDefEditor.ProcDefChanged += resetPreview => DefinitionEdited();
             _procDefEditor.ChannelsChanged += DefinitionEdited;
             _previewButton.Click += (s, e) => Preview();
-            // The editor fills what the stack selector and the Preview button leave.
+            // The deep view fills what the editor, the stack selector and the Preview button leave.
+            Controls.Add(_deepView);
             Controls.Add(_procDefEditor);
             Controls.Add(_previewButton);
             Controls.Add(_imageStackSelector);
+            Controls.Add(_imageStackSetSelector);
         }
 
         public event EventHandler ProcessingDefinitionChanged;
@@ -95,6 +107,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             _api = api;
             _clearProcDefPhaseModelOnStacksEdit = clearProcDefPhaseModelOnStacksEdit;
             CurrentProcDef = procDef;
+            SetupController = new ProcessingDefinitionSetupController(this);
+            _imageCollectionEditor.SetProcSetupController(SetupController);
             _imageStackSelector.SetApi(api.ImageStackSelectionApi());
             _imageStackSelector.PrimaryVesselID = usage.PrimaryVesselID;
             _imageStackSelector.LoadContext(procDef, procDef, clearProcDefPhaseModelOnStacksEdit);
@@ -165,7 +179,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             ProcessingDefinitionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>The results of the last preview run, per image stack.</summary>
+        /// <summary>The results of the last preview run, per image stack; the deep view reads them.</summary>
         public ProcessingDefinitionSetupController SetupController { get; private set; }
 
         /// <summary>
@@ -178,7 +192,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
                 return;
             _previewController?.Dispose();
             _previewController = null;
-            var setupController = SetupController = new ProcessingDefinitionSetupController(this);
+            var setupController = SetupController;
             var procDef = CurrentProcDef;
             IsPreviewThreadActive = true;
             Task.Run(() =>
@@ -237,7 +251,10 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _previewController?.Dispose();
+                _imageCollectionEditor.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -247,6 +264,9 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             OnUiThread(() =>
             {
                 IsPreviewThreadActive = true;
+                _viewsPreviewing = true;
+                _imageStackSelector.BeginPreview();
+                _deepView.BeginPreview();
                 BeginPreview?.Invoke(this, EventArgs.Empty);
             });
         }
@@ -256,8 +276,10 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new PreviewMode(_api.SessionIdentifier());
+                // The stacks are shown again, now with their results.
+                _imageStackSelector.LoadContext(CurrentProcDef, CurrentProcDef, _clearProcDefPhaseModelOnStacksEdit);
             });
         }
 
@@ -265,7 +287,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new UnappliedPreview(_api.SessionIdentifier());
                 PreviewCancelled?.Invoke(this, EventArgs.Empty);
             });
@@ -276,10 +298,21 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new UnableToPreview(_api.SessionIdentifier());
                 PreviewAborted?.Invoke(this, EventArgs.Empty);
             });
+        }
+
+        /// <summary>A run that fails before it begins (no task processor) leaves the stack views as they were.</summary>
+        private void EndPreview()
+        {
+            IsPreviewThreadActive = false;
+            if (!_viewsPreviewing)
+                return;
+            _viewsPreviewing = false;
+            _imageStackSelector.PreviewCompleted();
+            _deepView.PreviewCompleted();
         }
 
         private void OnUiThread(MethodInvoker action)
