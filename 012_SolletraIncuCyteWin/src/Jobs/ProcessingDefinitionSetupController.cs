@@ -48,9 +48,12 @@ namespace Solletra.IncuCyte.Win.Jobs
             _previewerControl?.OnPreviewStarted();
         }
 
+        /// <summary>A run drops the earlier results of the stacks it previews; the other stacks keep theirs.</summary>
         public void ClearCurrentPreviewResults(ProcDefImageStackSet stackSet)
         {
-            lock (_results) _results.Clear();
+            lock (_results)
+                foreach (var stack in stackSet.Stacks)
+                    _results.Remove(stack.Identifier);
         }
 
         public void PreviewerStatusChanged(ProcDefPreviewEventArgs p)

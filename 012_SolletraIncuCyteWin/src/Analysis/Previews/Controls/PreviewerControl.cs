@@ -9,6 +9,7 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
@@ -31,7 +32,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         private bool _clearProcDefPhaseModelOnStacksEdit;
         private ProcessingSetupStateMode _processingSetupStateControlMode;
         private readonly ProcDefEditor _procDefEditor = new ProcDefEditor();
-        private readonly Button _previewButton = new Button { Text = "Preview", Dock = DockStyle.Bottom };
+        private readonly PreviewViewportMessageBanner _previewBanner = new PreviewViewportMessageBanner();
         private JobPreviewController _previewController;
         private readonly ImageStackSetSelectorControl _imageStackSetSelector = new ImageStackSetSelectorControl { Visible = false };
         private readonly ScrollableDvControlFormControl _deepView = new ScrollableDvControlFormControl { Dock = DockStyle.Fill };
@@ -48,11 +49,15 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             _procDefEditor.Dock = DockStyle.Left;
             _procDefEditor.ProcDefChanged += resetPreview => DefinitionEdited();
             _procDefEditor.ChannelsChanged += DefinitionEdited;
-            _previewButton.Click += (s, e) => Preview();
-            // The deep view fills what the editor, the stack selector and the Preview button leave.
+            // The banner lies over the deep view's viewport while the shown results are out of date.
+            _previewBanner.PreviewAllClicked += (s, e) => Preview();
+            _previewBanner.PreviewCurrentClicked += (s, e) => PreviewCurrent();
+            _previewBanner.LoadContext(_deepView);
+            _deepView.Controls.Add(_previewBanner);
+            _previewBanner.BringToFront();
+            // The deep view fills what the editor and the stack selector leave.
             Controls.Add(_deepView);
             Controls.Add(_procDefEditor);
-            Controls.Add(_previewButton);
             Controls.Add(_imageStackSelector);
             Controls.Add(_imageStackSetSelector);
         }
@@ -87,6 +92,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             private set
             {
                 _processingSetupStateControlMode = value;
+                _previewBanner.Visible = value is UnappliedPreview;
+                _previewBanner.UpdateSize();
                 ProcessingSetupStateControlModeChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -183,12 +190,28 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         public ProcessingDefinitionSetupController SetupController { get; private set; }
 
         /// <summary>
-        /// Runs the loaded definition over its image stacks with the job type's current engine, on
-        /// a worker thread; the run reports through SetupController.
+        /// Runs the loaded definition over all its image stacks with the job type's current engine,
+        /// on a worker thread; the run reports through SetupController.
         /// </summary>
         public void Preview()
         {
-            if (CurrentProcDef == null || IsPreviewThreadActive || !ValidateChildren())
+            if (CurrentProcDef != null)
+                Preview(CurrentProcDef.StackSet);
+        }
+
+        /// <summary>Previews the shown image stack only.</summary>
+        public void PreviewCurrent()
+        {
+            var set = CurrentProcDef?.StackSet;
+            var stack = _imageStackSelector.CurrentProcDefImageStack;
+            if (set != null && stack != null)
+                Preview(new ProcDefImageStackSet(set.ID, set.Cube, set.Magnification, set.JobType, set.Name, set.Channels,
+                    set.User, set.AllChips, new[] { stack }, set.ImagePyramidLevels, set.ImageSize));
+        }
+
+        private void Preview(ProcDefImageStackSet stackSet)
+        {
+            if (IsPreviewThreadActive || !ValidateChildren())
                 return;
             _previewController?.Dispose();
             _previewController = null;
@@ -201,7 +224,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
                 {
                     // A job type this program has no task processor for fails here, as a preview failure.
                     var controller = _previewController = CreatePreviewController(procDef.JobType, setupController);
-                    controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, procDef.StackSet, false);
+                    controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, stackSet, false);
                 }
                 catch (Exception e)
                 {
