@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
+using System.Windows.Forms;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
@@ -14,15 +15,15 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls;
-using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
+using Solletra.IncuCyte.Win.Jobs;
 using Xunit;
 
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20: the analysis definition editor loads a definition into its previewer, which shows the
-    /// job type's editor and waits for Preview; a preview this program has no task processor for
-    /// ends as "Unable to Preview" and frees the editor again.
+    /// D20: the analysis definition editor opens a definition (titled with its job type and name)
+    /// in its previewer, which shows the job type's editor and waits for Preview; a preview this
+    /// program has no task processor for ends as "Unable to Preview" and frees the editor again.
     /// </summary>
     public class DefinitionPreviewTests
     {
@@ -42,9 +43,11 @@ namespace Solletra.IncuCyte.Win.Tests
                 ["ImageStackGridApi"] = () => Fake<IImageStackGridApi>(new Dictionary<string, Func<object>> { ["CurrentUser"] = () => user }),
             });
 
-            using (var previewer = new PreviewerControl())
+            using (var form = new PreviewerForm())
             {
-                previewer.LoadContext(api, procDef, new PreviewFormUsage(), false, false, false, false);
+                form.LoadContext(procDef, api, false);
+                Assert.Equal("Scratch Wound | Wound", form.Text);
+                var previewer = Find<PreviewerControl>(form);
                 Assert.IsType<UnappliedPreview>(previewer.ProcessingSetupStateControlMode);
                 bool aborted = false;
                 previewer.PreviewAborted += (s, e) => aborted = true;
@@ -58,6 +61,17 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.IsType<UnableToPreview>(previewer.ProcessingSetupStateControlMode);
                 Assert.Empty(previewer.SetupController.PreviewResults);
             }
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                var found = c as T ?? Find<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private static T Fake<T>(Dictionary<string, Func<object>> answers)
