@@ -9,11 +9,15 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Previewing;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Analysis.Previews.Controls.PreviewControlUsages;
+using Solletra.IncuCyte.Win.Imaging.ImageCollections;
 using Solletra.IncuCyte.Win.Jobs;
+using Solletra.IncuCyte.Win.Jobs.ProcDefs;
 using Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Win.VesselViewing;
 
 namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
 {
@@ -28,21 +32,34 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         private bool _clearProcDefPhaseModelOnStacksEdit;
         private ProcessingSetupStateMode _processingSetupStateControlMode;
         private readonly ProcDefEditor _procDefEditor = new ProcDefEditor();
-        private readonly Button _previewButton = new Button { Text = "Preview", Dock = DockStyle.Bottom };
+        private readonly PreviewViewportMessageBanner _previewBanner = new PreviewViewportMessageBanner();
         private JobPreviewController _previewController;
+        private readonly ImageStackSetSelectorControl _imageStackSetSelector = new ImageStackSetSelectorControl { Visible = false };
+        private readonly ScrollableDvControlFormControl _deepView = new ScrollableDvControlFormControl { Dock = DockStyle.Fill };
+        private readonly ImageCollectionEditorController _imageCollectionEditor;
+        private bool _viewsPreviewing;
 
         public PreviewerControl()
         {
+            // The selected image stack is shown in the deep view with its preview results.
+            _imageCollectionEditor = new ImageCollectionEditorController(_imageStackSetSelector, _imageStackSelector, _deepView, this);
             _imageStackSelector.Dock = DockStyle.Top;
             _imageStackSelector.ImageStackAdded += ImageStacksEdited;
             _imageStackSelector.ImageStackRemoved += stack => ImageStacksEdited();
+            _procDefEditor.Dock = DockStyle.Left;
             _procDefEditor.ProcDefChanged += resetPreview => DefinitionEdited();
             _procDefEditor.ChannelsChanged += DefinitionEdited;
-            _previewButton.Click += (s, e) => Preview();
-            // The editor fills what the stack selector and the Preview button leave.
+            // The banner lies over the deep view's viewport while the shown results are out of date.
+            _previewBanner.PreviewAllClicked += (s, e) => Preview();
+            _previewBanner.PreviewCurrentClicked += (s, e) => PreviewCurrent();
+            _previewBanner.LoadContext(_deepView);
+            _deepView.Controls.Add(_previewBanner);
+            _previewBanner.BringToFront();
+            // The deep view fills what the editor and the stack selector leave.
+            Controls.Add(_deepView);
             Controls.Add(_procDefEditor);
-            Controls.Add(_previewButton);
             Controls.Add(_imageStackSelector);
+            Controls.Add(_imageStackSetSelector);
         }
 
         public event EventHandler ProcessingDefinitionChanged;
@@ -75,6 +92,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             private set
             {
                 _processingSetupStateControlMode = value;
+                _previewBanner.Visible = value is UnappliedPreview;
+                _previewBanner.UpdateSize();
                 ProcessingSetupStateControlModeChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -95,6 +114,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             _api = api;
             _clearProcDefPhaseModelOnStacksEdit = clearProcDefPhaseModelOnStacksEdit;
             CurrentProcDef = procDef;
+            SetupController = new ProcessingDefinitionSetupController(this);
+            _imageCollectionEditor.SetProcSetupController(SetupController);
             _imageStackSelector.SetApi(api.ImageStackSelectionApi());
             _imageStackSelector.PrimaryVesselID = usage.PrimaryVesselID;
             _imageStackSelector.LoadContext(procDef, procDef, clearProcDefPhaseModelOnStacksEdit);
@@ -165,20 +186,36 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             ProcessingDefinitionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>The results of the last preview run, per image stack.</summary>
+        /// <summary>The results of the last preview run, per image stack; the deep view reads them.</summary>
         public ProcessingDefinitionSetupController SetupController { get; private set; }
 
         /// <summary>
-        /// Runs the loaded definition over its image stacks with the job type's current engine, on
-        /// a worker thread; the run reports through SetupController.
+        /// Runs the loaded definition over all its image stacks with the job type's current engine,
+        /// on a worker thread; the run reports through SetupController.
         /// </summary>
         public void Preview()
         {
-            if (CurrentProcDef == null || IsPreviewThreadActive || !ValidateChildren())
+            if (CurrentProcDef != null)
+                Preview(CurrentProcDef.StackSet);
+        }
+
+        /// <summary>Previews the shown image stack only.</summary>
+        public void PreviewCurrent()
+        {
+            var set = CurrentProcDef?.StackSet;
+            var stack = _imageStackSelector.CurrentProcDefImageStack;
+            if (set != null && stack != null)
+                Preview(new ProcDefImageStackSet(set.ID, set.Cube, set.Magnification, set.JobType, set.Name, set.Channels,
+                    set.User, set.AllChips, new[] { stack }, set.ImagePyramidLevels, set.ImageSize));
+        }
+
+        private void Preview(ProcDefImageStackSet stackSet)
+        {
+            if (IsPreviewThreadActive || !ValidateChildren())
                 return;
             _previewController?.Dispose();
             _previewController = null;
-            var setupController = SetupController = new ProcessingDefinitionSetupController(this);
+            var setupController = SetupController;
             var procDef = CurrentProcDef;
             IsPreviewThreadActive = true;
             Task.Run(() =>
@@ -187,7 +224,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
                 {
                     // A job type this program has no task processor for fails here, as a preview failure.
                     var controller = _previewController = CreatePreviewController(procDef.JobType, setupController);
-                    controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, procDef.StackSet, false);
+                    controller.Preview(procDef.JobType.CurrentEngineVersion, procDef, stackSet, false);
                 }
                 catch (Exception e)
                 {
@@ -237,7 +274,10 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 _previewController?.Dispose();
+                _imageCollectionEditor.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -247,6 +287,9 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             OnUiThread(() =>
             {
                 IsPreviewThreadActive = true;
+                _viewsPreviewing = true;
+                _imageStackSelector.BeginPreview();
+                _deepView.BeginPreview();
                 BeginPreview?.Invoke(this, EventArgs.Empty);
             });
         }
@@ -256,8 +299,10 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new PreviewMode(_api.SessionIdentifier());
+                // The stacks are shown again, now with their results.
+                _imageStackSelector.LoadContext(CurrentProcDef, CurrentProcDef, _clearProcDefPhaseModelOnStacksEdit);
             });
         }
 
@@ -265,7 +310,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new UnappliedPreview(_api.SessionIdentifier());
                 PreviewCancelled?.Invoke(this, EventArgs.Empty);
             });
@@ -276,10 +321,21 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         {
             OnUiThread(() =>
             {
-                IsPreviewThreadActive = false;
+                EndPreview();
                 ProcessingSetupStateControlMode = new UnableToPreview(_api.SessionIdentifier());
                 PreviewAborted?.Invoke(this, EventArgs.Empty);
             });
+        }
+
+        /// <summary>A run that fails before it begins (no task processor) leaves the stack views as they were.</summary>
+        private void EndPreview()
+        {
+            IsPreviewThreadActive = false;
+            if (!_viewsPreviewing)
+                return;
+            _viewsPreviewing = false;
+            _imageStackSelector.PreviewCompleted();
+            _deepView.PreviewCompleted();
         }
 
         private void OnUiThread(MethodInvoker action)
