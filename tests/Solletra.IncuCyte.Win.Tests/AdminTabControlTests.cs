@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Moq;
 using Solletra.IncuCyte.Apis;
@@ -20,8 +22,11 @@ namespace Solletra.IncuCyte.Win.Tests
             api.Setup(a => a.SessionIdentifier()).Returns(session);
             api.Setup(a => a.User()).Returns(new User(1, "ann", null, level, true, false));
             control.LoadContext(api.Object);
-            return control.Controls.OfType<XtraTabControl>().Single().TabPages.Select(p => p.Text).ToArray();
+            return Descendants(control).OfType<XtraTabControl>().Single().TabPages.Select(p => p.Text).ToArray();
         }
+
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         [Fact]
         public void AdminPagesFollowThePermissionOfEachSession()

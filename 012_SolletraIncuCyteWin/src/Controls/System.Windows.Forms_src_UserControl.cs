@@ -63,7 +63,7 @@ namespace Solletra.IncuCyte.Win.Controls
 
 		void _transitionManager_CustomTransition(DevExpress.Utils.Animation.ITransition transition, DevExpress.Utils.Animation.CustomTransitionEventArgs e)
 		{
-			if (!TabPages.Any() && TabPages.First().PageVisible)
+			if (!TabPages.Any() || !TabPages.First().PageVisible)
 			{
 				return;
 			}
