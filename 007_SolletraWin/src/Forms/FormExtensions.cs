@@ -91,7 +91,9 @@ namespace Solletra.Win.Forms
             if (f == null || f.IsDisposed)
                 return;
 
-            Rectangle workingArea = Screen.GetWorkingArea(f);
+            // The screen is found from the form's handle, which creates it as the framework's
+            // Screen.FromControl does (Mono's does not; the form then marshals calls to itself).
+            Rectangle workingArea = Screen.FromHandle(f.Handle).WorkingArea;
 
             int width = 0;
             int height = 0;
