@@ -1486,7 +1486,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 visible.Insert(Math.Min(Math.Max(0, column.VisibleIndex), visible.Count), column);
             for (int i = 0; i < visible.Count; i++)
                 visible[i].SetVisibleIndexDirect(i);
-            ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
+            // Columns placed while the view is being initialised or updated are no user move.
+            if (!IsUpdateLocked)
+                ColumnPositionChanged?.Invoke(column, EventArgs.Empty);
             LayoutChanged();
         }
 
