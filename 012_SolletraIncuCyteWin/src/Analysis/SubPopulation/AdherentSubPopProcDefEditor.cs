@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using static Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 
 namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
 {

@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
                 Parameters.Text = "Segmentation";
             else 
             {
-                Parameters.Text = ColorSegmentationTypeCode.Solletra.ToColorSegmentationType().Description ?? "";
+                Parameters.Text = ColorSegmentationTypeCode.NoMaskTopHat.ToColorSegmentationType().Description ?? "";
                 _segTypeComboBox.Visible = false;
                 // With the type combo box hidden, the panel moves up into its slot at y = 30 (the
                 // designed position is y = 61).
@@ -131,10 +131,10 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             
             // One editor per type, created on first selection and reused afterwards. The radius is
             // written only then, into the shared SegmentationDef, so the new editor loads it. For
-            // example, choosing SurfaceFit gives 1000.
+            // example, choosing the surface fit gives 1000.
             if (!_segmentationControlList.ContainsKey(SegmentationComboBoxSelection))
             {
-                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFit;
+                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.NoMaskSurfaceFit;
                 _engDef.SegmentationDef.BackgroundSubRadius = useDefaultRadius ? defaultSurfaceFitRadius : _defaultColorSegEngDef.BackgroundSubRadius;
  
                 _segmentationControlList[SegmentationComboBoxSelection] =

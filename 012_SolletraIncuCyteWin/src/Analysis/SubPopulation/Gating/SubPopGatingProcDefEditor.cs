@@ -318,9 +318,9 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
 
         public bool HasPreValidationIssues()
         {
-            // XGate must be set here. A missing YGate is passed as Unknown.
+            // XGate must be set here. A missing YGate is passed as None.
             GatingMetricType metricX = _procDef.XGate.GateMetricType;
-            GatingMetricType metricY = _procDef.YGate?.GateMetricType ?? GatingMetricType.Unknown;
+            GatingMetricType metricY = _procDef.YGate?.GateMetricType ?? GatingMetricType.None;
 
 
             // Returns true when there is a problem, after showing the message owned by the parent
@@ -342,7 +342,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
         public bool HasOtherValidationIssues()
         {
             GatingMetricType metricX = _procDef.XGate.GateMetricType;
-            GatingMetricType metricY = _procDef.YGate?.GateMetricType ?? GatingMetricType.Unknown;
+            GatingMetricType metricY = _procDef.YGate?.GateMetricType ?? GatingMetricType.None;
 
             // This flag is true when no required class name is blank.
             bool allTagNamesAreUnique = !SubPopGatingProcDef.IsAnyRequiredClassNameBlank(metricX, metricY,
