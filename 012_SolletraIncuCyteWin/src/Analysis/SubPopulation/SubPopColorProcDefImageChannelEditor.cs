@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
                 Parameters.Text = "Segmentation";
             else 
             {
-                Parameters.Text = ColorSegmentationTypeCode.NoMaskTopHat.ToColorSegmentationType().Description ?? "";
+                Parameters.Text = ColorSegmentationTypeCode.TopHatBackSub.ToColorSegmentationType().Description ?? "";
                 _segTypeComboBox.Visible = false;
                 // With the type combo box hidden, the panel moves up into its slot at y = 30 (the
                 // designed position is y = 61).
@@ -104,7 +104,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             
             _segmentationControlList[SegmentationComboBoxSelection] =
                 IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
-                    SegmentationComboBoxSelection.TypeCode);
+                    SegmentationComboBoxSelection.TypeCode, null);
             
             CreateSegmentationTypeEditor();
         }
@@ -131,15 +131,15 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             
             // One editor per type, created on first selection and reused afterwards. The radius is
             // written only then, into the shared SegmentationDef, so the new editor loads it. For
-            // example, choosing the surface fit gives 1000.
+            // example, choosing SurfaceFit gives 1000.
             if (!_segmentationControlList.ContainsKey(SegmentationComboBoxSelection))
             {
-                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.NoMaskSurfaceFit;
+                var useDefaultRadius = SegmentationComboBoxSelection.TypeCode == ColorSegmentationTypeCode.SurfaceFitBackSub;
                 _engDef.SegmentationDef.BackgroundSubRadius = useDefaultRadius ? defaultSurfaceFitRadius : _defaultColorSegEngDef.BackgroundSubRadius;
  
                 _segmentationControlList[SegmentationComboBoxSelection] =
                     IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
-                        SegmentationComboBoxSelection.TypeCode);
+                        SegmentationComboBoxSelection.TypeCode, null);
             }
 
             var colorSegDefEditor = (Control)null;

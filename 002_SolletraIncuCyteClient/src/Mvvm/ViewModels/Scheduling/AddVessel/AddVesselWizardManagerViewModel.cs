@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using DevExpress.Mvvm;
 
@@ -71,6 +72,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
         [BindableProperty(false)]
         public int ScheduleGroupId { get; set; }
 
+        /// <summary>The scan times of the new group ScheduleGroupId names; null when the vessel joins an existing group.</summary>
+        [BindableProperty(false)]
+        public List<ScanDateTime> NewScanGroupTimes { get; set; }
+
         public override string CompletionText => IsEditing ? "&Update" : "&Add Vessel";
 
         [ServiceProperty(false)]
@@ -93,6 +98,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             ScheduleGroupId = parentSchedule.ActiveScheduleGroupId;
             VesselWare = api?.DeviceStatusApi()?.CurrentVesselWare();
             UpdatedVessel = IsEditing ? CreateEditCopy(vessel) : null;
+            // The pages are built around a vessel, so a new vessel starts as one of the first type
+            // the trays hold; the vessel type page makes it again for the type chosen.
+            var firstType = IsEditing || VesselWare == null || OpticsConfig == null ? null
+                : VesselWare.VesselTypes.All.FirstOrDefault(vt => vt.Available && VesselWare.GetTrayForVesselType(vt) != null
+                    && new ScheduleVesselConstructionRules(OpticsConfig).GetValidAcquisitionTypes(vt).Any());
+            if (firstType != null)
+                CreateNewVessel(firstType);
         }
 
         /// <summary>Editing skips choosing how the vessel is made and where it goes.</summary>
@@ -102,7 +114,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 return new[]
                 {
                     "Scheduling.AddVessel.ScanType", "Scheduling.AddVessel.ScanSettings", "Scheduling.AddVessel.ScanPatternEditor",
-                    "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
+                    "Scheduling.AddVessel.Timeline", "Scheduling.AddVessel.AnalysisJob", "Scheduling.AddVessel.VesselNotebook", "Scheduling.AddVessel.Summary"
                 };
             return new[]
             {
@@ -147,7 +159,34 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
             return new FocusOffsetSet(offset(cube.Colors?.Color1), offset(cube.Colors?.Color2), offset(cube.Colors?.Color3));
         }
 
-        public override bool CanComplete() => UpdatedVessel != null && (IsEditing || CutoutIndex >= 0);
+        private readonly Dictionary<ScheduleVessel, int> _scanOrdersToRestore = new Dictionary<ScheduleVessel, int>();
+
+        /// <summary>
+        /// A scheduled vessel whose scan order the wizard changes gets its order back if the wizard
+        /// is closed without completing.
+        /// </summary>
+        [Command(false)]
+        public void KeepScanOrderUntilCompleted(ScheduleVessel vessel)
+        {
+            if (!_scanOrdersToRestore.ContainsKey(vessel))
+                _scanOrdersToRestore[vessel] = vessel.ScanOrderIndex();
+        }
+
+        public override void OnClosed()
+        {
+            if (_completed)
+                return;
+            foreach (var pair in _scanOrdersToRestore)
+                pair.Key.ScanOrderIndex(pair.Value);
+        }
+
+        private bool _completed;
+
+        /// <summary>
+        /// Scanning once now goes through the device's on-demand schedule, which this wizard does
+        /// not send yet, so only the repeating schedule can be completed.
+        /// </summary>
+        public override bool CanComplete() => UpdatedVessel != null && !IsScanOnDemand && (IsEditing || CutoutIndex >= 0);
 
         public override bool Complete()
         {
@@ -155,7 +194,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
                 return false;
             if (!IsEditing && ReplacementTray != null)
                 ParentSchedule.RepeatingSchedule.UpcomingScan.SetTray(TrayIndex, ReplacementTray);
-            ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex);
+            ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex, NewScanGroupTimes);
+            _completed = true;
             return true;
         }
 
