@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
@@ -41,6 +42,9 @@ namespace Solletra.IncuCyte.Win.Tests
                 ["CurrentUser"] = () => user,
                 ["SessionIdentifier"] = () => "session",
                 ["ImageStackGridApi"] = () => Fake<IImageStackGridApi>(new Dictionary<string, Func<object>> { ["CurrentUser"] = () => user }),
+                ["PreviewerServices"] = () => Fake<IPreviewerServices>(new Dictionary<string, Func<object>>()),
+                ["JobImageServices"] = () => Fake<IJobImageServices>(new Dictionary<string, Func<object>>()),
+                ["ScanVesselImageServices"] = () => Fake<IScanVesselImageServices>(new Dictionary<string, Func<object>>()),
             });
 
             using (var form = new PreviewerForm())
@@ -60,6 +64,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.True(aborted);
                 Assert.IsType<UnableToPreview>(previewer.ProcessingSetupStateControlMode);
                 Assert.Empty(previewer.SetupController.PreviewResults);
+                Assert.Contains("Scratch Wound", previewer.SetupController.Status);
             }
         }
 
