@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using static Solletra.IncuCyte.Win.UserMessaging.ZoomInfoBubble.ProcDefs;
 
 namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
 {

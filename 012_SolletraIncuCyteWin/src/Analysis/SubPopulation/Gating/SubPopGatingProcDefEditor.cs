@@ -318,7 +318,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
 
         public bool HasPreValidationIssues()
         {
-            // XGate must be set here. A missing YGate is passed as Unknown.
+            // XGate must be set here. A missing YGate is passed as None.
             GatingMetricType metricX = _procDef.XGate.GateMetricType;
             GatingMetricType metricY = _procDef.YGate?.GateMetricType ?? GatingMetricType.None;
 
