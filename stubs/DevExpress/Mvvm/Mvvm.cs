@@ -118,7 +118,8 @@ namespace DevExpress.Mvvm
                 throw new ArgumentNullException(nameof(service));
             lock (_services)
             {
-                _services.RemoveAll(s => s.Key == key && (key != null || s.Service.GetType() == service.GetType()));
+                // One key may name services of several types (the main window and its dispatcher are both "Main").
+                _services.RemoveAll(s => s.Key == key && s.Service.GetType() == service.GetType());
                 _services.Add((key, service, yieldToParent));
             }
         }

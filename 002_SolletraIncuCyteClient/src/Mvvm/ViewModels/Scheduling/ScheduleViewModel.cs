@@ -113,6 +113,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
             LoadSchedule(workload?.Repeating);
             if (selectDefaultVessel)
                 ScheduleViewService?.SelectDefaultVessel();
+            // The main window shows its wait indicator while this view is made and first filled.
+            DevExpress.Mvvm.ServiceContainer.Default.GetService<Solletra.Mvvm.Services.IWaitService>("Main")?.HideIndicator();
         }
 
         /// <summary>
@@ -141,11 +143,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
         {
             RepeatingSchedule = schedule;
             IsScheduleDirty = false;
+            // The drawer's selection is reset first: a new active group looks up the selected vessel.
+            SelectedVessel.Vessel = null;
+            ScheduleViewService?.ClearSelection();
             var groups = schedule?.UpcomingScan?.ScheduleGroups;
             if (groups != null && groups.Count > 0 && groups.All(g => g.ID != ActiveScheduleGroupId))
                 ActiveScheduleGroupId = groups[0].ID;
-            SelectedVessel.Vessel = null;
-            ScheduleViewService?.ClearSelection();
             UpdateSchedulingItems();
             ShowTimeline();
         }

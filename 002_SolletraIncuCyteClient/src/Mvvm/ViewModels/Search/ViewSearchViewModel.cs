@@ -122,6 +122,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Search
             finally
             {
                 IsLoading = false;
+                // The main window shows its wait indicator while this view is made and first filled.
+                DevExpress.Mvvm.ServiceContainer.Default.GetService<Solletra.Mvvm.Services.IWaitService>("Main")?.HideIndicator();
             }
             ViewSearchService?.VesselRefreshCompleted();
         }
