@@ -913,9 +913,13 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
         public SolidBrushObject ContentBrush { get; set; }
     }
 
-    public class DigitalBackgroundLayerComponent
+    public class DigitalBackgroundLayerComponent : System.ComponentModel.ISupportInitialize
     {
         public DigitalBackgroundLayerComponent() { }
+
+        // The designer code brackets its settings with these; nothing is deferred.
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public DigitalBackgroundLayerComponent(string name)
         {
@@ -930,9 +934,12 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
     }
 
     /// <summary>A digital display of its text.</summary>
-    public class DigitalGauge : Base.IGauge
+    public class DigitalGauge : Base.IGauge, System.ComponentModel.ISupportInitialize
     {
         private string _text = string.Empty;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         internal Control Owner { get; set; }
 
