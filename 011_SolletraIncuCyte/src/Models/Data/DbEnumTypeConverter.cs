@@ -264,7 +264,7 @@ namespace Solletra.IncuCyte.Models.Data
 		//ColorChannelTypeCode
 
 		//From
-		public static ColorChannelTypeCode ToColorChannelTypeCode(this int colorChannelTypeID)
+		public static ColorChannelTypeCode ToColorChannelTypeCode(int colorChannelTypeID)
 		{
 			return colorChannelTypeID.ToColorChannelTypeCode();
 		}
@@ -275,7 +275,7 @@ namespace Solletra.IncuCyte.Models.Data
 		}
 
 		//AlysChannelTypes----------------
-		public static AlysChannelTypeCode ToAlysChannelTypeCode(this int alysChannelTypeID)
+		public static AlysChannelTypeCode ToAlysChannelTypeCode(int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToAlysChannelTypeCode();
 		}
@@ -283,7 +283,7 @@ namespace Solletra.IncuCyte.Models.Data
 		{
 			return val.ToValue();
 		}
-		public static ColorAlysChannelTypeCode ToColorAlysChannelTypeCode(this int alysChannelTypeID)
+		public static ColorAlysChannelTypeCode ToColorAlysChannelTypeCode(int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToColorAlysChannelTypeCode();
 		}
@@ -294,7 +294,7 @@ namespace Solletra.IncuCyte.Models.Data
 		/// <summary>
 		/// Read only; no matching write conversion here.
 		/// </summary>
-		public static OverlapChannelTypeCode ToOverlapChannelTypeCode(this int alysChannelTypeID)
+		public static OverlapChannelTypeCode ToOverlapChannelTypeCode(int alysChannelTypeID)
 		{
 			return alysChannelTypeID.ToOverlapChannelTypeCode();
 		}
