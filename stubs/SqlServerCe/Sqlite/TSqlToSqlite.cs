@@ -213,6 +213,7 @@ namespace TSqlOnSqlite
                         {
                             case "GETDATE": case "SYSDATETIME": rep = NowLocal; break;
                             case "GETUTCDATE": case "SYSUTCDATETIME": rep = NowUtc; break;
+                            case "HOST_NAME": rep = "'" + Environment.MachineName.Replace("'", "''") + "'"; break;
                             case "SCOPE_IDENTITY": rep = "@__identity"; break;
                             case "IDENT_CURRENT": rep = "(SELECT seq FROM sqlite_sequence WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;
                             case "OBJECT_ID": tr.UsesCatalog = true; rep = "(SELECT object_id FROM temp.__sys_objects WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;

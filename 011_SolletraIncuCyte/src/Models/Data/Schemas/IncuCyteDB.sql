@@ -1479,6 +1479,14 @@ INSERT INTO [HardwareConfigs] ([Active], [BuildTypeID]) VALUES (1, 1)
 INSERT INTO [PhaseLamphouses] ([PhaseLamphouseID], [Name], [PartNumber], [ExcitationWavelength_nm], [PassbandHigh_nm], [PassbandLow_nm], [CurrentMax_a], [CurrentMin_a], [CurrentExponent]) VALUES (1, N'Green 525/25', N'9500-4657', 530, 560, 500, 1.0, 0.06, 0.5)
 INSERT INTO [Cubes] ([CubeID], [Name], [PartNumber], [PhaseLamphouseID]) VALUES (2, N'No Fluor. Model 4460', N'9500-4460', 1)
 INSERT INTO [Objectives] ([ObjectiveID], [Name], [ObjectiveMagnificationTypeID], [Magnification], [MagnificationFactor], [NumericalAperture], [WorkingDistance_10um], [CorrectedFovHeight_mm], [CorrectedFovWidth_mm], [RelativeFocusOffset_um], [ObjectiveInstalledPositionID]) VALUES (2, N'10x', 2, 10, 0.5, 0.3, 871, 1.2948, 1.753, 0, 2)
+-- The 20x and 4x objectives of the optics reference data, not installed (no installed position).
+INSERT INTO [Objectives] ([ObjectiveID], [Name], [ObjectiveMagnificationTypeID], [Magnification], [MagnificationFactor], [NumericalAperture], [WorkingDistance_10um], [CorrectedFovHeight_mm], [CorrectedFovWidth_mm], [RelativeFocusOffset_um], [ObjectiveInstalledPositionID]) VALUES (1, N'20x', 1, 20, 1.0, 0.45, 762, 0.64688, 0.875776, 0, NULL)
+INSERT INTO [Objectives] ([ObjectiveID], [Name], [ObjectiveMagnificationTypeID], [Magnification], [MagnificationFactor], [NumericalAperture], [WorkingDistance_10um], [CorrectedFovHeight_mm], [CorrectedFovWidth_mm], [RelativeFocusOffset_um], [ObjectiveInstalledPositionID]) VALUES (3, N'4x', 3, 4, 0.2198, 0.2, 762, 3.2532, 4.3377, 0, NULL)
+-- The empty tray (IncuCyteConstants.EmptyTrayID, the drawer's EmptyTrayTypeState) that empty layout positions name, the vessel-ware
+-- version the installer's vessel ware carries, and the controller's machine name (the configurator writes Environment.MachineName).
+INSERT INTO [TrayTypes] ([TrayTypeID], [Name], [SizeHeight], [SizeWidth], [Available], [IDBits], [Thickness]) VALUES (0, N'Empty TrayType', 124.968, 271.42, 1, 0, 1.08)
+INSERT INTO [VesselwareVersions] ([Name], [UpdatedAt]) VALUES (N'20202.1.0.0', GETDATE())
+INSERT INTO [AppSettings] ([Name], [Value]) VALUES (N'ControllerMachineName', HOST_NAME())
 SET IDENTITY_INSERT [Users] ON
 INSERT INTO [Users] ([UserID], [UserName], [Password], [UserPermissionLevelTypeID], [Available], [Cloaked]) VALUES (2, N'System', N'<SYSTEM_USER_PASSWORD_HASH>', 4, 1, 1)
 SET IDENTITY_INSERT [Users] OFF
