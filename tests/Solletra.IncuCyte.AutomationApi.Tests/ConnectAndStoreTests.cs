@@ -76,30 +76,30 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
             }
         }
 
+        /// <summary>
+        /// The device zips its three database backups and names where to download the zip; the
+        /// store fetches it to the file asked for and has the device remove its copy.
+        /// </summary>
         [Fact]
-        public void BackupDatabasesPutsTheThreeBackupsInOneArchive()
+        public void BackupDatabasesFetchesTheDevicesBackupZip()
         {
+            const string ServiceNs = "http://labdevice.example/IncuCyteWS/";
             var zipPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip");
             try
             {
                 using (var device = new FakeDevice())
                 {
-                    device.Api("General/GetIncuCyteDbBackup", new GetDatabaseBackupReqResp("IncuCyte.bak", new byte[] { 1, 2, 3 }));
-                    device.Api("General/GetArchiveJobDbBackup", new GetDatabaseBackupReqResp("ArchiveJob.bak", new byte[] { 4 }));
-                    device.Api("General/GetUtilityDbBackup", new GetDatabaseBackupReqResp("Utility.bak", new byte[] { 5, 6 }));
+                    var url = "http://" + device.Descriptor + "/IncuCyteWS/Util/IncuCyteDbBackup.zip";
+                    device.Route("soap:PrepareDatabaseBackup", body => Tuple.Create(200, FakeDevice.SoapEnvelope(ServiceNs, "PrepareDatabaseBackup", url)));
+                    device.Route("Util/IncuCyteDbBackup.zip", body => Tuple.Create(200, "three backups"));
+                    device.Route("soap:CleanupDatabaseBackup", body => Tuple.Create(200, FakeDevice.SoapEnvelope(ServiceNs, "CleanupDatabaseBackup", "")));
 
                     new GeneralStore(new RemoteDeviceClientStoreSet(device.Descriptor, null, null)).BackupDatabases(zipPath);
-                }
 
-                using (var zip = Ionic.Zip.ZipFile.Read(zipPath))
-                {
-                    Assert.Equal(new[] { "ArchiveJob.bak", "IncuCyte.bak", "Utility.bak" }, zip.Entries.Select(e => e.FileName).OrderBy(n => n).ToArray());
-                    using (var bytes = new MemoryStream())
-                    {
-                        zip["Utility.bak"].Extract(bytes);
-                        Assert.Equal(new byte[] { 5, 6 }, bytes.ToArray());
-                    }
+                    Assert.Contains("<connectionServerName>" + device.Descriptor + "</connectionServerName>", device.Requests.First().Item2);
+                    Assert.Contains("<fileName>" + url + "</fileName>", device.Requests.Last().Item2);
                 }
+                Assert.Equal("three backups", File.ReadAllText(zipPath));
             }
             finally
             {

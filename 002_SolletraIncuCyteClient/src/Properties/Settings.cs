@@ -23,6 +23,10 @@ namespace Solletra.IncuCyte.Client.Properties
         public string Solletra_IncuCyte_Client_FastInitialWebServices_FastInitialConnection { get { return (string)this[nameof(Solletra_IncuCyte_Client_FastInitialWebServices_FastInitialConnection)]; } }
 
         [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/Service.asmx")]
+        public string Solletra_IncuCyte_Client_ServiceWebServices_Service { get { return (string)this[nameof(Solletra_IncuCyte_Client_ServiceWebServices_Service)]; } }
+
+        [System.Configuration.ApplicationScopedSetting]
         [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/ArchiveJobs.asmx")]
         public string Solletra_IncuCyte_Client_ArchiveJobWebServices_ArchiveJobs { get { return (string)this[nameof(Solletra_IncuCyte_Client_ArchiveJobWebServices_ArchiveJobs)]; } }
 

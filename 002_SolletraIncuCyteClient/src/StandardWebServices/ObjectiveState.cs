@@ -43,5 +43,7 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             get { return nameField; }
             set { nameField = value; }
         }
+
+        public int? InstalledPositionID { get; set; }
     }
 }

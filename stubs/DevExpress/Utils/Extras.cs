@@ -98,7 +98,7 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Behaviors
 {
     /// <summary>Holds the behaviors attached to controls.</summary>
-    public class BehaviorManager : Component
+    public class BehaviorManager : Component, ISupportInitialize
     {
         public BehaviorManager() { }
 
@@ -106,6 +106,9 @@ namespace DevExpress.Utils.Behaviors
         {
             container?.Add(this);
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
 

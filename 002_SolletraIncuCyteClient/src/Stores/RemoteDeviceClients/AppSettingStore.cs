@@ -11,7 +11,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// Client-side view of the controller's application settings. Nothing is cached, so every
-    /// property read makes a fresh web API call to the controller.
+    /// property read makes a fresh call to the controller's Standard service.
     /// </summary>
     public class AppSettingStore : RemoteDeviceClientStore, IAppSettingStore, IIcID
     {
@@ -28,59 +28,32 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         {
             get
             {
-                // The controller replies with the request-params type itself, so the reply needs
-                // its own deserialization before the two values can be used.
-                IncuCyteWebApiRequestsRoot.AppSettings.JobProcessorAppSettingsReqParams lReqParams =
-                    MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetJobProcessorAppSettingsReq,
-                                      IncuCyteWebApiRequestsRoot.AppSettings.JobProcessorAppSettingsReqParams
-                                     >(default(NullWebApiRequestParams),
-                                       WebApiRequestHandler.WebApiFormat.Bson,
-                                       120,
-                                       (RetrySpec)null);
-
                 // Only the seen-count limit and the sleep-after-load-exception value, in
                 // milliseconds, are copied into the returned settings. A new instance is built on
                 // every read, so callers who need a stable snapshot should keep one reference.
-                return new JobProcessorAppSettings(lReqParams.JobProcessorTaskSeenCountLimit,
-                                                   lReqParams.TaskProcessorSleepAfterLoadException_ms);
+                var resp = Standard.Do(s => s.GetJobProcessorAppSettings());
+                return new JobProcessorAppSettings(resp.JobProcessorTaskSeenCountLimit,
+                                                   resp.TaskProcessorSleepAfterLoadException_ms);
             }
         }
 
         public string SystemIdentifier
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetSystemIdentifierReq,
-                                              string>(default(NullWebApiRequestParams),
-                                                      WebApiRequestHandler.WebApiFormat.Bson,
-                                                      120,(RetrySpec)null);
-            }
+            get { return Standard.Do(s => s.GetSystemIdentifierAppSetting()).Value; }
         }
 
         /// <summary>
         /// ArchiveHardSizeLimit and ArchiveSoftSizeLimit come from separate calls, so comparing the
-        /// two can mix values taken at different moments.
+        /// two can mix values taken at different moments. The device sends each as text.
         /// </summary>
         public long ArchiveHardSizeLimit
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetArchiveHardSizeLimitReq,
-                                              long>(default(NullWebApiRequestParams),
-                                                    WebApiRequestHandler.WebApiFormat.Bson,
-                                                    120,(RetrySpec)null);
-            }
+            get { return long.Parse(Standard.Do(s => s.GetArchiveHardSizeLimit()).Value); }
         }
 
         public long ArchiveSoftSizeLimit
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetArchiveSoftSizeLimitReq,
-                                              long>(default(NullWebApiRequestParams),
-                                                    WebApiRequestHandler.WebApiFormat.Bson,
-                                                    120,(RetrySpec)null);
-            }
+            get { return long.Parse(Standard.Do(s => s.GetArchiveSoftSizeLimit()).Value); }
         }
 
         /// <summary>
@@ -89,35 +62,25 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// </summary>
         public string ControllerMachineName
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetControllerMachineNameReq,
-                                              string>(default(NullWebApiRequestParams),
-                                                      WebApiRequestHandler.WebApiFormat.Bson,
-                                                      120,(RetrySpec)null);
-            }
+            get { return Standard.Do(s => s.GetControllerMachineNameAppSetting()).Value; }
         }
 
         public string ControllerSerialNumber
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetControllerSerialNumberReq,
-                                              string>(default(NullWebApiRequestParams),
-                                                      WebApiRequestHandler.WebApiFormat.Bson,
-                                                      120,(RetrySpec)null);
-            }
+            get { return Standard.Do(s => s.GetControllerSerialNumberAppSetting()).Value; }
         }
 
         public bool IsSolletraOwnedDevice
         {
-            get
-            {
-                return this.MakeWebApiRequest<IncuCyteClientWebApiRequestsRoot.AppSettings.GetIsSolletraOwnedDeviceReq,
-                                              bool>(default(NullWebApiRequestParams),
-                                                    WebApiRequestHandler.WebApiFormat.Bson,
-                                                    120,(RetrySpec)null);
-            }
+            get { return Standard.Do(s => s.IsSolletraOwnedDevice()).Value; }
+        }
+
+        /// <summary>
+        /// The device's Standard service, which serves its app settings.
+        /// </summary>
+        private IncuCyteClientWebApiRequestsRoot.StandardReq Standard
+        {
+            get { return new IncuCyteClientWebApiRequestsRoot.StandardReq(StoreSet.DeviceDescriptor); }
         }
 
         #endregion

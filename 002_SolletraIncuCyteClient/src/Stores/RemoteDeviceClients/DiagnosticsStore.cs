@@ -76,7 +76,19 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public int FlrCalTestMinutesForCalibration() { throw StoreSet.NotBuilt("DiagnosticsStore.FlrCalTestMinutesForCalibration"); }
         public int OpticsTestMinutesForCalibration() { throw StoreSet.NotBuilt("DiagnosticsStore.OpticsTestMinutesForCalibration"); }
         public int SpatialTestMinutesForCalibration(bool confirm, DrawerTrayPositionCode drawerPos) { throw StoreSet.NotBuilt("DiagnosticsStore.SpatialTestMinutesForCalibration"); }
-        public IEnumerable<ViewableCalTest> GetViewableCalTests() { throw StoreSet.NotBuilt("DiagnosticsStore.GetViewableCalTests"); }
+        /// <summary>
+        /// One list in a fixed order: fluorescence tests first, then optics, then spatial; their
+        /// images come through the session's image store.
+        /// </summary>
+        public IEnumerable<ViewableCalTest> GetViewableCalTests()
+        {
+            var imgFactory = new CalTestImageFactory(StoreSet.Images());
+            var tests = new List<ViewableCalTest>();
+            tests.AddRange(ToDomain<SearchViewableFlrCalTest>(new GetViewableFlrCalTestsReq { DeviceDescriptor = Device }.Do().Value).Select(t => new ViewableFlrCalTest(t, imgFactory)));
+            tests.AddRange(ToDomain<SearchViewableOpticsCalTest>(new GetViewableOpticsCalTestsReq { DeviceDescriptor = Device }.Do().Value).Select(t => new ViewableOpticsCalTest(t, imgFactory)));
+            tests.AddRange(ToDomain<SearchViewableSpatialCalTest>(new GetViewableSpatialCalTestsReq { DeviceDescriptor = Device }.Do().Value).Select(t => new ViewableSpatialCalTest(t, imgFactory)));
+            return tests;
+        }
 
         private static List<T> ToDomain<T>(IEnumerable<object> tests)
         {

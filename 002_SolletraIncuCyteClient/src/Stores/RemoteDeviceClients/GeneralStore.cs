@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Web.Services;
 using Solletra.IncuCyte.Client.Services.Requests;
+using Solletra.IncuCyte.Client.WebServices;
 using Solletra.IncuCyte.DomainModel;
 using Solletra.IncuCyte.Stores;
 using Solletra.IO;
@@ -14,8 +15,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// Requests logs, setup files, diagnostics, scan data, database backups and time-zone data from
-    /// the instrument. Every call goes over the Web API as BSON with a timeout in seconds, mostly
-    /// 120.
+    /// the instrument: through its Service and Standard services, with a timeout in seconds, mostly
+    /// 120; diagnostics and wizard summaries over the Web API as BSON.
     /// </summary>
     public class GeneralStore
         : RemoteDeviceClientStore
@@ -66,6 +67,16 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         }
         #endregion ----- PRIVATE STATIC METHODS -----
 
+        /// <summary>
+        /// The device's Service service, at its address on this store's device.
+        /// </summary>
+        private ServiceWebServices.Service Services(int timeoutSeconds = 120)
+        {
+            var services = new ServiceWebServices.Service { Credentials = System.Net.CredentialCache.DefaultCredentials, Timeout = timeoutSeconds * 1000 };
+            services.Url = IncuCyte.Models.Devices.IncuCyteDeviceUri.CorrectServiceUrl(services.Url, StoreSet.DeviceDescriptor);
+            return services;
+        }
+
         #region ----- IGeneralStore -----
 
         /// <summary>
@@ -75,8 +86,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public byte[] GetApplicationEventLogsBin()
         {
-            var ret = MakeWebApiRequest<GetApplicationEventLogsBinReq, byte[]>(null, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+                return services.GetApplicationEventLogsBin();
         }
 
         /// <summary>
@@ -86,8 +97,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public byte[] GetSystemEventLogsBin()
         {
-            var ret = MakeWebApiRequest<GetSystemEventLogsBinReq, byte[]>(null, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+                return services.GetSystemEventLogsBin();
         }
         
         /// <summary>
@@ -96,8 +107,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public byte[] GetSetupFiles()
         {
-            var ret = MakeWebApiRequest<GetSetupFilesReq, byte[]>(null, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+                return services.GetSetupFiles();
         }
 
         /// <summary>
@@ -117,44 +128,26 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public DateTime GetNextScanDateTime(DateTime scanDateTime)
         {
-            // The scan time itself is the request parameter, with no wrapper object.
-            var ret = MakeWebApiRequest<GetNextScanDateTimeReq, DateTime>(scanDateTime, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+                return services.GetNextScanDateTime(scanDateTime);
         }
 
         public int GetScansCountBetween(DateTime scanDateTime1, DateTime scanDateTime2)
         {
-            var reqParams = new GetScansCountBetweenReqParams(scanDateTime1, scanDateTime2);
-            var ret = MakeWebApiRequest<GetScansCountBetweenReq, int>(reqParams, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+                return services.GetScansCountBetween(scanDateTime1, scanDateTime2);
         }
 
         public void BackupDatabases(string targetFileName)
         {
-            // Database backups get 420 seconds instead of 120. Each backup is fetched and written
-            // before the next request starts, so if a later step fails, the earlier entries are
-            // already in the archive.
-            var incuCyteDbBackup = MakeWebApiRequest<GetIncuCyteDbBackupReq, GetDatabaseBackupReqResp>(null, WebApiRequestHandler.WebApiFormat.Bson, 420);
-            SaveBytesToZip(targetFileName, incuCyteDbBackup);
-
-            var archiveJobDbBackup = MakeWebApiRequest<GetArchiveJobDbBackupReq, GetDatabaseBackupReqResp>(null, WebApiRequestHandler.WebApiFormat.Bson, 420);
-            SaveBytesToZip(targetFileName, archiveJobDbBackup);
-
-            var utilityDbBackup = MakeWebApiRequest<GetUtilityDbBackupReq, GetDatabaseBackupReqResp>(null, WebApiRequestHandler.WebApiFormat.Bson, 420);
-            SaveBytesToZip(targetFileName, utilityDbBackup);
-        }
-
-        private void SaveBytesToZip(string zipPath, GetDatabaseBackupReqResp resp)
-        {
-            // Each call opens the archive at the same path and adds one entry named after the
-            // response. The three backups therefore end up together in one file.
-            using (var memoryStream = new System.IO.MemoryStream(resp.Bytes))
+            // The device backs up its three databases into one zip and answers where to download
+            // it; the zip is removed from the device once it is here. Backups get 420 seconds.
+            using (var services = Services(420))
+            using (var client = new System.Net.WebClient())
             {
-                using (var zip = new ZipFile(zipPath))
-                {
-                    zip.AddFileStream(resp.Name, String.Empty, memoryStream);
-                    zip.Save();
-                }
+                var backupUrl = services.PrepareDatabaseBackup(StoreSet.DeviceDescriptor);
+                client.DownloadFile(backupUrl, targetFileName);
+                services.CleanupDatabaseBackup(backupUrl);
             }
         }
 
@@ -165,8 +158,12 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public byte[] GetDeviceTests()
         {
-            var ret = MakeWebApiRequest<GetDeviceTestsReq, byte[]>(null, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            using (var services = Services())
+            {
+                var resp = services.GetDeviceTests();
+                new IcWebServicesResponseSuccessAsserter().AssertSuccess(resp);
+                return resp.DeviceTestsZipBytes;
+            }
         }
 
 
@@ -176,7 +173,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// <returns></returns>
         public DeviceLocalDateTimeSummaryPair GetDeviceLocalDateTimeSummaryPair()
         {
-            var devDateTimeSumm = MakeWebApiRequest<GetDateTimeSummaryReq, DateTm.DateTimeSummary>(null, WebApiRequestHandler.WebApiFormat.Bson, 120);
+            var devDateTimeSumm = new WebServices.Requests.GetDateTimeSummaryReq { DeviceDescriptor = StoreSet.DeviceDescriptor }.Do().Value;
             // The device sends its UTC offset as raw ticks, and it is rebuilt here as a TimeSpan.
             // For example, 36,000,000,000 ticks is 10,000,000 ticks per second times 3,600
             // seconds, which is one hour.

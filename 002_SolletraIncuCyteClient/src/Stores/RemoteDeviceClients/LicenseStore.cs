@@ -51,8 +51,21 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             get { return StoreSet.Cache.LicensedAcquisitionTypes; }
         }
         public IEnumerable<JobType> ValidJobTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidJobTypes"); } }
-        public bool HasColorCubeLicense { get { throw StoreSet.NotBuilt("LicenseStore.HasColorCubeLicense"); } }
-        public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { throw StoreSet.NotBuilt("LicenseStore.IsValidControllerUpdateLicense"); }
-        public void UpdateLicenses(byte[] licenses, byte[] signature) { throw StoreSet.NotBuilt("LicenseStore.UpdateLicenses"); }
+        public bool HasColorCubeLicense { get { return Standard.Do(s => s.HasColorCubeLicense()).Value; } }
+        public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { return Standard.Do(s => s.IsValidControllerUpdateLicense(updaterMajorReleaseDate)).Value; }
+
+        /// <summary>
+        /// The device checks the licences against their signature and keeps them in the name of the
+        /// session's user; a refusal comes back as the device's exception.
+        /// </summary>
+        public void UpdateLicenses(byte[] licenses, byte[] signature)
+        {
+            Standard.Do(s => s.UpdateLicenses(licenses, signature, StoreSet.CurrentUser?.UserName));
+        }
+
+        private IncuCyteClientWebApiRequestsRoot.StandardReq Standard
+        {
+            get { return new IncuCyteClientWebApiRequestsRoot.StandardReq(StoreSet.DeviceDescriptor); }
+        }
     }
 }

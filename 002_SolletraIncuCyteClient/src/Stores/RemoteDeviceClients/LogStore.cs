@@ -38,7 +38,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return ToDomain(new GetLogsEntryReq(Device).Do(top, filter, source).Value);
         }
 
-        public IEnumerable<LogEntry> GetLogEntries(DateTime dt) { throw StoreSet.NotBuilt("LogStore.GetLogEntries"); }
+        public IEnumerable<LogEntry> GetLogEntries(DateTime dt)
+        {
+            return ToDomain(new GetLogsEntryReq(Device).Do(dt).Value);
+        }
 
         public int AddClientEntry(string format, params object[] args) { return new AddClientEntryReq(Device).Do(format, args).Value; }
         public int AddClientErr(string format, params object[] args) { return new AddClientErrReq(Device).Do(format, args).Value; }

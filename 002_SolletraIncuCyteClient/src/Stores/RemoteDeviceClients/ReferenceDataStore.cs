@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
+using Solletra.IncuCyte.Client.WebServices;
+using Ws = Solletra.IncuCyte.Client.StandardWebServices;
+using GetCubesAndObjectivesReq = Solletra.IncuCyte.Client.WebServices.Requests.StandardReq;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
@@ -7,7 +11,8 @@ using Solletra.IncuCyte.Stores;
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
-    /// The device's reference data this client reads: the vessel ware of its latest status update.
+    /// The device's reference data this client reads: the vessel ware of its latest status update,
+    /// and its cubes and objectives.
     /// </summary>
     public class ReferenceDataStore : IReferenceDataStore
     {
@@ -24,13 +29,48 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return StoreSet.Cache.VesselWare;
         }
 
-        public IEnumerable<Cube> AllCubes() { throw StoreSet.NotBuilt("ReferenceDataStore.AllCubes"); }
-        public IEnumerable<CubeColor> AllCubeColors() { throw StoreSet.NotBuilt("ReferenceDataStore.AllCubeColors"); }
-        public IEnumerable<Objective> AllObjectives() { throw StoreSet.NotBuilt("ReferenceDataStore.AllObjectives"); }
-        public IEnumerable<Objective> ValidObjectives() { throw StoreSet.NotBuilt("ReferenceDataStore.ValidObjectives"); }
-        public void ClearCachedCubesAndObjectives() { throw StoreSet.NotBuilt("ReferenceDataStore.ClearCachedCubesAndObjectives"); }
+        public IEnumerable<Cube> AllCubes() { return Common.GetAllCubes(CachedCubesAndObjectives); }
+        public IEnumerable<CubeColor> AllCubeColors() { return Common.GetAllCubeColors(CachedCubesAndObjectives); }
+        public IEnumerable<Objective> AllObjectives() { return Common.GetAllObjectives(CachedCubesAndObjectives); }
+
+        /// <summary>
+        /// Only installed objectives can be selected for a scan.
+        /// </summary>
+        public IEnumerable<Objective> ValidObjectives() { return AllObjectives().Where(o => o.IsInstalled); }
+
+        /// <summary>
+        /// The next read asks the device again.
+        /// </summary>
+        public void ClearCachedCubesAndObjectives() { _cubesAndObjectives = null; }
         public VesselWare GetVesselWareByMagnification(ObjectiveMagnificationCode code) { throw StoreSet.NotBuilt("ReferenceDataStore.GetVesselWareByMagnification"); }
-        public Objective GetObjective(ObjectiveMagnification mag) { throw StoreSet.NotBuilt("ReferenceDataStore.GetObjective"); }
+        public Objective GetObjective(ObjectiveMagnification mag) { return Common.GetObjective(mag, AllObjectives()); }
         public ImageSize GetStandardChipSize(Objective obj) { throw StoreSet.NotBuilt("ReferenceDataStore.GetStandardChipSize"); }
+
+        private CommonStoreSetMembers Common
+        {
+            get { return new CommonStoreSetMembers(StoreSet); }
+        }
+
+        private CubesAndObjectives _cubesAndObjectives;
+
+        /// <summary>
+        /// The device's cubes and objectives, read from its Standard service once and then kept.
+        /// </summary>
+        private CubesAndObjectives CachedCubesAndObjectives
+        {
+            get
+            {
+                if (_cubesAndObjectives == null)
+                {
+                    var resp = new GetCubesAndObjectivesReq(StoreSet.DeviceDescriptor).Do(s => s.GetAllCubesAndObjectives());
+                    _cubesAndObjectives = new CubesAndObjectives
+                    {
+                        Cubes = (resp.Cubes ?? new Ws.CubeState[0]).Select(c => new Cube(WsConvert.To<CubeState>(c))).ToArray(),
+                        Objectives = (resp.Objectives ?? new Ws.ObjectiveState[0]).Select(o => new Objective(WsConvert.To<ObjectiveState>(o))).ToArray()
+                    };
+                }
+                return _cubesAndObjectives;
+            }
+        }
     }
 }

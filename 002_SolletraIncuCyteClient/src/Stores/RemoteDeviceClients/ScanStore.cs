@@ -41,13 +41,27 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return new ScansExistReq { DeviceDescriptor = StoreSet.DeviceDescriptor }.Do().Value;
         }
 
-        public ReferenceLayout GetReferenceScanLayout(int scanLayoutID) { throw StoreSet.NotBuilt("ScanStore.GetReferenceScanLayout"); }
-        public Scan GetScan(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.GetScan"); }
+        public ReferenceLayout GetReferenceScanLayout(int scanLayoutID) { return Standard.Do(s => s.GetReferenceScanLayout(scanLayoutID)).Value; }
+
+        /// <summary>
+        /// The scan at that time with its layout; null when the device has none.
+        /// </summary>
+        public Scan GetScan(ScanDateTime sdt)
+        {
+            var state = Standard.Do(s => s.GetScan(sdt.ToDateTime())).Value;
+            return state == null ? null : new Scan(WsConvert.To<ScanState>(state));
+        }
+
         public string ScanLog(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.ScanLog"); }
-        public IEnumerable<int> AllScanYears() { throw StoreSet.NotBuilt("ScanStore.AllScanYears"); }
-        public IEnumerable<int> AllScanMonths(int year) { throw StoreSet.NotBuilt("ScanStore.AllScanMonths"); }
-        public IEnumerable<int> AllScanDays(int year, int month) { throw StoreSet.NotBuilt("ScanStore.AllScanDays"); }
-        public IEnumerable<DateTime> AllScanTimes(int year, int month, int day) { throw StoreSet.NotBuilt("ScanStore.AllScanTimes"); }
+        public IEnumerable<int> AllScanYears() { return Standard.Do(s => s.AllScanYears()).Value ?? new int[0]; }
+        public IEnumerable<int> AllScanMonths(int year) { return Standard.Do(s => s.AllScanMonths(year)).Value ?? new int[0]; }
+        public IEnumerable<int> AllScanDays(int year, int month) { return Standard.Do(s => s.AllScanDays(year, month)).Value ?? new int[0]; }
+        public IEnumerable<DateTime> AllScanTimes(int year, int month, int day) { return Standard.Do(s => s.AllScanTimes(year, month, day)).Value ?? new DateTime[0]; }
+
+        private StandardReq Standard
+        {
+            get { return new StandardReq(StoreSet.DeviceDescriptor); }
+        }
 
         /// <summary>
         /// Every completed scan of the device, from its scans route.

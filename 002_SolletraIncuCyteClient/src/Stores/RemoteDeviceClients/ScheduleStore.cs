@@ -74,7 +74,14 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return RestoredScheduleVessel.CreateFromState(await Requests.GetRestoredVessel(vesselId));
         }
 
-        public void SetActiveObjective(Objective o) { throw StoreSet.NotBuilt("ScheduleStore.SetActiveObjective"); }
+        /// <summary>
+        /// The objective becomes the active one of the device's schedules, in the name of the
+        /// session's user.
+        /// </summary>
+        public void SetActiveObjective(Objective o)
+        {
+            new WebServices.Requests.StandardReq(StoreSet.DeviceDescriptor).Do(s => s.SetActiveObjective(o.ID, StoreSet.CurrentUser.ID));
+        }
         public IEnumerable<JobType> GetValidJobTypes(ScheduleVessel sv) { throw StoreSet.NotBuilt("ScheduleStore.GetValidJobTypes"); }
     }
 }

@@ -63,6 +63,8 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		IAnalysisCreationWizardApi,
 		IDeviceAdministerApi,
 		IDeviceApi,
+		IAdminApi,
+		IOpticsReconfigurationControlApi,
 		IArchivesMainViewApi,
 		ISessionIdentifierProvider,
 		IArchiveVesselsApi,
@@ -1126,6 +1128,23 @@ namespace Solletra.IncuCyte.Apis.Implementations
 		public void SetActiveObjective(Objective o)
 		{
 			Stores().Schedules().SetActiveObjective(o);
+		}
+
+		public IOpticsReconfigurationControlApi OpticsReconfigurationControlApi()
+		{
+			return this;
+		}
+
+		/// <summary>
+		/// The device takes its cube from the filter module it detects (FilterModuleApi), so only
+		/// the objective changes here; another cube is refused.
+		/// </summary>
+		public void SetCurrentOpticsConfig(Cube c, Objective o, User s)
+		{
+			if (!c.Equals(CurrentScheduleOpticsConfig().Cube))
+				throw new NotSupportedException("The cube is set by detecting the filter module.");
+			if (o != null)
+				SetActiveObjective(o);
 		}
 
 		public ProcDefImageStackSet ImageStackSetFromSearchSet(SearchProcDefImageStackSet searchImageStackSet)

@@ -880,7 +880,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
     private SnTabControl _tabControl;
     private XtraTabPage _supportTabPage;
     private XtraTabPage _calibrationTestsTabPage;
-    private XtraTabPage _administerTabPage;
+    protected XtraTabPage _administerTabPage;
     private XtraTabPage _filterModuleTabPage;
     // ReSharper restore ConvertToAutoProperty,ConvertToAutoPropertyWithPrivateSetter
     private TestsControl _deviceTestsControl;

@@ -210,10 +210,20 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             }, _connectionCancelTokenSource.Token);
         }
 
-        private void OnConnectSuccess()
+        /// <summary>
+        /// The dialog closes only once its wait indicator is gone (it disables the form) and the
+        /// message shown before closing has been answered: a disabled form or one under a modal
+        /// message box is not closed.
+        /// </summary>
+        private void OnConnectSuccess(Action beforeClose = null)
         {
             Result = MessageResult.OK;
-            DispatcherService.BeginInvoke(() => WindowingService.Close(UniqueId));
+            DispatcherService.BeginInvoke(() =>
+            {
+                WaitService.HideIndicator();
+                beforeClose?.Invoke();
+                WindowingService.Close(UniqueId);
+            });
         }
 
         private void OnConnectCompleted(object sender, ConnectState cs)
@@ -237,8 +247,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 StaticUserPreferences.SetPref("lastusername", user.UserName.Replace(" ", USERNAME_SPACE_HOLDER));
                 UserPrefs.Save();
                 if (!cs.IsLicensingValid && Session.SessionType.EnforcesIsLicensingValid)
-                    DispatcherService.BeginInvoke(() => ConnectionMessageService.ConnectIncuCyteInvalidLicensing(ViewService.GetView(), Session.SessionType));
-                OnConnectSuccess();
+                    OnConnectSuccess(() => ConnectionMessageService.ConnectIncuCyteInvalidLicensing(ViewService.GetView(), Session.SessionType));
+                else
+                    OnConnectSuccess();
             }
             catch (Exception ex)
             {
