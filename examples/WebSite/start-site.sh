@@ -6,18 +6,19 @@
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd); ROOT=$(cd "$HERE/../.." && pwd)
 PORT=${PORT:-8080}; FCGI=${FCGI:-9101}; RUN=${RUN:-/tmp/incucytews-$PORT}; DATA=${DATA:-$HOME/.zoomplus}
-mkdir -p "$RUN" "$DATA"
+mkdir -p "$RUN" "$DATA"; DATA=$(cd "$DATA" && pwd)
 export MONO_IOMAP=all
+# The device's folders (C:\ProgSolletra, D:\SolletraFiles) resolve under $RUN, the working folder of the
+# server and of the SQL Server stand-in (which writes database backups there); the device details file
+# the installer writes is seeded there once.
+mkdir -p "$RUN/D:/SolletraFiles/Settings" "$RUN/D:/SolletraFiles/Logs" "$RUN/D:/SolletraFiles/Util" "$RUN/C:/ProgSolletra"
+[ -f "$RUN/D:/SolletraFiles/Settings/DevDetails.txt" ] || cp "$HERE/DevDetails.txt" "$RUN/D:/SolletraFiles/Settings/"
+cd "$RUN"
 if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
     mono "$ROOT/stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe" --port 1433 --data "$DATA" \
         --schema "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
 fi
-# The device's folders (C:\ProgSolletra, D:\SolletraFiles) resolve under $RUN, the server's working
-# folder; the device details file the installer writes is seeded there once.
-mkdir -p "$RUN/D:/SolletraFiles/Settings" "$RUN/C:/ProgSolletra"
-[ -f "$RUN/D:/SolletraFiles/Settings/DevDetails.txt" ] || cp "$HERE/DevDetails.txt" "$RUN/D:/SolletraFiles/Settings/"
-cd "$RUN"
 fastcgi-mono-server4 /applications=/IncuCyteWS:"$ROOT/006_SolletraIncuCyteWeb" /socket=tcp:127.0.0.1:$FCGI \
     > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"

@@ -1,6 +1,7 @@
 // Stand-in for the device's Microsoft SQL Server instance (.\ZoomPlus): a TDS endpoint on a loopback port that
 // System.Data.SqlClient logs in to; each database is one SQLite file in the data folder, and T-SQL is run there
-// through TSqlOnSqlite (the translation of the SQL Server Compact stand-in).
+// through TSqlOnSqlite (the translation of the SQL Server Compact stand-in). BACKUP DATABASE writes a copy of the
+// database's file (a device path such as C:\ProgSolletra\X.bak resolves under the working folder).
 //
 //   mono SqlServerStandIn.exe [--port 1433] [--data DIR] [--schema DIR]
 //
@@ -66,6 +67,24 @@ namespace SqlServerStandIn
             if (!Exists(database)) throw new TSqlException(3701, "Cannot drop the database '" + database + "', because it does not exist or you do not have permission.");
             Mono.Data.Sqlite.SqliteConnection.ClearAllPools();
             foreach (var f in new[] { "", "-wal", "-shm" }) if (File.Exists(FileOf(database) + f)) File.Delete(FileOf(database) + f);
+        }
+
+        /// <summary>Writes a copy of the database to the file (a device path, its backslashes taken as folder separators).</summary>
+        public void Backup(string database, string file)
+        {
+            if (!Exists(database)) throw new TSqlException(911, "Database '" + database + "' does not exist. Make sure that the name is entered correctly.");
+            file = file.Replace('\\', '/');
+            if (File.Exists(file)) File.Delete(file);   // WITH INIT
+            using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + FileOf(database) + ";Version=3"))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "VACUUM INTO @file";
+                    cmd.Parameters.Add(new Mono.Data.Sqlite.SqliteParameter("@file", file));
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
 
         /// <summary>Creates each database of DIR/NAME.sql that is missing, running the script's batches (split at GO lines).</summary>

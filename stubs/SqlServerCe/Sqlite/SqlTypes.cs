@@ -68,7 +68,10 @@ namespace TSqlOnSqlite
             if (v is Enum) return Convert.ToInt64(v, CultureInfo.InvariantCulture);
             if (v is char) return v.ToString();
             if (v is char[]) return new string((char[])v);
-            if (v is decimal || v is float) return Convert.ToDouble(v, CultureInfo.InvariantCulture);
+            // A real (float) goes in as the shortest decimal that reads back as it, the value a script's literal gives: a
+            // real column holds single precision, so 1.24f must find a row stored from the literal 1.24.
+            if (v is float) return double.Parse(((float)v).ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            if (v is decimal) return Convert.ToDouble(v, CultureInfo.InvariantCulture);
             if (v is byte || v is sbyte || v is short || v is ushort || v is int || v is uint || v is long) return Convert.ToInt64(v, CultureInfo.InvariantCulture);
             if (v is System.Data.Linq.Binary) return ((System.Data.Linq.Binary)v).ToArray();
             if (v is System.Xml.Linq.XElement) return v.ToString();

@@ -27,13 +27,14 @@ namespace TSqlOnSqlite
         }
     }
 
-    /// <summary>What a server does with USE, CREATE DATABASE and DROP DATABASE (null for a single-file database).</summary>
+    /// <summary>What a server does with USE, CREATE, DROP and BACKUP DATABASE (null for a single-file database).</summary>
     public interface IDatabaseHost
     {
         IEnumerable<string> Databases { get; }
         void Use(SqliteSession session, string database);
         void Create(string database);
         void Drop(string database);
+        void Backup(string database, string file);
     }
 
     /// <summary>One result of a statement: rows, or a count of rows changed (-1 for none).</summary>
@@ -336,6 +337,15 @@ namespace TSqlOnSqlite
                 case "RETURN": throw new ReturnSignal();
                 case "SET": yield break;   // IDENTITY_INSERT, NOCOUNT, ANSI_* and the like change nothing here
                 case "USE": RequireHost().Use(this, sig[1].Name); yield break;
+                case "BACKUP":
+                    {
+                        // BACKUP DATABASE name TO DISK = file [WITH ...]: the options change nothing here.
+                        int eq = sig.FindIndex(x => x.IsOp("=")), with = sig.FindIndex(x => x.Is("WITH"));
+                        var file = new List<Tok> { new Tok(TokKind.Word, "SELECT"), new Tok(TokKind.Blank, " ") };
+                        file.AddRange(sig.GetRange(eq + 1, (with < 0 ? sig.Count : with) - eq - 1));
+                        RequireHost().Backup(sig[2].Name, Convert.ToString(ScalarOf(file, args)));
+                        yield break;
+                    }
                 case "BEGIN": BeginTran(); yield break;
                 case "SAVE": yield break;
                 case "COMMIT": CommitTran(); yield break;
@@ -470,6 +480,7 @@ namespace TSqlOnSqlite
         void CreateTable(TableDef def)
         {
             Exec(def.ToSqlite());
+            foreach (var trigger in def.RowVersionTriggers()) Exec(trigger);
             var id = def.IdentityColumn;
             if (id != null && id.Seed != 1)
                 Exec("INSERT INTO sqlite_sequence (name, seq) VALUES ('" + def.Name.Replace("'", "''") + "', " + (id.Seed - 1).ToString(CultureInfo.InvariantCulture) + ")");
@@ -576,6 +587,7 @@ namespace TSqlOnSqlite
                 if (common.Count > 0) Exec("INSERT INTO " + Q(tmp) + " (" + string.Join(", ", common) + ") SELECT " + string.Join(", ", common) + " FROM " + Q(def.Name));
                 Exec("DROP TABLE " + Q(def.Name));
                 Exec("ALTER TABLE " + Q(tmp) + " RENAME TO " + Q(def.Name));
+                foreach (var trigger in def.RowVersionTriggers()) Exec(trigger);
                 foreach (var ix in indexes)
                 {
                     try { Exec(ix); } catch (SqliteException) { }   // an index on a dropped column goes with it

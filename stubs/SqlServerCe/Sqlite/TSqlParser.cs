@@ -300,6 +300,7 @@ namespace TSqlOnSqlite
             if (verb == "INSERT" && (w == "SELECT" || w == "EXEC" || w == "WITH") && !valuesOrSelectSeen) { valuesOrSelectSeen = true; return true; }
             if (verb == "UPDATE" && w == "SET" && !setSeen) { setSeen = true; return true; }
             if (verb == "ALTER" && (w == "ALTER" || w == "DROP" || w == "SET")) return true;
+            if (verb == "BACKUP" && w == "WITH") return true;   // BACKUP DATABASE ... WITH options
             if (verb == "WITH" && (w == "SELECT" || w == "INSERT" || w == "UPDATE" || w == "DELETE") && !setSeen) { setSeen = true; return true; }
             return false;
         }

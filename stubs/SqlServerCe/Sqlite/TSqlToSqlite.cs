@@ -21,8 +21,9 @@ namespace TSqlOnSqlite
 
     public static class TSqlToSqlite
     {
-        public const string NowLocal = "strftime('%Y-%m-%d %H:%M:%f','now','localtime')";
-        const string NowUtc = "strftime('%Y-%m-%d %H:%M:%f','now')";
+        // The time now at datetime's precision (1/300 s, 25,920,000 a day), the value a datetime read back and sent again has.
+        public const string NowLocal = "strftime('%Y-%m-%d %H:%M:%f', round(julianday('now','localtime') * 25920000) / 25920000.0)";
+        const string NowUtc = "strftime('%Y-%m-%d %H:%M:%f', round(julianday('now') * 25920000) / 25920000.0)";
 
         /// <summary>Names of the catalog views, as SQLite temp tables filled by <see cref="Catalog"/>.</summary>
         static readonly Dictionary<string, string> CatalogNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)

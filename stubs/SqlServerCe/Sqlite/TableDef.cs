@@ -188,6 +188,15 @@ namespace TSqlOnSqlite
             return i + 1;
         }
 
+        /// <summary>SQLite triggers that give the rowversion (timestamp) column a new value whenever a row is inserted or updated.</summary>
+        public IEnumerable<string> RowVersionTriggers()
+        {
+            foreach (var c in Columns.Where(c => SqlTypeMap.Base(c.Type) == "timestamp" || SqlTypeMap.Base(c.Type) == "rowversion"))
+                foreach (var e in new[] { "INSERT", "UPDATE" })
+                    yield return "CREATE TRIGGER " + Q(Name + "__" + c.Name + "_" + e) + " AFTER " + e + " ON " + Q(Name)
+                        + " BEGIN UPDATE " + Q(Name) + " SET " + Q(c.Name) + " = randomblob(8) WHERE rowid = NEW.rowid; END";
+        }
+
         /// <summary>The identity column that SQLite keeps as its INTEGER PRIMARY KEY AUTOINCREMENT.</summary>
         public ColumnDef IdentityColumn { get { return Columns.FirstOrDefault(c => c.Identity); } }
 
@@ -207,7 +216,8 @@ namespace TSqlOnSqlite
                     p = Q(c.Name) + " INTEGER" + (pkOnIdentity && pk.Name != null ? " CONSTRAINT " + Q(pk.Name) : "") + " PRIMARY KEY AUTOINCREMENT NOT NULL";
                 else
                 {
-                    p = Q(c.Name) + " " + (c.Type.Length == 0 ? "" : c.Type) + (c.NotNull ? " NOT NULL" : "");
+                    // timestamp is rowversion's older name; Mono.Data.Sqlite reads a column declared timestamp as a date.
+                    p = Q(c.Name) + " " + (SqlTypeMap.Base(c.Type) == "timestamp" ? "rowversion" : c.Type) + (c.NotNull ? " NOT NULL" : "");
                     string st = SqlTypeMap.Storage(SqlTypeMap.Base(c.Type));
                     if (st == "TEXT" && SqlTypeMap.Base(c.Type) != "uniqueidentifier") p += " COLLATE NOCASE";
                 }
