@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
     {
         private static DirectoryInfo LogDir => new DirectoryInfo(Path.GetTempPath());
 
-        private static void Connectable(FakeDevice device)
+        internal static void Connectable(FakeDevice device)
         {
             var version = IncuCyteClientAssemblyVersion.GetVersion();
             device.Api("utils/connect", new ConnectState

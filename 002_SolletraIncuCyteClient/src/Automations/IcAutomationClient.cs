@@ -159,8 +159,13 @@ namespace Solletra.IncuCyte.Client.Automations
 
         public VesselDocumentation GetVesselDocumentation(int vesselID)
         {
+            // A created vessel not yet scanned is no search vessel: its documentation comes with its
+            // schedule vessel.
             var resp = new GetSearchVesselReq { DeviceDescriptor = DeviceClient.DeviceDescriptor }.Do(vesselID);
-            var state = resp.Value.VesselDocumentation;
+            var state = resp.Value != null ? resp.Value.VesselDocumentation
+                : new GetOnDemandRescanScheduleVesselReq { DeviceDescriptor = DeviceClient.DeviceDescriptor }.Do(vesselID).Value?.Vessel.Documentation;
+            if (state == null)
+                throw new Solletra.IncuCyte.Models.Domain.Vessels.Exceptions.VesselNotFoundException("Vessel ID=" + vesselID + " not found.");
             return new VesselDocumentation(new VesselDocumentationState
             {
                 ID = state.ID,
