@@ -94,7 +94,15 @@ namespace Solletra.IisManagement
 			using (var sc = new ServiceController(IisServiceName))
 			{
 				AssertNotNull(sc);
-				c.DoIt(sc);
+				try
+				{
+					c.DoIt(sc);
+				}
+				catch (System.NotImplementedException)
+				{
+					// Mono controls no Windows services: there is no IIS here to stop or start.
+					return;
+				}
 				sc.Close();
 			}
 		}
