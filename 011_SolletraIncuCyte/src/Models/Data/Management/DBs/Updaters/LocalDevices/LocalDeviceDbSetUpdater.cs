@@ -28,10 +28,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
             var result = new LocalDeviceDbSetUpdateResult();
             result.StartAt = DateTime.Now;
 
+            LocalDeviceIncuCyteDbUpdateTaskResult taskResult = null;
             if (updateIcdb)
             {
-                LocalDeviceIncuCyteDbUpdateTaskResult taskResult = null;
-
                 try
                 {
                     OnProgressUpdated(new SnEventArgs<string>("Updating IncuCyteDB..."));
@@ -46,10 +45,6 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
                     SnTrace.WriteLine(x);
                     result.TotallyUnexpectedUpdateIncuCyteDbEx = x;
                 }
-
-                // Runs whether or not the IncuCyte update succeeded; taskResult is still null if
-                // the exception came before UpdateIcDB returned.
-                DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, taskResult.AlysJobIDs);
             }
 
             // The utility DB is updated only when the IncuCyte update was skipped or finished
@@ -60,14 +55,22 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
                 {
                     OnProgressUpdated(new SnEventArgs<string>("Updating UtilityDB..."));
 
-                    var taskResult = UpdateUtilityDB();
-                    result.UpdateUtilityDBResult = taskResult.UtilityDbResult;
+                    var utilityTaskResult = UpdateUtilityDB();
+                    result.UpdateUtilityDBResult = utilityTaskResult.UtilityDbResult;
                 }
                 catch (Exception x)
                 {
                     SnTrace.WriteLine(x);
                     result.TotallyUnexpectedUpdateUtilityDbEx = x;
                 }
+            }
+
+            // Runs whether or not the IncuCyte update succeeded (taskResult is still null if the
+            // exception came before UpdateIcDB returned), after the utility DB so the report it
+            // logs holds that result too.
+            if (updateIcdb)
+            {
+                DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, taskResult.AlysJobIDs);
             }
 
             return result;
