@@ -54,7 +54,7 @@ namespace Solletra.IncuCyte.Win.Properties
         }
 
         /// <summary>Where the configurator keeps the state of its last run.</summary>
-        [ApplicationScopedSetting, DefaultSettingValue("Data\\Config\\LastConfigState.xml")]
+        [ApplicationScopedSetting, DefaultSettingValue("Data/Config/LastConfigState.xml")]
         public string Config_LastConfigStateFilePath
         {
             get => (string)this[nameof(Config_LastConfigStateFilePath)];
