@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using SolletraLib.Imaging;
@@ -97,6 +98,20 @@ namespace MivoVio
                 level.Unlock();
                 if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
+        }
+
+        /// <summary>
+        /// Sets up a new engine as its factory gets it: the job's engine version, the well mask, and the
+        /// definition's trained phase model (its first cluster's mean and variance) when it has one.
+        /// </summary>
+        internal static ObjectSegmenter Configure(ObjectSegmenter engine, IJobVersion version, bool wellMasked, PhaseModel phaseModel = null)
+        {
+            engine.EngineVersion = (ushort)version.ID;
+            engine.WellMasked = wellMasked;
+            PhaseModelValues values = phaseModel?.Values;
+            if (values != null && values.Means.Any() && values.Covariances.Any())
+                engine.LoadModel(values.Means.First(), values.Covariances.First());
+            return engine;
         }
 
         /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>

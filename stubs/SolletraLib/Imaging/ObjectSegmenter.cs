@@ -85,6 +85,7 @@ namespace SolletraLib.Imaging
         /// <summary>Whole-well images: objects only inside the well circle the image holds.</summary>
         public bool WellMasked;
         private double _trainSum, _trainSumSq, _trainCount;
+        private bool _modelLoaded;
         private ChannelResult[] _channels = new ChannelResult[0];
         private readonly Dictionary<int, ChannelResult> _overlaps = new Dictionary<int, ChannelResult>();
         private Plane[] _planes = new Plane[4];
@@ -94,14 +95,29 @@ namespace SolletraLib.Imaging
         public double TrainedMean { get { return _trainSum / _trainCount; } }
         public double TrainedVariance { get { return _trainSumSq / _trainCount - TrainedMean * TrainedMean; } }
 
+        /// <summary>A training run learns from its own images only: a model loaded before is dropped.</summary>
         public void Train(Plane phase)
         {
+            if (_modelLoaded)
+            {
+                _trainSum = _trainSumSq = _trainCount = 0;
+                _modelLoaded = false;
+            }
             for (int r = 0; r < phase.Rows; r++)
                 for (int c = 0; c < phase.Cols; c++)
                 {
                     double v = phase.Raw(r, c);
                     _trainSum += v; _trainSumSq += v * v; _trainCount++;
                 }
+        }
+
+        /// <summary>A phase model trained before (its mean and variance) stands in for training on this engine.</summary>
+        public void LoadModel(double mean, double variance)
+        {
+            _modelLoaded = true;
+            _trainCount = 1;
+            _trainSum = mean;
+            _trainSumSq = variance + mean * mean;
         }
 
         /// <summary>

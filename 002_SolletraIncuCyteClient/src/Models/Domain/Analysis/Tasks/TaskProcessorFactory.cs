@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
@@ -21,6 +22,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
         {
             switch (jobType.TypeCode)
             {
+                case JobTypeCode.BasicAnalyzer:
+                    return new BaTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
@@ -32,7 +35,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IBaPhaseModelTrainer CreateBaPhaseModelTrainer()
         {
-            throw new NotSupportedException("This client has no basic-analyzer phase-model trainer.");
+            return new BaPhaseModelTrainer();
         }
 
         public IChemoTopPhaseModelTrainer CreateChemoTopPhaseModelTrainer(IScanVesselImageServices aScanVesselImageServices)

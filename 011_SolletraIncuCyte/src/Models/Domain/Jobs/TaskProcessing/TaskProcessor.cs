@@ -4,6 +4,9 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ScanVesselImages;
 using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
+using Solletra.IncuCyte.Models.Domain.Jobs.JobImages.Backgrounds;
+using Solletra.Drawing;
+using Solletra.Drawing.DataBackedImages;
 
 namespace Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing
 {
@@ -109,6 +112,40 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing
         {
             var guid = new JobImageTypicalGuid(jobID, new ScanVesselImageGuid(Config.ControllerSerialNumber, source.Info), labelsType, ImageFileTypeCode.TiffLabeled32);
             return new JobImageTags(guid, JobType, Config.ProcDefExportXml, Config.Version.ID);
+        }
+
+        /// <summary>
+        /// The labels pyramid the engine fills for one channel, tagged for the job when the spec asks.
+        /// </summary>
+        protected Fi32ImageList GetLabels(Action<ILockingImage32uC1List> fill, JobImageTagsSpec tagsSpec, IScanVesselImage source, JobImageType labelsType)
+        {
+            var labels = new Fi32ImageList();
+            fill(labels);
+            if (tagsSpec.AddTags)
+            {
+                MakeJobLabelsTypicalTags(tagsSpec.JobID, source, labelsType).ApplyTo(labels);
+            }
+            return labels;
+        }
+
+        /// <summary>
+        /// The background pyramid the engine fills for a colour channel that subtracts its background,
+        /// tagged alike; a channel that does not subtract it has none.
+        /// </summary>
+        protected Fi16ImageList GetBackground(bool backSubOn, Action<ILockingImage16uC1List> fill, JobImageTagsSpec tagsSpec, IScanVesselImage source, ColorBackgroundImageType backgroundType)
+        {
+            if (!backSubOn)
+            {
+                return null;
+            }
+            var background = new Fi16ImageList();
+            fill(background);
+            if (tagsSpec.AddTags)
+            {
+                var guid = new BackgroundImageGuid(tagsSpec.JobID, new ScanVesselImageGuid(Config.ControllerSerialNumber, source.Info), ImageFileTypeCode.TiffGray16, backgroundType);
+                new JobImageTags(guid, JobType, Config.ProcDefExportXml, Config.Version.ID).ApplyTo(background);
+            }
+            return background;
         }
 
         protected override void Dispose(bool userCalled)

@@ -1,0 +1,26 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using SolletraLib.BasicObjectCounting;
+using SolletraLib.Imaging;
+
+namespace MivoVio.BasicObjectCounting
+{
+    public class BasicObjectCountingFactory
+    {
+        /// <summary>
+        /// Creates the native basic object-counting engine for the job's engine version, masked to the
+        /// well when the image holds a whole well, with the definition's trained phase model, and hands
+        /// it to its wrapper through the engine pointer slot.
+        /// </summary>
+        public static unsafe IBaEngine create(BaEngDef engineDef, ImageSize imageSize, bool wellMasked, IJobVersion version)
+        {
+            IBasicObjectCountingEngine* engine = NativeEngine.Create<IBasicObjectCountingEngine>();
+            EngineResults.Configure(NativeEngine.Of(engine), version, wellMasked, engineDef.Phase.PhaseModel);
+            NativeLayouts.ot slot;
+            *(IBasicObjectCountingEngine**)&slot = engine;
+            return new EngineInteropA(&slot);
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Moq;
+using Solletra.Drawing;
+using Solletra.Drawing.FreeImages;
+using Solletra.Drawing.Sizes;
+using Solletra.IncuCyte.Client.Models.Domain;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
+using Solletra.IncuCyte.Models.Devices.BuildTypes;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
+using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
+using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IO;
+using Xunit;
+
+namespace Solletra.IncuCyte.Client.Tests
+{
+    /// <summary>
+    /// Each job type's task processor, made by the client's factory as a job or a preview makes it,
+    /// processes a task on images served as the device serves them: dark phase backgrounds and dim
+    /// fluorescence backgrounds with bright square objects.
+    /// </summary>
+    public class AnalysisTaskProcessorTests
+    {
+        private const int Size = 48;
+        private static readonly ImageSize ImageSize = new ImageSize(Size, Size, 1.24f);
+        private static readonly ScanVesselImageStackIdentifier Id = new ScanVesselImageStackIdentifier(12, new ScanDateTime(2026, 12, 13, 10, 30), new Swell(0, 1), new SwellSite(0));
+        private static readonly User User = new User(new UserState { ID = 3, UserName = "ann" });
+        private static readonly RetrySpec Retry = new RetrySpec(1, 0);
+
+        /// <summary>An image with n bright 6 x 6 squares on the diagonal over a background of 10.</summary>
+        private static byte[] Squares(int n, bool sixteenBit)
+        {
+            if (!sixteenBit)
+                using (var image = new Fi8Gray(Size, Size))
+                {
+                    for (int y = 0; y < Size; y++)
+                        Marshal.Copy(Row(y, n).Select(v => (byte)v).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                    return image.SaveToMemory(SaveFormat8BitGray.Gray8Tiff, false);
+                }
+            using (var image = new Fi16Gray(Size, Size))
+            {
+                for (int y = 0; y < Size; y++)
+                    Marshal.Copy(Row(y, n).Select(v => (short)(v * 20)).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                return image.SaveToMemory(SaveFormat16BitGray.Gray16Tiff, false);
+            }
+        }
+
+        private static IEnumerable<int> Row(int y, int n)
+        {
+            return Enumerable.Range(0, Size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 10 * k && y >= 4 + 10 * k && y < 10 + 10 * k) ? 200 : 10);
+        }
+
+        /// <summary>The device's image services: phase and brightfield images hold 2 squares, fluorescence images 3.</summary>
+        private static IScanVesselImageServices Services()
+        {
+            var optics = new ScanOpticsConfig(1, new Objective(2, new SnSizeF(1.2f, 0.9f), "10x", ObjectiveMagnificationCode.x10, 10f, 1, true), Cube(), new SnDateTime(DateTime.UtcNow));
+            var services = new Mock<IScanVesselImageServices>();
+            services.Setup(s => s.GetScanVesselImagePayload(It.IsAny<IScanVesselImageStackIdentifier>(), It.IsAny<ScanVesselImageType>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns((IScanVesselImageStackIdentifier i, ScanVesselImageType t, IReadOnlyRetrySpec r, ProcDefImageUseConfig u) =>
+                {
+                    bool flr = t.TypeCode != ScanVesselImageTypeCode.PhaseSinglePlane && t.TypeCode != ScanVesselImageTypeCode.BrightFieldSinglePlane;
+                    return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(ImageSize, flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
+                        new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr));
+                });
+            services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
+            services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
+            return services.Object;
+        }
+
+        private static Cube Cube()
+        {
+            var colors = new CubeColorStateSet
+            {
+                Color1 = new CubeColorState(1, "Green", "nm", 520, Color.Green, 100, 1000, 300, ColorChannelTypeCode.C1, new List<CubeAcquisitionTypeColorExclusionState>()),
+            };
+            return new CubeState(2, "Green", colors).ToCube();
+        }
+
+        private static ProcDefImageStackSet StackSet(JobTypeCode jobType, bool phase, bool color1)
+        {
+            return new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), jobType.ToJobType(), "",
+                new ImageChannelOnSet(new ImageChannelColorOnSet(color1, false, false), new ImageChannelOn(phase)),
+                User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
+        }
+
+        private static Color1SinglePlaneImage Color1(IScanVesselImageServices services)
+        {
+            var context = new ColorImageSetLoadingContext(services, new ColorImageType[] { new Color1SinglePlaneImageType() }, new VesselUnmixPair[0],
+                AcquisitionTypeCode.Standard.ToAcquisitionType(), Id, Retry);
+            return new Color1SinglePlaneImage(services, context, Id, "Green", Retry);
+        }
+
+        private static ITaskProcessor Processor(JobTypeCode jobType, TaskProcessorConfig config)
+        {
+            var processor = new TaskProcessorFactory().CreateTaskProcessor(jobType.ToJobType(), new JobTaskProcessorMode());
+            processor.Configure(config);
+            return processor;
+        }
+
+        [Fact]
+        public void A_basic_analyzer_task_counts_the_phase_and_fluorescence_objects_of_its_images()
+        {
+            var services = Services();
+            var procDef = new BaProcDef(StackSet(JobTypeCode.BasicAnalyzer, true, true), "Count", User, BuildTypeCode.Standard3Colors.ToBuildType(),
+                new List<OverlapChannelType>());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new BaTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.BasicAnalyzer, config))
+            using (var task = new BaTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.Count);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.Color1.Labels.First().Width);
+            }
+        }
+    }
+}
