@@ -8,7 +8,7 @@ using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
-using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -34,9 +34,9 @@ namespace Solletra.IncuCyte.Win.Tests
             var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
             var cube = new CubeState(1, "Cube", new CubeColorStateSet()).ToCube();
             var stackSet = new ProcDefImageStackSet(1, cube, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
-                JobTypeCode.ScratchWound.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
+                JobTypeCode.OrganoidQC.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
                 user, false, new ProcDefImageStack[0], null, new ImageSize(1280, 960, 1.24f));
-            var procDef = new SwProcDef(stackSet, "Wound", user, BuildTypeCode.Standard3Colors.ToBuildType());
+            var procDef = new OqcProcDef(stackSet, "Wound", user, BuildTypeCode.Standard3Colors.ToBuildType());
             var api = Fake<IProcessingDefinitionSetupApi>(new Dictionary<string, Func<object>>
             {
                 ["CurrentUser"] = () => user,
@@ -50,7 +50,7 @@ namespace Solletra.IncuCyte.Win.Tests
             using (var form = new PreviewerForm())
             {
                 form.LoadContext(procDef, api, false);
-                Assert.Equal("Scratch Wound | Wound", form.Text);
+                Assert.Equal("Organoid | Wound", form.Text);
                 var previewer = Find<PreviewerControl>(form);
                 Assert.IsType<UnappliedPreview>(previewer.ProcessingSetupStateControlMode);
                 bool aborted = false;
@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.True(aborted);
                 Assert.IsType<UnableToPreview>(previewer.ProcessingSetupStateControlMode);
                 Assert.Empty(previewer.SetupController.PreviewResults);
-                Assert.Contains("Scratch Wound", previewer.SetupController.Status);
+                Assert.Contains("Organoid", previewer.SetupController.Status);
             }
         }
 

@@ -114,6 +114,20 @@ namespace MivoVio
             return engine;
         }
 
+        /// <summary>
+        /// A new native engine of type T, set up by Configure, in the pointer slot of layout TSlot from
+        /// which its wrapper takes it.
+        /// </summary>
+        internal static unsafe TSlot NewEngineSlot<T, TSlot>(IJobVersion version, bool wellMasked, PhaseModel phaseModel = null)
+            where T : unmanaged where TSlot : unmanaged
+        {
+            T* engine = NativeEngine.Create<T>();
+            Configure(NativeEngine.Of(engine), version, wellMasked, phaseModel);
+            TSlot slot = default(TSlot);
+            *(T**)&slot = engine;
+            return slot;
+        }
+
         /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>
         internal static PhaseModel PhaseModelOf(ObjectSegmenter engine)
         {

@@ -15,6 +15,8 @@ using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
@@ -135,6 +137,27 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.Count);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color1.Labels.First().Width);
+            }
+        }
+
+        [Fact]
+        public void A_first_scratch_wound_task_finds_the_wound_and_its_density_reference()
+        {
+            var services = Services();
+            var procDef = new SwProcDef(StackSet(JobTypeCode.ScratchWound, true, true), "Wound", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SwTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.ScratchWound, config))
+            using (var task = new SwTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                var phase = task.Result.ChannelTaskResults.Phase;
+                Assert.Equal(2, phase.Objects.Count());
+                Assert.Single(phase.ScratchWoundObjects);
+                Assert.True(phase.InitialMaskValues.RelativeWoundDensityThreshold > phase.InitialMaskValues.RelativeWoundDensityBias);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
             }
         }
     }

@@ -3,7 +3,6 @@ using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using SolletraLib.BasicObjectCounting;
-using SolletraLib.Imaging;
 
 namespace MivoVio.BasicObjectCounting
 {
@@ -16,10 +15,7 @@ namespace MivoVio.BasicObjectCounting
         /// </summary>
         public static unsafe IBaEngine create(BaEngDef engineDef, ImageSize imageSize, bool wellMasked, IJobVersion version)
         {
-            IBasicObjectCountingEngine* engine = NativeEngine.Create<IBasicObjectCountingEngine>();
-            EngineResults.Configure(NativeEngine.Of(engine), version, wellMasked, engineDef.Phase.PhaseModel);
-            NativeLayouts.ot slot;
-            *(IBasicObjectCountingEngine**)&slot = engine;
+            var slot = EngineResults.NewEngineSlot<IBasicObjectCountingEngine, NativeLayouts.ot>(version, wellMasked, engineDef.Phase.PhaseModel);
             return new EngineInteropA(&slot);
         }
     }

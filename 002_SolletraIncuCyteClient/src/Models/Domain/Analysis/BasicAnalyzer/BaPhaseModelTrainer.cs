@@ -19,9 +19,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer
         public PhaseModelValues Train(BaEngDef engineSpec, ImageSize imageSize, IJobVersion version, JobEngineThreadCounts threadCounts, ProcDefImageStackSet stackSet)
             => Train(BasicObjectCountingFactory.create(engineSpec, imageSize, false, version), threadCounts, stackSet);
 
-        protected override void TrainOn(IBaEngine engine, List<IImage8uC1Data> phaseImages) => engine.train(phaseImages);
-
-        protected override PhaseModel GetPhaseModel(IBaEngine engine) => engine.getPhaseModel();
+        protected override PhaseModel TrainOn(IBaEngine engine, List<IImage8uC1Data> phaseImages) => engine.train(phaseImages).getPhaseModel();
 
         protected override void TerminateTraining(IBaEngine engine) => engine.terminateTraining();
     }

@@ -10,30 +10,17 @@ using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 {
     /// <summary>
-    /// What the phase-model trainers share: the phase image of each stack of the definition's set goes
-    /// to a new engine of the job type, and the model it trained on them is the answer.
+    /// Phase-model training as the trainers and the training task processors do it: the phase image
+    /// of each stack of the definition's set goes to the engine, and the model it trained on them is
+    /// the answer.
     /// </summary>
-    public abstract class PhaseModelTrainer<TEngine> : DisposableBase where TEngine : class, IJobEngine
+    public static class PhaseModelTraining
     {
-        private volatile bool _terminated;
-        private TEngine _engine;
-
-        protected abstract void TrainOn(TEngine engine, List<IImage8uC1Data> phaseImages);
-
-        protected abstract PhaseModel GetPhaseModel(TEngine engine);
-
-        protected abstract void TerminateTraining(TEngine engine);
-
-        protected PhaseModelValues Train(TEngine engine, JobEngineThreadCounts threadCounts, ProcDefImageStackSet stackSet)
+        public static PhaseModelValues Train(ProcDefImageStackSet stackSet, Func<bool> terminated, Func<List<IImage8uC1Data>, PhaseModel> train)
         {
             var images = new List<IPhaseContrastImage>();
             try
             {
-                _engine = engine;
-                if (threadCounts.IppThreadCounts.HasValue && threadCounts.MklThreadCounts.HasValue && threadCounts.OmpThreadCounts.HasValue)
-                {
-                    engine.SetNumThreads(threadCounts.IppThreadCounts.Value, threadCounts.MklThreadCounts.Value, threadCounts.OmpThreadCounts.Value);
-                }
                 foreach (var stack in stackSet.Stacks)
                 {
                     var image = stack.Images.PhaseSinglePlane();
@@ -43,18 +30,47 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     }
                     images.Add(image);
                 }
-                if (_terminated)
+                if (terminated())
                 {
                     throw new OperationCanceledException("Phase model training was terminated.");
                 }
-                TrainOn(engine, images.Select(i => (IImage8uC1Data)i.Image).ToList());
-                return GetPhaseModel(engine)?.Values;
+                return train(images.Select(i => (IImage8uC1Data)i.Image).ToList())?.Values;
+            }
+            finally
+            {
+                images.ForEach(i => i.ClearPayload());
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the phase-model trainers share: a new engine of the job type, set to the thread counts,
+    /// trains on the definition's phase images and is freed afterwards.
+    /// </summary>
+    public abstract class PhaseModelTrainer<TEngine> : DisposableBase where TEngine : class, IJobEngine
+    {
+        private volatile bool _terminated;
+        private TEngine _engine;
+
+        protected abstract PhaseModel TrainOn(TEngine engine, List<IImage8uC1Data> phaseImages);
+
+        protected abstract void TerminateTraining(TEngine engine);
+
+        protected PhaseModelValues Train(TEngine engine, JobEngineThreadCounts threadCounts, ProcDefImageStackSet stackSet)
+        {
+            try
+            {
+                _engine = engine;
+                if (threadCounts.IppThreadCounts.HasValue && threadCounts.MklThreadCounts.HasValue && threadCounts.OmpThreadCounts.HasValue)
+                {
+                    engine.SetNumThreads(threadCounts.IppThreadCounts.Value, threadCounts.MklThreadCounts.Value, threadCounts.OmpThreadCounts.Value);
+                }
+                return PhaseModelTraining.Train(stackSet, () => _terminated, images => TrainOn(engine, images));
             }
             finally
             {
                 _engine = null;
                 engine.Dispose();
-                images.ForEach(i => i.ClearPayload());
             }
         }
 
