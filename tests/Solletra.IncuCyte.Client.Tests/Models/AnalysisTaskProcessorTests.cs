@@ -15,6 +15,8 @@ using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -158,6 +160,28 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Single(phase.ScratchWoundObjects);
                 Assert.True(phase.InitialMaskValues.RelativeWoundDensityThreshold > phase.InitialMaskValues.RelativeWoundDensityBias);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_neurotrack_task_finds_phase_cells_with_their_neurite_mask_and_fluorescent_nuclei()
+        {
+            var services = Services();
+            var cube = Cube();
+            var stackSet = StackSet(JobTypeCode.NeuroTrack, true, true);
+            var procDef = new NtProcDef(stackSet, "Neurons", User, new NtChannelSelections(true, false, null, true, cube.Colors.Color1, cube),
+                BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new NtTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.NeuroTrack, config))
+            using (var task = new NtTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, Color1(services), null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.PhaseNeurite.MaskImages);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
             }
         }
     }

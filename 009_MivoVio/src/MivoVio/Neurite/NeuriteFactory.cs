@@ -6,9 +6,19 @@ using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack;
 namespace MivoVio.Neurite
 {
     /// <summary>
-    /// Declares no members, so it holds no state and creates nothing.
+    /// Creates the neurite engines.
     /// </summary>
     public class NeuriteFactory
     {
+        /// <summary>
+        /// Creates the native neurite engine for the job's engine version with the definition's trained
+        /// phase model, handed to its wrapper through the engine pointer slot.
+        /// </summary>
+        public static unsafe INtEngine create(Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs.NtEngDef engineDef,
+            Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<SolletraLib.Neurites.CNeuritesEngine, UniqueNeuritesEnginePtr>(version, false, engineDef.PhaseNeurites?.PhaseModel);
+            return new NeuriteEngineInterop(&slot);
+        }
     }
 }

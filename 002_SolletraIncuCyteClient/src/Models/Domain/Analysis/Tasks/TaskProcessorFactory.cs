@@ -1,5 +1,6 @@
 using System;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
@@ -25,6 +26,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
             {
                 case JobTypeCode.BasicAnalyzer:
                     return new BaTaskProcessor(aMode);
+                case JobTypeCode.NeuroTrack:
+                    return new NtTaskProcessor(aMode);
                 case JobTypeCode.ScratchWound:
                     return new SwTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
