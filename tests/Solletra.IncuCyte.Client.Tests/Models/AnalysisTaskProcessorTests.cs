@@ -14,6 +14,8 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
@@ -97,22 +99,32 @@ namespace Solletra.IncuCyte.Client.Tests
             var colors = new CubeColorStateSet
             {
                 Color1 = new CubeColorState(1, "Green", "nm", 520, Color.Green, 100, 1000, 300, ColorChannelTypeCode.C1, new List<CubeAcquisitionTypeColorExclusionState>()),
+                Color2 = new CubeColorState(2, "Red", "nm", 620, Color.Red, 100, 1000, 300, ColorChannelTypeCode.C2, new List<CubeAcquisitionTypeColorExclusionState>()),
             };
-            return new CubeState(2, "Green", colors).ToCube();
+            return new CubeState(2, "Green/Red", colors).ToCube();
         }
 
-        private static ProcDefImageStackSet StackSet(JobTypeCode jobType, bool phase, bool color1)
+        private static ProcDefImageStackSet StackSet(JobTypeCode jobType, bool phase, bool color1, bool color2 = false)
         {
             return new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), jobType.ToJobType(), "",
-                new ImageChannelOnSet(new ImageChannelColorOnSet(color1, false, false), new ImageChannelOn(phase)),
+                new ImageChannelOnSet(new ImageChannelColorOnSet(color1, color2, false), new ImageChannelOn(phase)),
                 User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
         }
 
-        private static Color1SinglePlaneImage Color1(IScanVesselImageServices services)
+        private static ColorImageSetLoadingContext Colors(IScanVesselImageServices services)
         {
-            var context = new ColorImageSetLoadingContext(services, new ColorImageType[] { new Color1SinglePlaneImageType() }, new VesselUnmixPair[0],
+            return new ColorImageSetLoadingContext(services, new ColorImageType[] { new Color1SinglePlaneImageType(), new Color2SinglePlaneImageType() }, new VesselUnmixPair[0],
                 AcquisitionTypeCode.Standard.ToAcquisitionType(), Id, Retry);
-            return new Color1SinglePlaneImage(services, context, Id, "Green", Retry);
+        }
+
+        private static Color1SinglePlaneImage Color1(IScanVesselImageServices services, ColorImageSetLoadingContext context = null)
+        {
+            return new Color1SinglePlaneImage(services, context ?? Colors(services), Id, "Green", Retry);
+        }
+
+        private static Color2SinglePlaneImage Color2(IScanVesselImageServices services, ColorImageSetLoadingContext context)
+        {
+            return new Color2SinglePlaneImage(services, context, Id, "Red", Retry);
         }
 
         private static ITaskProcessor Processor(JobTypeCode jobType, TaskProcessorConfig config)
@@ -182,6 +194,26 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count());
                 Assert.Single(task.Result.ChannelTaskResults.PhaseNeurite.MaskImages);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void An_atp_task_finds_the_objects_where_fret_and_acceptor_images_meet_with_their_ratio_image()
+        {
+            var services = Services();
+            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Atp, config))
+            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
@@ -26,6 +27,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
             {
                 case JobTypeCode.BasicAnalyzer:
                     return new BaTaskProcessor(aMode);
+                case JobTypeCode.Atp:
+                    return new AtpTaskProcessor(aMode);
                 case JobTypeCode.NeuroTrack:
                     return new NtTaskProcessor(aMode);
                 case JobTypeCode.ScratchWound:
@@ -51,7 +54,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IAtpPhaseModelTrainer CreateAtpPhaseModelTrainer()
         {
-            throw new NotSupportedException("This client has no ATP phase-model trainer.");
+            return new AtpPhaseModelTrainer();
         }
 
         public IAdherentSubPopPhaseModelTrainer CreateAdherentSubPopPhaseModelTrainer()

@@ -1,0 +1,21 @@
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using SolletraLib.ATP;
+
+namespace MivoVio.ATP
+{
+    public class ATPEngineFactory
+    {
+        /// <summary>
+        /// Creates the native ATP engine for the job's engine version with the definition's trained
+        /// phase model, handed to its wrapper through the engine pointer slot.
+        /// </summary>
+        public static unsafe IAtpAnalysisEngine create(AtpEngDef engineDef, ImageSize imageSize, IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<IATPEngine, NativeLayouts.ny>(version, false, engineDef.Phase?.PhaseModel);
+            return new ATPEngineInteropA(&slot);
+        }
+    }
+}
