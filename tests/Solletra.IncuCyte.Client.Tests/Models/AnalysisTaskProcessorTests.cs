@@ -14,6 +14,8 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
@@ -214,6 +216,27 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
+            }
+        }
+
+        [Fact]
+        public void An_angiogenesis_task_finds_the_tubes_and_nuclei_of_its_fluorescence_images()
+        {
+            var services = Services();
+            var cube = Cube();
+            var procDef = new AngProcDef(StackSet(JobTypeCode.Angiogenesis, false, true, true), "Tubes", User,
+                new AngChannelSelections(cube.Colors.Color1, true, cube.Colors.Color2, cube), BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AngTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Angiogenesis, config))
+            using (var task = new AngTask(Id, Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Tube.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Angiogenesis;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
@@ -27,6 +28,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
             {
                 case JobTypeCode.BasicAnalyzer:
                     return new BaTaskProcessor(aMode);
+                case JobTypeCode.Angiogenesis:
+                    return new AngTaskProcessor(aMode);
                 case JobTypeCode.Atp:
                     return new AtpTaskProcessor(aMode);
                 case JobTypeCode.NeuroTrack:
