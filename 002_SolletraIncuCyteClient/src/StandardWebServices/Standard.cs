@@ -809,6 +809,13 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             return (GenericWebServiceRespOfScanVesselState)results[0];
         }
 
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetPlateMap", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public GetPlateMapResp GetPlateMap(int plateMapID)
+        {
+            object[] results = this.Invoke("GetPlateMap", new object[] { plateMapID });
+            return (GetPlateMapResp)results[0];
+        }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScanVesselImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetScanVesselImagePayloadResp GetScanVesselImagePayload(ScanVesselImageStackIdentifierState identifier, ScanVesselImageTypeCode imageType, ImageSizePixelsState chipSize)
         {
@@ -1669,6 +1676,11 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     public class GenericWebServiceRespOfScanVesselState : WebServicesResponse
     {
         public ScanVesselState Value { get; set; }
+    }
+
+    public class GetPlateMapResp : WebServicesResponse
+    {
+        public PlateMapState Value { get; set; }
     }
 
     public class GetScanVesselImagePayloadResp : WebServicesResponse

@@ -89,13 +89,15 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IReferenceDataStore ReferenceData() { return _referenceData ?? (_referenceData = new ReferenceDataStore(this)); }
         private UserStore _users;
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
-        public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
+        private PlateMapStore _plateMaps;
+        public IPlateMapStore PlateMaps() { return _plateMaps ?? (_plateMaps = new PlateMapStore(this)); }
         public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
         public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
         public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
         private ScanStore _scans;
         public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
-        public IImageStore Images() { throw NotBuilt("ImageStore"); }
+        private ImageStore _images;
+        public IImageStore Images() { return _images ?? (_images = new ImageStore(this)); }
         private ImageMarkStore _imageMarks;
         public IImageMarkStore ImageMarks() { return _imageMarks ?? (_imageMarks = new ImageMarkStore(this)); }
         private LicenseStore _licenses;
@@ -114,8 +116,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IUtilityStore Utilities() { return _utilities ?? (_utilities = new UtilityStore(this)); }
         private LogStore _logEntries;
         public ILogStore LogEntries() { return _logEntries ?? (_logEntries = new LogStore(this)); }
-        public IScanVesselImageFactory ScanVesselImageFactory { get { throw NotBuilt("ScanVesselImageFactory"); } }
-        public IJobImageFactory JobImageFactory { get { throw NotBuilt("JobImageFactory"); } }
+        private IScanVesselImageFactory _scanVesselImageFactory;
+        public IScanVesselImageFactory ScanVesselImageFactory { get { return _scanVesselImageFactory ?? (_scanVesselImageFactory = FactoryFactory.CreateScanVesselImageFactory(Images())); } }
+        private IJobImageFactory _jobImageFactory;
+        public IJobImageFactory JobImageFactory { get { return _jobImageFactory ?? (_jobImageFactory = FactoryFactory.CreateJobImageFactory(Images())); } }
         private IFactoryFactory _factoryFactory;
         public IFactoryFactory FactoryFactory { get { return _factoryFactory ?? (_factoryFactory = new Models.Domain.FactoryFactory()); } set { _factoryFactory = value; } }
 

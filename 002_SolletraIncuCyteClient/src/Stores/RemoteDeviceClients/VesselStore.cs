@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Solletra.IncuCyte.Client.Services.Requests;
+using Solletra.IncuCyte.Client.WebServices;
+using Solletra.IncuCyte.Client.WebServices.Requests;
 using Solletra.IncuCyte.Models.Data.TableRows;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -13,12 +16,14 @@ using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Stores;
+using Ws = Solletra.IncuCyte.Client.StandardWebServices;
 
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// The device's vessels as its search and schedule views read them, through its search/vessel
-    /// routes.
+    /// routes; a scanned vessel, its scan times and patterns and its documentation through the
+    /// Standard service.
     /// </summary>
     public class VesselStore : IVesselStore
     {
@@ -41,19 +46,74 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public async Task<IEnumerable<SearchVessel>> GetAllRestorableVessels(OpticsConfigState opticsConfig) { return await Requests.GetAllRestorableVessels(opticsConfig); }
         public Task<CopyFromCurrentScheduleInfo> GetCopyFromCurrentScheduleInfo(int repeatingScheduleId) { return Requests.GetCopyFromCurrentScheduleInfo(repeatingScheduleId); }
 
-        public IEnumerable<DateTime> GetVesselScanTimes(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetVesselScanTimes"); }
-        public IEnumerable<ScanDateTime> GetVesselScanTimes(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.GetVesselScanTimes"); }
-        public ScanDateTime GetFirstScannedAt(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetFirstScannedAt"); }
-        public ScanVessel GetScanVessel(int vesselID, ScanDateTime sdt, UserPermissionLevel pl) { throw StoreSet.NotBuilt("VesselStore.GetScanVessel"); }
-        public ScanVessel GetScanVessel(int vesselID, ScanDateTime sdt, bool getDiagnosticScanVesselMetrics) { throw StoreSet.NotBuilt("VesselStore.GetScanVessel"); }
-        public ScanVessel GetScanVessel(int vesselID, int scanIndex0, bool includeDiagnosticMetrics) { throw StoreSet.NotBuilt("VesselStore.GetScanVessel"); }
-        public VesselDocumentationState UpdateDocumentation(VesselDocumentation update, VesselDocumentationState updateBaseline) { throw StoreSet.NotBuilt("VesselStore.UpdateDocumentation"); }
-        public SearchVessel GetSearchVessel(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetSearchVessel"); }
+        private string Device
+        {
+            get { return StoreSet.DeviceDescriptor; }
+        }
+
+        public IEnumerable<DateTime> GetVesselScanTimes(int vesselID)
+        {
+            return new GetVesselScanTimesReq { DeviceDescriptor = Device }.Do(vesselID).Value ?? new DateTime[0];
+        }
+
+        public IEnumerable<ScanDateTime> GetVesselScanTimes(ScanVessel v)
+        {
+            return GetVesselScanTimes(v.ID()).Select(dt => new ScanDateTime(dt)).ToArray();
+        }
+
+        public ScanDateTime GetFirstScannedAt(int vesselID)
+        {
+            return new CommonStoreSetMembers(StoreSet).GetVesselFirstScannedAt(vesselID);
+        }
+
+        public ScanVessel GetScanVessel(int vesselID, ScanDateTime sdt, UserPermissionLevel pl)
+        {
+            return GetScanVessel(vesselID, sdt, pl.GetsDiagnosticScanVesselMetrics);
+        }
+
+        public ScanVessel GetScanVessel(int vesselID, ScanDateTime sdt, bool getDiagnosticScanVesselMetrics)
+        {
+            var state = new GetScanVesselReq { DeviceDescriptor = Device }.Do(vesselID, sdt.ToDateTime(), getDiagnosticScanVesselMetrics).Value;
+            return state == null ? null : new ScanVessel(state);
+        }
+
+        /// <summary>
+        /// The index is clamped to the vessel's scans, as the device's own repository does.
+        /// </summary>
+        public ScanVessel GetScanVessel(int vesselID, int scanIndex0, bool includeDiagnosticMetrics)
+        {
+            var times = GetVesselScanTimes(vesselID).OrderBy(t => t).ToArray();
+            if (times.Length == 0)
+                throw new ScanVesselNotFoundException("There were no scans found for Vessel ID={0}", vesselID);
+            var dt = times[Math.Min(Math.Max(scanIndex0, 0), times.Length - 1)];
+            return GetScanVessel(vesselID, new ScanDateTime(dt), includeDiagnosticMetrics);
+        }
+
+        public VesselDocumentationState UpdateDocumentation(VesselDocumentation update, VesselDocumentationState updateBaseline)
+        {
+            var value = new UpdateDocumentationReq { DeviceDescriptor = Device }.Do(
+                WsConvert.To<Ws.VesselDocumentationState>(new VesselDocumentationState(update)),
+                WsConvert.To<Ws.VesselDocumentationState>(updateBaseline)).Value;
+            return WsConvert.To<VesselDocumentationState>(value);
+        }
+
+        public SearchVessel GetSearchVessel(int vesselID)
+        {
+            return WsConvert.To<SearchVessel>(new GetSearchVesselReq { DeviceDescriptor = Device }.Do(vesselID).Value);
+        }
+
         public VesselDataRow GetVesselRow(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetVesselRow"); }
-        public TimeRangeScanPatternSet GetScannedScanPatterns(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetScannedScanPatterns"); }
+        public TimeRangeScanPatternSet GetScannedScanPatterns(int vesselID)
+        {
+            var pairs = new GetTimeRangeScanPatternsReq { DeviceDescriptor = Device }.Do(vesselID).Value;
+            return new TimeRangeScanPatternSet(WsConvert.To<DateTimeScanPatternPair[]>(pairs) ?? new DateTimeScanPatternPair[0]);
+        }
         public void SaveUnmix(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.SaveUnmix"); }
         public MetricList GetVesselMetrics(int vesselID, UserPermissionLevel pl) { throw StoreSet.NotBuilt("VesselStore.GetVesselMetrics"); }
-        public IEnumerable<SearchVessel> GetAllSearchVessels() { throw StoreSet.NotBuilt("VesselStore.GetAllSearchVessels"); }
+        public IEnumerable<SearchVessel> GetAllSearchVessels()
+        {
+            return WsConvert.To<SearchVessel[]>(new GetAllSearchVesselsReq { DeviceDescriptor = Device }.Do().Value) ?? new SearchVessel[0];
+        }
         public OnDemandRescanScheduleVessel GetOnDemandRescanScheduleVessel(SearchVessel v) { throw StoreSet.NotBuilt("VesselStore.GetOnDemandRescanScheduleVessel"); }
         public void Remove(SearchVessel v, User deletingUser) { throw StoreSet.NotBuilt("VesselStore.Remove"); }
         public IEnumerable<JobType> GetValidJobTypes(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.GetValidJobTypes"); }

@@ -13,11 +13,11 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
 	/// </summary>
 	public class GetScanVesselReq : WebServicesRequest
 	{
-		public GenericWebServiceRespOfScanVesselState Do( int vesselID, DateTime dt, bool includeDiagnosticMetrics )
+		public ScanVesselStateResp Do( int vesselID, DateTime dt, bool includeDiagnosticMetrics )
 		{
 			return RetryableDo( () =>
 			{
-				return Services.GetScanVessel( vesselID, dt, includeDiagnosticMetrics );
+				return StateServices.GetScanVessel( vesselID, dt, includeDiagnosticMetrics );
 			}
 			);
 		}

@@ -53,6 +53,11 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
             get { return Prepare(new Standard()); }
         }
 
+        protected StandardStates StateServices
+        {
+            get { return Prepare(new StandardStates()); }
+        }
+
         protected ArchiveJobWebServices.ArchiveJobs ArchiveJobServices
         {
             get { return Prepare(new ArchiveJobWebServices.ArchiveJobs()); }

@@ -13,6 +13,13 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
   /// </summary>
   public class VertexList : List<PointF>
   {
+    /// <summary>
+    /// For serializers that fill the list after creating it (the device service's vessel types).
+    /// </summary>
+    public VertexList()
+    {
+    }
+
     public VertexList(IEnumerable<PointF> vertices) : base(vertices)
     {
     }

@@ -1,0 +1,45 @@
+using System;
+
+
+namespace Solletra.IncuCyte.Client.StandardWebServices
+{
+    /// <summary>
+    /// SOAP client of the Standard service's scanned-vessel and image-metadata reads, answered in
+    /// 011's own state types: the service writes these graphs (channels, cube colours, unmixes,
+    /// focus offsets) as the domain serializes them, which the older-shaped proxy mirrors would only
+    /// partly keep. Same address as <see cref="Standard"/>.
+    /// </summary>
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="StandardSoap", Namespace="http://alviro.com/IncuCyteWS/")]
+    public class StandardStates : System.Web.Services.Protocols.SoapHttpClientProtocol
+    {
+        public StandardStates()
+        {
+            this.Url = global::Solletra.IncuCyte.Client.Properties.Settings.Default.Solletra_IncuCyte_Client_StandardWebServices_Standard;
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScanVessel", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ScanVesselStateResp GetScanVessel(int vesselID, DateTime dt, bool includeDiagnosticMetrics)
+        {
+            object[] results = this.Invoke("GetScanVessel", new object[] { vesselID, dt, includeDiagnosticMetrics });
+            return (ScanVesselStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScanVesselImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ScanVesselImagePayloadStateResp GetScanVesselImagePayload(Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageStackIdentifierState identifier, Solletra.IncuCyte.Models.Domain.Images.ScanVesselImageTypeCode imageType, Solletra.IncuCyte.Models.Domain.Images.ImageSizePixelsState chipSize)
+        {
+            object[] results = this.Invoke("GetScanVesselImagePayload", new object[] { identifier, imageType, chipSize });
+            return (ScanVesselImagePayloadStateResp)results[0];
+        }
+    }
+
+    public class ScanVesselStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Scans.ScanVesselState Value { get; set; }
+    }
+
+    public class ScanVesselImagePayloadStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Images.ScanVesselImagePayloadState Value { get; set; }
+    }
+}
