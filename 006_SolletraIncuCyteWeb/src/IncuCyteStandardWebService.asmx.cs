@@ -1048,6 +1048,54 @@ public class Standard : WebService
         return resp;
     }
 
+    /// <summary>
+    /// The job is made in three steps, as on every session, and the device's job processing told of it.
+    /// </summary>
+    [WebMethod] public GenericWebServiceResp<int> AddNewJob( NewJob newJob )
+    {
+        var resp = new GenericWebServiceResp<int>();
+        try
+        {
+            var jobType = newJob.JobType.ToJobType();
+            using ( var dev = Device() )
+            {
+                resp.Value = dev.Jobs.GetJobTypeRepository( jobType ).AddMinimalNewJob_Step1of3( newJob );
+                dev.Commit();
+            }
+            using ( var dev = Device() )
+            {
+                dev.Jobs.GetJobTypeRepository( jobType ).PopulateMinimalNewJob_Step2of3( newJob, resp.Value );
+                dev.Commit();
+            }
+            using ( var dev = Device() )
+            {
+                dev.Jobs.GetJobTypeRepository( jobType ).CompletePopulatedNewJob_Step3of3( resp.Value );
+                dev.Commit();
+            }
+            new IncuCyte.Models.Devices.HardwareControls.HardwareControlSignaler().NewJobCreated();
+        }
+        catch ( Exception ex ) { resp.Exception( ex ); }
+
+        return resp;
+    }
+
+    /// <summary>
+    /// Deletes the job, its child jobs and their folders; the job processors are told to let go of it.
+    /// </summary>
+    [WebMethod] public DeleteAlysJobResp DeleteAlysJob( int jobID, int deletingUserID )
+    {
+        var resp = new DeleteAlysJobResp();
+        try
+        {
+            new Repositories.Locals.SpecialDeletes.LocalRepositorySetSpecialDeleter(
+                new Repositories.Locals.Factories.DeviceRepositorySetFactory(), IO.SpecialIO.CreateForLocalDevice() )
+                .DeleteAlysJob( jobID, deletingUserID, true );
+        }
+        catch ( Exception ex ) { resp.Exception( ex ); }
+
+        return resp;
+    }
+
     [WebMethod] public MarkJobAsCatastrophicFailureResp MarkJobAsCatastrophicFailure(int jobID)
     {
         var resp = new MarkJobAsCatastrophicFailureResp();

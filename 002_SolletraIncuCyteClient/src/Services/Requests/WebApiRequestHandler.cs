@@ -131,12 +131,23 @@ namespace Solletra.IncuCyte.Client.Services.Requests
 
         internal static MediaTypeFormatter FormatterOf(WebApiFormat format)
         {
-            return format == WebApiFormat.Bson ? (MediaTypeFormatter)new BsonMediaTypeFormatter() : new JsonMediaTypeFormatter();
+            return format == WebApiFormat.Bson ? (MediaTypeFormatter)new BsonMediaTypeFormatter() : Json();
         }
 
         private static IEnumerable<MediaTypeFormatter> AllFormatters
         {
-            get { return new MediaTypeFormatter[] { new JsonMediaTypeFormatter(), new BsonMediaTypeFormatter() }; }
+            get { return new MediaTypeFormatter[] { Json(), new BsonMediaTypeFormatter() }; }
+        }
+
+        /// <summary>
+        /// JSON that names each object's type, as the device writes it (SnJson), so a definition,
+        /// job or task result arrives as its job type's own state class.
+        /// </summary>
+        private static JsonMediaTypeFormatter Json()
+        {
+            var json = new JsonMediaTypeFormatter();
+            Solletra.RootNamespaceTypes.SnJson.SetSerializerSettingsDefaultsForWebApiResponse(json.SerializerSettings);
+            return json;
         }
     }
 

@@ -100,7 +100,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IImageMarkStore ImageMarks() { return _imageMarks ?? (_imageMarks = new ImageMarkStore(this)); }
         private LicenseStore _licenses;
         public ILicenseStore Licenses() { return _licenses ?? (_licenses = new LicenseStore(this)); }
-        public IJobStore Jobs() { throw NotBuilt("JobStore"); }
+        private JobStore _jobs;
+        public IJobStore Jobs() { return _jobs ?? (_jobs = new JobStore(this)); }
         private CustomPlotGroupStore _customPlotGroups;
         public ICustomPlotGroupStore CustomPlotGroups() { return _customPlotGroups ?? (_customPlotGroups = new CustomPlotGroupStore(this)); }
         private UpdateDatabaseStore _database;

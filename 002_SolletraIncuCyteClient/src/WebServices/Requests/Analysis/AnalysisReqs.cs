@@ -77,6 +77,59 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
 
 
 	/// <summary>
+	/// The routes of a job as it is opened and processed; their suffixes are the shared route names.
+	/// </summary>
+	public class GetJobReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetJob;
+	}
+
+
+	public class GetJobDetailsReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetJobDetails;
+	}
+
+
+	public class GetJobDetailsWithScanReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetJobDetailsWithScan;
+	}
+
+
+	public class GetJobWideSpecReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetJobWideSpec;
+	}
+
+
+	public class GetTaskByTaskIDReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetTaskByTaskID;
+	}
+
+
+	public class SaveTaskResultReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SaveTaskResult;
+	}
+
+
+	public class SaveTaskResultDurationAndUpdateProcessingModelReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SaveTaskResultDurationAndUpdateProcessingModel;
+	}
+
+
+	public class GetProcessingModelReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetProcessingModel;
+	}
+
+
+	public class SaveHistogramTaskResultReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SaveHistogramTaskResult;
+	}
+
+
+	public class UpdateJobProcDefObjectNamesReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.UpdateJobProcDefObjectNames;
+	}
+
+
+	/// <summary>
 	/// Base for the analysis-job routes; every suffix in this file is joined to the "Jobs" prefix.
 	/// </summary>
 	public abstract class JobReq : WebApiRequest {
