@@ -8,8 +8,8 @@ namespace Solletra.IncuCyte.Web
 {
     /// <summary>
     /// The site's application: Web API 2 takes its routes from the controllers' Route attributes,
-    /// the one MVC controller gets the default route. The asmx services and Home.aspx need no route.
-    /// JSON bodies may name their types.
+    /// the one MVC controller gets the default route;
+    /// Web API JSON names each object's type (SnJson). The asmx services and Home.aspx need no route.
     /// </summary>
     public class Global : HttpApplication
     {
@@ -18,9 +18,8 @@ namespace Solletra.IncuCyte.Web
             GlobalConfiguration.Configure(config =>
             {
                 config.MapHttpAttributeRoutes();
-                // Routes whose parameters are abstract (the Deep View's image request specs) bind the
-                // type each element names.
-                config.Formatters.JsonFormatter.SerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto;
+                // Definitions, jobs and task results travel as their job type's own state classes.
+                Solletra.RootNamespaceTypes.SnJson.SetSerializerSettingsDefaultsForWebApiResponse(config.Formatters.JsonFormatter.SerializerSettings);
             });
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
                 new { controller = "Home", action = "Index", id = UrlParameter.Optional });
