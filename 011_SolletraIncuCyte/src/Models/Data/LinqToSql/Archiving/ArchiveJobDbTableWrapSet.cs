@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
+using System.Linq.Expressions;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 
 namespace Solletra.IncuCyte.Models.Data.LinqToSql.Archiving
@@ -100,9 +101,15 @@ namespace Solletra.IncuCyte.Models.Data.LinqToSql.Archiving
             Table = aTable;
         }
 
+        /// <summary>
+        /// The predicate names the task class's own ArchiveJobID column: the LINQ to SQL of Mono maps
+        /// no interface member.
+        /// </summary>
         protected TTask GetSingle(int archiveJobID)
         {
-            return Table.Where(t => t.ArchiveJobID == archiveJobID).Single();
+            var t = Expression.Parameter(typeof(TTask), "t");
+            var isJob = Expression.Equal(Expression.Property(t, typeof(TTask).GetProperty(nameof(IArchiveJobTask.ArchiveJobID))), Expression.Constant(archiveJobID));
+            return Table.Where(Expression.Lambda<System.Func<TTask, bool>>(isJob, t)).Single();
         }
     }
 
