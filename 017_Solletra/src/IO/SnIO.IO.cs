@@ -684,6 +684,9 @@ namespace Solletra.IO
                 // any nonempty string that just has the drive letter
                 if (path.Length == 1 && char.IsLetter(path[0]))
                     return true;
+                // A platform without drive letters roots every local path at its one drive, "/".
+                if (path[0] == '/' && Path.DirectorySeparatorChar == '/')
+                    return true;
                 // Only the shape "X:" is checked; whether the drive exists or is actually mapped
                 // is not.
                 return ((path.Length > 1) && (char.IsLetter(path[0]) && (path[1] == ':')));
