@@ -173,8 +173,22 @@ namespace TSqlOnSqlite
         // ---- transactions ----
         public void BeginTran()
         {
-            if (TranCount == 0) Exec("SAVEPOINT __tran");
+            if (TranCount == 0) { Exec("SAVEPOINT __tran"); _tranWrote = false; }
             TranCount++;
+        }
+
+        bool _tranWrote;
+
+        /// <summary>
+        /// SQL Server's transactions read committed rows and lock only the rows they write, so two
+        /// sessions that have read may each go on to write. SQLite's reading transaction keeps its
+        /// snapshot and cannot write once another session has committed; a transaction that has
+        /// only read starts afresh at its first write instead, which read committed allows.
+        /// </summary>
+        void BeforeWrite()
+        {
+            if (TranCount > 0 && !_tranWrote) { Exec("RELEASE __tran"); Exec("SAVEPOINT __tran"); }
+            _tranWrote = true;
         }
 
         public void CommitTran()
@@ -363,6 +377,7 @@ namespace TSqlOnSqlite
                     if (second == "TABLE") { AlterTable(sig); yield return new StatementResult(); }
                     yield break;   // ALTER DATABASE, ALTER AUTHORIZATION: nothing to change here
             }
+            if (verb == "INSERT" || verb == "UPDATE" || verb == "DELETE") BeforeWrite();
             var tr = TSqlToSqlite.Rewrite(t);
             if (tr.UsesCatalog) Catalog.Refresh(this);
             var cmd = Prepare(tr.Sql, args);

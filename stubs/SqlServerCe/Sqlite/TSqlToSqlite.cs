@@ -163,6 +163,16 @@ namespace TSqlOnSqlite
                     }
                 }
 
+                // SQL Server reads a date written month first ('12/1/2026 10:00:00 AM', as DateTime.ToString
+                // gives it) as that datetime; here it becomes the form dates are stored in.
+                DateTime usDate;
+                if (t.Kind == TokKind.Str && System.Text.RegularExpressions.Regex.IsMatch(t.Text, @"^'\d{1,2}/\d{1,2}/\d{4}[ 0-9:APM]*'$")
+                    && DateTime.TryParse(t.Text.Trim('\''), CultureInfo.InvariantCulture, DateTimeStyles.None, out usDate))
+                {
+                    outp.Add(new Raw("'" + usDate.ToString(SqlTypeMap.DateFormat, CultureInfo.InvariantCulture) + "'"));
+                    continue;
+                }
+
                 if (t.Kind == TokKind.Var)
                 {
                     string v = t.Text.ToUpperInvariant();
