@@ -18,6 +18,9 @@ fi
 mkdir -p "$RUN/D:/SolletraFiles/Settings" "$RUN/C:/ProgSolletra"
 [ -f "$RUN/D:/SolletraFiles/Settings/DevDetails.txt" ] || cp "$HERE/DevDetails.txt" "$RUN/D:/SolletraFiles/Settings/"
 cd "$RUN"
+# The installer's SQL Server Compact templates of a job's databases (C:\ProgSolletra\DB), made once.
+[ -f "$RUN/C:/ProgSolletra/DB/AlysJobDB.sdf" ] || mono "$ROOT/stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe" \
+    --sdf-templates "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas/SqlCe" "$RUN/C:/ProgSolletra/DB" > /dev/null
 fastcgi-mono-server4 /applications=/IncuCyteWS:"$ROOT/006_SolletraIncuCyteWeb" /socket=tcp:127.0.0.1:$FCGI \
     > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"

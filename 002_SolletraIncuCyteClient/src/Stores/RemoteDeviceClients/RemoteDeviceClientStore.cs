@@ -90,9 +90,12 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         private UserStore _users;
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
         public IPlateMapStore PlateMaps() { throw NotBuilt("PlateMapStore"); }
-        public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
-        public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
-        public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
+        private ProcDefImageStackStore _imageStacks;
+        public IProcDefImageStackStore ImageStacks() { return _imageStacks ?? (_imageStacks = new ProcDefImageStackStore(this)); }
+        private ProcDefStore _procDefs;
+        public IProcDefStore ProcDefs() { return _procDefs ?? (_procDefs = new ProcDefStore(this)); }
+        private ProcDefMetricStore _procDefMetrics;
+        public IProcDefMetricStore ProcDefMetrics() { return _procDefMetrics ?? (_procDefMetrics = new ProcDefMetricStore(this)); }
         private ScanStore _scans;
         public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
         public IImageStore Images() { throw NotBuilt("ImageStore"); }

@@ -62,7 +62,7 @@ CREATE TABLE [dbo].[AlysJobs] (
     [ProcDefID] int NOT NULL,
     [DataLocationID] Int NOT NULL,
     [DeleteBeginAt] DateTime,
-    [ParentAlysJobID] INT NOT NULL,
+    [ParentAlysJobID] INT,
     CONSTRAINT [PK_AlysJobs] PRIMARY KEY ([AlysJobID])
 )
 GO

@@ -270,6 +270,7 @@ CREATE TABLE [dbo].[JobTasks] (
     [JobJobTaskIndex] Int NOT NULL,
     [UserID] Int,
     [HostName] NVarChar(50),
+    [CompletedAt] DateTime,
     [ErrorText] NText,
     [ProcessingDuration_sec] Real,
     [AlysJobTaskTypeID] TinyInt NOT NULL,
