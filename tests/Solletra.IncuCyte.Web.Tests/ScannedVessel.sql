@@ -1,5 +1,6 @@
 -- A vessel scanned once on the device's default optics (phase cube 2, 10x objective): its tray and vessel type, scan pattern, layout,
--- scan and vessel scan rows as the device writes them, and a Basic Analyzer definition for that cube and magnification.
+-- scan and vessel scan rows as the device writes them, and a Basic Analyzer definition for that cube and magnification with its
+-- (empty) image collection.
 INSERT INTO [TrayTypes] ([TrayTypeID], [Name], [SizeHeight], [SizeWidth], [Available], [IDBits], [Thickness]) VALUES (1, N'Plate Tray', 85.5, 127.8, 1, 1, 1)
 INSERT INTO [Cutouts] ([TrayTypeID], [CutoutPosition], [Orientation], [Name]) VALUES (1, 0, 0, N'Plate')
 INSERT INTO [VesselTypes] ([VesselTypeID], [VesselTypeCategoryID], [Name], [VesselTypeManufacturerID], [GrowthArea], [Thickness], [FlaskLipDepth], [PlateWellDepth], [PlateWellShapeID], [FieldOfViewWidth], [FieldOfViewHeight]) VALUES (1, 1, N'Plate 6', NULL, 9.5, 1, NULL, 17, 1, 1.753, 1.2948)
@@ -17,5 +18,6 @@ INSERT INTO [LayoutVessels] ([LayoutID], [VesselID], [ScanPatternID], [TrayPosit
 INSERT INTO [DataLocations] ([DataLocationID], [Value]) VALUES (1, N'D:\SolletraFiles')
 INSERT INTO [Scans] ([ScanDateTime], [LayoutID], [ReferenceLayoutID], [HardwareConfigID]) VALUES ('2026-12-01 10:00:00.000', 3, 3, 1)
 INSERT INTO [VesselScans] ([VesselID], [ScanDateTime], [DataLocationID], [VesselScanDirSize_bytes], [ScanOpticsConfigID], [SeedScale], [SeedBias]) VALUES (1, '2026-12-01 10:00:00.000', 1, 0, 1, 1, 0)
-INSERT INTO [ProcDefs] ([ProcDefID], [CubeID], [ObjectiveMagnificationID], [Name], [ProcDefUsageTypeID], [MicronsPerPixel], [LastModified], [JobTypeID], [UserID], [AlysJobCopy], [PhaseObjectName], [ProcDefImageStackSetID], [BuildTypeID]) VALUES (1, 2, 2, N'Confluence', 1, 1.24, '2026-12-01 09:00:00.000', 2, 2, 0, N'Confluence', NULL, 2)
+INSERT INTO [ProcDefImageStackSets] ([ProcDefImageStackSetID], [Name], [CubeID], [ObjectiveMagnificationID], [JobTypeID], [UserID], [AllChips], [PhaseOn], [Width_pixels], [Height_pixels], [MicronsPerPixel], [AlysJobCopy]) VALUES (1, N'Confluence images', 2, 2, 2, 2, 0, 1, 1408, 1040, 1.24, 0)
+INSERT INTO [ProcDefs] ([ProcDefID], [CubeID], [ObjectiveMagnificationID], [Name], [ProcDefUsageTypeID], [MicronsPerPixel], [LastModified], [JobTypeID], [UserID], [AlysJobCopy], [PhaseObjectName], [ProcDefImageStackSetID], [BuildTypeID]) VALUES (1, 2, 2, N'Confluence', 1, 1.24, '2026-12-01 09:00:00.000', 2, 2, 0, N'Confluence', 1, 2)
 INSERT INTO [BaProcDefs] ([PhaseEngDefID], [ProcessingKeepoutBiased_pixels], [ProcDefID]) VALUES (NULL, 0, 1)
