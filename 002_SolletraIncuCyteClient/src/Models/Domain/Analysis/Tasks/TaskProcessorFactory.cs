@@ -1,4 +1,9 @@
 using System;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Angiogenesis;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.ATP;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
@@ -21,6 +26,16 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
         {
             switch (jobType.TypeCode)
             {
+                case JobTypeCode.BasicAnalyzer:
+                    return new BaTaskProcessor(aMode);
+                case JobTypeCode.Angiogenesis:
+                    return new AngTaskProcessor(aMode);
+                case JobTypeCode.Atp:
+                    return new AtpTaskProcessor(aMode);
+                case JobTypeCode.NeuroTrack:
+                    return new NtTaskProcessor(aMode);
+                case JobTypeCode.ScratchWound:
+                    return new SwTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
@@ -32,7 +47,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IBaPhaseModelTrainer CreateBaPhaseModelTrainer()
         {
-            throw new NotSupportedException("This client has no basic-analyzer phase-model trainer.");
+            return new BaPhaseModelTrainer();
         }
 
         public IChemoTopPhaseModelTrainer CreateChemoTopPhaseModelTrainer(IScanVesselImageServices aScanVesselImageServices)
@@ -42,7 +57,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IAtpPhaseModelTrainer CreateAtpPhaseModelTrainer()
         {
-            throw new NotSupportedException("This client has no ATP phase-model trainer.");
+            return new AtpPhaseModelTrainer();
         }
 
         public IAdherentSubPopPhaseModelTrainer CreateAdherentSubPopPhaseModelTrainer()
