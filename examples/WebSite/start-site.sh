@@ -19,6 +19,9 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
         --schema "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas" > "$RUN/sqlserver.log" 2>&1 &
     echo $! > "$RUN/sqlserver.pid"
 fi
+# The installer's SQL Server Compact templates of a job's databases (C:\ProgSolletra\DB), made once.
+[ -f "$RUN/C:/ProgSolletra/DB/AlysJobDB.sdf" ] || mono "$ROOT/stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe" \
+    --sdf-templates "$ROOT/011_SolletraIncuCyte/src/Models/Data/Schemas/SqlCe" "$RUN/C:/ProgSolletra/DB" > /dev/null
 fastcgi-mono-server4 /applications=/IncuCyteWS:"$ROOT/006_SolletraIncuCyteWeb" /socket=tcp:127.0.0.1:$FCGI \
     > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
