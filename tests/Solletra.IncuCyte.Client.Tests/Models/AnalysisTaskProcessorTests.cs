@@ -19,11 +19,14 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
@@ -33,6 +36,7 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Planes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
@@ -87,10 +91,14 @@ namespace Solletra.IncuCyte.Client.Tests
             services.Setup(s => s.GetScanVesselImagePayload(It.IsAny<IScanVesselImageStackIdentifier>(), It.IsAny<ScanVesselImageType>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ProcDefImageUseConfig>()))
                 .Returns((IScanVesselImageStackIdentifier i, ScanVesselImageType t, IReadOnlyRetrySpec r, ProcDefImageUseConfig u) =>
                 {
-                    bool flr = t.TypeCode != ScanVesselImageTypeCode.PhaseSinglePlane && t.TypeCode != ScanVesselImageTypeCode.BrightFieldSinglePlane;
+                    bool flr = t is ColorImageType;
                     return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(ImageSize, flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
                         new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr));
                 });
+            services.Setup(s => s.GetChemoPhaseTopInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(2, false));
+            services.Setup(s => s.GetChemoPhaseBottomInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(1, false));
             services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
             services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
             return services.Object;
@@ -237,6 +245,47 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Tube.Objects.Count());
                 Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_task_finds_the_phase_and_fluorescence_objects_of_the_top_plane()
+        {
+            var services = Services();
+            var procDef = new ChemoTopProcDef(StackSet(JobTypeCode.ChemotaxisTop, true, true), "Top", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = ColorImageSetLoadingContext.CreateForAlysJobs(services, procDef, new VesselUnmixPair[0],
+                AcquisitionTypeCode.Chemotaxis.ToAcquisitionType(), Id, IcPlaneCode.Top.ToIcPlane(), Retry);
+            using (var processor = Processor(JobTypeCode.ChemotaxisTop, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                new ChemoColor1TopImage(services, colors, Id, "Green", Retry), null, null, null, null, null, null, null, null, false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1Top.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_and_bottom_task_finds_the_objects_of_each_plane_in_its_phase_masks()
+        {
+            var services = Services();
+            var procDef = new ChemoDualPlaneProcDef(StackSet(JobTypeCode.ChemotaxisTopBot, true, false), "TopBot", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.ChemotaxisTopBot, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                null, null, null, new ChemoPhaseBottomImage(services, Id, Retry), null, null, null,
+                new ChemoPhaseTopStrengthImage(services, Id), new ChemoPhaseBottomStrengthImage(services, Id), false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.PhaseBottom.Objects);
             }
         }
     }

@@ -16,14 +16,15 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
     /// </summary>
     public static class PhaseModelTraining
     {
-        public static PhaseModelValues Train(ProcDefImageStackSet stackSet, Func<bool> terminated, Func<List<IImage8uC1Data>, PhaseModel> train)
+        public static PhaseModelValues Train(ProcDefImageStackSet stackSet, Func<bool> terminated, Func<List<IImage8uC1Data>, PhaseModel> train,
+            Func<ProcDefImageStack, IPhaseContrastImage> phaseImageOf = null)
         {
             var images = new List<IPhaseContrastImage>();
             try
             {
                 foreach (var stack in stackSet.Stacks)
                 {
-                    var image = stack.Images.PhaseSinglePlane();
+                    var image = phaseImageOf != null ? phaseImageOf(stack) : stack.Images.PhaseSinglePlane();
                     if (image == null || !image.LoadImage())
                     {
                         throw new InvalidOperationException("The phase image of " + stack.Identifier + " could not be loaded for training.", image?.LoadException);
@@ -56,7 +57,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         protected abstract void TerminateTraining(TEngine engine);
 
-        protected PhaseModelValues Train(TEngine engine, JobEngineThreadCounts threadCounts, ProcDefImageStackSet stackSet)
+        protected PhaseModelValues Train(TEngine engine, JobEngineThreadCounts threadCounts, ProcDefImageStackSet stackSet,
+            Func<ProcDefImageStack, IPhaseContrastImage> phaseImageOf = null)
         {
             try
             {
@@ -65,7 +67,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                 {
                     engine.SetNumThreads(threadCounts.IppThreadCounts.Value, threadCounts.MklThreadCounts.Value, threadCounts.OmpThreadCounts.Value);
                 }
-                return PhaseModelTraining.Train(stackSet, () => _terminated, images => TrainOn(engine, images));
+                return PhaseModelTraining.Train(stackSet, () => _terminated, images => TrainOn(engine, images), phaseImageOf);
             }
             finally
             {

@@ -2,6 +2,7 @@ using System;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Angiogenesis;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
@@ -32,6 +33,10 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     return new AngTaskProcessor(aMode);
                 case JobTypeCode.Atp:
                     return new AtpTaskProcessor(aMode);
+                case JobTypeCode.ChemotaxisTop:
+                    return new ChemoTopTaskProcessor(aMode);
+                case JobTypeCode.ChemotaxisTopBot:
+                    return new ChemoDualPlaneTaskProcessor(aMode);
                 case JobTypeCode.NeuroTrack:
                     return new NtTaskProcessor(aMode);
                 case JobTypeCode.ScratchWound:
@@ -52,7 +57,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IChemoTopPhaseModelTrainer CreateChemoTopPhaseModelTrainer(IScanVesselImageServices aScanVesselImageServices)
         {
-            throw new NotSupportedException("This client has no chemotaxis phase-model trainer.");
+            return new ChemoTopPhaseModelTrainer(aScanVesselImageServices);
         }
 
         public IAtpPhaseModelTrainer CreateAtpPhaseModelTrainer()
