@@ -24,6 +24,9 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
@@ -99,6 +102,10 @@ namespace Solletra.IncuCyte.Client.Tests
                 .Returns(() => Squares(2, false));
             services.Setup(s => s.GetChemoPhaseBottomInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
                 .Returns(() => Squares(1, false));
+            services.Setup(s => s.GetSsaMovieImagePayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ColorChannelType>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, false));
+            services.Setup(s => s.GetSsaColorRangeInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<string>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, true));
             services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
             services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
             return services.Object;
@@ -286,6 +293,24 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
                 Assert.Single(task.Result.ChannelTaskResults.PhaseBottom.Objects);
+            }
+        }
+
+        [Fact]
+        public void An_ssa_task_finds_the_active_cells_of_its_movie_with_their_traces()
+        {
+            var services = Services();
+            var procDef = new SsaProcDef(StackSet(JobTypeCode.Ssa, false, true), "Activity", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new SsaTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, new ColorSegmentChannelConfig(null), 1, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.Ssa, config))
+            using (var task = new SsaTask(Id, new SSAColorRangeImage(services, Id, Retry, "C1"), Color1(services),
+                new SSAMovieImage(services, Id, Retry, ColorChannelTypeCode.C1.ToColorChannelType()), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
             }
         }
     }

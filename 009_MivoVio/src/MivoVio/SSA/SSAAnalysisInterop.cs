@@ -58,5 +58,16 @@ namespace MivoVio.SSA
         public SSAAnalysisFactory()
         {
         }
+
+        /// <summary>
+        /// Creates the native SSA analysis engine for the job's engine version, handed to its wrapper
+        /// through the engine pointer slot.
+        /// </summary>
+        public static unsafe ISsaEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs.SsaEngDef engineDef,
+            Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, uint frameCount, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<ISSAAnalysisEngine, NativeLayouts.SsaAnalysisEngineSharedPtr>(version, false);
+            return new SSAAnalysisEngineInteropA(&slot);
+        }
     }
 }

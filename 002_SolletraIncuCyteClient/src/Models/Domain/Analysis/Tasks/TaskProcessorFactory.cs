@@ -6,6 +6,7 @@ using Solletra.IncuCyte.Client.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.SSA;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
@@ -41,6 +42,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     return new NtTaskProcessor(aMode);
                 case JobTypeCode.ScratchWound:
                     return new SwTaskProcessor(aMode);
+                case JobTypeCode.Ssa:
+                    return new SsaTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
