@@ -26,6 +26,11 @@ using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -106,6 +111,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 .Returns(() => Squares(3, false));
             services.Setup(s => s.GetSsaColorRangeInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<string>(), It.IsAny<ProcDefImageUseConfig>()))
                 .Returns(() => Squares(3, true));
+            services.Setup(s => s.GetAdherentSubPopSeedPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ProcDefImageUseConfig>())).Returns(() => Squares(2, true));
             services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
             services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
             return services.Object;
@@ -311,6 +317,44 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
                 Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
+            }
+        }
+
+        [Fact]
+        public void A_sub_population_task_finds_the_phase_objects_with_the_background_of_each_fluorescence_image()
+        {
+            var services = Services();
+            var procDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, true), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.SubPopulation, config))
+            using (var task = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
+            }
+        }
+
+        [Fact]
+        public void An_adherent_sub_population_task_finds_the_phase_objects_with_their_confluence_and_seed_masks()
+        {
+            var services = Services();
+            var procDef = new AdherentSubPopProcDef(StackSet(JobTypeCode.AdherentSubPopulation, true, true), "Adherent", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AdherentSubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.AdherentSubPopulation, config))
+            using (var task = new AdherentSubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), new AdherentSubPopSeedImage(services, Id), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                var phase = (AdherentSubPopPhaseChannelTaskResult)task.Result.ChannelTaskResults.Phase;
+                Assert.Equal(2, phase.Objects.Count());
+                Assert.NotEmpty(phase.SeedImages);
+                Assert.NotEmpty(phase.PhaseImages);
             }
         }
     }

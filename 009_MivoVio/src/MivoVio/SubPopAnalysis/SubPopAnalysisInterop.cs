@@ -57,5 +57,28 @@ namespace MivoVio.SubPopAnalysis
         public SubPopAnalysisFactory()
         {
         }
+
+        /// <summary>
+        /// Creates the native sub-population analysis engine for the job's engine version, handed to
+        /// its wrapper through the engine pointer slot.
+        /// </summary>
+        public static unsafe ISubPopAnalysisEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs.SubPopEngDef engineDef,
+            Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine, NativeLayouts.SubPopAnalysisEngineSharedPtr>(version, false);
+            return new SubPopAnalysisEngineInteropA(&slot);
+        }
+
+        /// <summary>
+        /// Creates the native adherent sub-population engine for the job's engine version with the
+        /// definition's trained phase model, handed to its wrapper through the engine pointer slot.
+        /// </summary>
+        public static unsafe Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.IAdherentSubPopAnalysisEngine create(
+            Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs.AdherentSubPopEngDef engineDef,
+            Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.IAdherentSubPopAnalysisEngine, NativeLayouts.ai>(version, false, engineDef.Phase?.PhaseModel);
+            return new AdherentSubPopAnalysisEngineInteropA(&slot);
+        }
     }
 }

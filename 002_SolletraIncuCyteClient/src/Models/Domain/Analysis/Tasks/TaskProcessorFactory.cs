@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.SSA;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.SubPopulation;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis;
@@ -44,6 +45,10 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     return new SwTaskProcessor(aMode);
                 case JobTypeCode.Ssa:
                     return new SsaTaskProcessor(aMode);
+                case JobTypeCode.SubPopulation:
+                    return new SubPopTaskProcessor(aMode);
+                case JobTypeCode.AdherentSubPopulation:
+                    return new AdherentSubPopTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
@@ -70,7 +75,7 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 
         public IAdherentSubPopPhaseModelTrainer CreateAdherentSubPopPhaseModelTrainer()
         {
-            throw new NotSupportedException("This client has no adherent sub-population phase-model trainer.");
+            return new AdherentSubPopPhaseModelTrainer();
         }
     }
 }
