@@ -31,6 +31,13 @@ using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Images;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
@@ -355,6 +362,36 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Equal(2, phase.Objects.Count());
                 Assert.NotEmpty(phase.SeedImages);
                 Assert.NotEmpty(phase.PhaseImages);
+            }
+        }
+
+        [Fact]
+        public void A_gating_task_gates_the_objects_of_its_parent_sub_population_task()
+        {
+            var services = Services();
+            var cube = Cube();
+            var subPopDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, false), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            using (var parentProcessor = Processor(JobTypeCode.SubPopulation, new SubPopTaskProcessorConfig(new JobVersion(3, "3"), subPopDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "")))
+            using (var parent = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
+            {
+                parentProcessor.Process(parent, new JobImageTagsSpec(), null);
+                var objects = parent.Result.ChannelTaskResults.Phase.Objects.Cast<SubPopObject>().ToList();
+                var gatingDef = new SubPopGatingProcDef(0, "Gate", cube, 1.24f, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                    new SubPopGateDef(GatingMetricType.Area, "Big", "Small", 30, SubPopGatingMetricAxis.XAxis, 0),
+                    new SubPopGateDef(GatingMetricType.Eccentricity, "Long", "Round", 0.5, SubPopGatingMetricAxis.YAxis, 0),
+                    User, false, ProcDefUsageTypeCode.Standard, DateTime.Now, "Cells", true, false, false, false, false, false, false,
+                    new List<ProcDefMetric>(), BuildTypeCode.Standard3Colors.ToBuildType());
+                var config = new SubPopGatingTaskProcessorConfig(new JobVersion(3, "3"), gatingDef, new JobEngineThreadCounts(), 0, "", "", ImageSize);
+                using (var processor = Processor(JobTypeCode.SubPopGating, config))
+                using (var task = new SubPopGatingTask(Id, new SubPopPhaseMask(parent.Phase.Info, parent.Result), (t, site) => new SubPopGatingParentTaskInfo(2304f, objects), false))
+                {
+                    processor.Process(task, new JobImageTagsSpec(), null);
+
+                    Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.GatingMetrics.Sum(m => m.Count));
+                }
             }
         }
     }

@@ -126,5 +126,16 @@ namespace MivoVio.SubPopAnalysis
         public SubPopGateEngineInteropFactory()
         {
         }
+
+        /// <summary>
+        /// Creates the native gate engine for the job's engine version, handed to its wrapper through
+        /// the engine pointer slot.
+        /// </summary>
+        public static unsafe ISubPopGateEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.ProcDefs.SubPopGatingEngDef engineDef,
+            Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
+        {
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopGateEngine, NativeLayouts.SubPopGateEngineSharedPtr>(version, false);
+            return new SubPopGateEngineInterop(&slot);
+        }
     }
 }

@@ -49,6 +49,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     return new SubPopTaskProcessor(aMode);
                 case JobTypeCode.AdherentSubPopulation:
                     return new AdherentSubPopTaskProcessor(aMode);
+                case JobTypeCode.SubPopGating:
+                    return new SubPopGatingTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
