@@ -23,6 +23,8 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
@@ -392,6 +394,25 @@ namespace Solletra.IncuCyte.Client.Tests
                     Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
                     Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.GatingMetrics.Sum(m => m.Count));
                 }
+            }
+        }
+
+        [Fact]
+        public void An_organoid_task_finds_the_organoids_of_its_brightfield_image_with_the_corrected_image()
+        {
+            var services = Services();
+            var stackSet = new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), JobTypeCode.OrganoidQC.ToJobType(), "",
+                new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)), User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
+            var procDef = new OqcProcDef(stackSet, "Organoids", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new OqcTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.OrganoidQC, config))
+            using (var task = new OqcTask(Id, new BrightFieldSinglePlaneImage(services, Id, Retry), new BrightFieldZMaxImage(services, Id, Retry), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.BrightField.MaskImages.First().Width);
             }
         }
     }

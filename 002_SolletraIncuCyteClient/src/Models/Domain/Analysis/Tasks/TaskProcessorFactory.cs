@@ -4,6 +4,7 @@ using Solletra.IncuCyte.Client.Models.Domain.Analysis.ATP;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.BasicAnalyzer;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Chemotaxis;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.NeuroTrack;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.OrganoidQC;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.ScratchWound;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Spheroid;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.SSA;
@@ -19,9 +20,8 @@ using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
 namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
 {
     /// <summary>
-    /// Makes the client's task processors and phase-model trainers. The client holds the spheroid
-    /// growth and invasion processors and no trainer; any other request names what it could not
-    /// serve.
+    /// Makes the client's task processors, one for every analysis job type, and the phase-model
+    /// trainers the previewers ask for; a job type it does not know is refused with its name.
     /// </summary>
     public class TaskProcessorFactory : ITaskProcessorFactory
     {
@@ -51,6 +51,8 @@ namespace Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks
                     return new AdherentSubPopTaskProcessor(aMode);
                 case JobTypeCode.SubPopGating:
                     return new SubPopGatingTaskProcessor(aMode);
+                case JobTypeCode.OrganoidQC:
+                    return new OqcTaskProcessor(aMode);
                 case JobTypeCode.Spheroid:
                     return new SphTaskProcessor(aMode);
                 case JobTypeCode.SpheroidInvasion:
