@@ -125,6 +125,34 @@ namespace System.Data.SqlServerCe
         }
 
         public override IEnumerator GetEnumerator() { return new DbEnumerator(this); }
+
+        /// <summary>One row per column (name, ordinal, CLR and SQL type), as DataTable.Load reads it: Mono's LINQ to SQL
+        /// loads an open reader into a table this way before it runs a second query on the connection.</summary>
+        public override DataTable GetSchemaTable()
+        {
+            var t = new DataTable("SchemaTable") { Locale = Inv };
+            t.Columns.Add("ColumnName", typeof(string));
+            t.Columns.Add("ColumnOrdinal", typeof(int));
+            t.Columns.Add("ColumnSize", typeof(int));
+            t.Columns.Add("NumericPrecision", typeof(short));
+            t.Columns.Add("NumericScale", typeof(short));
+            t.Columns.Add("DataType", typeof(Type));
+            t.Columns.Add("DataTypeName", typeof(string));
+            t.Columns.Add("AllowDBNull", typeof(bool));
+            t.Columns.Add("IsKey", typeof(bool));
+            t.Columns.Add("IsUnique", typeof(bool));
+            t.Columns.Add("IsAutoIncrement", typeof(bool));
+            t.Columns.Add("IsReadOnly", typeof(bool));
+            t.Columns.Add("IsLong", typeof(bool));
+            t.Columns.Add("BaseColumnName", typeof(string));
+            for (int i = 0; i < FieldCount; i++)
+            {
+                Type clr = GetFieldType(i);
+                t.Rows.Add(GetName(i), i, -1, DBNull.Value, DBNull.Value, clr, GetDataTypeName(i), true, false, false, false, false,
+                    clr == typeof(byte[]), GetName(i));
+            }
+            return t;
+        }
     }
 
     /// <summary>Rows of a command; when updatable, <see cref="Insert"/> adds records to the command's table.</summary>

@@ -57,6 +57,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
             Job = searchJob;
             InitialScan = initialScan;
             InitialSwell = initialSwell;
+            // The view loads the vessel's scans and images when activated.
+            ViewService.Activate();
         }
     }
 }

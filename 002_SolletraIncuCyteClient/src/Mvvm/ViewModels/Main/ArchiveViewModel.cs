@@ -6,6 +6,7 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Models.Domain;
+using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Client.Mvvm.Services.Archive;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
@@ -127,8 +128,16 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 return;
             }
 
+            SetGridData(archMaps);
+        }
+
+        /// <summary>The archives and, as each archive's Vessels, their rows under the grid's column names.</summary>
+        private void SetGridData(ArchMap[] archMaps)
+        {
+            foreach (var a in archMaps)
+                a.Vessels = (a.Vessels ?? new SearchVessel[0]).Select(v => v as ArchiveGridVessel ?? new ArchiveGridVessel(v, a.HasErrors)).ToArray();
             GridArchiveData = archMaps;
-            GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+            GridVesselData = archMaps.SelectMany(a => a.Vessels).ToArray();
         }
 
         private void RefreshLocal()
@@ -137,8 +146,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             if (!string.IsNullOrEmpty(ArchiveFolder))
                 ArchiveViewService.ShowArchivesProgress("Loading Archives...",
                     () => archMaps = ArchIO.GetLocalArchMaps(ArchiveFolder, ShowOnlyDemoArchives).ToArray());
-            GridArchiveData = archMaps;
-            GridVesselData = archMaps.SelectMany(a => a.Vessels ?? new SearchVessel[0]).ToArray();
+            SetGridData(archMaps);
         }
 
         /// <summary>

@@ -51,6 +51,9 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving
 
 		public DateTimeState ArchiveCreatedAt { get; set; }
 
+		/// <summary>The creation time as the archive grid shows it.</summary>
+		public System.DateTime? CreatedAtDateTime => DateTimeState.ToNullableDateTime(ArchiveCreatedAt);
+
 		/// <summary>
 		/// Null or empty URIs are passed back unchanged. Otherwise the name is the last path
 		/// segment without its extension, for example "...\Run1.icarch" gives "Run1".

@@ -161,6 +161,11 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             if (dt == null || _api == null)
                 return;
             _vessel = _api.GetScanVessel(_vesselId, dt.ScanDateTime);
+            // A mode that loads vessels shows the one picked, with the analysis job it was opened
+            // on; the others (preview, cal tests) keep the vessel their caller loaded.
+            if (_uiState.View.SupportsVesselLoading)
+                _uiState.LoadContext(new DeepViewUIStateContext(_vessel, _api.CurrentUser(),
+                    _searchJob == null ? null : _api.GetJob(_searchJob.JobID, _vessel), _uiState.ChipSize ?? new ImageSize(), null));
             _job = _uiState.Job;
             InitializeFromVesselAndJob(false);
         }

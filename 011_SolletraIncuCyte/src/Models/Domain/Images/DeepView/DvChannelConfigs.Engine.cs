@@ -383,8 +383,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 			config.BlendWeight = 1f;
 			config.MaskExpandedStates = new Dictionary<DvBlendControlGroup, bool>();
 			// One entry is added per group in the enum, so a group added later is picked up
-			// without changing this code.
-			foreach (var group in Enum.GetValues(typeof(DvBlendControlGroup)).Cast<DvBlendControlGroup>())
+			// without changing this code; names that alias one value count once.
+			foreach (var group in Enum.GetValues(typeof(DvBlendControlGroup)).Cast<DvBlendControlGroup>().Distinct())
 			{
 				config.MaskExpandedStates.Add(group, group.ExpandedByDefault());
 			}
