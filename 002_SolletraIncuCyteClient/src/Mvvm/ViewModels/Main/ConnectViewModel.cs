@@ -93,7 +93,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                 SelectedServer = connectParams.ServerName;
                 UserName = connectParams.UserName;
                 UnencryptedPassword = connectParams.Password;
-                Connect();
+                // Posted, so it runs once the dialog's window is shown: the wait indicator and the
+                // demo chooser need the view inside its form.
+                DispatcherService.BeginInvoke(Connect);
             }
         }
 

@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Scheduling;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel;
 using Solletra.IncuCyte.Models.Domain.Schedules;
+using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling;
 
@@ -242,6 +243,34 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling
                     && ScheduleMessageService.ApplyStaleSchedule(Owner, result.StaleScheduleApplyingUserName))
                     result = await UpcomingScansApi.ApplySchedule(RepeatingSchedule.UpcomingScan, true);
                 if (!ReportApplyResult(result))
+                    return;
+            }
+            catch (Exception ex)
+            {
+                ScheduleMessageService.ApplyScheduleFailed(Owner, ex);
+                return;
+            }
+            await PerformScheduleRefresh(true);
+        }
+
+        /// <summary>
+        /// Scan once now: the vessel goes into the device's on-demand schedule, alone on a tray like
+        /// the one at its place in the drawer, and the device scans it as soon as it can.
+        /// </summary>
+        public async Task ScanVesselOnceNow(ScheduleVessel vessel, ScheduleTray tray, int trayIndex, int cutoutIndex)
+        {
+            try
+            {
+                var onDemand = (await UpcomingScansApi.GetScheduleSet()).OnDemand.UpcomingScan;
+                var drawer = new Solletra.IncuCyte.Models.Devices.Drawers.Drawer();
+                new ScanOnDemandLayoutAdjuster(drawer, onDemand.ScheduleGroup.Layout).SetTrayVessel(new ScanOnDemandLayoutTrayState
+                {
+                    Tray = tray,
+                    TrayPosition = drawer.GetAllPositionsAvailableForTray(tray).First(p => p.Index == trayIndex),
+                    Vessel = vessel,
+                    VesselCutoutPosition = tray.GetCutoutPosition(cutoutIndex)
+                });
+                if (!ReportApplyResult(await UpcomingScansApi.ApplySchedule(onDemand, true, false)))
                     return;
             }
             catch (Exception ex)

@@ -182,16 +182,24 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Scheduling.AddVessel
 
         private bool _completed;
 
-        /// <summary>
-        /// Scanning once now goes through the device's on-demand schedule, which this wizard does
-        /// not send yet, so only the repeating schedule can be completed.
-        /// </summary>
-        public override bool CanComplete() => UpdatedVessel != null && !IsScanOnDemand && (IsEditing || CutoutIndex >= 0);
+        public override bool CanComplete() => UpdatedVessel != null && (IsEditing || CutoutIndex >= 0);
 
+        /// <summary>
+        /// A vessel to scan once now goes to the device's on-demand schedule at once; any other
+        /// joins the edited repeating schedule.
+        /// </summary>
         public override bool Complete()
         {
             if (!CanComplete())
                 return false;
+            if (IsScanOnDemand)
+            {
+                var tray = ReplacementTray != null ? new ScheduleTray(ReplacementTray)
+                    : ParentSchedule.RepeatingSchedule.UpcomingScan.ScheduleGroups.First().Layout.Trays[TrayIndex].CreateEmptyCopy();
+                _ = ParentSchedule.ScanVesselOnceNow(UpdatedVessel, tray, TrayIndex, CutoutIndex);
+                _completed = true;
+                return true;
+            }
             if (!IsEditing && ReplacementTray != null)
                 ParentSchedule.RepeatingSchedule.UpcomingScan.SetTray(TrayIndex, ReplacementTray);
             ParentSchedule.PlaceVessel(OriginalVessel, UpdatedVessel, ScheduleGroupId, TrayIndex, CutoutIndex, NewScanGroupTimes);
