@@ -1,14 +1,12 @@
 using System;
-using System.Drawing;
 using Solletra.IncuCyte.Models.Domain.Scans.ReferenceLayouts;
 
 namespace Solletra.IncuCyte.Client.StandardWebServices
 {
     /// <summary>
     /// The Standard service's calls of the device screens: scan calendar and scans, cubes and
-    /// objectives, active objective, licences and the device's app settings. A scan's layout comes in
-    /// this client's mirror types (the device's names are the proxies' names), the reference
-    /// layout as the device's own type.
+    /// objectives, active objective, licences and the device's app settings; the reference layout
+    /// comes as the device's own type (a scan comes through StandardStates).
     /// </summary>
     public partial class Standard
     {
@@ -38,13 +36,6 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
         {
             object[] results = this.Invoke("AllScanTimes", new object[] { year, month, day });
             return (AllScanTimesResp)results[0];
-        }
-
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScan", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public GetScanResp GetScan(DateTime dt)
-        {
-            object[] results = this.Invoke("GetScan", new object[] { dt });
-            return (GetScanResp)results[0];
         }
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetReferenceScanLayout", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -158,42 +149,6 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     public class AllScanTimesResp : WebServicesResponse
     {
         public DateTime[] Value { get; set; }
-    }
-
-    public class GetScanResp : WebServicesResponse
-    {
-        public ScanState Value { get; set; }
-    }
-
-    public class ScanState
-    {
-        public DateTime ScanDateTime { get; set; }
-        public ScanLayoutState ScanLayout { get; set; }
-        public int? ReferenceScanLayoutID { get; set; }
-    }
-
-    public class ScanLayoutState
-    {
-        public int ID { get; set; }
-        public ScanTrayState[] Trays { get; set; }
-    }
-
-    public class ScanTrayState
-    {
-        public int ID { get; set; }
-        public string Name { get; set; }
-        public SizeF Size { get; set; }
-        public ScanCutoutState[] Cutouts { get; set; }
-    }
-
-    public class ScanCutoutState
-    {
-        public ScanVesselState Vessel { get; set; }
-        public PointF? Offset { get; set; }
-        public int Orientation { get; set; }
-        public PointF[] Vertices { get; set; }
-        public string Name { get; set; }
-        public string EmptyReason { get; set; }
     }
 
     public class GetReferenceScanLayoutResp : WebServicesResponse

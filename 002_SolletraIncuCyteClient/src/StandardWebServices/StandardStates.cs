@@ -31,6 +31,18 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             object[] results = this.Invoke("GetScanVesselImagePayload", new object[] { identifier, imageType, chipSize });
             return (ScanVesselImagePayloadStateResp)results[0];
         }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScan", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ScanStateResp GetScan(DateTime dt)
+        {
+            object[] results = this.Invoke("GetScan", new object[] { dt });
+            return (ScanStateResp)results[0];
+        }
+    }
+
+    public class ScanStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Scans.ScanState Value { get; set; }
     }
 
     public class ScanVesselStateResp : WebServicesResponse

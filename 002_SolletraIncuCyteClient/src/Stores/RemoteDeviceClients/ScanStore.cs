@@ -48,8 +48,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// </summary>
         public Scan GetScan(ScanDateTime sdt)
         {
-            var state = Standard.Do(s => s.GetScan(sdt.ToDateTime())).Value;
-            return state == null ? null : new Scan(WsConvert.To<ScanState>(state));
+            var state = Standard.DoStates(s => s.GetScan(sdt.ToDateTime())).Value;
+            return state == null ? null : new Scan(state);
         }
 
         public string ScanLog(ScanDateTime sdt) { throw StoreSet.NotBuilt("ScanStore.ScanLog"); }

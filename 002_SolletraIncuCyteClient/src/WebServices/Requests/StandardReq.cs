@@ -18,5 +18,13 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         {
             return RetryableDo(() => call(Services));
         }
+
+        /// <summary>
+        /// A call answered in 011's own state types.
+        /// </summary>
+        public T DoStates<T>(Func<StandardStates, T> call) where T : IWebServicesResponse
+        {
+            return RetryableDo(() => call(StateServices));
+        }
     }
 }

@@ -76,10 +76,16 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Status
                 ShowMode(StatusMode.Logs, "Status.Log");
         }
 
+        /// <summary>
+        /// The page reads the device's scan dates as it is shown, as it does when the status page
+        /// is opened on it.
+        /// </summary>
         public void ViewScanHistory()
         {
-            if (IsScanHistoryAvailable)
-                ShowMode(StatusMode.ScanHistory, "Status.ScanHistory");
+            if (!IsScanHistoryAvailable)
+                return;
+            ShowMode(StatusMode.ScanHistory, "Status.ScanHistory");
+            ScanHistoryViewModel?.RefreshScans();
         }
 
         /// <summary>
