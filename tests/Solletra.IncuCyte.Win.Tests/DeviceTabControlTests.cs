@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
+using Moq;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Win.MainViews.Admin;
+using Solletra.IncuCyte.Win.MainViews.Device.Administer.SetActiveObjective;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D30-D32: the main window's Device view, loaded from the session's device API, shows the admin
+    /// pages (calibration tests, support, administer) with the active objective's action.
+    /// </summary>
+    public class DeviceTabControlTests
+    {
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        [Fact]
+        public void TheDeviceViewShowsTheAdminPagesOfTheSessionsApi()
+        {
+            var api = new Mock<IDeviceApi>();
+            var admin = api.As<IAdminApi>();
+            admin.Setup(a => a.SessionIdentifier()).Returns("device-1");
+            admin.Setup(a => a.User()).Returns(new User(1, "ann", null, UserPermissionLevelTypeCode.Admin, true, false));
+            api.Setup(a => a.SessionIdentifier()).Returns("device-1");
+            api.Setup(a => a.DeviceAdministerApi().SetActiveObjectiveApi()).Returns(new Mock<ISetActiveObjectiveApi>().Object);
+
+            using (var control = new DeviceTabControl())
+            {
+                control.LoadContext(api.Object);
+
+                var pages = Descendants(control).OfType<XtraTabControl>().Single().TabPages;
+                Assert.Equal(new[] { "Optical Module", "Calibration Tests", "Support", "Administer" }, pages.Select(p => p.Text).ToArray());
+                var administer = pages.Single(p => p.Text == "Administer");
+                Assert.Single(Descendants(administer).OfType<SetActiveObjectiveActionControl>());
+                api.Verify(a => a.DeviceAdministerApi(), Times.Once);
+            }
+        }
+    }
+}
