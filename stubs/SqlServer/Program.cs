@@ -22,6 +22,7 @@ namespace SqlServerStandIn
     public sealed class Server : IDatabaseHost
     {
         public readonly string DataDir;
+        internal readonly QueryNotifications Notifications = new QueryNotifications();
 
         public Server(string dataDir)
         {
@@ -41,7 +42,7 @@ namespace SqlServerStandIn
 
         public SqliteSession Open(string database)
         {
-            var s = new SqliteSession(FileOf(database), database, 30000) { Host = this };
+            var s = new SqliteSession(FileOf(database), database, 30000) { Host = this, Committed = Notifications.Changed };
             return s;
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for Microsoft SQL Server's TDS protocol end (one client connection): prelogin without encryption,
-// login7, SQL batches, RPC calls (sp_executesql and named procedures), transaction manager requests and
-// attention; answers with column metadata, rows, row counts, errors and transaction changes.
+// login7, SQL batches, RPC calls (sp_executesql and named procedures, output parameters), transaction manager
+// requests, attention and query notification requests; answers with column metadata, rows, row counts, errors and
+// transaction changes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -182,12 +183,33 @@ namespace SqlServerStandIn
             return m.Length >= 4 && BitConverter.ToInt32(m, 0) <= m.Length && BitConverter.ToInt32(m, 0) >= 4 ? BitConverter.ToInt32(m, 0) : 0;
         }
 
+        /// <summary>The query notification header of ALL_HEADERS (type 1): the request's id and its options, or null.</summary>
+        static string[] NotificationRequest(byte[] m)
+        {
+            int end = SkipAllHeaders(m);
+            for (int at = 4; at + 6 <= end; at += BitConverter.ToInt32(m, at))
+            {
+                if (BitConverter.ToUInt16(m, at + 4) != 1) continue;
+                int idLen = BitConverter.ToUInt16(m, at + 6), optLen = BitConverter.ToUInt16(m, at + 8 + idLen);
+                return new[] { Encoding.Unicode.GetString(m, at + 8, idLen), Encoding.Unicode.GetString(m, at + 10 + idLen, optLen) };
+            }
+            return null;
+        }
+
+        /// <summary>Whether the client has sent something (an attention) or gone while a WAITFOR waits.</summary>
+        bool ClientSpoke() { return _client.Client.Poll(0, System.Net.Sockets.SelectMode.SelectRead); }
+
         // ---- requests ----
         void DoBatch(byte[] m, TokenWriter w)
         {
             int at = SkipAllHeaders(m);
             string sql = Encoding.Unicode.GetString(m, at, m.Length - at);
-            Execute(sql, null, w, false);
+            if (Execute(sql, null, w, false, null)) Subscribe(NotificationRequest(m), sql);
+        }
+
+        void Subscribe(string[] request, string sql)
+        {
+            if (request != null) _server.Notifications.Subscribe(_session.DatabaseName, request[0], request[1], sql);
         }
 
         void DoRpc(byte[] m, TokenWriter w)
@@ -199,10 +221,12 @@ namespace SqlServerStandIn
                 string proc = nameLen == 0xFFFF ? ProcName(r.UShort()) : r.Chars(nameLen);
                 r.UShort();   // option flags
                 var args = new List<KeyValuePair<string, object>>();
+                var outputs = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 while (!r.End && r.Peek() != 0xFF && r.Peek() != 0x80)
                 {
                     string name = r.Chars(r.Byte());
-                    r.Byte();   // status flags
+                    bool byRef = (r.Byte() & 0x01) != 0;   // status flags
+                    if (byRef) outputs[name] = null;
                     args.Add(new KeyValuePair<string, object>(name, r.TypedValue()));
                 }
                 string sql;
@@ -220,7 +244,8 @@ namespace SqlServerStandIn
                 }
                 bool last = r.End || (r.Peek() != 0xFF && r.Peek() != 0x80);
                 if (!r.End) r.Byte();
-                if (!Execute(sql, parameters, w, true)) break;
+                if (!Execute(sql, parameters, w, true, outputs)) break;
+                Subscribe(NotificationRequest(m), sql);
                 if (last) break;
             }
         }
@@ -269,8 +294,8 @@ namespace SqlServerStandIn
             else if (before > 0 && after == 0) w.EnvChangeBytes(9, new byte[0], BitConverter.GetBytes(_transactionId));
         }
 
-        /// <summary>Runs one batch; false when it stopped on an error.</summary>
-        bool Execute(string sql, IDictionary<string, object> parameters, TokenWriter w, bool rpc)
+        /// <summary>Runs one batch; false when it stopped on an error. outputs: the RPC's output parameters, answered when set.</summary>
+        bool Execute(string sql, IDictionary<string, object> parameters, TokenWriter w, bool rpc, IDictionary<string, object> outputs)
         {
             int tranBefore = _session.TranCount;
             string dbBefore = _session.DatabaseName;
@@ -278,7 +303,9 @@ namespace SqlServerStandIn
             try
             {
                 if (!rpc) _session.ClearVariables();
-                foreach (var r in _session.Execute(sql, parameters))
+                var results = _server.Notifications.TryRun(sql, parameters, w, rpc, ClientSpoke, outputs ?? new Dictionary<string, object>())
+                    ? new StatementResult[0] : _session.Execute(sql, parameters);
+                foreach (var r in results)
                 {
                     if (r.Reader != null)
                     {
@@ -298,7 +325,12 @@ namespace SqlServerStandIn
             catch (NotSupportedException ex) { w.Error(102, ex.Message); ok = false; }
             if (_session.DatabaseName != dbBefore) w.EnvChange(1, _session.DatabaseName, dbBefore);
             TransactionChanges(tranBefore, w);
-            if (rpc) { w.ReturnStatus(ok ? 0 : -6); w.DoneProc(ok ? (ushort)0 : (ushort)0x02); }
+            if (rpc)
+            {
+                w.ReturnStatus(ok ? 0 : -6);
+                foreach (var o in outputs.Where(o => o.Value is Guid)) w.ReturnValue(0, o.Key, (Guid)o.Value);
+                w.DoneProc(ok ? (ushort)0 : (ushort)0x02);
+            }
             else w.Done(ok ? (ushort)0 : (ushort)0x02, 0, 0);
             return ok;
         }

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server's TDS reply tokens: LOGINACK, ENVCHANGE, COLMETADATA, ROW, DONE,
-// DONEPROC, RETURNSTATUS, ERROR, FEATUREEXTACK. Each column goes out as the SQL Server type of its SQLite
+// DONEPROC, RETURNSTATUS, RETURNVALUE, ERROR, FEATUREEXTACK. Each column goes out as the SQL Server type of its SQLite
 // column (nvarchar and varbinary as MAX, decimals as decimal(38, 10), dates as datetime).
 using System;
 using System.IO;
@@ -73,6 +73,33 @@ namespace SqlServerStandIn
         public void DoneProc(ushort status) { B(0xFE); U16(status); U16(0xE0); I64(0); }
 
         public void ReturnStatus(int value) { B(0x79); I32(value); }
+
+        /// <summary>RETURNVALUE of an output parameter of type uniqueidentifier.</summary>
+        public void ReturnValue(int ordinal, string name, Guid value)
+        {
+            B(0xAC); U16(ordinal); BVarChar(name); B(0x01); I32(0); U16(0x09);
+            B(0x24); B(16); B(16); B(value.ToByteArray());
+        }
+
+        /// <summary>The result of WAITFOR (RECEIVE message_type_name, conversation_handle, message_body AS XML ...): none or one message.</summary>
+        public void BrokerMessages(BrokerMessage m, bool inProc)
+        {
+            B(0x81); U16(3);
+            I32(0); U16(0x09); B(0xE7); U16(0xFFFF); B(Collation); BVarChar("message_type_name");
+            I32(0); U16(0x09); B(0x24); B(16); BVarChar("conversation_handle");
+            I32(0); U16(0x09); B(0xF1); B(0); BVarChar("message_body");
+            if (m != null)
+            {
+                B(0xD1);
+                foreach (var text in new[] { m.Type, null, m.Body })
+                {
+                    if (text == null) { B(16); B(m.Conversation.ToByteArray()); continue; }
+                    var data = Encoding.Unicode.GetBytes(text);
+                    I64(data.Length); I32(data.Length); B(data); I32(0);
+                }
+            }
+            Done(0x11, 0xC1, m == null ? 0 : 1, inProc);
+        }
 
         public void ColumnMetadata(ResultReader r)
         {

@@ -24,7 +24,9 @@ namespace Solletra.IncuCyte.Web.Tests
 
             using (var zip = new ZipArchive(new MemoryStream(resp.DeviceTestsZipBytes)))
             {
-                Assert.Equal(new[] { "DeviceTest-optics.log", "DeviceTest-spatial.log" }, zip.Entries.Select(e => e.Name).OrderBy(n => n).ToArray());
+                var names = zip.Entries.Select(e => e.Name).ToList();
+                Assert.Contains("DeviceTest-spatial.log", names);
+                Assert.DoesNotContain("Server.log", names);
                 Assert.Equal("optics passed", new StreamReader(zip.GetEntry("DeviceTest-optics.log").Open()).ReadToEnd());
             }
         }

@@ -20,9 +20,10 @@ CREATE TEMP TABLE IF NOT EXISTS __sys_columns (object_id int, name nvarchar(128)
 CREATE TEMP TABLE IF NOT EXISTS __sys_identity_columns (object_id int, name nvarchar(128) COLLATE NOCASE, column_id int);
 CREATE TEMP TABLE IF NOT EXISTS __sys_foreign_key_columns (constraint_object_id int, constraint_column_id int, parent_object_id int, parent_column_id int, referenced_object_id int, referenced_column_id int);
 CREATE TEMP TABLE IF NOT EXISTS __sys_databases (name nvarchar(128) COLLATE NOCASE, database_id int, is_broker_enabled bit, owner_sid varbinary(85));
+CREATE TEMP TABLE IF NOT EXISTS __sys_database_principals (name nvarchar(128) COLLATE NOCASE, sid varbinary(85), type char(1));
 DELETE FROM __is_tables; DELETE FROM __is_columns; DELETE FROM __is_table_constraints; DELETE FROM __is_key_column_usage;
 DELETE FROM __sys_objects; DELETE FROM __sys_tables; DELETE FROM __sys_columns; DELETE FROM __sys_identity_columns;
-DELETE FROM __sys_foreign_key_columns; DELETE FROM __sys_databases;";
+DELETE FROM __sys_foreign_key_columns; DELETE FROM __sys_databases; DELETE FROM __sys_database_principals;";
 
         public static List<TableDef> Tables(SqliteConnection conn)
         {
@@ -85,8 +86,10 @@ DELETE FROM __sys_foreign_key_columns; DELETE FROM __sys_databases;";
                         Insert(s, "__sys_objects", col.DefaultName, next++, tid, "D", "DEFAULT_CONSTRAINT");
                 }
                 int dbid = 1;
+                // A server's databases have its query notifications (Service Broker on); each is owned by dbo.
                 foreach (var name in s.Host == null ? new[] { db } : s.Host.Databases)
-                    Insert(s, "__sys_databases", name, dbid++, 0, new byte[] { 1 });
+                    Insert(s, "__sys_databases", name, dbid++, s.Host == null ? 0 : 1, new byte[] { 1 });
+                Insert(s, "__sys_database_principals", "dbo", new byte[] { 1 }, "S");
                 s.Exec("RELEASE __catalog");
             }
             s.CatalogVersion = Convert.ToInt64(s.Scalar("PRAGMA main.schema_version"));

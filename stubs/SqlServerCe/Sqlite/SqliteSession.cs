@@ -132,6 +132,25 @@ namespace TSqlOnSqlite
         public readonly Dictionary<string, object> Variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> _varTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         int _savepoints;
+        /// <summary>Told the database and the tables that an INSERT, UPDATE or DELETE changed, once the change is committed.</summary>
+        public Action<string, ICollection<string>> Committed;
+        readonly HashSet<string> _changed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        void FlushChanged()
+        {
+            if (TranCount > 0 || _changed.Count == 0) return;
+            var tables = _changed.ToList();
+            _changed.Clear();
+            if (Committed != null) Committed(DatabaseName, tables);
+        }
+
+        /// <summary>The tables a statement names (after FROM, JOIN, INTO, UPDATE, DELETE, TABLE), without database and schema.</summary>
+        public static IEnumerable<string> TableNames(List<Tok> sig)
+        {
+            for (int i = 0; i + 1 < sig.Count; i++)
+                if ((sig[i].Is("FROM") || sig[i].Is("JOIN") || sig[i].Is("INTO") || sig[i].Is("UPDATE") || sig[i].Is("DELETE") || sig[i].Is("TABLE")) && sig[i + 1].IsName && !sig[i + 1].Is("FROM"))
+                    yield return LastName(sig, i + 1);
+        }
 
         public SqliteSession(string file, string databaseName, int busyTimeoutMs)
         {
@@ -181,13 +200,14 @@ namespace TSqlOnSqlite
         public void CommitTran()
         {
             if (TranCount == 0) throw new TSqlException(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-            if (--TranCount == 0) Exec("RELEASE __tran");
+            if (--TranCount == 0) { Exec("RELEASE __tran"); FlushChanged(); }
         }
 
         public void RollbackTran()
         {
             if (TranCount == 0) throw new TSqlException(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             TranCount = 0;
+            _changed.Clear();
             Exec("ROLLBACK TO __tran");
             Exec("RELEASE __tran");
         }
@@ -313,6 +333,7 @@ namespace TSqlOnSqlite
                 if (name.Equals("@__identity", StringComparison.OrdinalIgnoreCase)) v = LastIdentity == 0 ? (object)DBNull.Value : LastIdentity;
                 else if (name.Equals("@__rowcount", StringComparison.OrdinalIgnoreCase)) v = RowCount;
                 else if (name.Equals("@__trancount", StringComparison.OrdinalIgnoreCase)) v = TranCount;
+                else if (name.Equals("@__dbname", StringComparison.OrdinalIgnoreCase)) v = DatabaseName;
                 else if (!args.TryGetValue(name, out v) && !Variables.TryGetValue(name, out v))
                 {
                     cmd.Dispose();
@@ -387,6 +408,11 @@ namespace TSqlOnSqlite
             finally { cmd.Dispose(); }
             if (verb == "INSERT" && n > 0) LastIdentity = Convert.ToInt64(Scalar("SELECT last_insert_rowid()"));
             RowCount = n;
+            if (n > 0 && (verb == "INSERT" || verb == "UPDATE" || verb == "DELETE"))
+            {
+                foreach (var table in TableNames(sig)) _changed.Add(table);
+                FlushChanged();
+            }
             yield return new StatementResult { RecordsAffected = n };
         }
 

@@ -38,6 +38,7 @@ namespace TSqlOnSqlite
             { "sys.identity_columns", "__sys_identity_columns" },
             { "sys.foreign_key_columns", "__sys_foreign_key_columns" },
             { "sys.databases", "__sys_databases" },
+            { "sys.database_principals", "__sys_database_principals" },
             { "sysdatabases", "__sys_databases" },
             { "sysobjects", "__sys_objects" },
         };
@@ -217,6 +218,7 @@ namespace TSqlOnSqlite
                             case "HOST_NAME": rep = "'" + Environment.MachineName.Replace("'", "''") + "'"; break;
                             case "SCOPE_IDENTITY": rep = "@__identity"; break;
                             case "IDENT_CURRENT": rep = "(SELECT seq FROM sqlite_sequence WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;
+                            case "DB_ID": tr.UsesCatalog = true; rep = "(SELECT database_id FROM temp.__sys_databases WHERE name = " + (A(0).Trim().Length == 0 ? "@__dbname" : A(0)) + ")"; break;
                             case "OBJECT_ID": tr.UsesCatalog = true; rep = "(SELECT object_id FROM temp.__sys_objects WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;
                             case "ISNULL": rep = "IFNULL(" + A(0) + ", " + A(1) + ")"; break;
                             case "LEN": rep = "LENGTH(RTRIM(" + A(0) + "))"; break;
