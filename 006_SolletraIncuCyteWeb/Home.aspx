@@ -7,7 +7,7 @@
 <body>
     <form id="form1" runat="server">
         <h1><asp:Label ID="lblDeviceName" runat="server" /></h1>
-        <p>Status: <span id="divStatusColoredSquare" runat="server" style="display:inline-block;width:1em;height:1em"></span>
+        <p>Status: <span id="divStatusColoredSquare" runat="server" style="display:inline-block;width:1em;height:1em;"></span>
             <asp:Label ID="lblDeviceStatus" runat="server" /></p>
         <p><asp:HyperLink ID="lnkDownloadGui" runat="server">Download the desktop program</asp:HyperLink></p>
         <table>

@@ -12,6 +12,7 @@ using Solletra.IncuCyte.Models.Domain.Diagnostics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Scans.NewScans;
+using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Server.ComInterop.Serializations;
 
@@ -20,8 +21,9 @@ namespace Solletra.IncuCyte.Server.ComInterop
     /// <summary>
     /// The text the acquisition program and this COM server exchange. Values go out as lines: a
     /// list as its count and then one line per item, an object as its simple members written
-    /// "Name=Value" and joined by ';', dates in the invariant round-trip form. Scans, metrics and
-    /// image medians come in as JSON of the types they fill; codes come in as their numbers.
+    /// "Name=Value" and joined by ';', dates in the invariant round-trip form; the upcoming scan's schedule,
+    /// a nested layout, goes out as JSON. Scans, metrics and image medians come in as JSON of the types
+    /// they fill; codes come in as their numbers.
     /// </summary>
     [ComVisible(false)]
     public static class SrInteropConvert
@@ -86,6 +88,9 @@ namespace Solletra.IncuCyte.Server.ComInterop
             }
 
             public static string ToString(params object[] parts) { return Lines(parts); }
+
+            /// <summary>The schedule of the next scan with its layout (trays, cutouts, vessels and their scan settings), as JSON like the scans coming in; none is empty.</summary>
+            public static string ToString(ScheduleState schedule) { return schedule == null ? "" : JsonConvert.SerializeObject(schedule); }
         }
 
         public static class EntityTypes
