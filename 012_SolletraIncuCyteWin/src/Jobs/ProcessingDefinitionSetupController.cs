@@ -51,6 +51,9 @@ namespace Solletra.IncuCyte.Win.Jobs
         /// <summary>A run drops the earlier results of the stacks it previews; the other stacks keep theirs.</summary>
         public void ClearCurrentPreviewResults(ProcDefImageStackSet stackSet)
         {
+            // A previewer disposed before it previewed anything clears no set.
+            if (stackSet == null)
+                return;
             lock (_results)
                 foreach (var stack in stackSet.Stacks)
                     _results.Remove(stack.Identifier);
