@@ -1,9 +1,18 @@
--- A vessel scanned once on the device's default optics (phase cube 2, 10x objective): its tray and vessel type, scan pattern, layout,
+-- A vessel scanned once on the device's default optics (phase cube 2, 10x objective): its tray and vessel type with its outline,
+-- scan pattern, layout,
 -- scan and vessel scan rows as the device writes them, and a Basic Analyzer definition for that cube and magnification with its
 -- (empty) image collection.
 INSERT INTO [TrayTypes] ([TrayTypeID], [Name], [SizeHeight], [SizeWidth], [Available], [IDBits], [Thickness]) VALUES (1, N'Plate Tray', 85.5, 127.8, 1, 1, 1)
 INSERT INTO [Cutouts] ([TrayTypeID], [CutoutPosition], [Orientation], [Name]) VALUES (1, 0, 0, N'Plate')
 INSERT INTO [VesselTypes] ([VesselTypeID], [VesselTypeCategoryID], [Name], [VesselTypeManufacturerID], [GrowthArea], [Thickness], [FlaskLipDepth], [PlateWellDepth], [PlateWellShapeID], [FieldOfViewWidth], [FieldOfViewHeight]) VALUES (1, 1, N'Plate 6', NULL, 9.5, 1, NULL, 17, 1, 1.753, 1.2948)
+INSERT INTO [VesselTypeOuterVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 0, 0, 0)
+INSERT INTO [VesselTypeOuterVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 1, 127.8, 0)
+INSERT INTO [VesselTypeOuterVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 2, 127.8, 85.5)
+INSERT INTO [VesselTypeOuterVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 3, 0, 85.5)
+INSERT INTO [VesselTypeInnerVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 0, 0, 0)
+INSERT INTO [VesselTypeInnerVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 1, 127.8, 0)
+INSERT INTO [VesselTypeInnerVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 2, 127.8, 85.5)
+INSERT INTO [VesselTypeInnerVertices] ([VesselTypeID], [VertexIndex], [VertexX], [VertexY]) VALUES (1, 3, 0, 85.5)
 INSERT INTO [VesselTypeAcquisitionTypes] ([VesselTypeID], [AcquisitionTypeID], [OrderBy]) VALUES (1, 1, 0)
 INSERT INTO [VesselTypeObjectiveMagnificationTypes] ([VesselTypeID], [ObjectiveMagnificationTypeID], [OffsetX], [OffsetY], [SwellSizeWidth], [SwellSizeHeight], [SwellColumns], [SwellRows], [SwellSeparationX], [SwellSeparationY], [Available]) VALUES (1, 2, 0, 0, 35, 35, 3, 2, 39, 39, 1)
 INSERT INTO [CutoutVesselTypes] ([TrayTypeID], [CutoutPosition], [VesselTypeID], [OffsetX], [OffsetY]) VALUES (1, 0, 1, 0, 0)
