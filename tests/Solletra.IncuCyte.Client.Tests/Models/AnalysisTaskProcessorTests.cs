@@ -19,11 +19,31 @@ using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Tasks;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Images;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
@@ -33,6 +53,7 @@ using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Planes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
@@ -87,10 +108,19 @@ namespace Solletra.IncuCyte.Client.Tests
             services.Setup(s => s.GetScanVesselImagePayload(It.IsAny<IScanVesselImageStackIdentifier>(), It.IsAny<ScanVesselImageType>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ProcDefImageUseConfig>()))
                 .Returns((IScanVesselImageStackIdentifier i, ScanVesselImageType t, IReadOnlyRetrySpec r, ProcDefImageUseConfig u) =>
                 {
-                    bool flr = t.TypeCode != ScanVesselImageTypeCode.PhaseSinglePlane && t.TypeCode != ScanVesselImageTypeCode.BrightFieldSinglePlane;
+                    bool flr = t is ColorImageType;
                     return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(ImageSize, flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
                         new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr));
                 });
+            services.Setup(s => s.GetChemoPhaseTopInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(2, false));
+            services.Setup(s => s.GetChemoPhaseBottomInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(1, false));
+            services.Setup(s => s.GetSsaMovieImagePayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ColorChannelType>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, false));
+            services.Setup(s => s.GetSsaColorRangeInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<string>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, true));
+            services.Setup(s => s.GetAdherentSubPopSeedPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ProcDefImageUseConfig>())).Returns(() => Squares(2, true));
             services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
             services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
             return services.Object;
@@ -237,6 +267,152 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Tube.Objects.Count());
                 Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_task_finds_the_phase_and_fluorescence_objects_of_the_top_plane()
+        {
+            var services = Services();
+            var procDef = new ChemoTopProcDef(StackSet(JobTypeCode.ChemotaxisTop, true, true), "Top", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = ColorImageSetLoadingContext.CreateForAlysJobs(services, procDef, new VesselUnmixPair[0],
+                AcquisitionTypeCode.Chemotaxis.ToAcquisitionType(), Id, IcPlaneCode.Top.ToIcPlane(), Retry);
+            using (var processor = Processor(JobTypeCode.ChemotaxisTop, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                new ChemoColor1TopImage(services, colors, Id, "Green", Retry), null, null, null, null, null, null, null, null, false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1Top.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_and_bottom_task_finds_the_objects_of_each_plane_in_its_phase_masks()
+        {
+            var services = Services();
+            var procDef = new ChemoDualPlaneProcDef(StackSet(JobTypeCode.ChemotaxisTopBot, true, false), "TopBot", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.ChemotaxisTopBot, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                null, null, null, new ChemoPhaseBottomImage(services, Id, Retry), null, null, null,
+                new ChemoPhaseTopStrengthImage(services, Id), new ChemoPhaseBottomStrengthImage(services, Id), false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.PhaseBottom.Objects);
+            }
+        }
+
+        [Fact]
+        public void An_ssa_task_finds_the_active_cells_of_its_movie_with_their_traces()
+        {
+            var services = Services();
+            var procDef = new SsaProcDef(StackSet(JobTypeCode.Ssa, false, true), "Activity", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new SsaTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, new ColorSegmentChannelConfig(null), 1, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.Ssa, config))
+            using (var task = new SsaTask(Id, new SSAColorRangeImage(services, Id, Retry, "C1"), Color1(services),
+                new SSAMovieImage(services, Id, Retry, ColorChannelTypeCode.C1.ToColorChannelType()), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
+            }
+        }
+
+        [Fact]
+        public void A_sub_population_task_finds_the_phase_objects_with_the_background_of_each_fluorescence_image()
+        {
+            var services = Services();
+            var procDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, true), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.SubPopulation, config))
+            using (var task = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
+            }
+        }
+
+        [Fact]
+        public void An_adherent_sub_population_task_finds_the_phase_objects_with_their_confluence_and_seed_masks()
+        {
+            var services = Services();
+            var procDef = new AdherentSubPopProcDef(StackSet(JobTypeCode.AdherentSubPopulation, true, true), "Adherent", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AdherentSubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.AdherentSubPopulation, config))
+            using (var task = new AdherentSubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), new AdherentSubPopSeedImage(services, Id), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                var phase = (AdherentSubPopPhaseChannelTaskResult)task.Result.ChannelTaskResults.Phase;
+                Assert.Equal(2, phase.Objects.Count());
+                Assert.NotEmpty(phase.SeedImages);
+                Assert.NotEmpty(phase.PhaseImages);
+            }
+        }
+
+        [Fact]
+        public void A_gating_task_gates_the_objects_of_its_parent_sub_population_task()
+        {
+            var services = Services();
+            var cube = Cube();
+            var subPopDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, false), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            using (var parentProcessor = Processor(JobTypeCode.SubPopulation, new SubPopTaskProcessorConfig(new JobVersion(3, "3"), subPopDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "")))
+            using (var parent = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
+            {
+                parentProcessor.Process(parent, new JobImageTagsSpec(), null);
+                var objects = parent.Result.ChannelTaskResults.Phase.Objects.Cast<SubPopObject>().ToList();
+                var gatingDef = new SubPopGatingProcDef(0, "Gate", cube, 1.24f, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                    new SubPopGateDef(GatingMetricType.Area, "Big", "Small", 30, SubPopGatingMetricAxis.XAxis, 0),
+                    new SubPopGateDef(GatingMetricType.Eccentricity, "Long", "Round", 0.5, SubPopGatingMetricAxis.YAxis, 0),
+                    User, false, ProcDefUsageTypeCode.Standard, DateTime.Now, "Cells", true, false, false, false, false, false, false,
+                    new List<ProcDefMetric>(), BuildTypeCode.Standard3Colors.ToBuildType());
+                var config = new SubPopGatingTaskProcessorConfig(new JobVersion(3, "3"), gatingDef, new JobEngineThreadCounts(), 0, "", "", ImageSize);
+                using (var processor = Processor(JobTypeCode.SubPopGating, config))
+                using (var task = new SubPopGatingTask(Id, new SubPopPhaseMask(parent.Phase.Info, parent.Result), (t, site) => new SubPopGatingParentTaskInfo(2304f, objects), false))
+                {
+                    processor.Process(task, new JobImageTagsSpec(), null);
+
+                    Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.GatingMetrics.Sum(m => m.Count));
+                }
+            }
+        }
+
+        [Fact]
+        public void An_organoid_task_finds_the_organoids_of_its_brightfield_image_with_the_corrected_image()
+        {
+            var services = Services();
+            var stackSet = new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), JobTypeCode.OrganoidQC.ToJobType(), "",
+                new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)), User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
+            var procDef = new OqcProcDef(stackSet, "Organoids", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new OqcTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.OrganoidQC, config))
+            using (var task = new OqcTask(Id, new BrightFieldSinglePlaneImage(services, Id, Retry), new BrightFieldZMaxImage(services, Id, Retry), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.BrightField.MaskImages.First().Width);
             }
         }
     }
