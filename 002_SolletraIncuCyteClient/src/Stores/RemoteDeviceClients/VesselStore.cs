@@ -102,23 +102,37 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return WsConvert.To<SearchVessel>(new GetSearchVesselReq { DeviceDescriptor = Device }.Do(vesselID).Value);
         }
 
-        public VesselDataRow GetVesselRow(int vesselID) { throw StoreSet.NotBuilt("VesselStore.GetVesselRow"); }
+        public VesselDataRow GetVesselRow(int vesselID)
+        {
+            return WsConvert.To<VesselDataRow>(new GetVesselRowReq { DeviceDescriptor = Device }.Do(vesselID).Value);
+        }
         public TimeRangeScanPatternSet GetScannedScanPatterns(int vesselID)
         {
             var pairs = new GetTimeRangeScanPatternsReq { DeviceDescriptor = Device }.Do(vesselID).Value;
             return new TimeRangeScanPatternSet(WsConvert.To<DateTimeScanPatternPair[]>(pairs) ?? new DateTimeScanPatternPair[0]);
         }
         public void SaveUnmix(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.SaveUnmix"); }
-        public MetricList GetVesselMetrics(int vesselID, UserPermissionLevel pl) { throw StoreSet.NotBuilt("VesselStore.GetVesselMetrics"); }
+        public MetricList GetVesselMetrics(int vesselID, UserPermissionLevel pl)
+        {
+            var metrics = WsConvert.To<Gen1ServerMetric[]>(new GetVesselMetricsReq { DeviceDescriptor = Device }.Do(vesselID, pl.GetsDiagnosticScanVesselMetrics).Value) ?? new Gen1ServerMetric[0];
+            return new MetricList(metrics.Select(m => Metric.CreateScanVesselMetric(m)));
+        }
         public IEnumerable<SearchVessel> GetAllSearchVessels()
         {
             return WsConvert.To<SearchVessel[]>(new GetAllSearchVesselsReq { DeviceDescriptor = Device }.Do().Value) ?? new SearchVessel[0];
         }
         public OnDemandRescanScheduleVessel GetOnDemandRescanScheduleVessel(SearchVessel v) { throw StoreSet.NotBuilt("VesselStore.GetOnDemandRescanScheduleVessel"); }
         public void Remove(SearchVessel v, User deletingUser) { throw StoreSet.NotBuilt("VesselStore.Remove"); }
-        public IEnumerable<JobType> GetValidJobTypes(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.GetValidJobTypes"); }
+        public IEnumerable<JobType> GetValidJobTypes(ScanVessel v)
+        {
+            return new CommonStoreSetMembers(StoreSet).GetValidJobTypes(v).ToArray();
+        }
         public IEnumerable<SearchVessel> GetFilteredScannedVessels(int? trayTypeID) { throw StoreSet.NotBuilt("VesselStore.GetFilteredScannedVessels"); }
-        public ScanPattern GetScanPattern(int vesselID, DateTime sdt) { throw StoreSet.NotBuilt("VesselStore.GetScanPattern"); }
+        public ScanPattern GetScanPattern(int vesselID, DateTime sdt)
+        {
+            var state = WsConvert.To<ScanPatternState>(new GetScanPatternReq { DeviceDescriptor = Device }.Do(vesselID, sdt).Value);
+            return state == null ? null : ScanPattern.Create(state);
+        }
         public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds) { throw StoreSet.NotBuilt("VesselStore.GetVesselArchivalInfo"); }
         public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID) { throw StoreSet.NotBuilt("VesselStore.GetColorFocusOffset"); }
     }
