@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.Client.WebServices;
 using Solletra.IncuCyte.Client.WebServices.Requests;
+using Solletra.IncuCyte.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
@@ -13,15 +15,17 @@ using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Stores;
+using Solletra.IO;
 using Ws = Solletra.IncuCyte.Client.ArchiveJobWebServices;
 
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// The device's archive jobs through its ArchiveJobs service: what an archive job processor on
-    /// this client asks of the device, and the job list and deletion. The licence-file, database
-    /// and creation-log steps are the service's own calls (for the database: marking its copy
-    /// started); the directories are copied through the device's file URIs.
+    /// this client asks of the device, the estimates, launching a job, and the job list and
+    /// deletion. The licence-file, database and creation-log steps are the service's own calls,
+    /// whose files are then copied from the device's staging share; the directories are copied
+    /// through the device's file URIs.
     /// </summary>
     public class ArchiveJobStore : IArchiveJobStore
     {
@@ -84,6 +88,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public void DoCopyLicenseFilesTask(int archiveJobID, string archiveDir)
         {
             Call(s => s.DoCopyLicenseFilesTask(archiveJobID));
+            CopyFromStaging(archiveJobID, archiveDir, f => f.License, f => f.LicenseSignature);
         }
 
         public void CompleteCopyLicenseFilesTask(int archiveJobID, string error)
@@ -169,6 +174,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public void DoCopyIncuCyteDbTask(int archiveJobID, string archiveDir)
         {
             Call(s => s.MarkCopyIncuCyteDbTaskStarted(archiveJobID));
+            CopyFromStaging(archiveJobID, archiveDir, f => f.ArchIncuCyteDB);
         }
 
         public void CompleteCopyIncuCyteDbTask(int archiveJobID, string error)
@@ -179,6 +185,29 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public void DoCreateCopyCreationLogTask(int archiveJobID, string archiveDir)
         {
             new DoCreateCopyCreationLogTaskReq { DeviceDescriptor = Device }.Do(archiveJobID);
+            CopyFromStaging(archiveJobID, archiveDir, f => f.ArchArchiveJobDB);
+        }
+
+        /// <summary>
+        /// The device writes the job's licence files and databases into its staging folder
+        /// (ArchiveJobsTemp\ID, laid out as the archive is); each file is copied from the device's
+        /// ArchiveJobsTemp share to the same place under archiveDir.
+        /// </summary>
+        private void CopyFromStaging(int archiveJobID, string archiveDir, params System.Func<SpecialFiles, string>[] files)
+        {
+            var copier = new FilesCopier(true);
+            var tracker = new FilesCopierTracker(copier);
+            var archive = SpecialIO.CreateForArchive(archiveDir);
+            foreach (var file in files)
+            {
+                string destination = file(archive.Files);
+                string relative = destination.Substring(archiveDir.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/');
+                copier.Add(IncuCyteConstants.IisShareFormats.ArchiveJobsTemp.FormatSafe(Device) + archiveJobID + "/" + relative, destination);
+            }
+            copier.Copy();
+            string failures = tracker.GetFailuresString(null);
+            if (failures != null)
+                throw new IncuCyteException("{0}", failures);
         }
 
         public void CompleteCreateCopyCreationLogTask(int archiveJobID, string error)
@@ -260,15 +289,64 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return Call(s => s.AllowsDemoArchiveCreation()).Value;
         }
 
-        public ArchEstPlan GetArchSizeEstPlan(IEnumerable<int> vesselIDs) { throw StoreSet.NotBuilt("ArchiveJobStore.GetArchSizeEstPlan"); }
-        public ArchEstPlan GetArchSizeEstPlan(int vesselID, IEnumerable<ScanDateTime> filterScanTimes) { throw StoreSet.NotBuilt("ArchiveJobStore.GetArchSizeEstPlan"); }
-        public IcDbArchEst EstimateIncuCyteDbArchSize(IEnumerable<int> vesselIDs) { throw StoreSet.NotBuilt("ArchiveJobStore.EstimateIncuCyteDbArchSize"); }
-        public IcDbArchEst EstimateIncuCyteDbArchSize(int vesselID, IEnumerable<ScanDateTime> filterScanTimes) { throw StoreSet.NotBuilt("ArchiveJobStore.EstimateIncuCyteDbArchSize"); }
-        public IEnumerable<ScanDirArchEst> EstimateAllScanDirArchSize(IEnumerable<ScanDateTime> allScanDirs) { throw StoreSet.NotBuilt("ArchiveJobStore.EstimateAllScanDirArchSize"); }
-        public ScanVesselAllDirsArchEst EstimateScanVesselArchSize(VesselArchEstPlan vplan, IEnumerable<Swell> selectedSwells = null) { throw StoreSet.NotBuilt("ArchiveJobStore.EstimateScanVesselArchSize"); }
-        public AlysJobDirArchEst EstimateAlysJobArchSize(int alysJobID, IEnumerable<ScanDateTime> selectedScans, IEnumerable<Swell> selectedSwells = null) { throw StoreSet.NotBuilt("ArchiveJobStore.EstimateAlysJobArchSize"); }
-        public void LaunchNewArchiveJob(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobType jobType, User u, IEnumerable<int> vesselIDs, long? sizeEstimate_bytes, string volumeName, bool isDemo) { throw StoreSet.NotBuilt("ArchiveJobStore.LaunchNewArchiveJob"); }
-        public void LaunchNewArchiveJob(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobType jobType, User u, int vesselID, long? sizeEstimate_bytes, string volumeName, bool isDemo, IEnumerable<ScanDateTime> selectedScans, IEnumerable<Swell> selectedSwells) { throw StoreSet.NotBuilt("ArchiveJobStore.LaunchNewArchiveJob"); }
-        public IEnumerable<IArchDriveInfo> GetViaDeviceOrAutoArchiveTargetDriveCandidates() { throw StoreSet.NotBuilt("ArchiveJobStore.GetViaDeviceOrAutoArchiveTargetDriveCandidates"); }
+        private static Ws.ScanDateTimeState[] Sdts(IEnumerable<ScanDateTime> scans)
+        {
+            return scans == null ? null : scans.Select(t => Sdt(new ScanDateTimeState(t))).ToArray();
+        }
+
+        private static Ws.SwellState[] Swells(IEnumerable<Swell> swells)
+        {
+            return swells == null ? null : swells.Select(s => WsConvert.To<Ws.SwellState>(new SwellState(s))).ToArray();
+        }
+
+        public ArchEstPlan GetArchSizeEstPlan(IEnumerable<int> vesselIDs)
+        {
+            return WsConvert.To<ArchEstPlan>(Call(s => s.GetArchEstPlan(vesselIDs.ToArray())).Value);
+        }
+
+        public ArchEstPlan GetArchSizeEstPlan(int vesselID, IEnumerable<ScanDateTime> filterScanTimes)
+        {
+            return WsConvert.To<ArchEstPlan>(Call(s => s.GetFilteredArchEstPlan(vesselID, Sdts(filterScanTimes))).Value);
+        }
+
+        public IcDbArchEst EstimateIncuCyteDbArchSize(IEnumerable<int> vesselIDs)
+        {
+            return WsConvert.To<IcDbArchEst>(Call(s => s.EstimateIncuCyteDbArchSize(vesselIDs.ToArray())).Value);
+        }
+
+        public IcDbArchEst EstimateIncuCyteDbArchSize(int vesselID, IEnumerable<ScanDateTime> filterScanTimes)
+        {
+            return WsConvert.To<IcDbArchEst>(Call(s => s.EstimateIncuCyteDbFilteredArchSize(vesselID, Sdts(filterScanTimes))).Value);
+        }
+
+        public IEnumerable<ScanDirArchEst> EstimateAllScanDirArchSize(IEnumerable<ScanDateTime> allScanDirs)
+        {
+            return WsConvert.To<List<ScanDirArchEst>>(Call(s => s.EstimateAllScanDirArchSize(Sdts(allScanDirs))).Value);
+        }
+
+        public ScanVesselAllDirsArchEst EstimateScanVesselArchSize(VesselArchEstPlan vplan, IEnumerable<Swell> selectedSwells = null)
+        {
+            return WsConvert.To<ScanVesselAllDirsArchEst>(Call(s => s.EstimateScanVesselArchSize(WsConvert.To<Ws.VesselArchEstPlan>(vplan), Swells(selectedSwells))).Value);
+        }
+
+        public AlysJobDirArchEst EstimateAlysJobArchSize(int alysJobID, IEnumerable<ScanDateTime> selectedScans, IEnumerable<Swell> selectedSwells = null)
+        {
+            return WsConvert.To<AlysJobDirArchEst>(Call(s => s.EstimateAlysJobArchSize(alysJobID, Sdts(selectedScans), Swells(selectedSwells))).Value);
+        }
+
+        public void LaunchNewArchiveJob(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobType jobType, User u, IEnumerable<int> vesselIDs, long? sizeEstimate_bytes, string volumeName, bool isDemo)
+        {
+            Call(s => s.AddNewArchiveJob(archiveDir, driveTypeID, volumeSerialNumber, (Ws.ArchiveJobTypeCode)jobType.TypeCode, u.ID, vesselIDs.ToArray(), sizeEstimate_bytes, volumeName, isDemo));
+        }
+
+        public void LaunchNewArchiveJob(string archiveDir, int driveTypeID, string volumeSerialNumber, ArchiveJobType jobType, User u, int vesselID, long? sizeEstimate_bytes, string volumeName, bool isDemo, IEnumerable<ScanDateTime> selectedScans, IEnumerable<Swell> selectedSwells)
+        {
+            Call(s => s.AddNewArchiveJobFilterable(archiveDir, driveTypeID, volumeSerialNumber, (Ws.ArchiveJobTypeCode)jobType.TypeCode, u.ID, vesselID, sizeEstimate_bytes, volumeName, isDemo, Sdts(selectedScans), Swells(selectedSwells)));
+        }
+
+        public IEnumerable<IArchDriveInfo> GetViaDeviceOrAutoArchiveTargetDriveCandidates()
+        {
+            return WsConvert.To<List<ArchDriveInfo>>(Call(s => s.GetViaDeviceOrAutoArchiveTargetDriveCandidates()).Value);
+        }
     }
 }

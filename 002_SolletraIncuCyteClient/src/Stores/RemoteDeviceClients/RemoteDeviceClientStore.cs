@@ -109,7 +109,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
         private ArchiveJobStore _archivejobs;
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
-        public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
+        private ArchiveStore _archives;
+        public IArchiveStore Archives() { return _archives ?? (_archives = new ArchiveStore(this)); }
         private UtilityStore _utilities;
         public IUtilityStore Utilities() { return _utilities ?? (_utilities = new UtilityStore(this)); }
         private LogStore _logEntries;
