@@ -21,8 +21,9 @@ namespace TSqlOnSqlite
 
     public static class TSqlToSqlite
     {
-        public const string NowLocal = "strftime('%Y-%m-%d %H:%M:%f','now','localtime')";
-        const string NowUtc = "strftime('%Y-%m-%d %H:%M:%f','now')";
+        // The time now at datetime's precision (1/300 s, 25,920,000 a day), the value a datetime read back and sent again has.
+        public const string NowLocal = "strftime('%Y-%m-%d %H:%M:%f', round(julianday('now','localtime') * 25920000) / 25920000.0)";
+        const string NowUtc = "strftime('%Y-%m-%d %H:%M:%f', round(julianday('now') * 25920000) / 25920000.0)";
 
         /// <summary>Names of the catalog views, as SQLite temp tables filled by <see cref="Catalog"/>.</summary>
         static readonly Dictionary<string, string> CatalogNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
@@ -223,6 +224,7 @@ namespace TSqlOnSqlite
                         {
                             case "GETDATE": case "SYSDATETIME": rep = NowLocal; break;
                             case "GETUTCDATE": case "SYSUTCDATETIME": rep = NowUtc; break;
+                            case "HOST_NAME": rep = "'" + Environment.MachineName.Replace("'", "''") + "'"; break;
                             case "SCOPE_IDENTITY": rep = "@__identity"; break;
                             case "IDENT_CURRENT": rep = "(SELECT seq FROM sqlite_sequence WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;
                             case "OBJECT_ID": tr.UsesCatalog = true; rep = "(SELECT object_id FROM temp.__sys_objects WHERE name = " + UnqualifiedLiteral(A(0)) + ")"; break;

@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Moq;
+using Solletra.Drawing;
+using Solletra.Drawing.FreeImages;
+using Solletra.Drawing.Sizes;
+using Solletra.IncuCyte.Client.Models.Domain;
+using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
+using Solletra.IncuCyte.Models.Devices.BuildTypes;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SSA.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Gating;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Tasks;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Images;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.SegmentPhase;
+using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.Chemotaxis;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
+using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
+using Solletra.IncuCyte.Models.Domain.Images.PyramidLevels;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Planes;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
+using Solletra.IncuCyte.Models.Domain.Jobs.TaskProcessing;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IO;
+using Xunit;
+
+namespace Solletra.IncuCyte.Client.Tests
+{
+    /// <summary>
+    /// Each job type's task processor, made by the client's factory as a job or a preview makes it,
+    /// processes a task on images served as the device serves them: dark phase backgrounds and dim
+    /// fluorescence backgrounds with bright square objects.
+    /// </summary>
+    public class AnalysisTaskProcessorTests
+    {
+        private const int Size = 48;
+        private static readonly ImageSize ImageSize = new ImageSize(Size, Size, 1.24f);
+        private static readonly ScanVesselImageStackIdentifier Id = new ScanVesselImageStackIdentifier(12, new ScanDateTime(2026, 12, 13, 10, 30), new Swell(0, 1), new SwellSite(0));
+        private static readonly User User = new User(new UserState { ID = 3, UserName = "ann" });
+        private static readonly RetrySpec Retry = new RetrySpec(1, 0);
+
+        /// <summary>An image with n bright 6 x 6 squares on the diagonal over a background of 10.</summary>
+        private static byte[] Squares(int n, bool sixteenBit)
+        {
+            if (!sixteenBit)
+                using (var image = new Fi8Gray(Size, Size))
+                {
+                    for (int y = 0; y < Size; y++)
+                        Marshal.Copy(Row(y, n).Select(v => (byte)v).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                    return image.SaveToMemory(SaveFormat8BitGray.Gray8Tiff, false);
+                }
+            using (var image = new Fi16Gray(Size, Size))
+            {
+                for (int y = 0; y < Size; y++)
+                    Marshal.Copy(Row(y, n).Select(v => (short)(v * 20)).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                return image.SaveToMemory(SaveFormat16BitGray.Gray16Tiff, false);
+            }
+        }
+
+        private static IEnumerable<int> Row(int y, int n)
+        {
+            return Enumerable.Range(0, Size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 10 * k && y >= 4 + 10 * k && y < 10 + 10 * k) ? 200 : 10);
+        }
+
+        /// <summary>The device's image services: phase and brightfield images hold 2 squares, fluorescence images 3.</summary>
+        private static IScanVesselImageServices Services()
+        {
+            var optics = new ScanOpticsConfig(1, new Objective(2, new SnSizeF(1.2f, 0.9f), "10x", ObjectiveMagnificationCode.x10, 10f, 1, true), Cube(), new SnDateTime(DateTime.UtcNow));
+            var services = new Mock<IScanVesselImageServices>();
+            services.Setup(s => s.GetScanVesselImagePayload(It.IsAny<IScanVesselImageStackIdentifier>(), It.IsAny<ScanVesselImageType>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns((IScanVesselImageStackIdentifier i, ScanVesselImageType t, IReadOnlyRetrySpec r, ProcDefImageUseConfig u) =>
+                {
+                    bool flr = t is ColorImageType;
+                    return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(ImageSize, flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
+                        new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr));
+                });
+            services.Setup(s => s.GetChemoPhaseTopInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(2, false));
+            services.Setup(s => s.GetChemoPhaseBottomInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(1, false));
+            services.Setup(s => s.GetSsaMovieImagePayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<ColorChannelType>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, false));
+            services.Setup(s => s.GetSsaColorRangeInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<IReadOnlyRetrySpec>(), It.IsAny<string>(), It.IsAny<ProcDefImageUseConfig>()))
+                .Returns(() => Squares(3, true));
+            services.Setup(s => s.GetAdherentSubPopSeedPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ProcDefImageUseConfig>())).Returns(() => Squares(2, true));
+            services.Setup(s => s.CreateUnmixEngine()).Returns(() => new FactoryFactory().CreateUnmixEngine());
+            services.Setup(s => s.CreateFi16GrayByteLoadFlipr(It.IsAny<byte[]>())).Returns((byte[] b) => new FactoryFactory().CreateFi16GrayByteLoadFlipr(b));
+            return services.Object;
+        }
+
+        private static Cube Cube()
+        {
+            var colors = new CubeColorStateSet
+            {
+                Color1 = new CubeColorState(1, "Green", "nm", 520, Color.Green, 100, 1000, 300, ColorChannelTypeCode.C1, new List<CubeAcquisitionTypeColorExclusionState>()),
+                Color2 = new CubeColorState(2, "Red", "nm", 620, Color.Red, 100, 1000, 300, ColorChannelTypeCode.C2, new List<CubeAcquisitionTypeColorExclusionState>()),
+            };
+            return new CubeState(2, "Green/Red", colors).ToCube();
+        }
+
+        private static ProcDefImageStackSet StackSet(JobTypeCode jobType, bool phase, bool color1, bool color2 = false)
+        {
+            return new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), jobType.ToJobType(), "",
+                new ImageChannelOnSet(new ImageChannelColorOnSet(color1, color2, false), new ImageChannelOn(phase)),
+                User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
+        }
+
+        private static ColorImageSetLoadingContext Colors(IScanVesselImageServices services)
+        {
+            return new ColorImageSetLoadingContext(services, new ColorImageType[] { new Color1SinglePlaneImageType(), new Color2SinglePlaneImageType() }, new VesselUnmixPair[0],
+                AcquisitionTypeCode.Standard.ToAcquisitionType(), Id, Retry);
+        }
+
+        private static Color1SinglePlaneImage Color1(IScanVesselImageServices services, ColorImageSetLoadingContext context = null)
+        {
+            return new Color1SinglePlaneImage(services, context ?? Colors(services), Id, "Green", Retry);
+        }
+
+        private static Color2SinglePlaneImage Color2(IScanVesselImageServices services, ColorImageSetLoadingContext context)
+        {
+            return new Color2SinglePlaneImage(services, context, Id, "Red", Retry);
+        }
+
+        private static ITaskProcessor Processor(JobTypeCode jobType, TaskProcessorConfig config)
+        {
+            var processor = new TaskProcessorFactory().CreateTaskProcessor(jobType.ToJobType(), new JobTaskProcessorMode());
+            processor.Configure(config);
+            return processor;
+        }
+
+        [Fact]
+        public void A_basic_analyzer_task_counts_the_phase_and_fluorescence_objects_of_its_images()
+        {
+            var services = Services();
+            var procDef = new BaProcDef(StackSet(JobTypeCode.BasicAnalyzer, true, true), "Count", User, BuildTypeCode.Standard3Colors.ToBuildType(),
+                new List<OverlapChannelType>());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new BaTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.BasicAnalyzer, config))
+            using (var task = new BaTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.Count);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.Color1.Labels.First().Width);
+            }
+        }
+
+        [Fact]
+        public void A_first_scratch_wound_task_finds_the_wound_and_its_density_reference()
+        {
+            var services = Services();
+            var procDef = new SwProcDef(StackSet(JobTypeCode.ScratchWound, true, true), "Wound", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SwTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.ScratchWound, config))
+            using (var task = new SwTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                var phase = task.Result.ChannelTaskResults.Phase;
+                Assert.Equal(2, phase.Objects.Count());
+                Assert.Single(phase.ScratchWoundObjects);
+                Assert.True(phase.InitialMaskValues.RelativeWoundDensityThreshold > phase.InitialMaskValues.RelativeWoundDensityBias);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_neurotrack_task_finds_phase_cells_with_their_neurite_mask_and_fluorescent_nuclei()
+        {
+            var services = Services();
+            var cube = Cube();
+            var stackSet = StackSet(JobTypeCode.NeuroTrack, true, true);
+            var procDef = new NtProcDef(stackSet, "Neurons", User, new NtChannelSelections(true, false, null, true, cube.Colors.Color1, cube),
+                BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new NtTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.NeuroTrack, config))
+            using (var task = new NtTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, Color1(services), null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.PhaseNeurite.MaskImages);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void An_atp_task_finds_the_objects_where_fret_and_acceptor_images_meet_with_their_ratio_image()
+        {
+            var services = Services();
+            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Atp, config))
+            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
+            }
+        }
+
+        [Fact]
+        public void An_angiogenesis_task_finds_the_tubes_and_nuclei_of_its_fluorescence_images()
+        {
+            var services = Services();
+            var cube = Cube();
+            var procDef = new AngProcDef(StackSet(JobTypeCode.Angiogenesis, false, true, true), "Tubes", User,
+                new AngChannelSelections(cube.Colors.Color1, true, cube.Colors.Color2, cube), BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AngTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Angiogenesis, config))
+            using (var task = new AngTask(Id, Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Tube.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_task_finds_the_phase_and_fluorescence_objects_of_the_top_plane()
+        {
+            var services = Services();
+            var procDef = new ChemoTopProcDef(StackSet(JobTypeCode.ChemotaxisTop, true, true), "Top", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = ColorImageSetLoadingContext.CreateForAlysJobs(services, procDef, new VesselUnmixPair[0],
+                AcquisitionTypeCode.Chemotaxis.ToAcquisitionType(), Id, IcPlaneCode.Top.ToIcPlane(), Retry);
+            using (var processor = Processor(JobTypeCode.ChemotaxisTop, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                new ChemoColor1TopImage(services, colors, Id, "Green", Retry), null, null, null, null, null, null, null, null, false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1Top.Objects.Count());
+            }
+        }
+
+        [Fact]
+        public void A_chemotaxis_top_and_bottom_task_finds_the_objects_of_each_plane_in_its_phase_masks()
+        {
+            var services = Services();
+            var procDef = new ChemoDualPlaneProcDef(StackSet(JobTypeCode.ChemotaxisTopBot, true, false), "TopBot", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new ChemoTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.ChemotaxisTopBot, config))
+            using (var task = new ChemoTask(Id, new ChemoAcquisitionPoreMask(services, Id, Retry), new ChemoPhaseTopImage(services, Id, Retry),
+                null, null, null, new ChemoPhaseBottomImage(services, Id, Retry), null, null, null,
+                new ChemoPhaseTopStrengthImage(services, Id), new ChemoPhaseBottomStrengthImage(services, Id), false, procDef.ChemoJobType))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.PhaseBottom.Objects);
+            }
+        }
+
+        [Fact]
+        public void An_ssa_task_finds_the_active_cells_of_its_movie_with_their_traces()
+        {
+            var services = Services();
+            var procDef = new SsaProcDef(StackSet(JobTypeCode.Ssa, false, true), "Activity", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new SsaTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, new ColorSegmentChannelConfig(null), 1, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.Ssa, config))
+            using (var task = new SsaTask(Id, new SSAColorRangeImage(services, Id, Retry, "C1"), Color1(services),
+                new SSAMovieImage(services, Id, Retry, ColorChannelTypeCode.C1.ToColorChannelType()), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
+            }
+        }
+
+        [Fact]
+        public void A_sub_population_task_finds_the_phase_objects_with_the_background_of_each_fluorescence_image()
+        {
+            var services = Services();
+            var procDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, true), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.SubPopulation, config))
+            using (var task = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
+            }
+        }
+
+        [Fact]
+        public void An_adherent_sub_population_task_finds_the_phase_objects_with_their_confluence_and_seed_masks()
+        {
+            var services = Services();
+            var procDef = new AdherentSubPopProcDef(StackSet(JobTypeCode.AdherentSubPopulation, true, true), "Adherent", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AdherentSubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.AdherentSubPopulation, config))
+            using (var task = new AdherentSubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), new AdherentSubPopSeedImage(services, Id), Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                var phase = (AdherentSubPopPhaseChannelTaskResult)task.Result.ChannelTaskResults.Phase;
+                Assert.Equal(2, phase.Objects.Count());
+                Assert.NotEmpty(phase.SeedImages);
+                Assert.NotEmpty(phase.PhaseImages);
+            }
+        }
+
+        [Fact]
+        public void A_gating_task_gates_the_objects_of_its_parent_sub_population_task()
+        {
+            var services = Services();
+            var cube = Cube();
+            var subPopDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, false), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            using (var parentProcessor = Processor(JobTypeCode.SubPopulation, new SubPopTaskProcessorConfig(new JobVersion(3, "3"), subPopDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "")))
+            using (var parent = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
+            {
+                parentProcessor.Process(parent, new JobImageTagsSpec(), null);
+                var objects = parent.Result.ChannelTaskResults.Phase.Objects.Cast<SubPopObject>().ToList();
+                var gatingDef = new SubPopGatingProcDef(0, "Gate", cube, 1.24f, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                    new SubPopGateDef(GatingMetricType.Area, "Big", "Small", 30, SubPopGatingMetricAxis.XAxis, 0),
+                    new SubPopGateDef(GatingMetricType.Eccentricity, "Long", "Round", 0.5, SubPopGatingMetricAxis.YAxis, 0),
+                    User, false, ProcDefUsageTypeCode.Standard, DateTime.Now, "Cells", true, false, false, false, false, false, false,
+                    new List<ProcDefMetric>(), BuildTypeCode.Standard3Colors.ToBuildType());
+                var config = new SubPopGatingTaskProcessorConfig(new JobVersion(3, "3"), gatingDef, new JobEngineThreadCounts(), 0, "", "", ImageSize);
+                using (var processor = Processor(JobTypeCode.SubPopGating, config))
+                using (var task = new SubPopGatingTask(Id, new SubPopPhaseMask(parent.Phase.Info, parent.Result), (t, site) => new SubPopGatingParentTaskInfo(2304f, objects), false))
+                {
+                    processor.Process(task, new JobImageTagsSpec(), null);
+
+                    Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                    Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.GatingMetrics.Sum(m => m.Count));
+                }
+            }
+        }
+
+        [Fact]
+        public void An_organoid_task_finds_the_organoids_of_its_brightfield_image_with_the_corrected_image()
+        {
+            var services = Services();
+            var stackSet = new ProcDefImageStackSet(0, Cube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(), JobTypeCode.OrganoidQC.ToJobType(), "",
+                new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)), User, false, new List<ProcDefImageStack>(), new List<ImagePyramidLevel>(), ImageSize);
+            var procDef = new OqcProcDef(stackSet, "Organoids", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var config = new OqcTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.OrganoidQC, config))
+            using (var task = new OqcTask(Id, new BrightFieldSinglePlaneImage(services, Id, Retry), new BrightFieldZMaxImage(services, Id, Retry), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
+                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
+                Assert.Equal(Size, task.Result.ChannelTaskResults.BrightField.MaskImages.First().Width);
+            }
+        }
+    }
+}
