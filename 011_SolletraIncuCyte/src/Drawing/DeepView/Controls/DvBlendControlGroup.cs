@@ -19,20 +19,23 @@ namespace Solletra.IncuCyte.Drawing.DeepView.Controls {
     WoundMasks = 6,
 
     // The groups of the desktop program's blend controls: the same groups under their names there,
-    // and the sections and placements its blending panel adds.
+    // and the sections and placements its blending panel adds. The blending panel places each
+    // control by group: the image channels' controls (phase, colour, processed and corrected
+    // images) inside the image-channels element, the overlay and keep-out controls inside the
+    // mask set, and the element controls themselves (autoscale, mask set, unmixing) at its root.
     ColorImage = ImageChannels,
     Masks = ChannelMasks,
-    Overlays = OverlapMasks,
-    Keepout = KeepoutMasks,
+    Overlays = ChannelMasks,
+    Keepout = ChannelMasks,
     Image = 7, // placed directly in the blending panel
     Hidden = 8,
-    Ignored = 9,
-    PhaseAndFluorescence = 10,
-    Color = 11,
-    ProcessedImage = 12,
-    Ungrouped = 13,
-    MaskSet = 14,
-    Workflow = 15,
+    Ignored = Image,
+    PhaseAndFluorescence = ImageChannels,
+    Color = ImageChannels,
+    ProcessedImage = ImageChannels,
+    Ungrouped = Image,
+    MaskSet = Image,
+    Workflow = ImageChannels,
     PhaseAlysMasks = 16, // the mask panel's sections
     FluorAlysMasks = 17,
     FluorParticleMasks = 18

@@ -164,8 +164,11 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             // A mode that loads vessels shows the one picked, with the analysis job it was opened
             // on; the others (preview, cal tests) keep the vessel their caller loaded.
             if (_uiState.View.SupportsVesselLoading)
+            {
                 _uiState.LoadContext(new DeepViewUIStateContext(_vessel, _api.CurrentUser(),
                     _searchJob == null ? null : _api.GetJob(_searchJob.JobID, _vessel), _uiState.ChipSize ?? new ImageSize(), null));
+                _uiState.CurrentRelativeTimeString = dt.RelativeTime;
+            }
             _job = _uiState.Job;
             InitializeFromVesselAndJob(false);
         }
