@@ -1,5 +1,6 @@
 using System.Net.Http;
 using System.Web.Http;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
@@ -18,7 +19,7 @@ namespace Solletra.IncuCyte.Web.Tests
             config.EnsureInitialized();
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                Assert.Equal("[\"value1\",\"value2\"]", client.GetStringAsync("http://device/api/values").Result);
+                Assert.Equal(new[] { "value1", "value2" }, JsonConvert.DeserializeObject<string[]>(client.GetStringAsync("http://device/api/values").Result));
                 Assert.Equal("\"value\"", client.GetStringAsync("http://device/api/values/5").Result);
             }
         }
