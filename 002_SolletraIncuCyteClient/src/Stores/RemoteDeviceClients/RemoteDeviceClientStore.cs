@@ -91,9 +91,12 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IUserStore Users() { return _users ?? (_users = new UserStore(this)); }
         private PlateMapStore _plateMaps;
         public IPlateMapStore PlateMaps() { return _plateMaps ?? (_plateMaps = new PlateMapStore(this)); }
-        public IProcDefImageStackStore ImageStacks() { throw NotBuilt("ProcDefImageStackStore"); }
-        public IProcDefStore ProcDefs() { throw NotBuilt("ProcDefStore"); }
-        public IProcDefMetricStore ProcDefMetrics() { throw NotBuilt("ProcDefMetricStore"); }
+        private ProcDefImageStackStore _imageStacks;
+        public IProcDefImageStackStore ImageStacks() { return _imageStacks ?? (_imageStacks = new ProcDefImageStackStore(this)); }
+        private ProcDefStore _procDefs;
+        public IProcDefStore ProcDefs() { return _procDefs ?? (_procDefs = new ProcDefStore(this)); }
+        private ProcDefMetricStore _procDefMetrics;
+        public IProcDefMetricStore ProcDefMetrics() { return _procDefMetrics ?? (_procDefMetrics = new ProcDefMetricStore(this)); }
         private ScanStore _scans;
         public IScanStore Scans() { return _scans ?? (_scans = new ScanStore(this)); }
         private ImageStore _images;
@@ -112,7 +115,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IDiagnosticsStore Diagnostics() { return _diagnostics ?? (_diagnostics = new DiagnosticsStore(this)); }
         private ArchiveJobStore _archivejobs;
         public IArchiveJobStore ArchiveJobs() { return _archivejobs ?? (_archivejobs = new ArchiveJobStore(this)); }
-        public IArchiveStore Archives() { throw NotBuilt("ArchiveStore"); }
+        private ArchiveStore _archives;
+        public IArchiveStore Archives() { return _archives ?? (_archives = new ArchiveStore(this)); }
         private UtilityStore _utilities;
         public IUtilityStore Utilities() { return _utilities ?? (_utilities = new UtilityStore(this)); }
         private LogStore _logEntries;
