@@ -38,6 +38,18 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             object[] results = this.Invoke("GetScan", new object[] { dt });
             return (ScanStateResp)results[0];
         }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetVesselWareByMagnification", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public VesselWareStateResp GetVesselWareByMagnification(Solletra.IncuCyte.Models.Devices.Optics.ObjectiveMagnificationCode code)
+        {
+            object[] results = this.Invoke("GetVesselWareByMagnification", new object[] { code });
+            return (VesselWareStateResp)results[0];
+        }
+    }
+
+    public class VesselWareStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.VesselWares.VesselWareState Value { get; set; }
     }
 
     public class ScanStateResp : WebServicesResponse

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Client.WebServices;
 using Ws = Solletra.IncuCyte.Client.StandardWebServices;
-using GetCubesAndObjectivesReq = Solletra.IncuCyte.Client.WebServices.Requests.StandardReq;
+using StandardReq = Solletra.IncuCyte.Client.WebServices.Requests.StandardReq;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
@@ -42,7 +42,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         /// The next read asks the device again.
         /// </summary>
         public void ClearCachedCubesAndObjectives() { _cubesAndObjectives = null; }
-        public VesselWare GetVesselWareByMagnification(ObjectiveMagnificationCode code) { throw StoreSet.NotBuilt("ReferenceDataStore.GetVesselWareByMagnification"); }
+        public VesselWare GetVesselWareByMagnification(ObjectiveMagnificationCode code)
+        {
+            return new VesselWare(new StandardReq(StoreSet.DeviceDescriptor).DoStates(s => s.GetVesselWareByMagnification(code)).Value);
+        }
         public Objective GetObjective(ObjectiveMagnification mag) { return Common.GetObjective(mag, AllObjectives()); }
         public ImageSize GetStandardChipSize(Objective obj) { throw StoreSet.NotBuilt("ReferenceDataStore.GetStandardChipSize"); }
 
@@ -62,7 +65,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             {
                 if (_cubesAndObjectives == null)
                 {
-                    var resp = new GetCubesAndObjectivesReq(StoreSet.DeviceDescriptor).Do(s => s.GetAllCubesAndObjectives());
+                    var resp = new StandardReq(StoreSet.DeviceDescriptor).Do(s => s.GetAllCubesAndObjectives());
                     _cubesAndObjectives = new CubesAndObjectives
                     {
                         Cubes = (resp.Cubes ?? new Ws.CubeState[0]).Select(c => new Cube(WsConvert.To<CubeState>(c))).ToArray(),
