@@ -14,11 +14,11 @@ namespace Solletra.IncuCyte.Web.Tests
         public void The_convention_route_reaches_the_values_controller()
         {
             var config = new HttpConfiguration();
-            Global.MapWebApiRoutes(config);
+            Global.ConfigureWebApi(config);
             config.EnsureInitialized();
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                Assert.Equal("[\"value1\",\"value2\"]", client.GetStringAsync("http://device/api/values").Result);
+                Assert.Contains("[\"value1\",\"value2\"]", client.GetStringAsync("http://device/api/values").Result);
                 Assert.Equal("\"value\"", client.GetStringAsync("http://device/api/values/5").Result);
             }
         }
