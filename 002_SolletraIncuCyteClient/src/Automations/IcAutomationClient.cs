@@ -72,12 +72,12 @@ namespace Solletra.IncuCyte.Client.Automations
 
         public void EnableAutomationMode()
         {
-            Post<object>("EnableAutomationMode", UserID);
+            Post("EnableAutomationMode", UserID);
         }
 
         public void DisableAutomationMode()
         {
-            Post<object>("DisableAutomationMode");
+            Post("DisableAutomationMode");
         }
 
         public DrawerStatusTypeCode GetDrawerState()
@@ -87,12 +87,12 @@ namespace Solletra.IncuCyte.Client.Automations
 
         public void OpenDrawer()
         {
-            Post<object>("OpenDrawer");
+            Post("OpenDrawer");
         }
 
         public void CloseDrawer()
         {
-            Post<object>("CloseDrawer");
+            Post("CloseDrawer");
         }
 
         public IcDeviceStatus GetDeviceStatus()
@@ -144,7 +144,7 @@ namespace Solletra.IncuCyte.Client.Automations
 
         public void StopActivity()
         {
-            Post<object>("StopActivity");
+            Post("StopActivity");
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Solletra.IncuCyte.Client.Automations
         public void RestartIncuCyte()
         {
             var request = new PowerDownRequest { UserName = DeviceClient.User.UserName, Mode = PowerDownModeCode.Restart };
-            Handler.PerformPost<object>("device/reshut", request).GetAwaiter().GetResult();
+            Handler.PerformPost("device/reshut", request).GetAwaiter().GetResult();
         }
 
         public VesselDocumentation GetVesselDocumentation(int vesselID)
@@ -218,6 +218,12 @@ namespace Solletra.IncuCyte.Client.Automations
         private T Get<T>(string action)
         {
             return Handler.PerformGetAll<T>(AutomationRoute + action).GetAwaiter().GetResult().Data;
+        }
+
+        /// <summary>An action the device answers with a plain WebResponse (no data).</summary>
+        private void Post(string action, object body = null)
+        {
+            Handler.PerformPost(AutomationRoute + action, body).GetAwaiter().GetResult();
         }
 
         private T Post<T>(string action)
