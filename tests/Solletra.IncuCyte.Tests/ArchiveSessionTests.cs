@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Tests
     /// repository set are read back through the repositories and the session's stores.
     /// </summary>
     [Collection(SqlServerStandInCollection.Name)]
-    public class ArchiveSessionTests : IDisposable
+    public partial class ArchiveSessionTests : IDisposable
     {
         private readonly string DeviceRoot = TestFolders.NewTempDir("device");
 
