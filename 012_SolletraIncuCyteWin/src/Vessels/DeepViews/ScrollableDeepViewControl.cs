@@ -910,6 +910,10 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 		public SuperToolTip BuildToolTipInfoForLocation(Point location)
 		{
 			var r = Solletra.Win.Controls.ControlExtensions.CreateSuperTip();
+			// Like the mouse handling, a view in its error state or not yet loaded has nothing to
+			// describe (the tooltip timer asks regardless).
+			if (_isErrorState || _uiState == null)
+				return r;
 
 			foreach (var l in _uiState.Layers)
 			{
