@@ -9,21 +9,21 @@ namespace Solletra.IncuCyte.Web
 {
     /// <summary>
     /// The site's application: Web API 2 takes its routes from the controllers' Route attributes, then the
-    /// convention route api/{controller}/{id}; Web API JSON names each object's type (SnJson); the one MVC
-    /// controller gets the default route. The asmx services and Home.aspx need no route. The database's change
-    /// notifications, which the hubs push to their clients, start with the site and stop with it.
+    /// convention route api/{controller}/{id}; the one MVC controller gets the default route. The asmx services and
+    /// Home.aspx need no route. Web API JSON names each object's type (SnJson). The database's change notifications,
+    /// which the hubs push to their clients, start with the site and stop with it.
     /// </summary>
     public class Global : HttpApplication
     {
         protected void Application_Start(object sender, EventArgs e)
         {
-            GlobalConfiguration.Configure(ConfigureWebApi);
+            GlobalConfiguration.Configure(MapWebApiRoutes);
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
                 new { controller = "Home", action = "Index", id = UrlParameter.Optional });
             SqlDependencyManager.Instance.Start();
         }
 
-        public static void ConfigureWebApi(HttpConfiguration config)
+        public static void MapWebApiRoutes(HttpConfiguration config)
         {
             config.MapHttpAttributeRoutes();
             config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional });

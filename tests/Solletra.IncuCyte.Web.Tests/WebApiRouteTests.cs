@@ -1,5 +1,6 @@
 using System.Net.Http;
 using System.Web.Http;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
@@ -14,11 +15,11 @@ namespace Solletra.IncuCyte.Web.Tests
         public void The_convention_route_reaches_the_values_controller()
         {
             var config = new HttpConfiguration();
-            Global.ConfigureWebApi(config);
+            Global.MapWebApiRoutes(config);
             config.EnsureInitialized();
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                Assert.Contains("[\"value1\",\"value2\"]", client.GetStringAsync("http://device/api/values").Result);
+                Assert.Equal(new[] { "value1", "value2" }, JsonConvert.DeserializeObject<string[]>(client.GetStringAsync("http://device/api/values").Result));
                 Assert.Equal("\"value\"", client.GetStringAsync("http://device/api/values/5").Result);
             }
         }
