@@ -33,7 +33,10 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
                 device.Api("SecuritySettings/GetAutoLogOffTimer", 0);
                 device.Api("SecuritySettings/GetAllowWinAuth", true);
                 device.Api("SecuritySettings/GetRequireWinAuth", false);
-                device.Api("SecuritySettings/SaveSettings", null);
+                // The site answers the save with a plain WebResponse that names its type (SnJson).
+                var typed = new Newtonsoft.Json.JsonSerializerSettings();
+                Solletra.RootNamespaceTypes.SnJson.SetSerializerSettingsDefaultsForWebApiResponse(typed);
+                device.Route("api/SecuritySettings/SaveSettings", body => Tuple.Create(200, Newtonsoft.Json.JsonConvert.SerializeObject(new Solletra.IncuCyte.Models.Services.WebResponse(), typed)));
                 var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "SecuritySettingsTests.prefs"), skipLoad: true);
                 var session = new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), new User(new UserState { ID = 3, UserName = "ann" }), TimeSpan.Zero, prefs, null);
 

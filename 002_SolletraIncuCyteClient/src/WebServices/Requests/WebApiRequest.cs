@@ -120,7 +120,12 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
                     message.Content = new ObjectContent(Parm?.GetType() ?? typeof(object), Parm, WebApiRequestHandler.FormatterOf(Format));
                     using (var response = client.SendAsync(message).GetAwaiter().GetResult())
                     {
-                        Result = WebApiRequestHandler.ReadResponse<WebResponse<T>>(response).GetAwaiter().GetResult().Data;
+                        // A request wanting no reply reads the device's plain WebResponse: the device names the
+                        // response's type (SnJson), which a WebResponse<object> does not take.
+                        if (typeof(T) == typeof(object))
+                            WebApiRequestHandler.ReadResponse<WebResponse>(response).GetAwaiter().GetResult();
+                        else
+                            Result = WebApiRequestHandler.ReadResponse<WebResponse<T>>(response).GetAwaiter().GetResult().Data;
                     }
                 }
             }
