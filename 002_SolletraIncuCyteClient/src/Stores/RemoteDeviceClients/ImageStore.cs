@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.Drawing.FreeImages;
@@ -74,15 +72,9 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             get { return StoreSet.JobImageFactory; }
         }
 
-        /// <summary>
-        /// The Deep View's request specs are abstract in the routes' signatures, so each one names its
-        /// type ($type) for the device to bind it.
-        /// </summary>
-        private static readonly JsonSerializer TypedBody = JsonSerializer.Create(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto });
-
         private async Task<T> Post<T>(string route, object body)
         {
-            return (await StoreSet.RequestHandler.PerformPost<T>(Routes.Prefix + "/" + route, JToken.FromObject(body, TypedBody)).ConfigureAwait(false)).Data;
+            return (await StoreSet.RequestHandler.PerformPost<T>(Routes.Prefix + "/" + route, body).ConfigureAwait(false)).Data;
         }
 
         /// <summary>
