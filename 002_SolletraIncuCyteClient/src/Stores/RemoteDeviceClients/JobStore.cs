@@ -207,9 +207,13 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return Call(s => s.GetAlysJobTaskType(jobID, taskID)).Value.ToAlysJobTaskType();
         }
 
+        /// <summary>
+        /// The histogram task processor reads and writes the job's histogram files as local files
+        /// (it runs on the device, in the device's folders), so it gets the local device's paths.
+        /// </summary>
         IHistogramAggregatorServices IJobProcessorServices.GetHistogramAggregatorServices()
         {
-            return new HistogramAggregatorServices(StoreSet.FactoryFactory, IcResUriMaker.CreateForRemoteDevice(StoreSet.DeviceDescriptor));
+            return new HistogramAggregatorServices(StoreSet.FactoryFactory, IcResUriMaker.CreateForLocalDevice());
         }
 
         public HistogramTaskSpec GetHistogramTask(int jobID, int taskID)

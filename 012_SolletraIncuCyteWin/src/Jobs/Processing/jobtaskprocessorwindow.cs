@@ -503,7 +503,9 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
 
       private void StackWindowInBottomRightCorner()
       {
-         Rectangle screen = System.Windows.Forms.Screen.GetWorkingArea( this );
+         // The screen is found from the window's handle, which creates it as the framework's
+         // Screen.GetWorkingArea does (Mono's does not), so the constructor's status can be posted.
+         Rectangle screen = System.Windows.Forms.Screen.FromHandle( this.Handle ).WorkingArea;
          // Window stacking example. The working area is 1920x1040 and the window is 100 high. If
          // three copies of this program are running, counting this one, Y = 1040 - 3*100 = 740.
          // The window still starts at the working-area height, so a single copy sits one window
