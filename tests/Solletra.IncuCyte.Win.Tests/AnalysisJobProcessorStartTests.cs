@@ -1,0 +1,32 @@
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
+using Solletra.IncuCyte.Win.Jobs.Processing;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// P8's start: IncuCyteAnalysisJobProcessor.exe parses its arguments and opens the job's
+    /// processor window, which shows that it is preparing (the processing starts once it shows);
+    /// arguments without a job ID are refused with the error the program prints under its usage.
+    /// </summary>
+    public class AnalysisJobProcessorStartTests
+    {
+        [Fact]
+        public void ArgumentsOfADeviceJobOpenItsProcessorWindow()
+        {
+            var args = new AlysJobProcessorArgsParser().Parse(new[] { "--sessiondescriptor", "localhost:8080", "--jobtype", "BasicAnalyzer", "--jobid", "3", "--taskidsfile", "tasks.txt" });
+            Assert.Null(args.Error);
+            Assert.Equal(JobTypeCode.BasicAnalyzer, args.JobType.TypeCode);
+
+            using (var window = new JobTaskProcessorWindow(args))
+            {
+                Assert.Equal("Initializing...", window.Text);
+                Assert.True(window.IsHandleCreated);
+            }
+
+            var missing = new AlysJobProcessorArgsParser().Parse(new[] { "--jobtype", "BasicAnalyzer" });
+            Assert.Equal("Missing required JobID", missing.Error);
+        }
+    }
+}
