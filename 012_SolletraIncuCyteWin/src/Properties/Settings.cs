@@ -11,7 +11,7 @@ namespace Solletra.IncuCyte.Win.Properties
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
         /// <summary>Template database of a definition export, relative to the executable's folder.</summary>
-        [ApplicationScopedSetting, DefaultSettingValue("Data\\DB\\ProcDefExportTemplate.sdf")]
+        [ApplicationScopedSetting, DefaultSettingValue("Data/DB/ProcDefExportTemplate.sdf")]
         public string ProcDefExportTemplateSdfRelativeFileName
         {
             get => (string)this[nameof(ProcDefExportTemplateSdfRelativeFileName)];
