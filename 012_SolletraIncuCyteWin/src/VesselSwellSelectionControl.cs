@@ -335,7 +335,13 @@ namespace Solletra.IncuCyte.Win
                 points[1].Y = (float)selection.Bottom;
                 //Setup the coords for the vessel type
                 _vesselPainter.SetupGraphicsCoords(g, ClientRectangle, Vessel.VesselType().Bounds);
-                g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, points);
+                // Page to world through the inverted world transform (Mono's Graphics.TransformPoints
+                // leaves the points as they are).
+                using (var toWorld = g.Transform)
+                {
+                    toWorld.Invert();
+                    toWorld.TransformPoints(points);
+                }
                 // The corners may be in any order after the transform, so Min/Abs rebuild a
                 // positive rectangle. For example, world corners (10,20) and (4,8) give
                 // (4,8,6,12).

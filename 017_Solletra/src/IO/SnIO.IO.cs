@@ -572,6 +572,10 @@ namespace Solletra.IO
             {
                 public static string GetVolumeSerialNumber(string path)
                 {
+                    // Windows' logical disks (WMI) are all that hold the serial; a drive without one
+                    // gives an empty string, as below.
+                    if (Path.DirectorySeparatorChar == '/')
+                        return string.Empty;
                     using (var logical =
                         GetVolumeManagementObject(Path.GetPathRoot(path).Replace(@"\", null)))
                     {

@@ -1506,7 +1506,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void HandleMouseDown(MouseEventArgs e)
         {
             CloseEditor();
-            base.HandleMouseDown(e);
+            // The handlers get DX arguments; one that marks them handled takes the click over.
+            var dx = DXMouseEventArgs.GetMouseArgs(e);
+            base.HandleMouseDown(dx);
+            if (dx.Handled)
+                return;
             GridHitInfo hit = CalcHitInfo(e.Location);
             if (hit.InColumn && hit.Column != null)
             {
@@ -1786,10 +1790,29 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _editor.Bounds = cell;
         }
 
+        private bool _posting;
+
+        /// <summary>
+        /// A post already running (an unbound column's handler that posts again while its value is
+        /// read or set) does nothing more.
+        /// </summary>
         public bool PostEditor()
         {
-            if (_editor == null)
+            if (_editor == null || _posting)
                 return true;
+            _posting = true;
+            try
+            {
+                return PostEditorValue();
+            }
+            finally
+            {
+                _posting = false;
+            }
+        }
+
+        private bool PostEditorValue()
+        {
             object value = _editor.EditValue;
             if (_editorRow != GridControl.AutoFilterRowHandle)
             {

@@ -5,6 +5,7 @@ using Solletra.IncuCyte.AutomationApi.Tests;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
 using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests
@@ -38,8 +39,15 @@ namespace Solletra.IncuCyte.Client.Tests
                     "<Status>Succeeded</Status><Value><Size_bytes>892928</Size_bytes></Value>")));
                 device.Route("soap:AddNewArchiveJob", body => Tuple.Create(200, FakeDevice.SoapEnvelope(ArchiveJobsNs, "AddNewArchiveJob",
                     "<Status>Succeeded</Status><Value>12</Value>")));
+                device.Route("soap:GetVesselArchivalInfo", body => Tuple.Create(200, FakeDevice.SoapEnvelope("http://alviro.com/IncuCyteWS/", "GetVesselArchivalInfo",
+                    "<Status>Succeeded</Status><Value><NotArchivedVesselIDs><int>4</int></NotArchivedVesselIDs></Value>")));
                 var session = Session(device);
                 var store = session.Stores().ArchiveJobs();
+
+                // The tab's Archived column.
+                var archival = session.Stores().Vessels().GetVesselArchivalInfo(new[] { 4, 5 });
+                Assert.Equal(ArchivalStatusCode.NotArchived, archival.GetArchivalStatusCode(4));
+                Assert.Equal(ArchivalStatusCode.ArchivedSuccessfully, archival.GetArchivalStatusCode(5));
 
                 var plan = store.GetArchSizeEstPlan(new[] { 4 });
                 var db = store.EstimateIncuCyteDbArchSize(new[] { 4 });

@@ -119,7 +119,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public IEnumerable<JobType> GetValidJobTypes(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.GetValidJobTypes"); }
         public IEnumerable<SearchVessel> GetFilteredScannedVessels(int? trayTypeID) { throw StoreSet.NotBuilt("VesselStore.GetFilteredScannedVessels"); }
         public ScanPattern GetScanPattern(int vesselID, DateTime sdt) { throw StoreSet.NotBuilt("VesselStore.GetScanPattern"); }
-        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds) { throw StoreSet.NotBuilt("VesselStore.GetVesselArchivalInfo"); }
+        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds)
+        {
+            return WsConvert.To<VesselArchivalInfo>(new GetVesselArchivalInfoReq { DeviceDescriptor = Device }.Do(vesselIds.ToArray()).Value);
+        }
         public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID) { throw StoreSet.NotBuilt("VesselStore.GetColorFocusOffset"); }
     }
 }
