@@ -133,7 +133,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             var state = WsConvert.To<ScanPatternState>(new GetScanPatternReq { DeviceDescriptor = Device }.Do(vesselID, sdt).Value);
             return state == null ? null : ScanPattern.Create(state);
         }
-        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds) { throw StoreSet.NotBuilt("VesselStore.GetVesselArchivalInfo"); }
+        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds)
+        {
+            return WsConvert.To<VesselArchivalInfo>(new GetVesselArchivalInfoReq { DeviceDescriptor = Device }.Do(vesselIds.ToArray()).Value);
+        }
         public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID) { throw StoreSet.NotBuilt("VesselStore.GetColorFocusOffset"); }
     }
 }
