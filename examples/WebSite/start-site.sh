@@ -7,7 +7,6 @@ set -e
 HERE=$(cd "$(dirname "$0")" && pwd); ROOT=$(cd "$HERE/../.." && pwd)
 PORT=${PORT:-8080}; FCGI=${FCGI:-9101}; RUN=${RUN:-/tmp/incucytews-$PORT}; DATA=${DATA:-$HOME/.zoomplus}
 mkdir -p "$RUN" "$DATA"; DATA=$(cd "$DATA" && pwd)
-export MONO_IOMAP=all
 # The device's folders (C:\ProgSolletra, D:\SolletraFiles) resolve under $RUN, the working folder of the
 # server and of the SQL Server stand-in (which writes database backups there); the device details file
 # the installer writes is seeded there once.
