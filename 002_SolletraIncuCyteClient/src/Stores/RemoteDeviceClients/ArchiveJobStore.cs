@@ -128,7 +128,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         public PlateMapState GetPlateMapState(int plateMapID)
         {
-            throw StoreSet.NotBuilt("ArchiveJobStore.GetPlateMapState");
+            return StoreSet.PlateMaps().GetPlateMapState(plateMapID);
         }
 
         public void CompleteCopyPlateMapTask(CopyPlateMapTask t, string error)
