@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs;
 using Xunit;
 
@@ -52,6 +53,14 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(0, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [LogEntries]")));
             // The vessel not archived comes along as deleted; the archived one does not.
             Assert.Equal(new[] { "2" }, SdfTemplates.Column(sdf, "SELECT [VesselID] FROM [Vessels] WHERE [DeletedAt] IS NOT NULL"));
+        }
+
+        // D29: the device's archive target drives (and the drives searched for its attached
+        // archives) leave out its system drive.
+        [Fact]
+        public void DeviceArchiveDrivesLeaveOutTheSystemDrive()
+        {
+            Assert.DoesNotContain(ArchIO.GetLocalViaDeviceOrAutoArchiveTargetDriveCandidates(), d => d.DriveName == "/");
         }
     }
 }

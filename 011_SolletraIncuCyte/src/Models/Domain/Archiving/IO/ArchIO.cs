@@ -31,7 +31,8 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.IO
             new WinOS().RescanLocalDrives();
             DriveInfo[] dis = DriveInfo.GetDrives();
             var prohibitedDriveTypes = new List<DriveType>() { DriveType.CDRom, DriveType.Network, DriveType.NoRootDirectory, DriveType.Ram, DriveType.Unknown };
-            var prohibitedDriveNames = new string[] { IncuCyteConstants.CDriveName, IncuCyteConstants.DDriveName };
+            // "/" is the system drive of a platform without drive letters, as C: is.
+            var prohibitedDriveNames = new string[] { IncuCyteConstants.CDriveName, IncuCyteConstants.DDriveName, "/" };
 
             foreach (DriveInfo di in dis) {
                 if (!di.IsReady || prohibitedDriveTypes.Contains(di.DriveType) || prohibitedDriveNames.Contains(di.Name))
