@@ -252,8 +252,12 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
             RectangleF rectToDrawImageIn = ComputeMMRectFromPercent(blendedData.View.FoV);
 
             // Placed in mm by the data's own field of view, which can differ from the requested
-            // one.
+            // one. The copy is clipped to that rectangle: Mono's GDI+ copies the source over the
+            // whole clip, clearing the rest of the view.
+            var oldClip = g.Clip;
+            g.IntersectClip(rectToDrawImageIn);
             g.DrawImage(blendedData.ImageData, rectToDrawImageIn);
+            g.Clip = oldClip;
 
             g.CompositingMode = oldCompMode;
             g.InterpolationMode = oldInterpMode;

@@ -97,8 +97,12 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
     private Font FindFont(Graphics g, string longString, SizeF room)
     {
       // Measures the sample string in the 80-point base font and scales the font by the tighter of
-      // the height and width ratios, so the string fits both ways.
+      // the height and width ratios, so the string fits both ways. It is measured untransformed (the
+      // size in world units is the same): Mono's GDI+ asks the font engine for the 80-point font
+      // times the zoom squared, past its limit, and every later text of that face then fails.
+      var transform = g.Transform; g.ResetTransform();
       SizeF stringSize = g.MeasureString(longString, _font);
+      g.Transform = transform;
       float heightScale = (room.Height / stringSize.Height);
       float widthScale = (room.Width / stringSize.Width);
       float finalScale;
