@@ -32,6 +32,9 @@ namespace SolletraLib.DeepView
         private readonly Dictionary<string, Dictionary<uint, Tile>> _tiles = new Dictionary<string, Dictionary<uint, Tile>>();
         private readonly Dictionary<string, uint> _tileCount = new Dictionary<string, uint>();
         private readonly Dictionary<string, object> _metadata = new Dictionary<string, object>();
+        // Blended views and data ranges already worked out; new tiles or a new blend clear them.
+        private readonly Dictionary<string, DvBlendedData> _blended = new Dictionary<string, DvBlendedData>();
+        private readonly Dictionary<string, DvColorRange> _ranges = new Dictionary<string, DvColorRange>();
 
         public DvResourceLimits Limits;
 
@@ -78,7 +81,7 @@ namespace SolletraLib.DeepView
 
         public void Configure(DvBlendConfig config)
         {
-            lock (_lock) { _config = config; _noted.Clear(); }
+            lock (_lock) { _config = config; _noted.Clear(); _blended.Clear(); }
             Update();
         }
 
@@ -114,6 +117,7 @@ namespace SolletraLib.DeepView
             {
                 if (!_tiles.ContainsKey(key)) return;
                 _tiles[key][spec.SourceTileSpec.TileID] = tile;
+                _blended.Clear(); _ranges.Clear();
                 Size size = LevelSize(spec.SourceTileSpec.PyramidLevel);
                 if (spec.SourceTileSpec.TileID == 0 && tile != null && (tile.Cols < size.Width || tile.Rows < size.Height))
                 {
@@ -193,6 +197,9 @@ namespace SolletraLib.DeepView
         {
             lock (_lock)
             {
+                string viewKey = Key(DvSource.Phase, view.ImageID, view.PyramidLevel, 0) + "/" + view.FoV;
+                DvBlendedData done;
+                if (_blended.TryGetValue(viewKey, out done)) return new DvBlendedData(done.ImageData, view);
                 Size size = LevelSize(view.PyramidLevel);
                 bool loaded = _config != null && Needs().All(n => Loaded(Key(n.Item1, view.ImageID, view.PyramidLevel, n.Item2)));
                 int x0 = (int)(view.FoV.X * size.Width), y0 = (int)(view.FoV.Y * size.Height);
@@ -212,6 +219,7 @@ namespace SolletraLib.DeepView
                     }
                 }
                 bmp.UnlockBits(bits);
+                if (loaded) _blended[viewKey] = new DvBlendedData(bmp, view);
                 return new DvBlendedData(bmp, view);
             }
         }
@@ -223,8 +231,8 @@ namespace SolletraLib.DeepView
             {
                 var c = _config.PhaseConfigs[i];
                 if (!c.On) continue;
-                string key = Key(DvSource.Phase, view.ImageID, level, (uint)i);
-                Paint(rgb, w, h, (x, y) => { float g = ((Sample(key, x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; return new[] { g, g, g }; });
+                var phase = Sampler(Key(DvSource.Phase, view.ImageID, level, (uint)i));
+                Paint(rgb, w, h, (x, y) => { float g = ((phase(x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; return new[] { g, g, g }; });
             }
             for (int i = 0; i < _config.ColorConfigs.Count; i++)
                 PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, x0, y0);
@@ -241,7 +249,8 @@ namespace SolletraLib.DeepView
         private void PaintColor(float[] rgb, int w, int h, DvColorChannelConfig c, string key, string background, int x0, int y0)
         {
             if (!c.On) return;
-            Func<int, int, float> value = (x, y) => Math.Max(0f, Sample(key, x, y) - (background == null ? 0 : Sample(background, x, y)));
+            Func<int, int, uint> sample = Sampler(key), back = background == null ? (x, y) => 0u : Sampler(background);
+            Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y));
             // Auto-scale: the lowest to highest value of the channel in the swell's images, or in the whole scan's.
             DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? c.Range : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
             float span = Math.Max(range.Max - range.Min, 1e-6f);
@@ -257,12 +266,13 @@ namespace SolletraLib.DeepView
         {
             if (!c.On) return;
             bool outline = c.OutlineMode == OutlineModeCode.Outline;
+            var sample = Sampler(key);
             for (int y = 0; y < h; y++)
                 for (int x = 0; x < w; x++)
                 {
-                    uint v = Sample(key, x0 + x, y0 + y);
+                    uint v = sample(x0 + x, y0 + y);
                     if (v == 0) continue;
-                    if (outline && Sample(key, x0 + x - 1, y0 + y) == v && Sample(key, x0 + x + 1, y0 + y) == v && Sample(key, x0 + x, y0 + y - 1) == v && Sample(key, x0 + x, y0 + y + 1) == v) continue;
+                    if (outline && sample(x0 + x - 1, y0 + y) == v && sample(x0 + x + 1, y0 + y) == v && sample(x0 + x, y0 + y - 1) == v && sample(x0 + x, y0 + y + 1) == v) continue;
                     int i = (y * w + x) * 3;
                     rgb[i] = rgb[i] * (1 - weight) + c.Color.R / 255f * weight;
                     rgb[i + 1] = rgb[i + 1] * (1 - weight) + c.Color.G / 255f * weight;
@@ -284,11 +294,13 @@ namespace SolletraLib.DeepView
         /// <summary>Lowest and highest value over the loaded images whose key starts with prefix.</summary>
         private DvColorRange DataRange(string prefix)
         {
+            DvColorRange known;
+            if (_ranges.TryGetValue(prefix, out known)) return known;
             float min = float.MaxValue, max = float.MinValue;
             foreach (var entry in _tiles.Where(t => t.Key.StartsWith(prefix)))
                 foreach (var tile in entry.Value.Values.Where(t => t != null))
                     foreach (uint p in tile.Px) { min = Math.Min(min, p); max = Math.Max(max, p); }
-            return min > max ? new DvColorRange(0, 1) : new DvColorRange(min, max);
+            return _ranges[prefix] = min > max ? new DvColorRange(0, 1) : new DvColorRange(min, max);
         }
 
         public DvColorRange AutoscaleRange(DvSource source, uint scan, DvSwell swell, uint channel)
@@ -330,17 +342,23 @@ namespace SolletraLib.DeepView
             return _tiles.TryGetValue(key, out tiles) && tiles.Count >= _tileCount[key];
         }
 
-        private uint Sample(string key, int x, int y)
+        private uint Sample(string key, int x, int y) { return Sampler(key)(x, y); }
+
+        /// <summary>The values of one loaded image by pixel, 0 where it has none.</summary>
+        private Func<int, int, uint> Sampler(string key)
         {
             Dictionary<uint, Tile> tiles;
             Tile first;
-            if (x < 0 || y < 0 || !_tiles.TryGetValue(key, out tiles) || !tiles.TryGetValue(0, out first) || first == null) return 0;
+            if (!_tiles.TryGetValue(key, out tiles) || !tiles.TryGetValue(0, out first) || first == null) return (x, y) => 0;
             int level = int.Parse(key.Split('/')[6]);
             int across = (LevelSize((uint)level).Width + first.Cols - 1) / first.Cols;
-            Tile tile;
-            if (!tiles.TryGetValue((uint)(y / first.Rows * across + x / first.Cols), out tile) || tile == null) return 0;
-            int tx = x % first.Cols, ty = y % first.Rows;
-            return tx < tile.Cols && ty < tile.Rows ? tile.Px[ty * tile.Cols + tx] : 0;
+            return (x, y) =>
+            {
+                Tile tile;
+                if (x < 0 || y < 0 || !tiles.TryGetValue((uint)(y / first.Rows * across + x / first.Cols), out tile) || tile == null) return 0;
+                int tx = x % first.Cols, ty = y % first.Rows;
+                return tx < tile.Cols && ty < tile.Rows ? tile.Px[ty * tile.Cols + tx] : 0;
+            };
         }
 
         private Size LevelSize(uint level)
