@@ -157,7 +157,8 @@ namespace DevExpress.Utils
                     case PopupToolWindowAnchor.Bottom: p = new Point(r.Left + (r.Width - Width) / 2, r.Bottom - Height); break;
                     case PopupToolWindowAnchor.Left: p = new Point(r.Left, r.Top + (r.Height - Height) / 2); break;
                     case PopupToolWindowAnchor.Right: p = new Point(r.Right - Width, r.Top + (r.Height - Height) / 2); break;
-                    case PopupToolWindowAnchor.TopRight: p = new Point(r.Right - Width, r.Top); break;
+                    // Beside the owner's top-right corner, where the deep view's layout puts its flyout (FlyoutControl.RightBounds).
+                    case PopupToolWindowAnchor.TopRight: p = new Point(r.Right - Options.HorzIndent, r.Top); break;
                     case PopupToolWindowAnchor.Center: p = new Point(r.Left + (r.Width - Width) / 2, r.Top + (r.Height - Height) / 2); break;
                     case PopupToolWindowAnchor.Manual: p = Options.Location; break;
                     default: p = r.Location; break;
@@ -166,6 +167,7 @@ namespace DevExpress.Utils
             }
             Visible = true;
             BringToFront();
+            OnResize(EventArgs.Empty); // as when the panel is laid into its popup: it sizes its content to what is now expanded
             Shown?.Invoke(this, EventArgs.Empty);
         }
 
