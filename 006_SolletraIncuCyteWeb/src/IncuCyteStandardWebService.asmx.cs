@@ -777,6 +777,23 @@ public class Standard : WebService
         return resp;
     }
 
+    /// <summary>
+    /// Deletes the vessel, its analysis jobs and their folders; the job processors are told to let go of the jobs.
+    /// </summary>
+    [WebMethod] public DeleteVesselResp DeleteVessel( int vesselID, int deletingUserID )
+    {
+        var resp = new DeleteVesselResp();
+        try
+        {
+            new Repositories.Locals.SpecialDeletes.LocalRepositorySetSpecialDeleter(
+                new Repositories.Locals.Factories.DeviceRepositorySetFactory(), IO.SpecialIO.CreateForLocalDevice() )
+                .DeleteVessel( vesselID, deletingUserID, true );
+        }
+        catch ( Exception ex ) { resp.Exception( ex ); }
+
+        return resp;
+    }
+
     [WebMethod] public GetVesselWareVersionResp GetVesselWareVersion()
     {
         var resp = new GetVesselWareVersionResp();

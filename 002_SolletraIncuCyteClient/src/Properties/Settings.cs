@@ -34,8 +34,9 @@ namespace Solletra.IncuCyte.Client.Properties
         [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/DeviceArchives.asmx")]
         public string Solletra_IncuCyte_Client_DeviceArchiveWebServices_DeviceArchives { get { return (string)this[nameof(Solletra_IncuCyte_Client_DeviceArchiveWebServices_DeviceArchives)]; } }
 
+        // The device site serves the long operations (DeleteVessel) on its Standard service.
         [System.Configuration.ApplicationScopedSetting]
-        [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/LongOperations.asmx")]
+        [System.Configuration.DefaultSettingValue("http://localhost/IncuCyteWS/Standard.asmx")]
         public string Solletra_IncuCyte_Client_LongOperationWebServices_LongOperations { get { return (string)this[nameof(Solletra_IncuCyte_Client_LongOperationWebServices_LongOperations)]; } }
 
         [System.Configuration.ApplicationScopedSetting]

@@ -1506,7 +1506,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void HandleMouseDown(MouseEventArgs e)
         {
             CloseEditor();
-            base.HandleMouseDown(e);
+            // A MouseDown handler that marks the event handled skips the grid's own reaction.
+            var dx = new DXMouseEventArgs(e);
+            base.HandleMouseDown(dx);
+            if (dx.Handled)
+                return;
             GridHitInfo hit = CalcHitInfo(e.Location);
             if (hit.InColumn && hit.Column != null)
             {
@@ -1753,6 +1757,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                             : column.ColumnEdit is RepositoryItemCheckEdit ? (BaseEdit)new CheckEdit()
                             : column.ColumnEdit is RepositoryItemMemoEdit ? new MemoEdit() : new TextEdit();
             editor.EditValue = value is bool || value == null || editor is ComboBoxEdit ? value : Convert.ToString(value);
+            // Any later change of the in-place editor's value, by the user or in code, is a modification to post.
+            editor.EditValueChanged += (s, e) => editor.IsModified = true;
             _editor = editor;
             _editorRow = handle;
             _editorColumn = column;
@@ -1786,10 +1792,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _editor.Bounds = cell;
         }
 
+        /// <summary>
+        /// Saves the editor's value only when it was modified since the last post, so a handler that reads the
+        /// cell (e.g. an unbound column's CustomUnboundColumnData) may post again without looping.
+        /// </summary>
         public bool PostEditor()
         {
-            if (_editor == null)
+            if (_editor == null || !_editor.IsModified)
                 return true;
+            _editor.IsModified = false;
             object value = _editor.EditValue;
             if (_editorRow != GridControl.AutoFilterRowHandle)
             {
@@ -1800,6 +1811,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 catch (InvalidCastException)
                 {
+                    _editor.IsModified = true;
                     return false;
                 }
             }

@@ -195,6 +195,14 @@ namespace TSqlOnSqlite
                     var g = gi >= 0 ? items[gi] as Group : null;
 
                     if (w == "CURRENT_TIMESTAMP") { outp.Add(new Raw(NowLocal)); continue; }
+                    if (w == "DELETE")
+                    {
+                        // T-SQL's FROM after DELETE is optional ('delete T where ...'); SQLite's is not.
+                        outp.Add(n);
+                        int k = NextSig(items, i + 1);
+                        if (k >= 0 && TokOf(items[k]) != null && TokOf(items[k]).IsName && !IsLeaf(items[k], "FROM")) outp.Add(new Raw(" FROM"));
+                        continue;
+                    }
                     if (w == "SELECT")
                     {
                         outp.Add(n);

@@ -15,6 +15,7 @@ using Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Solletra.IncuCyte.Stores;
 using Ws = Solletra.IncuCyte.Client.StandardWebServices;
 
@@ -111,7 +112,15 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             var pairs = new GetTimeRangeScanPatternsReq { DeviceDescriptor = Device }.Do(vesselID).Value;
             return new TimeRangeScanPatternSet(WsConvert.To<DateTimeScanPatternPair[]>(pairs) ?? new DateTimeScanPatternPair[0]);
         }
-        public void SaveUnmix(ScanVessel v) { throw StoreSet.NotBuilt("VesselStore.SaveUnmix"); }
+        /// <summary>
+        /// Sends every pair of the vessel, as the device's SaveScanVesselUnmix takes them (the older
+        /// SaveUnmix request carries only two colours' ratios).
+        /// </summary>
+        public void SaveUnmix(ScanVessel v)
+        {
+            var pairs = WsConvert.To<Ws.VesselUnmixPairState[]>(v.ColorUnmixes.Select(vu => new VesselUnmixPairState(vu)).ToArray());
+            new StandardReq(Device).Do(s => s.SaveScanVesselUnmix(v.ID(), pairs));
+        }
         public MetricList GetVesselMetrics(int vesselID, UserPermissionLevel pl)
         {
             var metrics = WsConvert.To<Gen1ServerMetric[]>(new GetVesselMetricsReq { DeviceDescriptor = Device }.Do(vesselID, pl.GetsDiagnosticScanVesselMetrics).Value) ?? new Gen1ServerMetric[0];
@@ -122,7 +131,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return WsConvert.To<SearchVessel[]>(new GetAllSearchVesselsReq { DeviceDescriptor = Device }.Do().Value) ?? new SearchVessel[0];
         }
         public OnDemandRescanScheduleVessel GetOnDemandRescanScheduleVessel(SearchVessel v) { throw StoreSet.NotBuilt("VesselStore.GetOnDemandRescanScheduleVessel"); }
-        public void Remove(SearchVessel v, User deletingUser) { throw StoreSet.NotBuilt("VesselStore.Remove"); }
+        public void Remove(SearchVessel v, User deletingUser)
+        {
+            new DeleteVesselReq { DeviceDescriptor = Device }.Do(v.VesselID, deletingUser.ID);
+        }
         public IEnumerable<JobType> GetValidJobTypes(ScanVessel v)
         {
             return new CommonStoreSetMembers(StoreSet).GetValidJobTypes(v).ToArray();
@@ -133,7 +145,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             var state = WsConvert.To<ScanPatternState>(new GetScanPatternReq { DeviceDescriptor = Device }.Do(vesselID, sdt).Value);
             return state == null ? null : ScanPattern.Create(state);
         }
-        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds) { throw StoreSet.NotBuilt("VesselStore.GetVesselArchivalInfo"); }
+        public VesselArchivalInfo GetVesselArchivalInfo(IEnumerable<int> vesselIds)
+        {
+            return WsConvert.To<VesselArchivalInfo>(new GetVesselArchivalInfoReq { DeviceDescriptor = Device }.Do(vesselIds.ToArray()).Value);
+        }
         public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID) { throw StoreSet.NotBuilt("VesselStore.GetColorFocusOffset"); }
     }
 }
