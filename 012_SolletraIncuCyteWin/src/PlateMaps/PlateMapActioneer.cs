@@ -75,6 +75,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             {
                 Map.ReplicatesChanged -= Map_ReplicatesChanged;
                 Map.ReplicatesVisualizationChanged -= Map_ReplicatesVisualizationChanged;
+                Map.ReferenceItemManager.ItemAdded -= ReferenceItemManager_Changed;
                 Map.ReferenceItemManager.ItemRemoved -= ReferenceItemManager_Changed;
             }
             Map = replacement.NewMap;
@@ -82,6 +83,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             {
                 Map.ReplicatesChanged += Map_ReplicatesChanged;
                 Map.ReplicatesVisualizationChanged += Map_ReplicatesVisualizationChanged;
+                Map.ReferenceItemManager.ItemAdded += ReferenceItemManager_Changed;
                 Map.ReferenceItemManager.ItemRemoved += ReferenceItemManager_Changed;
             }
             MapSet?.Invoke(this, EventArgs.Empty);

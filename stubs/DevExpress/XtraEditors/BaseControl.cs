@@ -118,6 +118,9 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // A control on a form not shown yet is not painted (Mono paints one whose handle was made).
+            if (!Visible)
+                return;
             base.OnPaint(e);
             BaseControlPainter painter = Painter;
             if (painter == null)

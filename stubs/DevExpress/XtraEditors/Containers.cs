@@ -180,7 +180,8 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            foreach (var (button, bounds) in _headerButtons)
+            // A click that opens a window repaints the caption, which rebuilds the list.
+            foreach (var (button, bounds) in _headerButtons.ToList())
                 if (bounds.Contains(e.Location) && button.Enabled)
                     CustomButtonClick?.Invoke(this, new XtraBars.Docking2010.BaseButtonEventArgs(button));
         }
@@ -522,9 +523,12 @@ namespace DevExpress.XtraEditors
     public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 
     /// <summary>A list box whose items can be drawn by a DrawItem handler through a graphics cache.</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         private ListBoxDrawItemEventHandler _drawItem;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public ListBoxControl()
         {

@@ -684,7 +684,27 @@ namespace DevExpress.XtraLayout
         }
 
         private int RowHeight(List<BaseLayoutItem> row, int width)
-            => row.Max(i => i.PreferredHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width)));
+            => Columns(row).Max(c => c.Sum(i => i.PreferredHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width))));
+
+        /// <summary>The items of a row in columns: items whose horizontal ranges overlap are stacked in one column.</summary>
+        private static List<List<BaseLayoutItem>> Columns(List<BaseLayoutItem> row)
+        {
+            var columns = new List<List<BaseLayoutItem>>();
+            int columnRight = int.MinValue;
+            foreach (BaseLayoutItem item in row.OrderBy(i => i.Location.X).ThenBy(i => i.Location.Y))
+            {
+                if (columns.Count == 0 || item.Location.X >= columnRight)
+                {
+                    columns.Add(new List<BaseLayoutItem>());
+                    columnRight = int.MinValue;
+                }
+                columns[columns.Count - 1].Add(item);
+                columnRight = Math.Max(columnRight, item.Location.X + Math.Max(1, item.Size.Width));
+            }
+            foreach (var column in columns)
+                column.Sort((a, b) => a.Location.Y.CompareTo(b.Location.Y));
+            return columns;
+        }
 
         /// <summary>
         /// Sizes of the rows or columns: absolute ones as given, auto-size ones to their content,
@@ -798,15 +818,30 @@ namespace DevExpress.XtraLayout
                 }
                 else
                 {
-                    // Items keep their share of the width; each ends where the next begins.
+                    // Columns keep their share of the width; each ends where the next begins. A column's items
+                    // are stacked, the growable ones sharing the height left over.
                     double scale = (double)inner.Width / designWidth;
-                    for (int i = 0; i < row.Count; i++)
+                    List<List<BaseLayoutItem>> columns = Columns(row);
+                    for (int i = 0; i < columns.Count; i++)
                     {
-                        int left = inner.Left + (int)Math.Round(row[i].Location.X * scale);
-                        int right = i + 1 < row.Count ? inner.Left + (int)Math.Round(row[i + 1].Location.X * scale) : inner.Right;
-                        if (i + 1 == row.Count && row[i].Location.X + row[i].Size.Width < designWidth)
-                            right = inner.Left + (int)Math.Round((row[i].Location.X + row[i].Size.Width) * scale);
-                        row[i].Arrange(new Rectangle(left, y, Math.Max(0, right - left), heights[r]));
+                        List<BaseLayoutItem> column = columns[i];
+                        int columnX = column.Min(it => it.Location.X), columnRight = column.Max(it => it.Location.X + it.Size.Width);
+                        int left = inner.Left + (int)Math.Round(columnX * scale);
+                        int right = i + 1 < columns.Count ? inner.Left + (int)Math.Round(columns[i + 1].Min(it => it.Location.X) * scale) : inner.Right;
+                        if (i + 1 == columns.Count && columnRight < designWidth)
+                            right = inner.Left + (int)Math.Round(columnRight * scale);
+                        int width = Math.Max(0, right - left);
+                        var itemHeights = column.Select(it => column.Count == 1 ? heights[r] : it.PreferredHeight(width)).ToList();
+                        var grow = Enumerable.Range(0, column.Count).Where(k => column[k].Growable).DefaultIfEmpty(column.Count - 1).ToList();
+                        int leftOver = heights[r] - itemHeights.Sum();
+                        foreach (int k in grow)
+                            itemHeights[k] += Math.Max(0, leftOver) / grow.Count;
+                        int top = y;
+                        for (int k = 0; k < column.Count; k++)
+                        {
+                            column[k].Arrange(new Rectangle(left, top, width, itemHeights[k]));
+                            top += itemHeights[k];
+                        }
                     }
                 }
                 y += heights[r];

@@ -46,6 +46,8 @@ namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 
         public IEnumerable<CustomUnit> CompoundCustomUnits { get { return _units.Where(u => u.TypeCode.IsCompound()); } }
 
+        public event EventHandler<ReferenceItemArgs> ItemAdded;
+
         public event EventHandler<ReferenceItemArgs> ItemRemoved;
 
         public event EventHandler ItemVisualizationChanged;
@@ -55,6 +57,7 @@ namespace Solletra.IncuCyte.Models.Domain.PlateMaps
             SnAssert.NotNull(item);
             _items.Add(item);
             item.VisualizationChanged += Item_VisualizationChanged;
+            ItemAdded?.Invoke(this, new ReferenceItemArgs(item));
         }
 
         /// <summary>
