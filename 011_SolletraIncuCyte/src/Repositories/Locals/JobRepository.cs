@@ -238,12 +238,10 @@ namespace Solletra.IncuCyte.Repositories.Locals
             TableWrap.GetJobAsserted(jobID, true).Notes = notes;
         }
 
-        /// <summary>True once any image of the job has been analysed.</summary>
+        /// <summary>True once the job's status (main database) says some or all of it is done.</summary>
         public bool IsSomeCompleteForNow(int jobID)
         {
-            byte complete = JobTaskStatusTypeCode.Complete.Convert();
-            byte imageAnalysis = DbEnumTypeConverter.ToAlysJobTaskTypeCodeValue(AlysJobTaskTypeCode.ImageAnalysis);
-            return JobEntityDB.JobTasks.Any(t => t.JobID == jobID && t.AlysJobTaskTypeID == imageAnalysis && t.JobTaskStatusID == complete);
+            return ((int)TableWrap.GetJobAsserted(jobID, true).AlysJobStatusID).ToJobStatusTypeCode().ToJobStatus().IsSomeCompleteForNow;
         }
 
         /// <summary>

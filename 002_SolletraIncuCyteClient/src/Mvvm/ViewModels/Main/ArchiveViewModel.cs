@@ -131,13 +131,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
             SetGridData(archMaps);
         }
 
-        /// <summary>The archives and, as each archive's Vessels, their rows under the grid's column names.</summary>
+        /// <summary>The archives and, as each archive's Vessels, their rows under the grid's column names; the
+        /// detail rows are the selected archive's vessels (OnSelectedArchiveChanged).</summary>
         private void SetGridData(ArchMap[] archMaps)
         {
             foreach (var a in archMaps)
                 a.Vessels = (a.Vessels ?? new SearchVessel[0]).Select(v => v as ArchiveGridVessel ?? new ArchiveGridVessel(v, a.HasErrors)).ToArray();
+            GridVesselData = null;
             GridArchiveData = archMaps;
-            GridVesselData = archMaps.SelectMany(a => a.Vessels).ToArray();
         }
 
         private void RefreshLocal()
