@@ -52,5 +52,11 @@ namespace Solletra.IncuCyte.Client.StandardWebServices {
 			get { return this.chipInfoField; }
 			set { this.chipInfoField = value; }
 		}
+
+		/// <summary>
+		/// The stack's unmix pairs, which the device's service reads in place of the older
+		/// Color1Unmix/Color2Unmix values.
+		/// </summary>
+		public VesselUnmixPairState[] ColorUnmixes { get; set; }
 	}
 }

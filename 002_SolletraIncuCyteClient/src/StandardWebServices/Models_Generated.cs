@@ -109,6 +109,11 @@ namespace Solletra.IncuCyte.Client.StandardWebServices {
                 this.nameField = value;
             }
         }
+
+        /// <summary>The colour's channel and display colour, which the device's service writes as well.</summary>
+        public ColorChannelTypeCode ChannelType { get; set; }
+
+        public int DisplayColorARGB { get; set; }
     }
 
     /// <remarks/>

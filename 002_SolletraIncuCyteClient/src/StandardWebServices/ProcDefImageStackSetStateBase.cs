@@ -82,5 +82,11 @@ namespace Solletra.IncuCyte.Client.StandardWebServices {
 			get { return this.imageSizeField; }
 			set { this.imageSizeField = value; }
 		}
+
+		/// <summary>
+		/// The set's channels, which the device's service reads and answers in place of the older
+		/// PhaseOn/Color1On/Color2On flags.
+		/// </summary>
+		public ImageChannelOnStateSet Channels { get; set; }
 	}
 }
