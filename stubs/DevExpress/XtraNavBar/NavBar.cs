@@ -964,7 +964,8 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
         internal void Draw(Graphics g, Rectangle bounds)
         {
             g.FillRectangle(new SolidBrush(AppearanceOff.ContentBrush?.Color ?? Color.FromArgb(64, 64, 64)), bounds);
-            string text = _text.Length > DigitCount ? _text.Substring(_text.Length - DigitCount) : _text.PadLeft(DigitCount);
+            // Points and symbols share the digits' cells on a real display, so a longer text ("36.9 °C") is shown whole.
+            string text = _text.PadLeft(DigitCount);
             using (var font = new Font(FontFamily.GenericMonospace, Math.Max(6, bounds.Height * 0.6f), FontStyle.Bold, GraphicsUnit.Pixel))
                 TextRenderer.DrawText(g, text, font, bounds, AppearanceOn.ContentBrush?.Color ?? Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
