@@ -82,8 +82,7 @@ namespace SolletraLib.IncuCyteEmbedded
 
         public bool IsValidVessel()
         {
-            return SwellWidthOrDiameter_mm > 0 && SwellHeight_mm > 0 && SwellCount > 0
-                && MagnificationFactor > 0 && FovWidth_mm > 0 && FovHeight_mm > 0;
+            return SwellWidthOrDiameter_mm > 0 && SwellHeight_mm > 0 && SwellCount > 0 && MagnificationFactor > 0;
         }
 
         public bool IsValidExperimentType()
@@ -112,12 +111,15 @@ namespace SolletraLib.IncuCyteEmbedded
 
         public double SiteHeight_mm { get { return WideMode ? FovHeight_mm : Math.Min(FovWidth_mm, FovHeight_mm); } }
 
-        /// <summary>Configuration i is a grid of (i + 1) x (i + 1) sites; a grid is valid while it fits inside the well.</summary>
+        /// <summary>
+        /// Configuration i is a grid of (i + 1) x (i + 1) sites; a grid is valid while it fits inside the well.
+        /// An objective without a field of view (a preview's one-image well) has the one site at the centre.
+        /// </summary>
         public int GetSiteConfigurations()
         {
             if (!IsValidVessel())
                 return 0;
-            if (IsTiled)
+            if (IsTiled || SiteWidth_mm <= 0 || SiteHeight_mm <= 0)
                 return 1;
             int n = 1;
             while (GridFits(n + 1))
@@ -177,7 +179,7 @@ namespace SolletraLib.IncuCyteEmbedded
             int w, h, ow, oh;
             GetTiledFovTileSize_pixels(&w, &h);
             GetTiledFovTileOverlap_pixels(&ow, &oh);
-            bool tiled = IsTiled && IsValidVessel();
+            bool tiled = IsTiled && IsValidVessel() && w > 0 && h > 0;
             *pnColumns = tiled ? TilesToCover(ToPixels(SwellWidthOrDiameter_mm, MagnificationFactor), w, ow) : 0;
             *pnRows = tiled ? TilesToCover(ToPixels(SwellHeight_mm, MagnificationFactor), h, oh) : 0;
         }

@@ -35,7 +35,7 @@ namespace MivoVio.SubPopAnalysis
             return new SubPopMetrics(n, total, processedArea, mean(o => o.Area), mean(o => o.Eccentricity), 0f,
                 mean(o => o.FLR1MeanIntensity), mean(o => o.FLR1IntegratedIntensity), objects.Sum(o => o.FLR1IntegratedIntensity),
                 mean(o => o.FLR2MeanIntensity), mean(o => o.FLR2IntegratedIntensity), objects.Sum(o => o.FLR2IntegratedIntensity),
-                mean(o => o.FLR3MeanIntensity), mean(o => o.FLR3IntegratedIntensity), objects.Sum(o => o.FLR3IntegratedIntensity));
+                mean(o => o.FLR3MeanIntensity), mean(o => o.FLR3IntegratedIntensity), objects.Sum(o => o.FLR3IntegratedIntensity), new SubPopGate());
         }
 
         /// <summary>An 8-bit mask: 255 on the channel's objects.</summary>

@@ -47,6 +47,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             _imageStackSelector.ImageStackAdded += ImageStacksEdited;
             _imageStackSelector.ImageStackRemoved += stack => ImageStacksEdited();
             _procDefEditor.Dock = DockStyle.Left;
+            // As wide as the editor's other hosts make it (it grows only from the size it is given).
+            _procDefEditor.MinimumSize = new System.Drawing.Size(325, 0);
             _procDefEditor.ProcDefChanged += resetPreview => DefinitionEdited();
             _procDefEditor.ChannelsChanged += DefinitionEdited;
             // The banner lies over the deep view's viewport while the shown results are out of date.

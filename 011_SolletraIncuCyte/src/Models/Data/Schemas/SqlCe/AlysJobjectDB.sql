@@ -1,5 +1,5 @@
 -- Base schema of the SQL Server Compact template AlysJobjectDB.sdf (ProgSolletra\DB) that SpecialIO copies,
--- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework); object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
+-- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects, from the columns JobTypeRepository reads and writes; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
 CREATE TABLE [dbo].[DbUpdates] (
     [DbUpdateID] Int IDENTITY(1,1) NOT NULL,
     [UpdateName] NVarChar(200) NOT NULL,
@@ -108,6 +108,25 @@ CREATE TABLE [dbo].[SsaObjectIntensities] (
     [Index0] int,
     [ObjectIndex0] int,
     [Value] real
+)
+GO
+CREATE TABLE [dbo].[SubPopObjects] (
+    [Index0] Int,
+    [Class] Int,
+    [AreaGate] Bit,
+    [EccentricityGate] Bit,
+    [FLR1MeanIntensityGate] Bit,
+    [Flr2MeanIntensityGate] Bit,
+    [Flr3MeanIntensityGate] Bit,
+    [Area] Real,
+    [Eccentricity] Real,
+    [Texture] Real,
+    [FLR1MeanIntensity] Real,
+    [FLR1IntegratedIntensity] Real,
+    [FLR2MeanIntensity] Real,
+    [FLR2IntegratedIntensity] Real,
+    [FLR3MeanIntensity] Real,
+    [FLR3IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[SwPhaseObjects] (
