@@ -702,10 +702,12 @@ namespace Solletra.IncuCyte.Repositories.Locals
             var tracker = new FilesCopierTracker(copier);
             SpecialIO aJIO = SpecialIO.CreateForArchive(RepositorySet.SpecialIO.FormArchiveJobsTempFolderPath(archiveJobID));
             SpecialIO localIO = RepositorySet.SpecialIO;
+            // Full paths: the copier reads and writes through file URIs, and a device path of a
+            // platform without drive letters (D:/...) is relative to the working folder.
             string localLicenseFile = aJIO.Files.License;
-            copier.Add(localIO.Files.License, localLicenseFile);
+            copier.Add(Path.GetFullPath(localIO.Files.License), Path.GetFullPath(localLicenseFile));
             string localLicenseSignatureFile = aJIO.Files.LicenseSignature;
-            copier.Add(localIO.Files.LicenseSignature, localLicenseSignatureFile);
+            copier.Add(Path.GetFullPath(localIO.Files.LicenseSignature), Path.GetFullPath(localLicenseSignatureFile));
             copier.Copy();
             // Copy failures are gathered by the tracker and become an exception instead of being
             // returned. The text is capped at ErrMaxLength.
