@@ -6,6 +6,8 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraWaitForm;
 using Solletra.IncuCyte.Client.Mvvm.Services.GraphingExporting;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
+using DevExpress.Utils.MVVM.Services;
 using Solletra.IncuCyte.Win.Controls;
 using Solletra.Mvvm.Services;
 using Solletra.Win.Controls;
@@ -158,6 +160,23 @@ public partial class GraphSpecificationView : GraphSpecificationViewBase, IGraph
     private DoseResponseGraphSpecView _doseResponseSpec;
 
     private LayoutControlItem _doseResponseSpecLayoutControlItem;
+
+    public GraphSpecificationView()
+    {
+        // The scan-times row's designed height, which OnSelectedMetricTypeChanged gives back to time plots.
+        _intialHeightOfTimeButtons = _scanDatesLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions[0].Height;
+        ViewModel = _mvvmContext.GetViewModel<GraphSpecificationViewModel>();
+        _mvvmContext.RegisterService(this);
+        _mvvmContext.RegisterService(DispatcherService.Create());
+
+        InitializeStyles();
+        InitializeEventing();
+        InitializeTooltips();
+
+        var fluentApi = _mvvmContext.OfType<GraphSpecificationViewModel>();
+        InitializeBindings(fluentApi);
+        BindCommands(fluentApi);
+    }
 
     private void InitializeStyles()
     {
