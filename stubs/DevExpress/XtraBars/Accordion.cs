@@ -627,15 +627,16 @@ namespace DevExpress.XtraBars.Navigation
 
         public void CollapseElement(AccordionControlElement element) => element.Expanded = false;
 
+        /// <summary>Collapses the group elements (an item keeps its own expanded state).</summary>
         public void CollapseAll()
         {
-            foreach (AccordionControlElement element in AllElements())
+            foreach (AccordionControlElement element in AllElements().Where(e => e.Style == ElementStyle.Group))
                 element.Expanded = false;
         }
 
         public void ExpandAll()
         {
-            foreach (AccordionControlElement element in AllElements())
+            foreach (AccordionControlElement element in AllElements().Where(e => e.Style == ElementStyle.Group))
                 element.Expanded = true;
         }
 
