@@ -103,7 +103,7 @@ namespace DevExpress.XtraBars
     {
         public event ItemClickEventHandler CheckedChanged;
 
-        /// <summary>Check items of one group index act as radio items.</summary>
+        /// <summary>Check items of one group index act as radio items: the item checked reports it, the others go off silently; a click leaves a checked one on.</summary>
         public int GroupIndex { get; set; }
 
         public bool BindableChecked { get => Checked; set => Checked = value; }
@@ -119,8 +119,12 @@ namespace DevExpress.XtraBars
                 if (value && GroupIndex > 0 && Manager != null)
                     foreach (BarCheckItem other in Manager.Items.OfType<BarCheckItem>())
                         if (other != this && other.GroupIndex == GroupIndex)
-                            other.Checked = false;
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                        {
+                            other._checked = false;
+                            other.OnChanged();
+                        }
+                if (value || GroupIndex <= 0)
+                    CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
                 OnChanged();
             }
         }
@@ -129,7 +133,7 @@ namespace DevExpress.XtraBars
 
         protected override void OnClick(BarItemLink link)
         {
-            Checked = !Checked;
+            Checked = !Checked || GroupIndex > 0;
             base.OnClick(link);
         }
     }

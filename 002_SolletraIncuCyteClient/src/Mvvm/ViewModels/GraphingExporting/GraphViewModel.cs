@@ -104,11 +104,18 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             GraphViewService?.InitializeChartData();
         }
 
-        protected void OnErrorValueChanged() => GraphViewService?.InitializeChartData();
-        protected void OnErrorTypeChanged() => GraphViewService?.InitializeChartData();
-        protected void OnErrorDirectionChanged() => GraphViewService?.InitializeChartData();
-        protected void OnXDisplayUnitsChanged() => GraphViewService?.InitializeChartData();
-        protected void OnHistogramValueChanged() => GraphViewService?.InitializeChartData();
+        protected void OnErrorValueChanged() => RedrawChartData();
+        protected void OnErrorTypeChanged() => RedrawChartData();
+        protected void OnErrorDirectionChanged() => RedrawChartData();
+        protected void OnXDisplayUnitsChanged() => RedrawChartData();
+        protected void OnHistogramValueChanged() => RedrawChartData();
+
+        // A setting the view's menus set while it binds, before the graph is given, has nothing to redraw yet.
+        private void RedrawChartData()
+        {
+            if (IsTimePlot || IsHistogram)
+                GraphViewService?.InitializeChartData();
+        }
 
         public GraphTable FindGraphTableByName(string tableName)
         {

@@ -90,10 +90,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			this._mvvmContext.RegisterService(new GraphSaveService(this));
 			MVVMContextFluentAPI<GraphViewModel> fluentApi = this._mvvmContext.OfType<GraphViewModel>();
 
+			// The drag-drop trigger hands its value to the drag-drop builder as the bindings are made.
+			this.InitializeDragAndDrop();
 			this.InitializeBindings(fluentApi);
 			this.BindCommands(fluentApi);
-
-			this.InitializeDragAndDrop();
 		}
 
 		private void InitializeTagsOnGroupMenuItems()
@@ -960,6 +960,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 
 		private void RevertToScreenMode()
 		{
+			// The screen settings are kept when print mode begins; before that there is nothing to revert.
+			if (this._screenModeSettings == null)
+			{
+				return;
+			}
 			this._chart.AppearanceName = this._screenModeSettings.AppearanceName;
 			this._chart.PaletteName = this._screenModeSettings.PaletteName;
 			XYDiagram diagram = this._chart.Diagram as XYDiagram;
@@ -2123,14 +2128,14 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			this._errorPerImageBarCheckItem.BindableChecked = true;
 			this._errorPerImageBarCheckItem.Caption = "Per Image";
 			this._errorPerImageBarCheckItem.Checked = true;
-			this._errorPerImageBarCheckItem.GroupIndex = 5;
+			this._errorPerImageBarCheckItem.GroupIndex = 4;
 			this._errorPerImageBarCheckItem.Id = 67;
 			this._errorPerImageBarCheckItem.Name = "_errorPerImageBarCheckItem";
 			// 
 			// _errorPerWellBarChecktem
 			// 
 			this._errorPerWellBarChecktem.Caption = "Per Well";
-			this._errorPerWellBarChecktem.GroupIndex = 5;
+			this._errorPerWellBarChecktem.GroupIndex = 4;
 			this._errorPerWellBarChecktem.Id = 68;
 			this._errorPerWellBarChecktem.Name = "_errorPerWellBarChecktem";
 			// 
