@@ -63,7 +63,8 @@ namespace TSqlOnSqlite
             for (int i = 0; i < _types.Length; i++)
             {
                 string decl = r.GetDataTypeName(i);
-                _types[i] = !string.IsNullOrEmpty(decl) ? SqlTypeMap.Base(decl) : i < hints.Length && hints[i] != null ? SqlTypeMap.Base(hints[i]) : "";
+                string hint = i < hints.Length ? session.HintType(hints[i]) : null;
+                _types[i] = !string.IsNullOrEmpty(decl) ? SqlTypeMap.Base(decl) : hint != null ? SqlTypeMap.Base(hint) : "";
             }
         }
 
@@ -327,8 +328,20 @@ namespace TSqlOnSqlite
             {
                 if (!r.Read()) return DBNull.Value;
                 object v = r.GetValue(0);
-                string hint = tr.TypeHints.Length > 0 ? tr.TypeHints[0] : null;
+                string hint = tr.TypeHints.Length > 0 ? HintType(tr.TypeHints[0]) : null;
                 return hint == null ? v : SqlTypeMap.FromSqlite(v, SqlTypeMap.Base(hint));
+            }
+        }
+
+        /// <summary>A SELECT column's type hint; "column NAME" (MAX or MIN of a column) names the declared type of a table's column of that name.</summary>
+        internal string HintType(string hint)
+        {
+            if (hint == null || !hint.StartsWith("column ")) return hint;
+            using (var cmd = Connection.CreateCommand())
+            {
+                cmd.CommandText = "SELECT p.type FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND p.name = @n COLLATE NOCASE LIMIT 1";
+                cmd.Parameters.AddWithValue("@n", hint.Substring(7).Split('.').Last().Trim('[', ']', '"', ' '));
+                return cmd.ExecuteScalar() as string;
             }
         }
 

@@ -417,6 +417,7 @@ namespace TSqlOnSqlite
                 string w = t.Text.ToUpperInvariant();
                 if (w == "CONVERT") return EmitToString(Args(g)[0]).ToLowerInvariant();
                 if (w == "CAST") { int asAt = g.Items.FindLastIndex(x => IsLeaf(x, "AS")); return asAt < 0 ? null : EmitToString(g.Items.Skip(asAt + 1).ToList()).ToLowerInvariant(); }
+                if (w == "MAX" || w == "MIN") return "column " + EmitToString(Args(g)[0]);   // the aggregated column's own type
                 if (w == "COUNT") return "int";
                 if (w == "COUNT_BIG") return "bigint";
                 if (w == "LEN" || w == "CHARINDEX" || w == "DATEPART" || w == "DATEDIFF" || w == "YEAR" || w == "MONTH" || w == "DAY") return "int";
