@@ -159,6 +159,18 @@ public partial class GraphSpecificationView : GraphSpecificationViewBase, IGraph
 
     private LayoutControlItem _doseResponseSpecLayoutControlItem;
 
+    public GraphSpecificationView()
+    {
+        InitializeStyles();
+        InitializeTooltips();
+        InitializeEventing();
+        ViewModel = _mvvmContext.GetViewModel<Client.Mvvm.ViewModels.GraphingExporting.GraphSpecificationViewModel>();
+        _mvvmContext.RegisterService(this);
+        var fluentApi = _mvvmContext.OfType<Client.Mvvm.ViewModels.GraphingExporting.GraphSpecificationViewModel>();
+        InitializeBindings(fluentApi);
+        BindCommands(fluentApi);
+    }
+
     private void InitializeStyles()
     {
         _rootLayoutControlGroup.AppearanceGroup.BackColor = SolletraWinConstants.BackColorLight;
