@@ -101,11 +101,15 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
         /// <summary>
         /// Scales the base font so longString fits Room, then caps the result at 18 device pixels.
         /// Example: a ratio of 0.5 on the 40 pt font gives 20; at a vertical scale of 2 that is 40
-        /// px, capped to 18, so the font is 18 / 2 = 9.
+        /// px, capped to 18, so the font is 18 / 2 = 9. The base font is measured untransformed (the
+        /// size in world units is the same): under the zoom Mono's GDI+ asks the font engine for an
+        /// oversized font, after which every later drawing of that face fails.
         /// </summary>
         private Font FindFont(Graphics g, String longString, SizeF Room)
         {
+            var transform = g.Transform; g.ResetTransform();
             SizeF RealSize = g.MeasureString(longString, _font);
+            g.Transform = transform;
             float HeightRatio = Room.Height / RealSize.Height;
             float WidthRatio = Room.Width / RealSize.Width;
             // The smaller ratio wins so the text fits in both directions.
