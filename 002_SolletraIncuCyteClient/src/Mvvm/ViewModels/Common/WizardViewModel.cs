@@ -173,6 +173,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         {
             if (page == null)
                 return;
+            // A page's view takes its choices into the wizard as it is left and reads them back as it is shown.
+            CurrentPage?.GetService<IViewService>(ServiceSearchMode.LocalOnly)?.Deactivate();
             CurrentPage = page;
             PageTitle = page.Title;
             PageDescription = page.Description;
@@ -181,6 +183,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
             if (_documents.TryGetValue(page, out document))
                 document?.Show();
             page.OnShown();
+            page.GetService<IViewService>(ServiceSearchMode.LocalOnly)?.Activate();
             RefreshSteps();
         }
     }

@@ -184,7 +184,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport
 
 		private Size? DestinationSize { get; set; }
 
-		private bool RequiresDesign => _viewModel.ExportContext.SelectedImageType.ExportFormatGroup == ImageExportFormatGroup.FixedOutputSizeFullFieldStaticImage;
+		private bool RequiresDesign => _viewModel.ExportContext.SelectedImageType.ExportFormatGroup.RequiresExportDesigner();
 
 
 		/// <summary>

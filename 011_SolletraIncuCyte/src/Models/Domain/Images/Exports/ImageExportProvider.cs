@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -31,6 +32,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports
 
         private List<IPrimaryImage> _images = new List<IPrimaryImage>();
         private List<GenericImageFormatProviderDescription> _descriptions = new List<GenericImageFormatProviderDescription>();
+        private ScanVesselImageStackIdentifier _identifier;
 
         public ImageExportProvider(CubeColorSet cubeColors, int vesselID, Job job, ImageSize imageSize,
             IEnumerable<ImageType> imageTypes, IEnumerable<VesselUnmixPair> unmixPairs, RectangleF initialSourceRect,
@@ -66,14 +68,16 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports
             SnAssert.NotNull(timeSpace);
             var identifier = new ScanVesselImageStackIdentifier(_vesselID, timeSpace.ScanDateTime, timeSpace.Swell, timeSpace.SwellSite);
             var opticsConfig = _imageExportApi.DeepViewDemoApi().GetScanVessel(_vesselID, timeSpace.ScanDateTime).OpticsConfig;
+            _identifier = identifier;
+            BlenderDelayLoader?.LoadContext(identifier);
 
             _images = _imageTypes
                 .Select(t => t.CreatePrimaryImageForAsSavedExport(_scanVesselImageFactory, identifier, _acquisitionType,
                     _cubeColors, _unmixPairs, _jobImageFactory, _job, IncuCyteConstants.ImpatientIORetrySpec))
                 .Where(i => i != null)
                 .ToList();
-            _descriptions = _images
-                .SelectMany(i => i.ExportFormatProviderDescriptions(_job?.ProcDef, IsBlendedImageAvailable(i.ImageType)))
+            _descriptions = BlendedCompositeDescriptions()
+                .Concat(_images.SelectMany(i => i.ExportFormatProviderDescriptions(_job?.ProcDef, IsBlendedImageAvailable(i.ImageType))))
                 .ToList();
 
             var stack = new OwningImageStack(identifier, _images, _imageSize, _acquisitionType, opticsConfig);
@@ -99,8 +103,42 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports
         public IExportFormatProvider ExportFormatProvider(GenericImageFormatProviderDescription description)
         {
             SnAssert.NotNull(description);
+            if (description.TypeGroup == BlendedGroup)
+                return BlendedCompositeProvider(description);
             var image = _images.FirstOrDefault(i => Equals(i.ImageType, description.ImageType));
             return image?.ExportFormatProvider(description, BlenderDelayLoader);
+        }
+
+        private const string BlendedGroup = IncuCyteConstants.Exports.Images.BlendedCompositeTypegroupString;
+
+        /// <summary>
+        /// The blend of every channel that is on, as the deep view shows it (no image type of its own), when
+        /// the blender has more than one channel on.
+        /// </summary>
+        private IEnumerable<GenericImageFormatProviderDescription> BlendedCompositeDescriptions()
+        {
+            if (BlenderDelayLoader == null || !BlenderDelayLoader.IsBlendingCompositeAvailable())
+                yield break;
+            string site = _images.OfType<IncuCyteImage>().Select(i => i.StagePosition).FirstOrDefault();
+            foreach (var format in new[] { new[] { "JPEG", "jpeg", "jpg" }, new[] { "PNG", "png", "png" }, new[] { "TIFF", "tiff", "tif" } })
+                yield return new GenericImageFormatProviderDescription(0, null, true, true, false, false, false, 1, BlendedGroup,
+                    BlendedGroup + "_" + format[1], ImageExportFormatGroup.Display, "Export the blended composite", site, "Blended",
+                    format[0], format[0], format[2], true);
+        }
+
+        private IExportFormatProvider BlendedCompositeProvider(GenericImageFormatProviderDescription description)
+        {
+            var blender = BlenderDelayLoader.CreateExportBlendedImageCopyHeadless();
+            var image = blender.GetBlendedImage(true);
+            blender.ClearContext();
+            var calibration = ImageCalibration.FromMicrons(_imageSize.MicronsPerPixel);
+            DateTime? time = _identifier.ScanDateTime.ToDateTime();
+            switch (description.DotlessExtension)
+            {
+                case "jpg": return new JpegExportProvider(image, description.TypeGroup, description.TypeCode, description.ImageSourceDescription, description.ImageTypeDescription, calibration, time);
+                case "png": return new PngExportProvider(image, description.TypeGroup, description.TypeCode, description.ImageSourceDescription, description.ImageTypeDescription, calibration, time);
+                default: return new TiffExportProvider(image, description.TypeGroup, description.TypeCode, description.ImageSourceDescription, description.ImageTypeDescription, calibration, time);
+            }
         }
 
         private bool IsBlendedImageAvailable(IImageType type)
