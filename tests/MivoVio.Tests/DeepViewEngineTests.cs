@@ -66,7 +66,8 @@ namespace MivoVio.Tests
             public void SetBsAutoscaleRange(DvChannelSwellSpec channelSwellSpec, DvColorRange range) { }
             public void SetScaledAutoscaleRange(DvChannelScanSpec channelScanSpec, DvColorRange range) { }
             public void SetScaledAutoscaleRange(DvChannelSwellSpec channelSwellSpec, DvColorRange range) { }
-            public void SetMouseoverData(DvMouseover mouseoverData) { }
+            public void SetMouseoverData(DvMouseover mouseoverData) { Mouseover = mouseoverData; }
+            public DvMouseover Mouseover;
         }
 
         private static IDvEngine CreateEngine(Tender tender)
@@ -76,7 +77,7 @@ namespace MivoVio.Tests
                 NColorChannels = 2,
                 PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
                 Scans = new List<DvScanDescription>(),
-                BsColorDescriptions = new List<DvBsColorDescription>(),
+                BsColorDescriptions = new List<DvBsColorDescription> { new DvBsColorDescription { SourceIndex = 0 } },
                 ScaledColorDescriptions = new List<DvScaledColorDescription>()
             };
             tender.Engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender);
@@ -148,6 +149,26 @@ namespace MivoVio.Tests
                 Assert.Contains(view, tender.Noted);
                 var image = engine.GetBlendedImageData(view).ImageData;
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(1, 1).ToArgb());   // the unavailable channel adds nothing
+            }
+        }
+
+        [Fact]
+        public void AMouseoverGivesEachBackgroundSubtractedChannelItsValue()
+        {
+            // The deep view of an analysis job shows its channels background subtracted; the tooltip
+            // reads them by index (IndexOutOfRange from the tooltip timer ended the program).
+            var tender = new Tender();
+            using (IDvEngine engine = CreateEngine(tender))
+            {
+                var view = FullView();
+                var empty = new List<DvMaskChannelConfig>();
+                engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig>(),
+                    new List<DvColorChannelConfig> { Channel(Color.Red, true) }, new List<DvColorChannelConfig>(), empty, empty, empty));
+                engine.SetViewList(new[] { view });
+                engine.RequestMouseover(view.ImageID, new PointF(0.1f, 0.9f));
+
+                var red = Assert.Single(tender.Mouseover.BsColorMouseovers);
+                Assert.Equal(1000, red.RawValue);   // bright left half, no background fetched
             }
         }
     }

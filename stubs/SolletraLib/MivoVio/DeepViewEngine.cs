@@ -324,7 +324,12 @@ namespace SolletraLib.DeepView
                 var ranges = (_config?.ColorConfigs ?? new List<DvColorChannelConfig>()).Select(c => new DvColorRangeMouseover(c.Range.Min, c.Range.Max)).ToList();
                 var masks = (_config?.MaskConfigs ?? new List<DvMaskChannelConfig>()).Select((c, i) => new DvMaskMouseover(c.On, at(DvSource.Mask, (uint)i) != 0)).ToList();
                 var labels = (_config?.LabeledConfigs ?? new List<DvMaskChannelConfig>()).Select((c, i) => new DvLabeledMouseover(c.On, at(DvSource.Labeled, (uint)i))).ToList();
-                return new DvMouseover(id, point, new Point(x, y), colors, ranges, new List<DvColorMouseover>(), new List<DvColorRangeMouseover>(),
+                // Background-subtracted channels: their colour source less the job's background, as they are painted.
+                var bsConfigs = _config?.BsColorConfigs ?? new List<DvColorChannelConfig>();
+                Func<int, uint> bs = i => (uint)Math.Max(0, (int)at(DvSource.Color, _desc.BsColorDescriptions[i].SourceIndex) - (int)at(DvSource.Background, (uint)i));
+                var bsColors = bsConfigs.Select((c, i) => new DvColorMouseover(c.On, (ushort)bs(i), bs(i) * (Calibrated(id.ScanID.ScanID, _desc.BsColorDescriptions[i].SourceIndex, 1) - Calibrated(id.ScanID.ScanID, _desc.BsColorDescriptions[i].SourceIndex, 0)))).ToList();
+                var bsRanges = bsConfigs.Select(c => new DvColorRangeMouseover(c.Range.Min, c.Range.Max)).ToList();
+                return new DvMouseover(id, point, new Point(x, y), colors, ranges, bsColors, bsRanges,
                     new List<DvColorMouseover>(), new List<DvColorRangeMouseover>(), masks, labels, new List<DvMaskMouseover>());
             }
         }
