@@ -1040,7 +1040,8 @@ namespace DevExpress.XtraCharts
 
         public DevExpress.Utils.DefaultBoolean CheckableInLegend { get; set; }
 
-        internal bool Shown => Visible && CheckedInLegend;
+        /// <summary>Visible, and checked in the legend when the legend shows check boxes (otherwise CheckedInLegend has no say).</summary>
+        internal bool Shown => Visible && (CheckedInLegend || (Legend ?? Owner?.Legend)?.UseCheckBoxes != true);
 
         /// <summary>The points drawn: the series' own points, or one per (filtered) data source row.</summary>
         /// <summary>The points the series shows.</summary>

@@ -213,6 +213,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                     Area = (area as SingleSectorArea)?.Swell,
                     IsGrouped = GroupBy != RegionGroup.None,
                     HasStandardDeviation = GroupBy != RegionGroup.None,
+                    // Elapsed hours and days count from the first scan graphed.
+                    AbsoluteStart = metrics.Select(m => m.ScanDateTime.ToDateTime()).DefaultIfEmpty(DateTime.MinValue).First(),
                 };
                 foreach (var metric in metrics)
                 {
