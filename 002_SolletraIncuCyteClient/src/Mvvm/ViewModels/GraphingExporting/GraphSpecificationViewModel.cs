@@ -241,6 +241,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                 tables.Add(table);
             }
             tables.SetAbsoluteStartTime();
+            // The series as read, which a saved graph keeps beside the processed ones.
+            tables.RawTables = new GraphTableCollection(tables) { Title = tables.Title, SubTitle = tables.SubTitle };
             var support = new GraphSupportData(_userPrefs, Api.GraphExportApi().User(), new GraphCustomizationData(), Guid.NewGuid(),
                 Vessel, Job, GroupBy, SelectedTimePlotMetric);
             return new TimePlotGraphData(tables, SelectedTimePlotMetric, false, support);
