@@ -89,18 +89,20 @@ namespace Solletra.IncuCyte.Client.Tests.Models
             Assert.Equal(2, tables[0].Rows.Count);
             Assert.True(exporter.TableLayoutAvailable);
             Assert.True(exporter.StatisticsAvailable);
+            // The exporter writes the header and records as they are: each record starts its own line.
             var table = exporter.GetExportRecords(MetricExportRecordLayout.Table, true, "-", MetricStatisticsShown.StdErrorPerImage,
                 false, false, true, null).Select(r => r.record).ToList();
+            Assert.All(table, r => Assert.StartsWith(Environment.NewLine, r));
             Assert.Equal(new[]
             {
                 "Elapsed\tB2 (Confluence (%))\tB2 (StdErrorPerImage)\tB3 (Confluence (%))\tB3 (StdErrorPerImage)",
                 "0d00h00m\t1\t-\t4\t-",
                 "0d02h00m\t-\t-\t5\t-",
-            }, table);
+            }, table.Select(r => r.Substring(Environment.NewLine.Length)));
 
             var lines = exporter.GetExportRecords(MetricExportRecordLayout.SingleColumn, false, "", MetricStatisticsShown.Average,
                 true, false, true, null).Select(r => r.record).ToList();
-            Assert.Equal("B3\t0d02h00m\t5\t5\t", lines.Last());
+            Assert.Equal(Environment.NewLine + "B3\t0d02h00m\t5\t5\t", lines.Last());
         }
     }
 }

@@ -91,8 +91,9 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         }
 
         /// <summary>
-        /// Tab-separated export lines of the series: in Table layout one line per scan with a
-        /// column per series, otherwise one line per series and scan. A missing value is written
+        /// Tab-separated export lines of the series, each starting on a new line after the header
+        /// (the exporter writes the header and records as they are): in Table layout one line per
+        /// scan with a column per series, otherwise one line per series and scan. A missing value is written
         /// as nullValueReplacement; the chosen statistic, and with breakDownToImages the values of
         /// each image, follow the value. The series are already grouped as the graph shows them,
         /// so the grouping arguments select nothing further here.
@@ -113,7 +114,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                         header.Add($"{t.TableName} ({metricName})");
                         if (statColumn != null) header.Add($"{t.TableName} ({statistics})");
                     }
-                    records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = string.Join("\t", header) });
+                    records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = Environment.NewLine + string.Join("\t", header) });
                 }
                 var rows = this.Select(t => t.Rows.Cast<DataRow>().OrderBy(r => (DateTime)r["Scan"]).ToList()).ToList();
                 for (int i = 0; i < rows[0].Count; i++)
@@ -124,7 +125,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                     {
                         cells.AddRange(Cells(tableRows[i], statColumn, breakDownToImages, nullValueReplacement));
                     }
-                    records.Add(new MetricExportRecord { dt = scan, record = string.Join("\t", cells) });
+                    records.Add(new MetricExportRecord { dt = scan, record = Environment.NewLine + string.Join("\t", cells) });
                 }
                 return records;
             }
@@ -133,7 +134,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             {
                 var header = new List<string> { "Series", showElapsedDays ? "Elapsed" : "Date Time", metricName };
                 if (statColumn != null) header.Add(statistics.ToString());
-                records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = string.Join("\t", header) });
+                records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = Environment.NewLine + string.Join("\t", header) });
             }
             foreach (var t in this)
             {
@@ -142,7 +143,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                     var scan = (DateTime)row["Scan"];
                     var cells = new List<string> { t.TableName, TimeText(scan, t.AbsoluteStart, showElapsedDays) };
                     cells.AddRange(Cells(row, statColumn, breakDownToImages, nullValueReplacement));
-                    records.Add(new MetricExportRecord { dt = scan, record = string.Join("\t", cells) });
+                    records.Add(new MetricExportRecord { dt = scan, record = Environment.NewLine + string.Join("\t", cells) });
                 }
             }
             return records;
