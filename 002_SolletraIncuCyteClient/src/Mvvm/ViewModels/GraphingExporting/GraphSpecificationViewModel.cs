@@ -213,6 +213,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                     Area = (area as SingleSectorArea)?.Swell,
                     IsGrouped = GroupBy != RegionGroup.None,
                     HasStandardDeviation = GroupBy != RegionGroup.None,
+                    // Elapsed hours and days count from the first scan graphed.
+                    AbsoluteStart = metrics.Select(m => m.ScanDateTime.ToDateTime()).DefaultIfEmpty(DateTime.MinValue).First(),
                 };
                 foreach (var metric in metrics)
                 {
@@ -239,6 +241,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
                 tables.Add(table);
             }
             tables.SetAbsoluteStartTime();
+            // The series as read, which a saved graph keeps beside the processed ones.
+            tables.RawTables = new GraphTableCollection(tables) { Title = tables.Title, SubTitle = tables.SubTitle };
             var support = new GraphSupportData(_userPrefs, Api.GraphExportApi().User(), new GraphCustomizationData(), Guid.NewGuid(),
                 Vessel, Job, GroupBy, SelectedTimePlotMetric);
             return new TimePlotGraphData(tables, SelectedTimePlotMetric, false, support);
