@@ -90,6 +90,20 @@ namespace DevExpress.Utils.MVVM
                 action();
         }
 
+        /// <summary>Runs an action once the view has its window (at once when it has one, or has no view).</summary>
+        internal void WhenViewLoaded(Action action)
+        {
+            Control control = ContainerControl;
+            if (control == null || control.IsHandleCreated)
+            {
+                action();
+                return;
+            }
+            EventHandler created = null;
+            created = (s, e) => { control.HandleCreated -= created; action(); };
+            control.HandleCreated += created;
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -304,7 +318,7 @@ namespace DevExpress.Utils.MVVM
         }
 
         /// <summary>
-        /// Calls the action with the property's value now, when it is set, and whenever it changes.
+        /// Calls the action with the property's value once the view has its window, and whenever it changes.
         /// A view builds its triggers before its view model is handed its context, so a property
         /// still unset (null) at that point has nothing to show yet.
         /// </summary>
@@ -316,7 +330,7 @@ namespace DevExpress.Utils.MVVM
             Action fire = () => triggerAction((TValue)ValueConverter.To(source.GetValue(_viewModel), typeof(TValue)));
             source.Observe(_viewModel, () => _context.Post(fire));
             if (source.GetValue(_viewModel) != null)
-                fire();
+                _context.WhenViewLoaded(fire);
         }
 
         /// <summary>Clicking the target runs the method; the target is enabled while its Can method allows.</summary>

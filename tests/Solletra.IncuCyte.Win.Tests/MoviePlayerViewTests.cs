@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using Solletra.IncuCyte.Win.Mvvm.Views.Common;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D10: View Movie opens the movie player in a form; its view is made with its bound view
+    /// model, whose triggers (frame rate, playing) reach the view once it has its window.
+    /// </summary>
+    public class MoviePlayerViewTests
+    {
+        [Fact]
+        public void PlayerViewOpensInAFormWithItsBoundViewModel()
+        {
+            using (var form = new Form())
+            using (var player = new MoviePlayerView())
+            {
+                form.Controls.Add(player);
+                form.Show();
+                player.ViewModel.FPS = 10;
+                Application.DoEvents();
+                Assert.True(player.IsHandleCreated);
+                Assert.Equal(10, player.ViewModel.FPS);
+            }
+        }
+    }
+}
