@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
+using DevExpress.Mvvm.POCO;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
@@ -39,16 +40,23 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
         public IEnumerable<ScanDateTime> SelectedScanTimes { get; set; }
         [BindableProperty(false)]
         public IncuCyteUserPreferences UserPrefs => Api.UserPrefs();
+        /// <summary>The folder, prefix and format are chosen on the wizard's last page: each choice tells the wizard to check its Finish again.</summary>
         [BindableProperty(false)]
-        public string ExportDirectory { get; set; }
+        public string ExportDirectory { get => _exportDirectory; set { _exportDirectory = value; OnCompletionInputChanged(); } }
         [BindableProperty(false)]
-        public string ExportPrefix { get; set; }
+        public string ExportPrefix { get => _exportPrefix; set { _exportPrefix = value; OnCompletionInputChanged(); } }
         /// <summary>File names carry the scan's date and time rather than the time since the first scan.</summary>
         [BindableProperty(false)]
         public bool ShowAbsTime { get; set; }
         /// <summary>The file format the format page picked; null while none is picked.</summary>
         [BindableProperty(false)]
-        public ObjectDataExportType ExportType { get; set; } = ObjectDataExportType.Csv;
+        public ObjectDataExportType ExportType { get => _exportType; set { _exportType = value; OnCompletionInputChanged(); } }
+
+        private string _exportDirectory;
+        private string _exportPrefix;
+        private ObjectDataExportType _exportType = ObjectDataExportType.Csv;
+
+        private void OnCompletionInputChanged() => Wizard?.RaiseCanExecuteChanged(w => w.Complete());
 
         [ServiceProperty(false)]
         public virtual IObjectExportMessageService ObjectExportMessageService => this.GetService<IObjectExportMessageService>();
