@@ -7,7 +7,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
 	/// Pairs a scan time with its absolute index and a relative offset. RelativeTime is cached text
 	/// and changes only when ApplyHoursGreaterThan96 runs again.
 	/// </summary>
-	public class RelativeDateTimeWrapper : IScanDateTimeTreeWrapper
+	public class RelativeDateTimeWrapper : IScanDateTimeTreeWrapper, IScanDateTimeWrapper
 	{
         public RelativeDateTimeWrapper(ScanDateTime dt, int absoluteIndex, TimeSpan relativeHours)
         {

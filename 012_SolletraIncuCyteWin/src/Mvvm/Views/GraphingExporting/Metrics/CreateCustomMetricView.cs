@@ -83,6 +83,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
 
     #region Initialization
 
+    public CreateCustomMetricView()
+    {
+      InitializeStyles();
+      InitializeProperties();
+      InitializeEventing();
+      ViewModel = _mvvmContext.GetViewModel<CreateCustomMetricViewModel>();
+      _mvvmContext.RegisterService( this );
+      var fluentApi = _mvvmContext.OfType<CreateCustomMetricViewModel>();
+      InitializeBindings( fluentApi );
+      BindCommands( fluentApi );
+    }
+
     private void InitializeStyles()
     {
       _layoutControl.ApplyStandardLookAndFeel();

@@ -42,6 +42,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
         /// </summary>
         private const string EmptyCustomMetricText = "Click the + button above to add additional metrics and normalizations.";
         #region Constructor
+        public EditMetricsView()
+        {
+            InitializeStyles();
+            InitializeProperties();
+            InitializeEventing();
+            InitializeTooltips();
+            ViewModel = _mvvmContext.GetViewModel<EditMetricsViewModel>();
+            _mvvmContext.RegisterService(this);
+            var fluentApi = _mvvmContext.OfType<EditMetricsViewModel>();
+            InitializeBindings(fluentApi);
+            BindCommands(fluentApi);
+        }
         #endregion
 
         #region Instance Methods
