@@ -1,6 +1,4 @@
-using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
-using Solletra.Mvvm.Services;
 
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
 {
@@ -28,11 +26,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
         [Command(false)]
         public virtual bool Validate() => true;
 
-        /// <summary>Called each time the page is shown: the page's own view loads its content as it is activated.</summary>
+        /// <summary>Called each time the page is shown.</summary>
         [Command(false)]
         public virtual void OnShown()
         {
-            this.GetService<IViewService>(ServiceSearchMode.LocalOnly)?.Activate();
         }
 
         protected void OnIsSkippedChanged() => Wizard?.RefreshSteps();
