@@ -23,5 +23,18 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.False(graph.ViewModel.IsTimePlot);
             }
         }
+
+        /// <summary>D16: the Concentration Response tab selects the dose-response graph (its button's Selected is bound both ways).</summary>
+        [Fact]
+        public void ConcentrationResponseTabSelectsTheDoseResponseGraph()
+        {
+            using (var specification = new GraphSpecificationView())
+            {
+                var tab = (Solletra.Win.Controls.SnSelectableUltraFlatButton)specification.Controls.Find("_doseResponseSimpleButton", true)[0];
+                tab.PerformClick();
+                Assert.Equal(GraphType.DoseResponse, specification.ViewModel.SelectedMetricType);
+                Assert.True(tab.Selected);
+            }
+        }
     }
 }

@@ -213,9 +213,13 @@ namespace Solletra.Win.Controls
                 {
                     _selected = value;
                     Invalidate();
+                    SelectedChanged?.Invoke(this, System.EventArgs.Empty);
                 }
             }
         }
+
+        /// <summary>Raised when Selected changes, as a click selects the button (a two-way binding of Selected listens).</summary>
+        public event System.EventHandler SelectedChanged;
 
         [DefaultValue(false), Browsable(true)]
         public bool UseDefinedAppearances
@@ -253,6 +257,7 @@ namespace Solletra.Win.Controls
             Selecting?.Invoke(this, args);
             if (!args.Cancel)
             {
+                Selected = true;
                 base.OnClick(e);
             }
         }
