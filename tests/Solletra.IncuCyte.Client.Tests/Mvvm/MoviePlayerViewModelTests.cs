@@ -70,8 +70,8 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
         {
             var vm = new MoviePlayerViewModel();
             vm.LoadFrames(GrayTiffMovie(50, 150, 250));
-            vm.ColorMin = 100;
-            vm.ColorMax = 200;
+            vm.ColorMin = 100 * 257;
+            vm.ColorMax = 200 * 257;
 
             Assert.Equal(0, ((Bitmap)vm.GetCurrentFrame()).GetPixel(5, 5).R);
             Assert.InRange(((Bitmap)vm.GetNextFrame()).GetPixel(5, 5).R, 125, 130);

@@ -57,7 +57,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
 
         public virtual float ColorMin { get; set; }
 
-        public virtual float ColorMax { get; set; } = 255f;
+        public virtual float ColorMax { get; set; } = ushort.MaxValue;
 
         public virtual Size MovieFrameSize { get; protected set; }
 
@@ -128,7 +128,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
             return ScaledFrame(Index);
         }
 
-        /// <summary>A copy of frame index whose gray levels ColorMin..ColorMax are stretched to black..white.</summary>
+        /// <summary>
+        /// A copy of frame index whose gray levels ColorMin..ColorMax are stretched to black..white. The bounds are
+        /// the deep view's, in the 16-bit image's levels; an 8-bit movie level v stands for v * 257 of those.
+        /// </summary>
         [Command(false)]
         public Bitmap ScaledFrame(int index)
         {
@@ -136,7 +139,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
             float range = Math.Max(1f, ColorMax - ColorMin);
             var levels = new byte[256];
             for (int v = 0; v < 256; v++)
-                levels[v] = (byte)Math.Max(0, Math.Min(255, Math.Round((v - ColorMin) * 255f / range)));
+                levels[v] = (byte)Math.Max(0, Math.Min(255, Math.Round((v * 257f - ColorMin) * 255f / range)));
             var area = new Rectangle(Point.Empty, source.Size);
             var result = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
             var from = source.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
