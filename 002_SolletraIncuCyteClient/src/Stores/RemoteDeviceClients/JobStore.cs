@@ -43,8 +43,9 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// <summary>
     /// The device's analysis jobs: their lists, details, renaming, launch and deletion through the
     /// Standard service, a job as it is opened and what a job processor reads and saves through
-    /// the device's Jobs routes. The device runs its own queue of pending jobs; the objects,
-    /// metrics and sub-population data of a finished job are not served to this client.
+    /// the device's Jobs routes, and a finished job's metrics for its graphs. The device runs its
+    /// own queue of pending jobs; the objects and sub-population data of a finished job are not
+    /// served to this client.
     /// </summary>
     public class JobStore : RemoteDeviceClientStore, IJobStore
     {
@@ -292,7 +293,15 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         #region Results of a finished job
 
         public Dictionary<SwellSitePair, List<TObject>> GetPassFilterObjects<TObject>(ImageStackIdentifier id, AlysChannelType act) where TObject : IAlysObject { throw StoreSet.NotBuilt("JobStore.GetPassFilterObjects"); }
-        public Dictionary<SwellSitePair, TMetrics> GetMetrics<TMetrics>(int jobID, ScanDateTime sdt, AlysChannelType act) where TMetrics : IChannelMetrics { throw StoreSet.NotBuilt("JobStore.GetMetrics"); }
+        /// <summary>
+        /// A finished job's metrics of one channel at one scan, per well and site, as its graphs read them.
+        /// </summary>
+        public Dictionary<SwellSitePair, TMetrics> GetMetrics<TMetrics>(int jobID, ScanDateTime sdt, AlysChannelType act) where TMetrics : IChannelMetrics
+        {
+            var states = Post<GetMetricsReq, List<MetricSetState>>(new GetMetricsReqParams(jobID, sdt.ToDateTime(), act.Code));
+            return MetricSetState<TMetrics>.ToDictionary(states ?? new List<MetricSetState>());
+        }
+
         public Dictionary<SwellSitePair, ISsaMetrics> GetSsaColor1MetricsWithMeanIntensities(int jobID, ScanDateTime sdt, SwellList swells) { throw StoreSet.NotBuilt("JobStore.GetSsaColor1MetricsWithMeanIntensities"); }
         public Dictionary<SwellSitePair, List<ISsaObject>> GetSsaColor1ActivityFieldObjects(ImageStackIdentifier id, bool includeObjectIntensities) { throw StoreSet.NotBuilt("JobStore.GetSsaColor1ActivityFieldObjects"); }
         public List<ImageSiteSubPopObjects> GetSubPopCompleteData(int jobID, ScanDateTime sdt, List<Swell> swells, JobType jt) { throw StoreSet.NotBuilt("JobStore.GetSubPopCompleteData"); }

@@ -129,6 +129,11 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
 	}
 
 
+	public class GetMetricsReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetMetrics;
+	}
+
+
 	/// <summary>
 	/// Base for the analysis-job routes; every suffix in this file is joined to the "Jobs" prefix.
 	/// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Web.Http;
 using System.Web.Http.Description;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Tasks;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -171,6 +172,23 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Jobs
                     dev.Commit();
                 }
                 return true;
+            });
+        }
+
+        /// <summary>
+        /// A job's metrics of one analysis channel at one scan time, per well and site, from its
+        /// job type's repository.
+        /// </summary>
+        [Route(Routes.GetMetrics)]
+        [HttpPost]
+        public IHttpActionResult GetMetrics(GetMetricsReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.JobID))
+                {
+                    return dev.Jobs.GetJobTypeRepoByJobID(p.JobID).GetMetrics(p.JobID, p.Time, p.AlysChannelTypeCode.ToAlysChannelType());
+                }
             });
         }
 
