@@ -143,13 +143,14 @@ namespace SolletraLib.DeepView
                     bool resolved = true;
                     foreach (var need in Needs())
                     {
-                        string key = Key(need.Item1, view.ImageID, view.PyramidLevel, need.Item2);
+                        uint level = SourceLevel(need.Item1, view.PyramidLevel);
+                        string key = Key(need.Item1, view.ImageID, level, need.Item2);
                         if (!_tiles.ContainsKey(key))
                         {
                             _tiles[key] = new Dictionary<uint, Tile>();
                             _tileCount[key] = 1;
                             if (!fetches.ContainsKey(need.Item1)) fetches[need.Item1] = new List<DvSourceDataSpec>();
-                            fetches[need.Item1].Add(new DvSourceDataSpec(new DvSourceTileSpec(view.ImageID, view.PyramidLevel, 0), need.Item2));
+                            fetches[need.Item1].Add(new DvSourceDataSpec(new DvSourceTileSpec(view.ImageID, level, 0), need.Item2));
                         }
                         resolved &= _tiles[key].Count >= _tileCount[key];
                     }
@@ -201,7 +202,7 @@ namespace SolletraLib.DeepView
                 DvBlendedData done;
                 if (_blended.TryGetValue(viewKey, out done)) return new DvBlendedData(done.ImageData, view);
                 Size size = LevelSize(view.PyramidLevel);
-                bool loaded = _config != null && Needs().All(n => Loaded(Key(n.Item1, view.ImageID, view.PyramidLevel, n.Item2)));
+                bool loaded = _config != null && Needs().All(n => Loaded(Key(n.Item1, view.ImageID, SourceLevel(n.Item1, view.PyramidLevel), n.Item2)));
                 int x0 = (int)(view.FoV.X * size.Width), y0 = (int)(view.FoV.Y * size.Height);
                 int w = loaded ? Math.Max(1, (int)Math.Round(view.FoV.Width * size.Width)) : 1;
                 int h = loaded ? Math.Max(1, (int)Math.Round(view.FoV.Height * size.Height)) : 1;
@@ -235,10 +236,10 @@ namespace SolletraLib.DeepView
                 Paint(rgb, w, h, (x, y) => { float g = ((phase(x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; return new[] { g, g, g }; });
             }
             for (int i = 0; i < _config.ColorConfigs.Count; i++)
-                PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, x0, y0);
+                PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, 0, x0, y0);
             for (int i = 0; i < _config.BsColorConfigs.Count; i++)
                 PaintColor(rgb, w, h, _config.BsColorConfigs[i], Key(DvSource.Color, view.ImageID, level, _desc.BsColorDescriptions[i].SourceIndex),
-                    Key(DvSource.Background, view.ImageID, level, (uint)i), x0, y0);
+                    Key(DvSource.Background, view.ImageID, SourceLevel(DvSource.Background, level), (uint)i), (int)(level - SourceLevel(DvSource.Background, level)), x0, y0);
             float weight = _config.MasksBlendWeight;
             for (int i = 0; i < _config.LabeledConfigs.Count; i++)
                 Overlay(rgb, w, h, _config.LabeledConfigs[i], weight, Key(DvSource.Labeled, view.ImageID, level, (uint)i), x0, y0);
@@ -246,10 +247,12 @@ namespace SolletraLib.DeepView
                 Overlay(rgb, w, h, _config.MaskConfigs[i], weight, Key(DvSource.Mask, view.ImageID, level, (uint)i), x0, y0);
         }
 
-        private void PaintColor(float[] rgb, int w, int h, DvColorChannelConfig c, string key, string background, int x0, int y0)
+        /// <summary>The background, when there is one, is read at a level backShift levels finer than the view's.</summary>
+        private void PaintColor(float[] rgb, int w, int h, DvColorChannelConfig c, string key, string background, int backShift, int x0, int y0)
         {
             if (!c.On) return;
-            Func<int, int, uint> sample = Sampler(key), back = background == null ? (x, y) => 0u : Sampler(background);
+            Func<int, int, uint> sample = Sampler(key), backAt = background == null ? (x, y) => 0u : Sampler(background);
+            Func<int, int, uint> back = (x, y) => backAt(x << backShift, y << backShift);
             Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y));
             // Auto-scale: the lowest to highest value of the channel in the swell's images, or in the whole scan's.
             DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? c.Range : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
@@ -364,6 +367,15 @@ namespace SolletraLib.DeepView
                 int tx = x % first.Cols, ty = y % first.Rows;
                 return tx < tile.Cols && ty < tile.Rows ? tile.Px[ty * tile.Cols + tx] : 0;
             };
+        }
+
+        /// <summary>
+        /// The level a source is fetched at for a view: the device serves a job's backgrounds at level 0 and
+        /// from level 4 on only (its image repository refuses levels 1 to 3), so those views take level 0's.
+        /// </summary>
+        private static uint SourceLevel(DvSource source, uint viewLevel)
+        {
+            return source == DvSource.Background && viewLevel > 0 && viewLevel < 4 ? 0 : viewLevel;
         }
 
         private Size LevelSize(uint level)
