@@ -44,7 +44,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common {
         private void InitializeBindings(MVVMContextFluentAPI<MoviePlayerExportStatusViewModel> fluentApi) {
             fluentApi.SetTrigger(vm => vm.TotalFrameCount, count => TotalFrameCountChanged(count));
             fluentApi.SetTrigger(vm => vm.Frame, frameIndex => FrameChanged(frameIndex));
-            fluentApi.SetTrigger(vm => vm.Completed, completed => ExportCompleted());
+            // A trigger also runs with the first value (false) as the view loads; only a completed export closes the window.
+            fluentApi.SetTrigger(vm => vm.Completed, completed => { if (completed) ExportCompleted(); });
             fluentApi.WithEvent(_cancelButton, "Click")
                     .EventToCommand(vm => vm.DoCancel());
         }
