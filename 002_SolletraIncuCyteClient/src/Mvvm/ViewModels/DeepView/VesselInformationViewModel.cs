@@ -26,6 +26,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
     {
         private VesselDocumentation _documentation;
         private string _originalAnalysisNotes;
+        private bool _plateMapChanged;
 
         #region Acquisition (read-only)
 
@@ -129,7 +130,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
         private bool CanEditNotebook => CurrentUser?.PermissionLevel.CanEditVesselNotebook ?? false;
 
         private bool IsNotebookChanged => _documentation != null
-            && (Name != _documentation.Label || Notes != _documentation.Notes || CellType != _documentation.CellType
+            && (_plateMapChanged || Name != _documentation.Label || Notes != _documentation.Notes || CellType != _documentation.CellType
                 || Passage != _documentation.Passage.ToString(CultureInfo.InvariantCulture));
 
         private bool IsAnalysisNotesChanged => SearchJobInfo != null && AnalysisNotes != null && AnalysisNotes != _originalAnalysisNotes;
@@ -203,7 +204,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
         {
             PlateMapExists = _documentation?.MapExists ?? false;
             var services = VesselDocApi?.PlateMapServices();
-            PlateMap = PlateMapExists ? _documentation.GetMap(services == null ? (Func<int, PlateMapLoadContext>)null : services.GetPlateMap) : null;
+            // Without a map the view draws an empty one of the vessel's size.
+            var size = _vessel?.VesselType()?.SizeInSwells;
+            PlateMap = PlateMapExists ? _documentation.GetMap(services == null ? (Func<int, PlateMapLoadContext>)null : services.GetPlateMap)
+                : size == null ? null : new PlateMap(size.Value.Height, size.Value.Width);
             PlateMapIsValid = PlateMap != null;
             OnPlateMapValuesChanged?.Invoke(PlateMap);
         }
@@ -229,13 +233,14 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
                     Label = Name,
                     Notes = Notes,
                     CellType = CellType,
-                    Passage = int.TryParse(Passage, NumberStyles.Integer, CultureInfo.CurrentCulture, out int passage) ? passage : _documentation.Passage
+                    Passage = int.TryParse(Passage, NumberStyles.Integer, CultureInfo.CurrentCulture, out int passage) ? passage : _documentation.Passage,
+                    MapRef = _documentation.MapRef
                 };
-                VesselDocApi.UpdateDocumentation(update, baseline);
-                _documentation.Label = update.Label;
-                _documentation.Notes = update.Notes;
-                _documentation.CellType = update.CellType;
-                _documentation.Passage = update.Passage;
+                // The vessel takes the stored documentation: its new version and plate map ID.
+                var saved = VesselDocApi.UpdateDocumentation(update, baseline);
+                _vessel.UpdateDocumentation(saved != null ? new VesselDocumentation(saved) : update);
+                _documentation = _vessel.Documentation();
+                _plateMapChanged = false;
             }
             if (SearchJobInfo != null && AnalysisJobDetailApi != null)
             {
@@ -320,7 +325,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
             if (services == null || Vessel == null || !CanEditNotebook)
                 return;
             if (change(services))
+            {
+                _plateMapChanged = true;
                 LoadPlateMap();
+            }
         }
     }
 }

@@ -107,6 +107,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.PlateMaps {
                 return;
             }
 
+            // The session takes up the vessel's map, which the validation and the file write use.
+            actioneer.BeginSession();
             // Export goes ahead only when the map passes the same validation as a save; failures
             // are reported by the actioneer.
             if (!actioneer.ValidateSaveMessaged(Form.ActiveForm)) {
