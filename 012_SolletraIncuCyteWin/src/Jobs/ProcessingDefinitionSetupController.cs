@@ -67,6 +67,7 @@ namespace Solletra.IncuCyte.Win.Jobs
         public void PreviewTaskCompleted(PreviewResult previewResult)
         {
             lock (_results) _results[previewResult.Stack.Identifier] = previewResult;
+            _previewerControl?.OnPreviewTaskCompleted(previewResult);
         }
 
         public void PreviewCompleted()

@@ -303,9 +303,13 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
             {
                 EndPreview();
                 ProcessingSetupStateControlMode = new PreviewMode(_api.SessionIdentifier());
-                // The stacks are shown again, now with their results.
-                _imageStackSelector.LoadContext(CurrentProcDef, CurrentProcDef, _clearProcDefPhaseModelOnStacksEdit);
             });
+        }
+
+        /// <summary>A stack was previewed: its masks join the selector's stack, which the deep view shows again with them.</summary>
+        public void OnPreviewTaskCompleted(PreviewResult result)
+        {
+            OnUiThread(() => _imageStackSelector.UpdateImageStacks(result));
         }
 
         public void OnPreviewCancelled()
