@@ -56,6 +56,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Contexts
                 finally
                 {
                     WaitService.HideIndicator();
+                    // The wizard closes next, and a disabled form's Close is ignored under Mono.
+                    this.MainForm.Enabled = true;
                 }
             }
         }
