@@ -210,7 +210,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.FlyoutControls {
                 if (!element.Equals(changingElement)) {
                     expanded = element.Expanded;
                 } else if (changingElement != null) {
-                    expanded = state == AccordionElementState.Normal;
+                    expanded = state != AccordionElementState.Collapsed;
                 }
                 
                 if (expanded) containersToPut.Add(container);
