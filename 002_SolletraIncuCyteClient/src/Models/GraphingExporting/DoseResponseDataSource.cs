@@ -207,6 +207,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         private DataTable NewTable(string name, string xColumn, string yColumn, TableType tableType)
         {
             var table = new DataTable(name);
+            table.ExtendedProperties["TableName"] = name;
             table.ExtendedProperties[nameof(TableType)] = tableType;
             table.ExtendedProperties[nameof(DataSourceID)] = DataSourceID;
             table.ExtendedProperties[nameof(FirstScanTime)] = FirstScanTime;

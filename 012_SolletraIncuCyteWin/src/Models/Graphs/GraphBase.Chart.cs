@@ -12,11 +12,11 @@ namespace Solletra.IncuCyte.Win.Models.Graphs
             return chart.Diagram as T ?? throw new InvalidOperationException("The chart has no " + typeof(T).Name + ".");
         }
 
-        /// <summary>The series' view as the given kind; throws when the series has another.</summary>
+        /// <summary>The series' view as the given kind; null when the series has another (a dose-response fit line among its point series).</summary>
         public T GetView<T>(Series series) where T : SeriesViewBase
         {
             if (series == null) throw new ArgumentNullException(nameof(series));
-            return series.View as T ?? throw new InvalidOperationException("The series has no " + typeof(T).Name + ".");
+            return series.View as T;
         }
     }
 }

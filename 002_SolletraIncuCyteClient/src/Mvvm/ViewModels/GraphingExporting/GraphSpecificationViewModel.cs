@@ -15,6 +15,7 @@ using Solletra.IncuCyte.Models.Domain.Metrics.MetricProviders;
 using Solletra.Statistics;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.UIs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
@@ -45,6 +46,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public virtual bool IsDoseResponseAvailable { get; protected set; }
         public virtual bool IsProcessingHisto { get; protected set; }
         public virtual bool ViewIsClosing { get; set; }
+
+        /// <summary>The concentration response page's metric, compound and fit limits; its view hands it over.</summary>
+        public DoseResponseGraphSpecViewModel DoseResponseSpec { get; set; }
 
         public virtual IEnumerable<ITimePlotMetric> TimePlotMetrics { get; protected set; } = new List<ITimePlotMetric>();
         public virtual IEnumerable<IHistogramMetric> HistogramMetrics { get; protected set; } = new List<IHistogramMetric>();
@@ -141,6 +145,17 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             HasHistogramMetrics = HistogramMetrics.Any();
             HasObjectTraces = ObjectTraces.Any();
             IsDoseResponseAvailable = IsMicroplateVessel && TimePlotMetrics.Any();
+            if (DoseResponseSpec != null)
+            {
+                var mapRef = vessel.Documentation()?.MapRef;
+                if (mapRef != null && mapRef.Map == null && mapRef.ID.HasValue) mapRef.Load(Api.PlateMapServices().GetPlateMap);
+                var map = mapRef?.Map;
+                DoseResponseSpec.Metrics = TimePlotMetrics.ToList();
+                DoseResponseSpec.CompoundGroups = map == null ? new List<CompoundGroup>()
+                    : CompoundGroup.GetCompoundGroupsFromReplicates(map.Replicates.ToList(), vessel.VesselType().ValidSwells.ToList());
+                DoseResponseSpec.SelectedMetric = DoseResponseSpec.Metrics.FirstOrDefault();
+                DoseResponseSpec.SelectedCompoundGroup = DoseResponseSpec.CompoundGroups.FirstOrDefault();
+            }
             SelectedTimePlotMetric = TimePlotMetrics.FirstOrDefault();
             SelectedHistogramMetric = HistogramMetrics.FirstOrDefault();
         }
@@ -173,6 +188,12 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 
         private bool CanGraph()
         {
+            if (SelectedMetricType == GraphType.DoseResponse)
+            {
+                if (DoseResponseSpec?.SelectedMetric != null && DoseResponseSpec.SelectedCompoundGroup != null) return true;
+                GeneralMessageService.ShowError(null, "Select a metric and a compound to graph.", "Graph");
+                return false;
+            }
             if (SelectedAreaAsIndividualSectors == null || SelectedAreaAsIndividualSectors.Sectors.Count == 0)
             {
                 GeneralMessageService.ShowError(null, "Select at least one well to graph.", "Graph");
@@ -262,6 +283,74 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             return new HistogramGraphData(histogram, metric.ScanDateTime.ToDateTime(), metric, spec, support);
         }
 
+        /// <summary>
+        /// The selected compound's concentration response at each selected scan (the page selects
+        /// one): every well of its group with the compound's concentration there (plate map) and
+        /// the metric's well value.
+        /// </summary>
+        public List<DoseResponseDataSource> BuildDoseResponse()
+        {
+            var spec = DoseResponseSpec;
+            var group = spec.SelectedCompoundGroup;
+            var key = MetricKey(spec.SelectedMetric);
+            var map = Vessel.Documentation().MapRef.Map;
+            var scans = new HashSet<ScanDateTime>(ScanDateTimeSet ?? Enumerable.Empty<ScanDateTime>());
+            var metrics = _metrics.GetTimePlotMetrics().Where(m => MetricKey(m) == key && (scans.Count == 0 || scans.Contains(m.ScanDateTime)))
+                .OrderBy(m => m.ScanDateTime).ToList();
+            var first = metrics.Select(m => m.ScanDateTime.ToDateTime()).DefaultIfEmpty(DateTime.MinValue).First();
+            var sources = new List<DoseResponseDataSource>();
+            foreach (var metric in metrics)
+            {
+                var source = new DoseResponseDataSource
+                {
+                    VesselName = Vessel.Documentation()?.Label,
+                    VesselID = Vessel.ID(),
+                    SessionTypeID = Api.GraphExportApi().SessionType().TypeCode,
+                    SessionDescriptor = Api.GraphExportApi().SessionDescriptor(),
+                    AnalysisID = Job?.ID ?? 0,
+                    AnalysisTypeID = Job?.JobType.TypeCode ?? default(JobTypeCode),
+                    FirstScanTime = first,
+                    ScanTime = metric.ScanDateTime.ToDateTime(),
+                    RelativeTimeStamp = GraphTable.ToHours(metric.ScanDateTime.ToDateTime(), first) + "h",
+                    CompoundReplicateName = group.ToString(),
+                    MetricName = spec.SelectedMetric.Text,
+                    TopPlateauMin = spec.TopMinValue ?? double.NegativeInfinity,
+                    TopPlateauMax = spec.TopMaxValue ?? double.PositiveInfinity,
+                    BottomPlateauMin = spec.BottomMinValue ?? double.NegativeInfinity,
+                    BottomPlateauMax = spec.BottomMaxValue ?? double.PositiveInfinity,
+                    SlopeMin = spec.SlopeMinValue ?? double.NegativeInfinity,
+                    SlopeMax = spec.SlopeMaxValue ?? double.PositiveInfinity,
+                };
+                foreach (var swell in group.Swells)
+                {
+                    var compound = map.GetCompounds(swell).FirstOrDefault(c => c.Compound.DisplayName == group.CompoundName);
+                    var values = metric.GetIndividualValuesForGraphing(new SingleSectorArea(swell), OutlierRemovalMethod.None, () => false)
+                        .Select(c => c.Value).Where(v => !float.IsNaN(v)).ToList();
+                    if (compound == null || values.Count == 0) continue;
+                    source.SelectedCompoundUnits = compound.ConcentrationUnits;
+                    source.WellValues.Add(new DoseResponseDataSource.WellValue(swell, compound.Concentration, values.Average()));
+                }
+                sources.Add(source.Calculate());
+            }
+            return sources;
+        }
+
+        /// <summary>The selected compound's concentration response at the selected scan, with its fit and EC50.</summary>
+        private void OpenDoseResponseGraph()
+        {
+            var sources = BuildDoseResponse();
+            WindowingService.Show<DoseResponseGraphViewModel>(null, "GraphingExporting.DoseResponseGraph", DoseResponseSpec.SelectedCompoundGroup + " - " + DoseResponseSpec.SelectedMetric.Text, this, null, vm =>
+            {
+                vm.DataSourceList = sources;
+                vm.Api = Api;
+                vm.UserPreferences = _userPrefs;
+                vm.User = Api.GraphExportApi().User();
+                vm.Vessel = Vessel;
+                vm.Metric = DoseResponseSpec.SelectedMetric;
+                vm.Initialize();
+            });
+        }
+
         private static float Median(List<float> values)
         {
             if (values.Count == 0) return float.NaN;
@@ -280,7 +369,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public void OpenGraph()
         {
             if (!CanGraph()) return;
-            if (SelectedMetricType == GraphType.Histogram)
+            if (SelectedMetricType == GraphType.DoseResponse)
+            {
+                OpenDoseResponseGraph();
+            }
+            else if (SelectedMetricType == GraphType.Histogram)
             {
                 var histogram = BuildHistogram();
                 WindowingService.Show<GraphViewModel>(null, "GraphingExporting.Graph", histogram.GraphTitle, this, null, vm => { vm.Api = Api; vm.Initialize(histogram); });

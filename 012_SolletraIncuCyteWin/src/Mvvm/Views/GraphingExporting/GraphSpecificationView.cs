@@ -166,6 +166,8 @@ public partial class GraphSpecificationView : GraphSpecificationViewBase, IGraph
         // The scan-times row's designed height, which OnSelectedMetricTypeChanged gives back to time plots.
         _intialHeightOfTimeButtons = _scanDatesLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions[0].Height;
         ViewModel = _mvvmContext.GetViewModel<GraphSpecificationViewModel>();
+        // The concentration response page's own view model holds its metric, compound and limits.
+        ViewModel.DoseResponseSpec = _doseResponseSpec.ViewModel;
         _mvvmContext.RegisterService(this);
         _mvvmContext.RegisterService(DispatcherService.Create());
 
