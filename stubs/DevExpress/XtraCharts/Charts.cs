@@ -1833,7 +1833,7 @@ namespace DevExpress.XtraCharts
                 width = Math.Min(width, (int)(area.Width * Math.Min(1, legend.MaxHorizontalPercentage / 100.0)));
                 bool horizontal = legend.Direction == LegendDirection.LeftToRight || legend.Direction == LegendDirection.RightToLeft;
                 bool above = legend.AlignmentVertical == LegendAlignmentVertical.TopOutside || legend.AlignmentVertical == LegendAlignmentVertical.BottomOutside;
-                int height = (titleText != null ? line : 0) + (horizontal ? line : items.Count * line) + 6;
+                int height = (titleText != null ? line : 0) + (horizontal ? line : items.Sum(i => line * (i.Text ?? string.Empty).Split('\n').Length)) + 6;
                 if (horizontal)
                     width = Math.Min(area.Width, items.Sum(i => TextRenderer.MeasureText(g, i.Text ?? string.Empty, font).Width + 34 + marker));
                 int x = legend.AlignmentHorizontal == LegendAlignmentHorizontal.Left || legend.AlignmentHorizontal == LegendAlignmentHorizontal.LeftOutside ? area.Left
@@ -1853,7 +1853,9 @@ namespace DevExpress.XtraCharts
                 foreach (var item in items)
                 {
                     int itemWidth = horizontal ? TextRenderer.MeasureText(g, item.Text ?? string.Empty, font).Width + 34 + marker : width - 8;
-                    var itemBounds = new Rectangle(tx, ty, itemWidth, line);
+                    // A name of several lines (a dose-response fit with its EC50) takes a row per line.
+                    int itemHeight = horizontal ? line : line * (item.Text ?? string.Empty).Split('\n').Length;
+                    var itemBounds = new Rectangle(tx, ty, itemWidth, itemHeight);
                     int mx = tx;
                     if (legend.UseCheckBoxes)
                     {
@@ -1866,12 +1868,12 @@ namespace DevExpress.XtraCharts
                         using (var brush = new SolidBrush(item.Color))
                             g.FillRectangle(brush, mx, ty + line / 2 - 4, 20, 8);
                     Color text = !item.TextColor.IsEmpty ? item.TextColor : legend.TextColor.IsEmpty ? Color.Black : legend.TextColor;
-                    TextRenderer.DrawText(g, item.Text, font, new Rectangle(mx + 24, ty, itemWidth - 24 - (mx - tx), line), text, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(g, item.Text, font, new Rectangle(mx + 24, ty, itemWidth - 24 - (mx - tx), itemHeight), text, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                     _legendItems.Add((item.Item, itemBounds, legend));
                     if (horizontal)
                         tx += itemWidth;
                     else
-                        ty += line;
+                        ty += itemHeight;
                 }
                 if (above && legend.AlignmentVertical == LegendAlignmentVertical.TopOutside)
                 {
