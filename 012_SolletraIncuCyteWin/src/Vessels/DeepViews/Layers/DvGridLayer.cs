@@ -276,12 +276,19 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
         upperLeftCorner = insetWell.Location;
       }
 
+      // Measured and drawn untransformed, at the font's on-screen size: zoomed in, Mono's GDI+ asks
+      // the font engine for the font times the zoom, past its limit, and every later text of that
+      // face (the Layers flyout's, the measuring tool's) then fails with a GDI+ error.
+      var transform = g.Transform; float screenScale = g.Scale().Height; g.ResetTransform();
       SizeF insetFontSize = g.MeasureString(well.ToString(), f);
-      PointF insetTextLocation = new PointF(upperLeftCorner.X - insetFontSize.Width / 2, upperLeftCorner.Y - insetFontSize.Height / 2);
+      PointF[] insetTextLocation = { new PointF(upperLeftCorner.X - insetFontSize.Width / 2, upperLeftCorner.Y - insetFontSize.Height / 2) };
+      transform.TransformPoints(insetTextLocation);
 
       // draw the number in each of the wells in our vessel
+      using (Font screenFont = new Font(f.FontFamily, f.Size * screenScale))
       using (SolidBrush normal = new SolidBrush(Color.FromArgb(255 - (int)(255.0 * fade), Color.White)))
-        g.DrawString(well.ToString(), f, normal, insetTextLocation);
+        g.DrawString(well.ToString(), screenFont, normal, insetTextLocation[0]);
+      g.Transform = transform;
     }
 
     public int DrawOrder
