@@ -325,6 +325,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Equal(new[] { 1, 2, 3 }, task.Result.ChannelTaskResults.Color.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
             }
         }
@@ -343,6 +344,8 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                // Each object's index is its label, as the repository and the object export read it: 0 is the background.
+                Assert.Equal(new[] { 1, 2 }, task.Result.ChannelTaskResults.Phase.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
             }
         }

@@ -62,7 +62,7 @@ namespace MivoVio.SSA
             {
                 List<float> trace = Trace(r);
                 Bursts b = new Bursts(trace);
-                return new SsaObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
+                return new SsaObject((int)r.Label, true, r.Area, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
                     trace.Count == 0 ? 0f : trace.Max(), b.Rate, b.Duration, b.Strength);
             }).ToList();
         }

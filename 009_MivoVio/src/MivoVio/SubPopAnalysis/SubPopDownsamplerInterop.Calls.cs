@@ -153,7 +153,7 @@ namespace MivoVio.SubPopAnalysis
         private uint GateLabel(int r, int c)
         {
             uint label = _labels[r * _cols + c];
-            SubPopObject o = label == 0 ? null : _gated.FirstOrDefault(g => g.Index == label - 1);
+            SubPopObject o = label == 0 ? null : _gated.FirstOrDefault(g => g.Index == label);
             return o == null || o.Gate == null ? 0u : (uint)o.Gate.Class + 1;
         }
 

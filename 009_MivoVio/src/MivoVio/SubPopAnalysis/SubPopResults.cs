@@ -17,7 +17,7 @@ namespace MivoVio.SubPopAnalysis
     {
         internal static List<SubPopObject> Objects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new SubPopObject((int)r.Label - 1, true, new SubPopGate(), r.Area, (float)r.Eccentricity, 0f,
+            return ch.Regions.Select(r => new SubPopObject((int)r.Label, true, new SubPopGate(), r.Area, (float)r.Eccentricity, 0f,
                 (float)(r.Sums[1] / r.Area), (float)r.Sums[1], (float)(r.Sums[2] / r.Area), (float)r.Sums[2],
                 (float)(r.Sums[3] / r.Area), (float)r.Sums[3])).ToList();
         }
