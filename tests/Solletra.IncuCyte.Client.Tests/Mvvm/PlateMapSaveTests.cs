@@ -92,6 +92,8 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             var sent = _device.Requests.Last().Item2;
             Assert.Contains("<PlateMap>", sent);
             Assert.Contains("<Bytes>", sent);
+            Assert.Contains("<CellType>A549</CellType>", sent);
+            Assert.Contains("<Passage>2</Passage>", sent);
             Assert.Contains("<Version>WWpj7QK4nYo=</Version>", sent);
             Assert.Equal(new byte[] { 0, 0, 0, 9 }, vessel.Documentation().Version);
             Assert.Equal(11, vessel.Documentation().MapRef.ID);

@@ -236,6 +236,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.DeepView
                     Passage = int.TryParse(Passage, NumberStyles.Integer, CultureInfo.CurrentCulture, out int passage) ? passage : _documentation.Passage,
                     MapRef = _documentation.MapRef
                 };
+                // A map that applies cell types sets the vessel's cell type and passage.
+                update.MapAlignCellTypePassage(update.GetMap()?.GetAppliedCellTypePassageReport());
                 // The vessel takes the stored documentation: its new version and plate map ID.
                 var saved = VesselDocApi.UpdateDocumentation(update, baseline);
                 _vessel.UpdateDocumentation(saved != null ? new VesselDocumentation(saved) : update);
