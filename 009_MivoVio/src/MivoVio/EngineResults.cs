@@ -138,7 +138,7 @@ namespace MivoVio
 
         internal static List<PhaseObject> PhaseObjects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new PhaseObject((int)r.Label - 1, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
+            return ch.Regions.Select(r => new PhaseObject((int)r.Label, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
         }
 
         internal static PhaseMetrics PhaseMetrics(ChannelResult ch)
@@ -152,7 +152,7 @@ namespace MivoVio
         /// <summary>Every object passes: the engine applies no filter.</summary>
         internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
         {
-            return ch.Regions.Select(r => new BasicColorObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+            return ch.Regions.Select(r => new BasicColorObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
                 (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
         }
 

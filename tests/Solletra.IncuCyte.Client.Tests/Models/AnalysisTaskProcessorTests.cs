@@ -181,7 +181,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.Count);
-                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+                Assert.Equal(new[] { 1, 2, 3 }, task.Result.ChannelTaskResults.Color1.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color1.Labels.First().Width);
             }
         }

@@ -126,7 +126,7 @@ namespace MivoVio.ATP
 
         public List<ATPObject> getATPObjects(bool includeFailedObjects)
         {
-            return Engine.Overlap(12).Regions.Select(r => new ATPObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+            return Engine.Overlap(12).Regions.Select(r => new ATPObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
                 (float)r.Eccentricity, (float)r.Sums[1], (float)r.Sums[2])).ToList();
         }
 

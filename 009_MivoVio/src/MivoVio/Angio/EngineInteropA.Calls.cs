@@ -78,7 +78,7 @@ namespace MivoVio.Angio
         {
             ChannelResult tubes = Engine.Channel(1);
             Func<int, int, uint> skeleton = Skeleton(tubes);
-            return tubes.Regions.Select(r => new AngTubeObject((int)r.Label - 1, true, false, r.Area, SkeletonLength(tubes, skeleton, r.Label),
+            return tubes.Regions.Select(r => new AngTubeObject((int)r.Label, true, false, r.Area, SkeletonLength(tubes, skeleton, r.Label),
                 (float)(r.Sums[1] / r.Area), 0, 1f, NucleiIn(r.Label))).ToList();
         }
 

@@ -179,7 +179,7 @@ namespace MivoVio.BasicObjectCounting
 
         private static List<OverlapObject> OverlapObjects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new OverlapObject((int)r.Label - 1, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+            return ch.Regions.Select(r => new OverlapObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
                 (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3])).ToList();
         }
 

@@ -15,7 +15,7 @@ namespace MivoVio.Spheroid
     {
         internal static List<SphBfObject> BfObjects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new SphBfObject((int)r.Label - 1, true, r.Area, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
+            return ch.Regions.Select(r => new SphBfObject((int)r.Label, true, r.Area, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
                 (float)r.Eccentricity, (float)(r.Sums[0] / r.Area))).ToList();
         }
 
