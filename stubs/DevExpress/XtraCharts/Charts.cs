@@ -182,7 +182,7 @@ namespace DevExpress.XtraCharts
         private string _text = string.Empty;
 
         public string Text { get => _text; set { _text = value ?? string.Empty; Changed(); } }
-        public Font Font { get; set; }
+        public Font Font { get; set; } = new Font("Tahoma", 8f);
         public Color TextColor { get; set; } = Color.Empty;
         public DefaultBoolean Visibility { get; set; }
         public bool Visible { get => Visibility != DefaultBoolean.False; set => Visibility = value ? DefaultBoolean.True : DefaultBoolean.False; }
@@ -221,7 +221,7 @@ namespace DevExpress.XtraCharts
 
     public class AxisLabel : ChartElement
     {
-        public Font Font { get; set; }
+        public Font Font { get; set; } = new Font("Tahoma", 8f);
         public Color TextColor { get; set; } = Color.Empty;
         public string TextPattern { get; set; } = string.Empty;
         public bool Visible { get; set; } = true;
@@ -1123,7 +1123,7 @@ namespace DevExpress.XtraCharts
         public LegendDirection Direction { get; set; }
         public Color BackColor { get; set; } = Color.Empty;
         public Color TextColor { get; set; } = Color.Empty;
-        public Font Font { get; set; }
+        public Font Font { get; set; } = new Font("Tahoma", 8f);
         public LegendTitle Title { get; } = new LegendTitle();
         public bool UseCheckBoxes { get; set; }
         public LegendItemVisibilityMode ItemVisibilityMode { get; set; }
