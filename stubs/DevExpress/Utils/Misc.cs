@@ -127,8 +127,19 @@ namespace DevExpress.Utils
 
         public bool IsPopupOpen => Visible;
 
-        /// <summary>Shows the panel as a popup form next to its owner control.</summary>
-        public void ShowBeakForm() => ShowPopup();
+        /// <summary>
+        /// Shows the panel as a popup form beside its owner control: above it, its beak pointing down at it, kept inside
+        /// the form, so the owner (and what stands next to it) stays free to be clicked, e.g. to close the panel again.
+        /// </summary>
+        public void ShowBeakForm()
+        {
+            ShowPopup();
+            if (!Visible || OwnerControl == null)
+                return;
+            Rectangle r = Parent.RectangleToClient(OwnerControl.RectangleToScreen(OwnerControl.ClientRectangle));
+            Location = new Point(Math.Max(0, Math.Min(r.Left + (r.Width - Width) / 2, Parent.ClientSize.Width - Width)),
+                Math.Max(0, r.Top - Height - OptionsBeakPanel.BeakThickness));
+        }
 
         /// <summary>Shows the panel; this stand-in does not animate, so immediate changes nothing.</summary>
         public void ShowPopup(bool immediate) => ShowPopup();
