@@ -63,7 +63,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             plateMaps.Setup(p => p.CreatePlateMap(It.IsAny<IPlateMapServices>(), vessel)).Returns(() =>
             {
                 var map = new PlateMap(2, 3);
-                var cells = new CellType("A549", "A549", System.Drawing.Color.Yellow);
+                var cells = new CellType("H460", "H460", System.Drawing.Color.Yellow);
                 map.ReferenceItemManager.Add(cells);
                 map.WellSetEditor.LoadWells(new[] { new Swell(0, 0) });
                 map.WellSetEditor.Add(new WellCellType(cells, 2, 5000, "cells/well"));
@@ -92,7 +92,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             var sent = _device.Requests.Last().Item2;
             Assert.Contains("<PlateMap>", sent);
             Assert.Contains("<Bytes>", sent);
-            Assert.Contains("<CellType>A549</CellType>", sent);
+            Assert.Contains("<CellType>H460</CellType>", sent);
             Assert.Contains("<Passage>2</Passage>", sent);
             Assert.Contains("<Version>WWpj7QK4nYo=</Version>", sent);
             Assert.Equal(new byte[] { 0, 0, 0, 9 }, vessel.Documentation().Version);
