@@ -522,6 +522,19 @@ namespace DevExpress.XtraBars.Navigation
         }
 
         private void Owner() => AccordionControl?.RefreshElements();
+
+        /// <summary>A disposed element leaves its owner's and its accordion's elements, and its controls leave the accordion.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                OwnerElement?.Elements.Remove(this);
+                AccordionControl?.Elements.Remove(this);
+                _headerControl?.Parent?.Controls.Remove(_headerControl);
+                ContentContainer?.Parent?.Controls.Remove(ContentContainer);
+            }
+            base.Dispose(disposing);
+        }
     }
 
     public class AccordionContextButtonsOptions
@@ -674,7 +687,9 @@ namespace DevExpress.XtraBars.Navigation
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            if (_updateCount == 0 && Elements != null)
+            // A control taken out of the accordion (Controls.Remove/Clear) is not put back by Arrange.
+            bool childLeaving = levent.AffectedProperty == "Parent" && levent.AffectedComponent is Control child && child != this && !Controls.Contains(child);
+            if (_updateCount == 0 && Elements != null && !childLeaving)
                 Arrange(); // (the base constructor lays out before the elements exist)
         }
 
