@@ -237,9 +237,8 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.ImageStacks
             var numberOfStackSets = StackSet.Stacks.Count();
             _totalStackSetsLbl.Text = numberOfStackSets.ToString();
             // With no stacks the whole button panel is disabled, since there is nothing to step
-            // through.
-            if (numberOfStackSets <= 0)
-                pnlButtons.Enabled = false;
+            // through; it is enabled again once stacks are added (Add Image(s) reloads through here).
+            pnlButtons.Enabled = numberOfStackSets > 0;
             // Selection always restarts at the first stack; LoadContext may move it to the last
             // afterwards.
             _selectedIndex = 1;
