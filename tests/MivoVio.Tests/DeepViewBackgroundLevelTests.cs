@@ -11,11 +11,9 @@ namespace MivoVio.Tests
     public class DeepViewBackgroundLevelTests
     {
         /// <summary>Answers colour fetches with a 1000 everywhere and background fetches with a 400, one tile a level.</summary>
-        private class Tender : IDvTender
+        private class Tender : DeepViewEngineTests.Tender
         {
-            public IDvEngine Engine;
             public readonly List<DvSourceDataSpec> Backgrounds = new List<DvSourceDataSpec>();
-            public readonly List<DvImageView> Noted = new List<DvImageView>();
 
             private static LockingByteArrayImage16uC1Data Tile(int side, ushort value)
             {
@@ -24,41 +22,16 @@ namespace MivoVio.Tests
                 return new LockingByteArrayImage16uC1Data(bytes, (uint)side, (uint)side, side * 2);
             }
 
-            public void FetchColorSourceData(List<DvSourceDataSpec> dataSpecs)
+            public override void FetchColorSourceData(List<DvSourceDataSpec> dataSpecs)
             {
                 foreach (var spec in dataSpecs) Engine.SetColorSourceData(spec, Tile(8 >> (int)spec.SourceTileSpec.PyramidLevel, 1000));
             }
 
-            public void FetchColorBackgroundData(List<DvSourceDataSpec> dataSpecs)
+            public override void FetchColorBackgroundData(List<DvSourceDataSpec> dataSpecs)
             {
                 Backgrounds.AddRange(dataSpecs);
                 foreach (var spec in dataSpecs) Engine.SetColorBackgroundData(spec, Tile(8 >> (int)spec.SourceTileSpec.PyramidLevel, 400));
             }
-
-            public void NoteBlendedDataAvailability(DvImageView view) { Noted.Add(view); }
-            public void FetchPhaseSourceData(List<DvSourceDataSpec> dataSpecs) { }
-            public void FetchLabeledSourceData(List<DvSourceDataSpec> dataSpecs) { }
-            public void FetchMaskSourceData(List<DvSourceDataSpec> dataSpecs) { }
-            public void FetchColorMetadata(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch3DVesselColorHistogram(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch3DSwellColorHistograms(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch2DVesselColorHistogram(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch2DSwellColorHistograms(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch1DVesselColorHistogram(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch1DSwellColorHistograms(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch1DVesselBsColorHistogram(DvChannelScanSpec channelScanSpec) { }
-            public void Fetch1DSwellBsColorHistograms(DvChannelScanSpec channelScanSpec) { }
-            public void FetchNPassing(DvSourceImageSpec imageSpec) { }
-            public void FetchMedian(DvSourceImageSpec imageSpec) { }
-            public void FetchScaledColorMetadata(DvChannelSwellSpec swellSpec) { }
-            public void NoteException(string message) { }
-            public void SetAutoscaleRange(DvChannelScanSpec channelScanSpec, DvColorRange range) { }
-            public void SetAutoscaleRange(DvChannelSwellSpec channelSwellSpec, DvColorRange range) { }
-            public void SetBsAutoscaleRange(DvChannelScanSpec channelScanSpec, DvColorRange range) { }
-            public void SetBsAutoscaleRange(DvChannelSwellSpec channelSwellSpec, DvColorRange range) { }
-            public void SetScaledAutoscaleRange(DvChannelScanSpec channelScanSpec, DvColorRange range) { }
-            public void SetScaledAutoscaleRange(DvChannelSwellSpec channelSwellSpec, DvColorRange range) { }
-            public void SetMouseoverData(DvMouseover mouseoverData) { }
         }
 
         // A job's deep view zoomed out to levels 1 to 3 asked the device for its backgrounds there, which

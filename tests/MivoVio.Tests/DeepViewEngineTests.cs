@@ -16,14 +16,14 @@ namespace MivoVio.Tests
         /// Answers the engine's colour fetches with 4 x 4 tiles of 8 x 8 channel images (channel 0 bright
         /// on the left half, channel 1 on the top half), or not at all while Answer is off.
         /// </summary>
-        private class Tender : IDvTender
+        internal class Tender : IDvTender
         {
             public IDvEngine Engine;
             public bool Answer = true;
             public readonly List<DvImageView> Noted = new List<DvImageView>();
             public readonly List<DvSourceDataSpec> Unanswered = new List<DvSourceDataSpec>();
 
-            public void FetchColorSourceData(List<DvSourceDataSpec> dataSpecs)
+            public virtual void FetchColorSourceData(List<DvSourceDataSpec> dataSpecs)
             {
                 foreach (var spec in dataSpecs)
                 {
@@ -44,7 +44,7 @@ namespace MivoVio.Tests
             public void NoteBlendedDataAvailability(DvImageView view) { Noted.Add(view); }
 
             public void FetchPhaseSourceData(List<DvSourceDataSpec> dataSpecs) { }
-            public void FetchColorBackgroundData(List<DvSourceDataSpec> dataSpecs) { }
+            public virtual void FetchColorBackgroundData(List<DvSourceDataSpec> dataSpecs) { }
             public void FetchLabeledSourceData(List<DvSourceDataSpec> dataSpecs) { }
             public void FetchMaskSourceData(List<DvSourceDataSpec> dataSpecs) { }
             public void FetchColorMetadata(DvChannelScanSpec channelScanSpec) { }
