@@ -37,6 +37,7 @@ namespace Solletra.IncuCyte.Tests
                 "INSERT INTO [VesselScans] ([VesselID], [ScanDateTime], [DataLocationID], [VesselScanDirSize_bytes], [ScanOpticsConfigID], [SeedScale], [SeedBias]) VALUES (1, '2026-12-01 14:00:00.000', 1, 0, 1, 1, 0)",
                 "INSERT INTO [Vessels] ([VesselTypeID], [AcquisitionTypeID], [WideMode], [VesselDocumentationID], [ImageMirrored], [ImageRotation], [ObjectiveID], [Width_pixels], [Height_pixels], [MicronsPerPixel], [PhaseOn], [ImmutablesOn], [AdherentCellByCell], [NonAdherentCellByCell], [IsAutomation], [CreatedAt], [ScheduleDurationMode], [IsScheduleDurationExpired]) " +
                 "VALUES (1, 1, 0, 1, 0, 0, 2, 1408, 1040, 1.24, 1, 0, 0, 0, 0, '2026-12-01 09:00:00.000', 1, 0)",
+                "INSERT INTO [FocusOffsets] ([ObjectiveID], [CubeID], [CubeColorID], [FocusPosition_um]) VALUES (2, 1, 1, 0)",
                 "INSERT INTO [LogShortUniqueEntries] ([Name]) VALUES (N'device started')",
                 "INSERT INTO [LogEntries] ([CreatedAt], [LogEntryErrorTypeID], [LogEntrySourceID], [LogShortUniqueEntryID]) VALUES ('2026-12-01 09:00:00.000', 1, 1, 1)");
 
@@ -51,6 +52,8 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(new[] { "3" }, SdfTemplates.Column(sdf, "SELECT [LayoutID] FROM [LayoutVessels] WHERE [VesselID] = 1"));
             Assert.Equal(new[] { "Well A1" }, SdfTemplates.Column(sdf, "SELECT [Name] FROM [ScanPatterns]"));
             Assert.Equal(0, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [LogEntries]")));
+            // An archived colour vessel reads its cube colours' focus offsets when it opens (D29).
+            Assert.Equal(1, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [FocusOffsets]")));
             // The vessel not archived comes along as deleted; the archived one does not.
             Assert.Equal(new[] { "2" }, SdfTemplates.Column(sdf, "SELECT [VesselID] FROM [Vessels] WHERE [DeletedAt] IS NOT NULL"));
         }

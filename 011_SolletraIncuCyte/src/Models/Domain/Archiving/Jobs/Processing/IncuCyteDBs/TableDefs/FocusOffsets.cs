@@ -1,9 +1,9 @@
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.TableDefs
 {
     /// <summary>
-    /// This table is left out of the archive.
+    /// Every row is copied.
     /// </summary>
-    public class FocusOffsets : IncuCyteDbNotArchivedTable
+    public class FocusOffsets : IncuCyteDbAllArchivedTable
     {
     }
 }
