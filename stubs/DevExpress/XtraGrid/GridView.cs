@@ -1581,8 +1581,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridHitInfo hit = CalcHitInfo(e.Location);
             if (hit.InRow && IsGroupRow(hit.RowHandle) && hit.HitTest != GridHitTest.RowGroupButton)
                 SetRowExpanded(hit.RowHandle, !GetRowExpanded(hit.RowHandle));
-            if (hit.InRow)
-                RowClick?.Invoke(this, new RowClickEventArgs(e, hit.RowHandle, hit));
             base.HandleDoubleClick(e);
             if (hit.InRowCell && CanEdit(hit.Column) && !(GetRowCellValue(hit.RowHandle, hit.Column) is bool))
                 ShowEditorAt(hit.RowHandle, hit.Column);
