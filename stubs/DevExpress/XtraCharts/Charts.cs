@@ -1249,10 +1249,9 @@ namespace DevExpress.XtraCharts
         public bool DisposeColor { get; set; }
     }
 
-    public class LineDrawOptions : SeriesDrawOptions
+    public class LineDrawOptions : PointDrawOptions
     {
         public LineStyle LineStyle { get; } = new LineStyle();
-        public SimpleMarker Marker { get; } = new SimpleMarker();
     }
 
     public class PointDrawOptions : SeriesDrawOptions
