@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
@@ -101,13 +102,17 @@ namespace MivoVio
         }
 
         /// <summary>
-        /// Sets up a new engine as its factory gets it: the job's engine version, the well mask, and the
-        /// definition's trained phase model (its first cluster's mean and variance) when it has one.
+        /// Sets up a new engine as its factory gets it: the job's engine version, the well mask, the
+        /// microns per pixel of the images' objective (by which the engine takes the definition's µm and
+        /// µm² settings in pixels and reports µm and µm²), and the definition's trained phase model (its
+        /// first cluster's mean and variance) when it has one.
         /// </summary>
-        internal static ObjectSegmenter Configure(ObjectSegmenter engine, IJobVersion version, bool wellMasked, PhaseModel phaseModel = null)
+        internal static ObjectSegmenter Configure(ObjectSegmenter engine, IJobVersion version, bool wellMasked, ImageSize imageSize, PhaseModel phaseModel = null)
         {
             engine.EngineVersion = (ushort)version.ID;
             engine.WellMasked = wellMasked;
+            // The gate engine is given no image size: it measures nothing itself.
+            if (imageSize != null) engine.MicronsPerPixel = imageSize.MicronsPerPixel;
             PhaseModelValues values = phaseModel?.Values;
             if (values != null && values.Means.Any() && values.Covariances.Any())
                 engine.LoadModel(values.Means.First(), values.Covariances.First());
@@ -115,17 +120,46 @@ namespace MivoVio
         }
 
         /// <summary>
-        /// A new native engine of type T, set up by Configure, in the pointer slot of layout TSlot from
-        /// which its wrapper takes it.
+        /// A new native engine of type T, set up by Configure and given the definition's object filters
+        /// by filters, in the pointer slot of layout TSlot from which its wrapper takes it.
         /// </summary>
-        internal static unsafe TSlot NewEngineSlot<T, TSlot>(IJobVersion version, bool wellMasked, PhaseModel phaseModel = null)
+        internal static unsafe TSlot NewEngineSlot<T, TSlot>(IJobVersion version, bool wellMasked, ImageSize imageSize, PhaseModel phaseModel = null, Action<ObjectSegmenter> filters = null)
             where T : unmanaged where TSlot : unmanaged
         {
             T* engine = NativeEngine.Create<T>();
-            Configure(NativeEngine.Of(engine), version, wellMasked, phaseModel);
+            ObjectSegmenter segmenter = Configure(NativeEngine.Of(engine), version, wellMasked, imageSize, phaseModel);
+            filters?.Invoke(segmenter);
             TSlot slot = default(TSlot);
             *(T**)&slot = engine;
             return slot;
+        }
+
+        /// <summary>A filter of areas (µm²) and eccentricities, its areas in the engine's pixels.</summary>
+        internal static ObjectFilter Filter(ObjectSegmenter engine, float? minArea_umSq, float? maxArea_umSq, float? minEccentricity, float? maxEccentricity)
+        {
+            return new ObjectFilter
+            {
+                MinArea = minArea_umSq.HasValue ? engine.AreaInPixels(minArea_umSq.Value) : (uint?)null,
+                MaxArea = maxArea_umSq.HasValue ? engine.AreaInPixels(maxArea_umSq.Value) : (uint?)null,
+                MinEccentricity = minEccentricity, MaxEccentricity = maxEccentricity
+            };
+        }
+
+        /// <summary>A colour definition's filter of the objects of input plane channel.</summary>
+        internal static void SetColorFilter(ObjectSegmenter engine, int channel, ColorFilters f)
+        {
+            if (f == null) return;
+            ObjectFilter filter = Filter(engine, f.MinArea, f.MaxArea, f.MinEccentricity, f.MaxEccentricity);
+            filter.MinMean[channel] = f.MinMeanIntensity;
+            filter.MaxMean[channel] = f.MaxMeanIntensity;
+            filter.MinIntegrated[channel] = f.MinIntegratedIntensity;
+            filter.MaxIntegrated[channel] = f.MaxIntegratedIntensity;
+            engine.Filters[channel] = filter;
+        }
+
+        internal static void SetPhaseFilter(ObjectSegmenter engine, int channel, PhaseFilters f)
+        {
+            if (f != null) engine.Filters[channel] = Filter(engine, f.MinArea, f.MaxArea, f.MinEccentricity, f.MaxEccentricity);
         }
 
         /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>
@@ -136,24 +170,29 @@ namespace MivoVio
                 new PhaseModelValues(1, 1, new List<double> { engine.TrainedMean }, new List<double> { 1.0 }, new List<double> { engine.TrainedVariance }));
         }
 
-        internal static List<PhaseObject> PhaseObjects(ChannelResult ch)
+        /// <summary>The passing objects, then the failed ones when asked for.</summary>
+        internal static IEnumerable<(Region r, bool passed)> Objects(ChannelResult ch, bool includeFailedObjects)
         {
-            return ch.Regions.Select(r => new PhaseObject((int)r.Label, true, r.Area, (float)r.Eccentricity, 0f, (float)(r.Sums[0] / r.Area))).ToList();
+            return ch.Regions.Select(r => (r, true)).Concat(includeFailedObjects ? ch.Failed.Select(r => (r, false)) : Enumerable.Empty<(Region, bool)>());
+        }
+
+        internal static List<PhaseObject> PhaseObjects(ChannelResult ch, bool includeFailedObjects = false)
+        {
+            return Objects(ch, includeFailedObjects).Select(o => new PhaseObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq, (float)o.r.Eccentricity, 0f, (float)(o.r.Sums[0] / o.r.Area))).ToList();
         }
 
         internal static PhaseMetrics PhaseMetrics(ChannelResult ch)
         {
             int count = ch.Regions.Count;
-            return new PhaseMetrics(count, 1f, Confluence(ch), ch.Labels.Length,
+            return new PhaseMetrics(count, 1f, Confluence(ch), ch.ProcessedArea_umSq,
                 count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), 0f,
                 count == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[0]) / ch.ObjectPixels));
         }
 
-        /// <summary>Every object passes: the engine applies no filter.</summary>
-        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel)
+        internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel, bool includeFailedObjects = false)
         {
-            return ch.Regions.Select(r => new BasicColorObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
-                (float)r.Eccentricity, (float)r.Sums[channel])).ToList();
+            return Objects(ch, includeFailedObjects).Select(o => new BasicColorObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
+                (float)o.r.Eccentricity, (float)o.r.Sums[channel])).ToList();
         }
 
         internal static double Total(ChannelResult ch, int channel) { return ch.Regions.Sum(r => r.Sums[channel]); }

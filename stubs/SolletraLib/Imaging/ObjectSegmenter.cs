@@ -4,7 +4,9 @@
 // further from the image mean than the trained two deviations, else than half the largest distance;
 // fluorescence: above halfway from the background, the image median, to the maximum). Objects are the
 // 4-connected regions of each mask, overlap objects the regions where the masks of two or three
-// fluorescence channels meet; the metrics come from those regions.
+// fluorescence channels meet; the metrics come from those regions. The definition's filters, their
+// areas converted from µm² to pixels by the objective's microns per pixel, fail objects: passing
+// objects keep labels 1..n, failed ones the labels after them. Areas are reported in µm².
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -58,7 +60,9 @@ namespace SolletraLib.Imaging
     public sealed class Region
     {
         public uint Label;
+        /// <summary>Area in pixels; Area_umSq in µm² at the objective's microns per pixel.</summary>
         public int Area;
+        public double Area_umSq;
         public double CentroidX, CentroidY, Eccentricity;
         /// <summary>Summed value under the region in each input plane (phase, then fluorescence).</summary>
         public double[] Sums;
@@ -68,13 +72,44 @@ namespace SolletraLib.Imaging
     {
         public int Rows, Cols;
         public uint[] Labels;
+        /// <summary>The objects that pass the channel's filter; Failed those that do not.</summary>
         public List<Region> Regions = new List<Region>();
+        public List<Region> Failed = new List<Region>();
+        public double MicronsPerPixel = 1;
         public double Background;
         public uint[] BackgroundSubHistogram = new uint[256];
 
         public int ObjectPixels
         {
             get { int n = 0; foreach (Region r in Regions) n += r.Area; return n; }
+        }
+
+        public double Area_umSq(double pixels) { return pixels * MicronsPerPixel * MicronsPerPixel; }
+
+        public double Length_um(double pixels) { return pixels * MicronsPerPixel; }
+
+        /// <summary>The area of the image processed and of its passing objects, in µm².</summary>
+        public float ProcessedArea_umSq { get { return (float)Area_umSq(Labels.Length); } }
+
+        public float ObjectArea_umSq { get { return (float)Area_umSq(ObjectPixels); } }
+    }
+
+    /// <summary>
+    /// A definition's object filter as the engine takes it: areas in pixels, eccentricity, and mean
+    /// and integrated intensity by input plane (1 to 3). An unset bound passes every object.
+    /// </summary>
+    public sealed class ObjectFilter
+    {
+        public uint? MinArea, MaxArea;
+        public double? MinEccentricity, MaxEccentricity;
+        public readonly double?[] MinMean = new double?[4], MaxMean = new double?[4], MinIntegrated = new double?[4], MaxIntegrated = new double?[4];
+
+        public bool Passes(Region r)
+        {
+            if (r.Area < MinArea || r.Area > MaxArea || r.Eccentricity < MinEccentricity || r.Eccentricity > MaxEccentricity) return false;
+            for (int i = 1; i < 4; i++)
+                if (r.Sums[i] / r.Area < MinMean[i] || r.Sums[i] / r.Area > MaxMean[i] || r.Sums[i] < MinIntegrated[i] || r.Sums[i] > MaxIntegrated[i]) return false;
+            return true;
         }
     }
 
@@ -90,6 +125,16 @@ namespace SolletraLib.Imaging
         private readonly Dictionary<int, ChannelResult> _overlaps = new Dictionary<int, ChannelResult>();
         private Plane[] _planes = new Plane[4];
         public int IppThreads = 1, MklThreads = 1, OmpThreads = 1;
+        /// <summary>The objective's microns per pixel, by which the definition's µm and µm² settings become pixels.</summary>
+        public double MicronsPerPixel = 1;
+        /// <summary>Object filters by channel (0 to 3) or overlap (12, 13, 23, 123).</summary>
+        public readonly Dictionary<int, ObjectFilter> Filters = new Dictionary<int, ObjectFilter>();
+
+        /// <summary>An area in µm² as whole pixels, rounded half up; 0 without a scale.</summary>
+        public uint AreaInPixels(double area_umSq)
+        {
+            return MicronsPerPixel > 0 ? (uint)(area_umSq / MicronsPerPixel / MicronsPerPixel + 0.5) : 0u;
+        }
 
         public bool IsTrained { get { return _trainCount > 0; } }
         public double TrainedMean { get { return _trainSum / _trainCount; } }
@@ -130,7 +175,7 @@ namespace SolletraLib.Imaging
             _overlaps.Clear();
             _channels = new ChannelResult[planes.Length];
             for (int i = 0; i < planes.Length; i++)
-                _channels[i] = planes[i].IsEmpty ? null : Segment(planes[i]);
+                _channels[i] = planes[i].IsEmpty ? null : Filter(Segment(planes[i]), i);
         }
 
         public Plane Input(int index) { return _planes[index]; }
@@ -152,9 +197,9 @@ namespace SolletraLib.Imaging
             for (int p = 0; p < mask.Length; p++)
             {
                 mask[p] = true;
-                foreach (ChannelResult part in parts) mask[p] &= part.Labels[p] != 0;
+                foreach (ChannelResult part in parts) mask[p] &= part.Labels[p] != 0 && part.Labels[p] <= part.Regions.Count;
             }
-            result = Label(mask, parts[0].Rows, parts[0].Cols);
+            result = Filter(Label(mask, parts[0].Rows, parts[0].Cols), channels);
             _overlaps[channels] = result;
             return result;
         }
@@ -197,7 +242,7 @@ namespace SolletraLib.Imaging
         /// <summary>The 4-connected regions of a mask, measured in the planes last processed.</summary>
         public ChannelResult Label(bool[] mask, int rows, int cols)
         {
-            ChannelResult result = new ChannelResult { Rows = rows, Cols = cols, Labels = new uint[rows * cols] };
+            ChannelResult result = new ChannelResult { Rows = rows, Cols = cols, Labels = new uint[rows * cols], MicronsPerPixel = MicronsPerPixel };
             Queue<int> queue = new Queue<int>();
             for (int start = 0; start < mask.Length; start++)
             {
@@ -220,6 +265,7 @@ namespace SolletraLib.Imaging
                             queue.Enqueue(q);
                         }
                 }
+                region.Area_umSq = result.Area_umSq(region.Area);
                 region.CentroidX = sx / region.Area;
                 region.CentroidY = sy / region.Area;
                 double vxx = sxx / region.Area - region.CentroidX * region.CentroidX;
@@ -230,6 +276,22 @@ namespace SolletraLib.Imaging
                 region.Eccentricity = major > 0 ? Math.Sqrt(Math.Max(0, 1 - minor / major)) : 0;
                 result.Regions.Add(region);
             }
+            return result;
+        }
+
+        /// <summary>Fails the objects outside the filter of key and numbers the passing ones first.</summary>
+        private ChannelResult Filter(ChannelResult result, int key)
+        {
+            ObjectFilter filter;
+            if (!Filters.TryGetValue(key, out filter)) return result;
+            List<Region> all = result.Regions;
+            result.Regions = all.FindAll(filter.Passes);
+            result.Failed = all.FindAll(r => !filter.Passes(r));
+            uint[] relabel = new uint[all.Count + 1];
+            uint next = 1;
+            foreach (Region r in result.Regions) { relabel[r.Label] = next; r.Label = next++; }
+            foreach (Region r in result.Failed) { relabel[r.Label] = next; r.Label = next++; }
+            for (int p = 0; p < result.Labels.Length; p++) result.Labels[p] = relabel[result.Labels[p]];
             return result;
         }
     }

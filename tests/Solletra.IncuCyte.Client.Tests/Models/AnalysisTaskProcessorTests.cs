@@ -76,8 +76,15 @@ namespace Solletra.IncuCyte.Client.Tests
         private static readonly ScanVesselImageStackIdentifier Id = new ScanVesselImageStackIdentifier(12, new ScanDateTime(2026, 12, 13, 10, 30), new Swell(0, 1), new SwellSite(0));
         private static readonly User User = new User(new UserState { ID = 3, UserName = "ann" });
         private static readonly RetrySpec Retry = new RetrySpec(1, 0);
+        // The squares' areas in µm² (36, 64 and 100 pixels at the images' 1.24 microns per pixel), to two decimals.
+        private static readonly double[] SquareAreas = { 55.35, 98.41, 153.76 };
 
-        /// <summary>An image with n bright 6 x 6 squares on the diagonal over a background of 10.</summary>
+        private static IEnumerable<double> Areas<T>(IEnumerable<T> objects, Func<T, float> area)
+        {
+            return objects.Select(o => Math.Round(area(o), 2)).OrderBy(a => a);
+        }
+
+        /// <summary>An image with n bright squares of 6 x 6, 8 x 8 and 10 x 10 pixels on the diagonal over a background of 10.</summary>
         private static byte[] Squares(int n, bool sixteenBit)
         {
             if (!sixteenBit)
@@ -97,7 +104,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
         private static IEnumerable<int> Row(int y, int n)
         {
-            return Enumerable.Range(0, Size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 10 * k && y >= 4 + 10 * k && y < 10 + 10 * k) ? 200 : 10);
+            return Enumerable.Range(0, Size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 12 * k && y >= 4 + 10 * k && y < 10 + 12 * k) ? 200 : 10);
         }
 
         /// <summary>The device's image services: phase and brightfield images hold 2 squares, fluorescence images 3.</summary>
@@ -167,11 +174,13 @@ namespace Solletra.IncuCyte.Client.Tests
         }
 
         [Fact]
-        public void A_basic_analyzer_task_counts_the_phase_and_fluorescence_objects_of_its_images()
+        public void A_basic_analyzer_task_counts_the_phase_and_fluorescence_objects_of_its_images_in_square_microns()
         {
             var services = Services();
             var procDef = new BaProcDef(StackSet(JobTypeCode.BasicAnalyzer, true, true), "Count", User, BuildTypeCode.Standard3Colors.ToBuildType(),
                 new List<OverlapChannelType>());
+            // 80 µm² is 52 pixels at 1.24 µm per pixel: the 36-pixel square fails, the 64-pixel one passes.
+            procDef.EngineDef.ColorEngDefs.Color1.ObjectFilters.MinArea = 80f;
             var channel = new ColorSegmentChannelConfig(null);
             var config = new BaTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
             using (var processor = Processor(JobTypeCode.BasicAnalyzer, config))
@@ -181,8 +190,13 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Metrics.Count);
-                Assert.Equal(new[] { 1, 2, 3 }, task.Result.ChannelTaskResults.Color1.Objects.Select(o => o.Index).OrderBy(i => i));
-                Assert.Equal(Size, task.Result.ChannelTaskResults.Color1.Labels.First().Width);
+                Assert.Equal(SquareAreas.Take(2), Areas(task.Result.ChannelTaskResults.Phase.Objects, o => o.Area));
+                Assert.Equal(Size * Size * 1.24 * 1.24, task.Result.ChannelTaskResults.Phase.Metrics.ProcessedArea, 1);
+                var color1 = task.Result.ChannelTaskResults.Color1;
+                Assert.Equal(2, color1.Metrics.Count);
+                Assert.Equal(SquareAreas.Skip(1), Areas(color1.Objects, o => o.Area));
+                Assert.Equal(new[] { 1, 2 }, color1.Objects.Select(o => o.Index).OrderBy(i => i));
+                Assert.Equal(Size, color1.Labels.First().Width);
             }
         }
 
@@ -200,7 +214,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 var phase = task.Result.ChannelTaskResults.Phase;
-                Assert.Equal(2, phase.Objects.Count());
+                Assert.Equal(SquareAreas.Take(2), Areas(phase.Objects, o => o.Area));
                 Assert.Single(phase.ScratchWoundObjects);
                 Assert.True(phase.InitialMaskValues.RelativeWoundDensityThreshold > phase.InitialMaskValues.RelativeWoundDensityBias);
                 Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
@@ -225,7 +239,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count());
                 Assert.Single(task.Result.ChannelTaskResults.PhaseNeurite.MaskImages);
-                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+                Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Nucleus.Objects, o => o.Area));
             }
         }
 
@@ -244,7 +258,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
-                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color.Objects, o => o.Area));
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
             }
         }
@@ -265,7 +279,9 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(3, task.Result.ChannelTaskResults.Tube.Objects.Count());
+                Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Tube.Objects, o => o.Area));
+                // A tube's length is its skeleton's 6, 8 or 10 pixels in µm.
+                Assert.Equal(new[] { 7.44, 9.92, 12.4 }, Areas(task.Result.ChannelTaskResults.Tube.Objects, o => o.Length));
                 Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
             }
         }
@@ -287,7 +303,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
-                Assert.Equal(3, task.Result.ChannelTaskResults.Color1Top.Objects.Count());
+                Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color1Top.Objects, o => o.Area));
             }
         }
 
@@ -307,7 +323,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
-                Assert.Single(task.Result.ChannelTaskResults.PhaseBottom.Objects);
+                Assert.Equal(SquareAreas.Take(1), Areas(task.Result.ChannelTaskResults.PhaseBottom.Objects, o => o.Area));
             }
         }
 
@@ -324,7 +340,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(3, task.Result.ChannelTaskResults.Color.Objects.Count());
+                Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color.Objects, o => o.Area));
                 Assert.Equal(new[] { 1, 2, 3 }, task.Result.ChannelTaskResults.Color.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
             }
@@ -343,7 +359,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(SquareAreas.Take(2), Areas(task.Result.ChannelTaskResults.Phase.Objects, o => o.Area));
                 // Each object's index is its label, as the repository and the object export read it: 0 is the background.
                 Assert.Equal(new[] { 1, 2 }, task.Result.ChannelTaskResults.Phase.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
@@ -364,7 +380,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 var phase = (AdherentSubPopPhaseChannelTaskResult)task.Result.ChannelTaskResults.Phase;
-                Assert.Equal(2, phase.Objects.Count());
+                Assert.Equal(SquareAreas.Take(2), Areas(phase.Objects, o => o.Area));
                 Assert.NotEmpty(phase.SeedImages);
                 Assert.NotEmpty(phase.PhaseImages);
             }
@@ -414,7 +430,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
+                Assert.Equal(SquareAreas.Take(2), Areas(task.Result.ChannelTaskResults.BrightField.Objects, o => o.Area));
                 Assert.Equal(Size, task.Result.ChannelTaskResults.BrightField.MaskImages.First().Width);
             }
         }

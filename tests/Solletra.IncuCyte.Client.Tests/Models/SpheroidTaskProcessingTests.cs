@@ -82,6 +82,8 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
+                // Each 4 x 4 spheroid's area in µm² at 1.24 microns per pixel.
+                Assert.All(task.Result.ChannelTaskResults.BrightField.Objects, o => Assert.Equal(16 * 1.24 * 1.24, o.Area, 2));
                 Assert.Null(task.Result.ChannelTaskResults.Color1);
             }
         }

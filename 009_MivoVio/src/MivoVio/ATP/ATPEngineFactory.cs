@@ -14,7 +14,7 @@ namespace MivoVio.ATP
         /// </summary>
         public static unsafe IAtpAnalysisEngine create(AtpEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<IATPEngine, NativeLayouts.ny>(version, false, engineDef.Phase?.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<IATPEngine, NativeLayouts.ny>(version, false, imageSize, engineDef.Phase?.PhaseModel);
             return new ATPEngineInteropA(&slot);
         }
     }

@@ -126,7 +126,7 @@ namespace MivoVio.ATP
 
         public List<ATPObject> getATPObjects(bool includeFailedObjects)
         {
-            return Engine.Overlap(12).Regions.Select(r => new ATPObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
+            return Engine.Overlap(12).Regions.Select(r => new ATPObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, (float)r.Area_umSq,
                 (float)r.Eccentricity, (float)r.Sums[1], (float)r.Sums[2])).ToList();
         }
 
@@ -134,7 +134,7 @@ namespace MivoVio.ATP
         {
             ChannelResult ch = Engine.Overlap(12);
             double fret = Total(ch, 1), acceptor = Total(ch, 2);
-            return new ATPMetrics(ch.Regions.Count, Confluence(ch), ch.Labels.Length, MeanEccentricity(ch),
+            return new ATPMetrics(ch.Regions.Count, Confluence(ch), ch.ProcessedArea_umSq, MeanEccentricity(ch),
                 Mean(ch, 1), (float)fret, Mean(ch, 2), (float)acceptor, acceptor == 0 ? 0f : (float)(fret / acceptor));
         }
 

@@ -14,7 +14,7 @@ namespace MivoVio.Angio
         /// </summary>
         public static unsafe IAngEngine create(AngEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<IAngioEng, NativeLayouts.ns>(version, false);
+            var slot = EngineResults.NewEngineSlot<IAngioEng, NativeLayouts.ns>(version, false, imageSize);
             return new EngineInteropA(&slot);
         }
     }

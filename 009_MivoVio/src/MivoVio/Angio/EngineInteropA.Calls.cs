@@ -13,7 +13,7 @@ namespace MivoVio.Angio
 {
     /// <summary>
     /// The engine calls: tubes and nuclei are segmented from their fluorescence images; a tube's
-    /// length is its skeleton's pixel count and its nuclei those centred on it.
+    /// length is its skeleton's pixel count in µm and its nuclei those centred on it; areas in µm².
     /// </summary>
     public partial class EngineInteropA
     {
@@ -78,7 +78,7 @@ namespace MivoVio.Angio
         {
             ChannelResult tubes = Engine.Channel(1);
             Func<int, int, uint> skeleton = Skeleton(tubes);
-            return tubes.Regions.Select(r => new AngTubeObject((int)r.Label, true, false, r.Area, SkeletonLength(tubes, skeleton, r.Label),
+            return tubes.Regions.Select(r => new AngTubeObject((int)r.Label, true, false, (float)r.Area_umSq, SkeletonLength(tubes, skeleton, r.Label),
                 (float)(r.Sums[1] / r.Area), 0, 1f, NucleiIn(r.Label))).ToList();
         }
 
@@ -87,7 +87,7 @@ namespace MivoVio.Angio
             ChannelResult tubes = Engine.Channel(1);
             Func<int, int, uint> skeleton = Skeleton(tubes);
             float length = tubes.Regions.Sum(r => SkeletonLength(tubes, skeleton, r.Label));
-            return new AngTubeMetrics(tubes.ObjectPixels, 1f, 0, tubes.Regions.Count, length, tubes.ObjectPixels, tubes.Labels.Length);
+            return new AngTubeMetrics(tubes.ObjectArea_umSq, 1f, 0, tubes.Regions.Count, length, tubes.ObjectArea_umSq, tubes.ProcessedArea_umSq);
         }
 
         public void getNucleusLabels(IImage32uC1Data image) { CopyLabels(Engine.Channel(2), image); }
@@ -111,7 +111,7 @@ namespace MivoVio.Angio
             ChannelResult tubes = Engine.Channel(1);
             Func<int, int, uint> skeleton = Skeleton(tubes);
             return new AngNucleusMetrics(Engine.Channel(2).Regions.Count, tubes.Regions.Sum(r => NucleiIn(r.Label) ?? 0), tubes.Regions.Count,
-                tubes.Regions.Sum(r => SkeletonLength(tubes, skeleton, r.Label)), tubes.ObjectPixels, tubes.Labels.Length);
+                tubes.Regions.Sum(r => SkeletonLength(tubes, skeleton, r.Label)), tubes.ObjectArea_umSq, tubes.ProcessedArea_umSq);
         }
 
         /// <summary>The tube skeleton: the middle pixel of each tube's run along every row.</summary>
@@ -136,7 +136,7 @@ namespace MivoVio.Angio
             for (int r = 0; r < ch.Rows; r++)
                 for (int c = 0; c < ch.Cols; c++)
                     if (skeleton(r, c) == label) length++;
-            return length;
+            return (float)ch.Length_um(length);
         }
 
         /// <summary>Nuclei whose centre lies on the tube; none when no nucleus image was processed.</summary>

@@ -15,7 +15,8 @@ namespace MivoVio.BasicObjectCounting
 {
     /// <summary>
     /// The engine calls: each hands the images to the native engine and turns its labels, regions and
-    /// background into the domain's objects, metrics and images. Every object the engine finds passes.
+    /// background into the domain's objects, metrics and images: areas in µm², objects outside the
+    /// definition's filters failed (listed when asked for) and left out of the metrics.
     /// </summary>
     public partial class EngineInteropA
     {
@@ -78,7 +79,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getPhaseLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0)); }
+        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0), includeFailedObjects); }
 
         public PhaseMetrics getPhaseImageMetrics() { return PhaseMetrics(Engine.Channel(0)); }
 
@@ -86,7 +87,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getFlr1LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
 
-        public List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+        public List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1, includeFailedObjects); }
 
         public BasicColorMetrics getFlr1ImageMetrics() { return ColorMetrics(Engine.Channel(1), 1); }
 
@@ -102,7 +103,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getFlr2LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
 
-        public List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public BasicColorMetrics getFlr2ImageMetrics() { return ColorMetrics(Engine.Channel(2), 2); }
 
@@ -118,7 +119,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getFlr3LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
 
-        public List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+        public List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3, includeFailedObjects); }
 
         public BasicColorMetrics getFlr3ImageMetrics() { return ColorMetrics(Engine.Channel(3), 3); }
 
@@ -140,7 +141,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getCrossChannel12LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(12), imgPyramid); }
 
-        public List<OverlapObject> getCrossChannel12Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(12)); }
+        public List<OverlapObject> getCrossChannel12Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(12), includeFailedObjects); }
 
         public OverlapMetrics getCrossChannel12ImageMetrics() { return OverlapMetrics(Engine.Overlap(12)); }
 
@@ -148,7 +149,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getCrossChannel13LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(13), imgPyramid); }
 
-        public List<OverlapObject> getCrossChannel13Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(13)); }
+        public List<OverlapObject> getCrossChannel13Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(13), includeFailedObjects); }
 
         public OverlapMetrics getCrossChannel13ImageMetrics() { return OverlapMetrics(Engine.Overlap(13)); }
 
@@ -156,7 +157,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getCrossChannel23LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(23), imgPyramid); }
 
-        public List<OverlapObject> getCrossChannel23Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(23)); }
+        public List<OverlapObject> getCrossChannel23Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(23), includeFailedObjects); }
 
         public OverlapMetrics getCrossChannel23ImageMetrics() { return OverlapMetrics(Engine.Overlap(23)); }
 
@@ -164,7 +165,7 @@ namespace MivoVio.BasicObjectCounting
 
         public void getCrossChannel123LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Overlap(123), imgPyramid); }
 
-        public List<OverlapObject> getCrossChannel123Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(123)); }
+        public List<OverlapObject> getCrossChannel123Objects(bool includeFailedObjects) { return OverlapObjects(Engine.Overlap(123), includeFailedObjects); }
 
         public OverlapMetrics getCrossChannel123ImageMetrics() { return OverlapMetrics(Engine.Overlap(123)); }
 
@@ -172,22 +173,22 @@ namespace MivoVio.BasicObjectCounting
         {
             int count = ch.Regions.Count;
             double total = ch.Regions.Sum(r => r.Sums[channel]);
-            return new BasicColorMetrics(count, Confluence(ch), ch.Labels.Length,
+            return new BasicColorMetrics(count, Confluence(ch), ch.ProcessedArea_umSq,
                 count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
                 ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total);
         }
 
-        private static List<OverlapObject> OverlapObjects(ChannelResult ch)
+        private static List<OverlapObject> OverlapObjects(ChannelResult ch, bool includeFailedObjects)
         {
-            return ch.Regions.Select(r => new OverlapObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, r.Area,
-                (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3])).ToList();
+            return Objects(ch, includeFailedObjects).Select(o => new OverlapObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
+                (float)o.r.Sums[1], (float)o.r.Sums[2], (float)o.r.Sums[3])).ToList();
         }
 
         private static OverlapMetrics OverlapMetrics(ChannelResult ch)
         {
             double px = Math.Max(1, ch.ObjectPixels);
             double f1 = ch.Regions.Sum(r => r.Sums[1]), f2 = ch.Regions.Sum(r => r.Sums[2]), f3 = ch.Regions.Sum(r => r.Sums[3]);
-            return new OverlapMetrics(ch.Regions.Count, Confluence(ch), ch.Labels.Length,
+            return new OverlapMetrics(ch.Regions.Count, Confluence(ch), ch.ProcessedArea_umSq,
                 (float)(f1 / px), (float)f1, (float)(f2 / px), (float)f2, (float)(f3 / px), (float)f3);
         }
     }

@@ -12,7 +12,7 @@ namespace MivoVio.ChemoAnalysis
         /// </summary>
         public static unsafe Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.IChemoTopAnalyzer create(ChemoTopEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoTopAnalyzer, NativeLayouts.px>(version, false, engineDef.Phase?.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoTopAnalyzer, NativeLayouts.px>(version, false, imageSize, engineDef.Phase?.PhaseModel);
             return new ChemoTopAnalyzerInteropA(&slot);
         }
 
@@ -21,7 +21,7 @@ namespace MivoVio.ChemoAnalysis
         /// </summary>
         public static unsafe Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.IChemoAnalyzer create(ChemoDualPlaneEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoAnalyzer, NativeLayouts.pj>(version, false);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoAnalyzer, NativeLayouts.pj>(version, false, imageSize);
             return new ChemoAnalyzerInteropA(&slot);
         }
     }

@@ -134,7 +134,7 @@ namespace MivoVio.ChemoAnalysis
 
         private static BasicColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {
-            return new BasicColorMetrics(ch.Regions.Count, Confluence(ch), ch.Labels.Length, MeanEccentricity(ch), Mean(ch, channel), (float)Total(ch, channel));
+            return new BasicColorMetrics(ch.Regions.Count, Confluence(ch), ch.ProcessedArea_umSq, MeanEccentricity(ch), Mean(ch, channel), (float)Total(ch, channel));
         }
     }
 }

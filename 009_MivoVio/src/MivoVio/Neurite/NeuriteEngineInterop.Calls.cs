@@ -74,7 +74,7 @@ namespace MivoVio.Neurite
         {
             return new NtMetrics(NeuriteMetrics(Engine.Channel(0)), Engine.Input(1).IsEmpty ? null : NeuriteMetrics(Engine.Channel(1)),
                 Engine.Input(2).IsEmpty ? null : new NtNucleusMetrics(Confluence(Engine.Channel(2)), MeanEccentricity(Engine.Channel(2)), Mean(Engine.Channel(2), 2),
-                    Engine.Channel(2).Regions.Count, Engine.Channel(2).Labels.Length, (float)Total(Engine.Channel(2), 2)));
+                    Engine.Channel(2).Regions.Count, Engine.Channel(2).ProcessedArea_umSq, (float)Total(Engine.Channel(2), 2)));
         }
 
         public void GetPhaseCellLabels(IImage32uC1Data image) { CopyLabels(Engine.Channel(0), image); }
@@ -183,7 +183,7 @@ namespace MivoVio.Neurite
             for (int r = 0; r < ch.Rows; r++)
                 for (int c = 0; c < ch.Cols; c++)
                     if (Neurite(ch, r, c)) length++;
-            return new NtNeuriteMetrics(1f, length, 0, ch.Regions.Count, ch.ObjectPixels, ch.Labels.Length);
+            return new NtNeuriteMetrics(1f, (float)ch.Length_um(length), 0, ch.Regions.Count, ch.ObjectArea_umSq, ch.ProcessedArea_umSq);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace MivoVio.Neurite
         public static unsafe INtEngine create(Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.ProcDefs.NtEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.Neurites.CNeuritesEngine, UniqueNeuritesEnginePtr>(version, false, engineDef.PhaseNeurites?.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.Neurites.CNeuritesEngine, UniqueNeuritesEnginePtr>(version, false, imageSize, engineDef.PhaseNeurites?.PhaseModel);
             return new NeuriteEngineInterop(&slot);
         }
     }

@@ -62,7 +62,7 @@ namespace MivoVio.SSA
             {
                 List<float> trace = Trace(r);
                 Bursts b = new Bursts(trace);
-                return new SsaObject((int)r.Label, true, r.Area, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
+                return new SsaObject((int)r.Label, true, (float)r.Area_umSq, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
                     trace.Count == 0 ? 0f : trace.Max(), b.Rate, b.Duration, b.Strength);
             }).ToList();
         }
@@ -74,7 +74,7 @@ namespace MivoVio.SSA
             List<float> mean = getMeanIntensityTrace();
             Func<Func<Bursts, float>, float> avg = f => bursts.Count == 0 ? 0f : bursts.Average(f);
             float correlation = ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => Correlation(Trace(r), mean));
-            return new SsaMetrics(ch.Regions.Count, ch.ObjectPixels, ch.Labels.Length, MeanEccentricity(ch), Mean(ch, 1),
+            return new SsaMetrics(ch.Regions.Count, ch.ObjectArea_umSq, ch.ProcessedArea_umSq, MeanEccentricity(ch), Mean(ch, 1),
                 avg(b => b.Rate), avg(b => b.Duration), avg(b => b.Strength), correlation,
                 bursts.Count == 0 ? 0f : 100f * bursts.Count(b => b.Count > 0) / bursts.Count);
         }

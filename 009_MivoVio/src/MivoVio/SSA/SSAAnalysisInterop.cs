@@ -66,7 +66,7 @@ namespace MivoVio.SSA
         public static unsafe ISsaEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs.SsaEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, uint frameCount, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<ISSAAnalysisEngine, NativeLayouts.SsaAnalysisEngineSharedPtr>(version, false);
+            var slot = EngineResults.NewEngineSlot<ISSAAnalysisEngine, NativeLayouts.SsaAnalysisEngineSharedPtr>(version, false, imageSize);
             return new SSAAnalysisEngineInteropA(&slot);
         }
     }

@@ -125,7 +125,7 @@ namespace MivoVio.ScratchWound
             // the cover outside the wound then (threshold), in percent.
             float span = _rwdThreshold - _rwdBias;
             float rwd = span == 0 ? 0f : 100f * (Density(_wound, true) - _rwdBias) / span;
-            return new SwMetrics(new SwPhaseMetrics(1f, phase.Rows == 0 ? 0f : (float)woundPixels / phase.Rows, Confluence(phase), rwd, phase.Regions.Count),
+            return new SwMetrics(new SwPhaseMetrics(1f, phase.Rows == 0 ? 0f : (float)phase.Length_um((double)woundPixels / phase.Rows), Confluence(phase), rwd, phase.Regions.Count),
                 WoundColor(1), WoundColor(2), WoundColor(3));
         }
 
@@ -209,7 +209,7 @@ namespace MivoVio.ScratchWound
             List<Region> inWound = ch.Regions.Where(r => _wound[(int)Math.Round(r.CentroidY) * ch.Cols + (int)Math.Round(r.CentroidX)]).ToList();
             int woundPixels = _wound.Count(w => w);
             return new SwColorMetrics(inWound.Count, ch.Regions.Count, woundPixels == 0 ? 0f : 100f * inWound.Sum(r => r.Area) / woundPixels,
-                inWound.Sum(r => r.Area), ch.ObjectPixels);
+                (float)inWound.Sum(r => r.Area_umSq), ch.ObjectArea_umSq);
         }
 
         private bool[] _wound = new bool[0];

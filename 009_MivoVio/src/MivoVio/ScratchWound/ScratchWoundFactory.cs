@@ -19,7 +19,7 @@ namespace MivoVio.ScratchWound
         /// </summary>
         public static unsafe ISwEngine create(SwEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<CScratchWoundEngine, UniqueScratchWoundEnginePtr>(version, false, engineDef.Phase.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<CScratchWoundEngine, UniqueScratchWoundEnginePtr>(version, false, imageSize, engineDef.Phase.PhaseModel);
             return new ScratchWoundEngineInterop(&slot);
         }
     }

@@ -16,7 +16,7 @@ namespace MivoVio.Spheroid
         public static unsafe IOrganoidEngine create(Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs.OrganoidBrightfieldEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, bool wellMasked, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.Spheroid.IOrganoidEngine, UniqueOrganoidEnginePtr>(version, wellMasked);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.Spheroid.IOrganoidEngine, UniqueOrganoidEnginePtr>(version, wellMasked, imageSize);
             return new OrganoidEngineInteropA(&slot);
         }
     }

@@ -23,6 +23,7 @@ namespace MivoVio.Spheroid
             SolletraLib.Spheroid.ISpheroidEngine* engine = NativeEngine.Create<SolletraLib.Spheroid.ISpheroidEngine>();
             NativeEngine.Of(engine).EngineVersion = (ushort)version.ID;
             NativeEngine.Of(engine).WellMasked = wellMasked;
+            NativeEngine.Of(engine).MicronsPerPixel = imageSize.MicronsPerPixel;
             UniqueSpheroidEnginePtr slot;
             *(SolletraLib.Spheroid.ISpheroidEngine**)&slot = engine;
             return new SpheroidEngineInteropA(&slot);

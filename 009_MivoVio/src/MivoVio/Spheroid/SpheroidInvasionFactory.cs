@@ -22,6 +22,7 @@ namespace MivoVio.Spheroid
             SolletraLib.Spheroid.ISpheroidInvasionEngine* engine = NativeEngine.Create<SolletraLib.Spheroid.ISpheroidInvasionEngine>();
             NativeEngine.Of(engine).EngineVersion = (ushort)version.ID;
             NativeEngine.Of(engine).WellMasked = wellMasked;
+            NativeEngine.Of(engine).MicronsPerPixel = imageSize.MicronsPerPixel;
             UniqueSpheroidInvasionEnginePtr slot;
             *(SolletraLib.Spheroid.ISpheroidInvasionEngine**)&slot = engine;
             return new SpheroidInvasionEngineInteropA(&slot);

@@ -8,14 +8,14 @@ using SolletraLib.Imaging;
 namespace MivoVio.Spheroid
 {
     /// <summary>
-    /// Spheroid objects and metrics from a segmented channel: areas in pixels, intensities summed
+    /// Spheroid objects and metrics from a segmented channel: areas in µm², intensities summed
     /// from the fluorescence planes (1 to 3) and the brightfield plane (0). Every object passes.
     /// </summary>
     internal static class SpheroidResults
     {
         internal static List<SphBfObject> BfObjects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new SphBfObject((int)r.Label, true, r.Area, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
+            return ch.Regions.Select(r => new SphBfObject((int)r.Label, true, (float)r.Area_umSq, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
                 (float)r.Eccentricity, (float)(r.Sums[0] / r.Area))).ToList();
         }
 
@@ -28,17 +28,17 @@ namespace MivoVio.Spheroid
             return new SphBfMetrics(
                 (float)(total[1] / px), (float)total[1], (float)(total[2] / px), (float)total[2], (float)(total[3] / px), (float)total[3],
                 (float)(top[1] / lpx), (float)top[1], (float)(top[2] / lpx), (float)top[2], (float)(top[3] / lpx), (float)top[3],
-                ch.Regions.Count, largest != null ? largest.Area : 0f,
+                ch.Regions.Count, largest != null ? (float)largest.Area_umSq : 0f,
                 ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
-                ch.Labels.Length, ch.ObjectPixels, (float)(total[0] / px));
+                ch.ProcessedArea_umSq, ch.ObjectArea_umSq, (float)(total[0] / px));
         }
 
         internal static SphColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {
             double total = ch.Regions.Sum(r => r.Sums[channel]);
             return new SphColorMetrics(ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total, ch.Regions.Count,
-                ch.Regions.Count == 0 ? 0f : ch.Regions.Max(r => r.Area),
-                ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), ch.Labels.Length, ch.ObjectPixels);
+                ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Max(r => r.Area_umSq),
+                ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), ch.ProcessedArea_umSq, ch.ObjectArea_umSq);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace MivoVio.SubPopAnalysis
 
         public List<SubPopObject> getSubPopObjects(bool includeFailedObjects) { return SubPopResults.Objects(Engine.Channel(0)); }
 
-        public SubPopMetrics getSubPopMetrics() { return SubPopResults.Metrics(Engine.Channel(0).Regions, Engine.Channel(0).Labels.Length); }
+        public SubPopMetrics getSubPopMetrics() { return SubPopResults.Metrics(Engine.Channel(0).Regions, Engine.Channel(0).ProcessedArea_umSq); }
 
         public void getFLR1BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(1), image); }
 

@@ -134,7 +134,7 @@ namespace MivoVio.SubPopAnalysis
         public static unsafe ISubPopGateEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.ProcDefs.SubPopGatingEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopGateEngine, NativeLayouts.SubPopGateEngineSharedPtr>(version, false);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopGateEngine, NativeLayouts.SubPopGateEngineSharedPtr>(version, false, null);
             return new SubPopGateEngineInterop(&slot);
         }
     }

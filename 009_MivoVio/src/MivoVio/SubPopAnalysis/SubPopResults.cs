@@ -11,13 +11,13 @@ namespace MivoVio.SubPopAnalysis
 {
     /// <summary>
     /// Sub-population objects and metrics: cells from the phase channel, measured in the three
-    /// fluorescence planes (1 to 3); areas in pixels. Every object passes, ungated.
+    /// fluorescence planes (1 to 3); areas in µm². Every object passes, ungated.
     /// </summary>
     internal static class SubPopResults
     {
         internal static List<SubPopObject> Objects(ChannelResult ch)
         {
-            return ch.Regions.Select(r => new SubPopObject((int)r.Label, true, new SubPopGate(), r.Area, (float)r.Eccentricity, 0f,
+            return ch.Regions.Select(r => new SubPopObject((int)r.Label, true, new SubPopGate(), (float)r.Area_umSq, (float)r.Eccentricity, 0f,
                 (float)(r.Sums[1] / r.Area), (float)r.Sums[1], (float)(r.Sums[2] / r.Area), (float)r.Sums[2],
                 (float)(r.Sums[3] / r.Area), (float)r.Sums[3])).ToList();
         }
