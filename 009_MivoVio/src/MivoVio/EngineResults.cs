@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Solletra.BuiltInTypes.Floats.Asserts;
 using Solletra.Drawing;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.Colors;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
@@ -145,6 +147,22 @@ namespace MivoVio
             };
         }
 
+        /// <summary>A filter of a definition's area (µm²) and eccentricity bounds.</summary>
+        internal static ObjectFilter Filter(ObjectSegmenter engine, NullableFloatAssertEditableMinMaxPair area, NullableFloatAssertEditableMinMaxPair eccentricity)
+        {
+            return Filter(engine, area?.Min.Value, area?.Max.Value, eccentricity?.Min.Value, eccentricity?.Max.Value);
+        }
+
+        /// <summary>Sets a filter's mean and integrated intensity bounds of input plane plane.</summary>
+        internal static ObjectFilter Intensity(ObjectFilter filter, int plane, NullableFloatAssertEditableMinMaxPair mean, NullableFloatAssertEditableMinMaxPair integrated)
+        {
+            filter.MinMean[plane] = mean?.Min.Value;
+            filter.MaxMean[plane] = mean?.Max.Value;
+            filter.MinIntegrated[plane] = integrated?.Min.Value;
+            filter.MaxIntegrated[plane] = integrated?.Max.Value;
+            return filter;
+        }
+
         /// <summary>A colour definition's filter of the objects of input plane channel.</summary>
         internal static void SetColorFilter(ObjectSegmenter engine, int channel, ColorFilters f)
         {
@@ -160,6 +178,15 @@ namespace MivoVio
         internal static void SetPhaseFilter(ObjectSegmenter engine, int channel, PhaseFilters f)
         {
             if (f != null) engine.Filters[channel] = Filter(engine, f.MinArea, f.MaxArea, f.MinEccentricity, f.MaxEccentricity);
+        }
+
+        /// <summary>The phase definition's filter on channel 0, the colour definitions' on channels 1 to 3.</summary>
+        internal static void SetFilters(ObjectSegmenter engine, PhaseEngDef phase, ColorEngDefSet colors)
+        {
+            SetPhaseFilter(engine, 0, phase?.ObjectFilters);
+            SetColorFilter(engine, 1, colors?.Color1?.ObjectFilters);
+            SetColorFilter(engine, 2, colors?.Color2?.ObjectFilters);
+            SetColorFilter(engine, 3, colors?.Color3?.ObjectFilters);
         }
 
         /// <summary>A one-cluster model of the training images' brightness, once trained.</summary>

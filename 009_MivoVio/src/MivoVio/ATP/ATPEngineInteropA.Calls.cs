@@ -67,7 +67,7 @@ namespace MivoVio.ATP
 
         public void getPhaseLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0)); }
+        public List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0), includeFailedObjects); }
 
         public PhaseMetrics getPhaseImageMetrics() { return PhaseMetrics(Engine.Channel(0)); }
 
@@ -126,8 +126,8 @@ namespace MivoVio.ATP
 
         public List<ATPObject> getATPObjects(bool includeFailedObjects)
         {
-            return Engine.Overlap(12).Regions.Select(r => new ATPObject((int)r.Label, true, (float)r.CentroidX, (float)r.CentroidY, (float)r.Area_umSq,
-                (float)r.Eccentricity, (float)r.Sums[1], (float)r.Sums[2])).ToList();
+            return Objects(Engine.Overlap(12), includeFailedObjects).Select(o => new ATPObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY,
+                (float)o.r.Area_umSq, (float)o.r.Eccentricity, (float)o.r.Sums[1], (float)o.r.Sums[2])).ToList();
         }
 
         public ATPMetrics getATPMetrics()

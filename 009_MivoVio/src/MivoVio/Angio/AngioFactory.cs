@@ -14,7 +14,8 @@ namespace MivoVio.Angio
         /// </summary>
         public static unsafe IAngEngine create(AngEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<IAngioEng, NativeLayouts.ns>(version, false, imageSize);
+            var slot = EngineResults.NewEngineSlot<IAngioEng, NativeLayouts.ns>(version, false, imageSize, null,
+                engine => EngineResults.SetColorFilter(engine, 2, engineDef.Nucleus?.ObjectFilters));
             return new EngineInteropA(&slot);
         }
     }

@@ -104,7 +104,7 @@ namespace MivoVio.Angio
 
         public uint getNucleusBackgroundNCols() { return BackgroundGrid(Engine.Channel(2), false); }
 
-        public List<BasicColorObject> getNuclei(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public List<BasicColorObject> getNuclei(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public AngNucleusMetrics getNucleusMetrics()
         {

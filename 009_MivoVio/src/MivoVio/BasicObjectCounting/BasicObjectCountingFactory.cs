@@ -20,10 +20,7 @@ namespace MivoVio.BasicObjectCounting
         {
             var slot = EngineResults.NewEngineSlot<IBasicObjectCountingEngine, NativeLayouts.ot>(version, wellMasked, imageSize, engineDef.Phase.PhaseModel, engine =>
             {
-                EngineResults.SetPhaseFilter(engine, 0, engineDef.Phase.ObjectFilters);
-                EngineResults.SetColorFilter(engine, 1, engineDef.ColorEngDefs.Color1?.ObjectFilters);
-                EngineResults.SetColorFilter(engine, 2, engineDef.ColorEngDefs.Color2?.ObjectFilters);
-                EngineResults.SetColorFilter(engine, 3, engineDef.ColorEngDefs.Color3?.ObjectFilters);
+                EngineResults.SetFilters(engine, engineDef.Phase, engineDef.ColorEngDefs);
                 SetOverlapFilter(engine, 12, engineDef.OverlapEngDefs.Overlap12?.ObjectFilters);
                 SetOverlapFilter(engine, 13, engineDef.OverlapEngDefs.Overlap13?.ObjectFilters);
                 SetOverlapFilter(engine, 23, engineDef.OverlapEngDefs.Overlap23?.ObjectFilters);
@@ -35,17 +32,10 @@ namespace MivoVio.BasicObjectCounting
         private static void SetOverlapFilter(ObjectSegmenter engine, int channels, OverlapFilters f)
         {
             if (f == null) return;
-            ObjectFilter filter = EngineResults.Filter(engine, f.Area.Min.Value, f.Area.Max.Value, null, null);
-            var means = new[] { null, f.C1MeanIntensity, f.C2MeanIntensity, f.C3MeanIntensity };
-            var totals = new[] { null, f.C1IntegratedIntensity, f.C2IntegratedIntensity, f.C3IntegratedIntensity };
-            for (int i = 1; i < 4; i++)
-            {
-                filter.MinMean[i] = means[i].Min.Value;
-                filter.MaxMean[i] = means[i].Max.Value;
-                filter.MinIntegrated[i] = totals[i].Min.Value;
-                filter.MaxIntegrated[i] = totals[i].Max.Value;
-            }
-            engine.Filters[channels] = filter;
+            ObjectFilter filter = EngineResults.Filter(engine, f.Area, null);
+            EngineResults.Intensity(filter, 1, f.C1MeanIntensity, f.C1IntegratedIntensity);
+            EngineResults.Intensity(filter, 2, f.C2MeanIntensity, f.C2IntegratedIntensity);
+            engine.Filters[channels] = EngineResults.Intensity(filter, 3, f.C3MeanIntensity, f.C3IntegratedIntensity);
         }
     }
 }

@@ -12,7 +12,8 @@ namespace MivoVio.ChemoAnalysis
         /// </summary>
         public static unsafe Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.IChemoTopAnalyzer create(ChemoTopEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoTopAnalyzer, NativeLayouts.px>(version, false, imageSize, engineDef.Phase?.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoTopAnalyzer, NativeLayouts.px>(version, false, imageSize, engineDef.Phase?.PhaseModel,
+                engine => EngineResults.SetFilters(engine, engineDef.Phase, engineDef.ColorEngDefs));
             return new ChemoTopAnalyzerInteropA(&slot);
         }
 
@@ -21,7 +22,15 @@ namespace MivoVio.ChemoAnalysis
         /// </summary>
         public static unsafe Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.IChemoAnalyzer create(ChemoDualPlaneEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoAnalyzer, NativeLayouts.pj>(version, false, imageSize);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.ChemoAnalysis.IChemoAnalyzer, NativeLayouts.pj>(version, false, imageSize, null, engine =>
+            {
+                // Top: phase on channel 0, colours on 1 to 3; bottom: phase on 4, colours on 5 to 7.
+                EngineResults.SetFilters(engine, engineDef.Phase, engineDef.ColorEngDefs);
+                EngineResults.SetPhaseFilter(engine, 4, engineDef.Phase?.ObjectFilters);
+                EngineResults.SetColorFilter(engine, 5, engineDef.ColorEngDefs?.Color1Bottom?.ObjectFilters);
+                EngineResults.SetColorFilter(engine, 6, engineDef.ColorEngDefs?.Color2Bottom?.ObjectFilters);
+                EngineResults.SetColorFilter(engine, 7, engineDef.ColorEngDefs?.Color3Bottom?.ObjectFilters);
+            });
             return new ChemoAnalyzerInteropA(&slot);
         }
     }

@@ -54,7 +54,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetPhaseTopLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public System.Collections.Generic.List<PhaseObject> GetPhaseTopObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0)); }
+        public System.Collections.Generic.List<PhaseObject> GetPhaseTopObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0), includeFailedObjects); }
 
         public PhaseMetrics GetPhaseTopImageMetrics() { return PhaseMetrics(Engine.Channel(0)); }
 
@@ -62,7 +62,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetPhaseBottomLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(4), imgPyramid); }
 
-        public System.Collections.Generic.List<PhaseObject> GetPhaseBottomObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(4)); }
+        public System.Collections.Generic.List<PhaseObject> GetPhaseBottomObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(4), includeFailedObjects); }
 
         public PhaseMetrics GetPhaseBottomImageMetrics() { return PhaseMetrics(Engine.Channel(4)); }
 
@@ -70,7 +70,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr1TopLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr1TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr1TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr1TopImageMetrics() { return ColorMetrics(Engine.Channel(1), 1); }
 
@@ -84,7 +84,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr1BottomLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(5), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr1BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(5), 5); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr1BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(5), 5, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr1BottomImageMetrics() { return ColorMetrics(Engine.Channel(5), 5); }
 
@@ -98,7 +98,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr2TopLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr2TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr2TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr2TopImageMetrics() { return ColorMetrics(Engine.Channel(2), 2); }
 
@@ -112,7 +112,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr2BottomLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(6), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr2BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(6), 6); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr2BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(6), 6, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr2BottomImageMetrics() { return ColorMetrics(Engine.Channel(6), 6); }
 
@@ -126,7 +126,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr3TopLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr3TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr3TopObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr3TopImageMetrics() { return ColorMetrics(Engine.Channel(3), 3); }
 
@@ -140,7 +140,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr3BottomLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(7), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> GetFlr3BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(7), 7); }
+        public System.Collections.Generic.List<BasicColorObject> GetFlr3BottomObjects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(7), 7, includeFailedObjects); }
 
         public BasicColorMetrics GetFlr3BottomImageMetrics() { return ColorMetrics(Engine.Channel(7), 7); }
 

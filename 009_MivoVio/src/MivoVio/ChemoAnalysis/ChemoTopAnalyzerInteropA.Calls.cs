@@ -74,7 +74,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetPhaseLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public System.Collections.Generic.List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0)); }
+        public System.Collections.Generic.List<PhaseObject> getPhaseObjects(bool includeFailedObjects) { return PhaseObjects(Engine.Channel(0), includeFailedObjects); }
 
         public PhaseMetrics getPhaseImageMetrics() { return PhaseMetrics(Engine.Channel(0)); }
 
@@ -82,7 +82,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr1LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+        public System.Collections.Generic.List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1, includeFailedObjects); }
 
         public BasicColorMetrics getFlr1ImageMetrics() { return ColorMetrics(Engine.Channel(1), 1); }
 
@@ -100,7 +100,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr2LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public System.Collections.Generic.List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public BasicColorMetrics getFlr2ImageMetrics() { return ColorMetrics(Engine.Channel(2), 2); }
 
@@ -118,7 +118,7 @@ namespace MivoVio.ChemoAnalysis
 
         public void GetFlr3LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
 
-        public System.Collections.Generic.List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+        public System.Collections.Generic.List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3, includeFailedObjects); }
 
         public BasicColorMetrics getFlr3ImageMetrics() { return ColorMetrics(Engine.Channel(3), 3); }
 

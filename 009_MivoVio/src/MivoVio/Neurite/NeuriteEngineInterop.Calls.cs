@@ -96,7 +96,7 @@ namespace MivoVio.Neurite
 
         public System.Collections.Generic.List<PhaseObject> GetPhaseCells(bool includeFailedObjects)
         {
-            return PhaseObjects(Engine.Channel(0));
+            return PhaseObjects(Engine.Channel(0), includeFailedObjects);
         }
 
         public void GetColorCellLabels(IImage32uC1Data image) { CopyLabels(Engine.Channel(1), image); }
@@ -118,7 +118,7 @@ namespace MivoVio.Neurite
 
         public System.Collections.Generic.List<BasicColorObject> GetColorCells(bool includeFailedObjects)
         {
-            return ColorObjects(Engine.Channel(1), 1);
+            return ColorObjects(Engine.Channel(1), 1, includeFailedObjects);
         }
 
         public void getColorNeuriteBackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(1), image); }
@@ -140,7 +140,7 @@ namespace MivoVio.Neurite
 
         public System.Collections.Generic.List<BasicColorObject> GetNuclei(bool includeFailedObjects)
         {
-            return ColorObjects(Engine.Channel(2), 2);
+            return ColorObjects(Engine.Channel(2), 2, includeFailedObjects);
         }
 
         public void getNucleusBackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(2), image); }

@@ -58,11 +58,12 @@ namespace MivoVio.SSA
 
         public List<SsaObject> getSSAObjects(bool includeFailedObjects)
         {
-            return Engine.Channel(1).Regions.Select(r =>
+            return Objects(Engine.Channel(1), includeFailedObjects).Select(o =>
             {
+                Region r = o.r;
                 List<float> trace = Trace(r);
                 Bursts b = new Bursts(trace);
-                return new SsaObject((int)r.Label, true, (float)r.Area_umSq, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
+                return new SsaObject((int)r.Label, o.passed, (float)r.Area_umSq, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
                     trace.Count == 0 ? 0f : trace.Max(), b.Rate, b.Duration, b.Strength);
             }).ToList();
         }

@@ -66,7 +66,11 @@ namespace MivoVio.SSA
         public static unsafe ISsaEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SSA.ProcDefs.SsaEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, uint frameCount, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<ISSAAnalysisEngine, NativeLayouts.SsaAnalysisEngineSharedPtr>(version, false, imageSize);
+            var slot = EngineResults.NewEngineSlot<ISSAAnalysisEngine, NativeLayouts.SsaAnalysisEngineSharedPtr>(version, false, imageSize, null, engine =>
+            {
+                var f = engineDef.ObjectFilters;
+                if (f != null) engine.Filters[1] = EngineResults.Intensity(EngineResults.Filter(engine, f.Area, f.Eccentricity), 1, f.MeanIntensity, null);
+            });
             return new SSAAnalysisEngineInteropA(&slot);
         }
     }

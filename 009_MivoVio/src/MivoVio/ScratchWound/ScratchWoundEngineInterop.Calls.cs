@@ -131,7 +131,7 @@ namespace MivoVio.ScratchWound
 
         public List<PhaseObject> GetPhaseObjects(bool includeFailedObjects)
         {
-            return PhaseObjects(Engine.Channel(0));
+            return PhaseObjects(Engine.Channel(0), includeFailedObjects);
         }
 
         public List<PhaseObject> GetScratchWoundObjects(bool includeFailedObjects)
@@ -144,7 +144,7 @@ namespace MivoVio.ScratchWound
 
         public void GetColor1LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
 
-        public List<BasicColorObject> GetColor1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+        public List<BasicColorObject> GetColor1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1, includeFailedObjects); }
 
         public void GetColor1BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(1), image); }
 
@@ -160,7 +160,7 @@ namespace MivoVio.ScratchWound
 
         public void GetColor2LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
 
-        public List<BasicColorObject> GetColor2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public List<BasicColorObject> GetColor2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public void GetColor2BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(2), image); }
 
@@ -176,7 +176,7 @@ namespace MivoVio.ScratchWound
 
         public void GetColor3LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
 
-        public List<BasicColorObject> GetColor3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+        public List<BasicColorObject> GetColor3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3, includeFailedObjects); }
 
         public void GetColor3BackgroundImage(IImage16uC1Data image) { FillBackground(Engine.Channel(3), image); }
 

@@ -19,7 +19,8 @@ namespace MivoVio.ScratchWound
         /// </summary>
         public static unsafe ISwEngine create(SwEngDef engineDef, ImageSize imageSize, IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<CScratchWoundEngine, UniqueScratchWoundEnginePtr>(version, false, imageSize, engineDef.Phase.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<CScratchWoundEngine, UniqueScratchWoundEnginePtr>(version, false, imageSize, engineDef.Phase.PhaseModel,
+                engine => EngineResults.SetFilters(engine, engineDef.Phase, engineDef.ColorEngDefs));
             return new ScratchWoundEngineInterop(&slot);
         }
     }

@@ -58,7 +58,7 @@ namespace MivoVio.Spheroid
 
         public void getBFCorrectedImagePyramid(ILockingImage8uC1List imgPyramid) { ImagePyramid(Engine.Input(0), imgPyramid); }
 
-        public List<SphBfObject> getObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(0)); }
+        public List<SphBfObject> getObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(0), includeFailedObjects); }
 
         public SphBfMetrics getImageMetrics() { return SpheroidResults.BfMetrics(Engine.Channel(0)); }
     }

@@ -24,6 +24,8 @@ namespace MivoVio.Spheroid
             NativeEngine.Of(engine).EngineVersion = (ushort)version.ID;
             NativeEngine.Of(engine).WellMasked = wellMasked;
             NativeEngine.Of(engine).MicronsPerPixel = imageSize.MicronsPerPixel;
+            SpheroidResults.SetBfFilter(NativeEngine.Of(engine), 0, engineDef?.BrightField?.ObjectFilters);
+            EngineResults.SetFilters(NativeEngine.Of(engine), null, engineDef?.ColorEngDefs);
             UniqueSpheroidEnginePtr slot;
             *(SolletraLib.Spheroid.ISpheroidEngine**)&slot = engine;
             return new SpheroidEngineInteropA(&slot);

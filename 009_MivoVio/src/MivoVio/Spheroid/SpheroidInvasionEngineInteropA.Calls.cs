@@ -59,7 +59,7 @@ namespace MivoVio.Spheroid
 
         public void getBfWholeLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public List<SphBfObject> getBfWholeObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(0)); }
+        public List<SphBfObject> getBfWholeObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(0), includeFailedObjects); }
 
         public SphBfMetrics getBfWholeImageMetrics() { return SpheroidResults.BfMetrics(Engine.Channel(0)); }
 
@@ -67,7 +67,7 @@ namespace MivoVio.Spheroid
 
         public void getBfInvadingLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(4), imgPyramid); }
 
-        public List<SphBfObject> getBfInvadingObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(4)); }
+        public List<SphBfObject> getBfInvadingObjects(bool includeFailedObjects) { return SpheroidResults.BfObjects(Engine.Channel(4), includeFailedObjects); }
 
         public SphBfMetrics getBfInvadingImageMetrics() { return SpheroidResults.BfMetrics(Engine.Channel(4)); }
 
@@ -75,7 +75,7 @@ namespace MivoVio.Spheroid
 
         public void getFlr1LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(1), imgPyramid); }
 
-        public List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1); }
+        public List<BasicColorObject> getFlr1Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(1), 1, includeFailedObjects); }
 
         public SphColorMetrics getFlr1ImageMetrics() { return SpheroidResults.ColorMetrics(Engine.Channel(1), 1); }
 
@@ -93,7 +93,7 @@ namespace MivoVio.Spheroid
 
         public void getFlr2LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(2), imgPyramid); }
 
-        public List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2); }
+        public List<BasicColorObject> getFlr2Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(2), 2, includeFailedObjects); }
 
         public SphColorMetrics getFlr2ImageMetrics() { return SpheroidResults.ColorMetrics(Engine.Channel(2), 2); }
 
@@ -111,7 +111,7 @@ namespace MivoVio.Spheroid
 
         public void getFlr3LabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(3), imgPyramid); }
 
-        public List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3); }
+        public List<BasicColorObject> getFlr3Objects(bool includeFailedObjects) { return ColorObjects(Engine.Channel(3), 3, includeFailedObjects); }
 
         public SphColorMetrics getFlr3ImageMetrics() { return SpheroidResults.ColorMetrics(Engine.Channel(3), 3); }
 

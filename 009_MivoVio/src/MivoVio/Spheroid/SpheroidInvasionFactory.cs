@@ -23,6 +23,9 @@ namespace MivoVio.Spheroid
             NativeEngine.Of(engine).EngineVersion = (ushort)version.ID;
             NativeEngine.Of(engine).WellMasked = wellMasked;
             NativeEngine.Of(engine).MicronsPerPixel = imageSize.MicronsPerPixel;
+            SpheroidResults.SetBfFilter(NativeEngine.Of(engine), 0, engineDef?.BrightField?.CoreObjectFilters);
+            SpheroidResults.SetBfFilter(NativeEngine.Of(engine), 4, engineDef?.BrightField?.InvadingCellsFilters);
+            EngineResults.SetFilters(NativeEngine.Of(engine), null, engineDef?.ColorEngDefs);
             UniqueSpheroidInvasionEnginePtr slot;
             *(SolletraLib.Spheroid.ISpheroidInvasionEngine**)&slot = engine;
             return new SpheroidInvasionEngineInteropA(&slot);

@@ -9,14 +9,25 @@ namespace MivoVio.Spheroid
 {
     /// <summary>
     /// Spheroid objects and metrics from a segmented channel: areas in µm², intensities summed
-    /// from the fluorescence planes (1 to 3) and the brightfield plane (0). Every object passes.
+    /// from the fluorescence planes (1 to 3) and the brightfield plane (0); objects outside the
+    /// definition's filters fail.
     /// </summary>
     internal static class SpheroidResults
     {
-        internal static List<SphBfObject> BfObjects(ChannelResult ch)
+        /// <summary>A brightfield definition's object filter on channel, its intensities those of planes 1 to 3.</summary>
+        internal static void SetBfFilter(ObjectSegmenter engine, int channel, SphBrightFieldObjectFilters f)
         {
-            return ch.Regions.Select(r => new SphBfObject((int)r.Label, true, (float)r.Area_umSq, (float)r.Sums[1], (float)r.Sums[2], (float)r.Sums[3],
-                (float)r.Eccentricity, (float)(r.Sums[0] / r.Area))).ToList();
+            if (f == null) return;
+            ObjectFilter filter = EngineResults.Filter(engine, f.Area, f.Eccentricity);
+            EngineResults.Intensity(filter, 1, f.C1MeanIntensity, f.C1IntegratedIntensity);
+            EngineResults.Intensity(filter, 2, f.C2MeanIntensity, f.C2IntegratedIntensity);
+            engine.Filters[channel] = EngineResults.Intensity(filter, 3, f.C3MeanIntensity, f.C3IntegratedIntensity);
+        }
+
+        internal static List<SphBfObject> BfObjects(ChannelResult ch, bool includeFailedObjects = false)
+        {
+            return EngineResults.Objects(ch, includeFailedObjects).Select(o => new SphBfObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq,
+                (float)o.r.Sums[1], (float)o.r.Sums[2], (float)o.r.Sums[3], (float)o.r.Eccentricity, (float)(o.r.Sums[0] / o.r.Area))).ToList();
         }
 
         internal static SphBfMetrics BfMetrics(ChannelResult ch)

@@ -44,7 +44,7 @@ namespace MivoVio.SubPopAnalysis
 
         public void getSubPopLabelsPyramid(ILockingImage32uC1List imgPyramid) { LabelsPyramid(Engine.Channel(0), imgPyramid); }
 
-        public List<SubPopObject> getSubPopObjects(bool includeFailedObjects) { return SubPopResults.Objects(Engine.Channel(0)); }
+        public List<SubPopObject> getSubPopObjects(bool includeFailedObjects) { return SubPopResults.Objects(Engine.Channel(0), includeFailedObjects); }
 
         public SubPopMetrics getSubPopMetrics() { return SubPopResults.Metrics(Engine.Channel(0).Regions, Engine.Channel(0).ProcessedArea_umSq); }
 

@@ -65,7 +65,7 @@ namespace MivoVio.SubPopAnalysis
         public static unsafe ISubPopAnalysisEngine create(Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.NonAdherent.ProcDefs.SubPopEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine, NativeLayouts.SubPopAnalysisEngineSharedPtr>(version, false, imageSize);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.ISubPopAnalysisEngine, NativeLayouts.SubPopAnalysisEngineSharedPtr>(version, false, imageSize, null, engine => SubPopResults.SetFilter(engine, engineDef.ObjectFilters));
             return new SubPopAnalysisEngineInteropA(&slot);
         }
 
@@ -77,7 +77,7 @@ namespace MivoVio.SubPopAnalysis
             Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Adherent.ProcDefs.AdherentSubPopEngDef engineDef,
             Solletra.IncuCyte.Models.Domain.Images.ImageSize imageSize, Solletra.IncuCyte.Models.Domain.Jobs.IJobVersion version)
         {
-            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.IAdherentSubPopAnalysisEngine, NativeLayouts.ai>(version, false, imageSize, engineDef.Phase?.PhaseModel);
+            var slot = EngineResults.NewEngineSlot<SolletraLib.SubPopAnalysis.IAdherentSubPopAnalysisEngine, NativeLayouts.ai>(version, false, imageSize, engineDef.Phase?.PhaseModel, engine => SubPopResults.SetFilter(engine, engineDef.ObjectFilters));
             return new AdherentSubPopAnalysisEngineInteropA(&slot);
         }
     }

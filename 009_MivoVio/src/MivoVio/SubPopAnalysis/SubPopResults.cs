@@ -11,15 +11,30 @@ namespace MivoVio.SubPopAnalysis
 {
     /// <summary>
     /// Sub-population objects and metrics: cells from the phase channel, measured in the three
-    /// fluorescence planes (1 to 3); areas in µm². Every object passes, ungated.
+    /// fluorescence planes (1 to 3); areas in µm². Objects outside the definition's filter fail; none is gated.
     /// </summary>
     internal static class SubPopResults
     {
-        internal static List<SubPopObject> Objects(ChannelResult ch)
+        /// <summary>The definition's object filter on the cells (channel 0), its intensities those of planes 1 to 3.</summary>
+        internal static void SetFilter(ObjectSegmenter engine, SubPopObjectFilters f)
         {
-            return ch.Regions.Select(r => new SubPopObject((int)r.Label, true, new SubPopGate(), (float)r.Area_umSq, (float)r.Eccentricity, 0f,
+            if (f == null) return;
+            ObjectFilter filter = Filter(engine, f.Area, f.Eccentricity);
+            Intensity(filter, 1, f.FLR1MeanIntensity, f.FLR1IntegratedIntensity);
+            Intensity(filter, 2, f.FLR2MeanIntensity, f.FLR2IntegratedIntensity);
+            engine.Filters[0] = Intensity(filter, 3, f.FLR3MeanIntensity, f.FLR3IntegratedIntensity);
+        }
+
+        internal static List<SubPopObject> Objects(ChannelResult ch, bool includeFailedObjects = false)
+        {
+            return EngineResults.Objects(ch, includeFailedObjects).Select(o => Object(o.r, o.passed)).ToList();
+        }
+
+        private static SubPopObject Object(Region r, bool passed)
+        {
+            return new SubPopObject((int)r.Label, passed, new SubPopGate(), (float)r.Area_umSq, (float)r.Eccentricity, 0f,
                 (float)(r.Sums[1] / r.Area), (float)r.Sums[1], (float)(r.Sums[2] / r.Area), (float)r.Sums[2],
-                (float)(r.Sums[3] / r.Area), (float)r.Sums[3])).ToList();
+                (float)(r.Sums[3] / r.Area), (float)r.Sums[3]);
         }
 
         internal static SubPopMetrics Metrics(List<Region> regions, float processedArea)
