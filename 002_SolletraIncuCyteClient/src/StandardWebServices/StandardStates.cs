@@ -11,7 +11,7 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     /// </summary>
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="StandardSoap", Namespace="http://alviro.com/IncuCyteWS/")]
-    public class StandardStates : System.Web.Services.Protocols.SoapHttpClientProtocol
+    public partial class StandardStates : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
         public StandardStates()
         {

@@ -34,8 +34,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// <summary>
     /// The device's images: the Deep View's tiles, colour metadata and histograms through its
     /// api/Images routes (tiles travel deflated and are inflated here), an image's metadata through
-    /// the Standard service and its bytes from the device's web share. Analysis-job and
-    /// calibration-test payloads are not served to this client.
+    /// the Standard service and its bytes from the device's web share; so are a calibration test's
+    /// images. Analysis-job payloads are not served to this client.
     /// </summary>
     public class ImageStore : IImageStore
     {
@@ -248,9 +248,32 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public ScanVesselImagePayload GetOqcCorrectedBrightFieldImagePayload(JobTaskIdentifier identifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImagePayload"); }
         public ScanVesselImagePayloadLite GetOqcCorrectedBrightFieldImagePayloadLite(JobTaskIdentifier jobTaskIdentifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImagePayloadLite"); }
         public byte[] GetOqcCorrectedBrightFieldImageBytes(JobTaskIdentifier identifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImageBytes"); }
-        public CalTestImagePayload GetCalTestImageImagePayload(ICalTestImageStackIdentifier identifier, CalTestImageType imageType, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetCalTestImageImagePayload"); }
-        public CalTestImagePayloadLite GetCalTestImageImagePayloadLite(ICalTestImageStackIdentifier identifier, CalTestImageType imageType, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetCalTestImageImagePayloadLite"); }
-        public byte[] GetCalTestImageBytes(int calTestId, CalTestTypeCode calTestType, CalTestImageTypeCode imageType, ImageFileTypeCode fileType, string calTestImageSiteFilePrefix, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetCalTestImageBytes"); }
+
+        /// <summary>
+        /// A calibration-test image's metadata comes from the Standard service, its bytes from the
+        /// device's web share (Cal/Images), as the device keeps them.
+        /// </summary>
+        public CalTestImagePayload GetCalTestImageImagePayload(ICalTestImageStackIdentifier identifier, CalTestImageType imageType, IReadOnlyRetrySpec retrySpec)
+        {
+            var state = GetCalTestImagePayloadState(identifier, imageType);
+            var bytes = GetCalTestImageBytes(identifier.CalTestID, identifier.TestType, identifier.ImageType, state.ImageInfo.FileType, state.ImageInfo.CalTestImageSiteFilePrefix, retrySpec);
+            return new CalTestImagePayload(state, bytes);
+        }
+
+        public CalTestImagePayloadLite GetCalTestImageImagePayloadLite(ICalTestImageStackIdentifier identifier, CalTestImageType imageType, IReadOnlyRetrySpec retrySpec)
+        {
+            return new CalTestImagePayloadLite(GetCalTestImagePayloadState(identifier, imageType));
+        }
+
+        public byte[] GetCalTestImageBytes(int calTestId, CalTestTypeCode calTestType, CalTestImageTypeCode imageType, ImageFileTypeCode fileType, string calTestImageSiteFilePrefix, IReadOnlyRetrySpec retrySpec)
+        {
+            return CalTestImageImageBytesDownloader.DownloadBytes(CalTestImageInfo.IisShareUriString(Device, calTestId, calTestType, imageType, fileType, calTestImageSiteFilePrefix), retrySpec);
+        }
+
+        private CalTestImagePayloadState GetCalTestImagePayloadState(ICalTestImageStackIdentifier identifier, CalTestImageType imageType)
+        {
+            return new StandardReq(Device).DoStates(s => s.GetCalTestImagePayload(new CalTestImageStackIdentifierState(identifier), imageType.TypeCode)).Value;
+        }
 
         #endregion
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Editions;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -9,7 +10,7 @@ using IncuCyteClientWebApiRequestsRoot = Solletra.IncuCyte.Client.WebServices.Re
 namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
-    /// The device's licensing, asked of its Licensing routes on every read.
+    /// The device's licensing, asked of its Licensing routes and Standard service on every read.
     /// </summary>
     public class LicenseStore : RemoteDeviceClientStore, ILicenseStore
     {
@@ -50,7 +51,13 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         {
             get { return StoreSet.Cache.LicensedAcquisitionTypes; }
         }
-        public IEnumerable<JobType> ValidJobTypes { get { throw StoreSet.NotBuilt("LicenseStore.ValidJobTypes"); } }
+        /// <summary>
+        /// The job types the device's licences allow, asked of its Standard service on every read.
+        /// </summary>
+        public IEnumerable<JobType> ValidJobTypes
+        {
+            get { return Standard.DoStates(s => s.GetValidJobTypes()).Value.Select(code => code.ToJobType()).ToArray(); }
+        }
         public bool HasColorCubeLicense { get { return Standard.Do(s => s.HasColorCubeLicense()).Value; } }
         public bool IsValidControllerUpdateLicense(DateTime updaterMajorReleaseDate) { return Standard.Do(s => s.IsValidControllerUpdateLicense(updaterMajorReleaseDate)).Value; }
 

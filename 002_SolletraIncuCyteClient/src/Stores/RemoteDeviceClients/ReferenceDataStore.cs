@@ -12,7 +12,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 {
     /// <summary>
     /// The device's reference data this client reads: the vessel ware of its latest status update,
-    /// and its cubes and objectives.
+    /// and its cubes and objectives and an objective's standard chip size (Standard service).
     /// </summary>
     public class ReferenceDataStore : IReferenceDataStore
     {
@@ -47,7 +47,10 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return new VesselWare(new StandardReq(StoreSet.DeviceDescriptor).DoStates(s => s.GetVesselWareByMagnification(code)).Value);
         }
         public Objective GetObjective(ObjectiveMagnification mag) { return Common.GetObjective(mag, AllObjectives()); }
-        public ImageSize GetStandardChipSize(Objective obj) { throw StoreSet.NotBuilt("ReferenceDataStore.GetStandardChipSize"); }
+        public ImageSize GetStandardChipSize(Objective obj)
+        {
+            return new ImageSize(new StandardReq(StoreSet.DeviceDescriptor).DoStates(s => s.GetStandardChipSize(new ObjectiveState(obj))).Value);
+        }
 
         private CommonStoreSetMembers Common
         {

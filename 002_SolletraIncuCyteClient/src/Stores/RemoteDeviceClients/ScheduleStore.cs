@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Solletra.IncuCyte.Client.Services.Requests;
 using Solletra.IncuCyte.Models.Devices.Optics;
@@ -82,6 +83,9 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         {
             new WebServices.Requests.StandardReq(StoreSet.DeviceDescriptor).Do(s => s.SetActiveObjective(o.ID, StoreSet.CurrentUser.ID));
         }
-        public IEnumerable<JobType> GetValidJobTypes(ScheduleVessel sv) { throw StoreSet.NotBuilt("ScheduleStore.GetValidJobTypes"); }
+        public IEnumerable<JobType> GetValidJobTypes(ScheduleVessel sv)
+        {
+            return new CommonStoreSetMembers(StoreSet).GetValidJobTypes(sv).ToArray();
+        }
     }
 }

@@ -149,6 +149,12 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         {
             return WsConvert.To<VesselArchivalInfo>(new GetVesselArchivalInfoReq { DeviceDescriptor = Device }.Do(vesselIds.ToArray()).Value);
         }
-        public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID) { throw StoreSet.NotBuilt("VesselStore.GetColorFocusOffset"); }
+        public float GetColorFocusOffset(int objectiveID, int cubeID, int cubeColorID)
+        {
+            using (var req = new GetColorFocusOffsetReq { DeviceDescriptor = Device })
+            {
+                return req.Do<float>(StoreSet.AuthInfo, null, new Solletra.IncuCyte.WebServices.WebApiRequests.GetColorOffsetParms(objectiveID, cubeID, cubeColorID));
+            }
+        }
     }
 }
