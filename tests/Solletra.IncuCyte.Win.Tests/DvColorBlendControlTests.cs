@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
+using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
+using Solletra.Win.Controls;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D6: a colour channel with autoscale on is switched off and on again by its header's check
+    /// button; its min/max editors keep showing "Auto" and the program goes on.
+    /// </summary>
+    public class DvColorBlendControlTests
+    {
+        [Fact]
+        public void ChannelSwitchedOffAndOnWithAutoscaleKeepsShowingAuto()
+        {
+            using (var control = new DvColorBlendControl(new Color1SinglePlaneImageType(), "Green", false, true, false))
+            {
+                var changes = 0;
+                control.BlendControlChanged += () => changes++;
+                // The channel is on with autoscale, as a vessel's configuration loads it.
+                control.CheckedAccordionElement.Checked = true;
+                Descendants(control).OfType<SnRoundToggleSwitchControl>().Single().Checked = true;
+                var check = control.CheckedAccordionElement.ContextButtons.OfType<AccordionCheckContextButton>().Single();
+                var click = typeof(AccordionContextButton).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                for (int i = 0; i < 6; i++)
+                    click.Invoke(check, null);
+
+                Assert.True(control.CheckedAccordionElement.Checked);
+                Assert.Equal(7, changes);
+                var spins = Descendants(control).OfType<SpinEdit>().ToList();
+                Assert.Equal(2, spins.Count);
+                Assert.All(spins, s => Assert.Equal("Auto", Descendants(s).OfType<NumericUpDown>().Single().Text));
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+    }
+}
