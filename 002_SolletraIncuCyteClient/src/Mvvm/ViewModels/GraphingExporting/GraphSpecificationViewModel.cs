@@ -412,6 +412,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             var rows = swells.Select(w => w.RowZeroBased).DefaultIfEmpty(0).Max() + 1;
             var columns = swells.Select(w => w.ColumnZeroBased).DefaultIfEmpty(0).Max() + 1;
             var data = new MiniTraceData[rows * columns];
+            // The grid draws every cell: a well with no scan gets an empty trace.
+            for (int i = 0; i < data.Length; i++) data[i].Values = new Dictionary<DateTime, double>();
             foreach (var swell in AvailableAreaAsIndividualSectors.Sectors)
             {
                 var well = new SingleSectorArea(swell);
