@@ -321,7 +321,7 @@ namespace TSqlOnSqlite
 
         object ScalarOf(List<Tok> selectToks, Dictionary<string, object> args)
         {
-            var tr = TSqlToSqlite.Rewrite(selectToks);
+            var tr = TSqlToSqlite.Rewrite(selectToks, v => IsText(v, args));
             if (tr.UsesCatalog) Catalog.Refresh(this);
             using (var cmd = Prepare(tr.Sql, args))
             using (var r = cmd.ExecuteReader())
@@ -343,6 +343,12 @@ namespace TSqlOnSqlite
                 cmd.Parameters.AddWithValue("@n", hint.Substring(7).Split('.').Last().Trim('[', ']', '"', ' '));
                 return cmd.ExecuteScalar() as string;
             }
+        }
+
+        bool IsText(string name, Dictionary<string, object> args)
+        {
+            object v;
+            return (args.TryGetValue(name, out v) || Variables.TryGetValue(name, out v)) && v is string;
         }
 
         static readonly Regex ParamRx = new Regex(@"@[A-Za-z_#][\w@#$]*", RegexOptions.Compiled);
@@ -422,7 +428,7 @@ namespace TSqlOnSqlite
                     yield break;   // ALTER DATABASE, ALTER AUTHORIZATION: nothing to change here
             }
             if (verb == "INSERT" || verb == "UPDATE" || verb == "DELETE") BeforeWrite();
-            var tr = TSqlToSqlite.Rewrite(t);
+            var tr = TSqlToSqlite.Rewrite(t, v => IsText(v, args));
             if (tr.UsesCatalog) Catalog.Refresh(this);
             var cmd = Prepare(tr.Sql, args);
             bool returnsRows = verb == "SELECT" || (verb == "WITH" && !sig.Any(x => x.Is("INSERT") || x.Is("UPDATE") || x.Is("DELETE")));

@@ -17,6 +17,8 @@ namespace TSqlOnSqlite
         public string[] TypeHints = new string[0];
         /// <summary>True when the statement reads INFORMATION_SCHEMA, sys.* or sysdatabases.</summary>
         public bool UsesCatalog;
+        /// <summary>Given: whether a parameter or variable holds text (T-SQL's + then joins strings).</summary>
+        public Func<string, bool> IsText = v => false;
     }
 
     public static class TSqlToSqlite
@@ -72,11 +74,12 @@ namespace TSqlOnSqlite
             return -1;
         }
 
-        public static Translated Rewrite(List<Tok> toks)
+        public static Translated Rewrite(List<Tok> toks, Func<string, bool> isText = null)
         {
             int i = 0;
             var nodes = Build(toks, ref i, false);
             var tr = new Translated();
+            if (isText != null) tr.IsText = isText;
             tr.TypeHints = SelectHints(nodes);
             var sb = new StringBuilder();
             Emit(Process(nodes, tr), sb);
@@ -121,6 +124,14 @@ namespace TSqlOnSqlite
                 if (n is Group) { var g = new Group { Items = Process(((Group)n).Items, tr) }; outp.Add(g); continue; }
                 var t = TokOf(n);
                 if (t == null) { outp.Add(n); continue; }
+
+                // T-SQL's + joins strings when an operand is text; SQLite's + adds numbers, its || joins.
+                if (t.IsOp("+"))
+                {
+                    int nx = NextSig(items, i + 1);
+                    var prev = outp.LastOrDefault(x => TokOf(x) == null || TokOf(x).Kind != TokKind.Blank);
+                    if (IsText(TokOf(prev), tr) || (nx >= 0 && IsText(TokOf(items[nx]), tr))) { outp.Add(new Raw("||")); continue; }
+                }
 
                 // multi-part names: db.dbo.T, dbo.T, INFORMATION_SCHEMA.X, sys.X
                 if (t.IsName)
@@ -282,6 +293,11 @@ namespace TSqlOnSqlite
             }
             if (limit != null) outp.Add(new Raw(" LIMIT " + limit));
             return outp;
+        }
+
+        static bool IsText(Tok t, Translated tr)
+        {
+            return t != null && ((t.Kind == TokKind.Str && t.Text.StartsWith("'")) || (t.Kind == TokKind.Var && tr.IsText(t.Text)));
         }
 
         static string Q(string name) { return "[" + name.Replace("]", "]]") + "]"; }
