@@ -1,6 +1,10 @@
 using System.IO;
+using Solletra.IncuCyte.IO;
+using Solletra.IncuCyte.LicenseValidation;
+using Solletra.IncuCyte.Models.Devices.Editions;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
@@ -35,6 +39,45 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("Succeeded", job.Status);
             Assert.Equal("Succeeded", started.Status);
             Assert.Equal("Succeeded", completed.Status);
+        }
+
+        // A1: an archive of one well of a scanned vessel hands the processor its scan vessel folder
+        // with that well's files only (its filter "A1-*" is joined in SQL by T-SQL's string +).
+        [Fact]
+        public void ArchiveOfOneWellCopiesThatWellsFiles()
+        {
+            int vessel = DeviceSite.ScannedVessel();
+            var site = new ArchiveJobs();
+            var scan = site.GetArchEstPlan(new[] { vessel }).Value.VesselDirs.Single().ScanDirs.Single();
+            string dir = SpecialIO.CreateForLocalDevice().FormScanVesselFolderPath(scan.ToDateTime(), vessel);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "A1-1-P.png"), "");
+            File.WriteAllText(Path.Combine(dir, "A2-1-P.png"), "");
+
+            var job = site.AddNewArchiveJobFilterable(Path.Combine(Path.GetTempPath(), "ArchiveJobsTests", "Run2"), 3, "", ArchiveJobTypeCode.ViaClient, 2,
+                vessel, 1000000, "DATA", false, new[] { scan }, new[] { new SwellState(0, 0) });
+            site.MarkCopyIncuCyteDbTaskStarted(job.Value);
+            site.CompleteCopyIncuCyteDbTask(job.Value, null);
+            var task = site.GetNextCopyScanVesselDirTask(job.Value);
+
+            Assert.Equal("Succeeded", task.Status);
+            Assert.Equal(new[] { "A1-1-P.png" }, task.Value.RelativeFileNames);
+        }
+    
+        // The README's unsigned licence (limited edition, the installed 10x objective) reads back on
+        // the device: demo archives are refused rather than the licence file failing to parse.
+        [Fact]
+        public void UnsignedLicenceOfTheReadmeAllowsNoDemoArchives()
+        {
+            var set = new IcLicenseSet("my-device") { Edition = IcEditionCode.LimitedFeatures };
+            set.AddLicensedObjectiveID(2);
+            IcLicenseSet.Save(set, new FileInfo(Path.Combine("D:", "SolletraFiles", "Settings", "License.xml")));
+            File.WriteAllText(Path.Combine("D:", "SolletraFiles", "Settings", "Signature.txt"), "unsigned");
+
+            var allows = new ArchiveJobs().AllowsDemoArchiveCreation();
+
+            Assert.Equal("Succeeded", allows.Status);
+            Assert.False(allows.Value);
         }
     }
 }
