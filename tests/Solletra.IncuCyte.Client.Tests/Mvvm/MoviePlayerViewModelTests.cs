@@ -2,8 +2,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using DevExpress.Mvvm;
+using Moq;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.Movies;
+using Solletra.Mvvm.Services;
+using Solletra.Mvvm.ViewModels;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
@@ -88,6 +97,50 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             vm.GetNextFrame();
             Assert.Equal(2, vm.Index);
             Assert.False(vm.Playing);
+        }
+
+        // D10: the status window is closed before the "open the folder?" box, which would keep it open on Mono.
+        [Fact]
+        public void LaunchExport_closes_the_status_window_before_the_finished_box_shows()
+        {
+            var vm = new MoviePlayerViewModel();
+            vm.LoadFrames(GrayTiffMovie(40, 120));
+            var api = new Mock<IMoviePlayerApi>();
+            api.Setup(a => a.UserPrefs()).Returns(new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "MoviePlayerViewModelTests.prefs"), skipLoad: true));
+            typeof(MoviePlayerViewModel).GetField("_api", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(vm, api.Object);
+            typeof(MoviePlayerViewModel).GetField("_identifier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(vm, new ScanVesselImageStackIdentifier(3, new ScanDateTime(2026, 1, 2, 3, 0), new Swell(0, 0), new SwellSite(0)));
+            var windows = new Mock<IWindowingService>();
+            windows.Setup(w => w.ShowDialog(It.IsAny<object>(), It.IsAny<string>(), It.IsAny<string>(), It.IsAny<SnViewModelBase>(), It.IsAny<object>(),
+                    It.IsAny<System.Action<MoviePlayerExportSetupViewModel>>()))
+                .Callback<object, string, string, SnViewModelBase, object, System.Action<MoviePlayerExportSetupViewModel>>((o, d, c, p, a, setup) =>
+                {
+                    var export = new MoviePlayerExportSetupViewModel();
+                    setup(export);
+                    export.Folder = Path.GetTempPath();
+                    export.Encoding = VideoWriter.Encoding.AviUncompressed;
+                })
+                .Returns(MessageResult.OK);
+            var status = new MoviePlayerExportStatusViewModel();
+            windows.Setup(w => w.Show(It.IsAny<object>(), It.IsAny<string>(), It.IsAny<string>(), It.IsAny<SnViewModelBase>(), It.IsAny<object>(),
+                It.IsAny<System.Action<MoviePlayerExportStatusViewModel>>())).Returns(status);
+            var messages = new Mock<IExportMessageService>();
+            bool closedFirst = false;
+            var shown = new ManualResetEventSlim();
+            messages.Setup(m => m.MoviePlayerExportFinishedWithoutErrors(vm)).Callback(() =>
+            {
+                closedFirst = windows.Invocations.Any(i => i.Method.Name == "Close" && status.UniqueId.Equals(i.Arguments[0]));
+                shown.Set();
+            });
+            ((ISupportServices)vm).ServiceContainer.RegisterService(windows.Object);
+            ((ISupportServices)vm).ServiceContainer.RegisterService(messages.Object);
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+
+            vm.LaunchExport();
+
+            Assert.True(shown.Wait(30000));
+            Assert.True(status.Completed);
+            Assert.True(closedFirst);
         }
     }
 }

@@ -183,7 +183,11 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Common
             Task.Run(() => ExportMovie(setup.FullPath, setup.Encoding, setup.FramesPerSecond, status)).ContinueWith(t =>
             {
                 if (status != null)
+                {
                     status.Completed = true;
+                    // Closed before the message boxes below: a window under a modal box ignores its close on Mono.
+                    WindowingService.Close(status.UniqueId);
+                }
                 if (t.IsFaulted)
                     messages.MoviePlayerExportFinishedWithErrors(this, t.Exception.GetBaseException().Message);
                 else if (t.Result == null)
