@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DevExpress.Mvvm;
 using Moq;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.Services.Exports;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.ObjectDataCommon;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
 
@@ -41,6 +45,27 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
 
             manager.ExportType = null;
             Assert.False(manager.CanComplete());
+        }
+
+        // D13: an export whose data can't be had shows the error and closes its progress window, as a finished one does.
+        [Fact]
+        public void AFailedExportClosesItsProgressWindow()
+        {
+            var later = new ScanDateTime(2024, 3, 2, 10, 30);
+            var api = new Mock<ISubPopObjectExportApi>();
+            api.Setup(a => a.GetSubPopObjectData(It.IsAny<int>(), It.IsAny<ScanDateTime>(), It.IsAny<List<Swell>>(), It.IsAny<JobType>()))
+                .Throws(new InvalidOperationException("not served"));
+            var manager = new SubPopExportWizardManagerViewModel();
+            manager.LoadContext(api.Object, (Job)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SubPopGatingJob)), null,
+                new List<Swell> { new Swell(0, 1) }, new HashSet<ScanDateTime> { later }, later, new List<ScanDateTime> { later });
+            manager.ExportDirectory = System.IO.Path.GetTempPath();
+            ((ISupportServices)manager).ServiceContainer.RegisterService(new Mock<IGeneralMessageService>().Object);
+            var progress = new Mock<IExportProgressService>();
+
+            manager.Export(new[] { later }, progress.Object);
+
+            progress.Verify(p => p.DisplayError(It.IsAny<IGeneralMessageService>(), It.Is<Exception>(e => e.Message == "not served")), Times.Once);
+            progress.Verify(p => p.CloseForm(), Times.Once);
         }
     }
 }

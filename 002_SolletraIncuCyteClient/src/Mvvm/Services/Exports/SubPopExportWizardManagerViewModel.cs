@@ -144,6 +144,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
             catch (Exception ex)
             {
                 progress?.DisplayError(GeneralMessageService, ex);
+                progress?.CloseForm();
                 return;
             }
             progress?.CloseForm();
