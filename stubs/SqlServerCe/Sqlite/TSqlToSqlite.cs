@@ -130,7 +130,8 @@ namespace TSqlOnSqlite
                 {
                     int nx = NextSig(items, i + 1);
                     var prev = outp.LastOrDefault(x => TokOf(x) == null || TokOf(x).Kind != TokKind.Blank);
-                    if (IsText(TokOf(prev), tr) || (nx >= 0 && IsText(TokOf(items[nx]), tr))) { outp.Add(new Raw("||")); continue; }
+                    bool binary = prev != null && (TokOf(prev) == null || TokOf(prev).Kind != TokKind.Op);
+                    if (binary && (IsText(TokOf(prev), tr) || (nx >= 0 && IsText(TokOf(items[nx]), tr)))) { outp.Add(new Raw("||")); continue; }
                 }
 
                 // multi-part names: db.dbo.T, dbo.T, INFORMATION_SCHEMA.X, sys.X
