@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Archiving.IO;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs;
+using Solletra.IncuCyte.Models.Devices;
+using Solletra.IncuCyte.Repositories.Locals;
 using Xunit;
 
 namespace Solletra.IncuCyte.Tests
@@ -56,6 +58,25 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(1, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [FocusOffsets]")));
             // The vessel not archived comes along as deleted; the archived one does not.
             Assert.Equal(new[] { "2" }, SdfTemplates.Column(sdf, "SELECT [VesselID] FROM [Vessels] WHERE [DeletedAt] IS NOT NULL"));
+        }
+
+        // D21: a definition imported into an archive is checked against the archive's schedule optics,
+        // which its session reads with the device status (SessionCache); the seeded optics rows
+        // named a user no archive has (NullReferenceException, "cannot be imported").
+        [Fact]
+        public void ArchiveSessionReadsTheSeededScheduleOptics()
+        {
+            string cs = DeviceDb.CreateFromScript(SqlServerStandInHost.Shared, "IncuCyteDB_" + Guid.NewGuid().ToString("N").Substring(0, 8), Path.Combine(TestFolders.SchemaDir, "IncuCyteDB.sql"));
+            DeviceDb.Execute(cs, File.ReadAllLines(Path.Combine(TestFolders.RepoRoot, "tests", "Solletra.IncuCyte.Web.Tests", "ScannedVessel.sql")).Where(l => l.StartsWith("INSERT")).ToArray());
+            var none = new int[0];
+            new IncuCyteDbArchiveDbCreator(cs, none, new[] { 1 }, new[] { 3 }, none, new[] { 1 }, new[] { 1 }, new[] { 1 }, new[] { 1 }, none, none, new[] { new DateTime(2026, 12, 1, 10, 0, 0) })
+                .Create(Path.Combine(Dir, "ProgSolletra", "DB", "IncuCyteDB.sdf"), "archive-password", false);
+
+            using (var rs = new ArchiveRepositorySet(Dir))
+            {
+                var optics = new DeviceStatusUpdate(rs.DeviceStatuses.DeviceStatusUpdate(null), null).OpticsConfig;
+                Assert.Equal(1, optics.Cube.ID);
+            }
         }
 
         // D29: the device's archive target drives (and the drives searched for its attached
