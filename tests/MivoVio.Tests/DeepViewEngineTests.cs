@@ -4,6 +4,9 @@ using System.Drawing;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Drawing.DeepView;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
 using Xunit;
 
 namespace MivoVio.Tests
@@ -149,6 +152,38 @@ namespace MivoVio.Tests
                 Assert.Contains(view, tender.Noted);
                 var image = engine.GetBlendedImageData(view).ImageData;
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(1, 1).ToArgb());   // the unavailable channel adds nothing
+            }
+        }
+
+        [Fact]
+        public void ColourChannelsAreUnmixedByTheVesselsUnmixValues()
+        {
+            // D7: green (C1, left half) and red (C2, top half) with the vessel's rows after "% G
+            // contributes to R" is saved as 50, as the unmix editor hands them to the channel configs.
+            var tender = new Tender();
+            using (IDvEngine engine = CreateEngine(tender))
+            {
+                var view = FullView();
+                var green = Channel(Color.Lime, true);
+                var red = Channel(Color.Red, true);
+                green.ColorPositionCode = ColorChannelTypeCode.C1;
+                red.ColorPositionCode = ColorChannelTypeCode.C2;
+                var collected = new[] { ColorChannelTypeCode.C1.ToColorChannelType(), ColorChannelTypeCode.C2.ToColorChannelType() };
+                var rows = new[]
+                {
+                    new VesselUnmixPair(collected[1], collected[0], 0.5f),
+                    new VesselUnmixPair(collected[0], collected[1], 0.02f),
+                };
+                new Color1SinglePlaneImageType().UpdateUnmixing(green, rows, collected);
+                new Color2SinglePlaneImageType().UpdateUnmixing(red, rows, collected);
+                var empty = new List<DvMaskChannelConfig>();
+                engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { green, red },
+                    new List<DvColorChannelConfig>(), new List<DvColorChannelConfig>(), empty, empty, empty));
+                engine.SetViewList(new[] { view });
+
+                var image = engine.GetBlendedImageData(view).ImageData;
+                Assert.Equal(Color.FromArgb(128, 250, 0).ToArgb(), image.GetPixel(1, 1).ToArgb());   // both: half the red, 2 % less green
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(6, 1).ToArgb());                     // red alone keeps its value
             }
         }
 

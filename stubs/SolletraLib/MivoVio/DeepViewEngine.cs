@@ -2,9 +2,10 @@
 // a plain renderer. For each view it is given it fetches, through the tender, tile 0 of every channel
 // that is on (then the rest of the level's tiles), and once every fetch is answered it notes the view's
 // blended data as available. The blended image is plain arithmetic over the channel images: phase as
-// gray (contrast, brightness, weight), each colour channel in its colour (or gray under a colour map)
-// scaled to its range (set, or the data's own under auto-scale) times its weight, masks and labels laid
-// over in their colour at the masks' blend weight, solid or as outlines.
+// gray (contrast, brightness, weight), each colour channel, unmixed (less each other colour channel
+// times its ratio in the channel's UnmixingCoeff), in its colour (or gray under a colour map) scaled
+// to its range (set, or the data's own under auto-scale) times its weight, masks and labels laid over
+// in their colour at the masks' blend weight, solid or as outlines.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -177,7 +178,11 @@ namespace SolletraLib.DeepView
         private IEnumerable<Tuple<DvSource, uint>> Needs()
         {
             foreach (uint ch in On(_config.PhaseConfigs, c => c.On)) yield return Tuple.Create(DvSource.Phase, ch);
-            foreach (uint ch in On(_config.ColorConfigs, c => c.On)) yield return Tuple.Create(DvSource.Color, ch);
+            foreach (uint ch in On(_config.ColorConfigs, c => c.On))
+            {
+                yield return Tuple.Create(DvSource.Color, ch);
+                foreach (var u in Contributors(ch)) yield return Tuple.Create(DvSource.Color, u.Item1);
+            }
             foreach (uint ch in On(_config.BsColorConfigs, c => c.On))
             {
                 yield return Tuple.Create(DvSource.Background, ch);
@@ -185,6 +190,22 @@ namespace SolletraLib.DeepView
             }
             foreach (uint ch in On(_config.LabeledConfigs, c => c.On)) yield return Tuple.Create(DvSource.Labeled, ch);
             foreach (uint ch in On(_config.MaskConfigs, c => c.On)) yield return Tuple.Create(DvSource.Mask, ch);
+        }
+
+        /// <summary>
+        /// The colour channels that colour channel ch is unmixed from, with their ratios: ratio k of its
+        /// UnmixingCoeff belongs to the k-th other colour position, in the positions' order (as
+        /// VesselUnmixPair.CreatePairs lays them out); ratios of 0 are left out.
+        /// </summary>
+        private IEnumerable<Tuple<uint, float>> Contributors(uint ch)
+        {
+            var configs = _config.ColorConfigs;
+            var ratios = (configs[(int)ch].UnmixingCoeff ?? new float[0]).ToArray();
+            var others = configs.Select((c, i) => Tuple.Create((uint)i, c.ColorPositionCode))
+                .Where(o => o.Item2 != configs[(int)ch].ColorPositionCode)
+                .GroupBy(o => o.Item2).OrderBy(g => g.Key).Select(g => g.First().Item1).ToArray();
+            for (int k = 0; k < ratios.Length && k < others.Length; k++)
+                if (ratios[k] != 0) yield return Tuple.Create(others[k], ratios[k]);
         }
 
         private static IEnumerable<uint> On<T>(List<T> configs, Func<T, bool> on)
@@ -236,7 +257,8 @@ namespace SolletraLib.DeepView
                 Paint(rgb, w, h, (x, y) => { float g = ((phase(x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; return new[] { g, g, g }; });
             }
             for (int i = 0; i < _config.ColorConfigs.Count; i++)
-                PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, 0, x0, y0);
+                PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, 0, x0, y0,
+                    Contributors((uint)i).Select(u => Tuple.Create(Sampler(Key(DvSource.Color, view.ImageID, level, u.Item1)), u.Item2)).ToArray());
             for (int i = 0; i < _config.BsColorConfigs.Count; i++)
                 PaintColor(rgb, w, h, _config.BsColorConfigs[i], Key(DvSource.Color, view.ImageID, level, _desc.BsColorDescriptions[i].SourceIndex),
                     Key(DvSource.Background, view.ImageID, SourceLevel(DvSource.Background, level), (uint)i), (int)(level - SourceLevel(DvSource.Background, level)), x0, y0);
@@ -248,12 +270,18 @@ namespace SolletraLib.DeepView
         }
 
         /// <summary>The background, when there is one, is read at a level backShift levels finer than the view's.</summary>
-        private void PaintColor(float[] rgb, int w, int h, DvColorChannelConfig c, string key, string background, int backShift, int x0, int y0)
+        /// <summary>
+        /// The channel's value is less each contributor's value times its unmixing ratio (the channel's
+        /// UnmixingCoeff, one ratio a contributor).
+        /// </summary>
+        private void PaintColor(float[] rgb, int w, int h, DvColorChannelConfig c, string key, string background, int backShift, int x0, int y0,
+            Tuple<Func<int, int, uint>, float>[] unmix = null)
         {
             if (!c.On) return;
             Func<int, int, uint> sample = Sampler(key), backAt = background == null ? (x, y) => 0u : Sampler(background);
             Func<int, int, uint> back = (x, y) => backAt(x << backShift, y << backShift);
-            Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y));
+            unmix = unmix ?? new Tuple<Func<int, int, uint>, float>[0];
+            Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y) - unmix.Sum(u => u.Item2 * u.Item1(x, y)));
             // Auto-scale: the lowest to highest value of the channel in the swell's images, or in the whole scan's.
             DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? c.Range : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
             float span = Math.Max(range.Max - range.Min, 1e-6f);
