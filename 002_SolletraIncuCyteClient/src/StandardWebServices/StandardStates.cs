@@ -4,7 +4,7 @@ using System;
 namespace Solletra.IncuCyte.Client.StandardWebServices
 {
     /// <summary>
-    /// SOAP client of the Standard service's scanned-vessel and image-metadata reads, answered in
+    /// SOAP client of the Standard service's scanned-vessel, image-metadata and job-image payload reads, answered in
     /// 011's own state types: the service writes these graphs (channels, cube colours, unmixes,
     /// focus offsets) as the domain serializes them, which the older-shaped proxy mirrors would only
     /// partly keep. Same address as <see cref="Standard"/>.
@@ -45,6 +45,69 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             object[] results = this.Invoke("GetVesselWareByMagnification", new object[] { code });
             return (VesselWareStateResp)results[0];
         }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScratchWoundInitialWoundMaskImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public SwInitialWoundMaskImagePayloadStateResp GetScratchWoundInitialWoundMaskImagePayload(int jobID, Solletra.IncuCyte.Models.Domain.Vessels.SwellState sw, Solletra.IncuCyte.Models.Domain.Vessels.SwellSiteState sws)
+        {
+            object[] results = this.Invoke("GetScratchWoundInitialWoundMaskImagePayload", new object[] { jobID, sw, sws });
+            return (SwInitialWoundMaskImagePayloadStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScratchWoundInitialWoundMaskImagePayloadLite", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public JobImagePayloadLiteStateResp GetScratchWoundInitialWoundMaskImagePayloadLite(int jobID, Solletra.IncuCyte.Models.Domain.Vessels.SwellState sw, Solletra.IncuCyte.Models.Domain.Vessels.SwellSiteState sws)
+        {
+            object[] results = this.Invoke("GetScratchWoundInitialWoundMaskImagePayloadLite", new object[] { jobID, sw, sws });
+            return (JobImagePayloadLiteStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScratchWoundWoundMaskImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public SwWoundMaskImagePayloadStateResp GetScratchWoundWoundMaskImagePayload(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetScratchWoundWoundMaskImagePayload", new object[] { identifier });
+            return (SwWoundMaskImagePayloadStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetScratchWoundWoundMaskImagePayloadLite", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public JobImagePayloadLiteStateResp GetScratchWoundWoundMaskImagePayloadLite(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetScratchWoundWoundMaskImagePayloadLite", new object[] { identifier });
+            return (JobImagePayloadLiteStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetNtPhaseNeuriteMaskImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public NtNeuriteMaskPayloadStateResp GetNtPhaseNeuriteMaskImagePayload(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetNtPhaseNeuriteMaskImagePayload", new object[] { identifier });
+            return (NtNeuriteMaskPayloadStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetNtPhaseNeuriteMaskImagePayloadLite", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public JobImagePayloadLiteStateResp GetNtPhaseNeuriteMaskImagePayloadLite(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetNtPhaseNeuriteMaskImagePayloadLite", new object[] { identifier });
+            return (JobImagePayloadLiteStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetNtColorNeuriteMaskImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public NtNeuriteMaskPayloadStateResp GetNtColorNeuriteMaskImagePayload(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetNtColorNeuriteMaskImagePayload", new object[] { identifier });
+            return (NtNeuriteMaskPayloadStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetNtColorNeuriteMaskImagePayloadLite", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public JobImagePayloadLiteStateResp GetNtColorNeuriteMaskImagePayloadLite(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
+        {
+            object[] results = this.Invoke("GetNtColorNeuriteMaskImagePayloadLite", new object[] { identifier });
+            return (JobImagePayloadLiteStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetChemoPreProcImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ScanVesselImagePayloadStateResp GetChemoPreProcImagePayload(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier, Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes.ChemoGrayImageTypeCode colorMaskType)
+        {
+            object[] results = this.Invoke("GetChemoPreProcImagePayload", new object[] { identifier, colorMaskType });
+            return (ScanVesselImagePayloadStateResp)results[0];
+        }
     }
 
     public class VesselWareStateResp : WebServicesResponse
@@ -65,5 +128,25 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     public class ScanVesselImagePayloadStateResp : WebServicesResponse
     {
         public Solletra.IncuCyte.Models.Domain.Images.ScanVesselImagePayloadState Value { get; set; }
+    }
+
+    public class JobImagePayloadLiteStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Jobs.JobImagePayloadLite Value { get; set; }
+    }
+
+    public class SwInitialWoundMaskImagePayloadStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads.SwInitialWoundMaskImagePayload Value { get; set; }
+    }
+
+    public class SwWoundMaskImagePayloadStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads.SwWoundMaskImagePayload Value { get; set; }
+    }
+
+    public class NtNeuriteMaskPayloadStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads.NtNeuriteMaskPayload Value { get; set; }
     }
 }

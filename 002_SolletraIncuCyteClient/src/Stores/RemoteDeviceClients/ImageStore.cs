@@ -25,6 +25,7 @@ using Solletra.IncuCyte.Models.Domain.Jobs.Metrics;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.Vessels.VesselScans;
 using Solletra.IncuCyte.Stores;
+using Solletra.IncuCyte.WebServices.WebApiRequests;
 using Solletra.IO;
 using IAlysObject = VelveVo.Processing.IAlysObject;
 using Routes = Solletra.IncuCyte.Stores.WebApiRoutes.Images;
@@ -34,8 +35,9 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// <summary>
     /// The device's images: the Deep View's tiles, colour metadata and histograms through its
     /// api/Images routes (tiles travel deflated and are inflated here), an image's metadata through
-    /// the Standard service and its bytes from the device's web share. Analysis-job and
-    /// calibration-test payloads are not served to this client.
+    /// the Standard service and its bytes from the device's web share; an analysis job's images
+    /// likewise (payloads through api/Payloads and the Standard service). Calibration-test
+    /// payloads are not served to this client.
     /// </summary>
     public class ImageStore : IImageStore
     {
@@ -231,20 +233,120 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         #endregion
 
+        #region Analysis-job images: payloads through api/Payloads and the Standard service, bytes from the web share
+
+        private T PostPayload<T>(string route, JobTaskIdentifier identifier, AlysJobMaskType jit)
+        {
+            var body = new GetImagePayloadReqParams(new JobTaskIdentifierState(identifier), jit.TypeCode);
+            return StoreSet.RequestHandler.PerformPost<T>(Routes.Payloads.Prefix + "/" + route, body).GetAwaiter().GetResult().Data;
+        }
+
+        public JobImagePayloadLite GetImagePayloadLite(JobTaskIdentifier identifier, AlysJobMaskType jit)
+        {
+            var item = PostPayload<JobImagePayloadLite>(Routes.Payloads.GetImagePayloadLite, identifier, jit);
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            return item;
+        }
+
+        public JobImagePayload<TObject, TMetrics> GetImagePayload<TObject, TMetrics>(JobTaskIdentifier identifier, AlysJobMaskType jit) where TObject : IAlysObject where TMetrics : IChannelMetrics
+        {
+            var item = PostPayload<JobImagePayload<TObject, TMetrics>>(Routes.Payloads.GetImagePayload, identifier, jit);
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            item.TaskResult.Labels = JobImageBytesDownloader.DownloadBytes(UriMaker.JobImageTypical(new ImageStackIdentifier(identifier), jit, ImageFileTypeCode.TiffLabeled32));
+            return item;
+        }
+
+        public SwInitialWoundMaskImagePayload GetSwInitialWoundMaskImagePayload(int jobID, Swell sw, SwellSite sws)
+        {
+            var item = new GetSwInitialWoundMaskImagePayloadReq { DeviceDescriptor = Device }.Do(jobID, new SwellState(sw), new SwellSiteState(sws)).Value;
+            CommonMembers.AssertSwimImagePayload(item, jobID, sw, sws);
+            item.Mask = JobImageBytesDownloader.DownloadBytes(UriMaker.SwimImage(jobID, sw, sws));
+            return item;
+        }
+
+        public JobImagePayloadLite GetSwInitialWoundMaskImagePayloadLite(int jobID, Swell sw, SwellSite sws)
+        {
+            var item = new GetSwnitialWoundMaskImagePayloadLiteReq { DeviceDescriptor = Device }.Do(jobID, new SwellState(sw), new SwellSiteState(sws)).Value;
+            CommonMembers.AssertSwimImagePayload(item, jobID, sw, sws);
+            return item;
+        }
+
+        private byte[] JobMaskBytes(JobTaskIdentifier identifier, JobImageTypeCode type)
+        {
+            return JobImageBytesDownloader.DownloadBytes(UriMaker.JobImageTypical(new ImageStackIdentifier(identifier), type.ToJobImageType(), ImageFileTypeCode.TiffGray8));
+        }
+
+        public SwWoundMaskImagePayload GetSwWoundMaskImagePayload(JobTaskIdentifier identifier)
+        {
+            var item = new GetSwWoundMaskImagePayloadReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            item.TaskResult.Mask = JobMaskBytes(identifier, JobImageTypeCode.SwWoundMask);
+            return item;
+        }
+
+        public JobImagePayloadLite GetSwWoundMaskImagePayloadLite(JobTaskIdentifier identifier)
+        {
+            var item = new GetSwWoundMaskImagePayloadLiteReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            return item;
+        }
+
+        public NtNeuriteMaskPayload GetNtPhaseNeuriteMaskPayload(JobTaskIdentifier identifier)
+        {
+            var item = new GetNtNeuriteMaskImagePayloadReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            item.TaskResult.Mask = JobMaskBytes(identifier, JobImageTypeCode.NogPhaseNeuriteMask);
+            return item;
+        }
+
+        public JobImagePayloadLite GetNtPhaseNeuriteMaskPayloadLite(JobTaskIdentifier identifier)
+        {
+            var item = new GetNtNeuriteMaskImagePayloadLiteReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            return item;
+        }
+
+        public NtNeuriteMaskPayload GetNtColorNeuriteMaskPayload(JobTaskIdentifier identifier)
+        {
+            var item = new GetNtColorNeuriteMaskImagePayloadReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            item.TaskResult.Mask = JobMaskBytes(identifier, JobImageTypeCode.NogColorNeuriteMask);
+            return item;
+        }
+
+        public JobImagePayloadLite GetNtColorNeuriteMaskPayloadLite(JobTaskIdentifier identifier)
+        {
+            var item = new GetNtColorNeuriteMaskImagePayloadLiteReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier)).Value;
+            CommonMembers.AssertJobImagePayload(item, identifier);
+            return item;
+        }
+
+        /// <summary>
+        /// The device answers a pre-processed image with its source scan image's payload state.
+        /// </summary>
+        private ScanVesselImagePayloadState GetChemoPreProcImagePayloadState(JobTaskIdentifier identifier, ChemoColorPreProcImageType imageType)
+        {
+            var state = new GetChemoPreProcImagePayloadReq { DeviceDescriptor = Device }.Do(new JobTaskIdentifierState(identifier), (ChemoGrayImageTypeCode)imageType.TypeCode).Value;
+            CommonMembers.AssertJobImagePayload(state, identifier);
+            return state;
+        }
+
+        public ChemoPreProcImagePayloadLite GetChemoPreProcImagePayloadLite(JobTaskIdentifier identifier, ChemoColorPreProcImageType imageType)
+        {
+            return new ChemoPreProcImagePayloadLite(GetChemoPreProcImagePayloadState(identifier, imageType));
+        }
+
+        public ChemoPreProcImagePayload GetChemoPreProcImagePayload(JobTaskIdentifier identifier, ChemoColorPreProcImageType imageType)
+        {
+            var state = GetChemoPreProcImagePayloadState(identifier, imageType);
+            var bytes = JobImageBytesDownloader.DownloadBytes(UriMaker.JobImageTypical(new ImageStackIdentifier(identifier), imageType, ChemoColorPreProcImageType.SaveFileType));
+            return new ChemoPreProcImagePayload(state, bytes);
+        }
+
+        #endregion
+
         #region Analysis-job and calibration-test images (not served to this client)
 
-        public JobImagePayloadLite GetImagePayloadLite(JobTaskIdentifier identifier, AlysJobMaskType jit) { throw StoreSet.NotBuilt("ImageStore.GetImagePayloadLite"); }
-        public JobImagePayload<TObject, TMetrics> GetImagePayload<TObject, TMetrics>(JobTaskIdentifier identifier, AlysJobMaskType jit) where TObject : IAlysObject where TMetrics : IChannelMetrics { throw StoreSet.NotBuilt("ImageStore.GetImagePayload"); }
-        public SwInitialWoundMaskImagePayload GetSwInitialWoundMaskImagePayload(int jobID, Swell sw, SwellSite sws) { throw StoreSet.NotBuilt("ImageStore.GetSwInitialWoundMaskImagePayload"); }
-        public JobImagePayloadLite GetSwInitialWoundMaskImagePayloadLite(int jobID, Swell sw, SwellSite sws) { throw StoreSet.NotBuilt("ImageStore.GetSwInitialWoundMaskImagePayloadLite"); }
-        public SwWoundMaskImagePayload GetSwWoundMaskImagePayload(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetSwWoundMaskImagePayload"); }
-        public JobImagePayloadLite GetSwWoundMaskImagePayloadLite(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetSwWoundMaskImagePayloadLite"); }
-        public NtNeuriteMaskPayload GetNtPhaseNeuriteMaskPayload(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetNtPhaseNeuriteMaskPayload"); }
-        public JobImagePayloadLite GetNtPhaseNeuriteMaskPayloadLite(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetNtPhaseNeuriteMaskPayloadLite"); }
-        public NtNeuriteMaskPayload GetNtColorNeuriteMaskPayload(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetNtColorNeuriteMaskPayload"); }
-        public JobImagePayloadLite GetNtColorNeuriteMaskPayloadLite(JobTaskIdentifier identifier) { throw StoreSet.NotBuilt("ImageStore.GetNtColorNeuriteMaskPayloadLite"); }
-        public ChemoPreProcImagePayloadLite GetChemoPreProcImagePayloadLite(JobTaskIdentifier identifier, ChemoColorPreProcImageType imageType) { throw StoreSet.NotBuilt("ImageStore.GetChemoPreProcImagePayloadLite"); }
-        public ChemoPreProcImagePayload GetChemoPreProcImagePayload(JobTaskIdentifier identifier, ChemoColorPreProcImageType imageType) { throw StoreSet.NotBuilt("ImageStore.GetChemoPreProcImagePayload"); }
         public ScanVesselImagePayload GetOqcCorrectedBrightFieldImagePayload(JobTaskIdentifier identifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImagePayload"); }
         public ScanVesselImagePayloadLite GetOqcCorrectedBrightFieldImagePayloadLite(JobTaskIdentifier jobTaskIdentifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImagePayloadLite"); }
         public byte[] GetOqcCorrectedBrightFieldImageBytes(JobTaskIdentifier identifier, IReadOnlyRetrySpec retrySpec) { throw StoreSet.NotBuilt("ImageStore.GetOqcCorrectedBrightFieldImageBytes"); }

@@ -8,10 +8,10 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         /// Fetches the pre-processed chemotaxis image; the gray image type code picks which of
         /// those images comes back.
         /// </summary>
-        public GetChemoPreProcImagePayloadResp Do(JobTaskIdentifierState identifier,
-            ChemoGrayImageTypeCode chemoPreProcType)
+        public ScanVesselImagePayloadStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier,
+            Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ImageTypes.ChemoGrayImageTypeCode chemoPreProcType)
         {
-            return RetryableDo(() => Services.GetChemoPreProcImagePayload(identifier,chemoPreProcType));
+            return RetryableDo(() => StateServices.GetChemoPreProcImagePayload(identifier,chemoPreProcType));
         }
     }
 }

@@ -8,9 +8,9 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         /// Keyed by job ID together with the well and site states, rather than by a job task
         /// identifier like the other requests.
         /// </summary>
-        public GetSwInitialWoundMaskImagePayloadResp Do(int jobID, SwellState sw, SwellSiteState sws)
+        public SwInitialWoundMaskImagePayloadStateResp Do(int jobID, Solletra.IncuCyte.Models.Domain.Vessels.SwellState sw, Solletra.IncuCyte.Models.Domain.Vessels.SwellSiteState sws)
         {
-            return RetryableDo(() => Services.GetScratchWoundInitialWoundMaskImagePayload(jobID,sw,sws));
+            return RetryableDo(() => StateServices.GetScratchWoundInitialWoundMaskImagePayload(jobID,sw,sws));
         }
     }
 }

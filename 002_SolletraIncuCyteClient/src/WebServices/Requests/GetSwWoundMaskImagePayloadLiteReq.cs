@@ -8,9 +8,9 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         /// Lite form of the wound mask request; it takes the same job task identifier as the full
         /// request.
         /// </summary>
-        public GetJobImagePayloadLiteResp Do(JobTaskIdentifierState identifier)
+        public JobImagePayloadLiteStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
-            return RetryableDo(() => Services.GetScratchWoundWoundMaskImagePayloadLite(identifier));
+            return RetryableDo(() => StateServices.GetScratchWoundWoundMaskImagePayloadLite(identifier));
         }
     }
 }

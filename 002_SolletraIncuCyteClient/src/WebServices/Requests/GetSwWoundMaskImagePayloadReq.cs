@@ -8,9 +8,9 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         /// Fetches the wound mask, which is a separate operation from the phase mask above for the
         /// same job task.
         /// </summary>
-        public GetSwWoundMaskImagePayloadResp Do(JobTaskIdentifierState identifier)
+        public SwWoundMaskImagePayloadStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
-            return RetryableDo(() => Services.GetScratchWoundWoundMaskImagePayload(identifier));
+            return RetryableDo(() => StateServices.GetScratchWoundWoundMaskImagePayload(identifier));
         }
     }
 }

@@ -8,9 +8,9 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
         /// Takes the same arguments as the full initial wound mask request; only the response type
         /// differs, being the Lite one.
         /// </summary>
-        public GetJobImagePayloadLiteResp Do(int jobID, SwellState sw, SwellSiteState sws)
+        public JobImagePayloadLiteStateResp Do(int jobID, Solletra.IncuCyte.Models.Domain.Vessels.SwellState sw, Solletra.IncuCyte.Models.Domain.Vessels.SwellSiteState sws)
         {
-            return RetryableDo(() => Services.GetScratchWoundInitialWoundMaskImagePayloadLite(jobID,sw,sws));
+            return RetryableDo(() => StateServices.GetScratchWoundInitialWoundMaskImagePayloadLite(jobID,sw,sws));
         }
     }
 }

@@ -10,11 +10,11 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
     /// </summary>
     public class GetNtNeuriteMaskImagePayloadReq : WebServicesRequest
     {
-        public GetNtPhaseNeuriteMaskImagePayloadResp Do(JobTaskIdentifierState identifier)
+        public NtNeuriteMaskPayloadStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
             return
                 this.RetryableDo(
-                    () => this.Services.GetNtPhaseNeuriteMaskImagePayload(identifier));
+                    () => this.StateServices.GetNtPhaseNeuriteMaskImagePayload(identifier));
         }
     }
 
@@ -24,11 +24,11 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
     /// </summary>
     public class GetNtNeuriteMaskImagePayloadLiteReq : WebServicesRequest
     {
-        public GetJobImagePayloadLiteResp Do(JobTaskIdentifierState identifier)
+        public JobImagePayloadLiteStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
             return
                 this.RetryableDo(
-                    () => this.Services.GetNtPhaseNeuriteMaskImagePayloadLite(identifier));
+                    () => this.StateServices.GetNtPhaseNeuriteMaskImagePayloadLite(identifier));
         }
     }
     /// <summary>
@@ -70,20 +70,20 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
     /// </summary>
     public class GetNtColorNeuriteMaskImagePayloadReq : WebServicesRequest
     {
-        public GetNtColorNeuriteMaskImagePayloadResp Do(JobTaskIdentifierState identifier)
+        public NtNeuriteMaskPayloadStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
             return
                 this.RetryableDo(
-                    () => this.Services.GetNtColorNeuriteMaskImagePayload(identifier));
+                    () => this.StateServices.GetNtColorNeuriteMaskImagePayload(identifier));
         }
     }
     public class GetNtColorNeuriteMaskImagePayloadLiteReq : WebServicesRequest
     {
-        public GetJobImagePayloadLiteResp Do(JobTaskIdentifierState identifier)
+        public JobImagePayloadLiteStateResp Do(Solletra.IncuCyte.Models.Domain.Jobs.JobTaskIdentifierState identifier)
         {
             return
                 this.RetryableDo(
-                    () => this.Services.GetNtColorNeuriteMaskImagePayloadLite(identifier));
+                    () => this.StateServices.GetNtColorNeuriteMaskImagePayloadLite(identifier));
         }
     }
     public class GetNtColorCellMaskImagePayloadReq : WebServicesRequest
