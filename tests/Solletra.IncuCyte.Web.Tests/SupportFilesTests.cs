@@ -1,6 +1,13 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Formatting;
+using System.Net.Http.Headers;
+using System.Web.Http;
+using Solletra.IncuCyte.Models.Services;
+using Solletra.IO;
 using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
@@ -57,6 +64,39 @@ namespace Solletra.IncuCyte.Web.Tests
                 string errors = new StreamReader(zip.GetEntry("SetupFilesZipErrorLog.txt").Open()).ReadToEnd();
                 Assert.Contains("Errors.log", errors);
                 Assert.DoesNotContain("Logs/DbCheckResults.txt", errors);
+            }
+        }
+
+        // D14 Export Scan Diagnostics: the general store posts a scan's time as BSON to
+        // api/General/GetDiagnostics; the device answers that scan's Diag.zip, and no data for a scan
+        // without one (which the export skips).
+        [Fact]
+        public void GetDiagnostics_answers_the_scans_diagnostics_file_over_bson()
+        {
+            var scan = Path.Combine("D:", "SolletraFiles", "ScanData", "2612", "03", "0815");
+            Directory.CreateDirectory(scan);
+            File.WriteAllBytes(Path.Combine(scan, "Diag.zip"), new byte[] { 80, 75, 5, 6, 1, 2 });
+            var config = new HttpConfiguration();
+            Global.MapWebApiRoutes(config);
+            config.EnsureInitialized();
+            var bson = new BsonMediaTypeFormatter();
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                Func<DateTime, WebResponse<byte[]>> post = t =>
+                {
+                    var request = new HttpRequestMessage(HttpMethod.Post, "http://device/api/General/GetDiagnostics")
+                    { Content = new ObjectContent<object>(new { ScanDateTime = t, RetrySpec = new RetrySpec(2, 10) }, bson) };
+                    request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/bson"));
+                    return client.SendAsync(request).Result.Content.ReadAsAsync<WebResponse<byte[]>>(new[] { bson }).Result;
+                };
+
+                var some = post(new DateTime(2026, 12, 3, 8, 15, 0));
+                var none = post(new DateTime(2026, 12, 3, 9, 15, 0));
+
+                Assert.Equal("Succeeded", some.Status);
+                Assert.Equal(new byte[] { 80, 75, 5, 6, 1, 2 }, some.Data);
+                Assert.Equal("Succeeded", none.Status);
+                Assert.Null(none.Data);
             }
         }
     }

@@ -15,6 +15,11 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ImageTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
@@ -112,6 +117,48 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Equal("A2", payload.StagePosition);
             Assert.Equal("Green", payload.OpticsConfig.Cube.Colors[ColorChannelTypeCode.C1.ToColorChannelType()].OriginalName);
             Assert.Contains("<ColumnZeroBased>1</ColumnZeroBased>", _device.Requests.First().Item2);
+        }
+
+        // J1 on a Scratch Wound job: a later scan's task needs the first scan's wound mask, its values
+        // from the device's Standard service, its mask from the job's SWIM folder on the web share.
+        [Fact]
+        public void LaterScratchWoundTaskLoadsTheFirstScansWoundMaskFromTheDevice()
+        {
+            var info = new JobImageInfoState { Size = new ImageSizeState(64, 48, 1.24f) };
+            var stored = new SwInitialWoundMaskImagePayload
+            {
+                ImageInfo = info, StagePosition = "A2, 1 of 1", Objects = new List<PhaseObject> { new PhaseObject(1, true, 20, 0.1f, 0, 40) },
+                TaskResult = new SwInitialWoundMaskTaskResultState { RelativeWoundDensityThreshold = 1, RelativeWoundDensityBias = 0, PassFilterObjectCount = 1 },
+            };
+            _device.Route("soap:GetScratchWoundInitialWoundMaskImagePayload", body => Tuple.Create(200, Answer("GetScratchWoundInitialWoundMaskImagePayload", stored)));
+            var mask = IcResUriMaker.CreateForRemoteDevice(_device.Descriptor).SwimImage(3, new Swell(0, 1), new SwellSite(0));
+            _device.Route(mask.AbsolutePath.Substring("/IncuCyteWS/".Length), body => Tuple.Create(200, "TIFF"));
+
+            var payload = _session.Stores().Images().GetSwInitialWoundMaskImagePayload(3, new Swell(0, 1), new SwellSite(0));
+
+            Assert.Equal("TIFF", Encoding.UTF8.GetString(payload.Mask));
+            Assert.Equal(1, payload.TaskResult.RelativeWoundDensityThreshold);
+            Assert.Equal(40, payload.Objects.Single().MeanBrightness);
+            Assert.Equal("A2, 1 of 1", payload.StagePosition);
+            Assert.Contains("<ColumnZeroBased>1</ColumnZeroBased>", _device.Requests.First().Item2);
+            Assert.Equal("Jobs/3/SWIM/A2-1.tif", _device.Requests.Last().Item1);
+        }
+
+        // D11 on a device job: a job image's metadata and stage position come from the device's
+        // Payloads route, named by the job task and the image type.
+        [Fact]
+        public void JobImagePayloadComesFromTheDevicesPayloadsRoute()
+        {
+            _device.Api("Payloads/GetImagePayloadLite", new JobImagePayloadLite { ImageInfo = new JobImageInfoState { Size = new ImageSizeState(1408, 1040, 1.24f) }, StagePosition = "A1, 1 of 1 [HT-1080]" });
+            var task = new JobTaskIdentifier(new ScanVesselImageStackIdentifier(2, _scan, new Swell(0, 0), new SwellSite(0)), 3);
+
+            var lite = _session.Stores().Images().GetImagePayloadLite(task, new SwPhaseMaskImageType());
+
+            Assert.Equal("A1, 1 of 1 [HT-1080]", lite.StagePosition);
+            Assert.Equal(1408, lite.ImageInfo.Size.Width_pixels);
+            var sent = _device.Requests.Single();
+            Assert.EndsWith("api/Payloads/GetImagePayloadLite", sent.Item1);
+            Assert.Contains("\"JobID\":3", sent.Item2);
         }
 
         // D9: a note saved in the vessel details goes to the device with the documentation it was
