@@ -265,15 +265,20 @@ namespace DevExpress.XtraCharts
         public bool AutoSideMargins { get; set; } = true;
         public double SideMarginsValue { get; set; }
 
+        /// <summary>
+        /// A number set on a numeric axis reads back as the axis's own type, a double (D15's histogram
+        /// sets its float bounds and the graph reads them back as doubles); dates and categories
+        /// read back as set.
+        /// </summary>
         public object MinValue
         {
-            get => _min ?? Axis?.FromInternal(MinValueInternal);
+            get => _min == null ? Axis?.FromInternal(MinValueInternal) : _min is DateTime || _min is string ? _min : _minInternal;
             set { _min = value; _minInternal = Axis?.ToInternal(value) ?? Convert.ToDouble(value, CultureInfo.InvariantCulture); _auto = false; Changed(); }
         }
 
         public object MaxValue
         {
-            get => _max ?? Axis?.FromInternal(MaxValueInternal);
+            get => _max == null ? Axis?.FromInternal(MaxValueInternal) : _max is DateTime || _max is string ? _max : _maxInternal;
             set { _max = value; _maxInternal = Axis?.ToInternal(value) ?? Convert.ToDouble(value, CultureInfo.InvariantCulture); _auto = false; Changed(); }
         }
 

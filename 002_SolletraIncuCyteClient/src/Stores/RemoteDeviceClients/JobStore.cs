@@ -35,6 +35,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Stores;
 using Solletra.IncuCyte.WebServices.WebApiRequests;
 using Solletra.IncuCyte.WebServices.WebApiRequests.Analysis;
+using Solletra.IncuCyte.WebServices.WebApiRequests.Trios;
 using IAlysObject = VelveVo.Processing.IAlysObject;
 using Ws = Solletra.IncuCyte.Client.StandardWebServices;
 
@@ -43,9 +44,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
     /// <summary>
     /// The device's analysis jobs: their lists, details, renaming, launch and deletion through the
     /// Standard service, a job as it is opened and what a job processor reads and saves through
-    /// the device's Jobs routes, and a finished job's metrics for its graphs. The device runs its
-    /// own queue of pending jobs; the objects and sub-population data of a finished job are not
-    /// served to this client.
+    /// the device's Jobs routes, and a finished job's metrics, objects and SSA and sub-population
+    /// data for its graphs, exports and gating. The device runs its own queue of pending jobs.
     /// </summary>
     public class JobStore : RemoteDeviceClientStore, IJobStore
     {
@@ -292,7 +292,15 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         #region Results of a finished job
 
-        public Dictionary<SwellSitePair, List<TObject>> GetPassFilterObjects<TObject>(ImageStackIdentifier id, AlysChannelType act) where TObject : IAlysObject { throw StoreSet.NotBuilt("JobStore.GetPassFilterObjects"); }
+        /// <summary>
+        /// The passing objects of one channel in one image of a finished job, keyed by its well and site.
+        /// </summary>
+        public Dictionary<SwellSitePair, List<TObject>> GetPassFilterObjects<TObject>(ImageStackIdentifier id, AlysChannelType act) where TObject : IAlysObject
+        {
+            var trans = Post<GetObjectsReq, ObjectTransport>(new GetObjectsReqParams(new ImageStackIdentifierState(id), act.Code));
+            return new CommonStoreSetMembers(StoreSet).ToDictionary((ObjectTransport<TObject>)trans);
+        }
+
         /// <summary>
         /// A finished job's metrics of one channel at one scan, per well and site, as its graphs read them.
         /// </summary>
@@ -302,12 +310,38 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
             return MetricSetState<TMetrics>.ToDictionary(states ?? new List<MetricSetState>());
         }
 
-        public Dictionary<SwellSitePair, ISsaMetrics> GetSsaColor1MetricsWithMeanIntensities(int jobID, ScanDateTime sdt, SwellList swells) { throw StoreSet.NotBuilt("JobStore.GetSsaColor1MetricsWithMeanIntensities"); }
-        public Dictionary<SwellSitePair, List<ISsaObject>> GetSsaColor1ActivityFieldObjects(ImageStackIdentifier id, bool includeObjectIntensities) { throw StoreSet.NotBuilt("JobStore.GetSsaColor1ActivityFieldObjects"); }
-        public List<ImageSiteSubPopObjects> GetSubPopCompleteData(int jobID, ScanDateTime sdt, List<Swell> swells, JobType jt) { throw StoreSet.NotBuilt("JobStore.GetSubPopCompleteData"); }
+        public Dictionary<SwellSitePair, ISsaMetrics> GetSsaColor1MetricsWithMeanIntensities(int jobID, ScanDateTime sdt, SwellList swells)
+        {
+            var states = Post<GetSsaColor1MetricsWithMeanIntensitiesReq, List<MetricSetState<ISsaMetrics>>>(
+                new GetSsaColor1MetricWithMeanIntensitiesReqParams(jobID, sdt.ToDateTime(), swells));
+            return MetricSetState<ISsaMetrics>.ToDictionary(states ?? new List<MetricSetState<ISsaMetrics>>());
+        }
+
+        public Dictionary<SwellSitePair, List<ISsaObject>> GetSsaColor1ActivityFieldObjects(ImageStackIdentifier id, bool includeObjectIntensities)
+        {
+            var trans = Post<GetSsaColor1ObjectsReq, ObjectTransport<ISsaObject>>(new GetSsaColor1ObjectsReqParams(new ImageStackIdentifierState(id), includeObjectIntensities));
+            return new CommonStoreSetMembers(StoreSet).ToDictionary(trans);
+        }
+
+        /// <summary>
+        /// Null for a job type without sub-populations.
+        /// </summary>
+        public List<ImageSiteSubPopObjects> GetSubPopCompleteData(int jobID, ScanDateTime sdt, List<Swell> swells, JobType jt)
+        {
+            return Post<GetSubPopCompleteObjectDataReq, List<ImageSiteSubPopObjects>>(new GetSubPopObjectsCompleteReqParams(jobID, sdt, swells, jt.TypeCode));
+        }
+
         public Task<List<ImageSiteSubPopObjects>> GetSubPopCompleteDataAsync(int jobID, ScanDateTime sdt, List<Swell> swells, JobType jt) { throw StoreSet.NotBuilt("JobStore.GetSubPopCompleteDataAsync"); }
-        public SubPopGatingParentTaskInfo GetSubPopGatingParentTaskInfo(int jobID, ScanDateTime sdt, ImageSite imageSite) { throw StoreSet.NotBuilt("JobStore.GetSubPopGatingParentTaskInfo"); }
-        public List<ImageSiteSubPopObjects> GetSubPopObjectsCompleteForGating(int jobId, ScanDateTime sdt, List<Swell> swells) { throw StoreSet.NotBuilt("JobStore.GetSubPopObjectsCompleteForGating"); }
+
+        public SubPopGatingParentTaskInfo GetSubPopGatingParentTaskInfo(int jobID, ScanDateTime sdt, ImageSite imageSite)
+        {
+            return Post<GetSubPopGatingParentTaskInfoReq, SubPopGatingParentTaskInfo>(new JobID_ScanDateTime_ImageSite_ReqParams(jobID, sdt, imageSite));
+        }
+
+        public List<ImageSiteSubPopObjects> GetSubPopObjectsCompleteForGating(int jobId, ScanDateTime sdt, List<Swell> swells)
+        {
+            return Post<GetSubPopObjectsCompleteForGatingReq, List<ImageSiteSubPopObjects>>(new GetSubPopObjectsCompleteForGatingReqParams(jobId, sdt, swells));
+        }
 
         #endregion
     }

@@ -134,6 +134,36 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests.Analysis {
 	}
 
 
+	public class GetObjectsReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.GetObjects;
+	}
+
+
+	public class GetSsaColor1MetricsWithMeanIntensitiesReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.Ssa.GetColor1MetricsWithMeanIntensities;
+	}
+
+
+	public class GetSsaColor1ObjectsReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.Ssa.GetColor1Objects;
+	}
+
+
+	public class GetSubPopCompleteObjectDataReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SubPop.GetCompleteObjectData;
+	}
+
+
+	public class GetSubPopGatingParentTaskInfoReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SubPopGating.GetSubPopGatingParentTaskInfo;
+	}
+
+
+	public class GetSubPopObjectsCompleteForGatingReq : JobReq {
+		public override string RouteSuffix => IncuCyteConstants.Analysis.WebRequests.RouteSuffixes.SubPopGating.GetSubPopObjectsCompleteForGating;
+	}
+
+
 	/// <summary>
 	/// Base for the analysis-job routes; every suffix in this file is joined to the "Jobs" prefix.
 	/// </summary>

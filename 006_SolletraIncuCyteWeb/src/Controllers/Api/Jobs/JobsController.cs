@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web.Http;
 using System.Web.Http.Description;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
@@ -7,10 +8,13 @@ using Solletra.IncuCyte.Models.Domain.Images.DeepView;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Services;
 using Solletra.IncuCyte.Repositories.Locals;
+using Solletra.IncuCyte.Server;
 using Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity;
+using Solletra.IncuCyte.Repositories.Locals.Jobs.SubPopulation;
 using Solletra.IncuCyte.Repositories.Locals.TransactionGroups;
 using Solletra.IncuCyte.WebServices.WebApiRequests;
 using Solletra.IncuCyte.WebServices.WebApiRequests.Analysis;
+using Solletra.IncuCyte.WebServices.WebApiRequests.Trios;
 using Routes = Solletra.IncuCyte.IncuCyteConstants.Analysis.WebRequests.RouteSuffixes;
 
 namespace Solletra.IncuCyte.Web.Controllers.Api.Jobs
@@ -192,6 +196,92 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Jobs
             });
         }
 
+        /// <summary>
+        /// The objects of one analysis channel in one image of a job, as its job type's repository
+        /// reads them (without the background objects).
+        /// </summary>
+        [Route(Routes.GetObjects)]
+        [HttpPost]
+        public IHttpActionResult GetObjects(GetObjectsReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.Identifier.JobID))
+                {
+                    return dev.Jobs.GetJobTypeRepoByJobID(p.Identifier.JobID).GetObjects(p.Identifier, false, p.AlysChannelTypeCode.ToAlysChannelType());
+                }
+            });
+        }
+
+        [Route(Routes.Ssa.GetColor1MetricsWithMeanIntensities)]
+        [HttpPost]
+        public IHttpActionResult GetSsaColor1MetricsWithMeanIntensities(GetSsaColor1MetricWithMeanIntensitiesReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.JobID))
+                {
+                    return Ssa(dev).GetSsaColorMetricsWithMeanIntensities(p.JobID, p.Time, p.Swells).ToList();
+                }
+            });
+        }
+
+        [Route(Routes.Ssa.GetColor1Objects)]
+        [HttpPost]
+        public IHttpActionResult GetSsaColor1Objects(GetSsaColor1ObjectsReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.Identifier.JobID))
+                {
+                    return Ssa(dev).GetColorObjects(p.Identifier, false, p.IncludeObjectIntensities);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Null for a job type without sub-populations, as the job's own store answers.
+        /// </summary>
+        [Route(Routes.SubPop.GetCompleteObjectData)]
+        [HttpPost]
+        public IHttpActionResult GetSubPopCompleteObjectData(GetSubPopObjectsCompleteReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.JobID))
+                {
+                    var repo = dev.Jobs.GetJobTypeRepository(p.JobType.ToJobType()) as BaseSubPopJobRepository;
+                    return repo?.GetSubPopObjectsComplete(p.JobID, p.ScanDateTime, p.Swells, false);
+                }
+            });
+        }
+
+        [Route(Routes.SubPopGating.GetSubPopGatingParentTaskInfo)]
+        [HttpPost]
+        public IHttpActionResult GetSubPopGatingParentTaskInfo(JobID_ScanDateTime_ImageSite_ReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.JobID))
+                {
+                    return Gating(dev).GetSubPopGatingParentTaskInfo(p.JobID, p.ScanDateTime, p.ImageSite);
+                }
+            });
+        }
+
+        [Route(Routes.SubPopGating.GetSubPopObjectsCompleteForGating)]
+        [HttpPost]
+        public IHttpActionResult GetSubPopObjectsCompleteForGating(GetSubPopObjectsCompleteForGatingReqParams p)
+        {
+            return Answer(() =>
+            {
+                using (var dev = Device(p.JobID))
+                {
+                    return Gating(dev).GetSubPopObjectsComplete(p.JobID, p.ScanDateTime, p.Swells);
+                }
+            });
+        }
+
         [Route("GetAlysJobObjectInfo")]
         [HttpPost]
         public IHttpActionResult GetAlysJobObjectInfo(DvMaskObjectDataRequestSpec spec)
@@ -210,6 +300,16 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Jobs
                     return ((SsaJobRepository)dev.Jobs.GetJobTypeRepository(JobTypeCode.Ssa.ToJobType())).GetCompleteObjectData(spec.Identifier, spec.ObjectId);
                 }
             });
+        }
+
+        private static SsaJobRepository Ssa(IncuCyteDeviceServer dev)
+        {
+            return (SsaJobRepository)dev.Jobs.GetJobTypeRepository(JobTypeCode.Ssa.ToJobType());
+        }
+
+        private static SubPopGatingJobRepository Gating(IncuCyteDeviceServer dev)
+        {
+            return (SubPopGatingJobRepository)dev.Jobs.GetJobTypeRepository(JobTypeCode.SubPopGating.ToJobType());
         }
 
         /// <summary>
