@@ -1,5 +1,5 @@
 -- Base schema of the SQL Server Compact template AlysJobjectDB.sdf (ProgSolletra\DB) that SpecialIO copies,
--- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects, from the columns JobTypeRepository reads and writes; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
+-- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects and SsaObjects, from the columns JobTypeRepository and SsaJobRepository read and write; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
 CREATE TABLE [dbo].[DbUpdates] (
     [DbUpdateID] Int IDENTITY(1,1) NOT NULL,
     [UpdateName] NVarChar(200) NOT NULL,
@@ -100,6 +100,17 @@ CREATE TABLE [dbo].[SsaColorObject] (
     [MeanIntensity_au] real,
     [BurstRate_min] real,
     [BurstDuration] real,
+    [BurstStrength_au] real,
+    [MaxBurstIntensity_au] real
+)
+GO
+CREATE TABLE [dbo].[SsaObjects] (
+    [Index0] int,
+    [Area_umSq] real,
+    [Eccentricity] real,
+    [MeanIntensity_au] real,
+    [BurstRate_min] real,
+    [BurstDuration_sec] real,
     [BurstStrength_au] real,
     [MaxBurstIntensity_au] real
 )
