@@ -174,6 +174,12 @@ namespace Solletra.IncuCyte.Win.Controls
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            // Mono's tree fills the node's text bounds white before this is called; the row takes
+            // the tree's own colour, as under Windows' native tree.
+            using(var back = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(back, e.Bounds);
+            }
 
             // Example: with Indent 19, a level-1 node starts 1 * (19 + 16) = 35 pixels in.
             int xOffset = e.Node.Level * (this.Indent + ARROW_SIZE.Width);
@@ -229,12 +235,6 @@ namespace Solletra.IncuCyte.Win.Controls
             {
                 e.Graphics.DrawString(text, Font, nodeText, startDrawingPoint);
             }
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            e.Graphics.Clear(BackColor);
         }
 
         /// <summary>
