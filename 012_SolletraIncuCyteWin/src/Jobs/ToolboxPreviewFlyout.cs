@@ -27,7 +27,6 @@ namespace Solletra.IncuCyte.Win.Jobs
         /// </summary>
         public ToolboxPreviewFlyout()
         {
-            this.InitializeComponent();
         }
         #endregion Form Creation
 

@@ -42,8 +42,6 @@ namespace Solletra.IncuCyte.Win.Jobs.BasicAnalyzer
 		public BaProcDefEditor()
 			: base()
 		{
-			InitializeComponent();
-
 			_titleAccordionControlElement.Text = IncuCyteConstants.Analysis.ProcDefs.BaseTypeDescription;
 
 			// All eight object name boxes share the same 50 character limit; a new name box should

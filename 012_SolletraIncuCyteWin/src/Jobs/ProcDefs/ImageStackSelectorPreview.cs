@@ -34,7 +34,6 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
 
 		public ImageStackSelectorPreview()
 		{
-			InitializeComponent();
 			accordionControl1.ClientSizeChanged += AccordionControl1_ClientSizeChanged;
 			accordionControl1.LocationChanged += AccordionControl1_LocationChanged;
 			

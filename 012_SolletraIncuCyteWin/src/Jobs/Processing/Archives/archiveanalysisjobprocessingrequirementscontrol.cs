@@ -19,7 +19,6 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing.Archives
 
       public ArchiveAnalysisJobProcessingRequirementsControl()
       {
-         this.InitializeComponent();
       }
 
       protected override void Dispose( bool disposing )
