@@ -134,6 +134,27 @@ namespace DevExpress.Utils.Layout
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>
+        /// A child anchored to both sides across the layout direction spans the panel, as in
+        /// DevExpress (Mono's flow layout gives it the width of the other children, 0 when they
+        /// are hidden).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            bool vertical = FlowDirection == FlowDirection.TopDown || FlowDirection == FlowDirection.BottomUp;
+            AnchorStyles across = vertical ? AnchorStyles.Left | AnchorStyles.Right : AnchorStyles.Top | AnchorStyles.Bottom;
+            foreach (Control child in Controls)
+            {
+                if (!child.Visible || (child.Anchor & across) != across)
+                    continue;
+                if (vertical && child.Width != ClientSize.Width - child.Margin.Horizontal)
+                    child.Width = ClientSize.Width - child.Margin.Horizontal;
+                else if (!vertical && child.Height != ClientSize.Height - child.Margin.Vertical)
+                    child.Height = ClientSize.Height - child.Margin.Vertical;
+            }
+        }
     }
 }
 
