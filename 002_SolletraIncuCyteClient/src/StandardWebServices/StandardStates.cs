@@ -4,14 +4,15 @@ using System;
 namespace Solletra.IncuCyte.Client.StandardWebServices
 {
     /// <summary>
-    /// SOAP client of the Standard service's scanned-vessel, image-metadata and job-image payload reads, answered in
+    /// SOAP client of the Standard service's scanned-vessel, image-metadata, job-image and calibration-test payload reads,
+    /// licensed job types and standard chip sizes, answered in
     /// 011's own state types: the service writes these graphs (channels, cube colours, unmixes,
     /// focus offsets) as the domain serializes them, which the older-shaped proxy mirrors would only
     /// partly keep. Same address as <see cref="Standard"/>.
     /// </summary>
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="StandardSoap", Namespace="http://alviro.com/IncuCyteWS/")]
-    public partial class StandardStates : System.Web.Services.Protocols.SoapHttpClientProtocol
+    public class StandardStates : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
         public StandardStates()
         {
@@ -108,6 +109,27 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             object[] results = this.Invoke("GetChemoPreProcImagePayload", new object[] { identifier, colorMaskType });
             return (ScanVesselImagePayloadStateResp)results[0];
         }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetValidJobTypes", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public JobTypeCodesResp GetValidJobTypes()
+        {
+            object[] results = this.Invoke("GetValidJobTypes", new object[] {  });
+            return (JobTypeCodesResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetStandardChipSize", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public ImageSizeStateResp GetStandardChipSize(Solletra.IncuCyte.Models.Devices.Optics.ObjectiveState o)
+        {
+            object[] results = this.Invoke("GetStandardChipSize", new object[] { o });
+            return (ImageSizeStateResp)results[0];
+        }
+
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://alviro.com/IncuCyteWS/GetCalTestImagePayload", RequestNamespace="http://alviro.com/IncuCyteWS/", ResponseNamespace="http://alviro.com/IncuCyteWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public CalTestImagePayloadStateResp GetCalTestImagePayload(Solletra.IncuCyte.Models.Domain.Images.CalTests.CalTestImageStackIdentifierState identifier, Solletra.IncuCyte.Models.Domain.Images.CalTests.CalTestImageTypeCode imageType)
+        {
+            object[] results = this.Invoke("GetCalTestImagePayload", new object[] { identifier, imageType });
+            return (CalTestImagePayloadStateResp)results[0];
+        }
     }
 
     public class VesselWareStateResp : WebServicesResponse
@@ -148,5 +170,20 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     public class NtNeuriteMaskPayloadStateResp : WebServicesResponse
     {
         public Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Images.Payloads.NtNeuriteMaskPayload Value { get; set; }
+    }
+
+    public class JobTypeCodesResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Jobs.JobTypeCode[] Value { get; set; }
+    }
+
+    public class ImageSizeStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Images.ImageSizeState Value { get; set; }
+    }
+
+    public class CalTestImagePayloadStateResp : WebServicesResponse
+    {
+        public Solletra.IncuCyte.Models.Domain.Images.CalTests.CalTestImagePayloadState Value { get; set; }
     }
 }
