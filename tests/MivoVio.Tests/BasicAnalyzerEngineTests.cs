@@ -3,6 +3,10 @@ using MivoVio.BasicObjectCounting;
 using Solletra.Drawing;
 using Solletra.Drawing.DataBackedImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using SolletraLib.BasicObjectCounting;
 using SolletraLib.Imaging;
@@ -71,6 +75,33 @@ namespace MivoVio.Tests
             Assert.NotEqual(two.mask, four.mask);
             Assert.Equal(100f * 72 / (Size * Size), two.metrics.Confluence_Percent, 3);
             Assert.True(four.metrics.TotalIntegratedIntensity_au > two.metrics.TotalIntegratedIntensity_au);
+        }
+
+        [Fact]
+        public void AnObjectsIntegratedIntensityIsInSquareMicronsAsItsAreaSoItsMeanIsTheDrawnValue()
+        {
+            // One 6 x 6 square of 4000 on a background of 300, at 1.24 µm per pixel: 36 pixels are 55.35 µm².
+            ushort[] values = new ushort[Size * Size];
+            for (int p = 0; p < values.Length; p++) values[p] = (ushort)(p / Size >= 4 && p / Size < 10 && p % Size >= 4 && p % Size < 10 ? 4000 : 300);
+            byte[] bytes = new byte[values.Length * 2];
+            System.Buffer.BlockCopy(values, 0, bytes, 0, bytes.Length);
+            var def = new BaEngDef(new PhaseEngDefExt(JobTypeCode.BasicAnalyzer.ToJobType()), null, null, null, null, null, null, null, 0, false);
+            // Created as the Basic Analyzer task processor creates it.
+            using (IBaEngine engine = BasicObjectCountingFactory.create(def, new ImageSize(Size, Size, 1.24f), false, new JobVersion(3, "3")))
+            {
+                var flr = new LockingByteArrayFlrImageData(bytes, Size, Size, Size * 2, 1f, 0f);
+                flr.Lock();
+                engine.process(null, flr, null, null);
+                flr.Unlock();
+                BasicColorObject o = engine.getFlr1Objects(false).Single();
+                BasicColorMetrics metrics = engine.getFlr1ImageMetrics();
+
+                Assert.Equal(36 * 1.24 * 1.24, o.Area, 2);
+                Assert.Equal(4000 * 36 * 1.24 * 1.24, o.IntegratedIntensity, 0);
+                Assert.Equal(4000, o.MeanIntensity, 1);
+                Assert.Equal(4000, metrics.MeanIntensity, 1);
+                Assert.Equal(o.IntegratedIntensity, metrics.TotalIntegratedIntensity_au, 0);
+            }
         }
     }
 }

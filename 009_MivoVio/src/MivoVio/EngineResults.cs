@@ -219,12 +219,14 @@ namespace MivoVio
         internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel, bool includeFailedObjects = false)
         {
             return Objects(ch, includeFailedObjects).Select(o => new BasicColorObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
-                (float)o.r.Eccentricity, (float)o.r.Sums[channel])).ToList();
+                (float)o.r.Eccentricity, (float)o.r.Integrated_umSq(channel))).ToList();
         }
 
-        internal static double Total(ChannelResult ch, int channel) { return ch.Regions.Sum(r => r.Sums[channel]); }
+        /// <summary>The passing objects' integrated intensity in value x µm², as their areas are in µm².</summary>
+        internal static double Total(ChannelResult ch, int channel) { return ch.Regions.Sum(r => r.Integrated_umSq(channel)); }
 
-        internal static float Mean(ChannelResult ch, int channel) { return ch.ObjectPixels == 0 ? 0f : (float)(Total(ch, channel) / ch.ObjectPixels); }
+        /// <summary>The passing objects' mean value per pixel.</summary>
+        internal static float Mean(ChannelResult ch, int channel) { return ch.ObjectPixels == 0 ? 0f : (float)(ch.Regions.Sum(r => r.Sums[channel]) / ch.ObjectPixels); }
 
         internal static float MeanEccentricity(ChannelResult ch) { return ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity); }
 

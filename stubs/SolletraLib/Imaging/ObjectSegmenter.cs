@@ -6,7 +6,8 @@
 // 4-connected regions of each mask, overlap objects the regions where the masks of two or three
 // fluorescence channels meet; the metrics come from those regions. The definition's filters, their
 // areas converted from µm² to pixels by the objective's microns per pixel, fail objects: passing
-// objects keep labels 1..n, failed ones the labels after them. Areas are reported in µm².
+// objects keep labels 1..n, failed ones the labels after them. Areas are reported in µm², integrated
+// intensities in value x µm² (the pixel sum times the pixel's area), as the definition's filters take them.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -66,6 +67,9 @@ namespace SolletraLib.Imaging
         public double CentroidX, CentroidY, Eccentricity;
         /// <summary>Summed value under the region in each input plane (phase, then fluorescence).</summary>
         public double[] Sums;
+
+        /// <summary>The integrated intensity of input plane i in value x µm²: its sum times the pixel's area.</summary>
+        public double Integrated_umSq(int i) { return Sums[i] * Area_umSq / Area; }
     }
 
     public sealed class ChannelResult
@@ -96,7 +100,7 @@ namespace SolletraLib.Imaging
 
     /// <summary>
     /// A definition's object filter as the engine takes it: areas in pixels, eccentricity, and mean
-    /// and integrated intensity by input plane (1 to 3). An unset bound passes every object.
+    /// and integrated intensity (value x µm²) by input plane (1 to 3). An unset bound passes every object.
     /// </summary>
     public sealed class ObjectFilter
     {
@@ -108,7 +112,7 @@ namespace SolletraLib.Imaging
         {
             if (r.Area < MinArea || r.Area > MaxArea || r.Eccentricity < MinEccentricity || r.Eccentricity > MaxEccentricity) return false;
             for (int i = 1; i < 4; i++)
-                if (r.Sums[i] / r.Area < MinMean[i] || r.Sums[i] / r.Area > MaxMean[i] || r.Sums[i] < MinIntegrated[i] || r.Sums[i] > MaxIntegrated[i]) return false;
+                if (r.Sums[i] / r.Area < MinMean[i] || r.Sums[i] / r.Area > MaxMean[i] || r.Integrated_umSq(i) < MinIntegrated[i] || r.Integrated_umSq(i) > MaxIntegrated[i]) return false;
             return true;
         }
     }

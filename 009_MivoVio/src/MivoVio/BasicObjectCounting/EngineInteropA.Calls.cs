@@ -15,8 +15,9 @@ namespace MivoVio.BasicObjectCounting
 {
     /// <summary>
     /// The engine calls: each hands the images to the native engine and turns its labels, regions and
-    /// background into the domain's objects, metrics and images: areas in µm², objects outside the
-    /// definition's filters failed (listed when asked for) and left out of the metrics.
+    /// background into the domain's objects, metrics and images: areas in µm², integrated intensities in
+    /// value x µm² (means per pixel), objects outside the definition's filters failed (listed when asked
+    /// for) and left out of the metrics.
     /// </summary>
     public partial class EngineInteropA
     {
@@ -172,24 +173,20 @@ namespace MivoVio.BasicObjectCounting
         private static BasicColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {
             int count = ch.Regions.Count;
-            double total = ch.Regions.Sum(r => r.Sums[channel]);
             return new BasicColorMetrics(count, Confluence(ch), ch.ProcessedArea_umSq,
-                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
-                ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total);
+                count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), Mean(ch, channel), (float)Total(ch, channel));
         }
 
         private static List<OverlapObject> OverlapObjects(ChannelResult ch, bool includeFailedObjects)
         {
             return Objects(ch, includeFailedObjects).Select(o => new OverlapObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
-                (float)o.r.Sums[1], (float)o.r.Sums[2], (float)o.r.Sums[3])).ToList();
+                (float)o.r.Integrated_umSq(1), (float)o.r.Integrated_umSq(2), (float)o.r.Integrated_umSq(3))).ToList();
         }
 
         private static OverlapMetrics OverlapMetrics(ChannelResult ch)
         {
-            double px = Math.Max(1, ch.ObjectPixels);
-            double f1 = ch.Regions.Sum(r => r.Sums[1]), f2 = ch.Regions.Sum(r => r.Sums[2]), f3 = ch.Regions.Sum(r => r.Sums[3]);
             return new OverlapMetrics(ch.Regions.Count, Confluence(ch), ch.ProcessedArea_umSq,
-                (float)(f1 / px), (float)f1, (float)(f2 / px), (float)f2, (float)(f3 / px), (float)f3);
+                Mean(ch, 1), (float)Total(ch, 1), Mean(ch, 2), (float)Total(ch, 2), Mean(ch, 3), (float)Total(ch, 3));
         }
     }
 }

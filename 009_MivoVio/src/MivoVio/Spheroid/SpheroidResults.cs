@@ -9,8 +9,8 @@ namespace MivoVio.Spheroid
 {
     /// <summary>
     /// Spheroid objects and metrics from a segmented channel: areas in µm², intensities summed
-    /// from the fluorescence planes (1 to 3) and the brightfield plane (0); objects outside the
-    /// definition's filters fail.
+    /// from the fluorescence planes (1 to 3) and the brightfield plane (0), integrated ones in
+    /// value x µm²; objects outside the definition's filters fail.
     /// </summary>
     internal static class SpheroidResults
     {
@@ -27,7 +27,7 @@ namespace MivoVio.Spheroid
         internal static List<SphBfObject> BfObjects(ChannelResult ch, bool includeFailedObjects = false)
         {
             return EngineResults.Objects(ch, includeFailedObjects).Select(o => new SphBfObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq,
-                (float)o.r.Sums[1], (float)o.r.Sums[2], (float)o.r.Sums[3], (float)o.r.Eccentricity, (float)(o.r.Sums[0] / o.r.Area))).ToList();
+                (float)o.r.Integrated_umSq(1), (float)o.r.Integrated_umSq(2), (float)o.r.Integrated_umSq(3), (float)o.r.Eccentricity, (float)(o.r.Sums[0] / o.r.Area))).ToList();
         }
 
         internal static SphBfMetrics BfMetrics(ChannelResult ch)
@@ -36,9 +36,11 @@ namespace MivoVio.Spheroid
             double px = System.Math.Max(1, ch.ObjectPixels), lpx = largest != null ? largest.Area : 1;
             double[] total = Enumerable.Range(0, 4).Select(i => ch.Regions.Sum(r => r.Sums[i])).ToArray();
             double[] top = Enumerable.Range(0, 4).Select(i => largest != null ? largest.Sums[i] : 0).ToArray();
+            // Integrated intensities in value x µm², as the areas: the pixel sums times the pixel's area.
+            double[] totalIi = total.Select(t => ch.Area_umSq(t)).ToArray(), topIi = top.Select(t => ch.Area_umSq(t)).ToArray();
             return new SphBfMetrics(
-                (float)(total[1] / px), (float)total[1], (float)(total[2] / px), (float)total[2], (float)(total[3] / px), (float)total[3],
-                (float)(top[1] / lpx), (float)top[1], (float)(top[2] / lpx), (float)top[2], (float)(top[3] / lpx), (float)top[3],
+                (float)(total[1] / px), (float)totalIi[1], (float)(total[2] / px), (float)totalIi[2], (float)(total[3] / px), (float)totalIi[3],
+                (float)(top[1] / lpx), (float)topIi[1], (float)(top[2] / lpx), (float)topIi[2], (float)(top[3] / lpx), (float)topIi[3],
                 ch.Regions.Count, largest != null ? (float)largest.Area_umSq : 0f,
                 ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity),
                 ch.ProcessedArea_umSq, ch.ObjectArea_umSq, (float)(total[0] / px));
@@ -46,8 +48,7 @@ namespace MivoVio.Spheroid
 
         internal static SphColorMetrics ColorMetrics(ChannelResult ch, int channel)
         {
-            double total = ch.Regions.Sum(r => r.Sums[channel]);
-            return new SphColorMetrics(ch.ObjectPixels == 0 ? 0f : (float)(total / ch.ObjectPixels), (float)total, ch.Regions.Count,
+            return new SphColorMetrics(EngineResults.Mean(ch, channel), (float)EngineResults.Total(ch, channel), ch.Regions.Count,
                 ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Max(r => r.Area_umSq),
                 ch.Regions.Count == 0 ? 0f : (float)ch.Regions.Average(r => r.Eccentricity), ch.ProcessedArea_umSq, ch.ObjectArea_umSq);
         }

@@ -11,7 +11,8 @@ namespace MivoVio.SubPopAnalysis
 {
     /// <summary>
     /// Sub-population objects and metrics: cells from the phase channel, measured in the three
-    /// fluorescence planes (1 to 3); areas in µm². Objects outside the definition's filter fail; none is gated.
+    /// fluorescence planes (1 to 3); areas in µm², integrated intensities in value x µm², means per pixel.
+    /// Objects outside the definition's filter fail; none is gated.
     /// </summary>
     internal static class SubPopResults
     {
@@ -33,8 +34,8 @@ namespace MivoVio.SubPopAnalysis
         private static SubPopObject Object(Region r, bool passed)
         {
             return new SubPopObject((int)r.Label, passed, new SubPopGate(), (float)r.Area_umSq, (float)r.Eccentricity, 0f,
-                (float)(r.Sums[1] / r.Area), (float)r.Sums[1], (float)(r.Sums[2] / r.Area), (float)r.Sums[2],
-                (float)(r.Sums[3] / r.Area), (float)r.Sums[3]);
+                (float)(r.Sums[1] / r.Area), (float)r.Integrated_umSq(1), (float)(r.Sums[2] / r.Area), (float)r.Integrated_umSq(2),
+                (float)(r.Sums[3] / r.Area), (float)r.Integrated_umSq(3));
         }
 
         internal static SubPopMetrics Metrics(List<Region> regions, float processedArea)
