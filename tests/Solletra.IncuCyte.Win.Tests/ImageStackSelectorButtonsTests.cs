@@ -84,6 +84,24 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        [Fact]
+        public void EditorOfADefinitionWithoutImagesClosesAtTheFirstClose()
+        {
+            var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
+            var def = new BaProcDef(new ProcDefImageStackSet(1, new CubeState(1, "Cube", new CubeColorStateSet()).ToCube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                JobTypeCode.BasicAnalyzer.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
+                user, false, new ProcDefImageStack[0], null, ImageSize), "Count", user, BuildTypeCode.Standard3Colors.ToBuildType(), new List<OverlapChannelType>());
+            var answers = new Dictionary<string, Func<object[], object>> { ["CurrentUser"] = a => user };
+            answers["ImageStackGridApi"] = a => Fake<IImageStackGridApi>(answers);
+            var form = new PreviewerForm();
+            form.LoadContext(def, Fake<IProcessingDefinitionSetupApi>(answers), false);
+            form.Show();
+
+            // File -> Close and the window's close both come here; the editor shows "1 of 0".
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
+
         private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
         {
             return (T)new Proxy(typeof(T), answers).GetTransparentProxy();

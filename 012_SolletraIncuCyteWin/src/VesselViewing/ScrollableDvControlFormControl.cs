@@ -257,7 +257,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing
                 lock (RunningDVsLock)
                 {
                     _runningDvs.Remove(this);
-                    if (Api.SessionType().IsArchiveOrDemo)
+                    if (Api?.SessionType().IsArchiveOrDemo == true)
                     {
                         MainForm.Current.GuiContext.ArchiveSessionDescriptorReleased(Api.SessionDescriptor());
                     }

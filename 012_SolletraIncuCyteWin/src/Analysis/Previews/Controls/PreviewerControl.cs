@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Apis;
@@ -101,7 +102,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         }
 
         /// <summary>A definition with image stacks is loaded, so there is something to preview.</summary>
-        public bool ValidPreview => CurrentProcDef != null && _imageStackSelector.CurrentImageStack != null;
+        public bool ValidPreview => CurrentProcDef?.StackSet.Stacks.Any() == true && _imageStackSelector.CurrentImageStack != null;
 
         /// <summary>The loaded definition can be previewed, which saving it needs.</summary>
         public bool ValidSave => ValidPreview && !(ProcessingSetupStateControlMode is UnableToPreview);
