@@ -697,6 +697,7 @@ namespace DevExpress.XtraBars
             _strip?.Dispose();
             _strip = BuildStrip();
             _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            DevExpress.Utils.Menu.DXPopupMenu.Opening(_strip);
             _strip.Show(screenLocation);
             Popup?.Invoke(this, EventArgs.Empty);
         }

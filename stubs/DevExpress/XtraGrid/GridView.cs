@@ -74,7 +74,20 @@ namespace DevExpress.Utils.Menu
             var strip = new ContextMenuStrip();
             Fill(strip.Items);
             if (strip.Items.Count > 0)
+            {
+                Opening(strip);
                 strip.Show(control, location);
+            }
+        }
+
+        private static ToolStripDropDown _open;
+
+        /// <summary>As on Windows, a popup menu that opens closes the one that is open.</summary>
+        internal static void Opening(ToolStripDropDown strip)
+        {
+            if (_open != null && !_open.IsDisposed)
+                _open.Close();
+            _open = strip;
         }
 
         /// <summary>Puts the visible items into a tool strip's items.</summary>
@@ -1559,14 +1572,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var cellClick = new RowCellClickEventArgs(e, handle, hit.Column, GetRowCellValue(handle, hit.Column));
                 RowCellClick?.Invoke(this, cellClick);
             }
+            // The row's own menu opens before the row click, so a menu that a RowClick handler opens replaces it.
+            if (e.Button == MouseButtons.Right)
+                ShowMenu(GridMenuType.Row, hit);
             var rowClick = new RowClickEventArgs(e, handle, hit);
             RowClick?.Invoke(this, rowClick);
             RaiseClick(e);
             if (e.Button == MouseButtons.Right)
-            {
-                ShowMenu(GridMenuType.Row, hit);
                 return;
-            }
             if (hit.InRowCell && e.Button == MouseButtons.Left && !rowClick.Handled && CanEdit(hit.Column))
             {
                 if (GetRowCellValue(handle, hit.Column) is bool || hit.Column.ColumnEdit is RepositoryItemCheckEdit)
