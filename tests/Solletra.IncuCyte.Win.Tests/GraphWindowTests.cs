@@ -1,5 +1,12 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using Moq;
+using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
+using Solletra.Statistics;
 using Xunit;
 
 namespace Solletra.IncuCyte.Win.Tests
@@ -21,6 +28,44 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(ErrorCalculationType.PerWell, graph.ViewModel.ErrorType);
                 Assert.Equal(XScaleUnits.Hours, graph.ViewModel.XDisplayUnits);
                 Assert.False(graph.ViewModel.IsTimePlot);
+            }
+        }
+
+        /// <summary>D15: a histogram's x axis spans its bins' values once its window is shown (no time units to convert).</summary>
+        [Fact]
+        public void HistogramXAxisSpansItsBinsInItsWindow()
+        {
+            var metric = new Mock<IHistogramMetric>();
+            metric.Setup(m => m.Text).Returns("Green Area");
+            metric.Setup(m => m.Units).Returns("µm²");
+            var areas = new FloatHistogram(new[] { 149.15f, 160f, 477f, 487.42f }, 0f, 600f, 12);
+            using (var form = new Form())
+            using (var graph = new GraphView { Dock = DockStyle.Fill })
+            {
+                graph.ViewModel.Initialize(new HistogramGraphData(areas, DateTime.Now, metric.Object, new Mock<IHistogramGraphSpec>().Object, null));
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+
+                AxisX axis = ((XYDiagram)((ChartControl)graph.Controls.Find("_chart", true)[0]).Diagram).AxisX;
+                Assert.Equal(600d, Convert.ToDouble(axis.WholeRange.MaxValue), 3);
+                Assert.Equal(600d, Convert.ToDouble(axis.VisualRange.MaxValue), 3);
+            }
+        }
+
+        /// <summary>D15: bins typed by hand reach the graph specification (the box's value, as its spinner commits it).</summary>
+        [Fact]
+        public void HistogramBinsTypedInTheBoxReachTheSpecification()
+        {
+            using (var specification = new GraphSpecificationView())
+            {
+                specification.ViewModel.AutoScaleHistogramSettings = false;
+                var bins = (Control)specification.Controls.Find("_histoBin", true)[0];
+                var spinner = bins.Controls.OfType<NumericUpDown>().Single();
+
+                spinner.Value = 12;
+
+                Assert.Equal(12, specification.ViewModel.HistogramBin);
             }
         }
 

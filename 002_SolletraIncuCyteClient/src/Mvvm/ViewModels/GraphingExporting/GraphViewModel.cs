@@ -90,6 +90,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 
         public void Initialize(HistogramGraphData histogram)
         {
+            // A histogram's x axis holds the metric's values, not time: no time units to convert.
+            XDisplayUnits = XScaleUnits.Unknown;
             Histogram = histogram ?? throw new ArgumentNullException(nameof(histogram));
             TimePlot = null;
             SupportData = histogram.SupportData;
@@ -102,6 +104,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         {
             GraphViewService?.InitializeChart();
             GraphViewService?.InitializeChartData();
+            // The view reads its menus' state and the time plot's x units from the chart it has just drawn.
+            this.GetService<Solletra.Mvvm.Services.IViewService>()?.Activate();
         }
 
         protected void OnErrorValueChanged() => RedrawChartData();

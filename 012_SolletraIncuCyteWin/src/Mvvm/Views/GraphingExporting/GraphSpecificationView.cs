@@ -346,6 +346,9 @@ public partial class GraphSpecificationView : GraphSpecificationViewBase, IGraph
         _deselectAllTimesButton.Click += _deselectAllTimesButton_Click;
         _groupComboBoxEdit.SelectedValueChanged += _groupComboBoxEdit_SelectedValueChanged;
         _autoScaleHistogramToggle.CheckedChanged += _autoScaleHistogramToggle_CheckedChanged;
+        _histoMin.EditValueChanged += _histoMin_ValueChanged;
+        _histoMax.EditValueChanged += _histoMax_ValueChanged;
+        _histoBin.EditValueChanged += _histoBin_ValueChanged;
         _timePlotMetricsTreeList.GetStateImage += _timePlotMetricsTreeList_GetStateImage;
     }
 
