@@ -53,6 +53,44 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>D15: a time plot's x axis spans its scans, in hours (09:00 to 13:00 is 4 h), once its window is shown.</summary>
+        [Fact]
+        public void TimePlotXAxisSpansItsScansInItsWindow()
+        {
+            var start = new DateTime(2026, 12, 1, 9, 0, 0);
+            var tables = new GraphTableCollection { Title = "Green objects Count" };
+            foreach (var (well, counts) in new[] { ("A1", new[] { 18f, 24f }), ("A4", new[] { 300f, 380f }) })
+            {
+                var table = new GraphTable { TableName = well, AbsoluteStart = start };
+                for (int i = 0; i < 2; i++)
+                {
+                    var row = table.NewRow();
+                    row["Scan"] = start.AddHours(4 * i);
+                    row["Value"] = row["MeanValue"] = row["MedianValue"] = counts[i];
+                    row["StandardDeviationPerImage"] = row["StandardDeviationPerWell"] = 0f;
+                    row["StandardErrorPerImage"] = row["StandardErrorPerWell"] = 0d;
+                    table.Rows.Add(row);
+                }
+                tables.Add(table);
+            }
+            tables.SetAbsoluteStartTime();
+            var count = new Mock<ITimePlotMetric>();
+            count.Setup(m => m.Text).Returns("Count");
+            var prefs = new IncuCyteUserPreferences(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "GraphWindowTests.prefs"), skipLoad: true);
+            var support = new GraphSupportData(prefs, null, null, new Solletra.IncuCyte.Client.Models.GraphingSave.SavedGraphVessel(Guid.NewGuid(), 1, RegionGroup.None, null, null));
+            using (var form = new Form())
+            using (var graph = new GraphView { Dock = DockStyle.Fill })
+            {
+                graph.ViewModel.Initialize(new TimePlotGraphData(tables, count.Object, false, support));
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+
+                AxisX axis = ((XYDiagram)((ChartControl)graph.Controls.Find("_chart", true)[0]).Diagram).AxisX;
+                Assert.Equal(4d, Convert.ToDouble(axis.VisualRange.MaxValue), 3);
+            }
+        }
+
         /// <summary>D15: bins typed by hand reach the graph specification (the box's value, as its spinner commits it).</summary>
         [Fact]
         public void HistogramBinsTypedInTheBoxReachTheSpecification()
