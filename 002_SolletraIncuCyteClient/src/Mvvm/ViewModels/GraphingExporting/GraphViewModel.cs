@@ -104,6 +104,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         {
             GraphViewService?.InitializeChart();
             GraphViewService?.InitializeChartData();
+            // The menus bound to what the graph is (time plot or histogram, one scan or more) read it again.
+            RaisePropertiesChanged(nameof(IsTimePlot), nameof(IsHistogram), nameof(ErrorEnabled), nameof(ErrorDirectionEnabled), nameof(SupportsErrorBars),
+                nameof(TimeUnitSelectionEnabled), nameof(CanCombineGraphs), nameof(IsExportRawDataVisible), nameof(ExportGroupedDataCaption));
             // The view reads its menus' state and the time plot's x units from the chart it has just drawn.
             this.GetService<Solletra.Mvvm.Services.IViewService>()?.Activate();
         }
