@@ -96,7 +96,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
+        internal static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
         {
             return (T)new Proxy(typeof(T), answers).GetTransparentProxy();
         }

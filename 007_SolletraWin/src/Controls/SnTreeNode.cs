@@ -16,5 +16,12 @@ namespace Solletra.Win.Controls
         public abstract bool EqualItems(object obj);
 
         public virtual bool IsSelectable => true;
+
+        /// <summary>
+        /// A list that looks an item up (IndexOf, Contains, SelectedItem) finds the node that carries it.
+        /// </summary>
+        public override bool Equals(object obj) => ReferenceEquals(this, obj) || EqualItems(obj);
+
+        public override int GetHashCode() => base.GetHashCode();
     }
 }

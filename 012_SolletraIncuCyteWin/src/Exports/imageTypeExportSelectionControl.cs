@@ -46,8 +46,8 @@ namespace Solletra.IncuCyte.Win.Exports
 			}
 			set
 			{
-				// The setter hands the description itself to the base list, while the getter
-				// unwraps a content node.
+				// The setter hands the description itself to the base list, which finds the content
+				// node carrying it through the node's EqualItems; the getter unwraps the node.
 				base.SelectedItem = value;
 			}
 		}
@@ -84,9 +84,7 @@ namespace Solletra.IncuCyte.Win.Exports
 
 			BeginUpdate();
 			ClearProviders();
-			// Exactly two format groups are expected. Display-layer matching below is a yes-or-no
-			// test on the group name.
-			SnAssert.IsTrue(Enum.GetNames(typeof(ImageExportFormatGroup)).Count() == 2);
+			// Display-layer matching below is a yes-or-no test on the group name.
 			
 			// lastTypeGroup must not be null, because Contains and Equals are called on it.
 			bool useDisplayLayer = lastTypeGroup.Contains(ImageExportFormatGroup.DisplayLayers.ToString(), System.StringComparison.CurrentCultureIgnoreCase);

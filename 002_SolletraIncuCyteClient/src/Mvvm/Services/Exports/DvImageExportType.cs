@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Solletra.IncuCyte.Exports.DeepViews;
 using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Scans;
@@ -50,6 +51,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.Services.Exports
             context.ExportSitesImagesPerWell = 1;
             context.ExportTimes = new List<ScanDateTime> { ScanVessel.ScanTime() };
             context.SelectedFactory = Factory;
+            // The pick of the skipped time and sequence type page: the first type the factory accepts.
+            context.SelectedImageType = context.AllDescriptions.FirstOrDefault(d => Factory.AcceptsExportFormat(d));
         }
     }
 

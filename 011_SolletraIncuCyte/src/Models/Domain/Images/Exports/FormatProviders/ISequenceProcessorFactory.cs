@@ -52,14 +52,15 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
     }
 
     /// <summary>
-    /// Display and Original keep explicit values 0 and 1, so neither should be renumbered.
+    /// Display and Original keep explicit values 0 and 1, so neither should be renumbered;
+    /// DisplayLayers and Images are other names of the same two groups.
     /// </summary>
     public enum ImageExportFormatGroup
     {
         Display = 0,
         Original = 1,
-        DisplayLayers = 2,
-        Images = 3,
+        DisplayLayers = Display,
+        Images = Original,
         _15Bit_TIFF = 4,
         _24bColor_JPEG = 5,
         FixedOutputSizeFullFieldStaticImage = 6
