@@ -15,11 +15,18 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.DeepView;
+using Newtonsoft.Json;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Images.Payloads;
+using Solletra.IncuCyte.Models.Domain.Analysis.TaskResults;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Tasks;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.SegmentColor;
 using Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase;
+using Solletra.IncuCyte.Models.Services;
+using Solletra.RootNamespaceTypes;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
@@ -117,6 +124,27 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Equal("A2", payload.StagePosition);
             Assert.Equal("Green", payload.OpticsConfig.Cube.Colors[ColorChannelTypeCode.C1.ToColorChannelType()].OriginalName);
             Assert.Contains("<ColumnZeroBased>1</ColumnZeroBased>", _device.Requests.First().Item2);
+        }
+
+        // D11 As Stored with a job open: a mask's payload comes from the device's api/Payloads in the site's
+        // untyped answer (WebResponse<JobImagePayload>, type names on), its labels from the job's folder on the web share.
+        [Fact]
+        public void JobMaskPayloadComesFromTheDevicesUntypedAnswerWithItsLabels()
+        {
+            var id = new JobTaskIdentifier(new ScanVesselImageStackIdentifier(12, _scan, new Swell(0, 0), new SwellSite(0)), 1);
+            var mask = new BaColor1MaskImageType();
+            var stored = new JobImagePayload<IBasicColorObject, IBasicColorMetrics>(new JobImageInfoState { Size = new ImageSizeState(64, 48, 1.24f) }, "A1, 1 of 1",
+                new AlysChannelTaskResultState<IBasicColorObject, IBasicColorMetrics>(AlysChannelTypeCode.C1, null, null, null, null, null));
+            var settings = new JsonSerializerSettings();
+            SnJson.SetSerializerSettingsDefaultsForWebApiResponse(settings);
+            _device.Route("api/Payloads/GetImagePayload", body => Tuple.Create(200, JsonConvert.SerializeObject(new WebResponse<JobImagePayload> { Data = stored }, settings)));
+            var labels = IcResUriMaker.CreateForRemoteDevice(_device.Descriptor).JobImageTypical(new ImageStackIdentifier(id), mask, ImageFileTypeCode.TiffLabeled32);
+            _device.Route(labels.AbsolutePath.Substring("/IncuCyteWS/".Length), body => Tuple.Create(200, "TIFF"));
+
+            var payload = _session.Stores().Images().GetImagePayload<IBasicColorObject, IBasicColorMetrics>(id, mask);
+
+            Assert.Equal("A1, 1 of 1", payload.StagePosition);
+            Assert.Equal("TIFF", Encoding.UTF8.GetString(payload.TaskResult.Labels));
         }
 
         // J1 on a Scratch Wound job: a later scan's task needs the first scan's wound mask, its values

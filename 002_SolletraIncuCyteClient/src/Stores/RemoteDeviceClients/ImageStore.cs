@@ -249,7 +249,8 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
 
         public JobImagePayload<TObject, TMetrics> GetImagePayload<TObject, TMetrics>(JobTaskIdentifier identifier, AlysJobMaskType jit) where TObject : IAlysObject where TMetrics : IChannelMetrics
         {
-            var item = PostPayload<JobImagePayload<TObject, TMetrics>>(Routes.Payloads.GetImagePayload, identifier, jit);
+            // The site answers in the untyped payload (WebResponse<JobImagePayload>); its data is the typed one, as the archive store casts it.
+            var item = (JobImagePayload<TObject, TMetrics>)PostPayload<JobImagePayload>(Routes.Payloads.GetImagePayload, identifier, jit);
             CommonMembers.AssertJobImagePayload(item, identifier);
             item.TaskResult.Labels = JobImageBytesDownloader.DownloadBytes(UriMaker.JobImageTypical(new ImageStackIdentifier(identifier), jit, ImageFileTypeCode.TiffLabeled32));
             return item;
