@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D15: a time plot's x axis spans its scans, in hours (09:00 to 13:00 is 4 h), once its window is shown, and its units can be chosen.</summary>
+        /// <summary>D15: a time plot's x axis spans its scans, in hours (09:00 to 13:00 is 4 h), once its window is shown, and in days once they are chosen.</summary>
         [Fact]
         public void TimePlotXAxisSpansItsScansInItsWindow()
         {
@@ -91,6 +91,9 @@ namespace Solletra.IncuCyte.Win.Tests
                 // Its View menu offers the x axis's time units.
                 var xUnits = (DevExpress.XtraBars.BarSubItem)typeof(GraphView).GetField("_xAxisDisplayBarSubItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(graph);
                 Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, xUnits.Visibility);
+                graph.ViewModel.XDisplayUnits = XScaleUnits.Days;
+                axis = ((XYDiagram)((ChartControl)graph.Controls.Find("_chart", true)[0]).Diagram).AxisX;
+                Assert.Equal(4d / 24, Convert.ToDouble(axis.VisualRange.MaxValue), 3);
             }
         }
 

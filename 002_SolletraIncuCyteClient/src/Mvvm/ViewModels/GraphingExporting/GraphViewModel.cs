@@ -114,7 +114,6 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         protected void OnErrorValueChanged() => RedrawChartData();
         protected void OnErrorTypeChanged() => RedrawChartData();
         protected void OnErrorDirectionChanged() => RedrawChartData();
-        protected void OnXDisplayUnitsChanged() => RedrawChartData();
         protected void OnHistogramValueChanged() => RedrawChartData();
 
         // A setting the view's menus set while it binds, before the graph is given, has nothing to redraw yet.
