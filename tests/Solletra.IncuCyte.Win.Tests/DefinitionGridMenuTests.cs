@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -30,7 +28,7 @@ namespace Solletra.IncuCyte.Win.Tests
             var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
             var spd = new SearchProcDef("Kit BA green red", "10x", JobTypeCode.BasicAnalyzer, "Cube", 5, "admin", 1, true, true, false, false,
                 ProcDefUsageTypeCode.User, false, DateTime.Now);
-            var api = Fake<IProcDefGridApi>(new Dictionary<string, Func<object[], object>>
+            var api = DefinitionPreviewTests.Fake<IProcDefGridApi>(new Dictionary<string, Func<object[], object>>
             {
                 ["AllSearchProcDefs"] = a => new[] { spd },
                 ["CurrentUser"] = a => user,
@@ -60,30 +58,5 @@ namespace Solletra.IncuCyte.Win.Tests
             .Select(w => w.Target).OfType<ToolStripDropDown>().Where(s => s.Visible).ToList();
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
-        private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)
-        {
-            return (T)new Proxy(typeof(T), answers).GetTransparentProxy();
-        }
-
-        /// <summary>Answers the named calls; every other call returns its type's default.</summary>
-        private class Proxy : RealProxy
-        {
-            private readonly Dictionary<string, Func<object[], object>> _answers;
-
-            public Proxy(Type t, Dictionary<string, Func<object[], object>> answers) : base(t)
-            {
-                _answers = answers;
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var method = (MethodInfo)call.MethodBase;
-                object result = _answers.TryGetValue(method.Name, out var answer) ? answer(call.Args)
-                    : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }
