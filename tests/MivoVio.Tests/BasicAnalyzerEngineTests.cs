@@ -93,7 +93,7 @@ namespace MivoVio.Tests
                 flr.Lock();
                 engine.process(null, flr, null, null);
                 flr.Unlock();
-                BasicColorObject o = engine.getFlr1Objects(false).Single();
+                BasicColorObject o = engine.getFlr1Objects(false).Single(c => c.Index != 0);
                 BasicColorMetrics metrics = engine.getFlr1ImageMetrics();
 
                 Assert.Equal(36 * 1.24 * 1.24, o.Area, 2);

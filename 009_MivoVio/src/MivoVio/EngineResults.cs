@@ -203,9 +203,20 @@ namespace MivoVio
             return ch.Regions.Select(r => (r, true)).Concat(includeFailedObjects ? ch.Failed.Select(r => (r, false)) : Enumerable.Empty<(Region, bool)>());
         }
 
+        /// <summary>
+        /// The background as object 0 (label 0, not passed), then Objects: the first commit's object
+        /// tables keep the background in row 0 and count it in (a job mask passes labels 1 to their
+        /// count less 1; a label at or above the count shows as filtered out).
+        /// </summary>
+        internal static IEnumerable<(Region r, bool passed)> WithBackground(ChannelResult ch, bool includeFailedObjects)
+        {
+            int area = ch.Labels?.Count(l => l == 0) ?? 0;
+            return new[] { (new Region { Area = area, Area_umSq = ch.Area_umSq(area), Sums = new double[8] }, false) }.Concat(Objects(ch, includeFailedObjects));
+        }
+
         internal static List<PhaseObject> PhaseObjects(ChannelResult ch, bool includeFailedObjects = false)
         {
-            return Objects(ch, includeFailedObjects).Select(o => new PhaseObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq, (float)o.r.Eccentricity, 0f, (float)(o.r.Sums[0] / o.r.Area))).ToList();
+            return WithBackground(ch, includeFailedObjects).Select(o => new PhaseObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq, (float)o.r.Eccentricity, 0f, (float)(o.r.Sums[0] / o.r.Area))).ToList();
         }
 
         internal static PhaseMetrics PhaseMetrics(ChannelResult ch)
@@ -218,7 +229,7 @@ namespace MivoVio
 
         internal static List<BasicColorObject> ColorObjects(ChannelResult ch, int channel, bool includeFailedObjects = false)
         {
-            return Objects(ch, includeFailedObjects).Select(o => new BasicColorObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
+            return WithBackground(ch, includeFailedObjects).Select(o => new BasicColorObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
                 (float)o.r.Eccentricity, (float)o.r.Integrated_umSq(channel))).ToList();
         }
 

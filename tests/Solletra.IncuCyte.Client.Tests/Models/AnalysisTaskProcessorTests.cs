@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Moq;
+using IFilteredObject = VelveVo.Processing.IFilteredObject;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Sizes;
@@ -12,6 +13,7 @@ using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Jobs.JobImages;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs;
@@ -79,9 +81,10 @@ namespace Solletra.IncuCyte.Client.Tests
         // The squares' areas in µm² (36, 64 and 100 pixels at the images' 1.24 microns per pixel), to two decimals.
         private static readonly double[] SquareAreas = { 55.35, 98.41, 153.76 };
 
-        private static IEnumerable<double> Areas<T>(IEnumerable<T> objects, Func<T, float> area)
+        // Object 0, where a list has it, is the background.
+        private static IEnumerable<double> Areas<T>(IEnumerable<T> objects, Func<T, float> area) where T : IFilteredObject
         {
-            return objects.Select(o => Math.Round(area(o), 2)).OrderBy(a => a);
+            return objects.Where(o => o.Index != 0).Select(o => Math.Round(area(o), 2)).OrderBy(a => a);
         }
 
         /// <summary>An image with n bright squares of 6 x 6, 8 x 8 and 10 x 10 pixels on the diagonal over a background of 10.</summary>
@@ -195,7 +198,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 var color1 = task.Result.ChannelTaskResults.Color1;
                 Assert.Equal(2, color1.Metrics.Count);
                 Assert.Equal(SquareAreas.Skip(1), Areas(color1.Objects, o => o.Area));
-                Assert.Equal(new[] { 1, 2 }, color1.Objects.Select(o => o.Index).OrderBy(i => i));
+                Assert.Equal(new[] { 0, 1, 2 }, color1.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Equal(Size, color1.Labels.First().Width);
             }
         }
@@ -215,9 +218,9 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 var phase = task.Result.ChannelTaskResults.Phase;
                 Assert.Equal(SquareAreas.Take(2), Areas(phase.Objects, o => o.Area));
-                Assert.Single(phase.ScratchWoundObjects);
+                Assert.Single(phase.ScratchWoundObjects, o => o.Passed);
                 Assert.True(phase.InitialMaskValues.RelativeWoundDensityThreshold > phase.InitialMaskValues.RelativeWoundDensityBias);
-                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Color1.Objects.Count(o => o.Index != 0));
             }
         }
 
@@ -237,7 +240,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count());
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseNeurite.Objects.Count(o => o.Index != 0));
                 Assert.Single(task.Result.ChannelTaskResults.PhaseNeurite.MaskImages);
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Nucleus.Objects, o => o.Area));
             }
@@ -257,7 +260,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count());
+                Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count(o => o.Index != 0));
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color.Objects, o => o.Area));
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
             }
@@ -282,7 +285,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Tube.Objects, o => o.Area));
                 // A tube's length is its skeleton's 6, 8 or 10 pixels in µm.
                 Assert.Equal(new[] { 7.44, 9.92, 12.4 }, Areas(task.Result.ChannelTaskResults.Tube.Objects, o => o.Length));
-                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count());
+                Assert.Equal(3, task.Result.ChannelTaskResults.Nucleus.Objects.Count(o => o.Index != 0));
             }
         }
 
@@ -302,8 +305,30 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count(o => o.Index != 0));
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color1Top.Objects, o => o.Area));
+            }
+        }
+
+        // A job's mask (AlysJobMask) passes labels 1 to its stored objects' count less 1: the objects begin with the background.
+        [Fact]
+        public void A_basic_analyzer_jobs_green_mask_covers_every_labelled_object()
+        {
+            var services = Services();
+            var procDef = new BaProcDef(StackSet(JobTypeCode.BasicAnalyzer, false, true), "Count", User, BuildTypeCode.Standard3Colors.ToBuildType(),
+                new List<OverlapChannelType>());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new BaTaskProcessorConfig(new JobVersion(3, "3"), procDef, false, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.BasicAnalyzer, config))
+            using (var task = new BaTask(Id, null, Color1(services), null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                var color1 = task.Result.ChannelTaskResults.Color1;
+                Fi32Labeled labels = color1.Labels.First();
+                Fi8Gray mask = AlysJobMask.GeneratePassMask(new Size(labels.Width, labels.Height), labels, color1.Objects.Count() - 1);
+                var pixels = Enumerable.Range(0, labels.Width * labels.Height).Select(p => new Point(p % labels.Width, p / labels.Width));
+                Assert.Equal(pixels.Count(p => labels.GetPixel(p) != 0), pixels.Count(p => mask.GetPixel(p) == 255));
             }
         }
 
@@ -322,7 +347,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count());
+                Assert.Equal(2, task.Result.ChannelTaskResults.PhaseTop.Objects.Count(o => o.Index != 0));
                 Assert.Equal(SquareAreas.Take(1), Areas(task.Result.ChannelTaskResults.PhaseBottom.Objects, o => o.Area));
             }
         }

@@ -179,7 +179,7 @@ namespace MivoVio.BasicObjectCounting
 
         private static List<OverlapObject> OverlapObjects(ChannelResult ch, bool includeFailedObjects)
         {
-            return Objects(ch, includeFailedObjects).Select(o => new OverlapObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
+            return WithBackground(ch, includeFailedObjects).Select(o => new OverlapObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY, (float)o.r.Area_umSq,
                 (float)o.r.Integrated_umSq(1), (float)o.r.Integrated_umSq(2), (float)o.r.Integrated_umSq(3))).ToList();
         }
 
