@@ -96,6 +96,8 @@ namespace Solletra.IncuCyte.Win.Tests
             var form = new PreviewerForm();
             form.LoadContext(def, Fake<IProcessingDefinitionSetupApi>(answers), false);
             form.Show();
+            // Its banner's Preview Current has no image to preview.
+            form.Controls.Find("previewerControl1", true).OfType<PreviewerControl>().Single().PreviewCurrent();
 
             // File -> Close and the window's close both come here; the editor shows "1 of 0".
             form.Close();

@@ -206,8 +206,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
         public void PreviewCurrent()
         {
             var set = CurrentProcDef?.StackSet;
-            var stack = _imageStackSelector.CurrentProcDefImageStack;
-            if (set != null && stack != null)
+            var stack = set?.Stacks.Any() == true ? _imageStackSelector.CurrentProcDefImageStack : null;
+            if (stack != null)
                 Preview(new ProcDefImageStackSet(set.ID, set.Cube, set.Magnification, set.JobType, set.Name, set.Channels,
                     set.User, set.AllChips, new[] { stack }, set.ImagePyramidLevels, set.ImageSize));
         }
