@@ -262,7 +262,9 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count(o => o.Index != 0));
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color.Objects, o => o.Area));
-                Assert.Equal(Size, task.Result.ChannelTaskResults.Color.Background.First().Width);
+                // The ratio image, as the Deep View reads it and as JobStore.SaveTaskResult hands it to the device to save.
+                Assert.Equal(Size, task.Result.ChannelTaskResults.Color.PreProcessedImages.First().Width);
+                Assert.NotEmpty(((AtpTaskResultState)task.Result.ToTaskResultState()).ChannelTaskResults.Color.PreProc);
             }
         }
 

@@ -48,7 +48,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Tasks
             metrics: colorMetrics,
             labels: aAtpColorLabelsContext,
             backgroundSubHistogram: ratioImageHistogram,
-            background: aRatioImage
+            preProcImages: aRatioImage
         )
         {
             FretBackground = fretBackground;
