@@ -1,5 +1,5 @@
 -- Base schema of the SQL Server Compact template AlysJobjectDB.sdf (ProgSolletra\DB) that SpecialIO copies,
--- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects and SsaObjects, from the columns JobTypeRepository and SsaJobRepository read and write; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
+-- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects and SsaObjects, from the columns JobTypeRepository and SsaJobRepository read and write; the four BaCrossChannel tables (BaJobRepository's overlap objects) hold the FLR columns of the recorded 2020Bnext1 step; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
 CREATE TABLE [dbo].[DbUpdates] (
     [DbUpdateID] Int IDENTITY(1,1) NOT NULL,
     [UpdateName] NVarChar(200) NOT NULL,
@@ -65,7 +65,34 @@ CREATE TABLE [dbo].[BaColor2Objects] (
 GO
 CREATE TABLE [dbo].[BaCrossChannelObjects] (
     [Index0] Int,
-    [Area] Real
+    [Area] Real,
+    [FLR1IntegratedIntensity] Real NOT NULL,
+    [FLR2IntegratedIntensity] Real NOT NULL,
+    [FLR3IntegratedIntensity] Real NOT NULL
+)
+GO
+CREATE TABLE [dbo].[BaCrossChannel13Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [FLR1IntegratedIntensity] Real NOT NULL,
+    [FLR2IntegratedIntensity] Real NOT NULL,
+    [FLR3IntegratedIntensity] Real NOT NULL
+)
+GO
+CREATE TABLE [dbo].[BaCrossChannel23Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [FLR1IntegratedIntensity] Real NOT NULL,
+    [FLR2IntegratedIntensity] Real NOT NULL,
+    [FLR3IntegratedIntensity] Real NOT NULL
+)
+GO
+CREATE TABLE [dbo].[BaCrossChannel123Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [FLR1IntegratedIntensity] Real NOT NULL,
+    [FLR2IntegratedIntensity] Real NOT NULL,
+    [FLR3IntegratedIntensity] Real NOT NULL
 )
 GO
 CREATE TABLE [dbo].[BaPhaseObjects] (
