@@ -1,5 +1,5 @@
 -- Base schema of the SQL Server Compact template AlysJobjectDB.sdf (ProgSolletra\DB) that SpecialIO copies,
--- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects and SsaObjects, from the columns JobTypeRepository and SsaJobRepository read and write; the four BaCrossChannel tables (BaJobRepository's overlap objects) hold the FLR columns of the recorded 2020Bnext1 step; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
+-- written from the LINQ to SQL mappings of JobjectDB (src/Models/Data/JobEntityFramework) and, for SubPopObjects and SsaObjects, from the columns JobTypeRepository and SsaJobRepository read and write (so too the BaColor3, Chemo, NtColor, Sph and SwColor object tables, from their job repositories); the four BaCrossChannel tables (BaJobRepository's overlap objects) hold the FLR columns of the recorded 2020Bnext1 step; object tables get their key after their rows, and some rows hold only Index0 and Area (JobTypeRepository), so their columns take NULL.
 CREATE TABLE [dbo].[DbUpdates] (
     [DbUpdateID] Int IDENTITY(1,1) NOT NULL,
     [UpdateName] NVarChar(200) NOT NULL,
@@ -63,6 +63,15 @@ CREATE TABLE [dbo].[BaColor2Objects] (
     [IntegratedIntensity] Real
 )
 GO
+CREATE TABLE [dbo].[BaColor3Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
 CREATE TABLE [dbo].[BaCrossChannelObjects] (
     [Index0] Int,
     [Area] Real,
@@ -103,6 +112,85 @@ CREATE TABLE [dbo].[BaPhaseObjects] (
     [MeanEntropy] Real
 )
 GO
+CREATE TABLE [dbo].[ChemoColor1BottomObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoColor1TopObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoColor2BottomObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoColor2TopObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoColor3BottomObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoColor3TopObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoPhaseBottomObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanBrightness] Real,
+    [MeanEntropy] Real
+)
+GO
+CREATE TABLE [dbo].[ChemoPhaseTopObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [MeanBrightness] Real,
+    [MeanEntropy] Real
+)
+GO
+CREATE TABLE [dbo].[NtColorObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
 CREATE TABLE [dbo].[NtNucleusObjects] (
     [Index0] Int,
     [Area] Real,
@@ -118,6 +206,43 @@ CREATE TABLE [dbo].[NtPhaseObjects] (
     [Eccentricity] Real,
     [MeanBrightness] Real,
     [MeanEntropy] Real
+)
+GO
+CREATE TABLE [dbo].[SphBrightFieldObjects] (
+    [Index0] Int,
+    [Area] Real,
+    [Eccentricity] Real,
+    [Color1IntegratedIntensity] Real,
+    [Color2IntegratedIntensity] Real,
+    [Color3IntegratedIntensity] Real,
+    [BrightFieldType] Int
+)
+GO
+CREATE TABLE [dbo].[SphColor1Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[SphColor2Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[SphColor3Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[SsaColorObject] (
@@ -165,6 +290,33 @@ CREATE TABLE [dbo].[SubPopObjects] (
     [FLR2IntegratedIntensity] Real,
     [FLR3MeanIntensity] Real,
     [FLR3IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[SwColor1Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[SwColor2Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
+)
+GO
+CREATE TABLE [dbo].[SwColor3Objects] (
+    [Index0] Int,
+    [Area] Real,
+    [CentroidX] Real,
+    [CentroidY] Real,
+    [Eccentricity] Real,
+    [IntegratedIntensity] Real
 )
 GO
 CREATE TABLE [dbo].[SwPhaseObjects] (
