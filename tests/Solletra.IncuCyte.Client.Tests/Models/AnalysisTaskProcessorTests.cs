@@ -325,11 +325,55 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 var color1 = task.Result.ChannelTaskResults.Color1;
-                Fi32Labeled labels = color1.Labels.First();
-                Fi8Gray mask = AlysJobMask.GeneratePassMask(new Size(labels.Width, labels.Height), labels, color1.Objects.Count() - 1);
-                var pixels = Enumerable.Range(0, labels.Width * labels.Height).Select(p => new Point(p % labels.Width, p / labels.Width));
-                Assert.Equal(pixels.Count(p => labels.GetPixel(p) != 0), pixels.Count(p => mask.GetPixel(p) == 255));
+                AssertMaskCoversEveryLabelledObject(color1.Labels.First(), color1.Objects.Count());
             }
+        }
+
+        // The Cell-by-Cell and angiogenesis tube lists are their own, not the phase or colour lists above.
+        [Fact]
+        public void A_cell_by_cell_jobs_phase_mask_covers_every_labelled_object()
+        {
+            var services = Services();
+            var procDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, false), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.SubPopulation, config))
+            using (var task = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                var phase = task.Result.ChannelTaskResults.Phase;
+                AssertMaskCoversEveryLabelledObject(phase.Labels.First(), phase.Objects.Count());
+                Assert.Equal(2, phase.Metrics.Count);
+            }
+        }
+
+        [Fact]
+        public void An_angiogenesis_jobs_tube_mask_covers_every_labelled_tube()
+        {
+            var services = Services();
+            var cube = Cube();
+            var procDef = new AngProcDef(StackSet(JobTypeCode.Angiogenesis, false, true), "Tubes", User,
+                new AngChannelSelections(cube.Colors.Color1, false, null, cube), BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AngTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.Angiogenesis, config))
+            using (var task = new AngTask(Id, Color1(services), null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                var tube = task.Result.ChannelTaskResults.Tube;
+                AssertMaskCoversEveryLabelledObject(tube.Labels.First(), tube.Objects.Count());
+                Assert.Equal(3, tube.Metrics.NetworkCount);
+            }
+        }
+
+        /// <summary>The mask a job's mask image draws (AlysJobMask: labels 1 to the stored objects' count less 1) holds every labelled pixel.</summary>
+        private static void AssertMaskCoversEveryLabelledObject(Fi32Labeled labels, int storedObjects)
+        {
+            Fi8Gray mask = AlysJobMask.GeneratePassMask(new Size(labels.Width, labels.Height), labels, storedObjects - 1);
+            var pixels = Enumerable.Range(0, labels.Width * labels.Height).Select(p => new Point(p % labels.Width, p / labels.Width));
+            Assert.Equal(pixels.Count(p => labels.GetPixel(p) != 0), pixels.Count(p => mask.GetPixel(p) == 255));
         }
 
         [Fact]
@@ -366,7 +410,7 @@ namespace Solletra.IncuCyte.Client.Tests
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(SquareAreas, Areas(task.Result.ChannelTaskResults.Color.Objects, o => o.Area));
-                Assert.Equal(new[] { 1, 2, 3 }, task.Result.ChannelTaskResults.Color.Objects.Select(o => o.Index).OrderBy(i => i));
+                Assert.Equal(new[] { 0, 1, 2, 3 }, task.Result.ChannelTaskResults.Color.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Single(task.Result.ChannelTaskResults.Color.MeanIntensityTrace);
             }
         }
@@ -386,7 +430,7 @@ namespace Solletra.IncuCyte.Client.Tests
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(SquareAreas.Take(2), Areas(task.Result.ChannelTaskResults.Phase.Objects, o => o.Area));
                 // Each object's index is its label, as the repository and the object export read it: 0 is the background.
-                Assert.Equal(new[] { 1, 2 }, task.Result.ChannelTaskResults.Phase.Objects.Select(o => o.Index).OrderBy(i => i));
+                Assert.Equal(new[] { 0, 1, 2 }, task.Result.ChannelTaskResults.Phase.Objects.Select(o => o.Index).OrderBy(i => i));
                 Assert.Equal(procDef.AnalyzesC1WithBackSub, task.Result.ChannelTaskResults.Color1.Background != null);
             }
         }
@@ -422,7 +466,8 @@ namespace Solletra.IncuCyte.Client.Tests
             using (var parent = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
             {
                 parentProcessor.Process(parent, new JobImageTagsSpec(), null);
-                var objects = parent.Result.ChannelTaskResults.Phase.Objects.Cast<SubPopObject>().ToList();
+                // The parent's objects as the repository reads them for gating: without the background.
+                var objects = parent.Result.ChannelTaskResults.Phase.Objects.Cast<SubPopObject>().Where(o => o.Index != 0).ToList();
                 var gatingDef = new SubPopGatingProcDef(0, "Gate", cube, 1.24f, ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
                     new SubPopGateDef(GatingMetricType.Area, "Big", "Small", 30, SubPopGatingMetricAxis.XAxis, 0),
                     new SubPopGateDef(GatingMetricType.Eccentricity, "Long", "Round", 0.5, SubPopGatingMetricAxis.YAxis, 0),

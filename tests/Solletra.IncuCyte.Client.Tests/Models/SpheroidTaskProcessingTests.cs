@@ -81,9 +81,9 @@ namespace Solletra.IncuCyte.Client.Tests
                 processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
-                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count());
-                // Each 4 x 4 spheroid's area in µm² at 1.24 microns per pixel.
-                Assert.All(task.Result.ChannelTaskResults.BrightField.Objects, o => Assert.Equal(16 * 1.24 * 1.24, o.Area, 2));
+                Assert.Equal(2, task.Result.ChannelTaskResults.BrightField.Objects.Count(o => o.Index != 0));
+                // Each 4 x 4 spheroid's area in µm² at 1.24 microns per pixel (object 0 is the background).
+                Assert.All(task.Result.ChannelTaskResults.BrightField.Objects.Where(o => o.Index != 0), o => Assert.Equal(16 * 1.24 * 1.24, o.Area, 2));
                 Assert.Null(task.Result.ChannelTaskResults.Color1);
             }
         }

@@ -126,7 +126,7 @@ namespace MivoVio.ATP
 
         public List<ATPObject> getATPObjects(bool includeFailedObjects)
         {
-            return Objects(Engine.Overlap(12), includeFailedObjects).Select(o => new ATPObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY,
+            return WithBackground(Engine.Overlap(12), includeFailedObjects).Select(o => new ATPObject((int)o.r.Label, o.passed, (float)o.r.CentroidX, (float)o.r.CentroidY,
                 (float)o.r.Area_umSq, (float)o.r.Eccentricity, (float)o.r.Integrated_umSq(1), (float)o.r.Integrated_umSq(2))).ToList();
         }
 

@@ -78,8 +78,9 @@ namespace MivoVio.Angio
         {
             ChannelResult tubes = Engine.Channel(1);
             Func<int, int, uint> skeleton = Skeleton(tubes);
-            return tubes.Regions.Select(r => new AngTubeObject((int)r.Label, true, false, (float)r.Area_umSq, SkeletonLength(tubes, skeleton, r.Label),
-                (float)(r.Sums[1] / r.Area), 0, 1f, NucleiIn(r.Label))).ToList();
+            // The background (object 0) has no skeleton and holds no nuclei.
+            return WithBackground(tubes, false).Select(o => new AngTubeObject((int)o.r.Label, o.passed, false, (float)o.r.Area_umSq,
+                o.passed ? SkeletonLength(tubes, skeleton, o.r.Label) : 0f, (float)(o.r.Sums[1] / o.r.Area), 0, 1f, o.passed ? NucleiIn(o.r.Label) : 0)).ToList();
         }
 
         public AngTubeMetrics getTubeMetrics()

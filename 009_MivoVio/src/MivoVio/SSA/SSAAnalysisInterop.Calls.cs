@@ -58,10 +58,11 @@ namespace MivoVio.SSA
 
         public List<SsaObject> getSSAObjects(bool includeFailedObjects)
         {
-            return Objects(Engine.Channel(1), includeFailedObjects).Select(o =>
+            return WithBackground(Engine.Channel(1), includeFailedObjects).Select(o =>
             {
                 Region r = o.r;
-                List<float> trace = Trace(r);
+                // The background (object 0) has no trace of its own: zero in every frame.
+                List<float> trace = r.Label == 0 ? new List<float>(new float[_frames]) : Trace(r);
                 Bursts b = new Bursts(trace);
                 return new SsaObject((int)r.Label, o.passed, (float)r.Area_umSq, (float)r.Eccentricity, trace, (float)(r.Sums[1] / r.Area),
                     trace.Count == 0 ? 0f : trace.Max(), b.Rate, b.Duration, b.Strength);

@@ -26,7 +26,7 @@ namespace MivoVio.Spheroid
 
         internal static List<SphBfObject> BfObjects(ChannelResult ch, bool includeFailedObjects = false)
         {
-            return EngineResults.Objects(ch, includeFailedObjects).Select(o => new SphBfObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq,
+            return EngineResults.WithBackground(ch, includeFailedObjects).Select(o => new SphBfObject((int)o.r.Label, o.passed, (float)o.r.Area_umSq,
                 (float)o.r.Integrated_umSq(1), (float)o.r.Integrated_umSq(2), (float)o.r.Integrated_umSq(3), (float)o.r.Eccentricity, (float)(o.r.Sums[0] / o.r.Area))).ToList();
         }
 

@@ -28,7 +28,7 @@ namespace MivoVio.SubPopAnalysis
 
         internal static List<SubPopObject> Objects(ChannelResult ch, bool includeFailedObjects = false)
         {
-            return EngineResults.Objects(ch, includeFailedObjects).Select(o => Object(o.r, o.passed)).ToList();
+            return WithBackground(ch, includeFailedObjects).Select(o => Object(o.r, o.passed)).ToList();
         }
 
         private static SubPopObject Object(Region r, bool passed)
@@ -40,7 +40,7 @@ namespace MivoVio.SubPopAnalysis
 
         internal static SubPopMetrics Metrics(List<Region> regions, float processedArea)
         {
-            return Metrics(Objects(new ChannelResult { Regions = regions }), processedArea);
+            return Metrics(regions.Select(r => Object(r, true)).ToList(), processedArea);
         }
 
         internal static SubPopMetrics Metrics(List<SubPopObject> objects, float processedArea)
