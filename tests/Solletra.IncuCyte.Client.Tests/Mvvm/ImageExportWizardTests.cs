@@ -1,7 +1,13 @@
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using Moq;
+using Solletra.IncuCyte.Client.Mvvm.Services.Exports;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport;
+using Solletra.IncuCyte.Exports;
+using Solletra.IncuCyte.Exports.DeepViews;
+using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.Mvvm.Services;
 using Xunit;
 
@@ -27,6 +33,45 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             sites.Item2.Verify(v => v.Deactivate(), Times.Once);
             scans.Item2.Verify(v => v.Activate(), Times.Once);
             scans.Item2.Verify(v => v.Deactivate(), Times.Never);
+        }
+
+        /// <summary>
+        /// D11: Finish on the file page with the folder box still at its directive text (the box
+        /// never reads empty) asks for a folder and exports nothing; with a folder it exports.
+        /// </summary>
+        [Fact]
+        public void FinishWithoutAChosenFolderAsksForOneAndExportsNothing()
+        {
+            const string directive = "Click Browse button to set";
+            var info = new SequenceExportFileInfo { Directory = directive, Exporter = Mock.Of<IExportFormatProviderDescription>() };
+            var context = (DvImageExportContext)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DvImageExportContext));
+            context.SequenceExportFileInfo = info;
+            var manager = ViewModelSource.Create<ImageExportWizardManagerViewModel>();
+            manager.LoadContext(null, null, context, null, null);
+            var export = new Mock<IImageExportService>();
+            export.Setup(e => e.LaunchExport(info, manager)).Returns(true);
+            ((ISupportParentViewModel)manager).ParentViewModel = export.Object;
+            var wizard = ViewModelSource.Create<WizardViewModel>();
+            ((ISupportParameter)wizard).Parameter = manager;
+            ((ISupportServices)wizard).ServiceContainer.RegisterService(new Mock<IWindowingService>().Object);
+            var page = ViewModelSource.Create<SpecifyFileInfoPageViewModel>();
+            var messages = new Mock<IImageExportMessageService>();
+            ((ISupportServices)page).ServiceContainer.RegisterService(messages.Object);
+            ((ISupportServices)page).ServiceContainer.RegisterService(new Mock<IViewService>().Object);
+            page.InitialBrowseFolderUserDirectiveText = directive;
+            page.IsValid = true;
+            ((ISupportParentViewModel)page).ParentViewModel = wizard;
+            wizard.GoToPage(page);
+
+            wizard.Complete();
+            messages.Verify(m => m.SelectTargetFolder(It.IsAny<object>()), Times.Once);
+            export.Verify(e => e.LaunchExport(It.IsAny<SequenceExportFileInfo>(), It.IsAny<ImageExportWizardManagerViewModel>()), Times.Never);
+            Assert.Equal(MessageResult.Cancel, wizard.Result);
+
+            info.Directory = System.IO.Path.GetTempPath();
+            wizard.Complete();
+            export.Verify(e => e.LaunchExport(info, manager), Times.Once);
+            Assert.Equal(MessageResult.OK, wizard.Result);
         }
 
         private static System.Tuple<WizardPageViewModel, Mock<IViewService>> Page(WizardViewModel wizard)
