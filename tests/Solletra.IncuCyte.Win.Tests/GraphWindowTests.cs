@@ -5,6 +5,7 @@ using DevExpress.XtraCharts;
 using Moq;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Win.GraphingExporting;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.Statistics;
 using Xunit;
@@ -123,6 +124,34 @@ namespace Solletra.IncuCyte.Win.Tests
                 tab.PerformClick();
                 Assert.Equal(GraphType.DoseResponse, specification.ViewModel.SelectedMetricType);
                 Assert.True(tab.Selected);
+            }
+        }
+
+        /// <summary>
+        /// D15: Export Data's destinations show their texts and take a click on them: the choice
+        /// under the click is checked and the others are not.
+        /// </summary>
+        [Fact]
+        public void ExportDataDestinationIsChosenByAClickOnItsText()
+        {
+            var prefs = new IncuCyteUserPreferences(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "GraphExporterTests.prefs"), skipLoad: true);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var args = new object[] { new Mock<IMetricExportProvider>().Object, prefs, RegionGroup.None, new System.Collections.Generic.List<Solletra.IncuCyte.Models.Domain.PlateMaps.Replicate>(),
+                false, "Well", ErrorValue.None, ErrorCalculationType.None, false, false, true, false, false };
+            using (var exporter = (Form)typeof(GraphExporter).GetConstructors(flags)[0].Invoke(args))
+            {
+                exporter.Show();
+                Application.DoEvents();
+                foreach (var name in new[] { "_toSingleFile", "_toClipboard" })
+                {
+                    var choice = (DevExpress.XtraEditors.CheckEdit)exporter.Controls.Find(name, true)[0];
+                    var text = choice.GetChildAtPoint(new System.Drawing.Point(choice.Width / 2, choice.Height / 2));
+                    Assert.Equal(choice.Properties.Caption, text?.Text);
+                    typeof(Control).GetMethod("OnClick", flags).Invoke(text, new object[] { EventArgs.Empty });
+                    Application.DoEvents();
+                    Assert.Equal(new[] { name }, new[] { "_toSingleFile", "_toClipboard", "_toManyFiles" }
+                        .Where(n => ((DevExpress.XtraEditors.CheckEdit)exporter.Controls.Find(n, true)[0]).Checked));
+                }
             }
         }
     }

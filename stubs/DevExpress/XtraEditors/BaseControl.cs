@@ -332,6 +332,16 @@ namespace DevExpress.XtraEditors
             Inner.Focus();
         }
 
+        /// <summary>
+        /// Fits the hosted control to each new size: an editor that overrides OnResize without the
+        /// base (the library's editors draw themselves) skips the layout OnResize makes.
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PerformLayout();
+        }
+
         public override string Text { get => Inner.Text; set => Inner.Text = value; }
 
         internal override void OnPropertiesChanged()
