@@ -96,7 +96,8 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         /// scan with a column per series, otherwise one line per series and scan. A missing value is written
         /// as nullValueReplacement; the chosen statistic, and with breakDownToImages the values of
         /// each image, follow the value. The series are already grouped as the graph shows them,
-        /// so the grouping arguments select nothing further here.
+        /// so the grouping arguments select nothing further here. The label line goes before the first
+        /// scan's line, since each record is a scan's: with a file per scan, the first scan's file holds it.
         /// </summary>
         public IEnumerable<MetricExportRecord> GetRecords(MetricExportRecordLayout layout, bool showLabels, string nullValueReplacement,
             MetricStatisticsShown statistics, bool breakDownToImages, string metricName, bool isGroupedByNone, bool showElapsedDays,
@@ -104,6 +105,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
         {
             string statColumn = StatisticColumn(statistics);
             var records = new List<MetricExportRecord>();
+            string labels = null;
             if (layout == MetricExportRecordLayout.Table && TableLayoutAvailable)
             {
                 if (showLabels)
@@ -114,7 +116,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                         header.Add($"{t.TableName} ({metricName})");
                         if (statColumn != null) header.Add($"{t.TableName} ({statistics})");
                     }
-                    records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = Environment.NewLine + string.Join("\t", header) });
+                    labels = Environment.NewLine + string.Join("\t", header);
                 }
                 var rows = this.Select(t => t.Rows.Cast<DataRow>().OrderBy(r => (DateTime)r["Scan"]).ToList()).ToList();
                 for (int i = 0; i < rows[0].Count; i++)
@@ -125,7 +127,8 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                     {
                         cells.AddRange(Cells(tableRows[i], statColumn, breakDownToImages, nullValueReplacement));
                     }
-                    records.Add(new MetricExportRecord { dt = scan, record = Environment.NewLine + string.Join("\t", cells) });
+                    records.Add(new MetricExportRecord { dt = scan, record = labels + Environment.NewLine + string.Join("\t", cells) });
+                    labels = null;
                 }
                 return records;
             }
@@ -134,7 +137,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
             {
                 var header = new List<string> { "Series", showElapsedDays ? "Elapsed" : "Date Time", metricName };
                 if (statColumn != null) header.Add(statistics.ToString());
-                records.Add(new MetricExportRecord { dt = DateTime.MinValue, record = Environment.NewLine + string.Join("\t", header) });
+                labels = Environment.NewLine + string.Join("\t", header);
             }
             foreach (var t in this)
             {
@@ -143,7 +146,8 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
                     var scan = (DateTime)row["Scan"];
                     var cells = new List<string> { t.TableName, TimeText(scan, t.AbsoluteStart, showElapsedDays) };
                     cells.AddRange(Cells(row, statColumn, breakDownToImages, nullValueReplacement));
-                    records.Add(new MetricExportRecord { dt = scan, record = Environment.NewLine + string.Join("\t", cells) });
+                    records.Add(new MetricExportRecord { dt = scan, record = labels + Environment.NewLine + string.Join("\t", cells) });
+                    labels = null;
                 }
             }
             return records;
