@@ -45,6 +45,7 @@ namespace Solletra.IncuCyte.Win.Tests
 
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 60, y, 0) });
+                Application.DoEvents();
 
                 var menu = Assert.Single(OpenMenus());
                 Assert.Contains(menu.Items.Cast<ToolStripItem>(), i => i.Text == "&Edit..." && i.Enabled);
@@ -53,7 +54,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>The popup menus shown (Mono keeps every tool strip in ToolStripManager's list).</summary>
-        private static List<ToolStripDropDown> OpenMenus() =>
+        internal static List<ToolStripDropDown> OpenMenus() =>
             ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
             .Select(w => w.Target).OfType<ToolStripDropDown>().Where(s => s.Visible).ToList();
 

@@ -1567,6 +1567,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                 FocusAndSelect(handle);
             if (hit.Column != null)
                 FocusedColumn = hit.Column;
+            // The clicks come after the work that focus handlers posted with BeginInvoke, as on Windows,
+            // where posted messages run before the button's release that raises them.
+            if (GridControl != null && GridControl.IsHandleCreated)
+                GridControl.BeginInvoke((Action)(() => RaiseRowClicks(e, hit)));
+            else
+                RaiseRowClicks(e, hit);
+        }
+
+        private void RaiseRowClicks(MouseEventArgs e, GridHitInfo hit)
+        {
+            int handle = hit.RowHandle;
             if (hit.InRowCell)
             {
                 var cellClick = new RowCellClickEventArgs(e, handle, hit.Column, GetRowCellValue(handle, hit.Column));

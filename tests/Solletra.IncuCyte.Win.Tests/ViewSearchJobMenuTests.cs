@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Moq;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Users;
+using Solletra.IncuCyte.Models.Domain.Vessels;
+using Solletra.IncuCyte.Win.Mvvm.Views.Search;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// View tab: the first right-click on a job row, after a click on its vessel, opens the job's
+    /// menu (Open Analysis), not the vessel's.
+    /// </summary>
+    public class ViewSearchJobMenuTests
+    {
+        [Fact]
+        public void FirstRightClickOnAJobRowOpensTheJobsMenu()
+        {
+            var session = (IncuCyteSession)FormatterServices.GetUninitializedObject(typeof(IncuCyteDeviceClient));
+            session.UserPrefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ViewSearchJobMenuTests.prefs"), skipLoad: true);
+            var main = FormatterServices.GetUninitializedObject(typeof(MainForm));
+            typeof(MainForm).GetField("_Session", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, session);
+            typeof(MainForm).GetField("_Current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, main);
+
+            var job = new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer };
+            var state = new VesselJobSearchState { SearchVesselJobs = new List<SearchVesselJob> { new SearchVesselJob { VesselID = 1, AcquisitionType = AcquisitionTypeCode.Standard, Channels = new ImageChannelOnStateSet(), Jobs = new List<SearchJob> { job } } } };
+            var scanned = new Mock<IScannedVesselsApi>();
+            scanned.Setup(s => s.GetAllScannedVesselsWithLastScanAndJobs()).Returns(Task.FromResult(state));
+            var api = new Mock<ISearchViewControlApi>();
+            api.Setup(a => a.ScannedVesselsApi()).Returns(scanned.Object);
+            api.Setup(a => a.User()).Returns(new User(7, "lab", "", UserPermissionLevelTypeCode.Admin, true, false));
+            api.Setup(a => a.SessionType()).Returns(new DeviceSessionType());
+
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = new ViewSearchView { Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel.Initialize(api.Object, null, null, null);
+                Application.DoEvents();
+                var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 1);
+                var vessels = (GridView)grid.MainView;
+                vessels.SetMasterRowExpanded(0, true);
+                vessels.FocusedRowHandle = 0;
+                Application.DoEvents();
+                Assert.True(view.ViewModel.IsVesselSelected);
+
+                var jobs = (GridView)vessels.GetDetailView(0, 0);
+                var y = Enumerable.Range(0, grid.Height).First(i => jobs.CalcHitInfo(200, i).RowHandle == 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 200, y, 0) });
+                Application.DoEvents();
+
+                var menu = Assert.Single(DefinitionGridMenuTests.OpenMenus());
+                var items = menu.Items.Cast<ToolStripItem>().Where(i => i.Visible).Select(i => i.Text).ToList();
+                Assert.Contains("Open Analysis", items);
+                Assert.DoesNotContain("Open Vessel", items);
+                menu.Close();
+            }
+        }
+
+        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+    }
+}
