@@ -252,6 +252,9 @@ namespace DevExpress.Utils
         private void Control_MouseHover(object sender, EventArgs e)
         {
             var control = (Control)sender;
+            // No hint over a dropped-down list: the hint's window would close it.
+            if ((control as ComboBox ?? control.Controls.OfType<ComboBox>().FirstOrDefault())?.DroppedDown == true)
+                return;
             if (_superTips.TryGetValue(control, out SuperToolTip tip))
                 ShowHint(new ToolTipControllerShowEventArgs { SuperTip = tip, SelectedControl = control, ToolTipType = ToolTipType });
         }

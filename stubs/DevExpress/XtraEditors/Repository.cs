@@ -183,7 +183,8 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "ComboBoxEdit";
 
         public ComboBoxItemCollection Items { get; }
-        public int DropDownRows { get; set; } = 7;
+        private int _dropDownRows = 7;
+        public int DropDownRows { get => _dropDownRows; set { _dropDownRows = value; OnPropertiesChanged(); } }
         public bool Sorted { get; set; }
         public bool AutoComplete { get; set; } = true;
     }
