@@ -89,10 +89,13 @@ namespace Solletra.IncuCyte.Client.Tests.Models
             Assert.Equal(2, tables[0].Rows.Count);
             Assert.True(exporter.TableLayoutAvailable);
             Assert.True(exporter.StatisticsAvailable);
-            // The exporter writes the header and records as they are: each record starts its own line.
+            // The exporter writes the header and records as they are: each record starts its own line,
+            // one record a scan (a file each in a file-per-scan export), the labels before the first.
             var table = exporter.GetExportRecords(MetricExportRecordLayout.Table, true, "-", MetricStatisticsShown.StdErrorPerImage,
                 false, false, true, null).Select(r => r.record).ToList();
+            Assert.Equal(2, table.Count);
             Assert.All(table, r => Assert.StartsWith(Environment.NewLine, r));
+            table = string.Concat(table).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(l => Environment.NewLine + l).ToList();
             Assert.Equal(new[]
             {
                 "Elapsed\tB2 (Confluence (%))\tB2 (StdErrorPerImage)\tB3 (Confluence (%))\tB3 (StdErrorPerImage)",
