@@ -18,6 +18,9 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 				components.Dispose();
 				if(_dvUtilities!=null)
 					_dvUtilities.Dispose();
+				// The repaint timer is not in components; left running it pumps messages (DoEvents) after the
+				// view is gone, and takes the WM_QUIT that ends the program's message loop.
+				_repaintTimer.Dispose();
 			}
 			base.Dispose(disposing);
 		}
