@@ -466,7 +466,30 @@ namespace Solletra.IncuCyte.Win
             if (_connectFormResult == MessageResult.OK)
             {
                 IncuCyteWinProgram._fields.MainForm = new MainForm(IncuCyteWinProgram._userPrefs, IncuCyteWinProgram._session);
-                Application.Run(IncuCyteWinProgram._fields.MainForm);
+                Application.Run(new MainFormContext(IncuCyteWinProgram._fields.MainForm));
+            }
+        }
+
+        /// <summary>
+        /// Ends the message loop when the main window's handle is destroyed, as Application.Run(Form)
+        /// does, so that closing the main window ends the program. Mono posts the loop's WM_QUIT to
+        /// the context's main form window and drops it once that window's DestroyNotify is handled, and
+        /// an Application.DoEvents pumping at that time takes it too, which left the program in
+        /// Application.Run after an exit with a Deep View open. The main form is cleared first, so the
+        /// WM_QUIT goes to the driver's own hidden window, and it is posted again whenever the loop
+        /// goes idle until the loop has ended.
+        /// </summary>
+        private sealed class MainFormContext : ApplicationContext
+        {
+            public MainFormContext(Form mainForm) : base(mainForm) { }
+
+            protected override void OnMainFormClosed(object sender, EventArgs e)
+            {
+                if (MainForm.RecreatingHandle)
+                    return;
+                MainForm = null;
+                Application.Idle += (s, a) => ExitThreadCore();
+                ExitThreadCore();
             }
         }
 
