@@ -361,9 +361,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 _controlList.Add(rest.CreateDvBlendingControl(this, preProcs, isDualPlane));
             }
 
-            // Mask groups are added in display order: plain masks, key-value masks, phase masks by
-            // channel sort order, fluorescence masks by sort order, then fluorescence particle
-            // masks.
+            // Mask groups are added in display order: plain and overlap masks, key-value masks,
+            // phase masks by channel sort order, fluorescence masks by sort order, then
+            // fluorescence particle masks.
             if (_job != null)
             {
                 // The same unhook-and-replace applies to the mask group.
@@ -373,7 +373,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 _masks.ElementClick += SubElementClick;
                 _controlList.Add(_masks);
                 foreach (var maskType in jobTypes
-                                         .Where(j => j.ControlGroup == DvBlendControlGroup.Masks))
+                                         .Where(j => j.ControlGroup == DvBlendControlGroup.Masks || j.ControlGroup == DvBlendControlGroup.OverlapMasks))
                 {
                     _controlList.Add(maskType.CreateDvBlendingControl(this, _job.ProcDef));
                 }
@@ -522,6 +522,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                     _imageChannels.AddElement(element);
                     break;
                 case DvBlendControlGroup.Masks:
+                case DvBlendControlGroup.OverlapMasks:
                 case DvBlendControlGroup.PhaseAlysMasks:
                 case DvBlendControlGroup.FluorAlysMasks:
                 case DvBlendControlGroup.FluorParticleMasks:
