@@ -20,8 +20,9 @@ namespace MivoVio
     /// </summary>
     internal static class EngineResults
     {
-        // Pyramid levels halve the image until its longer side is at most this many pixels.
-        private const int PyramidTopPixels = 256;
+        // Pyramid levels halve the image until its longer side is at most this many pixels, as the
+        // scans' levels do (a 1408 x 1040 scan's last level is 88 x 65).
+        internal const int PyramidTopPixels = 128;
 
         internal static float Confluence(ChannelResult ch)
         {

@@ -88,30 +88,30 @@ namespace Solletra.IncuCyte.Client.Tests
         }
 
         /// <summary>An image with n bright squares of 6 x 6, 8 x 8 and 10 x 10 pixels on the diagonal over a background of 10.</summary>
-        private static byte[] Squares(int n, bool sixteenBit)
+        private static byte[] Squares(int n, bool sixteenBit, int size = Size)
         {
             if (!sixteenBit)
-                using (var image = new Fi8Gray(Size, Size))
+                using (var image = new Fi8Gray(size, size))
                 {
-                    for (int y = 0; y < Size; y++)
-                        Marshal.Copy(Row(y, n).Select(v => (byte)v).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                    for (int y = 0; y < size; y++)
+                        Marshal.Copy(Row(y, n, size).Select(v => (byte)v).ToArray(), 0, image.Scan0 + y * image.Stride, size);
                     return image.SaveToMemory(SaveFormat8BitGray.Gray8Tiff, false);
                 }
-            using (var image = new Fi16Gray(Size, Size))
+            using (var image = new Fi16Gray(size, size))
             {
-                for (int y = 0; y < Size; y++)
-                    Marshal.Copy(Row(y, n).Select(v => (short)(v * 20)).ToArray(), 0, image.Scan0 + y * image.Stride, Size);
+                for (int y = 0; y < size; y++)
+                    Marshal.Copy(Row(y, n, size).Select(v => (short)(v * 20)).ToArray(), 0, image.Scan0 + y * image.Stride, size);
                 return image.SaveToMemory(SaveFormat16BitGray.Gray16Tiff, false);
             }
         }
 
-        private static IEnumerable<int> Row(int y, int n)
+        private static IEnumerable<int> Row(int y, int n, int size)
         {
-            return Enumerable.Range(0, Size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 12 * k && y >= 4 + 10 * k && y < 10 + 12 * k) ? 200 : 10);
+            return Enumerable.Range(0, size).Select(x => Enumerable.Range(0, n).Any(k => x >= 4 + 10 * k && x < 10 + 12 * k && y >= 4 + 10 * k && y < 10 + 12 * k) ? 200 : 10);
         }
 
         /// <summary>The device's image services: phase and brightfield images hold 2 squares, fluorescence images 3.</summary>
-        private static IScanVesselImageServices Services()
+        private static IScanVesselImageServices Services(int size = Size)
         {
             var optics = new ScanOpticsConfig(1, new Objective(2, new SnSizeF(1.2f, 0.9f), "10x", ObjectiveMagnificationCode.x10, 10f, 1, true), Cube(), new SnDateTime(DateTime.UtcNow));
             var services = new Mock<IScanVesselImageServices>();
@@ -119,8 +119,8 @@ namespace Solletra.IncuCyte.Client.Tests
                 .Returns((IScanVesselImageStackIdentifier i, ScanVesselImageType t, IReadOnlyRetrySpec r, ProcDefImageUseConfig u) =>
                 {
                     bool flr = t is ColorImageType;
-                    return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(ImageSize, flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
-                        new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr));
+                    return new ScanVesselImagePayload(optics, new ScanVesselImageInfo(new ImageSize(size, size, 1.24f), flr ? ImageFileTypeCode.TiffGray16 : ImageFileTypeCode.TiffGray8, 1, 12, Id.ScanDateTime, Id.Swell, Id.SwellSite,
+                        new SnDateTime(new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc)), t.TypeCode, flr ? 1f : (float?)null, flr ? 0f : (float?)null, null, null), "", Squares(flr ? 3 : 2, flr, size));
                 });
             services.Setup(s => s.GetChemoPhaseTopInitialMaskPayload(It.IsAny<ScanVesselImageStackIdentifier>(), It.IsAny<ImageFileTypeCode>(), It.IsAny<ProcDefImageUseConfig>()))
                 .Returns(() => Squares(2, false));
@@ -265,6 +265,27 @@ namespace Solletra.IncuCyte.Client.Tests
                 // The ratio image, as the Deep View reads it and as JobStore.SaveTaskResult hands it to the device to save.
                 Assert.Equal(Size, task.Result.ChannelTaskResults.Color.PreProcessedImages.First().Width);
                 Assert.NotEmpty(((AtpTaskResultState)task.Result.ToTaskResultState()).ChannelTaskResults.Color.PreProc);
+            }
+        }
+
+        // The Deep View reads a job's images at the vessel's levels, a 1408-pixel scan's down to 88 pixels; the ATP mask and
+        // ratio image stopped at 176, so the smallest overview read the TIFF's 1 x 1 tag page there and drew the wells black.
+        [Fact]
+        public void An_atp_tasks_mask_and_ratio_image_have_the_pyramid_levels_of_its_scans()
+        {
+            var services = Services(1408);
+            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, new ImageSize(1408, 1408, 1.24f), channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Atp, config))
+            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+
+                var levels = new[] { 1408, 704, 352, 176, 88 };
+                Assert.Equal(levels, task.Result.ChannelTaskResults.Color.Labels.Select(l => l.Width));
+                Assert.Equal(levels, task.Result.ChannelTaskResults.Color.PreProcessedImages.Select(i => i.Width));
             }
         }
 

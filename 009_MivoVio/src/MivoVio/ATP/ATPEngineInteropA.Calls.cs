@@ -116,7 +116,7 @@ namespace MivoVio.ATP
                 level.Lock();
                 Fill(level, fret.Rows, fret.Cols, RatioPixel);
                 level.Unlock();
-                if (Math.Max(rows, cols) <= 256) break;
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
         }
 

@@ -135,7 +135,7 @@ namespace MivoVio.SubPopAnalysis
                 level.Lock();
                 Fill(level, _rows, _cols, GateLabel);
                 level.Unlock();
-                if (Math.Max(rows, cols) <= 256) break;
+                if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
         }
 

@@ -68,7 +68,7 @@ namespace MivoVio.SubPopAnalysis
                 level.Lock();
                 Mask(ch, level);
                 level.Unlock();
-                if (System.Math.Max(rows, cols) <= 256) break;
+                if (System.Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
         }
     }
