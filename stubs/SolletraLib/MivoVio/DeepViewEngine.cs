@@ -136,6 +136,7 @@ namespace SolletraLib.DeepView
         {
             var fetches = new Dictionary<DvSource, List<DvSourceDataSpec>>();
             var ready = new List<DvImageView>();
+            var metadata = new List<DvChannelScanSpec>();
             lock (_lock)
             {
                 if (_config == null) return;
@@ -154,11 +155,19 @@ namespace SolletraLib.DeepView
                             fetches[need.Item1].Add(new DvSourceDataSpec(new DvSourceTileSpec(view.ImageID, level, 0), need.Item2));
                         }
                         resolved &= _tiles[key].Count >= _tileCount[key];
+                        // A colour channel's scale and bias, which its mouseover values are calibrated by, asked once a scan.
+                        var scan = new DvChannelScanSpec(view.ImageID.ScanID, need.Item2);
+                        if (need.Item1 == DvSource.Color && !_metadata.ContainsKey("ColorMetadata/" + KeyOf(scan)))
+                        {
+                            _metadata["ColorMetadata/" + KeyOf(scan)] = null;
+                            metadata.Add(scan);
+                        }
                     }
                     if (resolved && _noted.Add(view)) ready.Add(view);
                 }
             }
             foreach (var f in fetches) Fetch(f.Key, f.Value);
+            foreach (var m in metadata) _tender.FetchColorMetadata(m);
             foreach (var view in ready) _tender.NoteBlendedDataAvailability(view);
         }
 
@@ -288,6 +297,8 @@ namespace SolletraLib.DeepView
             Color color = c.ColorMap == ColorMapCode.None ? c.Color : Color.White;
             Paint(rgb, w, h, (x, y) =>
             {
+                // A pixel of ushort.MaxValue marks no value (outside the well, an ATP ratio's background): left unpainted.
+                if (sample(x0 + x, y0 + y) == ushort.MaxValue) return new[] { 0f, 0f, 0f };
                 float v = Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span)) * c.Weight;
                 return new[] { color.R / 255f * v, color.G / 255f * v, color.B / 255f * v };
             });
@@ -330,8 +341,9 @@ namespace SolletraLib.DeepView
             float min = float.MaxValue, max = float.MinValue;
             foreach (var entry in _tiles.Where(t => t.Key.StartsWith(prefix)))
                 foreach (var tile in entry.Value.Values.Where(t => t != null))
-                    foreach (uint p in tile.Px) { min = Math.Min(min, p); max = Math.Max(max, p); }
-            return _ranges[prefix] = min > max ? new DvColorRange(0, 1) : new DvColorRange(min, max);
+                    foreach (uint p in tile.Px.Where(p => p != ushort.MaxValue)) { min = Math.Min(min, p); max = Math.Max(max, p); }
+            // Data of one value (an ATP ratio image whose objects share a ratio) shows that value at full.
+            return _ranges[prefix] = min > max ? new DvColorRange(0, 1) : new DvColorRange(min < max ? min : 0, max);
         }
 
         public DvColorRange AutoscaleRange(DvSource source, uint scan, DvSwell swell, uint channel)

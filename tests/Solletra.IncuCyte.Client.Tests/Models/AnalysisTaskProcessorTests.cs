@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -7,6 +8,9 @@ using Moq;
 using IFilteredObject = VelveVo.Processing.IFilteredObject;
 using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
+using Solletra.Drawing.Tiffs;
+using Solletra.IncuCyte.Drawing.DeepView;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.Drawing.Sizes;
 using Solletra.IncuCyte.Client.Models.Domain;
 using Solletra.IncuCyte.Client.Models.Domain.Analysis.Tasks;
@@ -286,6 +290,59 @@ namespace Solletra.IncuCyte.Client.Tests
                 var levels = new[] { 1408, 704, 352, 176, 88 };
                 Assert.Equal(levels, task.Result.ChannelTaskResults.Color.Labels.Select(l => l.Width));
                 Assert.Equal(levels, task.Result.ChannelTaskResults.Color.PreProcessedImages.Select(i => i.Width));
+            }
+        }
+
+        // The ratio layer's tooltip showed the stored value (1000.000 for a ratio of 1) and never 'Background': the Deep View
+        // engine never asked for the layer's scale, and the ATP engine wrote a ratio into every pixel.
+        [Fact]
+        public void An_atp_ratio_images_tooltip_shows_the_ratio_on_an_object_and_background_elsewhere()
+        {
+            var services = Services();
+            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            using (var processor = Processor(JobTypeCode.Atp, config))
+            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+                var ratio = new AtpRatioImageType();
+                IDvEngine engine = null;
+                DvMouseover mouseover = null;
+                // The Deep View's fetches: the ratio image as the job's data gives it, its scale and bias from the task result.
+                var tender = new Mock<IDvTender>();
+                tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
+                {
+                    ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
+                    engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
+                });
+                tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
+                    .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
+                tender.Setup(t => t.SetMouseoverData(It.IsAny<DvMouseover>())).Callback((DvMouseover m) => mouseover = m);
+                var desc = new DvVesselDescription
+                {
+                    NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
+                    Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
+                };
+                using (engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object))
+                {
+                    var empty = new List<DvMaskChannelConfig>();
+                    engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(0, 2000) } },
+                        new List<DvColorChannelConfig>(), new List<DvColorChannelConfig>(), empty, empty, empty));
+                    var id = new DvImageID(new DvImageSite(new DvSwell(0, 1), 0), new DvScanID(0));
+                    engine.SetViewList(new[] { new DvImageView(id, 0, new RectangleF(0, 0, 1, 1)) });
+                    Func<float, float, string> tooltip = (x, y) =>
+                    {
+                        engine.RequestMouseover(id, new PointF(x / Size, y / Size));
+                        var tts = new DvObjectToolTipInfo();
+                        tts.SetEngineMouseOverData(null, mouseover);
+                        return ratio.FormatColorMouseOver(null, null, tts, 0, false);
+                    };
+                    // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 999 at the task's scale of 0.001.
+                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 0.999", tooltip(6.5f, 41.5f));
+                    Assert.Equal("  Background", tooltip(40.5f, 2.5f));
+                }
             }
         }
 

@@ -103,7 +103,7 @@ namespace MivoVio.ATP
             Plane fret = Engine.Input(1);
             for (int r = 0; r < fret.Rows; r++)
                 for (int c = 0; c < fret.Cols; c++)
-                    histogram[Math.Min(255, RatioPixel(r, c) / 16)]++;
+                    if (RatioPixel(r, c) != ushort.MaxValue) histogram[Math.Min(255, RatioPixel(r, c) / 16)]++;
             return new List<uint>(histogram);
         }
 
@@ -138,13 +138,16 @@ namespace MivoVio.ATP
                 Mean(ch, 1), (float)fret, Mean(ch, 2), (float)acceptor, acceptor == 0 ? 0f : (float)(fret / acceptor));
         }
 
-        // The ratio image holds FRET / acceptor per pixel; a pixel value times this scale is the ratio.
+        // The ratio image holds FRET / acceptor on the ATP objects; a pixel value times this scale is the ratio.
         private const float RatioScale = 1f / 1000f;
 
+        // Pixels of no ATP object hold ushort.MaxValue, which the ratio image's tooltip shows as background.
         private uint RatioPixel(int r, int c)
         {
+            ChannelResult atp = Engine.Overlap(12);
+            if (atp.Labels[r * atp.Cols + c] == 0) return ushort.MaxValue;
             double acceptor = Engine.Input(2).Value(r, c);
-            return acceptor <= 0 ? 0u : (uint)Math.Min(ushort.MaxValue, Engine.Input(1).Value(r, c) / acceptor / RatioScale);
+            return acceptor <= 0 ? 0u : (uint)Math.Min(ushort.MaxValue - 1, Engine.Input(1).Value(r, c) / acceptor / RatioScale);
         }
     }
 }
