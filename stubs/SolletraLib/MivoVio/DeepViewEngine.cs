@@ -297,8 +297,8 @@ namespace SolletraLib.DeepView
             Color color = c.ColorMap == ColorMapCode.None ? c.Color : Color.White;
             Paint(rgb, w, h, (x, y) =>
             {
-                // A pixel of ushort.MaxValue marks no value (outside the well, an ATP ratio's background): left unpainted.
-                if (sample(x0 + x, y0 + y) == ushort.MaxValue) return new[] { 0f, 0f, 0f };
+                // In a colour-mapped layer a pixel of ushort.MaxValue marks no value (an ATP ratio's background): left unpainted.
+                if (c.ColorMap != ColorMapCode.None && sample(x0 + x, y0 + y) == ushort.MaxValue) return new[] { 0f, 0f, 0f };
                 float v = Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span)) * c.Weight;
                 return new[] { color.R / 255f * v, color.G / 255f * v, color.B / 255f * v };
             });
