@@ -42,7 +42,7 @@ namespace SqlServerStandIn
 
         public SqliteSession Open(string database)
         {
-            var s = new SqliteSession(FileOf(database), database, 30000) { Host = this, Committed = Notifications.Changed };
+            var s = new SqliteSession(FileOf(database), database, 30000, "Wal") { Host = this, Committed = Notifications.Changed };
             return s;
         }
 
@@ -76,7 +76,7 @@ namespace SqlServerStandIn
             if (!Exists(database)) throw new TSqlException(911, "Database '" + database + "' does not exist. Make sure that the name is entered correctly.");
             file = file.Replace('\\', '/');
             if (File.Exists(file)) File.Delete(file);   // WITH INIT
-            using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + FileOf(database) + ";Version=3"))
+            using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + FileOf(database) + ";Version=3;Journal Mode=Wal"))
             {
                 c.Open();
                 using (var cmd = c.CreateCommand())

@@ -64,6 +64,30 @@ namespace Solletra.IncuCyte.Tests
             }
         }
 
+        // A session that has read inside its open transaction does not hold up another session's
+        // commit, as SQL Server's readers take no lock past the read.
+        [Fact]
+        public void A_reading_transaction_does_not_hold_up_another_sessions_commit()
+        {
+            int id = Convert.ToInt32(Scalar("INSERT INTO VesselDocumentations (Name, Passage, Notes, UserID) VALUES (N'Plate C', 1, N'', 2); SELECT SCOPE_IDENTITY()"));
+            using (var reader = new SqlConnection(Host.ConnectionString("IncuCyteDB")))
+            {
+                reader.Open();
+                using (var tran = reader.BeginTransaction())
+                {
+                    new SqlCommand("SELECT COUNT(*) FROM VesselDocumentations", reader, tran).ExecuteScalar();
+                    using (var set = new DeviceRepositorySet())
+                    {
+                        var read = set.Vessels.GetDocumentation(id);
+                        set.Vessels.UpdateDocumentation(WithLabel(read, "Plate C2"), read);
+                        set.Commit();
+                    }
+                    tran.Commit();
+                }
+            }
+            Assert.Equal("Plate C2", Scalar("SELECT Name FROM VesselDocumentations WHERE VesselDocumentationID = " + id));
+        }
+
         private static Models.Domain.Vessels.VesselDocumentationState WithLabel(Models.Domain.Vessels.VesselDocumentationState s, string label)
         {
             return new Models.Domain.Vessels.VesselDocumentationState { ID = s.ID, Label = label, CellType = s.CellType, Notes = s.Notes, Passage = s.Passage, UserID = s.UserID, Version = s.Version };

@@ -153,12 +153,17 @@ namespace TSqlOnSqlite
                     yield return LastName(sig, i + 1);
         }
 
-        public SqliteSession(string file, string databaseName, int busyTimeoutMs)
+        readonly string _journalMode, _busyTimeout;
+
+        /// <param name="journalMode">Mono.Data.Sqlite sets it at every open (its own default is Delete).</param>
+        public SqliteSession(string file, string databaseName, int busyTimeoutMs, string journalMode = "Delete")
         {
-            Connection = new SqliteConnection("Data Source=" + file + ";Version=3");
+            _journalMode = journalMode;
+            _busyTimeout = "PRAGMA busy_timeout = " + busyTimeoutMs.ToString(CultureInfo.InvariantCulture);
+            Connection = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=" + journalMode);
             Connection.Open();
             DatabaseName = databaseName;
-            Exec("PRAGMA busy_timeout = " + busyTimeoutMs.ToString(CultureInfo.InvariantCulture) + "; PRAGMA legacy_alter_table = ON");
+            Exec(_busyTimeout + "; PRAGMA legacy_alter_table = ON");
         }
 
         /// <summary>Makes the file an empty database (creates it if needed).</summary>
@@ -170,11 +175,11 @@ namespace TSqlOnSqlite
         public void ChangeFile(string file, string databaseName)
         {
             Connection.Dispose();
-            Connection = new SqliteConnection("Data Source=" + file + ";Version=3");
+            Connection = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=" + _journalMode);
             Connection.Open();
             DatabaseName = databaseName;
             CatalogVersion = -1;
-            Exec("PRAGMA legacy_alter_table = ON");
+            Exec(_busyTimeout + "; PRAGMA legacy_alter_table = ON");
         }
 
         public void ClearVariables() { Variables.Clear(); _varTypes.Clear(); }
