@@ -54,15 +54,22 @@ namespace MivoVio
             };
         }
 
-        /// <summary>Writes value(row, col) of a rows x cols grid into the (locked) image, sampling it to the image's size.</summary>
-        internal static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value)
+        /// <summary>
+        /// Writes value(row, col) of a rows x cols grid into the (locked) image, sampling it to the image's size; a
+        /// smaller image (a pyramid level) takes each block's first value other than empty, so no object drops out.
+        /// </summary>
+        internal static unsafe void Fill(IImageData image, int rows, int cols, Func<int, int, uint> value, uint empty = 0)
         {
             for (int r = 0; r < image.NRows; r++)
             {
                 byte* row = (byte*)image.PData + (long)r * image.StepBytes;
+                int r0 = (int)((long)r * rows / image.NRows), r1 = Math.Max(r0 + 1, (int)((long)(r + 1) * rows / image.NRows));
                 for (int c = 0; c < image.NCols; c++)
                 {
-                    uint v = value((int)((long)r * rows / image.NRows), (int)((long)c * cols / image.NCols));
+                    int c0 = (int)((long)c * cols / image.NCols), c1 = Math.Max(c0 + 1, (int)((long)(c + 1) * cols / image.NCols));
+                    uint v = empty;
+                    for (int y = r0; y < r1 && v == empty; y++)
+                        for (int x = c0; x < c1 && v == empty; x++) v = value(y, x);
                     if (image.BitsPerPixel == 32) ((uint*)row)[c] = v;
                     else if (image.BitsPerPixel == 16) ((ushort*)row)[c] = (ushort)Math.Min(v, ushort.MaxValue);
                     else row[c] = (byte)Math.Min(v, byte.MaxValue);

@@ -273,7 +273,8 @@ namespace Solletra.IncuCyte.Client.Tests
         }
 
         // The Deep View reads a job's images at the vessel's levels, a 1408-pixel scan's down to 88 pixels; the ATP mask and
-        // ratio image stopped at 176, so the smallest overview read the TIFF's 1 x 1 tag page there and drew the wells black.
+        // ratio image stopped at 176, so the smallest overview read the TIFF's 1 x 1 tag page there and drew the wells black,
+        // and a level that took every 16th pixel lost the objects between them.
         [Fact]
         public void An_atp_tasks_mask_and_ratio_image_have_the_pyramid_levels_of_its_scans()
         {
@@ -290,6 +291,10 @@ namespace Solletra.IncuCyte.Client.Tests
                 var levels = new[] { 1408, 704, 352, 176, 88 };
                 Assert.Equal(levels, task.Result.ChannelTaskResults.Color.Labels.Select(l => l.Width));
                 Assert.Equal(levels, task.Result.ChannelTaskResults.Color.PreProcessedImages.Select(i => i.Width));
+                // Each 16 x 16 block that holds an object keeps it at the last level, though most lie between its sample points.
+                Func<Fi32Labeled, IEnumerable<Point>> marked = l => Enumerable.Range(0, l.Width * l.Height).Select(p => new Point(p % l.Width, p / l.Width)).Where(p => l.GetPixel(p) != 0);
+                var labels = task.Result.ChannelTaskResults.Color.Labels;
+                Assert.Equal(marked(labels.First()).Select(p => new Point(p.X / 16, p.Y / 16)).Distinct().OrderBy(p => p.Y * 88 + p.X), marked(labels.Last()));
             }
         }
 

@@ -114,7 +114,7 @@ namespace MivoVio.ATP
             {
                 ILockingImage16uC1Data level = imgPyramid.AddImage(rows, cols);
                 level.Lock();
-                Fill(level, fret.Rows, fret.Cols, RatioPixel);
+                Fill(level, fret.Rows, fret.Cols, RatioPixel, ushort.MaxValue);
                 level.Unlock();
                 if (Math.Max(rows, cols) <= PyramidTopPixels) break;
             }
