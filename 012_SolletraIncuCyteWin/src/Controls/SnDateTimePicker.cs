@@ -627,6 +627,11 @@ namespace Solletra.IncuCyte.Win.Controls
             {
                 components.Dispose();
             }
+            // The tip's timer is no component: left running it shows a tip over the disposed grid, and that error ends the program.
+            if (disposing && _toolTipTimer != null)
+            {
+                _toolTipTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
