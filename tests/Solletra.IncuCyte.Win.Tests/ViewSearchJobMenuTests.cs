@@ -23,12 +23,15 @@ namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
     /// View tab: the first right-click on a job row, after a click on its vessel, opens the job's
-    /// menu (Open Analysis), not the vessel's.
+    /// menu (Open Analysis), not the vessel's; so does one right after the vessel row is expanded,
+    /// before the job rows are painted.
     /// </summary>
     public class ViewSearchJobMenuTests
     {
-        [Fact]
-        public void FirstRightClickOnAJobRowOpensTheJobsMenu()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void FirstRightClickOnAJobRowOpensTheJobsMenu(bool rightAfterExpanding)
         {
             var session = (IncuCyteSession)FormatterServices.GetUninitializedObject(typeof(IncuCyteDeviceClient));
             session.UserPrefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ViewSearchJobMenuTests.prefs"), skipLoad: true);
@@ -61,6 +64,11 @@ namespace Solletra.IncuCyte.Win.Tests
 
                 var jobs = (GridView)vessels.GetDetailView(0, 0);
                 var y = Enumerable.Range(0, grid.Height).First(i => jobs.CalcHitInfo(200, i).RowHandle == 0);
+                if (rightAfterExpanding)
+                {
+                    vessels.SetMasterRowExpanded(0, false);
+                    vessels.SetMasterRowExpanded(0, true);
+                }
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 200, y, 0) });
                 Application.DoEvents();

@@ -1053,6 +1053,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             ScrollOffset = Math.Max(0, Math.Min(ScrollOffset, _contentHeight - _rowsBounds.Height));
             if (!IsDetailView)
                 GridControl?.UpdateScrollBar(_contentHeight, _rowsBounds.Height, ScrollOffset);
+            // Detail views are placed with their master's rows, so a click finds a new detail's rows before it is painted.
+            foreach (RowLayout row in _layout)
+                if (row.Detail && _details.TryGetValue(row.Handle, out BaseView detail) && detail is GridView grid)
+                    grid.Arrange(DetailBounds(RowRect(row)));
         }
 
         private int RowHeightOf(int handle)
@@ -1416,9 +1420,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (!_details.TryGetValue(row.Handle, out BaseView detail))
                 return;
-            int indent = LeftIndent + 4;
-            detail.Draw(g, Rectangle.FromLTRB(bounds.Left + indent, bounds.Top + 2 + DetailVerticalIndent, bounds.Right - 2, bounds.Bottom - 2));
+            detail.Draw(g, DetailBounds(bounds));
         }
+
+        private Rectangle DetailBounds(Rectangle row) => Rectangle.FromLTRB(row.Left + LeftIndent + 4, row.Top + 2 + DetailVerticalIndent, row.Right - 2, row.Bottom - 2);
 
         private void DrawFilterPanel(GraphicsCache cache)
         {
