@@ -429,6 +429,11 @@ namespace Solletra.IncuCyte.Win {
             if (_statusTimer != null) {
                 _statusTimer.Change(Timeout.Infinite, Timeout.Infinite);
             }
+            // A poll already running ends first, with this loop serving its Invokes: Mono's shutdown stops the thread
+            // pool whose work completes the poll's web requests and then waits for the poll's thread forever.
+            while (_statusPoll != null && !_statusPoll.IsCompleted) {
+                Application.DoEvents();
+            }
         }
 
         #endregion
@@ -1439,8 +1444,10 @@ namespace Solletra.IncuCyte.Win {
             }
 
             CheckKeepAliveStatus();
-            GetDeviceStatus().ContinueWith(GetDeviceStatusCallback);
+            _statusPoll = GetDeviceStatus().ContinueWith(GetDeviceStatusCallback);
         }
+
+        private Task _statusPoll;
 
         private int _callbackClientCounter;
 
