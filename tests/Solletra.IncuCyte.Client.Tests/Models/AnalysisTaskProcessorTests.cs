@@ -180,6 +180,20 @@ namespace Solletra.IncuCyte.Client.Tests
             return processor;
         }
 
+        /// <summary>An ATP task on FRET and acceptor images of size x size, processed as a job's processor does.</summary>
+        private static AtpTask ProcessedAtpTask(int size = Size)
+        {
+            var services = Services(size);
+            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, new ImageSize(size, size, 1.24f), channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            var colors = Colors(services);
+            var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false);
+            using (var processor = Processor(JobTypeCode.Atp, config))
+                processor.Process(task, new JobImageTagsSpec(), null);
+            return task;
+        }
+
         [Fact]
         public void A_basic_analyzer_task_counts_the_phase_and_fluorescence_objects_of_its_images_in_square_microns()
         {
@@ -253,15 +267,8 @@ namespace Solletra.IncuCyte.Client.Tests
         [Fact]
         public void An_atp_task_finds_the_objects_where_fret_and_acceptor_images_meet_with_their_ratio_image()
         {
-            var services = Services();
-            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
-            var channel = new ColorSegmentChannelConfig(null);
-            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
-            var colors = Colors(services);
-            using (var processor = Processor(JobTypeCode.Atp, config))
-            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            using (var task = ProcessedAtpTask())
             {
-                processor.Process(task, new JobImageTagsSpec(), null);
 
                 Assert.True(task.Result.Status.Succeeded, task.Result.Status.Description);
                 Assert.Equal(2, task.Result.ChannelTaskResults.Phase.Objects.Count(o => o.Index != 0));
@@ -278,15 +285,8 @@ namespace Solletra.IncuCyte.Client.Tests
         [Fact]
         public void An_atp_tasks_mask_and_ratio_image_have_the_pyramid_levels_of_its_scans()
         {
-            var services = Services(1408);
-            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
-            var channel = new ColorSegmentChannelConfig(null);
-            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, new ImageSize(1408, 1408, 1.24f), channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
-            var colors = Colors(services);
-            using (var processor = Processor(JobTypeCode.Atp, config))
-            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            using (var task = ProcessedAtpTask(1408))
             {
-                processor.Process(task, new JobImageTagsSpec(), null);
 
                 var levels = new[] { 1408, 704, 352, 176, 88 };
                 Assert.Equal(levels, task.Result.ChannelTaskResults.Color.Labels.Select(l => l.Width));
@@ -303,15 +303,8 @@ namespace Solletra.IncuCyte.Client.Tests
         [Fact]
         public void An_atp_ratio_images_tooltip_shows_the_ratio_on_an_object_and_background_elsewhere()
         {
-            var services = Services();
-            var procDef = new AtpProcDef(StackSet(JobTypeCode.Atp, true, true, true), "ATP", User, BuildTypeCode.Standard3Colors.ToBuildType());
-            var channel = new ColorSegmentChannelConfig(null);
-            var config = new AtpTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
-            var colors = Colors(services);
-            using (var processor = Processor(JobTypeCode.Atp, config))
-            using (var task = new AtpTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), Color1(services, colors), Color2(services, colors), false))
+            using (var task = ProcessedAtpTask())
             {
-                processor.Process(task, new JobImageTagsSpec(), null);
                 var ratio = new AtpRatioImageType();
                 IDvEngine engine = null;
                 DvMouseover mouseover = null;
