@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
 
@@ -78,8 +79,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Jobs {
                               Apis.IAlysJobGridApi api,
                               int jobId,
                               Action onJobDeleted) {
-            // Prompting and deletion are done by the shared job action; onJobDeleted is handed on
-            // to it.
+            // Nothing is deleted unless the user confirms; the question names the job's
+            // sub-analyses when it has any. The shared job action deletes and calls onJobDeleted.
+            if (!SolletraMvvmServices.AnalysisJobMessageService.AlysJobDeleteConfirmation(owner,
+                    api.GetAllSearchJobs().Any(j => j.ParentJobID == jobId)))
+                return;
             IncuCyteUiActions.Jobs.DeleteJob(owner as IWin32Window,
                 jobId,
                 api.DeleteAlysJob,
