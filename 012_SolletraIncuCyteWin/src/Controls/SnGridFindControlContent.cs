@@ -153,6 +153,15 @@ namespace Solletra.IncuCyte.Win.Controls
         }
 
         /// <summary>
+        ///     Whether the action button takes clicks.
+        /// </summary>
+        public bool ActionButtonEnabled
+        {
+            get => _actionBtn.Enabled;
+            set => _actionBtn.Enabled = value;
+        }
+
+        /// <summary>
         /// Loads the state of the control from the specified context object.
         /// </summary>
         /// <param name="context">An object that provides the necessary state to load the control.</param>

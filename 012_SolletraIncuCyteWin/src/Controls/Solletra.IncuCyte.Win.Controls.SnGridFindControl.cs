@@ -263,13 +263,9 @@ namespace Solletra.IncuCyte.Win.Controls
         /// </summary>
         public bool ActionButtonEnabled
         {
-            // The inverse of AllowActionButtonSkinning, with no field of its own: enabling the
-            // button clears that flag, and disabling it sets it.
-            get => !AllowActionButtonSkinning;
-            set
-            {
-                AllowActionButtonSkinning = !value;
-            }
+            // The action button itself takes clicks or not; skinning is set apart.
+            get => this.snGrindFindControlContent1.ActionButtonEnabled;
+            set => this.snGrindFindControlContent1.ActionButtonEnabled = value;
         }
 
         /// <summary>

@@ -798,12 +798,14 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
 
 	    /// <summary>
 	    /// Reloads the rows from the grid's API, so rows deleted, archived or added elsewhere show
-	    /// as they are now; reload false leaves the rows as they are.
+	    /// as they are now; reload false leaves the rows as they are. The ticks go with the old
+	    /// rows, also after a refused delete.
 	    /// </summary>
 	    private void RefreshGrid(bool reload)
 	    {
 	        if (!reload)
 	            return;
+	        UnCheckAll();
 
 	        using (new Mute(_muteable))
 	        {
@@ -841,6 +843,7 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
         {
             CheckedRows.Clear();
             InvalidateGrid();
+            _vesselsGridView.ActionButtonEnabled = false;
         }
         private void SelectAll()
         {
@@ -878,6 +881,7 @@ namespace Solletra.IncuCyte.Win.Vessels.VesselGrids
             }
 
             CheckedRows = checkedVessels;
+            _vesselsGridView.ActionButtonEnabled = CheckedRows.Any();
         }
 
 	    private void DoCreateArchive()
