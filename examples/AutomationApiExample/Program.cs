@@ -44,7 +44,7 @@ namespace AutomationApiExample
                 Console.WriteLine("scan begun, job: " + client.BeginScan(vesselID));
                 return 0;
             }
-            catch (Exception ex) when (ex is AutomationException || ex is ArgumentException)
+            catch (Exception ex) when (ex is AutomationException || ex is OpticsMismatchException || ex is AutomationApplyScheduleException || ex is ArgumentException)
             {
                 Console.Error.WriteLine(ex.GetType().FullName + ": " + ex.Message);
                 return 1;
