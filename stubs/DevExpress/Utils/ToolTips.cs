@@ -302,7 +302,13 @@ namespace DevExpress.Utils.Win
                 _label.Font = appearance.Font;
             Location = location;
             if (!Visible)
+            {
+                // Mono's Form.Show focuses the form it shows whatever ShowWithoutActivation says, and so took the
+                // focus (with the wheel and keys) from the control under the tip; a disabled form it leaves unfocused.
+                Enabled = false;
                 Show();
+                Enabled = true;
+            }
         }
     }
 }
