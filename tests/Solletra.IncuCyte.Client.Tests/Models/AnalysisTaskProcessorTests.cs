@@ -337,10 +337,22 @@ namespace Solletra.IncuCyte.Client.Tests
                         tts.SetEngineMouseOverData(null, mouseover);
                         return ratio.FormatColorMouseOver(null, null, tts, 0, false);
                     };
-                    // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 999 at the task's scale of 0.001.
-                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 0.999", tooltip(6.5f, 41.5f));
+                    // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 1000 at the task's scale of 0.001.
+                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 1.000", tooltip(6.5f, 41.5f));
                     Assert.Equal("  Background", tooltip(40.5f, 2.5f));
                 }
+            }
+        }
+
+        // A ratio of 2.5 was stored as 2499 (2.5 / 0.001f is 2499.9998, cut down), while MeanATPRatio was 2.5.
+        [Fact]
+        public void An_atp_ratio_image_holds_the_ratio_of_its_mean_atp_ratio_metric()
+        {
+            using (var task = ProcessedAtpTask())
+            {
+                var color = task.Result.ChannelTaskResults.Color;
+                Assert.Equal(1f, color.Metrics.MeanATPRatio);
+                Assert.Equal(1000, color.PreProcessedImages.First().GetPixel(6, 41));
             }
         }
 

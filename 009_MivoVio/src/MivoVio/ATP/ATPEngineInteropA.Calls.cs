@@ -142,12 +142,13 @@ namespace MivoVio.ATP
         private const float RatioScale = 1f / 1000f;
 
         // Pixels of no ATP object hold ushort.MaxValue, which the ratio image's tooltip shows as background.
+        // The ratio is rounded to the nearest step of the scale (0.001f is a little over 1/1000, so 2.5 / 0.001f is 2499.9998).
         private uint RatioPixel(int r, int c)
         {
             ChannelResult atp = Engine.Overlap(12);
             if (atp.Labels[r * atp.Cols + c] == 0) return ushort.MaxValue;
             double acceptor = Engine.Input(2).Value(r, c);
-            return acceptor <= 0 ? 0u : (uint)Math.Min(ushort.MaxValue - 1, Engine.Input(1).Value(r, c) / acceptor / RatioScale);
+            return acceptor <= 0 ? 0u : (uint)Math.Min(ushort.MaxValue - 1, Math.Round(Engine.Input(1).Value(r, c) / acceptor / RatioScale));
         }
     }
 }
