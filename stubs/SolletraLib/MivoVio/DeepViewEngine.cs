@@ -5,7 +5,9 @@
 // gray (contrast, brightness, weight), each colour channel, unmixed (less each other colour channel
 // times its ratio in the channel's UnmixingCoeff), in its colour (or gray under a colour map) scaled
 // to its range (set, or the data's own under auto-scale) times its weight, masks and labels laid over
-// in their colour at the masks' blend weight, solid or as outlines.
+// in their colour at the masks' blend weight, solid or as outlines. A ratio channel's ranges (set, and
+// the autoscale ranges it answers) are in its calibrated units, as its mouseover values are; an autoscale
+// request is answered once the channel's data (and a ratio channel's scale and bias) are loaded.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,6 +24,7 @@ namespace SolletraLib.DeepView
     internal sealed unsafe class DeepViewEngine
     {
         private sealed class Tile { public int Rows, Cols; public uint[] Px; }
+        private sealed class RangeRequest { public DvSource Source; public uint Scan, Channel; public string Prefix; public Action<DvColorRange> Answer; }
 
         private readonly object _lock = new object();
         private readonly DvVesselDescription _desc;
@@ -36,6 +39,8 @@ namespace SolletraLib.DeepView
         // Blended views and data ranges already worked out; new tiles or a new blend clear them.
         private readonly Dictionary<string, DvBlendedData> _blended = new Dictionary<string, DvBlendedData>();
         private readonly Dictionary<string, DvColorRange> _ranges = new Dictionary<string, DvColorRange>();
+        // Autoscale requests not answered yet: the callers ask once (a blend change, a scale mode switch) and never again.
+        private readonly List<RangeRequest> _rangeRequests = new List<RangeRequest>();
 
         public DvResourceLimits Limits;
 
@@ -96,7 +101,11 @@ namespace SolletraLib.DeepView
 
         public uint ScaledSource(uint channel) { return _desc.ScaledColorDescriptions[(int)channel].SourceIndex; }
 
-        public void SetMetadata(string name, object key, object value) { lock (_lock) _metadata[name + "/" + KeyOf(key)] = value; }
+        public void SetMetadata(string name, object key, object value)
+        {
+            lock (_lock) _metadata[name + "/" + KeyOf(key)] = value;
+            AnswerRangeRequests();
+        }
 
         public uint PyramidLevelForScale(float scale)
         {
@@ -168,6 +177,7 @@ namespace SolletraLib.DeepView
             }
             foreach (var f in fetches) Fetch(f.Key, f.Value);
             foreach (var m in metadata) _tender.FetchColorMetadata(m);
+            AnswerRangeRequests();
             foreach (var view in ready) _tender.NoteBlendedDataAvailability(view);
         }
 
@@ -292,7 +302,8 @@ namespace SolletraLib.DeepView
             unmix = unmix ?? new Tuple<Func<int, int, uint>, float>[0];
             Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y) - unmix.Sum(u => u.Item2 * u.Item1(x, y)));
             // Auto-scale: the lowest to highest value of the channel in the swell's images, or in the whole scan's.
-            DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? c.Range : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
+            DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? (c.ChannelType == DvColorChannelTypeCode.Ratio ? Uncalibrated(key, c.Range) : c.Range)
+                : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
             float span = Math.Max(range.Max - range.Min, 1e-6f);
             Color color = c.ColorMap == ColorMapCode.None ? c.Color : Color.White;
             Paint(rgb, w, h, (x, y) =>
@@ -346,13 +357,32 @@ namespace SolletraLib.DeepView
             return _ranges[prefix] = min > max ? new DvColorRange(0, 1) : new DvColorRange(min < max ? min : 0, max);
         }
 
-        public DvColorRange AutoscaleRange(DvSource source, uint scan, DvSwell swell, uint channel)
+        /// <summary>The channel's range in the scan (or the swell) through answer, now or once its data is loaded.</summary>
+        public void RequestAutoscaleRange(DvSource source, uint scan, DvSwell swell, uint channel, Action<DvColorRange> answer)
         {
+            string prefix = source + "/" + channel + "/" + scan + "/" + (swell == null ? "" : swell.Row + "/" + swell.Col + "/");
+            lock (_lock) _rangeRequests.Add(new RangeRequest { Source = source, Scan = scan, Channel = channel, Prefix = prefix, Answer = answer });
+            AnswerRangeRequests();
+        }
+
+        private void AnswerRangeRequests()
+        {
+            var answers = new List<Action>();
             lock (_lock)
             {
-                string prefix = source + "/" + channel + "/" + scan + "/" + (swell == null ? "" : swell.Row + "/" + swell.Col + "/");
-                return _tiles.Keys.Any(k => k.StartsWith(prefix)) ? DataRange(prefix) : null;
+                foreach (var r in _rangeRequests.ToList())
+                {
+                    var keys = _tiles.Keys.Where(k => k.StartsWith(r.Prefix)).ToList();
+                    bool ratio = r.Source == DvSource.Color && _config != null && r.Channel < _config.ColorConfigs.Count && _config.ColorConfigs[(int)r.Channel].ChannelType == DvColorChannelTypeCode.Ratio;
+                    object meta;
+                    if (keys.Count == 0 || !keys.All(Loaded) || ratio && !(_metadata.TryGetValue("ColorMetadata/" + r.Scan + "/" + r.Channel, out meta) && meta != null)) continue;
+                    DvColorRange range = DataRange(r.Prefix);
+                    if (ratio) range = new DvColorRange(Calibrated(r.Scan, r.Channel, (uint)range.Min), Calibrated(r.Scan, r.Channel, (uint)range.Max));
+                    _rangeRequests.Remove(r);
+                    answers.Add(() => r.Answer(range));
+                }
             }
+            foreach (var answer in answers) answer();
         }
 
         /// <summary>The values of every channel at a point given in fractions of the image, at the finest level loaded.</summary>
@@ -382,6 +412,14 @@ namespace SolletraLib.DeepView
             object meta;
             var m = _metadata.TryGetValue("ColorMetadata/" + scan + "/" + channel, out meta) ? (DvColorMetadata)meta : null;
             return m == null ? raw : raw * m.Scale + m.Bias;
+        }
+
+        /// <summary>A ratio channel's set range in the raw values of its image (key), by the scale and bias of its scan.</summary>
+        private DvColorRange Uncalibrated(string key, DvColorRange range)
+        {
+            object meta;
+            var m = _metadata.TryGetValue("ColorMetadata/" + key.Split('/')[2] + "/" + key.Split('/')[1], out meta) ? (DvColorMetadata)meta : null;
+            return m == null ? range : new DvColorRange((range.Min - m.Bias) / m.Scale, (range.Max - m.Bias) / m.Scale);
         }
 
         private bool Loaded(string key)

@@ -356,6 +356,46 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
+        // The ratio layer's colour bar read the 'auto' markers -101 / -100 at first open, and the stored 2499 / 0 later: the
+        // engine dropped an autoscale request made before the layer's data was in (as the Deep View's Configure makes it), and
+        // answered without the ratio's scale.
+        [Fact]
+        public void An_atp_ratio_layers_autoscale_range_asked_before_its_data_is_in_comes_in_the_ratios_units()
+        {
+            using (var task = ProcessedAtpTask())
+            {
+                var ratio = new AtpRatioImageType();
+                IDvEngine engine = null;
+                DvColorRange range = null;
+                var tender = new Mock<IDvTender>();
+                tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
+                {
+                    ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
+                    engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
+                });
+                tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
+                    .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
+                tender.Setup(t => t.SetAutoscaleRange(It.IsAny<DvChannelScanSpec>(), It.IsAny<DvColorRange>())).Callback((DvChannelScanSpec s, DvColorRange r) => range = r);
+                var desc = new DvVesselDescription
+                {
+                    NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
+                    Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
+                };
+                using (engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object))
+                {
+                    var empty = new List<DvMaskChannelConfig>();
+                    var config = new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(-101, -100), AutoScaleMode = DvAutoScaleModeCode.Vessel, ColorMap = ColorMapCode.ColorManifest2_8, ChannelType = DvColorChannelTypeCode.Ratio };
+                    engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { config },
+                        new List<DvColorChannelConfig>(), new List<DvColorChannelConfig>(), empty, empty, empty));
+                    engine.RequestAutoscaleRange(new DvChannelScanSpec(new DvScanID(0), 0));
+                    engine.SetViewList(new[] { new DvImageView(new DvImageID(new DvImageSite(new DvSwell(0, 1), 0), new DvScanID(0)), 0, new RectangleF(0, 0, 1, 1)) });
+                    // Every object has FRET / acceptor of 1.
+                    Assert.Equal(0f, range.Min);
+                    Assert.Equal(1f, range.Max, 2);
+                }
+            }
+        }
+
         [Fact]
         public void An_angiogenesis_task_finds_the_tubes_and_nuclei_of_its_fluorescence_images()
         {

@@ -41,23 +41,18 @@ namespace MivoVio.DeepView
 
         public void SetViewList(IEnumerable<DvImageView> views) { Engine.SetViews(views); }
 
-        public void RequestAutoscaleRange(DvChannelScanSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Color, spec.ScanID.ScanID, null, spec.ChannelID), r => Tender.SetAutoscaleRange(spec, r)); }
+        public void RequestAutoscaleRange(DvChannelScanSpec spec) { Engine.RequestAutoscaleRange(DvSource.Color, spec.ScanID.ScanID, null, spec.ChannelID, r => Tender.SetAutoscaleRange(spec, r)); }
 
-        public void RequestAutoscaleRange(DvChannelSwellSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Color, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, spec.ChannelID), r => Tender.SetAutoscaleRange(spec, r)); }
+        public void RequestAutoscaleRange(DvChannelSwellSpec spec) { Engine.RequestAutoscaleRange(DvSource.Color, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, spec.ChannelID, r => Tender.SetAutoscaleRange(spec, r)); }
 
-        public void RequestBsAutoscaleRange(DvChannelScanSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Background, spec.ScanID.ScanID, null, spec.ChannelID), r => Tender.SetBsAutoscaleRange(spec, r)); }
+        public void RequestBsAutoscaleRange(DvChannelScanSpec spec) { Engine.RequestAutoscaleRange(DvSource.Background, spec.ScanID.ScanID, null, spec.ChannelID, r => Tender.SetBsAutoscaleRange(spec, r)); }
 
-        public void RequestBsAutoscaleRange(DvChannelSwellSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Background, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, spec.ChannelID), r => Tender.SetBsAutoscaleRange(spec, r)); }
+        public void RequestBsAutoscaleRange(DvChannelSwellSpec spec) { Engine.RequestAutoscaleRange(DvSource.Background, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, spec.ChannelID, r => Tender.SetBsAutoscaleRange(spec, r)); }
 
         /// <summary>A scaled (ratio) channel answers with the range of the colour channel it is scaled from.</summary>
-        public void RequestScaledAutoscaleRange(DvChannelScanSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Color, spec.ScanID.ScanID, null, Engine.ScaledSource(spec.ChannelID)), r => Tender.SetScaledAutoscaleRange(spec, r)); }
+        public void RequestScaledAutoscaleRange(DvChannelScanSpec spec) { Engine.RequestAutoscaleRange(DvSource.Color, spec.ScanID.ScanID, null, Engine.ScaledSource(spec.ChannelID), r => Tender.SetScaledAutoscaleRange(spec, r)); }
 
-        public void RequestScaledAutoscaleRange(DvChannelSwellSpec spec) { Answer(Engine.AutoscaleRange(DvSource.Color, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, Engine.ScaledSource(spec.ChannelID)), r => Tender.SetScaledAutoscaleRange(spec, r)); }
-
-        private static void Answer(DvColorRange range, System.Action<DvColorRange> answer)
-        {
-            if (range != null) answer(range);
-        }
+        public void RequestScaledAutoscaleRange(DvChannelSwellSpec spec) { Engine.RequestAutoscaleRange(DvSource.Color, spec.SwellScan.ScanID.ScanID, spec.SwellScan.Swell, Engine.ScaledSource(spec.ChannelID), r => Tender.SetScaledAutoscaleRange(spec, r)); }
 
         public void RequestMouseover(DvImageID imageID, PointF imagePointF) { Tender.SetMouseoverData(Engine.Mouseover(imageID, imagePointF)); }
 
