@@ -850,6 +850,12 @@ namespace DevExpress.XtraBars.Navigation
                 Invalidate();
                 return;
             }
+            // The expand button opens and closes its element also where a header click does not.
+            if (hit.HitTest == AccordionControlHitTest.Button && hit.Element.Enabled)
+            {
+                hit.Element.Expanded = !hit.Element.Expanded;
+                return;
+            }
             hit.Element?.PerformClick();
         }
 

@@ -361,7 +361,8 @@ namespace SolletraLib.DeepView
         public void RequestAutoscaleRange(DvSource source, uint scan, DvSwell swell, uint channel, Action<DvColorRange> answer)
         {
             string prefix = source + "/" + channel + "/" + scan + "/" + (swell == null ? "" : swell.Row + "/" + swell.Col + "/");
-            lock (_lock) _rangeRequests.Add(new RangeRequest { Source = source, Scan = scan, Channel = channel, Prefix = prefix, Answer = answer });
+            // A newer request of the same kind for the channel replaces one still waiting (e.g. for a well passed by).
+            lock (_lock) { _rangeRequests.RemoveAll(q => q.Source == source && q.Channel == channel && q.Answer.Method == answer.Method); _rangeRequests.Add(new RangeRequest { Source = source, Scan = scan, Channel = channel, Prefix = prefix, Answer = answer }); }
             AnswerRangeRequests();
         }
 
