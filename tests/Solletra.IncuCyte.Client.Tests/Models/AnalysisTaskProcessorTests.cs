@@ -337,9 +337,61 @@ namespace Solletra.IncuCyte.Client.Tests
                         tts.SetEngineMouseOverData(null, mouseover);
                         return ratio.FormatColorMouseOver(null, null, tts, 0, false);
                     };
-                    // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 999 at the task's scale of 0.001.
-                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 0.999", tooltip(6.5f, 41.5f));
+                    // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 1000 at the task's scale of 0.001.
+                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 1.000", tooltip(6.5f, 41.5f));
                     Assert.Equal("  Background", tooltip(40.5f, 2.5f));
+                }
+            }
+        }
+
+        // A ratio of 2.5 was stored as 2499 (2.5 / 0.001f is 2499.9998, cut down), while MeanATPRatio was 2.5.
+        [Fact]
+        public void An_atp_ratio_image_holds_the_ratio_of_its_mean_atp_ratio_metric()
+        {
+            using (var task = ProcessedAtpTask())
+            {
+                var color = task.Result.ChannelTaskResults.Color;
+                Assert.Equal(1f, color.Metrics.MeanATPRatio);
+                Assert.Equal(1000, color.PreProcessedImages.First().GetPixel(6, 41));
+            }
+        }
+
+        // The ratio layer's colour bar read the 'auto' markers -101 / -100 at first open, and the stored 2499 / 0 later: the
+        // engine dropped an autoscale request made before the layer's data was in (as the Deep View's Configure makes it), and
+        // answered without the ratio's scale.
+        [Fact]
+        public void An_atp_ratio_layers_autoscale_range_asked_before_its_data_is_in_comes_in_the_ratios_units()
+        {
+            using (var task = ProcessedAtpTask())
+            {
+                var ratio = new AtpRatioImageType();
+                IDvEngine engine = null;
+                DvColorRange range = null;
+                var tender = new Mock<IDvTender>();
+                tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
+                {
+                    ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
+                    engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
+                });
+                tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
+                    .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
+                tender.Setup(t => t.SetAutoscaleRange(It.IsAny<DvChannelScanSpec>(), It.IsAny<DvColorRange>())).Callback((DvChannelScanSpec s, DvColorRange r) => range = r);
+                var desc = new DvVesselDescription
+                {
+                    NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
+                    Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
+                };
+                using (engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object))
+                {
+                    var empty = new List<DvMaskChannelConfig>();
+                    var config = new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(-101, -100), AutoScaleMode = DvAutoScaleModeCode.Vessel, ColorMap = ColorMapCode.ColorManifest2_8, ChannelType = DvColorChannelTypeCode.Ratio };
+                    engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { config },
+                        new List<DvColorChannelConfig>(), new List<DvColorChannelConfig>(), empty, empty, empty));
+                    engine.RequestAutoscaleRange(new DvChannelScanSpec(new DvScanID(0), 0));
+                    engine.SetViewList(new[] { new DvImageView(new DvImageID(new DvImageSite(new DvSwell(0, 1), 0), new DvScanID(0)), 0, new RectangleF(0, 0, 1, 1)) });
+                    // Every object has FRET / acceptor of 1.
+                    Assert.Equal(0f, range.Min);
+                    Assert.Equal(1f, range.Max, 2);
                 }
             }
         }
