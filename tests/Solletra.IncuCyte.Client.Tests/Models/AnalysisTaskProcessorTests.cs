@@ -298,6 +298,26 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
+        /// <summary>The Deep View engine over a processed ATP task's ratio image: its fetches get the image as the job's data
+        /// gives it, and its scale and bias from the task result.</summary>
+        private static IDvEngine RatioImageEngine(AtpTask task, AtpRatioImageType ratio, Mock<IDvTender> tender)
+        {
+            IDvEngine engine = null;
+            tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
+            {
+                ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
+                engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
+            });
+            tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
+                .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
+            var desc = new DvVesselDescription
+            {
+                NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
+                Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
+            };
+            return engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object);
+        }
+
         // The ratio layer's tooltip showed the stored value (1000.000 for a ratio of 1) and never 'Background': the Deep View
         // engine never asked for the layer's scale, and the ATP engine wrote a ratio into every pixel.
         [Fact]
@@ -306,24 +326,10 @@ namespace Solletra.IncuCyte.Client.Tests
             using (var task = ProcessedAtpTask())
             {
                 var ratio = new AtpRatioImageType();
-                IDvEngine engine = null;
                 DvMouseover mouseover = null;
-                // The Deep View's fetches: the ratio image as the job's data gives it, its scale and bias from the task result.
                 var tender = new Mock<IDvTender>();
-                tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
-                {
-                    ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
-                    engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
-                });
-                tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
-                    .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
                 tender.Setup(t => t.SetMouseoverData(It.IsAny<DvMouseover>())).Callback((DvMouseover m) => mouseover = m);
-                var desc = new DvVesselDescription
-                {
-                    NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
-                    Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
-                };
-                using (engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object))
+                using (var engine = RatioImageEngine(task, ratio, tender))
                 {
                     var empty = new List<DvMaskChannelConfig>();
                     engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(0, 2000) } },
@@ -364,24 +370,10 @@ namespace Solletra.IncuCyte.Client.Tests
         {
             using (var task = ProcessedAtpTask())
             {
-                var ratio = new AtpRatioImageType();
-                IDvEngine engine = null;
                 DvColorRange range = null;
                 var tender = new Mock<IDvTender>();
-                tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
-                {
-                    ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
-                    engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
-                });
-                tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
-                    .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
                 tender.Setup(t => t.SetAutoscaleRange(It.IsAny<DvChannelScanSpec>(), It.IsAny<DvColorRange>())).Callback((DvChannelScanSpec s, DvColorRange r) => range = r);
-                var desc = new DvVesselDescription
-                {
-                    NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
-                    Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
-                };
-                using (engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object))
+                using (var engine = RatioImageEngine(task, new AtpRatioImageType(), tender))
                 {
                     var empty = new List<DvMaskChannelConfig>();
                     var config = new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(-101, -100), AutoScaleMode = DvAutoScaleModeCode.Vessel, ColorMap = ColorMapCode.ColorManifest2_8, ChannelType = DvColorChannelTypeCode.Ratio };
