@@ -36,11 +36,27 @@ namespace Solletra.IncuCyte.Win.Tests
                 entry.Text = "800";
                 Assert.Equal(800f, parms.BackgroundThreshold1);
 
-                entry.Text = "1-2";
+                // Typed key by key over the whole text: the mask keeps out the '-' that can't start a number there, and the
+                // 'e' of a number not yet whole gives the message and takes the box back to the last valid value.
+                entry.SelectAll();
+                Type(entry, "1-2e");
                 elsewhere.Focus();
                 messages.Verify(m => m.InvalidInputReverted(It.IsAny<object>()), Times.Once());
-                Assert.Equal(800m, decimal.Parse(entry.Text));
-                Assert.Equal(800f, parms.BackgroundThreshold1);
+                Assert.Equal(12m, decimal.Parse(entry.Text));
+                Assert.Equal(12f, parms.BackgroundThreshold1);
+            }
+        }
+
+        /// <summary>Each key as the box gets it: its key press first, then the character, unless the press was handled.</summary>
+        private static void Type(TextBox entry, string keys)
+        {
+            var onKeyPress = typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (char key in keys)
+            {
+                var press = new KeyPressEventArgs(key);
+                onKeyPress.Invoke(entry, new object[] { press });
+                if (!press.Handled)
+                    entry.SelectedText = key.ToString();
             }
         }
     }
