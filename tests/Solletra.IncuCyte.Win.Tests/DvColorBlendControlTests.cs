@@ -41,6 +41,25 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        // D6: a manual range of 2.5 (an ATP ratio's) showed as "3" and became 3 once the box was left: the "G1" mask's place was lost.
+        [Fact]
+        public void AManualRangeKeepsItsTenths()
+        {
+            using (var form = new Form())
+            using (var control = new DvColorBlendControl(new Color1SinglePlaneImageType(), "Green", false, true, false))
+            {
+                var elsewhere = new TextBox();
+                form.Controls.AddRange(new Control[] { control, elsewhere });
+                form.Show();
+                var max = Descendants(control).OfType<SpinEdit>().Last();
+                max.Value = 2.5m;
+                Descendants(max).OfType<NumericUpDown>().Single().Focus();
+                elsewhere.Focus();
+                Assert.Equal("2.5", Descendants(max).OfType<NumericUpDown>().Single().Text);
+                Assert.Equal(2.5m, max.Value);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
