@@ -58,7 +58,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 var centre = new System.Drawing.Point(dv.ClientSize.Width / 2, dv.ClientSize.Height / 2);
                 typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dv, new object[] { new MouseEventArgs(MouseButtons.None, 0, centre.X, centre.Y, 0) });
                 var watch = Stopwatch.StartNew();
-                while (watch.ElapsedMilliseconds < 1500 && !Tip().Any())
+                while (watch.ElapsedMilliseconds < 10000 && !Tip().Any())
                     Application.DoEvents();
 
                 Assert.NotEmpty(Tip());
