@@ -56,6 +56,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 // Double-clicked A1 fills the view; the mouse rests on it, and after half a second the tip names the well.
                 dv.CenterOnWell(vessel.ScanPattern().Swells.First(), true);
                 var centre = new System.Drawing.Point(dv.ClientSize.Width / 2, dv.ClientSize.Height / 2);
+                Cursor.Position = dv.PointToScreen(centre);
                 typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dv, new object[] { new MouseEventArgs(MouseButtons.None, 0, centre.X, centre.Y, 0) });
                 var watch = Stopwatch.StartNew();
                 while (watch.ElapsedMilliseconds < 10000 && !Tip().Any())
