@@ -31,6 +31,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 form.Show();
                 var box = editor.Controls.OfType<SnSpinEdit>().Single().Controls.OfType<NumericUpDown>().Single();
                 var entry = box.Controls.OfType<TextBox>().Single();
+                Assert.Equal("2", entry.Text); // the value's own places under the editor's regular-expression mask
 
                 entry.Focus();
                 entry.Text = "800";
@@ -42,8 +43,17 @@ namespace Solletra.IncuCyte.Win.Tests
                 Type(entry, "1-2e");
                 elsewhere.Focus();
                 messages.Verify(m => m.InvalidInputReverted(It.IsAny<object>()), Times.Once());
-                Assert.Equal(12m, decimal.Parse(entry.Text));
+                Assert.Equal("12", entry.Text);
                 Assert.Equal(12f, parms.BackgroundThreshold1);
+
+                // Typed with an exponent and left by Tab, the box shows the number the definition got.
+                entry.Focus();
+                entry.SelectAll();
+                Type(entry, "3E1");
+                var tab = Message.Create(entry.Handle, 0x100, (System.IntPtr)Keys.Tab, System.IntPtr.Zero);
+                entry.PreProcessMessage(ref tab);
+                Assert.Equal(30f, parms.BackgroundThreshold1);
+                Assert.Equal("30", entry.Text);
             }
         }
 
