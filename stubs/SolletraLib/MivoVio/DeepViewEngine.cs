@@ -375,8 +375,7 @@ namespace SolletraLib.DeepView
                 {
                     var keys = _tiles.Keys.Where(k => k.StartsWith(r.Prefix)).ToList();
                     bool ratio = r.Source == DvSource.Color && _config != null && r.Channel < _config.ColorConfigs.Count && _config.ColorConfigs[(int)r.Channel].ChannelType == DvColorChannelTypeCode.Ratio;
-                    object meta;
-                    if (keys.Count == 0 || !keys.All(Loaded) || ratio && !(_metadata.TryGetValue("ColorMetadata/" + r.Scan + "/" + r.Channel, out meta) && meta != null)) continue;
+                    if (keys.Count == 0 || !keys.All(Loaded) || ratio && ColorMetadata(r.Scan, r.Channel) == null) continue;
                     DvColorRange range = DataRange(r.Prefix);
                     if (ratio) range = new DvColorRange(Calibrated(r.Scan, r.Channel, (uint)range.Min), Calibrated(r.Scan, r.Channel, (uint)range.Max));
                     _rangeRequests.Remove(r);
@@ -408,18 +407,23 @@ namespace SolletraLib.DeepView
             }
         }
 
-        private float Calibrated(uint scan, uint channel, uint raw)
+        /// <summary>A colour channel's scale and bias in a scan, null until they have come.</summary>
+        private DvColorMetadata ColorMetadata(uint scan, uint channel)
         {
             object meta;
-            var m = _metadata.TryGetValue("ColorMetadata/" + scan + "/" + channel, out meta) ? (DvColorMetadata)meta : null;
+            return _metadata.TryGetValue("ColorMetadata/" + scan + "/" + channel, out meta) ? (DvColorMetadata)meta : null;
+        }
+
+        private float Calibrated(uint scan, uint channel, uint raw)
+        {
+            var m = ColorMetadata(scan, channel);
             return m == null ? raw : raw * m.Scale + m.Bias;
         }
 
         /// <summary>A ratio channel's set range in the raw values of its image (key), by the scale and bias of its scan.</summary>
         private DvColorRange Uncalibrated(string key, DvColorRange range)
         {
-            object meta;
-            var m = _metadata.TryGetValue("ColorMetadata/" + key.Split('/')[2] + "/" + key.Split('/')[1], out meta) ? (DvColorMetadata)meta : null;
+            var m = ColorMetadata(uint.Parse(key.Split('/')[2]), uint.Parse(key.Split('/')[1]));
             return m == null ? range : new DvColorRange((range.Min - m.Bias) / m.Scale, (range.Max - m.Bias) / m.Scale);
         }
 
