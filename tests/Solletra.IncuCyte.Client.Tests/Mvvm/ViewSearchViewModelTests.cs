@@ -11,6 +11,7 @@ using Solletra.IncuCyte.Client.Mvvm.Services.Search;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Search;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
@@ -20,12 +21,12 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
     public class ViewSearchViewModelTests
     {
         private static SearchVesselJob Vessel(int id, params SearchJob[] jobs) =>
-            new SearchVesselJob { VesselID = id, Channels = new ImageChannelOnStateSet(), Jobs = jobs.ToList() };
+            new SearchVesselJob { VesselID = id, Channels = new ImageChannelOnStateSet(), LastScanDateTime = new DateTime(2024, 5, 1), Jobs = jobs.ToList() };
 
         private static SearchJob Job(int id, int vesselId, int creatorId, int? parentId = null) =>
             new SearchJob { JobID = id, VesselID = vesselId, CreatorID = creatorId, ParentJobID = parentId, JobType = JobTypeCode.BasicAnalyzer };
 
-        private static ViewSearchViewModel Create(User user, Mock<IViewSearchService> view, Mock<IAnalysisJobService> jobs)
+        private static ViewSearchViewModel Create(User user, Mock<IViewSearchService> view, Mock<IAnalysisJobService> jobs, IDeepViewDemoApi deepView = null)
         {
             var state = new VesselJobSearchState
             {
@@ -46,7 +47,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             var services = ((ISupportServices)vm).ServiceContainer;
             services.RegisterService(view.Object);
             services.RegisterService(jobs.Object);
-            vm.Initialize(api.Object, null, null, null);
+            vm.Initialize(api.Object, null, deepView, null);
             return vm;
         }
 
@@ -93,6 +94,25 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.Empty(vm.GetSearchJobs(1));
             Assert.Empty(vm.GetChildSearchJobs(10));
             view.Verify(v => v.OnJobDeleted(), Times.Once);
+        }
+
+        [Fact]
+        public void A_selection_loads_its_vessel_and_analysis_once()
+        {
+            var deepView = new Mock<IDeepViewDemoApi>();
+            var vm = Create(new User(7, "lab", "", UserPermissionLevelTypeCode.StandardUser, true, false), new Mock<IViewSearchService>(), new Mock<IAnalysisJobService>(), deepView.Object);
+            vm.SelectedVessel = vm.SearchVessels.First();
+            deepView.Invocations.Clear();
+
+            vm.SelectedJob = vm.GetSearchJobs(1).Single();
+            Assert.Null(vm.SelectedVessel);
+            deepView.Verify(d => d.GetScanVessel(1, It.IsAny<ScanDateTime>()), Times.Once);
+            deepView.Verify(d => d.GetJobDetails(10), Times.Once);
+
+            vm.SelectedVessel = vm.SearchVessels.First();
+            Assert.Null(vm.SelectedJob);
+            deepView.Verify(d => d.GetScanVessel(1, It.IsAny<ScanDateTime>()), Times.Exactly(2));
+            deepView.Verify(d => d.GetJobDetails(It.IsAny<int>()), Times.Once);
         }
     }
 }

@@ -168,18 +168,24 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Search
             return _jobsByVessel.TryGetValue(vesselId, out jobs) && jobs.Any(j => j.ParentJobID != null);
         }
 
+        /// <summary>
+        /// Selecting a vessel clears the job, and selecting a job clears the vessel; the handler of
+        /// the cleared property then updates the selection, so it loads once.
+        /// </summary>
         protected void OnSelectedVesselChanged()
         {
-            if (SelectedVessel != null)
+            if (SelectedVessel != null && SelectedJob != null)
                 SelectedJob = null;
-            UpdateSelection();
+            else
+                UpdateSelection();
         }
 
         protected void OnSelectedJobChanged()
         {
-            if (SelectedJob != null)
+            if (SelectedJob != null && SelectedVessel != null)
                 SelectedVessel = null;
-            UpdateSelection();
+            else
+                UpdateSelection();
         }
 
         private void UpdateSelection()
