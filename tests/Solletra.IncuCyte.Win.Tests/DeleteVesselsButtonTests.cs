@@ -26,7 +26,8 @@ namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
     /// Manage > Vessel Delete: "Delete vessels" takes clicks only while a vessel is ticked, also
-    /// after a delete was refused because the vessel is open in a Vessel View.
+    /// after a delete was refused because the vessel is open in a Vessel View; a tick on a vessel
+    /// the find box hides is dropped.
     /// </summary>
     public class DeleteVesselsButtonTests
     {
@@ -79,6 +80,43 @@ namespace Solletra.IncuCyte.Win.Tests
             finally
             {
                 ServiceContainer.Default.UnregisterService(messages.Object);
+                ServiceContainer.Default.UnregisterService(wait.Object);
+            }
+        }
+
+        [Fact]
+        public void ATickTheFindBoxHidesIsDropped()
+        {
+            var wait = new Mock<IWaitService>();
+            ServiceContainer.Default.RegisterService(wait.Object);
+            var api = new Mock<IDeleteVesselsApi>();
+            api.Setup(a => a.CurrentUser()).Returns(new User(3, "ann", "", UserPermissionLevelTypeCode.Admin, true, false));
+            api.Setup(a => a.GetIcModel()).Returns(IcModelCode.S3.ToIcModel());
+            api.Setup(a => a.GetAllScannedVessels()).Returns(() => new[] { 4, 5 }.Select(i => new SearchVessel { VesselID = i, Channels = new ImageChannelOnStateSet(), VesselDocumentation = new VesselDocumentationState { Label = "Disc Plate " + i, UserName = "ann" } }).ToArray());
+            try
+            {
+                using (var form = new Form { Width = 1000, Height = 500 })
+                {
+                    var grid = new VesselGrid { Dock = DockStyle.Fill };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.LoadContext(api.Object);
+                    Application.DoEvents();
+                    var button = All(grid).OfType<SimpleButton>().Single(b => b.Name == "_actionBtn");
+                    var rows = (GridView)All(grid).OfType<GridControl>().First().MainView;
+                    var select = rows.Columns.ColumnByFieldName("Select");
+                    rows.SetRowCellValue(Enumerable.Range(0, 2).Single(i => (int)rows.GetRowCellValue(i, rows.Columns.ColumnByFieldName("VesselID")) == 4), select, true);
+                    Assert.True(button.Enabled);
+
+                    rows.FindFilterText = "Plate 5";
+                    Assert.Equal(1, rows.RowCount);
+                    Assert.False(button.Enabled);
+                    rows.FindFilterText = "";
+                    Assert.False((bool)rows.GetRowCellValue(0, select) || (bool)rows.GetRowCellValue(1, select));
+                }
+            }
+            finally
+            {
                 ServiceContainer.Default.UnregisterService(wait.Object);
             }
         }

@@ -1804,7 +1804,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (_findText == value)
                     return;
                 _findText = value;
-                RefreshData();
+                // As a column filter, the finished search is told through ColumnFilterChanged.
+                OnFilterChanged();
                 OnFindFilterTextChanged();
             }
         }
