@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// <summary>
     /// View tab: the first right-click on a job row, after a click on its vessel, opens the job's
     /// menu (Open Analysis), not the vessel's; so does one right after the vessel row is expanded,
-    /// before the job rows are painted.
+    /// before the job rows are painted. A sub-analysis shows under its parent and opens its menu too.
     /// </summary>
     public class ViewSearchJobMenuTests
     {
@@ -33,28 +33,9 @@ namespace Solletra.IncuCyte.Win.Tests
         [InlineData(true)]
         public void FirstRightClickOnAJobRowOpensTheJobsMenu(bool rightAfterExpanding)
         {
-            var session = (IncuCyteSession)FormatterServices.GetUninitializedObject(typeof(IncuCyteDeviceClient));
-            session.UserPrefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ViewSearchJobMenuTests.prefs"), skipLoad: true);
-            var main = FormatterServices.GetUninitializedObject(typeof(MainForm));
-            typeof(MainForm).GetField("_Session", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, session);
-            typeof(MainForm).GetField("_Current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, main);
-
-            var job = new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer };
-            var state = new VesselJobSearchState { SearchVesselJobs = new List<SearchVesselJob> { new SearchVesselJob { VesselID = 1, AcquisitionType = AcquisitionTypeCode.Standard, Channels = new ImageChannelOnStateSet(), Jobs = new List<SearchJob> { job } } } };
-            var scanned = new Mock<IScannedVesselsApi>();
-            scanned.Setup(s => s.GetAllScannedVesselsWithLastScanAndJobs()).Returns(Task.FromResult(state));
-            var api = new Mock<ISearchViewControlApi>();
-            api.Setup(a => a.ScannedVesselsApi()).Returns(scanned.Object);
-            api.Setup(a => a.User()).Returns(new User(7, "lab", "", UserPermissionLevelTypeCode.Admin, true, false));
-            api.Setup(a => a.SessionType()).Returns(new DeviceSessionType());
-
             using (var form = new Form { Width = 1200, Height = 700 })
             {
-                var view = new ViewSearchView { Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
-                view.ViewModel.Initialize(api.Object, null, null, null);
-                Application.DoEvents();
+                var view = Show(form, new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer });
                 var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 1);
                 var vessels = (GridView)grid.MainView;
                 vessels.SetMasterRowExpanded(0, true);
@@ -79,6 +60,59 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.DoesNotContain("Open Vessel", items);
                 menu.Close();
             }
+        }
+
+        [Fact]
+        public void ASubAnalysisShowsUnderItsParentAndOpensItsMenu()
+        {
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = Show(form, new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer },
+                    new SearchJob { JobID = 11, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer, ParentJobID = 10, ProcessingDefinitionName = "Gate" });
+                var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 1);
+                var vessels = (GridView)grid.MainView;
+                vessels.SetMasterRowExpanded(0, true);
+                var jobs = (GridView)vessels.GetDetailView(0, 0);
+                jobs.SetMasterRowExpanded(0, true);
+                Application.DoEvents();
+
+                var subJobs = (GridView)jobs.GetDetailView(0, 0);
+                Assert.Equal("Gate", subJobs.GetRowCellDisplayText(0, subJobs.Columns.ColumnByFieldName("ProcessingDefinitionName")));
+                var y = Enumerable.Range(0, grid.Height).First(i => subJobs.CalcHitInfo(200, i).RowHandle == 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 200, y, 0) });
+                Application.DoEvents();
+
+                var menu = Assert.Single(DefinitionGridMenuTests.OpenMenus());
+                Assert.Contains("Open Analysis", menu.Items.Cast<ToolStripItem>().Where(i => i.Visible).Select(i => i.Text));
+                Assert.Equal(11, view.ViewModel.SelectedJob?.JobID);
+                menu.Close();
+            }
+        }
+
+        /// <summary>The View tab in the form, filled with one vessel and its jobs.</summary>
+        private static ViewSearchView Show(Form form, params SearchJob[] jobs)
+        {
+            var session = (IncuCyteSession)FormatterServices.GetUninitializedObject(typeof(IncuCyteDeviceClient));
+            session.UserPrefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ViewSearchJobMenuTests.prefs"), skipLoad: true);
+            var main = FormatterServices.GetUninitializedObject(typeof(MainForm));
+            typeof(MainForm).GetField("_Session", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, session);
+            typeof(MainForm).GetField("_Current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, main);
+
+            var state = new VesselJobSearchState { SearchVesselJobs = new List<SearchVesselJob> { new SearchVesselJob { VesselID = 1, AcquisitionType = AcquisitionTypeCode.Standard, Channels = new ImageChannelOnStateSet(), Jobs = jobs.ToList() } } };
+            var scanned = new Mock<IScannedVesselsApi>();
+            scanned.Setup(s => s.GetAllScannedVesselsWithLastScanAndJobs()).Returns(Task.FromResult(state));
+            var api = new Mock<ISearchViewControlApi>();
+            api.Setup(a => a.ScannedVesselsApi()).Returns(scanned.Object);
+            api.Setup(a => a.User()).Returns(new User(7, "lab", "", UserPermissionLevelTypeCode.Admin, true, false));
+            api.Setup(a => a.SessionType()).Returns(new DeviceSessionType());
+
+            var view = new ViewSearchView { Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            view.ViewModel.Initialize(api.Object, null, null, null);
+            Application.DoEvents();
+            return view;
         }
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));

@@ -1075,7 +1075,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var grid = detail as GridView;
             int rows = grid == null ? 4 : grid.RowCount;
-            int height = (grid?.HeaderHeight ?? 0) + Math.Max(1, rows) * (grid?.DataRowHeight ?? DataRowHeight) + 4 + DetailVerticalIndent;
+            int height = (grid?.HeaderHeight ?? 0) + Math.Max(1, rows) * (grid?.DataRowHeight ?? DataRowHeight) + 4 + DetailVerticalIndent
+                         + (grid?._details.Values.Sum(grid.DetailAreaHeight) ?? 0);
             return OptionsDetail.DetailMode == DetailMode.Embedded || DetailHeight <= 0 ? height : Math.Min(height, DetailHeight);
         }
 
@@ -1083,6 +1084,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (GridControl != null && !IsDetailView && !GridControl.ViewBounds.IsEmpty)
                 Arrange(GridControl.ViewBounds);
+            // A detail's rows are placed by its master, whose detail area grows or shrinks with them.
+            ParentView?.LayoutChanged();
             base.LayoutChanged();
         }
 
