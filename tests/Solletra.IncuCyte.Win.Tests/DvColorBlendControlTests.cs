@@ -60,6 +60,41 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        // D6: "2000" typed over a manual Max ended "2.0", "20.0" or "0002.0": each key's new step rewrote the text under the caret.
+        [Fact]
+        public void ANumberTypedIntoMaxIsKept()
+        {
+            using (var form = new Form())
+            using (var control = new DvColorBlendControl(new Color1SinglePlaneImageType(), "Green", false, true, false))
+            {
+                // The channel is on with autoscale off (the designer adds Max before Min).
+                control.CheckedAccordionElement.Checked = true;
+                var elsewhere = new TextBox();
+                form.Controls.AddRange(new Control[] { control, elsewhere });
+                form.Show();
+                var spins = Descendants(control).OfType<SpinEdit>().ToList();
+                spins[1].Value = 100m;
+                spins[0].Value = 3000m;
+                var entry = Descendants(spins[0]).OfType<TextBox>().Single();
+                var onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (string typed in new[] { "2000", "5" })
+                {
+                    entry.Focus();
+                    entry.SelectAll();
+                    foreach (char key in typed)
+                    {
+                        var press = new KeyPressEventArgs(key);
+                        onKeyPress.Invoke(entry, new object[] { press });
+                        if (!press.Handled)
+                            entry.SelectedText = key.ToString();
+                    }
+                    elsewhere.Focus();
+                    Assert.Equal(typed + ".0", entry.Text);
+                    Assert.Equal(decimal.Parse(typed), spins[0].Value);
+                }
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
