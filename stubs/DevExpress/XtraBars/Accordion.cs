@@ -412,6 +412,12 @@ namespace DevExpress.XtraBars.Navigation
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; }
         public bool AlwaysScrollActiveControlIntoView { get; set; }
+
+        /// <summary>
+        /// No size of its own until the accordion lays it out (a scrollable control's, not a Panel's 200 x 100): a MaximumSize
+        /// taken from a new container (the Deep View's layer rows) pins its height only, and the row gets the accordion's width.
+        /// </summary>
+        protected override Size DefaultSize => Size.Empty;
     }
 
     public abstract class AccordionControlElementBase : Component
