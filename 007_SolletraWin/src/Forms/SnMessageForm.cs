@@ -67,7 +67,7 @@ namespace Solletra.Win.Forms
         protected override void InitializeComponent()
         {
             _iconPictureBox = new PictureBox { Location = new Point(12, 12), Size = new Size(32, 32), SizeMode = PictureBoxSizeMode.Zoom };
-            _messageLabel = new Label { Location = new Point(56, 12), AutoSize = true, MaximumSize = new Size(440, 0) };
+            _messageLabel = new Label { Location = new Point(56, 12), MaximumSize = new Size(440, 0) };
             _detailsTextBox = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Visible = false, Size = new Size(440, 120) };
             _optOutCheckBox = new CheckBox { Text = "Do not show this message again", AutoSize = true, Visible = false };
             _detailsButton = new SimpleButton { Text = "Show Details", Size = new Size(90, 24), Visible = false };
@@ -142,7 +142,10 @@ namespace Solletra.Win.Forms
             _optOutCheckBox.Visible = _hasOptOut;
             int left = _hasIcon ? 56 : 12;
             _messageLabel.Left = left;
-            Size message = _messageLabel.GetPreferredSize(Size.Empty);
+            // Asked with the maximum width, the label wraps its text to it; it is sized here rather than by AutoSize,
+            // which on Mono keeps one unwrapped line's height.
+            Size message = _messageLabel.GetPreferredSize(_messageLabel.MaximumSize);
+            _messageLabel.Size = message;
             int y = Math.Max(_messageLabel.Top + message.Height, _hasIcon ? _iconPictureBox.Bottom : 0) + 12;
             int buttonsWidth = _buttons.Count * 86;
             int width = Math.Max(Math.Max(320, left + message.Width + 12), buttonsWidth + (_hasDetails ? _detailsButton.Width + 24 : 12) + 12);
