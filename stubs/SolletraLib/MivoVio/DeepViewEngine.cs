@@ -273,7 +273,7 @@ namespace SolletraLib.DeepView
                 var c = _config.PhaseConfigs[i];
                 if (!c.On) continue;
                 var phase = Sampler(Key(DvSource.Phase, view.ImageID, level, (uint)i));
-                Paint(rgb, w, h, (x, y) => { float g = ((phase(x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; return new[] { g, g, g }; });
+                Paint(rgb, w, h, (x, y, a) => { a[0] = a[1] = a[2] = ((phase(x0 + x, y0 + y) / 255f - 0.5f) * c.Contrast + 0.5f + c.Brightness) * c.Weight; });
             }
             for (int i = 0; i < _config.ColorConfigs.Count; i++)
                 PaintColor(rgb, w, h, _config.ColorConfigs[i], Key(DvSource.Color, view.ImageID, level, (uint)i), null, 0, x0, y0,
@@ -300,18 +300,23 @@ namespace SolletraLib.DeepView
             Func<int, int, uint> sample = Sampler(key), backAt = background == null ? (x, y) => 0u : Sampler(background);
             Func<int, int, uint> back = (x, y) => backAt(x << backShift, y << backShift);
             unmix = unmix ?? new Tuple<Func<int, int, uint>, float>[0];
-            Func<int, int, float> value = (x, y) => Math.Max(0f, (float)sample(x, y) - back(x, y) - unmix.Sum(u => u.Item2 * u.Item1(x, y)));
+            Func<int, int, float> value = (x, y) =>
+            {
+                float v = (float)sample(x, y) - back(x, y);
+                for (int k = 0; k < unmix.Length; k++) v -= unmix[k].Item2 * unmix[k].Item1(x, y);
+                return Math.Max(0f, v);
+            };
             // Auto-scale: the lowest to highest value of the channel in the swell's images, or in the whole scan's.
             DvColorRange range = c.AutoScaleMode == DvAutoScaleModeCode.None ? (c.ChannelType == DvColorChannelTypeCode.Ratio ? Uncalibrated(key, c.Range) : c.Range)
                 : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
             float span = Math.Max(range.Max - range.Min, 1e-6f);
             Color color = c.ColorMap == ColorMapCode.None ? c.Color : Color.White;
-            Paint(rgb, w, h, (x, y) =>
+            Paint(rgb, w, h, (x, y, a) =>
             {
                 // In a colour-mapped layer a pixel of ushort.MaxValue marks no value (an ATP ratio's background): left unpainted.
-                if (c.ColorMap != ColorMapCode.None && sample(x0 + x, y0 + y) == ushort.MaxValue) return new[] { 0f, 0f, 0f };
-                float v = Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span)) * c.Weight;
-                return new[] { color.R / 255f * v, color.G / 255f * v, color.B / 255f * v };
+                float v = c.ColorMap != ColorMapCode.None && sample(x0 + x, y0 + y) == ushort.MaxValue ? 0f
+                    : Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span)) * c.Weight;
+                a[0] = color.R / 255f * v; a[1] = color.G / 255f * v; a[2] = color.B / 255f * v;
             });
         }
 
@@ -333,12 +338,14 @@ namespace SolletraLib.DeepView
                 }
         }
 
-        private static void Paint(float[] rgb, int w, int h, Func<int, int, float[]> add)
+        /// <summary>Adds each pixel's colour, which add writes into the one buffer it is given.</summary>
+        private static void Paint(float[] rgb, int w, int h, Action<int, int, float[]> add)
         {
+            var a = new float[3];
             for (int y = 0; y < h; y++)
                 for (int x = 0; x < w; x++)
                 {
-                    float[] a = add(x, y);
+                    add(x, y, a);
                     int i = (y * w + x) * 3;
                     rgb[i] += a[0]; rgb[i + 1] += a[1]; rgb[i + 2] += a[2];
                 }
