@@ -399,7 +399,12 @@ namespace SolletraLib.DeepView
             {
                 Size size = LevelSize(0);
                 int x = (int)(point.X * size.Width), y = (int)(point.Y * size.Height);
-                Func<DvSource, uint, uint> at = (s, ch) => Sample(Key(s, id, 0, ch), x, y);
+                Func<DvSource, uint, uint> at = (s, ch) =>
+                {
+                    uint level = (uint)Enumerable.Range(0, _desc.PryamidLevels.Count).FirstOrDefault(l => Loaded(Key(s, id, (uint)l, ch)));
+                    Size ls = LevelSize(level);
+                    return Sample(Key(s, id, level, ch), (int)(point.X * ls.Width), (int)(point.Y * ls.Height));
+                };
                 var colors = (_config?.ColorConfigs ?? new List<DvColorChannelConfig>()).Select((c, i) => new DvColorMouseover(c.On, (ushort)at(DvSource.Color, (uint)i), Calibrated(id.ScanID.ScanID, (uint)i, at(DvSource.Color, (uint)i)))).ToList();
                 var ranges = (_config?.ColorConfigs ?? new List<DvColorChannelConfig>()).Select(c => new DvColorRangeMouseover(c.Range.Min, c.Range.Max)).ToList();
                 var masks = (_config?.MaskConfigs ?? new List<DvMaskChannelConfig>()).Select((c, i) => new DvMaskMouseover(c.On, at(DvSource.Mask, (uint)i) != 0)).ToList();

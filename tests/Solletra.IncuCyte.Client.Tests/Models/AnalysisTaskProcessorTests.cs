@@ -299,20 +299,20 @@ namespace Solletra.IncuCyte.Client.Tests
         }
 
         /// <summary>The Deep View engine over a processed ATP task's ratio image: its fetches get the image as the job's data
-        /// gives it, and its scale and bias from the task result.</summary>
-        private static IDvEngine RatioImageEngine(AtpTask task, AtpRatioImageType ratio, Mock<IDvTender> tender)
+        /// gives it (at the level asked for), and its scale and bias from the task result.</summary>
+        private static IDvEngine RatioImageEngine(AtpTask task, AtpRatioImageType ratio, Mock<IDvTender> tender, int size = Size, int levels = 1)
         {
             IDvEngine engine = null;
             tender.Setup(t => t.FetchColorSourceData(It.IsAny<List<DvSourceDataSpec>>())).Callback((List<DvSourceDataSpec> specs) =>
             {
                 ratio.GetDataFromResult(task.Result, null, null, null, new ConcurrentDictionary<JobImageType, byte[]>(), null, out byte[] data);
-                engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, 0).Create16uC1());
+                engine.SetColorSourceData(specs[0], TiffTileReader.GetTiffTileRawData(data, 0, (short)specs[0].SourceTileSpec.PyramidLevel).Create16uC1());
             });
             tender.Setup(t => t.FetchColorMetadata(It.IsAny<DvChannelScanSpec>()))
                 .Callback((DvChannelScanSpec spec) => engine.SetColorMetadata(spec, ratio.FetchColorMetaData(null, null, task.Result).Result));
             var desc = new DvVesselDescription
             {
-                NColorChannels = 1, PryamidLevels = new List<DvPyramidLevelDescription> { new DvPyramidLevelDescription { ImageSize = new Size(Size, Size) } },
+                NColorChannels = 1, PryamidLevels = Enumerable.Range(0, levels).Select(l => new DvPyramidLevelDescription { ImageSize = new Size(size >> l, size >> l) }).ToList(),
                 Scans = new List<DvScanDescription>(), BsColorDescriptions = new List<DvBsColorDescription>(), ScaledColorDescriptions = new List<DvScaledColorDescription>()
             };
             return engine = new DvEngineFactory().Create(desc, new DvResourceLimits { MemoryMB = 64, Threads = 1 }, tender.Object);
@@ -346,6 +346,37 @@ namespace Solletra.IncuCyte.Client.Tests
                     // On the first square as the Deep View shows it: FRET / acceptor of 1, stored as 1000 at the task's scale of 0.001.
                     Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 1.000", tooltip(6.5f, 41.5f));
                     Assert.Equal("  Background", tooltip(40.5f, 2.5f));
+                }
+            }
+        }
+
+        // At the whole plate the Deep View shows a well at a coarse level only, and the tooltip read level 0, which only opening
+        // the well loads: 0.000 on an object and off the objects.
+        [Fact]
+        public void An_atp_ratio_images_tooltip_at_the_overview_reads_the_coarse_level_that_is_loaded()
+        {
+            using (var task = ProcessedAtpTask(1408))
+            {
+                var ratio = new AtpRatioImageType();
+                DvMouseover mouseover = null;
+                var tender = new Mock<IDvTender>();
+                tender.Setup(t => t.SetMouseoverData(It.IsAny<DvMouseover>())).Callback((DvMouseover m) => mouseover = m);
+                using (var engine = RatioImageEngine(task, ratio, tender, 1408, 5))
+                {
+                    var empty = new List<DvMaskChannelConfig>();
+                    engine.Configure(new DvBlendConfig(1, BlendModeCode.Blend, new List<DvPhaseChannelConfig>(), new List<DvColorChannelConfig> { new DvColorChannelConfig { On = true, Weight = 1, Range = new DvColorRange(0, 2000) } },
+                        new List<DvColorChannelConfig>(), new List<DvColorChannelConfig>(), empty, empty, empty));
+                    var id = new DvImageID(new DvImageSite(new DvSwell(0, 1), 0), new DvScanID(0));
+                    engine.SetViewList(new[] { new DvImageView(id, 4, new RectangleF(0, 0, 1, 1)) });
+                    Func<float, float, string> tooltip = (x, y) =>
+                    {
+                        engine.RequestMouseover(id, new PointF(x / 1408, y / 1408));
+                        var tts = new DvObjectToolTipInfo();
+                        tts.SetEngineMouseOverData(null, mouseover);
+                        return ratio.FormatColorMouseOver(null, null, tts, 0, false);
+                    };
+                    Assert.Equal("ATP Ratio Image" + Environment.NewLine + "  Pixel Intensity: 1.000", tooltip(6.5f, 1401.5f));
+                    Assert.Equal("  Background", tooltip(700.5f, 700.5f));
                 }
             }
         }
