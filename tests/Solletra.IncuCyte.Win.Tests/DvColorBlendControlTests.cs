@@ -95,6 +95,27 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        // D6: Tab pressed while the Deep View repainted (its timer's DoEvents hands keys to the box without dialog-key processing) left the focus in Max.
+        [Fact]
+        public void TabLeavesMaxAlsoDuringARepaint()
+        {
+            using (var form = new Form())
+            using (var control = new DvColorBlendControl(new Color1SinglePlaneImageType(), "Green", false, true, false))
+            {
+                control.CheckedAccordionElement.Checked = true;
+                form.Controls.Add(control);
+                form.Show();
+                var max = Descendants(control).OfType<SpinEdit>().First();
+                var entry = Descendants(max).OfType<TextBox>().Single();
+                entry.Focus();
+                entry.Text = "2000";
+                var tab = Message.Create(entry.Handle, 0x100, (System.IntPtr)Keys.Tab, System.IntPtr.Zero);
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, new object[] { tab });
+                Assert.False(max.ContainsFocus);
+                Assert.Equal("2000.0", entry.Text);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));

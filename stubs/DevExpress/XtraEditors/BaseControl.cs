@@ -294,7 +294,14 @@ namespace DevExpress.XtraEditors
                 {
                     _inner = CreateInner();
                     _inner.Dock = DockStyle.Fill;
-                    _inner.KeyDown += (s, e) => OnKeyDown(e);
+                    _inner.KeyDown += (s, e) =>
+                    {
+                        // Mono's Application.DoEvents (the Deep View's repaint timer calls it) hands a key to the box without
+                        // dialog-key processing; a Tab the box does not take then moves the focus on, as it does otherwise.
+                        if (e.KeyCode == Keys.Tab && !e.Control && !e.Alt && !(_inner is TextBoxBase box && box.AcceptsTab))
+                            e.SuppressKeyPress = ProcessDialogKey(e.KeyData);
+                        OnKeyDown(e);
+                    };
                     _inner.KeyUp += (s, e) => OnKeyUp(e);
                     _inner.KeyPress += (s, e) => OnKeyPress(e);
                     _inner.MouseDown += (s, e) => OnMouseDown(e);
