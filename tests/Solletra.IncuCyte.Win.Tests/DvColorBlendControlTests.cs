@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
+using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
 using Solletra.Win.Controls;
@@ -113,6 +114,31 @@ namespace Solletra.IncuCyte.Win.Tests
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, new object[] { tab });
                 Assert.False(max.ContainsFocus);
                 Assert.Equal("2000.0", entry.Text);
+            }
+        }
+
+        // D6: the ATP ratio layer's Max spin-up did nothing while Min (or another control) had the focus: the layer keeps a
+        // range as the user's only while its editor is the active control, and Mono's spinner left the focus where it was.
+        [Fact]
+        public void RatioMaxSpinsUpWithoutTheFocus()
+        {
+            using (var form = new Form())
+            using (var control = new DvRatioBlendControl(new AtpRatioImageType(), false, true, false))
+            {
+                control.CheckedAccordionElement.Checked = true;
+                form.Controls.Add(control);
+                form.Show();
+                Descendants(control).OfType<SnRoundToggleSwitchControl>().Single().Checked = false;
+                var spins = Descendants(control).OfType<SpinEdit>().ToList();
+                var max = spins.Single(s => s.Name == "_colorMax");
+                max.Value = 4.5m;
+                Descendants(spins.Single(s => s.Name == "_colorMin")).OfType<TextBox>().Single().Focus();
+                var spinner = Descendants(max).OfType<NumericUpDown>().Single().Controls.Cast<Control>().Single(c => !(c is TextBox));
+                var press = new MouseEventArgs(MouseButtons.Left, 1, spinner.Width / 2, 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(spinner, new object[] { press });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(spinner, new object[] { press });
+                Assert.True(max.ContainsFocus);
+                Assert.Equal(4.8m, max.Value);
             }
         }
 
