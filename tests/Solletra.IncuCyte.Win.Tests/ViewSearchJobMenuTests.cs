@@ -25,6 +25,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// View tab: the first right-click on a job row, after a click on its vessel, opens the job's
     /// menu (Open Analysis), not the vessel's; so does one right after the vessel row is expanded,
     /// before the job rows are painted. A sub-analysis shows under its parent and opens its menu too.
+    /// An expanded vessel's jobs stay under that vessel when a find text or a sort moves its row.
     /// </summary>
     public class ViewSearchJobMenuTests
     {
@@ -90,8 +91,42 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        [Fact]
+        public void AnExpandedVesselKeepsItsOwnJobsThroughAFindTextAndASort()
+        {
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = Show(form, Vessel(1, "Disc Plate 1", new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer }),
+                    Vessel(6, "ATP Plate", new SearchJob { JobID = 60, VesselID = 6, CreatorID = 7, JobType = JobTypeCode.Atp }));
+                var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 2);
+                var vessels = (GridView)grid.MainView;
+                vessels.SetMasterRowExpanded(0, true);
+                vessels.FindFilterText = "ATP";
+                Assert.False(vessels.GetMasterRowExpanded(0));
+                vessels.FindFilterText = "";
+                vessels.SetMasterRowExpanded(1, true);
+                vessels.Columns.ColumnByFieldName("VesselLabel").SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                Application.DoEvents();
+
+                Assert.Equal("ATP Plate", vessels.GetRowCellDisplayText(0, "VesselLabel"));
+                var jobs = (GridView)vessels.GetDetailView(0, 0);
+                var y = Enumerable.Range(0, grid.Height).First(i => jobs.CalcHitInfo(200, i).RowHandle == 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, y, 0) });
+                Application.DoEvents();
+                Assert.Equal(60, view.ViewModel.SelectedJob?.JobID);
+                Assert.Null(vessels.GetDetailView(1, 0));
+            }
+        }
+
+        private static SearchVesselJob Vessel(int id, string name, params SearchJob[] jobs) =>
+            new SearchVesselJob { VesselID = id, AcquisitionType = AcquisitionTypeCode.Standard, Channels = new ImageChannelOnStateSet(), VesselDocumentation = new VesselDocumentationState { Label = name }, Jobs = jobs.ToList() };
+
         /// <summary>The View tab in the form, filled with one vessel and its jobs.</summary>
-        private static ViewSearchView Show(Form form, params SearchJob[] jobs)
+        private static ViewSearchView Show(Form form, params SearchJob[] jobs) => Show(form, Vessel(1, null, jobs));
+
+        /// <summary>The View tab in the form, filled with vessels and their jobs.</summary>
+        private static ViewSearchView Show(Form form, params SearchVesselJob[] vessels)
         {
             var session = (IncuCyteSession)FormatterServices.GetUninitializedObject(typeof(IncuCyteDeviceClient));
             session.UserPrefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "ViewSearchJobMenuTests.prefs"), skipLoad: true);
@@ -99,7 +134,7 @@ namespace Solletra.IncuCyte.Win.Tests
             typeof(MainForm).GetField("_Session", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, session);
             typeof(MainForm).GetField("_Current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, main);
 
-            var state = new VesselJobSearchState { SearchVesselJobs = new List<SearchVesselJob> { new SearchVesselJob { VesselID = 1, AcquisitionType = AcquisitionTypeCode.Standard, Channels = new ImageChannelOnStateSet(), Jobs = jobs.ToList() } } };
+            var state = new VesselJobSearchState { SearchVesselJobs = vessels.ToList() };
             var scanned = new Mock<IScannedVesselsApi>();
             scanned.Setup(s => s.GetAllScannedVesselsWithLastScanAndJobs()).Returns(Task.FromResult(state));
             var api = new Mock<ISearchViewControlApi>();

@@ -1202,6 +1202,8 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>For a detail view: the master row it shows the details of.</summary>
         public int SourceRowHandle { get; internal set; } = GridControl.InvalidRowHandle;
 
+        internal object SourceRow { get; set; }
+
         public bool IsDetailView => ParentView != null;
 
         internal void SetGridControl(GridControl grid)

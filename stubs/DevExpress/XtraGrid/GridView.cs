@@ -1091,10 +1091,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void OnDataRefreshed()
         {
-            // Detail views of rows that left the view go away.
-            foreach (int handle in _details.Keys.ToList())
-                if (!IsDataRow(handle))
-                    CollapseMasterRow(handle);
+            // Detail views of rows that left the view go away; the others stay with their master row's
+            // data object, wherever a find text or a sort moved its handle.
+            foreach (KeyValuePair<int, BaseView> pair in _details.ToList())
+                if (FindRow(pair.Value.SourceRow) < 0)
+                    CollapseMasterRow(pair.Key);
+            List<BaseView> details = _details.Values.ToList();
+            _details.Clear();
+            foreach (BaseView detail in details)
+                _details[detail.SourceRowHandle = FindRow(detail.SourceRow)] = detail;
         }
 
         private Rectangle RowRect(RowLayout row) => new Rectangle(_rowsBounds.Left, _rowsBounds.Top + row.Y - ScrollOffset, _rowsBounds.Width, row.Height);
@@ -1958,6 +1963,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             BaseView detail = CloneView(node?.LevelTemplate as ColumnView);
             detail.ParentView = this;
             detail.SourceRowHandle = rowHandle;
+            detail.SourceRow = GetRow(rowHandle);
             detail.SetGridControl(GridControl);
             _details[rowHandle] = detail;
             GridControl.RegisterDetailView(detail);
