@@ -270,6 +270,14 @@ namespace DevExpress.XtraEditors
                 Height = GetPreferredSize(new Size(Width, 0)).Height;
         }
 
+        // A font given later (e.g. through Appearance) wraps the text into other lines, so the height follows it too.
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+                Height = GetPreferredSize(new Size(Width, 0)).Height;
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
