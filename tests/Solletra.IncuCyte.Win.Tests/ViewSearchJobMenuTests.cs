@@ -116,6 +116,9 @@ namespace Solletra.IncuCyte.Win.Tests
                 Application.DoEvents();
                 Assert.Equal(60, view.ViewModel.SelectedJob?.JobID);
                 Assert.Null(vessels.GetDetailView(1, 0));
+                vessels.Columns.ColumnByFieldName("VesselLabel").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+                Application.DoEvents();
+                Assert.Equal(60, view.ViewModel.SelectedJob?.JobID);
             }
         }
 

@@ -1926,7 +1926,7 @@ namespace DevExpress.XtraGrid.Views.Base
                         _selected.Add(handle);
                 }
                 int focused = focusedRow != null ? HandleOf(focusedRow) : _focusedRowHandle;
-                if (!IsValidRowHandle(focused))
+                if (!IsValidRowHandle(focused) && focused != GridControl.AutoFilterRowHandle)
                     focused = RowCount > 0 ? GetVisibleRowHandle(0) : GridControl.InvalidRowHandle;
                 if (focused != _focusedRowHandle || GetRow(focused) != focusedRow)
                     SetFocusedRow(focused, true);
