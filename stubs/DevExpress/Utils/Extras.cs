@@ -138,7 +138,7 @@ namespace DevExpress.Utils.Layout
         /// <summary>
         /// A child anchored to both sides across the layout direction spans the panel, as in
         /// DevExpress (Mono's flow layout gives it the width of the other children, 0 when they
-        /// are hidden).
+        /// are hidden), also while the panel itself is not shown yet.
         /// </summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
@@ -147,7 +147,7 @@ namespace DevExpress.Utils.Layout
             AnchorStyles across = vertical ? AnchorStyles.Left | AnchorStyles.Right : AnchorStyles.Top | AnchorStyles.Bottom;
             foreach (Control child in Controls)
             {
-                if (!child.Visible || (child.Anchor & across) != across)
+                if ((child.Anchor & across) != across)
                     continue;
                 if (vertical && child.Width != ClientSize.Width - child.Margin.Horizontal)
                     child.Width = ClientSize.Width - child.Margin.Horizontal;

@@ -559,12 +559,17 @@ namespace DevExpress.XtraBars.Navigation
         private AccordionElementBaseViewInfo _hot;
         private AccordionControlElement _selected;
         private int _updateCount;
+        // A touch-style scroll bar: a thin strip over the rows' right edge (the rows keep the control's width); scrolling lays
+        // the rows out again.
+        private readonly VScrollBar _touchBar = new VScrollBar { Width = 4, Visible = false, SmallChange = 20 };
 
         public AccordionControl()
         {
             _viewInfo = new AccordionControlViewInfo(this);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             AutoScroll = true;
+            Controls.Add(_touchBar);
+            _touchBar.ValueChanged += (s, e) => RefreshElements();
             LookAndFeel = new UserLookAndFeel(this);
             Elements = new AccordionControlElementCollection(e => { e.AccordionControl = this; RefreshElements(); });
             Appearance.AccordionControl.Changed += (s, e) => Invalidate();
@@ -718,7 +723,10 @@ namespace DevExpress.XtraBars.Navigation
         internal void Arrange()
         {
             _viewInfo.ElementsInfo.Clear();
-            int y = AutoScrollPosition.Y;
+            // The touch modes, and Default and Auto under ScrollBarBase.UIMode Touch, lay their scroll bar over the content.
+            bool touch = ScrollBarMode != ScrollBarMode.Hidden && (XtraEditors.ScrollBarBase.UIMode == XtraEditors.ScrollUIMode.Touch || (ScrollBarMode != ScrollBarMode.Default && ScrollBarMode != ScrollBarMode.Auto));
+            int top = touch ? -_touchBar.Value : AutoScrollPosition.Y;
+            int y = top;
             int width = ClientSize.Width;
             void Place(IEnumerable<AccordionControlElement> elements, int level, List<AccordionElementBaseViewInfo> target)
             {
@@ -798,7 +806,23 @@ namespace DevExpress.XtraBars.Navigation
                 }
             }
             Place(Elements, 0, _viewInfo.ElementsInfo);
-            AutoScrollMinSize = ScrollBarMode == ScrollBarMode.Hidden ? Size.Empty : new Size(0, y - AutoScrollPosition.Y);
+            if (!touch)
+            {
+                _touchBar.Visible = false;
+                AutoScrollMinSize = ScrollBarMode == ScrollBarMode.Hidden ? Size.Empty : new Size(0, y - AutoScrollPosition.Y);
+                return;
+            }
+            AutoScroll = false;
+            if (_touchBar.Parent != this)
+            {
+                Controls.Add(_touchBar);
+                _touchBar.BringToFront();
+            }
+            _touchBar.SetBounds(width - _touchBar.Width, 0, _touchBar.Width, ClientSize.Height);
+            _touchBar.LargeChange = Math.Max(1, ClientSize.Height);
+            _touchBar.Value = Math.Max(0, Math.Min(_touchBar.Value, y - top - ClientSize.Height));
+            _touchBar.Maximum = Math.Max(0, y - top - 1);
+            _touchBar.Visible = y - top > ClientSize.Height;
         }
 
         public AccordionControlHitInfo CalcHitInfo(Point point)
