@@ -860,6 +860,14 @@ namespace DevExpress.XtraBars.Navigation
             }
         }
 
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            if (!_touchBar.Visible)
+                base.OnMouseWheel(e);
+            else
+                _touchBar.Value = Math.Max(0, Math.Min(_touchBar.Maximum - _touchBar.LargeChange + 1, _touchBar.Value - e.Delta / 120 * _touchBar.SmallChange));
+        }
+
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
