@@ -201,7 +201,18 @@ namespace DevExpress.XtraLayout
         public Locations TextLocation { get; set; }
 
         public Point Location { get => _location; set { _location = value; Changed(); } }
-        public Size Size { get => _size; set { _size = value; Changed(); } }
+        public Size Size
+        {
+            get => _size;
+            set
+            {
+                int oldWidth = _size.Width;
+                _size = value;
+                if (oldWidth > 0 && value.Width != oldWidth && Parent != null && Parent.LayoutMode != LayoutMode.Table)
+                    MoveRightEdge(Location.X + oldWidth, value.Width - oldWidth);
+                Changed();
+            }
+        }
         public int Width { get => _size.Width; set => Size = new Size(value, _size.Height); }
         public int Height { get => _size.Height; set => Size = new Size(_size.Width, value); }
         public Rectangle Bounds { get; internal set; }
@@ -227,6 +238,25 @@ namespace DevExpress.XtraLayout
         protected virtual void OnEnabledChanged() { }
 
         protected void Changed() => Owner?.RequestLayout();
+
+        /// <summary>
+        /// A new width moves the item's right edge, and in a regular layout the library keeps the edge shared with
+        /// the neighbours: the items of the group that ended at the old edge end at the new one, and those that
+        /// began there begin at the new one, narrower by as much.
+        /// </summary>
+        private void MoveRightEdge(int edge, int delta)
+        {
+            foreach (BaseLayoutItem other in Parent.Items)
+            {
+                if (other != this && other._location.X < edge && other._location.X + other._size.Width == edge)
+                    other._size.Width += delta;
+                else if (other != this && other._location.X == edge)
+                {
+                    other._location.X += delta;
+                    other._size.Width -= delta;
+                }
+            }
+        }
 
         /// <summary>The height the item wants in a row of the given width.</summary>
         internal abstract int PreferredHeight(int width);

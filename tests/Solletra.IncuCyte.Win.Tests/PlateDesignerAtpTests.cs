@@ -1,0 +1,42 @@
+using System.IO;
+using System.Windows.Forms;
+using Solletra.IncuCyte.Models.Domain.PlateMaps;
+using Solletra.IncuCyte.Win.PlateMaps;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D28: an ATP plate map's designer keeps its lists beside the plate, and the indicators' guide, a label that
+    /// grows downwards, shows all its text inside the window.
+    /// </summary>
+    public class PlateDesignerAtpTests
+    {
+        [Fact]
+        public void TheListsStayBesideThePlateAndTheGuideShowsWhole()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".platemap");
+            try
+            {
+                new PlateMap(8, 12, true).Save(path);
+                using (var designer = PlateDesigner.CreateStandalone(path))
+                {
+                    designer.Show();
+                    Application.DoEvents();
+
+                    Control compounds = designer.Controls.Find("_compoundsGroupControl", true)[0];
+                    Control plate = designer.Controls.Find("_plateDesignerPanelControl", true)[0];
+                    Control guide = designer.Controls.Find("_sensorsGuideLabelControl", true)[0];
+                    Assert.True(compounds.Right <= plate.Left && plate.Top < compounds.Bottom);
+                    Assert.True(guide.Visible && guide.Bottom <= guide.Parent.ClientSize.Height && guide.Right <= plate.Left);
+                    var text = TextRenderer.MeasureText(guide.Text, guide.Font, new System.Drawing.Size(guide.ClientSize.Width, 0), TextFormatFlags.WordBreak);
+                    Assert.True(text.Height <= guide.ClientSize.Height);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
