@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using Moq;
+using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
@@ -17,6 +18,7 @@ using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Controls.GraphingExporting;
+using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.Mvvm.Services;
 using Solletra.Mvvm.ViewModels;
 using Xunit;
@@ -80,6 +82,21 @@ namespace Solletra.IncuCyte.Win.Tests
             using (var bitmap = new Bitmap(600, 400))
             {
                 graph.DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 400));
+            }
+        }
+
+        /// <summary>D17: once the microplate graph window has its graph, its Edit menu offers Axis Scales.</summary>
+        [Fact]
+        public void TheEditMenuOffersAxisScalesOnceTheGraphIsGiven()
+        {
+            var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "VesselGraphTests.prefs"), skipLoad: true);
+            var data = new[] { new MiniTraceData { Values = new Dictionary<DateTime, double>() } };
+            using (var view = new VesselGraphView())
+            {
+                view.ViewModel.Initialize(new VesselGraphData(1, 1, data, new List<string> { "Count" }, prefs), new VesselGraphAxis());
+
+                var axisScales = (DevExpress.XtraBars.BarItem)typeof(VesselGraphView).GetField("_axisScalesBarButtonItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+                Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, axisScales.Visibility);
             }
         }
     }

@@ -50,6 +50,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
             }
         }
 
+        // The Edit menu's Axis Scales, bound to whether there is a graph, reads it again.
+        protected void OnGraphGridChanged() => RaisePropertyChanged(nameof(AxisScalesVisible));
+
         public void Close() => WindowingService.Close(UniqueId);
 
         public void SaveAs() => WindowingService.Show<GraphImageExporterViewModel>(null, "GraphingExporting.GraphImageExport", "Save Graph", this);
