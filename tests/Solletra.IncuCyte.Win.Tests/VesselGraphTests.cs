@@ -99,5 +99,21 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, axisScales.Visibility);
             }
         }
+
+        /// <summary>D17: the microplate graph's axis, which the Axis Scales editor opens with, is the graph's own range.</summary>
+        [Fact]
+        public void TheGraphsAxisIsItsOwnRange()
+        {
+            var prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "VesselGraphTests.prefs"), skipLoad: true);
+            var from = new DateTime(2026, 12, 1, 10, 0, 0);
+            var data = new[] { new MiniTraceData { Values = new Dictionary<DateTime, double> { { from, 6 }, { from.AddHours(4), 8 } } } };
+            using (var view = new VesselGraphView())
+            {
+                view.ViewModel.Initialize(new VesselGraphData(1, 1, data, new List<string> { "Count" }, prefs), new VesselGraphAxis());
+
+                var axis = view.ViewModel.GraphAxis;
+                Assert.Equal(new object[] { 6.0, 8.0, from, from.AddHours(4) }, new object[] { axis.MinValue, axis.MaxValue, axis.DateFrom, axis.DateTo });
+            }
+        }
     }
 }

@@ -13,6 +13,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public const int MediumMarker = 4;
         public const int LargeMarker = 6;
 
+        // The graph's own range, for the Axis Scales editor's resets.
+        private VesselGraphAxis _dataAxis;
+
         public virtual VesselGraphData GraphGrid { get; set; }
         public virtual VesselGraphTitles GraphTitles { get; set; } = new VesselGraphTitles { FontSize = 10 };
         public virtual VesselGraphAxis GraphAxis { get; set; }
@@ -34,8 +37,10 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 
         public void Initialize(VesselGraphData grid, VesselGraphAxis axis)
         {
-            GraphGrid = grid;
+            // The axis first: the graph given next writes its own extents back to an empty axis.
             GraphAxis = axis;
+            GraphGrid = grid;
+            _dataAxis = GraphAxis;
             PlateMapColorsEnabled = grid != null;
             if (grid != null && grid.Titles != null)
             {
@@ -66,7 +71,7 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
         public void ShowAxisScaleEditor()
         {
             WindowingService.Show<VesselGraphAxisEditorViewModel>(null, "GraphingExporting.VesselGraphAxisEditor", "Axis Scales", this, null,
-                vm => vm.Initialize(GraphAxis ?? new VesselGraphAxis(), GraphAxis, axis => GraphAxis = axis));
+                vm => vm.Initialize(_dataAxis ?? GraphAxis ?? new VesselGraphAxis(), GraphAxis, axis => GraphAxis = axis));
         }
     }
 }
