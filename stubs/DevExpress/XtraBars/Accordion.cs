@@ -568,7 +568,6 @@ namespace DevExpress.XtraBars.Navigation
             _viewInfo = new AccordionControlViewInfo(this);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             AutoScroll = true;
-            Controls.Add(_touchBar);
             _touchBar.ValueChanged += (s, e) => RefreshElements();
             LookAndFeel = new UserLookAndFeel(this);
             Elements = new AccordionControlElementCollection(e => { e.AccordionControl = this; RefreshElements(); });
