@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Moq;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client;
@@ -88,6 +89,32 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Contains("Open Analysis", menu.Items.Cast<ToolStripItem>().Where(i => i.Visible).Select(i => i.Text));
                 Assert.Equal(11, view.ViewModel.SelectedJob?.JobID);
                 menu.Close();
+            }
+        }
+
+        [Fact]
+        public void ClickingAJobsPlusExpandsAndSelectsThatJob()
+        {
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = Show(form, new SearchJob { JobID = 12, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer },
+                    new SearchJob { JobID = 10, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer },
+                    new SearchJob { JobID = 11, VesselID = 1, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer, ParentJobID = 10 });
+                var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 1);
+                var vessels = (GridView)grid.MainView;
+                vessels.SetMasterRowExpanded(0, true);
+                Application.DoEvents();
+
+                var jobs = (GridView)vessels.GetDetailView(0, 0);
+                int row = Enumerable.Range(0, jobs.RowCount).First(r => (int)jobs.GetRowCellValue(r, "JobID") == 10);
+                var plus = (from y in Enumerable.Range(0, grid.Height) from x in Enumerable.Range(0, 300)
+                            let hit = jobs.CalcHitInfo(x, y) where hit.RowHandle == row && hit.HitTest == GridHitTest.MasterRowButton select new { x, y }).First();
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, plus.x, plus.y, 0) });
+                Application.DoEvents();
+
+                Assert.True(jobs.GetMasterRowExpanded(row));
+                Assert.Equal(10, view.ViewModel.SelectedJob?.JobID);
             }
         }
 

@@ -1567,6 +1567,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (hit.HitTest == GridHitTest.MasterRowButton && IsDataRow(handle))
             {
+                // The button's row becomes the focused one, as a click on the row makes it.
+                FocusAndSelect(handle);
                 SetMasterRowExpanded(handle, !GetMasterRowExpanded(handle));
                 return;
             }
