@@ -3,8 +3,12 @@ using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.XtraEditors;
 using Moq;
+using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Win.MainViews.Preferences;
+using Solletra.Win.Controls;
 using Xunit;
 
 namespace Solletra.IncuCyte.Win.Tests
@@ -39,6 +43,33 @@ namespace Solletra.IncuCyte.Win.Tests
             {
                 ServiceContainer.Default.UnregisterService(messages.Object);
             }
+        }
+
+        /// <summary>
+        /// #61.2: the colour band combo, filled again when the page loads, leaves the Black Level
+        /// slider usable, and OK stores the level set on it for that band.
+        /// </summary>
+        [Fact]
+        public void OkStoresTheBlackLevelOfTheColourBand()
+        {
+            var api = new Mock<IPreferencesFormApi>();
+            var cube = new Cube(1, new CubeColorSet(null, null, null, null), "Cube");
+            api.Setup(a => a.AllCubeColors()).Returns(new[] { new CubeColor(1, "Green", "GCU", 525, 0, 1, 1000, 300, ColorChannelTypeCode.C1.ToColorChannelType(), cube, null) });
+            var prefs = new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true);
+            bool enabled = false;
+            using (var form = new PreferencesForm(prefs, api.Object))
+            {
+                form.Shown += (s, e) =>
+                {
+                    var slider = (SnSimpleTrackBarControl)form.Controls.Find("_displayLevelsBlackSnTrackBar", true)[0];
+                    enabled = slider.Enabled;
+                    slider.Value = 10;
+                    ((SimpleButton)form.Controls.Find("_okButton", true)[0]).PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+            Assert.True(enabled);
+            Assert.Equal(0.2f, prefs.GetColorBandDisplayBlackLevel("Green"));
         }
     }
 }
