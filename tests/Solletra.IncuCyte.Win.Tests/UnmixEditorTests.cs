@@ -36,6 +36,35 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        // Issue 61.4: a wheel step over the focused spinner (which the editor guards) left an InvalidCastException in the log and stepped it.
+        [Fact]
+        public void AWheelStepLeavesTheGuardedSpinner()
+        {
+            var pair = new VesselUnmixPair(ColorChannelTypeCode.C1.ToColorChannelType(), ColorChannelTypeCode.C2.ToColorChannelType(), 0f);
+            var reported = new List<float>();
+            var errors = new List<System.Exception>();
+            System.Threading.ThreadExceptionEventHandler log = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += log;
+            using (var form = new Form())
+            using (var editor = new UnmixEditorChannelEditor())
+            {
+                form.Controls.Add(editor);
+                form.Show();
+                editor.LoadContext(new Cube(1, new CubeColorSet(null, null, null, null), "Cube"), AcquisitionTypeCode.Standard.ToAcquisitionType(), pair, true);
+                editor.Color1UnmixValueChanged += p => reported.Add(p.ValuePercent);
+                var box = Descendants(editor).OfType<TextBox>().Single();
+
+                // Mono sends the wheel to the focused text box, which hands it on to its parents.
+                var wheel = Message.Create(box.Handle, 0x20A, (System.IntPtr)(120 << 16), System.IntPtr.Zero);
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { wheel });
+                Application.ThreadException -= log;
+
+                Assert.Empty(errors);
+                Assert.Equal(0m, Descendants(editor).OfType<NumericUpDown>().Single().Value);
+                Assert.Empty(reported);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));

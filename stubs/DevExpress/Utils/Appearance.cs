@@ -20,7 +20,7 @@ namespace DevExpress.Utils
     public enum HKeyPrefix { Default, None, Show, Hide }
 
     /// <summary>Mouse event arguments that a handler can mark as handled, so the control skips its own reaction.</summary>
-    public class DXMouseEventArgs : System.Windows.Forms.MouseEventArgs
+    public class DXMouseEventArgs : System.Windows.Forms.HandledMouseEventArgs
     {
         public DXMouseEventArgs(System.Windows.Forms.MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
 
@@ -28,8 +28,6 @@ namespace DevExpress.Utils
         public static DXMouseEventArgs GetMouseArgs(EventArgs e)
             => e as DXMouseEventArgs ?? (e is System.Windows.Forms.MouseEventArgs m ? new DXMouseEventArgs(m)
                : new DXMouseEventArgs(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.Control.MouseButtons, 1, 0, 0, 0)));
-
-        public bool Handled { get; set; }
     }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
