@@ -773,7 +773,7 @@ namespace DevExpress.XtraBars.Navigation
                             Controls.Add(element.HeaderControl);
                         element.HeaderControl.Visible = element.HeaderVisible;
                         int x = info.TextBounds.Right + 4;
-                        element.HeaderControl.SetBounds(x, header.Top + Math.Max(0, (height - element.HeaderControl.Height) / 2), Math.Max(0, Math.Min(element.HeaderControl.Width, right - x)), Math.Min(height, element.HeaderControl.Height));
+                        element.HeaderControl.SetBounds(x, header.Top + Math.Max(0, (height - element.HeaderControl.Height) / 2), element.HeaderControl.Width, Math.Min(height, element.HeaderControl.Height));
                     }
                     y += height;
                     if (element.ContentContainer != null)

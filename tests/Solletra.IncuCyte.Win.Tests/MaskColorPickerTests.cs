@@ -1,0 +1,37 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Solletra.IncuCyte.Drawing.DeepView.Controls;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
+using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// Issue 61.1: a mask's colour circle after its name in Layers was a 1 px wide column, so
+    /// its colour dialog could not be opened.
+    /// </summary>
+    public class MaskColorPickerTests
+    {
+        [Fact]
+        public void AMasksColourCircleKeepsItsSizeInTheLayersPanel()
+        {
+            using (var form = new Form { ClientSize = new Size(265, 400) })
+            {
+                var layers = new DvBlendingControlContainer { Dock = DockStyle.Fill };
+                var masks = new DvMaskSetBlendControl();
+                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+                form.Controls.Add(layers);
+                layers.Elements.Add(masks.AccordionElement);
+                masks.AddControlToElement();
+                masks.AddElement(mask);
+                mask.AddControlToElement();
+                masks.SizeForContents();
+                form.Show();
+                Application.DoEvents();
+
+                Assert.Equal(new Size(20, 20), mask.AccordionElement.HeaderControl.Size);
+            }
+        }
+    }
+}
