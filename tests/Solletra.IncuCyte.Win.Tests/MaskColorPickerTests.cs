@@ -1,5 +1,8 @@
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Navigation;
 using Solletra.IncuCyte.Drawing.DeepView.Controls;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending;
@@ -31,6 +34,21 @@ namespace Solletra.IncuCyte.Win.Tests
                 Application.DoEvents();
 
                 Assert.Equal(new Size(20, 20), mask.AccordionElement.HeaderControl.Size);
+            }
+        }
+
+        // Issue 61.1: with its mask switched on the circle stayed disabled, so a click opened no colour dialog.
+        [Fact]
+        public void AMasksColourCircleIsEnabledWithItsMask()
+        {
+            using (var layers = new AccordionControl())
+            {
+                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+                layers.Elements.Add(mask.AccordionElement);
+                var check = mask.CheckedAccordionElement.ContextButtons.OfType<AccordionCheckContextButton>().Single();
+                typeof(AccordionContextButton).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(check, null); // the mask switched on
+                Assert.True(mask.CheckedAccordionElement.Checked);
+                Assert.True(mask.AccordionElement.HeaderControl.Enabled);
             }
         }
     }

@@ -55,6 +55,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
         protected void EnableControls(bool enable)
         {
             EnableControlsRecursively(enable, this);
+            // A control given to the accordion element's header has left this control's children.
+            if (CheckedAccordionElement.HeaderControl != null)
+                CheckedAccordionElement.HeaderControl.Enabled = enable;
         }
 
         /// <summary>
