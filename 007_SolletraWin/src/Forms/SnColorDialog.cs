@@ -22,8 +22,8 @@ namespace Solletra.Win.Forms
         {
             Color = currentColor;
             // Custom colours are set before showing and read back after, so the user's edits carry
-            // over to the next call on this instance.
-            CustomColors = _customColors.ToArray();
+            // over to the next call on this instance. The dialog holds 16 (Mono's refuses a longer list).
+            CustomColors = _customColors.Take(16).ToArray();
             var dlgResult = ShowDialog(owner);
             _customColors = new List<int>();
             _customColors = CustomColors.ToList();
