@@ -291,6 +291,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 _maskOutlineWidth.Value = Convert.ToInt32(mconfig.MaskConfig.OutlineWidth);
                 AccordionElement.Expanded = mconfig.Expanded;
             }
+            // Setting Mask.Checked raises no CheckedChanged, so the enabled states follow it here
+            // (the preview's defaults switch a mask on after the control has loaded).
+            EnableSubControlsAppropriately();
         }
 
         public bool ContainsTopBottomPartner(IImageType _imageType)
