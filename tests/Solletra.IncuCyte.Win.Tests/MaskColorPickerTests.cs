@@ -51,5 +51,22 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.True(mask.AccordionElement.HeaderControl.Enabled);
             }
         }
+
+        // Issue 61.1: the circle's tooltip stayed on screen after its click's colour dialog, which left it no MouseLeave.
+        [Fact]
+        public void AMasksColourCircleHidesItsTooltipWhenPressed()
+        {
+            using (var layers = new AccordionControl())
+            {
+                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+                layers.Elements.Add(mask.AccordionElement);
+                Control circle = mask.AccordionElement.HeaderControl;
+                bool TipShown() => Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>().Any(f => f.Visible);
+                typeof(Control).GetMethod("OnMouseHover", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(circle, new object[] { System.EventArgs.Empty });
+                Assert.True(TipShown());
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(circle, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+                Assert.False(TipShown());
+            }
+        }
     }
 }

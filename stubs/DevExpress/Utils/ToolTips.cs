@@ -156,7 +156,8 @@ namespace DevExpress.Utils
 
     /// <summary>
     /// Shows the super tip or text set for a control when the mouse rests on it, and hides it when
-    /// the mouse leaves or the auto-pop delay runs out.
+    /// the mouse leaves or is pressed on it (a click may open a modal dialog, after which the
+    /// control gets no MouseLeave) or the auto-pop delay runs out.
     /// </summary>
     public class ToolTipController : Component
     {
@@ -199,6 +200,7 @@ namespace DevExpress.Utils
             {
                 control.MouseHover += Control_MouseHover;
                 control.MouseLeave += Control_MouseLeave;
+                control.MouseDown += Control_MouseLeave;
                 control.Disposed += (s, e) => _superTips.Remove(control);
             }
             _superTips[control] = superTip;
