@@ -27,6 +27,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// menu (Open Analysis), not the vessel's; so does one right after the vessel row is expanded,
     /// before the job rows are painted. A sub-analysis shows under its parent and opens its menu too.
     /// An expanded vessel's jobs stay under that vessel when a find text or a sort moves its row.
+    /// The vessel grid fits the page (D2), also after the window was taller.
     /// </summary>
     public class ViewSearchJobMenuTests
     {
@@ -146,6 +147,24 @@ namespace Solletra.IncuCyte.Win.Tests
                 vessels.Columns.ColumnByFieldName("VesselLabel").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
                 Application.DoEvents();
                 Assert.Equal(60, view.ViewModel.SelectedJob?.JobID);
+            }
+        }
+
+        [Fact]
+        public void TheVesselGridFitsThePageAlsoAfterAResize()
+        {
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = Show(form, Vessel(1, "Disc Plate 1"));
+                var layout = All(view).OfType<DevExpress.XtraLayout.LayoutControl>().First();
+                var grid = All(layout).OfType<GridControl>().First();
+                var fitted = grid.Bounds;
+                Assert.InRange(fitted.Bottom, layout.ClientSize.Height - 4, layout.ClientSize.Height);
+
+                form.Height = 1000;
+                form.Height = 700;
+
+                Assert.Equal(fitted, grid.Bounds);
             }
         }
 

@@ -280,6 +280,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         private Control _control;
+        private int _arrangedHeight = -1, _ownHeight;
 
         public LayoutControlItem() { }
 
@@ -348,7 +349,8 @@ namespace DevExpress.XtraLayout
             int control = 0;
             if (_control != null)
             {
-                control = _control.Height;
+                // A height the layout gave the control is not one it needs: the control keeps its own.
+                control = _control.Height == _arrangedHeight ? _ownHeight : _control.Height;
                 if (IsSingleLine(_control) && _control.AutoSize)
                     control = _control.GetPreferredSize(new Size(width, 0)).Height;
             }
@@ -405,7 +407,10 @@ namespace DevExpress.XtraLayout
             }
             if (_control.Parent != Owner && Owner != null)
                 Owner.AdoptControl(_control);
+            if (_control.Height != _arrangedHeight)
+                _ownHeight = _control.Height;
             _control.Bounds = controlBounds;
+            _arrangedHeight = _control.Height;
             _control.Visible = ContentVisible;
         }
 
@@ -831,11 +836,15 @@ namespace DevExpress.XtraLayout
                 return;
             var heights = rows.Select(r => RowHeight(r, inner.Width)).ToList();
             int extra = inner.Height - heights.Sum();
-            if (extra > 0)
+            var growing = Enumerable.Range(0, rows.Count).Where(i => rows[i].Any(it => it.Growable)).ToList();
+            int growingHeight = Math.Max(1, growing.Sum(i => heights[i]));
+            foreach (int i in growing)
             {
-                var growing = Enumerable.Range(0, rows.Count).Where(i => rows[i].Any(it => it.Growable)).ToList();
-                foreach (int i in growing)
+                // Rows taller than the room: the growable ones give up the overflow in proportion to their heights.
+                if (extra > 0)
                     heights[i] += extra / growing.Count;
+                else if (extra < 0)
+                    heights[i] = Math.Max(0, heights[i] - (-extra * heights[i] + growingHeight - 1) / growingHeight);
             }
             int designWidth = Math.Max(1, Shown.Select(i => i.Location.X + i.Size.Width).DefaultIfEmpty(0).Max());
             int y = inner.Top;
