@@ -1,4 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Solletra.IncuCyte.Models.Devices.BuildTypes;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Jobs;
+using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
+using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics;
@@ -25,6 +38,27 @@ namespace Solletra.IncuCyte.Win.Tests
 
             object scan = new RelativeDateTimeWrapper(new ScanDateTime(2021, 3, 8, 17, 0), 1, TimeSpan.FromHours(8));
             Assert.Equal(TimeSpan.FromHours(8), Assert.IsAssignableFrom<IScanDateTimeWrapper>(scan).RelativeHours);
+        }
+
+        /// <summary>
+        /// #64.2: a Metric change refills "Normalized to" (cleared, then filled); with no normalization
+        /// set it shows <None> again, not an empty box.
+        /// </summary>
+        [Fact]
+        public void NormalizedToShowsNoneAgainAfterAMetricChange()
+        {
+            var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
+            var def = new BaProcDef(new ProcDefImageStackSet(1, new CubeState(1, "Cube", new CubeColorStateSet()).ToCube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                JobTypeCode.BasicAnalyzer.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
+                user, false, new ProcDefImageStack[0], null, new ImageSize(48, 48, 1.24f)), "Count", user, BuildTypeCode.Standard3Colors.ToBuildType(), new List<OverlapChannelType>());
+            using (var create = new CreateCustomMetricView())
+            {
+                create.ViewModel.Initialize(new CustomMetricProvider(null, def, new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true)), null, null);
+                var normalizedTo = create.Controls.Find("_denomChannelComboBoxEdit", true)[0];
+                Assert.Equal("<None>", normalizedTo.Text);
+                create.ViewModel.SelectedNumType = create.ViewModel.NumTypes.Last();
+                Assert.Equal("<None>", normalizedTo.Text);
+            }
         }
     }
 }
