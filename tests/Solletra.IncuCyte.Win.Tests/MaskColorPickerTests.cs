@@ -68,5 +68,21 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.False(TipShown());
             }
         }
+
+        // Issue 64.4: clicked before its hover delay ran out, the circle's tooltip showed after the click (beside the colour dialog).
+        [Fact]
+        public void AMasksColourCircleShowsNoTooltipFromAHoverPendingBeforeItsPress()
+        {
+            using (var layers = new AccordionControl())
+            {
+                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+                layers.Elements.Add(mask.AccordionElement);
+                Control circle = mask.AccordionElement.HeaderControl;
+                void Raise(string name, System.EventArgs e) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(circle, new object[] { e });
+                Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Raise("OnMouseHover", System.EventArgs.Empty);
+                Assert.DoesNotContain(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
+            }
+        }
     }
 }

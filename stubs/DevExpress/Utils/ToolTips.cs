@@ -157,7 +157,8 @@ namespace DevExpress.Utils
     /// <summary>
     /// Shows the super tip or text set for a control when the mouse rests on it, and hides it when
     /// the mouse leaves or is pressed on it (a click may open a modal dialog, after which the
-    /// control gets no MouseLeave) or the auto-pop delay runs out.
+    /// control gets no MouseLeave) or the auto-pop delay runs out. A press also keeps the hover
+    /// pending from before it from showing the hint, until the mouse moves on again.
     /// </summary>
     public class ToolTipController : Component
     {
@@ -166,6 +167,8 @@ namespace DevExpress.Utils
         private readonly Dictionary<Control, SuperToolTip> _superTips = new Dictionary<Control, SuperToolTip>();
         private readonly Timer _autoPopTimer = new Timer();
         private ToolTipControllerBaseWindow toolWindow;
+        private Control _pressedControl;
+        private Point _pressedAt;
 
         public ToolTipController()
         {
@@ -200,7 +203,8 @@ namespace DevExpress.Utils
             {
                 control.MouseHover += Control_MouseHover;
                 control.MouseLeave += Control_MouseLeave;
-                control.MouseDown += Control_MouseLeave;
+                control.MouseDown += Control_MouseDown;
+                control.MouseMove += Control_MouseMove;
                 control.Disposed += (s, e) => _superTips.Remove(control);
             }
             _superTips[control] = superTip;
@@ -254,6 +258,8 @@ namespace DevExpress.Utils
         private void Control_MouseHover(object sender, EventArgs e)
         {
             var control = (Control)sender;
+            if (control == _pressedControl)
+                return;
             // No hint over a dropped-down list: the hint's window would close it.
             if ((control as ComboBox ?? control.Controls.OfType<ComboBox>().FirstOrDefault())?.DroppedDown == true)
                 return;
@@ -262,6 +268,20 @@ namespace DevExpress.Utils
         }
 
         private void Control_MouseLeave(object sender, EventArgs e) => HideHint();
+
+        private void Control_MouseDown(object sender, MouseEventArgs e)
+        {
+            _pressedControl = (Control)sender;
+            _pressedAt = Control.MousePosition;
+            HideHint();
+        }
+
+        private void Control_MouseMove(object sender, MouseEventArgs e)
+        {
+            // Mono and Windows also send a move where the mouse was released or stays: that one does not count.
+            if (Control.MousePosition != _pressedAt)
+                _pressedControl = null;
+        }
 
         protected override void Dispose(bool disposing)
         {
