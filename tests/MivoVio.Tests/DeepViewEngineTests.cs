@@ -132,6 +132,25 @@ namespace MivoVio.Tests
         }
 
         [Fact]
+        public void AColourChannelsMinShowsAtItsBlackLevel()
+        {
+            // D6: Green's black level 0.20 (Preferences) reaches the channel as its display calibration's Low.
+            var tender = new Tender();
+            using (IDvEngine engine = CreateEngine(tender))
+            {
+                var view = FullView();
+                var config = Blend(false);
+                config.ColorConfigs[0].DisplayCalibration = new DvColorDisplayCalibration { Low = 0.2f, High = 1 };
+                engine.Configure(config);
+                engine.SetViewList(new[] { view });
+
+                var image = engine.GetBlendedImageData(view).ImageData;
+                Assert.Equal(Color.FromArgb(51, 0, 0).ToArgb(), image.GetPixel(6, 6).ToArgb());   // at Min
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(1, 6).ToArgb());                  // at Max
+            }
+        }
+
+        [Fact]
         public void AViewIsNotedOnlyOnceEveryFetchIsAnsweredAndAnUnavailableTileCountsAsAnswered()
         {
             var tender = new Tender { Answer = false };

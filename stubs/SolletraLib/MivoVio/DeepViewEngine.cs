@@ -4,7 +4,8 @@
 // blended data as available. The blended image is plain arithmetic over the channel images: phase as
 // gray (contrast, brightness, weight), each colour channel, unmixed (less each other colour channel
 // times its ratio in the channel's UnmixingCoeff), in its colour (or gray under a colour map) scaled
-// to its range (set, or the data's own under auto-scale) times its weight, masks and labels laid over
+// from its range (set, or the data's own under auto-scale) onto its display calibration's Low to High,
+// times its weight, masks and labels laid over
 // in their colour at the masks' blend weight, solid or as outlines. A ratio channel's ranges (set, and
 // the autoscale ranges it answers) are in its calibrated units, as its mouseover values are; an autoscale
 // request is answered once the channel's data (and a ratio channel's scale and bias) are loaded.
@@ -311,11 +312,13 @@ namespace SolletraLib.DeepView
                 : DataRange(Prefix(key, c.AutoScaleMode == DvAutoScaleModeCode.Swell ? 5 : 3));
             float span = Math.Max(range.Max - range.Min, 1e-6f);
             Color color = c.ColorMap == ColorMapCode.None ? c.Color : Color.White;
+            // The range's Min shows at the display calibration's Low of the full display range, its Max at High.
+            DvColorDisplayCalibration cal = c.DisplayCalibration ?? new DvColorDisplayCalibration { Low = 0, High = 1 };
             Paint(rgb, w, h, (x, y, a) =>
             {
                 // In a colour-mapped layer a pixel of ushort.MaxValue marks no value (an ATP ratio's background): left unpainted.
                 float v = c.ColorMap != ColorMapCode.None && sample(x0 + x, y0 + y) == ushort.MaxValue ? 0f
-                    : Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span)) * c.Weight;
+                    : (cal.Low + (cal.High - cal.Low) * Math.Min(1f, Math.Max(0f, (value(x0 + x, y0 + y) - range.Min) / span))) * c.Weight;
                 a[0] = color.R / 255f * v; a[1] = color.G / 255f * v; a[2] = color.B / 255f * v;
             });
         }
