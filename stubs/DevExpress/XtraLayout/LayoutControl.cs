@@ -261,6 +261,9 @@ namespace DevExpress.XtraLayout
         /// <summary>The height the item wants in a row of the given width.</summary>
         internal abstract int PreferredHeight(int width);
 
+        /// <summary>The least height the item takes when the room is short: only items that can grow give up height.</summary>
+        internal virtual int MinHeight(int width) => Growable ? 0 : PreferredHeight(width);
+
         /// <summary>The width the item wants (for auto-size table columns).</summary>
         internal abstract int PreferredWidth();
 
@@ -361,6 +364,16 @@ namespace DevExpress.XtraLayout
             if (SizeConstraintsType == SizeConstraintsType.Custom && MaxSize.Height > 0)
                 height = Math.Min(height, MaxSize.Height);
             return height;
+        }
+
+        /// <summary>A control that can grow shrinks down to its minimum size (the library's default size constraints).</summary>
+        internal override int MinHeight(int width)
+        {
+            if (!Growable)
+                return PreferredHeight(width);
+            int caption = ShowsCaption ? CaptionFont.Height + 2 : 0, control = _control.MinimumSize.Height;
+            int height = (TextLocation == Locations.Top ? caption + control : Math.Max(caption, control)) + Padding.Height + Spacing.Height;
+            return SizeConstraintsType == SizeConstraintsType.Custom ? Math.Max(height, MinSize.Height) : height;
         }
 
         internal override int PreferredWidth()
@@ -699,6 +712,13 @@ namespace DevExpress.XtraLayout
             return content + CaptionHeight + 2 * Border + Padding.Height;
         }
 
+        internal override int MinHeight(int width)
+        {
+            int inner = Math.Max(0, width - 2 * Border);
+            int content = LayoutMode == LayoutMode.Table ? TableRowMinHeights(inner).Sum() : Rows().Sum(r => RowMinHeight(r, inner));
+            return content + CaptionHeight + 2 * Border + Padding.Height;
+        }
+
         /// <summary>The shown items in rows: items whose vertical ranges overlap share a row.</summary>
         private List<List<BaseLayoutItem>> Rows()
         {
@@ -720,6 +740,21 @@ namespace DevExpress.XtraLayout
 
         private int RowHeight(List<BaseLayoutItem> row, int width)
             => Columns(row).Max(c => c.Sum(i => i.PreferredHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width))));
+
+        private int RowMinHeight(List<BaseLayoutItem> row, int width)
+            => Columns(row).Max(c => c.Sum(i => i.MinHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width))));
+
+        /// <summary>
+        /// Rows taller than the room give up the overflow in proportion to the height each can give down to its
+        /// least, as the library shrinks resizable items to their minimum size (past that the content overflows).
+        /// </summary>
+        private static void Shrink(List<int> heights, List<int> mins, int room)
+        {
+            var slack = heights.Select((h, i) => Math.Max(0, h - mins[i])).ToList();
+            int slackSum = Math.Max(1, slack.Sum()), over = Math.Min(heights.Sum() - room, slackSum);
+            for (int i = 0; i < heights.Count && over > 0; i++)
+                heights[i] -= (over * slack[i] + slackSum - 1) / slackSum;
+        }
 
         /// <summary>The items of a row in columns: items whose horizontal ranges overlap are stacked in one column.</summary>
         private static List<List<BaseLayoutItem>> Columns(List<BaseLayoutItem> row)
@@ -793,6 +828,16 @@ namespace DevExpress.XtraLayout
                 });
         }
 
+        /// <summary>The least height of each table row: the largest least height of its items (absolute rows keep theirs).</summary>
+        private List<int> TableRowMinHeights(int width)
+        {
+            var rows = OptionsTableLayoutGroup.RowDefinitions;
+            List<int> columnWidths = TableColumnWidths(width);
+            return Enumerable.Range(0, rows.Count).Select(i => rows[i].SizeType == SizeType.Absolute ? (int)rows[i].Height
+                : Shown.Where(it => it.OptionsTableLayoutItem.RowIndex == i && it.OptionsTableLayoutItem.RowSpan <= 1)
+                       .Select(it => it.MinHeight(SpanWidth(columnWidths, it))).DefaultIfEmpty(0).Max()).ToList();
+        }
+
         private static int SpanWidth(List<int> widths, BaseLayoutItem item)
         {
             int start = Math.Min(item.OptionsTableLayoutItem.ColumnIndex, widths.Count);
@@ -817,6 +862,7 @@ namespace DevExpress.XtraLayout
         {
             List<int> widths = TableColumnWidths(inner.Width);
             List<int> heights = TableRowHeights(inner.Width, inner.Height);
+            Shrink(heights, TableRowMinHeights(inner.Width), inner.Height);
             foreach (BaseLayoutItem item in Shown)
             {
                 var cell = item.OptionsTableLayoutItem;
@@ -836,16 +882,14 @@ namespace DevExpress.XtraLayout
                 return;
             var heights = rows.Select(r => RowHeight(r, inner.Width)).ToList();
             int extra = inner.Height - heights.Sum();
-            var growing = Enumerable.Range(0, rows.Count).Where(i => rows[i].Any(it => it.Growable)).ToList();
-            int growingHeight = Math.Max(1, growing.Sum(i => heights[i]));
-            foreach (int i in growing)
+            if (extra > 0)
             {
-                // Rows taller than the room: the growable ones give up the overflow in proportion to their heights.
-                if (extra > 0)
+                var growing = Enumerable.Range(0, rows.Count).Where(i => rows[i].Any(it => it.Growable)).ToList();
+                foreach (int i in growing)
                     heights[i] += extra / growing.Count;
-                else if (extra < 0)
-                    heights[i] = Math.Max(0, heights[i] - (-extra * heights[i] + growingHeight - 1) / growingHeight);
             }
+            else
+                Shrink(heights, rows.Select(r => RowMinHeight(r, inner.Width)).ToList(), inner.Height);
             int designWidth = Math.Max(1, Shown.Select(i => i.Location.X + i.Size.Width).DefaultIfEmpty(0).Max());
             int y = inner.Top;
             for (int r = 0; r < rows.Count; r++)
