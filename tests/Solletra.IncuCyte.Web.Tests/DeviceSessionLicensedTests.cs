@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using Solletra.Drawing.FreeImages;
 using Solletra.IncuCyte.Client.Stores.RemoteDeviceClients;
 using Solletra.IncuCyte.Models.Domain.Diagnostics;
+using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.CalTests;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
@@ -96,6 +97,27 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(new Size(sites.Width_pixels, sites.Height_pixels), chip.Size_pixels);
             Assert.Equal(sites.MicronsPerPixel, chip.MicronsPerPixel);
             Assert.True(chip.Size_pixels.Width > 0);
+        }
+
+        // D18: a custom metric made in the Deep View's Create Metric is saved to its definition on the
+        // device and comes back with the definition's cube, as the Graph Metrics list shows it.
+        [Fact]
+        public void Custom_metric_is_saved_to_the_device_and_comes_back()
+        {
+            DeviceSite.ScannedVessel();
+            var stores = Stores;
+            var cube = stores.ReferenceData().AllCubes().Single(c => c.ID == 2);
+            var metric = ProcDefMetric.NewProcDefMetric(MetricClassification.None, MetricChannel.Color1, MetricTypeCode.Count, MetricValue.PerImage, null,
+                MetricClassification.None, MetricChannel.Color1, MetricTypeCode.Area, null, MetricValue.PerImage, ScanNormalizationMode.None, null,
+                MetricUnitsOption.AsCalculated, "Green Discs Count / Area", cube, JobTypeCode.BasicAnalyzer);
+
+            var saved = stores.ProcDefMetrics().SaveProcDefMetrics(1, new[] { metric }).Single();
+
+            Assert.True(saved.ID > 0);
+            Assert.Equal("Green Discs Count / Area", saved.Name);
+            Assert.Equal(2, saved.Cube.ID);
+            Assert.Equal(JobTypeCode.BasicAnalyzer, saved.JobTypeCode);
+            Assert.Equal(MetricTypeCode.Area, saved.DenomMetricType);
         }
     }
 }

@@ -10,13 +10,17 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
     public class ProcDefMetricState
     {
         private int idField;
+        private JobTypeCode jobTypeCodeField;
+        private CubeState cubeField;
         private int numMetricClassificationIDField;
         private int numMetricChannelIDField;
         private int numMetricTypeIDField;
         private int numMetricValueIDField;
+        private CubeColorState numOverlapMetricColorField;
         private int denomMetricClassificationIDField;
         private int denomMetricChannelIDField;
         private int denomMetricTypeIDField;
+        private CubeColorState denomOverlapMetricColorField;
         private int denomMetricValueIDField;
         private int scanNormalizationModeIDField;
         private ScanDateTimeState normalizationScanDateTimeField;
@@ -29,6 +33,17 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             set { idField = value; }
         }
 
+        public JobTypeCode JobTypeCode
+        {
+            get { return jobTypeCodeField; }
+            set { jobTypeCodeField = value; }
+        }
+
+        public CubeState Cube
+        {
+            get { return cubeField; }
+            set { cubeField = value; }
+        }
 
         public int NumMetricClassificationID
         {
@@ -54,6 +69,12 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
             set { numMetricValueIDField = value; }
         }
 
+        public CubeColorState NumOverlapMetricColor
+        {
+            get { return numOverlapMetricColorField; }
+            set { numOverlapMetricColorField = value; }
+        }
+
         public int DenomMetricClassificationID
         {
             get { return denomMetricClassificationIDField; }
@@ -70,6 +91,12 @@ namespace Solletra.IncuCyte.Client.StandardWebServices
         {
             get { return denomMetricTypeIDField; }
             set { denomMetricTypeIDField = value; }
+        }
+
+        public CubeColorState DenomOverlapMetricColor
+        {
+            get { return denomOverlapMetricColorField; }
+            set { denomOverlapMetricColorField = value; }
         }
 
         public int DenomMetricValueID
