@@ -7,6 +7,7 @@ using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.Metrics;
+using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Jobs;
@@ -47,18 +48,41 @@ namespace Solletra.IncuCyte.Win.Tests
         [Fact]
         public void NormalizedToShowsNoneAgainAfterAMetricChange()
         {
-            var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
-            var def = new BaProcDef(new ProcDefImageStackSet(1, new CubeState(1, "Cube", new CubeColorStateSet()).ToCube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
-                JobTypeCode.BasicAnalyzer.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
-                user, false, new ProcDefImageStack[0], null, new ImageSize(48, 48, 1.24f)), "Count", user, BuildTypeCode.Standard3Colors.ToBuildType(), new List<OverlapChannelType>());
             using (var create = new CreateCustomMetricView())
             {
-                create.ViewModel.Initialize(new CustomMetricProvider(null, def, new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true)), null, null);
+                create.ViewModel.Initialize(NewProvider(out _), null, null);
                 var normalizedTo = create.Controls.Find("_denomChannelComboBoxEdit", true)[0];
                 Assert.Equal("<None>", normalizedTo.Text);
                 create.ViewModel.SelectedNumType = create.ViewModel.NumTypes.Last();
                 Assert.Equal("<None>", normalizedTo.Text);
             }
+        }
+
+        /// <summary>
+        /// D18: Edit Metrics lists the proc def's stored custom metrics when it opens (its list filled
+        /// only on an activation nobody made, so it stayed empty).
+        /// </summary>
+        [Fact]
+        public void EditMetricsListsTheStoredMetrics()
+        {
+            var provider = NewProvider(out var def);
+            var metric = ProcDefMetric.NewProcDefMetric(MetricClassification.None, MetricChannel.Phase, MetricTypeCode.Area, MetricValue.Confluence, null, MetricClassification.None,
+                MetricChannel.None, MetricTypeCode.None, null, MetricValue.None, ScanNormalizationMode.None, null, MetricUnitsOption.Ratio, "Conf Area", null, JobTypeCode.BasicAnalyzer);
+            using (var edit = new EditMetricsView())
+            {
+                edit.ViewModel.InitializeForSoloProcDef(null, provider, null, def, new[] { metric });
+                var list = (DevExpress.XtraTreeList.TreeList)edit.Controls.Find("_displayMetricsTreeList", true)[0];
+                Assert.Equal("Conf Area", Assert.Single(list.Nodes).GetDisplayText(0));
+            }
+        }
+
+        static CustomMetricProvider NewProvider(out BaProcDef def)
+        {
+            var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);
+            def = new BaProcDef(new ProcDefImageStackSet(1, new CubeState(1, "Cube", new CubeColorStateSet()).ToCube(), ObjectiveMagnificationCode.x10.ToObjectiveMagnification(),
+                JobTypeCode.BasicAnalyzer.ToJobType(), "Set", new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true)),
+                user, false, new ProcDefImageStack[0], null, new ImageSize(48, 48, 1.24f)), "Count", user, BuildTypeCode.Standard3Colors.ToBuildType(), new List<OverlapChannelType>());
+            return new CustomMetricProvider(null, def, new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true));
         }
     }
 }

@@ -78,6 +78,8 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting.Metrics
             _metrics = (metrics ?? Enumerable.Empty<ProcDefMetric>()).ToList();
             SelectedDisplayMetric = _metrics.FirstOrDefault();
             HasChanges = false;
+            // The view lists the metrics when activated.
+            ViewService.Activate();
         }
 
         [Command(false)]
