@@ -43,6 +43,35 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        private bool _anchorToClient;
+
+        /// <summary>
+        /// Workaround for Mono's WinForms: its ScrollableControl counts a child anchored to the top and the
+        /// bottom in the auto-scroll area by the child's current bottom and then anchors the child to that
+        /// area, so once the control shrinks the child keeps its old height below it, behind a scroll bar.
+        /// .NET leaves children anchored to the bottom out of that area; so they are first anchored to the
+        /// client area here, and Mono then finds them inside it.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (AutoScroll)
+            {
+                _anchorToClient = true;
+                LayoutEngine.Layout(this, e);
+                _anchorToClient = false;
+            }
+            base.OnLayout(e);
+        }
+
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = base.DisplayRectangle;
+                return _anchorToClient ? new Rectangle(r.X, r.Y, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical) : r;
+            }
+        }
     }
 
     /// <summary>A panel whose border follows BorderStyle and whose colours follow Appearance.</summary>
