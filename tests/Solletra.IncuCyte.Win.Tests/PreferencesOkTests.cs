@@ -2,6 +2,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
 using Moq;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
@@ -70,6 +71,25 @@ namespace Solletra.IncuCyte.Win.Tests
             }
             Assert.True(enabled);
             Assert.Equal(0.2f, prefs.GetColorBandDisplayBlackLevel("Green"));
+        }
+
+        /// <summary>
+        /// D4: the Color Band caption shows whole where Mono's font is wider than the designer's
+        /// stored text size (56): the combo moves right of it.
+        /// </summary>
+        [Fact]
+        public void TheColourBandCaptionIsNotCutOff()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(320, 200) })
+            {
+                form.Controls.Add(new ColorBandDisplayLevelsControl { Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                var combo = form.Controls.Find("_displayLevelsColorBandComboBox", true)[0];
+                var item = ((LayoutControl)combo.Parent).GetItemByControl(combo);
+                Assert.Equal(TextRenderer.MeasureText(item.Text, item.Parent.AppearanceItemCaption.Font).Width, item.TextBounds.Width);
+                Assert.True(combo.Left >= item.TextBounds.Right);
+            }
         }
     }
 }

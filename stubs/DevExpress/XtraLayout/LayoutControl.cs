@@ -327,9 +327,10 @@ namespace DevExpress.XtraLayout
             {
                 if (!ShowsCaption)
                     return 0;
-                if (TextSize.Width > 0)
+                if (TextSize.Width > 0 && TextAlignMode == TextAlignModeItem.CustomSize)
                     return TextSize.Width;
-                return TextRenderer.MeasureText(CaptionText, CaptionFont).Width + (_image != null ? _image.Width + 4 : 0);
+                // Otherwise the library measures the caption; the stored TextSize is the designer's measure (aligned in its group).
+                return Math.Max(TextSize.Width, TextRenderer.MeasureText(CaptionText, CaptionFont).Width + (_image != null ? _image.Width + 4 : 0));
             }
         }
 
@@ -871,6 +872,8 @@ namespace DevExpress.XtraLayout
                 int y = inner.Top + heights.Take(row).Sum();
                 int w = widths.Skip(col).Take(Math.Max(1, cell.ColumnSpan)).Sum();
                 int h = heights.Skip(row).Take(Math.Max(1, cell.RowSpan)).Sum();
+                if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0)
+                    w = Math.Min(w, item.MaxSize.Width);
                 item.Arrange(new Rectangle(x, y, w, h));
             }
         }
