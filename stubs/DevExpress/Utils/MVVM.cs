@@ -527,7 +527,9 @@ namespace DevExpress.Utils.MVVM.Services
                     form.Show();
                     return;
                 }
-                var page = new NavigationPage();
+                // The page takes the frame's size before the view fills it: a view laid out in a smaller
+                // page first keeps, under Mono, the anchors it lost there (a box then ends past its page).
+                var page = new NavigationPage { Size = _owner._frame.ClientSize };
                 _view.Dock = DockStyle.Fill;
                 page.Controls.Add(_view);
                 _owner._frame.AddPage(page);
