@@ -76,6 +76,30 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
         }
 
         [Fact]
+        public void Current_status_shown_again_after_logs_keeps_the_latest_disk_reading()
+        {
+            var status = CreateStatus(new DeviceSessionType());
+            _pages.Setup(p => p.CreateDocument("Status.CurrentStatus", null, null, status)).Returns(new Mock<IDocument>().Object)
+                .Callback(() => ShowCurrentStatusPage(status));
+            ShowCurrentStatusPage(status);
+            status.CurrentStatusViewModel.UpdateStatus(new DeviceStatusResult { TotalDiskBytes = 252L << 30, FreeDiskBytes = 69L << 30 });
+            var first = status.CurrentStatusViewModel;
+
+            status.ViewLogs();
+            status.ViewCurrentStatus();
+
+            Assert.NotSame(first, status.CurrentStatusViewModel);
+            Assert.Equal(252L << 30, status.CurrentStatusViewModel.StatusResult?.TotalDiskBytes);
+        }
+
+        private static void ShowCurrentStatusPage(StatusViewModel status)
+        {
+            var page = ViewModelSource.Create<CurrentStatusViewModel>();
+            ((ISupportServices)page).ServiceContainer.RegisterService(new Mock<IStatusViewService>().Object);
+            ((ISupportParentViewModel)page).ParentViewModel = status;
+        }
+
+        [Fact]
         public void A_status_reading_updates_the_page_and_a_missing_objective_hides_its_row()
         {
             var page = ViewModelSource.Create<CurrentStatusViewModel>();

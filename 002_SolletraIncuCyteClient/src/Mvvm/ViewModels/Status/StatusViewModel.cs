@@ -61,13 +61,19 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Status
             ViewCurrentStatus();
         }
 
+        /// <summary>
+        /// A new current status page starts with the latest reading the earlier one had, until
+        /// the next device status poll.
+        /// </summary>
         public void ViewCurrentStatus()
         {
             var sessionType = StatusApi?.SessionType();
             string view = sessionType == null || sessionType.IsDevice ? "Status.CurrentStatus"
                 : sessionType.IsDemo ? "Status.DemoArchiveCurrentStatusId"
                 : "Status.ArchiveCurrentStatus";
+            var latest = CurrentStatusViewModel?.StatusResult;
             ShowMode(StatusMode.CurrentStatus, view);
+            CurrentStatusViewModel?.UpdateStatus(latest);
         }
 
         public void ViewLogs()
