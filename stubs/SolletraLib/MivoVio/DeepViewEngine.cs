@@ -5,8 +5,7 @@
 // gray (contrast, brightness, weight), each colour channel, unmixed (less each other colour channel
 // times its ratio in the channel's UnmixingCoeff), in its colour (or gray under a colour map) scaled
 // from its range (set, or the data's own under auto-scale) onto its display calibration's Low to High,
-// times its weight, masks and labels laid over
-// in their colour at the masks' blend weight, solid or as outlines. A ratio channel's ranges (set, and
+// times its weight, masks and labels laid over in their colour at the masks' blend weight, solid or as outlines. A ratio channel's ranges (set, and
 // the autoscale ranges it answers) are in its calibrated units, as its mouseover values are; an autoscale
 // request is answered once the channel's data (and a ratio channel's scale and bias) are loaded.
 using System;

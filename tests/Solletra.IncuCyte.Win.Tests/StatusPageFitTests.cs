@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using DevExpress.Mvvm.POCO;
+using DevExpress.XtraEditors;
+using Moq;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
+using Solletra.IncuCyte.Win.Mvvm.Views;
+using Solletra.IncuCyte.Win.Mvvm.Views.Status;
+using Xunit;
+
+namespace Solletra.IncuCyte.Win.Tests
+{
+    /// <summary>
+    /// D34: the Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
+    /// keeps its status grids inside it, and Logs, opened from the status page, its search box.
+    /// </summary>
+    public class StatusPageFitTests
+    {
+        [Fact]
+        public void TheStatusGridsFitThePageAlsoAfterAResize()
+        {
+            var status = ViewModelSource.Create<StatusViewModel>();
+            typeof(StatusViewModel).GetProperty(nameof(StatusViewModel.StatusApi)).SetValue(status, Api(out _).Object);
+            using (var form = new Form { ClientSize = new System.Drawing.Size(1428, 705) })
+            {
+                var view = new DeviceCurrentStatusView { Dock = DockStyle.Fill };
+                ((ISupportParentViewModel)view.ViewModel).ParentViewModel = status;
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                var grids = All(view).Where(c => c.Name == "_archiveStatusGrid" || c.Name == "_analysisStatusGrid").ToList();
+                Assert.Equal(2, grids.Count);
+                Assert.All(grids, g => Assert.InRange(g.Bottom, 600, 705));
+
+                form.ClientSize = new System.Drawing.Size(1300, 600);
+                Application.DoEvents();
+                Assert.All(grids, g => Assert.InRange(g.Bottom, 500, 600));
+            }
+        }
+
+        [Fact]
+        public void TheLogsSearchBoxFitsThePageAlsoAfterAResize()
+        {
+            ServiceContainer.Default.RegisterService(ViewFactory.Instance);
+            var api = Api(out IncuCyteUserPreferences prefs);
+            api.Setup(a => a.SessionType()).Returns(SessionTypeCode.Device.ToSessionType());
+            using (var form = new Form { ClientSize = new System.Drawing.Size(1428, 705) })
+            {
+                var view = new StatusView { Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel.Initialize(api.Object, prefs, true);
+                view.ViewModel.ViewLogs();
+                Application.DoEvents();
+                var search = All(All(view).OfType<LogsView>().Single()).OfType<SearchControl>().Single();
+                Assert.InRange(form.PointToClient(search.PointToScreen(new System.Drawing.Point(search.Width, 0))).X, 1300, 1428);
+
+                form.ClientSize = new System.Drawing.Size(1296, 618);
+                Application.DoEvents();
+                Assert.InRange(form.PointToClient(search.PointToScreen(new System.Drawing.Point(search.Width, 0))).X, 1170, 1296);
+            }
+        }
+
+        private static Mock<IStatusApi> Api(out IncuCyteUserPreferences prefs)
+        {
+            var api = new Mock<IStatusApi> { DefaultValue = DefaultValue.Mock };
+            var userPrefs = prefs = new IncuCyteUserPreferences(Path.Combine(Path.GetTempPath(), "StatusPageFitTests.prefs"), skipLoad: true);
+            api.Setup(a => a.ArchJobStatusApi().UserPrefs()).Returns(userPrefs);
+            api.Setup(a => a.AlysJobStatusApi().UserPrefs()).Returns(userPrefs);
+            return api;
+        }
+
+        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+    }
+}
