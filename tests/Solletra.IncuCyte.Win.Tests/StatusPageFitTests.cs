@@ -4,9 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
+using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using Moq;
 using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Client.Models.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
 using Solletra.IncuCyte.Win.Mvvm.Views;
 using Solletra.IncuCyte.Win.Mvvm.Views.Status;
@@ -17,6 +19,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// <summary>
     /// D34: the Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
     /// keeps its status grids inside it, and Logs, opened from the status page, its search box.
+    /// #67.3: the disk donut, whose series is not shown in the legend, draws no legend.
     /// </summary>
     public class StatusPageFitTests
     {
@@ -39,6 +42,26 @@ namespace Solletra.IncuCyte.Win.Tests
                 form.ClientSize = new System.Drawing.Size(1300, 600);
                 Application.DoEvents();
                 Assert.All(grids, g => Assert.InRange(g.Bottom, 500, 600));
+            }
+        }
+
+        [Fact]
+        public void TheDiskDonutDrawsNoLegend()
+        {
+            var status = ViewModelSource.Create<StatusViewModel>();
+            typeof(StatusViewModel).GetProperty(nameof(StatusViewModel.StatusApi)).SetValue(status, Api(out _).Object);
+            using (var form = new Form { ClientSize = new System.Drawing.Size(1428, 705) })
+            {
+                var view = new DeviceCurrentStatusView { Dock = DockStyle.Fill };
+                ((ISupportParentViewModel)view.ViewModel).ParentViewModel = status;
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel.UpdateStatus(new DeviceStatusResult { TotalDiskBytes = 252L << 30, FreeDiskBytes = 69L << 30 });
+                Application.DoEvents();
+                var chart = All(view).OfType<ChartControl>().Single(c => c.Name == "_hardDiskCapacityChart");
+                var points = Enumerable.Range(0, chart.Width).SelectMany(x => Enumerable.Range(0, chart.Height).Select(y => new System.Drawing.Point(x, y)));
+                Assert.Contains(points, p => chart.CalcHitInfo(p).SeriesPoint != null);
+                Assert.DoesNotContain(points, p => chart.CalcHitInfo(p).InLegend);
             }
         }
 

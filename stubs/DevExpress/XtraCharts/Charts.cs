@@ -1808,7 +1808,7 @@ namespace DevExpress.XtraCharts
                 if (pie)
                 {
                     Series first = Series.FirstOrDefault(s => s.Visible);
-                    if (first != null && legend == Legend)
+                    if (first != null && first.ShowInLegend && legend == Legend)
                     {
                         List<SeriesPoint> points = first.DrawnPoints();
                         PaletteEntry[] entries = GetPaletteEntries(points.Count);
