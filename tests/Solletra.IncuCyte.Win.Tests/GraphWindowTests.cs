@@ -154,5 +154,17 @@ namespace Solletra.IncuCyte.Win.Tests
                 }
             }
         }
+
+        /// <summary>Issue 67.4: the Export menu's title showed Mono's item hint ("&amp;Export") over its opened menu.</summary>
+        [Fact]
+        public void TheExportMenuTitleShowsNoHint()
+        {
+            using (var graph = new GraphView())
+            {
+                System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(All).Prepend(c);
+                ToolStripItem export = All(graph).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == "&Export");
+                Assert.Equal(string.Empty, typeof(ToolStripItem).GetMethod("GetToolTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(export, null) ?? string.Empty);
+            }
+        }
     }
 }

@@ -84,5 +84,39 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.DoesNotContain(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
             }
         }
+
+        // Issue 67.4: after a press, leaving and coming back to the press's pixel never showed the tooltip again.
+        [Fact]
+        public void AMasksColourCircleShowsItsTooltipAgainAfterAPressAndALeave()
+        {
+            using (var layers = new AccordionControl())
+            {
+                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+                layers.Elements.Add(mask.AccordionElement);
+                Control circle = mask.AccordionElement.HeaderControl;
+                void Raise(string name, System.EventArgs e) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(circle, new object[] { e });
+                Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Raise("OnMouseLeave", System.EventArgs.Empty);
+                Raise("OnMouseHover", System.EventArgs.Empty);
+                Assert.Contains(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
+                Raise("OnMouseLeave", System.EventArgs.Empty);
+            }
+        }
+
+        // Issue 67.4: a tooltip up when its window closed (no MouseLeave) stayed on screen.
+        [Fact]
+        public void AMasksColourCircleTooltipGoesWithItsWindow()
+        {
+            var form = new Form { ClientSize = new Size(265, 400) };
+            var layers = new DvBlendingControlContainer { Dock = DockStyle.Fill };
+            var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
+            form.Controls.Add(layers);
+            layers.Elements.Add(mask.AccordionElement);
+            form.Show();
+            typeof(Control).GetMethod("OnMouseHover", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mask.AccordionElement.HeaderControl, new object[] { System.EventArgs.Empty });
+            Assert.Contains(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
+            form.Close();
+            Assert.DoesNotContain(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
+        }
     }
 }

@@ -157,8 +157,9 @@ namespace DevExpress.Utils
     /// <summary>
     /// Shows the super tip or text set for a control when the mouse rests on it, and hides it when
     /// the mouse leaves or is pressed on it (a click may open a modal dialog, after which the
-    /// control gets no MouseLeave) or the auto-pop delay runs out. A press also keeps the hover
-    /// pending from before it from showing the hint, until the mouse moves on again.
+    /// control gets no MouseLeave), when the control's window closes (no MouseLeave either) or the
+    /// auto-pop delay runs out. A press also keeps the hover pending from before it from showing
+    /// the hint, until the mouse moves on again or leaves.
     /// </summary>
     public class ToolTipController : Component
     {
@@ -169,6 +170,7 @@ namespace DevExpress.Utils
         private ToolTipControllerBaseWindow toolWindow;
         private Control _pressedControl;
         private Point _pressedAt;
+        private Control _hintControl;
 
         public ToolTipController()
         {
@@ -206,6 +208,7 @@ namespace DevExpress.Utils
                 control.MouseDown += Control_MouseDown;
                 control.MouseMove += Control_MouseMove;
                 control.Disposed += (s, e) => _superTips.Remove(control);
+                control.HandleDestroyed += (s, e) => { if (control == _hintControl) HideHint(); };
             }
             _superTips[control] = superTip;
         }
@@ -235,6 +238,7 @@ namespace DevExpress.Utils
                 text = args.Title + Environment.NewLine + text;
             if (string.IsNullOrEmpty(text))
                 return;
+            _hintControl = args.SelectedControl;
             if (toolWindow == null || toolWindow.IsDisposed)
                 toolWindow = new ToolTipControllerBaseWindow();
             toolWindow.ShowText(text, Appearance, screenLocation + new Size(12, 16));
@@ -267,7 +271,11 @@ namespace DevExpress.Utils
                 ShowHint(new ToolTipControllerShowEventArgs { SuperTip = tip, SelectedControl = control, ToolTipType = ToolTipType });
         }
 
-        private void Control_MouseLeave(object sender, EventArgs e) => HideHint();
+        private void Control_MouseLeave(object sender, EventArgs e)
+        {
+            _pressedControl = null;
+            HideHint();
+        }
 
         private void Control_MouseDown(object sender, MouseEventArgs e)
         {

@@ -356,6 +356,9 @@ namespace DevExpress.XtraBars
             }
             entry.Enabled = item.Enabled;
             entry.ToolTipText = item.Hint;
+            // A menu title shows no hint of its caption: Mono's would come up over the opened menu.
+            if (entry is ToolStripDropDownButton)
+                entry.AutoToolTip = false;
             if (item.Alignment == BarItemLinkAlignment.Right)
                 entry.Alignment = ToolStripItemAlignment.Right;
             AppearanceObject appearance = inMenu ? (item.Enabled ? item.ItemInMenuAppearance.Normal : item.ItemInMenuAppearance.Disabled) : item.ItemAppearance.Normal;
