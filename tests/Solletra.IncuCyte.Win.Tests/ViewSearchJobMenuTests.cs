@@ -151,6 +151,32 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         [Fact]
+        public void ClickingAJobAtTheGridsEndKeepsTheGridWhereItWas()
+        {
+            using (var form = new Form { Width = 1200, Height = 700 })
+            {
+                var view = Show(form, Enumerable.Range(1, 24).Select(i => Vessel(i, "Disc Plate " + i,
+                    new SearchJob { JobID = 100 + i, VesselID = i, CreatorID = 7, JobType = JobTypeCode.BasicAnalyzer })).ToArray());
+                var grid = All(view).OfType<GridControl>().First(g => g.MainView is GridView v && v.RowCount == 24);
+                var vessels = (GridView)grid.MainView;
+                vessels.SetMasterRowExpanded(23, true);
+                vessels.TopRowIndex = 23;
+                Application.DoEvents();
+
+                var jobs = (GridView)vessels.GetDetailView(23, 0);
+                var y = Enumerable.Range(0, grid.Height).First(i => jobs.CalcHitInfo(200, i).RowHandle == 0);
+                int top = vessels.TopRowIndex;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, y, 0) });
+                Application.DoEvents();
+
+                Assert.Equal(124, view.ViewModel.SelectedJob?.JobID);
+                Assert.Equal(top, vessels.TopRowIndex);
+                Assert.Equal(0, jobs.CalcHitInfo(200, y).RowHandle);
+            }
+        }
+
+        [Fact]
         public void TheVesselGridFitsThePageAlsoAfterAResize()
         {
             using (var form = new Form { Width = 1200, Height = 700 })

@@ -1102,7 +1102,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _details[detail.SourceRowHandle = FindRow(detail.SourceRow)] = detail;
         }
 
-        private Rectangle RowRect(RowLayout row) => new Rectangle(_rowsBounds.Left, _rowsBounds.Top + row.Y - ScrollOffset, _rowsBounds.Width, row.Height);
+        // The auto filter row stays under the column headers; the other rows scroll beneath it.
+        private Rectangle RowRect(RowLayout row) => new Rectangle(_rowsBounds.Left, _rowsBounds.Top + row.Y - (row.Handle == GridControl.AutoFilterRowHandle ? 0 : ScrollOffset), _rowsBounds.Width, row.Height);
+
+        private int FilterRowHeight => RowBounds(GridControl.AutoFilterRowHandle).Height;
 
         internal Rectangle RowBounds(int rowHandle)
         {
@@ -1127,14 +1130,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             get
             {
-                RowLayout first = _layout.FirstOrDefault(r => !r.Detail && r.Y + r.Height > ScrollOffset && r.Handle != GridControl.AutoFilterRowHandle);
+                RowLayout first = _layout.FirstOrDefault(r => !r.Detail && r.Y + r.Height > ScrollOffset + FilterRowHeight && r.Handle != GridControl.AutoFilterRowHandle);
                 return GetVisibleIndex(first.Handle) is int i && i >= 0 ? i : 0;
             }
             set
             {
                 int handle = GetVisibleRowHandle(Math.Max(0, value));
                 RowLayout row = _layout.FirstOrDefault(r => r.Handle == handle && !r.Detail);
-                ScrollOffset = row.Y;
+                ScrollOffset = row.Y - FilterRowHeight;
                 LayoutChanged();
                 TopRowChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -1150,10 +1153,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void MakeRowVisible(int rowHandle)
         {
             RowLayout row = _layout.FirstOrDefault(r => r.Handle == rowHandle && !r.Detail);
-            if (row.Height == 0)
+            if (row.Height == 0 || rowHandle == GridControl.AutoFilterRowHandle)
                 return;
-            if (row.Y < ScrollOffset)
-                ScrollOffset = row.Y;
+            if (row.Y < ScrollOffset + FilterRowHeight)
+                ScrollOffset = row.Y - FilterRowHeight;
             else if (row.Y + row.Height > ScrollOffset + _rowsBounds.Height)
                 ScrollOffset = row.Y + row.Height - _rowsBounds.Height;
             else
@@ -1174,7 +1177,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     DrawHeaders(cache);
                 Region clip = g.Clip;
                 g.SetClip(_rowsBounds, System.Drawing.Drawing2D.CombineMode.Intersect);
-                foreach (RowLayout row in _layout)
+                foreach (RowLayout row in _layout.OrderBy(r => r.Handle == GridControl.AutoFilterRowHandle))
                 {
                     Rectangle r = RowRect(row);
                     if (r.Bottom < _rowsBounds.Top || r.Top > _rowsBounds.Bottom)
@@ -1524,7 +1527,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override BaseView ViewAt(Point p)
         {
             foreach (RowLayout row in _layout)
-                if (row.Detail && RowRect(row).Contains(p) && _details.TryGetValue(row.Handle, out BaseView detail))
+                if (row.Detail && RowRect(row).Contains(p) && !RowBounds(GridControl.AutoFilterRowHandle).Contains(p) && _details.TryGetValue(row.Handle, out BaseView detail))
                     return detail.ViewAt(p);
             return this;
         }
