@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Solletra.IncuCyte.Models.Devices.BuildTypes;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes;
@@ -73,6 +75,24 @@ namespace Solletra.IncuCyte.Win.Tests
                 edit.ViewModel.InitializeForSoloProcDef(null, provider, null, def, new[] { metric });
                 var list = (DevExpress.XtraTreeList.TreeList)edit.Controls.Find("_displayMetricsTreeList", true)[0];
                 Assert.Equal("Conf Area", Assert.Single(list.Nodes).GetDisplayText(0));
+            }
+        }
+
+        /// <summary>
+        /// #67.2: Create Metric's OK button (AutoWidthInLayoutControl, its item designed 25 wide) shows its
+        /// whole caption at the dialog's size, not "…".
+        /// </summary>
+        [Fact]
+        public void TheCreateMetricOkButtonIsAsWideAsItsCaption()
+        {
+            using (var create = new CreateCustomMetricView { Dock = DockStyle.Fill })
+            using (var form = new Form { ClientSize = create.Size })
+            {
+                form.Controls.Add(create);
+                form.Show();
+                Application.DoEvents();
+                var ok = (SimpleButton)create.Controls.Find("_saveSimpleButton", true)[0];
+                Assert.InRange(ok.Width, ok.CalcBestSize().Width, create.Width);
             }
         }
 

@@ -267,6 +267,9 @@ namespace DevExpress.XtraLayout
         /// <summary>The width the item wants (for auto-size table columns).</summary>
         internal abstract int PreferredWidth();
 
+        /// <summary>The least width the item keeps in a row of the regular layout.</summary>
+        internal virtual int MinWidth => 0;
+
         internal abstract void Arrange(Rectangle bounds);
 
         internal abstract void Hide();
@@ -379,11 +382,24 @@ namespace DevExpress.XtraLayout
 
         internal override int PreferredWidth()
         {
-            int control = _control?.Width ?? 0;
+            int control = Math.Max(_control?.Width ?? 0, AutoWidth);
             int width = CaptionWidth + (ShowsCaption ? TextToControlDistance : 0) + control + Padding.Width + Spacing.Width;
             if (SizeConstraintsType == SizeConstraintsType.Custom && MinSize.Width > 0)
                 width = Math.Max(width, MinSize.Width);
             return width;
+        }
+
+        /// <summary>The width of an auto-width button's (AutoWidthInLayoutControl) caption and image; 0 for other controls.</summary>
+        private int AutoWidth => _control is SimpleButton button && button.AutoWidthInLayoutControl ? button.CalcBestSize().Width : 0;
+
+        /// <summary>An auto-width button's item holds its whole caption and image.</summary>
+        internal override int MinWidth
+        {
+            get
+            {
+                int control = AutoWidth;
+                return control == 0 ? 0 : CaptionWidth + (ShowsCaption ? TextToControlDistance : 0) + control + Padding.Width + Spacing.Width;
+            }
         }
 
         internal override void Arrange(Rectangle bounds)
@@ -746,7 +762,7 @@ namespace DevExpress.XtraLayout
             => Columns(row).Max(c => c.Sum(i => i.MinHeight(row.Count == 1 ? width : Math.Max(1, i.Size.Width))));
 
         /// <summary>
-        /// Rows taller than the room give up the overflow in proportion to the height each can give down to its
+        /// Rows taller than the room (or columns wider) give up the overflow in proportion to the height each can give down to its
         /// least, as the library shrinks resizable items to their minimum size (past that the content overflows).
         /// </summary>
         private static void Shrink(List<int> heights, List<int> mins, int room)
@@ -904,19 +920,30 @@ namespace DevExpress.XtraLayout
                 }
                 else
                 {
-                    // Columns keep their share of the width; each ends where the next begins. A column's items
+                    // Columns keep their share of the width; each ends where the next begins (a column narrower than
+                    // its items' least width widens, the others giving up the room). A column's items
                     // are stacked, the growable ones sharing the height left over.
                     double scale = (double)inner.Width / designWidth;
                     List<List<BaseLayoutItem>> columns = Columns(row);
+                    Func<int, int> columnLeft = i => inner.Left + (int)Math.Round(columns[i].Min(it => it.Location.X) * scale);
+                    var widths = new List<int>();
+                    for (int i = 0; i < columns.Count; i++)
+                    {
+                        int columnRight = columns[i].Max(it => it.Location.X + it.Size.Width);
+                        int right = i + 1 < columns.Count ? columnLeft(i + 1) : inner.Right;
+                        if (i + 1 == columns.Count && columnRight < designWidth)
+                            right = inner.Left + (int)Math.Round(columnRight * scale);
+                        widths.Add(Math.Max(0, right - columnLeft(i)));
+                    }
+                    var minWidths = columns.Select(c => c.Max(it => it.MinWidth)).ToList();
+                    int room = widths.Sum();
+                    widths = widths.Select((w, i) => Math.Max(w, minWidths[i])).ToList();
+                    Shrink(widths, minWidths, room);
+                    int left = columnLeft(0);
                     for (int i = 0; i < columns.Count; i++)
                     {
                         List<BaseLayoutItem> column = columns[i];
-                        int columnX = column.Min(it => it.Location.X), columnRight = column.Max(it => it.Location.X + it.Size.Width);
-                        int left = inner.Left + (int)Math.Round(columnX * scale);
-                        int right = i + 1 < columns.Count ? inner.Left + (int)Math.Round(columns[i + 1].Min(it => it.Location.X) * scale) : inner.Right;
-                        if (i + 1 == columns.Count && columnRight < designWidth)
-                            right = inner.Left + (int)Math.Round(columnRight * scale);
-                        int width = Math.Max(0, right - left);
+                        int width = widths[i];
                         var itemHeights = column.Select(it => column.Count == 1 ? heights[r] : it.PreferredHeight(width)).ToList();
                         var grow = Enumerable.Range(0, column.Count).Where(k => column[k].Growable).DefaultIfEmpty(column.Count - 1).ToList();
                         int leftOver = heights[r] - itemHeights.Sum();
@@ -928,6 +955,7 @@ namespace DevExpress.XtraLayout
                             column[k].Arrange(new Rectangle(left, top, width, itemHeights[k]));
                             top += itemHeights[k];
                         }
+                        left += width;
                     }
                 }
                 y += heights[r];
