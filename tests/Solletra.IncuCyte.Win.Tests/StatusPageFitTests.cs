@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,7 @@ using Moq;
 using Solletra.IncuCyte.Apis;
 using Solletra.IncuCyte.Client.Models.Status;
 using Solletra.IncuCyte.Client.Mvvm.ViewModels.Status;
+using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Win.Mvvm.Views;
 using Solletra.IncuCyte.Win.Mvvm.Views.Status;
 using Xunit;
@@ -20,6 +22,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// D34: the Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
     /// keeps its status grids inside it, and Logs, opened from the status page, its search box.
     /// #67.3: the disk donut, whose series is not shown in the legend, draws no legend.
+    /// D33: each temperature reading is its own thin bar at its time (the X axis' measure unit is a second).
     /// </summary>
     public class StatusPageFitTests
     {
@@ -62,6 +65,31 @@ namespace Solletra.IncuCyte.Win.Tests
                 var points = Enumerable.Range(0, chart.Width).SelectMany(x => Enumerable.Range(0, chart.Height).Select(y => new System.Drawing.Point(x, y)));
                 Assert.Contains(points, p => chart.CalcHitInfo(p).SeriesPoint != null);
                 Assert.DoesNotContain(points, p => chart.CalcHitInfo(p).InLegend);
+            }
+        }
+
+        [Fact]
+        public void EachTemperatureReadingIsItsOwnBarAtItsTime()
+        {
+            var status = ViewModelSource.Create<StatusViewModel>();
+            var api = Api(out _);
+            DateTime now = DateTime.Now;
+            var readings = Enumerable.Range(0, 12).Select(k => new DeviceTemperature(now.AddHours(-k).AddMinutes(-10), k % 3 == 1 ? DeviceActivityTypeCode.Scanning : DeviceActivityTypeCode.Idle, 36.5f, 36.1f, 1)).ToList();
+            api.Setup(a => a.TemperatureMontitorApi().GetDeviceTemperatures(It.IsAny<DateTime>(), It.IsAny<DateTime>(), It.IsAny<int>())).Returns(readings);
+            typeof(StatusViewModel).GetProperty(nameof(StatusViewModel.StatusApi)).SetValue(status, api.Object);
+            using (var form = new Form { ClientSize = new System.Drawing.Size(1428, 705) })
+            {
+                var view = new DeviceCurrentStatusView { Dock = DockStyle.Fill };
+                ((ISupportParentViewModel)view.ViewModel).ParentViewModel = status;
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                var chart = All(view).OfType<ChartControl>().Single(c => c.Name == "temperatureHistoryChart");
+                var diagram = (XYDiagram)chart.Diagram;
+                int y = diagram.DiagramToPoint(now, 34).Point.Y;
+                var hits = Enumerable.Range(0, chart.Width).Select(x => (X: x, Hit: chart.CalcHitInfo(new System.Drawing.Point(x, y)).SeriesPoint)).Where(h => h.Hit != null).ToList();
+                Assert.Equal(12, hits.Select(h => h.Hit).Distinct().Count());
+                Assert.All(hits, h => Assert.InRange(h.X - diagram.DiagramToPoint(h.Hit.DateTimeArgument, 34).Point.X, -2, 2));
             }
         }
 

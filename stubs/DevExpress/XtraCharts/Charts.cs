@@ -2063,10 +2063,9 @@ namespace DevExpress.XtraCharts
             {
                 case BarSeriesView bar:
                     int index = bars.IndexOf(series), count = Math.Max(1, bars.Count);
-                    double step = axisX.Fraction(1) - axisX.Fraction(0);
+                    double unit = axisX.Scale == ScaleType.DateTime ? new[] { 1 / 86400000.0, 1 / 86400.0, 1 / 1440.0, 1 / 24.0, 1, 7, 30.4375, 91.3125, 365.25 }[(int)axisX.DateTimeScaleOptions.MeasureUnit] : 1;
+                    double step = axisX.Fraction(unit) - axisX.Fraction(0);
                     float full = (float)Math.Abs(step * (diagram.Rotated ? diagram.PlotBounds.Height : diagram.PlotBounds.Width) * bar.BarWidth);
-                    if (axisX.Scale != ScaleType.Qualitative && points.Count > 1)
-                        full = Math.Min(full, (float)(diagram.PlotBounds.Width / (double)points.Count * bar.BarWidth));
                     float width = Math.Max(1, full / count);
                     float zero = Position(diagram, axisY, Math.Max(0, axisY.VisualRange.Min));
                     for (int i = 0; i < screen.Count; i++)
