@@ -91,5 +91,23 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.True(combo.Left >= item.TextBounds.Right);
             }
         }
+
+        /// <summary>
+        /// D1: the connect dialog's captions take the 10 pt bold font of the root group around their group,
+        /// not the view's 20 pt one, so the Connect button stays inside the view.
+        /// </summary>
+        [Fact]
+        public void TheConnectButtonIsInsideTheConnectView()
+        {
+            using (var view = new Solletra.IncuCyte.Win.Mvvm.Views.Main.ConnectView { Dock = DockStyle.Fill })
+            using (var form = new Form { ClientSize = view.Size })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                var connect = view.Controls.Find("_btnConnect", true)[0];
+                Assert.InRange(connect.Bottom, 0, connect.Parent.ClientSize.Height);
+            }
+        }
     }
 }

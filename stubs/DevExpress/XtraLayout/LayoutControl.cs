@@ -337,9 +337,17 @@ namespace DevExpress.XtraLayout
             }
         }
 
-        internal Font CaptionFont => AppearanceItemCaption.HasFont ? AppearanceItemCaption.Font
-            : Parent != null && Parent.AppearanceItemCaption.HasFont ? Parent.AppearanceItemCaption.Font
-            : Owner?.Font ?? Control.DefaultFont;
+        /// <summary>The item's caption font, else the nearest enclosing group's (a group's AppearanceItemCaption reaches its nested groups' items), else the control's.</summary>
+        internal Font CaptionFont
+        {
+            get
+            {
+                for (BaseLayoutItem item = this; item != null; item = item.Parent)
+                    if (item.AppearanceItemCaption.HasFont)
+                        return item.AppearanceItemCaption.Font;
+                return Owner?.Font ?? Control.DefaultFont;
+            }
+        }
 
         /// <summary>Controls that are one line high keep their height; others fill the item.</summary>
         internal static bool IsSingleLine(Control control)
