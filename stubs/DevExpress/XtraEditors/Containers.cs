@@ -243,6 +243,7 @@ namespace DevExpress.XtraEditors
         public LabelControl()
         {
             AutoSize = true;
+            BackColor = Color.Transparent; // shows what its parent paints beneath it, e.g. its layout group's background
             _toolTips = new ToolTipBinding(this);
             Appearance.Changed += (s, e) => ApplyAppearance();
             AppearanceDisabled.Changed += (s, e) => ApplyAppearance();
