@@ -5,6 +5,7 @@ using DevExpress.XtraCharts;
 using Moq;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.GraphingExporting;
 using Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting;
 using Solletra.Statistics;
@@ -111,6 +112,20 @@ namespace Solletra.IncuCyte.Win.Tests
                 spinner.Value = 12;
 
                 Assert.Equal(12, specification.ViewModel.HistogramBin);
+            }
+        }
+
+        /// <summary>D15: the Select Scan list shows each scan in one cell, its time from the first scan (14:00 after 10:00: "0d 4h 0m"), not three cells "0…".</summary>
+        [Fact]
+        public void TheSelectScanListShowsEachScansTimeInOneCell()
+        {
+            using (var specification = new GraphSpecificationView())
+            {
+                var picker = (Solletra.IncuCyte.Win.Controls.SnDateTimePicker)specification.Controls.Find("_dateTimePicker", true)[0];
+                var first = new ScanDateTime(2026, 12, 1, 10, 0);
+                picker.LoadContext(new[] { first, new ScanDateTime(2026, 12, 1, 14, 0) }, first);
+                var view = (DevExpress.XtraGrid.Views.Base.ColumnView)((DevExpress.XtraGrid.GridControl)picker.Controls.Find("_dtGrid", true)[0]).MainView;
+                Assert.Equal(new[] { "0d 4h 0m" }, view.VisibleColumns.Select(c => view.GetRowCellDisplayText(1, c)));
             }
         }
 

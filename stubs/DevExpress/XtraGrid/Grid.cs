@@ -1431,7 +1431,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 itemType = listType.GetInterfaces().Concat(new[] { listType })
                     .Where(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IList<>))
                     .Select(t => t.GetGenericArguments()[0]).FirstOrDefault();
-            if ((itemType == null || itemType == typeof(object) || itemType.IsInterface) && list.Count > 0 && list[0] != null)
+            if ((itemType == null || itemType == typeof(object)) && list.Count > 0 && list[0] != null)
                 itemType = list[0].GetType();
             if (itemType == null || itemType == typeof(object) || itemType == typeof(string) || itemType.IsPrimitive)
                 return new PropertyDescriptorCollection(new PropertyDescriptor[0]);
