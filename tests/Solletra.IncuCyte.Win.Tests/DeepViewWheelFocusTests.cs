@@ -15,6 +15,7 @@ using Solletra.IncuCyte.Models.Domain.VesselWares;
 using Solletra.IncuCyte.Win.Vessels.DeepViews;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews;
 using Solletra.IncuCyte.Win.VesselViewing.DeepViews.DvModes;
+using Solletra.Win.Controls;
 using Xunit;
 
 namespace Solletra.IncuCyte.Win.Tests
@@ -65,6 +66,29 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.NotEmpty(Tip());
                 Assert.True(dv.Focused, "the tip took the focus from the deep view");
             }
+        }
+
+        // Issue 67.4: a Deep View hint ("Image: B2"), shown with no control named, stayed on screen after its window closed.
+        [Fact]
+        public void TheDeepViewsToolTipGoesWithItsWindow()
+        {
+            var form = new Form();
+            var view = new Control { Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            new WellTip(view).Show();
+            Assert.NotEmpty(Tip());
+            form.Close();
+            Assert.Empty(Tip());
+        }
+
+        private class WellTip : DvToolTipController
+        {
+            public WellTip(Control control) : base(control) { }
+            public void Show() => ShowToolTip(true, new System.Drawing.Point(10, 10));
+            protected override DevExpress.Utils.SuperToolTip SuperTip(System.Drawing.Point location) => "Image: B2".CreateSuperTip();
+            public override void BindSubControl() { }
+            public override void UnBindSubControl() { }
         }
 
         private static IEnumerable<Form> Tip() => Application.OpenForms.Cast<Form>().Where(f => f is DevExpress.Utils.Win.ToolTipControllerBaseWindow && f.Visible);

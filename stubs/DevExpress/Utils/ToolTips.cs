@@ -238,7 +238,8 @@ namespace DevExpress.Utils
                 text = args.Title + Environment.NewLine + text;
             if (string.IsNullOrEmpty(text))
                 return;
-            _hintControl = args.SelectedControl;
+            // A hint shown with no control named goes with the control it shows the super tip of.
+            _hintControl = args.SelectedControl ?? _superTips.FirstOrDefault(p => p.Value != null && p.Value == args.SuperTip).Key;
             if (toolWindow == null || toolWindow.IsDisposed)
                 toolWindow = new ToolTipControllerBaseWindow();
             toolWindow.ShowText(text, Appearance, screenLocation + new Size(12, 16));
