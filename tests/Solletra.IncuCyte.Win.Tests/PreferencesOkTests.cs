@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.Mvvm;
@@ -107,6 +108,45 @@ namespace Solletra.IncuCyte.Win.Tests
                 Application.DoEvents();
                 var connect = view.Controls.Find("_btnConnect", true)[0];
                 Assert.InRange(connect.Bottom, 0, connect.Parent.ClientSize.Height);
+            }
+        }
+
+        /// <summary>D1: the connect dialog's two choices show SnRadioButton's round pictures of their state.</summary>
+        [Fact]
+        public void TheConnectChoicesShowTheirRoundPictures()
+        {
+            using (var view = new Solletra.IncuCyte.Win.Mvvm.Views.Main.ConnectView())
+            using (var form = new Form { ClientSize = view.Size })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var device = (SnRadioButton)view.Controls.Find("_radDevice", true)[0];
+                var archive = (SnRadioButton)view.Controls.Find("_radArchive", true)[0];
+                archive.Checked = true;
+                Application.DoEvents();
+                Assert.NotNull(device.Properties.PictureUnchecked);
+                Assert.Same(device.Properties.PictureUnchecked, ((CheckBox)device.Controls[0]).Image);
+                Assert.Same(archive.Properties.PictureChecked, ((CheckBox)archive.Controls[0]).Image);
+            }
+        }
+
+        /// <summary>D1: in "Open an Archive" mode the disabled server box loses its white like User Name and Password.</summary>
+        [Fact]
+        public void TheServerBoxLooksDisabledInArchiveMode()
+        {
+            using (var view = new Solletra.IncuCyte.Win.Mvvm.Views.Main.ConnectView())
+            using (var form = new Form { ClientSize = view.Size })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var server = view.Controls.Find("_cboServerNames", true)[0];
+                ((CheckEdit)view.Controls.Find("_radArchive", true)[0]).Checked = true;
+                Application.DoEvents();
+                Assert.False(server.Enabled);
+                Assert.NotEqual(Color.White.ToArgb(), server.Controls[0].BackColor.ToArgb());
+                ((CheckEdit)view.Controls.Find("_radDevice", true)[0]).Checked = true;
+                Application.DoEvents();
+                Assert.Equal(Color.White.ToArgb(), server.Controls[0].BackColor.ToArgb());
             }
         }
     }

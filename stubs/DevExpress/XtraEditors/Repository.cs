@@ -280,8 +280,9 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get => _caption; set { _caption = value; OnPropertiesChanged(); } }
         public CheckStyles CheckStyle { get => _checkStyle; set { _checkStyle = value; OnPropertiesChanged(); } }
         public HorzAlignment GlyphAlignment { get => _glyphAlignment; set { _glyphAlignment = value; OnPropertiesChanged(); } }
-        public Image PictureChecked { get; set; }
-        public Image PictureUnchecked { get; set; }
+        // The same pictures as ImageOptions' (as the library documents).
+        public Image PictureChecked { get => ImageOptions.ImageChecked; set { ImageOptions.ImageChecked = value; (OwnerEdit as CheckEdit)?.ShowImage(); } }
+        public Image PictureUnchecked { get => ImageOptions.ImageUnchecked; set { ImageOptions.ImageUnchecked = value; (OwnerEdit as CheckEdit)?.ShowImage(); } }
         public bool AutoWidth { get; set; }
         public bool AllowGrayed { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
