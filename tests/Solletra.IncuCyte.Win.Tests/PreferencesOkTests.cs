@@ -94,6 +94,25 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
+        /// D4: the Black Level slider and its "Bright" caption sit at the right of their items (ControlAlignment TopRight),
+        /// so "Dark" and "Bright" lie under the slider's two ends.
+        /// </summary>
+        [Fact]
+        public void DarkAndBrightLieUnderTheSlidersEnds()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(327, 220) })
+            {
+                form.Controls.Add(new ColorBandDisplayLevelsControl { Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                Control slider = form.Controls.Find("_displayLevelsBlackSnTrackBar", true)[0], dark = form.Controls.Find("_displayLevelsDarkLabel", true)[0];
+                Control bright = form.Controls.Find("_displayLevelsBrightLabel", true)[0];
+                Assert.InRange(dark.Left + dark.Padding.Left, slider.Left, slider.Left + slider.Width / 4);
+                Assert.InRange(bright.Right, slider.Right - slider.Width / 4, slider.Right);
+            }
+        }
+
+        /// <summary>
         /// D1: the connect dialog's captions take the 10 pt bold font of the root group around their group,
         /// not the view's 20 pt one, so the Connect button stays inside the view.
         /// </summary>

@@ -312,7 +312,7 @@ namespace DevExpress.XtraLayout
         public bool ContentVisible { get; set; } = true;
         public Rectangle TextBounds { get; internal set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
-        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.MiddleCenter;
+        public ContentAlignment ControlAlignment { get; set; } = ContentAlignment.TopLeft;
         public bool FillControlToClientArea { get; set; } = true;
         public bool TrimClientAreaToControl { get; set; } = true;
         public TextAlignModeItem TextAlignMode { get; set; }
@@ -448,6 +448,10 @@ namespace DevExpress.XtraLayout
             if (_control.Height != _arrangedHeight)
                 _ownHeight = _control.Height;
             _control.Bounds = controlBounds;
+            // A control narrower than its area (its MaximumSize, an auto-size label) sits there as ControlAlignment says.
+            int spare = controlBounds.Width - _control.Width;
+            if (spare > 0 && ((int)ControlAlignment & 0x666) != 0)
+                _control.Left += ((int)ControlAlignment & 0x444) != 0 ? spare : spare / 2;
             _arrangedHeight = _control.Height;
             _control.Visible = ContentVisible;
         }
