@@ -168,5 +168,23 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(Color.White.ToArgb(), server.Controls[0].BackColor.ToArgb());
             }
         }
+
+        /// <summary>D1: the connect dialog's User Name and Password edits are as high as their boxes, so no border is cut.</summary>
+        [Fact]
+        public void TheConnectViewsTextBoxesAreWhole()
+        {
+            using (var view = new Solletra.IncuCyte.Win.Mvvm.Views.Main.ConnectView())
+            using (var form = new Form { ClientSize = view.Size })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                foreach (string name in new[] { "_txtUserName", "_txtPassword" })
+                {
+                    var edit = view.Controls.Find(name, true)[0];
+                    Assert.Equal(edit.Controls[0].Height, edit.Height);
+                }
+            }
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
 
         public bool UseReadOnlyAppearance { get; set; } = true;
-        public bool AutoHeight { get; set; } = true;
+        public virtual bool AutoHeight { get; set; } = true;
         public bool AllowFocused { get; set; } = true;
 
         public bool ReadOnly { get => _readOnly; set { _readOnly = value; OnPropertiesChanged(); } }
@@ -262,6 +262,7 @@ namespace DevExpress.XtraEditors.Repository
         private bool _acceptsReturn = true;
 
         public override string EditorTypeName => "MemoEdit";
+        public override bool AutoHeight => false;
 
         public ScrollBars ScrollBars { get => _scrollBars; set { _scrollBars = value; OnPropertiesChanged(); } }
         public bool WordWrap { get => _wordWrap; set { _wordWrap = value; OnPropertiesChanged(); } }
