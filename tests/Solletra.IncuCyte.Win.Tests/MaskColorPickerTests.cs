@@ -71,7 +71,7 @@ namespace Solletra.IncuCyte.Win.Tests
 
         // Issue 64.4: clicked before its hover delay ran out, the circle's tooltip showed after the click (beside the colour dialog).
         [Fact]
-        public void AMasksColourCircleShowsNoTooltipFromAHoverPendingBeforeItsPress()
+        public void AMasksColourCircleShowsNoTooltipFromAHoverPendingBeforeItsPressButAgainAfterALeave()
         {
             using (var layers = new AccordionControl())
             {
@@ -82,20 +82,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
                 Raise("OnMouseHover", System.EventArgs.Empty);
                 Assert.DoesNotContain(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
-            }
-        }
-
-        // Issue 67.4: after a press, leaving and coming back to the press's pixel never showed the tooltip again.
-        [Fact]
-        public void AMasksColourCircleShowsItsTooltipAgainAfterAPressAndALeave()
-        {
-            using (var layers = new AccordionControl())
-            {
-                var mask = new DvMaskBlendControl(new Color1SinglePlaneImageType(), null, false, DvBlendControlGroup.FluorAlysMasks);
-                layers.Elements.Add(mask.AccordionElement);
-                Control circle = mask.AccordionElement.HeaderControl;
-                void Raise(string name, System.EventArgs e) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(circle, new object[] { e });
-                Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                // Issue 67.4: after the press, leaving and coming back to the press's pixel shows the tooltip again.
                 Raise("OnMouseLeave", System.EventArgs.Empty);
                 Raise("OnMouseHover", System.EventArgs.Empty);
                 Assert.Contains(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
