@@ -74,6 +74,37 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.Equal(MessageResult.OK, wizard.Result);
         }
 
+        /// <summary>
+        /// D11: Next on the sites page with no well chosen says so and stays; with A1 it goes on.
+        /// </summary>
+        [Fact]
+        public void NextWithoutASiteAsksForOneAndStays()
+        {
+            var sites = new System.Collections.Generic.List<Solletra.IncuCyte.Models.Domain.Vessels.ImageSite>();
+            var context = (DvImageExportContext)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DvImageExportContext));
+            context.ExportSites = sites;
+            var manager = ViewModelSource.Create<ImageExportWizardManagerViewModel>();
+            manager.LoadContext(null, null, context, null, null);
+            var wizard = ViewModelSource.Create<WizardViewModel>();
+            ((ISupportParameter)wizard).Parameter = manager;
+            var page = ViewModelSource.Create<Solletra.IncuCyte.Client.Mvvm.ViewModels.ImageExport.AsDisplayed.SelectImageSitePageViewModel>();
+            var messages = new Mock<IImageExportMessageService>();
+            ((ISupportServices)page).ServiceContainer.RegisterService(messages.Object);
+            ((ISupportServices)page).ServiceContainer.RegisterService(new Mock<IViewService>().Object);
+            page.IsValid = true;
+            ((ISupportParentViewModel)page).ParentViewModel = wizard;
+            var next = Page(wizard).Item1;
+            wizard.GoToPage(page);
+
+            wizard.GoToNextPage();
+            messages.Verify(m => m.MustSelectAtLeastOneImageSite(It.IsAny<object>(), false), Times.Once);
+            Assert.Same(page, wizard.CurrentPage);
+
+            sites.Add(new Solletra.IncuCyte.Models.Domain.Vessels.ImageSite(0, 0, 0));
+            wizard.GoToNextPage();
+            Assert.Same(next, wizard.CurrentPage);
+        }
+
         private static System.Tuple<WizardPageViewModel, Mock<IViewService>> Page(WizardViewModel wizard)
         {
             var page = ViewModelSource.Create<WizardPageViewModel>();
