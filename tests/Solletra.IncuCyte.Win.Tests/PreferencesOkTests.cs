@@ -112,6 +112,19 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>D4: the Auto Scale "Use Defaults" boxes (SnCheckEdit, Style14, 14 high) draw their check box, not an empty picture button.</summary>
+        [Fact]
+        public void TheAutoScaleUseDefaultsBoxesShowACheckBox()
+        {
+            using (var form = new PreferencesForm(new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true), null))
+            {
+                form.Show();
+                Application.DoEvents();
+                var box = (CheckBox)form.Controls.Find("_colorImageDisplayAutoScaleThresholdsOriginalDefaultCheck", true)[0].Controls[0];
+                Assert.Equal(Appearance.Normal, box.Appearance);
+            }
+        }
+
         /// <summary>
         /// D1: the connect dialog's captions take the 10 pt bold font of the root group around their group,
         /// not the view's 20 pt one, so the Connect button stays inside the view.
