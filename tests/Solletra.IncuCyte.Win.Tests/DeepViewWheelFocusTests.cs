@@ -92,5 +92,24 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         private static IEnumerable<Form> Tip() => Application.OpenForms.Cast<Form>().Where(f => f is DevExpress.Utils.Win.ToolTipControllerBaseWindow && f.Visible);
+
+        // D6: the Deep View's metric drop-down (Tools > Image Metrics) showed an empty list when opened again, then threw ObjectDisposedException.
+        [Fact]
+        public void TheMetricDropDownOpensAgainWithItsList()
+        {
+            using (var form = new Form())
+            {
+                var dropDown = new Solletra.IncuCyte.Win.Controls.DropDownTreeViewControl();
+                form.Controls.Add(dropDown);
+                form.Show();
+                var edit = (DevExpress.XtraEditors.PopupContainerEdit)typeof(Solletra.IncuCyte.Win.Controls.DropDownTreeViewControl)
+                    .GetField("_popupContainerEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dropDown);
+                edit.ShowPopup();
+                edit.ClosePopup();
+                edit.ShowPopup();
+                Assert.False(edit.Properties.PopupControl.IsDisposed);
+                edit.ClosePopup();
+            }
+        }
     }
 }

@@ -372,7 +372,7 @@ namespace DevExpress.XtraEditors
             // Mono's control host leaves the control where its designer put it (e.g. 30 px down
             // in its owner), which pushes the popup's last rows out of the drop-down.
             content.Location = Point.Empty;
-            _dropDown?.Dispose();
+            // The closed drop-down is left to the collector, not disposed: that would dispose the content it hosted.
             _dropDown = new ToolStripDropDown { Padding = System.Windows.Forms.Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
             _dropDown.Items.Add(new ToolStripControlHost(content) { Margin = System.Windows.Forms.Padding.Empty, Padding = System.Windows.Forms.Padding.Empty, AutoSize = false, Size = new Size(Math.Max(content.Width, Width), content.Height) });
             _closeMode = PopupCloseMode.Normal;
