@@ -1,6 +1,7 @@
 using Solletra.IO;
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 
 namespace Solletra.Movies
@@ -205,7 +206,7 @@ namespace Solletra.Movies
             {
                 Bitmap? adjustedFrame = null;
                 if (frame != null)
-                    adjustedFrame = new Bitmap(Width, Height, frame.PixelFormat);
+                    adjustedFrame = new Bitmap(Width, Height, (frame.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : frame.PixelFormat);
                 else
                     adjustedFrame = new Bitmap(Width, Height);
                 Graphics g = System.Drawing.Graphics.FromImage(adjustedFrame);

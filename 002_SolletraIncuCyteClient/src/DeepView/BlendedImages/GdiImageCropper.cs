@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 
 namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
 {
@@ -6,9 +7,10 @@ namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
     {
         public Image Crop(Image input, Rectangle desiredPart)
         {
-            // The result keeps the input's pixel format and measures exactly desiredPart; the
-            // caller owns and disposes it.
-            var destinationImage = new Bitmap(desiredPart.Width, desiredPart.Height, input.PixelFormat);
+            // The result keeps the input's pixel format, unless that format is indexed, and
+            // measures exactly desiredPart; the caller owns and disposes it.
+            var destinationFormat = (input.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : input.PixelFormat;
+            var destinationImage = new Bitmap(desiredPart.Width, desiredPart.Height, destinationFormat);
 
             using (var g = Graphics.FromImage(destinationImage))
             {

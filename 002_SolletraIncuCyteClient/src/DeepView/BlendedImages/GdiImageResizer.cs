@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 
 namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
 {
@@ -10,8 +11,9 @@ namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
     {
         public Image Resize(Image input, Size destinationSize, BlendedImageQuality quality)
         {
-            // The returned bitmap is owned by the caller and keeps the input's pixel format.
-            var destinationImage = new Bitmap(destinationSize.Width, destinationSize.Height, input.PixelFormat);
+            // The returned bitmap is owned by the caller and keeps the input's pixel format, unless that format is indexed.
+            var destinationFormat = (input.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : input.PixelFormat;
+            var destinationImage = new Bitmap(destinationSize.Width, destinationSize.Height, destinationFormat);
             using (var g = Graphics.FromImage(destinationImage))
             {
                 // Higher quality picks a slower, smoother interpolation; any other value throws.
