@@ -18,8 +18,7 @@ namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
         }
 
         /// <summary>
-        /// Only the blend mode, weight, phase and both lists are copied; the keep-out masks and
-        /// unmix values keep their defaults.
+        /// The blend mode, weight, phase, keep-out masks, unmix values and both lists are copied.
         /// </summary>
         public ImageBlendingParameters(ImageBlendingParameters other)
         {
@@ -30,6 +29,11 @@ namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
             MasksBlendMode = other.MasksBlendMode;
             MasksWeight = other.MasksWeight;
             PhaseParameters = other.PhaseParameters;
+            AutoScaleKeepoutMask = other.AutoScaleKeepoutMask;
+            FLRAutoScaleKeepoutMask = other.FLRAutoScaleKeepoutMask;
+            ProcessingKeepoutMask = other.ProcessingKeepoutMask;
+            UnmixC1 = other.UnmixC1;
+            UnmixC2 = other.UnmixC2;
             // The lists are new, but their parameter objects are shared with other.
             _flrParameters.AddRange(other.FlrParameters);
             _maskParameters.AddRange(other.MaskParameters);
