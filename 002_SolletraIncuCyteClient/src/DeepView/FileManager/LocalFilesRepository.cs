@@ -78,7 +78,7 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                 // download's entries, and the returned task yields the merged dictionary only
                 // after all of them have run.
                 return Task.Factory.ContinueWhenAll(GetTasksToWaitFor(existingTasks, result, cancellationToken),
-                                                    _ => result, cancellationToken);
+                                                    ts => { Task.WaitAll(ts); return result; }, cancellationToken);
             }
         }
 
@@ -138,7 +138,8 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                         item.Item2.Flush();
                         item.Item2.Dispose();
                     }
-                }, CancellationToken.None);
+                    return t;
+                }, CancellationToken.None).Unwrap();
             return task;
         }
 
@@ -219,7 +220,8 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                     }
 
                     // If the token is cancelled before this runs, the continuation is skipped and
-                    // these files stay in _currentDownloads.
+                    // these files stay in _currentDownloads. A failed download rethrows here.
+                    t.Wait();
                     return localFiles.ToDictionary(x => x.Item1, x => x.Item3);
                 }, cancellationToken);
             return newTask;
