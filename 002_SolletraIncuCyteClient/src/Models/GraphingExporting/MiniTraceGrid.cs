@@ -49,6 +49,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 		private float AxisScaleTextWidth { get; set; }
 		private Bitmap Background { get; set; }
 		private bool BackgroundUsesLogY { get; set; }
+		private bool BackgroundIsLineGraph { get; set; }
 		private Color BackgroundDefaultColor { get; set; }
 		private bool BackgroundForcedDefaultColor { get; set; }
 		private float BackgroundMarkerSizeMuliplier { get; set; }
@@ -306,11 +307,11 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 						// colour and outlines the markers.
 						pen.Color = ColorUtils.ColorFromHSV(hue, Math.Max(0, saturation - .4), Math.Max(0, value - .8));
 						RectangleF rect = CellBounds(new Point(c, r), margin);
-						// This reads data.Values without a null check, although the constructor
-						// allows it to be null.
-						PointF[] points = new PointF[data.Values.Count];
+						// A null data.Values, which the constructor allows, is drawn as an empty
+						// trace.
+						PointF[] points = new PointF[data.Values == null ? 0 : data.Values.Count];
 						int pointsIndex = 0;
-						foreach (KeyValuePair<DateTime, double> kvp in data.Values)
+						foreach (KeyValuePair<DateTime, double> kvp in data.Values ?? Enumerable.Empty<KeyValuePair<DateTime, double>>())
 						{
 							TimeSpan x = kvp.Key - MinTime;
 							double y = kvp.Value;
@@ -489,16 +490,17 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 
 			bool firstPaint = false;
 			DiscoverTextExtents(g);
-			// Screen painting reuses a cached bitmap until the size, log mode, colours, marker
-			// multiplier or extents change. Print mode always draws directly.
+			// Screen painting reuses a cached bitmap until the size, log mode, line style, colours,
+			// marker multiplier or extents change. Print mode always draws directly.
 			if (mode == MiniTracePaintMode.Screen)
 			{
 				firstPaint = true;
-				// The isLineGraph setting is not part of the cache check, so switching it alone
-				// reuses the old image.
+				// The isLineGraph setting is part of the cache check, so switching it alone
+				// redraws the image.
 				if (Background == null
 					|| (Background.Size != margin.Size.ToSize())
 					|| BackgroundUsesLogY != logY
+					|| BackgroundIsLineGraph != isLineGraph
 					|| BackgroundForcedDefaultColor != forceDefaultColor
 					|| BackgroundDefaultColor != defaultColor
 					|| BackgroundMarkerSizeMuliplier != MarkerSizeMultiplier
@@ -516,6 +518,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingExporting
 						DrawBackground(icons, drawMargins, mode, logY, defaultColor, forceDefaultColor, isLineGraph);
 					}
 					BackgroundUsesLogY = logY;
+					BackgroundIsLineGraph = isLineGraph;
 					BackgroundDefaultColor = defaultColor;
 					BackgroundForcedDefaultColor = forceDefaultColor;
 					BackgroundMarkerSizeMuliplier = MarkerSizeMultiplier;

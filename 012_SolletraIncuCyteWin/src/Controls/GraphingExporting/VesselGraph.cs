@@ -90,7 +90,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting
                 _grid.Font = new Font((_graphFont ?? Font).FontFamily, _graphFontSize);
                 _grid.ShowTimeScale = _timeAxis;
                 _grid.MarkerSizeMultiplier = _markerSize / 4f;
-                // The grid's cached image does not follow the line/marker choice, so it is redrawn.
+                // The grid's cached image does not follow the time scale setting, so it is redrawn.
                 _grid.CurrentExtents = _grid.CurrentExtents;
             }
             Invalidate();
