@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
 using Solletra.IncuCyte.Client.Models.GraphingExporting;
 using Solletra.IncuCyte.Client.Models.GraphingSave;
 using Solletra.IncuCyte.Models.Domain.Graphing;
+using Solletra.IncuCyte.Models.Domain.Jobs;
 using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests.Models
@@ -66,6 +68,26 @@ namespace Solletra.IncuCyte.Client.Tests.Models
             Assert.Equal(new[] { 1f, 3f }, filtered[0].Rows.Cast<DataRow>().Select(r => (float)r["Value"]));
             Assert.Equal("Confluence", filtered.Title);
             Assert.False(filtered.TableLayoutAvailable);
+        }
+
+        [Fact]
+        public void GraphWhoseFirstSeriesHasNoJobIsSavedWithTheOtherSeriesJob()
+        {
+            var first = Series("B2", Start, 1f);
+            var second = Series("B3", Start, 2f);
+            foreach (var table in new[] { first, second })
+            {
+                table.SessionType = SessionTypeCode.Device.ToSessionType();
+                table.SessionDescriptor = "Demo";
+                table.VesselID = 3;
+            }
+            second.JobRef = new JobReference(7, JobTypeCode.BasicAnalyzer);
+            var plot = (TimePlotGraphData)FormatterServices.GetUninitializedObject(typeof(TimePlotGraphData));
+            typeof(TimePlotGraphData).GetProperty("GraphTables").SetValue(plot, new GraphTableCollection { first, second });
+
+            var graphXml = TimePlotGraphDataSerialization.BuildGraphXml(plot);
+
+            Assert.Equal("7", (string)graphXml.Attribute("JobID"));
         }
 
         [Fact]

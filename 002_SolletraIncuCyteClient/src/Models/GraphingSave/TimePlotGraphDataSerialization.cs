@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Client.Models.GraphingSave
                 throw new InvalidOperationException();
             }
 
-            var job = timePlot.GraphTables.Select(f => f.JobRef).FirstOrDefault();
+            var job = timePlot.GraphTables.Select(f => f.JobRef).FirstOrDefault(j => j != null);
             //There is a mixture of 'null' and 'assigned' job reference, however there can only be one genuine job.
             if (!timePlot.GraphTables.Where(p => p.JobRef != null ).Select(f => f.JobRef).All(p => p.JobID == job.JobID && p.JobTypeCode == job.JobTypeCode))
             {
