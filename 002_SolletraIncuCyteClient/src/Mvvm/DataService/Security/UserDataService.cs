@@ -95,9 +95,9 @@ namespace Solletra.IncuCyte.Client.Mvvm.DataService.Security
                 // must be exactly a value from RetrievePermissionLevels.
                 var permissionLevelTypeCode = UserPermissionLevel.All.Where(p => $"{p}" == permissionLevel)
                     .Select(f => f.TypeCode).Single();
-                // The user is always created with the fixed flags true and false here.
+                // The user is created with the given active flag and a fixed false flag here.
                 var user = User.Create(userName, pwd, permissionLevelTypeCode,
-                    true, false, sID, userLoginTypeID);
+                    isActive, false, sID, userLoginTypeID);
 
                 Api.SearchMainViewApi().UserApi().AddUser(user);
             }
