@@ -705,9 +705,13 @@ namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.Main
                             {
                                 SnTrace.WriteLine(ex);
                                 Solletra.Log.GUILogger.Instance.WriteLog(ex);
-                                // This error is shown from the worker thread, not through the
+                                // The indicator is removed and the error is shown through the
                                 // dispatcher.
-                                GeneralMessageService.ShowError(ViewService.GetView(), ex, "Error Running Operation");
+                                DispatcherService.BeginInvoke(() =>
+                                {
+                                    OnHideWait(ConnectMessage.Default);
+                                    GeneralMessageService.ShowError(ViewService.GetView(), ex, "Error Running Operation");
+                                });
                             }
                         }).Start();
                     }
