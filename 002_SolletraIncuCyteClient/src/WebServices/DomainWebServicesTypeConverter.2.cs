@@ -13,10 +13,11 @@ namespace Solletra.IncuCyte.Client.WebServices
                 return null;
             }
 
-            // The outbound copy sets no ID, so the transport object keeps its default ID. Only the
-            // inbound overload below reads val.ID.
+            // The outbound copy carries the ID across, so the transport object keeps the metric's
+            // identity.
             var ret = new StandardWebServices.ProcDefMetricState()
             {
+                ID = val.ID,
                 DenomMetricChannelID = val.DenomMetricChannelID,
                 DenomMetricClassificationID = val.DenomMetricClassificationID,
                 DenomMetricTypeID = val.DenomMetricTypeID,
