@@ -41,7 +41,7 @@ namespace Solletra.IncuCyte.Server.DAL
 		/// Category 1 is Plate in VesselTypeCategory, so 24 by 16 selects plates with 384 wells.
 		/// </summary>
 		private const string Has384WellPlates_SelectSQL =
-			@"SELECT count(*) from VesselTypes where VesselTypeCategoryID = 1 and SectorColumns = 24 and SectorRows = 16";
+			@"SELECT count(*) from VesselTypes where VesselTypeCategoryID = 1 and SwellColumns = 24 and SwellRows = 16";
 		private const string GetVesselTypeNameForIDSql =
 			"SELECT Name FROM VesselTypes WHERE VesselTypeID = @VesselTypeID ";
 
