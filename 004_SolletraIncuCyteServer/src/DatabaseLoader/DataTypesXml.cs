@@ -2,6 +2,7 @@ namespace Solletra.IncuCyte.Server.DatabaseLoader
 {
     using System.Collections.Generic;
     using System.Drawing;
+    using System.Globalization;
     using System.Text;
 
     using Solletra.IncuCyte.Server.DomainModel;
@@ -44,12 +45,11 @@ namespace Solletra.IncuCyte.Server.DatabaseLoader
             foreach (PointF p in points)
             {
                 sb.Append("(");
-                // Numbers are appended with the current culture's formatting, and ToPointFList
-                // parses them back the same way. In a culture that writes a comma as the decimal
-                // separator, the comma would be skipped as an ignored character when reading.
-                sb.Append(p.X);
+                // Numbers are appended with invariant culture formatting, and ToPointFList
+                // parses them back the same way, so the decimal separator is never a comma.
+                sb.Append(p.X.ToString(CultureInfo.InvariantCulture));
                 sb.Append(", ");
-                sb.Append(p.Y);
+                sb.Append(p.Y.ToString(CultureInfo.InvariantCulture));
                 sb.Append(")");
                 sb.Append(" ");
             }
@@ -77,10 +77,10 @@ namespace Solletra.IncuCyte.Server.DatabaseLoader
             sp.SetExtraCharsToIgnore("(,)");
             while (!sp.Done())
             {
-                float x = float.Parse(sp.NextWord());
+                float x = float.Parse(sp.NextWord(), CultureInfo.InvariantCulture);
                 // Points are read in pairs; an odd word count makes the last Y parse an empty
                 // string and throw FormatException.
-                float y = float.Parse(sp.NextWord());
+                float y = float.Parse(sp.NextWord(), CultureInfo.InvariantCulture);
                 PointF point = new PointF(x, y);
                 list.Add(point);
             }
