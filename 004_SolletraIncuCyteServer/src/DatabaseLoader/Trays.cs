@@ -138,9 +138,9 @@ namespace Solletra.IncuCyte.Server.DatabaseLoader
                     StringParser sp = new StringParser(reader.ReadElementString("validVesselTypeID") + " ");
                     CutoutVesselType cvt = new CutoutVesselType();
                     // Expects the ID and then X and Y; a missing value throws FormatException.
-                    cvt.VesselTypeID = int.Parse(sp.NextWord());
-                    float x = float.Parse(sp.NextWord());
-                    float y = float.Parse(sp.NextWord());
+                    cvt.VesselTypeID = int.Parse(sp.NextWord(), System.Globalization.CultureInfo.InvariantCulture);
+                    float x = float.Parse(sp.NextWord(), System.Globalization.CultureInfo.InvariantCulture);
+                    float y = float.Parse(sp.NextWord(), System.Globalization.CultureInfo.InvariantCulture);
                     cvt.Offset = new PointF(x, y);
                     cutout.CutoutVesselTypes.Add(cvt);
 
