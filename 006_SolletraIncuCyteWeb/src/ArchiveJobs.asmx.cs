@@ -300,7 +300,14 @@ namespace Solletra.IncuCyte.Web
 
         private void DoCreateIncuCyteDbTaskCoreCallback(IAsyncResult ar)
         {
-            ((Action<int>)ar.AsyncState).EndInvoke(ar);
+            try
+            {
+                ((Action<int>)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                SnTrace.WriteLine(ex);
+            }
         }
 
         [WebMethod]
