@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Example
             var item = Get(value.ID);
             if (item == null)
             {
-                if (value.ID <= 0) value.ID = SimpleItem.MasterList.Max(s => s.ID) + 1;
+                if (value.ID <= 0) value.ID = SimpleItem.MasterList.Select(s => s.ID).DefaultIfEmpty().Max() + 1;
                 SimpleItem.MasterList.Add(new SimpleItem { ID = value.ID, Value = value.Value });
             }
             else
