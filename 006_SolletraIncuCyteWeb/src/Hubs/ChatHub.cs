@@ -48,18 +48,21 @@ namespace Solletra.IncuCyte.Web.Hubs
 
         public async Task JoinGroup(string groupName) {
             ChatUserStateHub.UpdateLastInteraction(Clients.CallerState.userName);
-            bool groupExists = _groups.ContainsKey (groupName);
+            bool groupExists;
+            lock (_groups) {
+                groupExists = _groups.ContainsKey (groupName);
 
-            if (groupExists) {
-                if (_groups [groupName].Contains (Context.ConnectionId)) {
-                    return;
+                if (groupExists) {
+                    if (_groups [groupName].Contains (Context.ConnectionId)) {
+                        return;
+                    }
+                } else {
+                    _groups.Add(groupName,new List<string>());
                 }
-            } else {
-                _groups.Add(groupName,new List<string>());
+                _groups [groupName].Add (Context.ConnectionId);
             }
 
             await Groups.Add (Context.ConnectionId, groupName);
-            _groups [groupName].Add (Context.ConnectionId);
 
             if (groupExists) {
                 Clients.Group (groupName).NotifyUserJoinedGroup (Clients.CallerState.userName, groupName);
@@ -69,16 +72,18 @@ namespace Solletra.IncuCyte.Web.Hubs
         }
         public async Task LeaveGroup (string groupName) {
             ChatUserStateHub.UpdateLastInteraction(Clients.CallerState.userName);
-            if (!_groups [groupName].Contains (Context.ConnectionId)) {
-                return;
+            lock (_groups) {
+                if (!_groups [groupName].Contains (Context.ConnectionId)) {
+                    return;
+                }
+
+                _groups [groupName].Remove (Context.ConnectionId);
+                if (_groups [groupName].Count == 0) {
+                    _groups.Remove (groupName);
+                }
             }
 
             await Groups.Remove (Context.ConnectionId, groupName);
-
-            _groups [groupName].Remove (Context.ConnectionId);
-            if (_groups [groupName].Count == 0) {
-                _groups.Remove (groupName);
-            }
 
             Clients.Group (groupName).NotifyUserLeftGroup (Clients.CallerState.userName, groupName);
             Clients.Caller.NotifyUserLeftGroup (Clients.CallerState.userName, groupName);
@@ -99,14 +104,20 @@ namespace Solletra.IncuCyte.Web.Hubs
         {
             string userName = Context.QueryString["username"];
             ChatUserStateHub.NotifyUserJoined(userName);
-            _userMapping.Add(Context.ConnectionId, userName);            
+            lock (_userMapping) {
+                _userMapping.Add(Context.ConnectionId, userName);
+            }
 
             return base.OnConnected();
         }
         public override Task OnDisconnected(bool stopCalled)
         {
-            ChatUserStateHub.NotifyUserLeft(_userMapping[Context.ConnectionId]);
-            _userMapping.Remove(Context.ConnectionId);
+            string userName;
+            lock (_userMapping) {
+                userName = _userMapping[Context.ConnectionId];
+                _userMapping.Remove(Context.ConnectionId);
+            }
+            ChatUserStateHub.NotifyUserLeft(userName);
 
             return base.OnDisconnected(stopCalled);
         }

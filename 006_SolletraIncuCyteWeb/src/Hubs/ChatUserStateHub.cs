@@ -29,13 +29,19 @@ namespace Solletra.IncuCyte.Web.Hubs
         {
             // Add throws if the user name is already tracked, so a second join without a leave
             // fails before the broadcast.
-            _lastInteractions.Add(userName, DateTime.Now);
+            lock (_lastInteractions)
+            {
+                _lastInteractions.Add(userName, DateTime.Now);
+            }
             _chatUserStateHub.Clients.All.notifyUserJoined(userName);
         }
 
         public static void NotifyUserLeft(string userName)
         {
-            _lastInteractions.Remove(userName);
+            lock (_lastInteractions)
+            {
+                _lastInteractions.Remove(userName);
+            }
             _chatUserStateHub.Clients.All.notifyUserLeft(userName);
         }
 
@@ -43,7 +49,10 @@ namespace Solletra.IncuCyte.Web.Hubs
         {
             // The indexer adds an unknown user or overwrites the time, so repeated calls never
             // throw.
-            _lastInteractions[userName] = DateTime.Now;
+            lock (_lastInteractions)
+            {
+                _lastInteractions[userName] = DateTime.Now;
+            }
             _chatUserStateHub.Clients.All.notifyUserActive(userName);
         }
 
@@ -52,7 +61,11 @@ namespace Solletra.IncuCyte.Web.Hubs
             // A user counts as inactive after 45 seconds with no interaction. For example, last
             // seen 10:00:00 means reported on ticks after 10:00:45.
             var inactiveMoment = DateTime.Now.Subtract(TimeSpan.FromSeconds(45));
-            var inactiveUsers = _lastInteractions.Where(x => x.Value < inactiveMoment).Select(x => x.Key);
+            List<string> inactiveUsers;
+            lock (_lastInteractions)
+            {
+                inactiveUsers = _lastInteractions.Where(x => x.Value < inactiveMoment).Select(x => x.Key).ToList();
+            }
 
             // The same users are reported on every tick until they interact or leave.
             _chatUserStateHub.Clients.All.notifyUsersInactive(inactiveUsers);
