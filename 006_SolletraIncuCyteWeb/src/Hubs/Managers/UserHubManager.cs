@@ -68,13 +68,19 @@ namespace Solletra.IncuCyte.Web.Hubs.Managers
             }
 
             // Add throws if this connection id is already mapped.
-            _userMapping.Add(connectionId, userName);
+            lock (_userMapping)
+            {
+                _userMapping.Add(connectionId, userName);
+            }
         }
 
         public void RemoveConnectedUser(string connectionId)
         {
             // Unknown ids are ignored without error.
-            _userMapping.Remove(connectionId);
+            lock (_userMapping)
+            {
+                _userMapping.Remove(connectionId);
+            }
         }
     }
 }
