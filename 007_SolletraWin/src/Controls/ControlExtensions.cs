@@ -51,11 +51,9 @@ namespace Solletra.Win.Controls
 
             int refFormLocationX = 0;
             int refFormLocationY = 0;
-            if(screenReferenceForm != null)
+            if(screenReference != null)
             {
-                // Screen bounds rather than working-area bounds give the origin here, so a taskbar
-                // at the top or left is not allowed for.
-                var boundsRefForm = Screen.GetBounds(screenReference);
+                var boundsRefForm = Screen.GetWorkingArea(screenReference);
                 refFormLocationX = boundsRefForm.Location.X;
                 refFormLocationY = boundsRefForm.Location.Y;
             }
