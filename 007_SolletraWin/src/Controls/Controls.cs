@@ -317,6 +317,7 @@ namespace Solletra.Win.Controls
 				if (_panel != SplitCollapsePanel.None)
 				{
 					// The expand/Collapse operation
+					_container.CollapsePanel = _panel;
 					_container.Collapsed = !_container.Collapsed;
 				}
 
