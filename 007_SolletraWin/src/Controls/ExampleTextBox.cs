@@ -65,10 +65,14 @@ namespace Solletra.Win.Controls
             
             set 
             {
-                // Clears the hint, sets the value, then puts the hint back if the value is empty.
+                // Clears the hint, sets the value, then puts the hint back if the value is empty
+                // and the box does not have focus.
                 this.EnterHelper(this, System.EventArgs.Empty);
                 this.Text = value;
-                this.LeaveHelper(this, System.EventArgs.Empty);
+                if (!this.ContainsFocus)
+                {
+                    this.LeaveHelper(this, System.EventArgs.Empty);
+                }
             }
         }
         #endregion
