@@ -29,14 +29,16 @@ namespace Solletra.Win.Controls
                 _button.Image = value;
             }
         }
+        private string _toolTipText;
         public string ToolTipText
         {
             get
             {
-                return _button.SuperTip.ToString();
+                return _toolTipText;
             }
             set
             {
+                _toolTipText = value;
                 ControlExtensions.SetSuperTip(_button, value);
             }
         }
