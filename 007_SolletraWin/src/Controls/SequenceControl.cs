@@ -409,18 +409,18 @@ namespace Solletra.Win.Controls
                 // Parabola in p: 0 at start and end, full _swapShift at p = 0.5, so the two items
                 // pass each other vertically.
                 var shift = (float)(_swapShift * (1 - (2 * p - 1) * (2 * p - 1)));
-                var swapHeight = ClientSize.Height - annotationHeight;
+                var swapHeight = ClientSize.Height - headerSize - annotationHeight;
 
                 Action<float> drawRightSwap = (s) => DrawSequenceItem(
                     g,
                     maxSwapSide,
-                    new RectangleF(animRightX, (float)s + annotationHeight, rightWidth, swapHeight),
+                    new RectangleF(animRightX, (float)s + headerSize + annotationHeight, rightWidth, swapHeight),
                     maxSwapSide == itemToHighlight);
 
                 Action<float> drawLeftSwap = (s) => DrawSequenceItem(
                     g,
                     minSwapSide,
-                    new RectangleF(animLeftX, (float)s + annotationHeight, leftWidth, swapHeight),
+                    new RectangleF(animLeftX, (float)s + headerSize + annotationHeight, leftWidth, swapHeight),
                     minSwapSide == itemToHighlight);
 
                 // The front item is drawn last so it paints over the back item where they overlap.
