@@ -93,7 +93,7 @@ namespace Solletra.Win.Controls
         private void _toolTipTimer_Tick(object sender, EventArgs e)
         {
             this._toolTipTimer.Stop();
-            this.ShowToolTip(_toolTippedControl.PointToScreen(_toolTippedControl.Bounds.Center()));
+            this.ShowToolTip(_toolTippedControl.PointToScreen(_toolTippedControl.ClientRectangle.Center()));
         }
 
         private void ShowToolTip(Point p)
@@ -148,11 +148,11 @@ namespace Solletra.Win.Controls
             // capped width.
             var maxWidthAllowed = titleSize.Width * 2d;
             
-            if (textWidth + this._textOffset.X > maxWidthAllowed)
+            if (maxWidthAllowed > 0 && textWidth + this._textOffset.X > maxWidthAllowed)
             {
-                // The extra height is textWidth modulo the cap, e.g. text 250 wide with cap 200
-                // adds 50 pixels.
-                this.Height = titleSize.Height + (int)Math.Ceiling(textWidth % maxWidthAllowed);
+                // The extra height is one text line per wrapped line, e.g. text 250 wide with cap
+                // 200 adds two lines.
+                this.Height = titleSize.Height + (int)Math.Ceiling(textWidth / maxWidthAllowed) * txtSize.Height;
                 this.Width = (int)maxWidthAllowed;
             }
             else
@@ -189,9 +189,9 @@ namespace Solletra.Win.Controls
         {
             base.OnMouseMove(e);
 
-            // e.Location is in tooltip client coordinates while Bounds is in the control's parent
-            // coordinates, so the two are compared as they stand.
-            if (!this._toolTippedControl.Bounds.Contains(e.Location))
+            // e.Location is in tooltip client coordinates, so both it and the control's client area
+            // are taken to screen coordinates before comparing.
+            if (!this._toolTippedControl.RectangleToScreen(this._toolTippedControl.ClientRectangle).Contains(this.PointToScreen(e.Location)))
             {
                 this.HandleLeave();
             }
