@@ -48,7 +48,7 @@ namespace Solletra.Win.Controls
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string SelectedPaletteName
         {
-            get { return (this.EditValue as Palette).Name; }
+            get { return (this.EditValue as Palette)?.Name; }
             set
             {
                 // Matches Palette.Name exactly and case-sensitively; an unknown name sets
