@@ -34,6 +34,7 @@ namespace Solletra.Win.Controls
 
 		protected override void OnResize (EventArgs e)
 		{
+			base.OnResize(e);
 			// Picks the image pair for the new height.
 			CreateImages();
 		}
