@@ -115,9 +115,11 @@ namespace Solletra.Win.Controls
             {
                 // Assumes the button has an image whenever the rectangle is non-empty; the copy is
                 // recoloured so the original image is not changed.
-                Bitmap image = new Bitmap(e.Button.ImageOptions.Image).ChangeColor(colorToChange);
-
-                e.Graphics.DrawImageUnscaledAndClipped(image, rect);
+                using (Bitmap copy = new Bitmap(e.Button.ImageOptions.Image))
+                using (Bitmap image = copy.ChangeColor(colorToChange))
+                {
+                    e.Graphics.DrawImageUnscaledAndClipped(image, rect);
+                }
             }
             else
             {

@@ -296,7 +296,8 @@ namespace Solletra.IncuCyte.Win.Controls
                 // background colour and an unselected row gets the selection colour, so the arrow
                 // stands out on either.
                 var newImageColor = view.IsRowSelected(cellInfo.RowHandle) ? SolletraWinConstants.Grid.Row.BackColor : SolletraWinConstants.Grid.FocusedRow.BackColor;
-                var changedImage = new Bitmap(oldImage).ChangeColor(newImageColor);
+                var copy = new Bitmap(oldImage);
+                var changedImage = copy.ChangeColor(newImageColor);
                 var mid = cellInfo.CellButtonRect.Center();
                 // Moves the image's top-left corner so that its centre sits on the button centre.
                 // For a 16x16 image, the offset is -8,-8.
@@ -307,6 +308,8 @@ namespace Solletra.IncuCyte.Win.Controls
                 e.Graphics.Clear(e.Appearance.BackColor);
                                                 
                 e.Graphics.DrawImageUnscaled(changedImage, mid);
+                copy.Dispose();
+                changedImage.Dispose();
                                 
                                 
                 // The clear also erased the cell text, so the text is drawn again.

@@ -201,10 +201,13 @@ namespace Solletra.IncuCyte.Win.Controls
                 }
                 // The recoloured copy is drawn at ARROW_SIZE. Its own width still sets the text
                 // offset.
-                var customArrow = new Bitmap(icon).ChangeColor(arrowDrawingColor);
+                var copy = new Bitmap(icon);
+                var customArrow = copy.ChangeColor(arrowDrawingColor);
                 e.Graphics.DrawImage(customArrow, new Rectangle(startDrawingPoint, ARROW_SIZE));
 
                 startDrawingPoint.X += (customArrow.Width + 2);
+                copy.Dispose();
+                customArrow.Dispose();
             }
 
             if(e.Node is CustomGatingTreeNode gatingNode)

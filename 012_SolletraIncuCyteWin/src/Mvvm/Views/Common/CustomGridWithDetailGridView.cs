@@ -603,12 +603,15 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
                 // The icon is tinted with the colour the cell is not using, so it contrasts with
                 // the fill. A selected row gets the normal-row colour.
                 var esBkg = containsSelectedMainItem ? SolletraWinConstants.Grid.Row.BackColor : SolletraWinConstants.Grid.FocusedRow.BackColor;
-                var bmp = new System.Drawing.Bitmap(img).ChangeColor(esBkg);
+                var copy = new System.Drawing.Bitmap(img);
+                var bmp = copy.ChangeColor(esBkg);
                 var pt = cellInfo.Bounds.Center();
                 // Centres the bitmap. A 16×16 icon on a cell centred at (100, 15) is drawn at (92,
                 // 7).
                 pt.Offset(-bmp.Width / 2, -bmp.Height / 2);
                 e.Graphics.DrawImageUnscaled(bmp, pt);
+                copy.Dispose();
+                bmp.Dispose();
             }
         }
 

@@ -443,12 +443,15 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 // focused and plain rows.
                 var color = isFocused ? SolletraWinConstants.Grid.Row.BackColor : SolletraWinConstants.Grid.FocusedRow.BackColor;
                 // A recolored copy is made so the shared resource image is left unchanged.
-                var newImg = new System.Drawing.Bitmap( img ).ChangeColor( color );
+                var copy = new System.Drawing.Bitmap( img );
+                var newImg = copy.ChangeColor( color );
                 var pt = ci.Bounds.Center();
                 // Offsetting by half the image size centers it. For example, a 16x16 icon is moved
                 // by -8, -8 from the cell center.
                 pt.Offset( -newImg.Width / 2, -newImg.Height / 2 );
                 e.Graphics.DrawImageUnscaled( newImg, pt );
+                copy.Dispose();
+                newImg.Dispose();
             }
         }
     }

@@ -142,10 +142,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 var replacementColor = focused
                     ? SolletraWinConstants.Grid.Row.BackColor
                     : SolletraWinConstants.Grid.FocusedRow.BackColor;
-                var newBmp = new Bitmap(bmp).ChangeColor(replacementColor);
+                var copy = new Bitmap(bmp);
+                var newBmp = copy.ChangeColor(replacementColor);
                 var point = cellInfo.Bounds.Center();
                 point.Offset(-newBmp.Width / 2, -newBmp.Height / 2);
                 e.Graphics.DrawImageUnscaled(newBmp, point);
+                copy.Dispose();
+                newBmp.Dispose();
             }
         }
 
