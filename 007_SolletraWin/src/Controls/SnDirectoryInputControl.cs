@@ -78,14 +78,21 @@ namespace Solletra.Win.Controls
         {
             get
             {
-                var fi = new FileInfo(PathText);
+                try
+                {
+                    var fi = new FileInfo(PathText);
 
-                if (fi.Exists == false)
+                    if (fi.Exists == false)
+                    {
+                        return string.Empty;
+                    }
+
+                    return fi.Name;
+                }
+                catch
                 {
                     return string.Empty;
                 }
-
-                return fi.Name;
             }
         }
 
@@ -194,10 +201,10 @@ namespace Solletra.Win.Controls
 
                         if (browseDialog.ShowDialog(this) == DialogResult.OK)
                         {
-                            // This path does not go through the PathText setter, so the tooltip is
-                            // copied from the text box by hand.
+                            // The dialog writes the text box directly, so the value is passed back
+                            // through the PathText setter to update the tooltip and notify listeners.
                             browseDialog.PublishFileName(_pathTextBox);
-                            _pathTextBox.ToolTip = _pathTextBox.Text;
+                            PathText = _pathTextBox.Text;
                             OnDirectoryChanged?.Invoke();
                         }
                     }
@@ -213,7 +220,7 @@ namespace Solletra.Win.Controls
                         if (browseDialog.ShowDialog(this) == DialogResult.OK)
                         {
                             browseDialog.PublishFileName(_pathTextBox);
-                            _pathTextBox.ToolTip = _pathTextBox.Text;
+                            PathText = _pathTextBox.Text;
                             OnDirectoryChanged?.Invoke();
                         }
                     }
