@@ -27,6 +27,12 @@ namespace Solletra.Win.Controls
             }
             set
             {
+                if (_currentContextItem == null && value != null)
+                {
+                    _originalImage = this.Image;
+                    _originalText = this.Text;
+                }
+
                 _currentContextItem = value;
 
                 if (_currentContextItem == null)
