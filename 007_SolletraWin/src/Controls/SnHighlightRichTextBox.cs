@@ -41,7 +41,7 @@ namespace Solletra.Win.Controls
                 {
                     if (word.Trim().Length > 0)
                     {
-                        var allIndicies = AllIndexesOf(this.Text, word);
+                        var allIndicies = AllIndexesOf(this.Text.Replace("\r\n", "\n"), word);
                         HighlightString(allIndicies, word);
                     }
                 }
