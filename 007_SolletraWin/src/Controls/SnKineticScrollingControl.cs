@@ -64,10 +64,10 @@ namespace Solletra.Win.Controls
 		{
 			float velocityX = _averageVelocityXY.Item1;
 			float velocityY = _averageVelocityXY.Item2;
-			// Math.Pow(decelFactor, 1) is just decelFactor, so each tick multiplies the stored
+			// Math.Pow(decelFactor, -1) is 1 / decelFactor, so each tick divides the stored
 			// velocity by 1.4125.
-			double nextDecelValueX = velocityX * Math.Pow(decelFactor, 1);
-			double nextDecelValueY = velocityY * Math.Pow(decelFactor, 1);
+			double nextDecelValueX = velocityX * Math.Pow(decelFactor, -1);
+			double nextDecelValueY = velocityY * Math.Pow(decelFactor, -1);
 
 			// If we are not moving, or we are changing directions, then we don't want to decel
 			if (nextDecelValueX == 0 || nextDecelValueY == 0 || Math.Sign(nextDecelValueX) != Math.Sign(velocityX) ||
@@ -80,8 +80,8 @@ namespace Solletra.Win.Controls
 				_decelTimer.Stop();
 			}
 
-			AutoScrollPosition = new Point(-AutoScrollPosition.X - (int)(AutoScrollPosition.X * nextDecelValueX),
-				-AutoScrollPosition.Y - (int)(AutoScrollPosition.Y * nextDecelValueY));
+			AutoScrollPosition = new Point(-AutoScrollPosition.X + (int)nextDecelValueX,
+				-AutoScrollPosition.Y + (int)nextDecelValueY);
 			SnTrace.WriteLine(StringExtensions.FormatSafe("Autoscrolling {0}, {1}", new object[] { nextDecelValueX, nextDecelValueY }));
 			_averageVelocityXY = new Tuple<float, float>((float)nextDecelValueX, (float)nextDecelValueY);
 			this.Invalidate();
