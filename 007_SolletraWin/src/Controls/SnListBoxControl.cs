@@ -46,7 +46,7 @@ namespace Solletra.Win.Controls
 		{
 			// With ShowDisabledItemColor off, the remembered item is filled as selected even when
 			// its draw state doesn't say so.
-			if (e.State == DrawItemState.Selected || (!ShowDisabledItemColor && e.Item == _selected))
+			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected || (!ShowDisabledItemColor && e.Item == _selected))
 			{
 				e.Cache.FillRectangle(this._selectedBackBrush, e.Bounds);
 			}
@@ -54,13 +54,15 @@ namespace Solletra.Win.Controls
 
 		private void SnListBoxControl_DrawItem_Text(object sender, ListBoxDrawItemEventArgs e)
 		{
-			var textBrush = new SolidBrush(this.Appearance.ForeColor);
+			var textBrush = new SolidBrush(e.Appearance.ForeColor);
 			var text = (sender as ListBoxControl).GetItemText(e.Index);
 			var stringFormat = e.Appearance.GetStringFormat();
 			var font = new Font(this.Appearance.Font.Name, this.Appearance.Font.Size, FontStyle.Regular);
 			// Text is indented 5 px. An item 5 px wide or narrower uses its full bounds instead.
 			var bounds = e.Bounds.Width > DrawItemTextIndent ? new Rectangle(e.Bounds.X + DrawItemTextIndent, e.Bounds.Y, e.Bounds.Width - DrawItemTextIndent, e.Bounds.Height) : e.Bounds;
 			e.Cache.DrawString(text, font, textBrush, bounds, stringFormat);
+			font.Dispose();
+			textBrush.Dispose();
 		}
 
 		public Color SelectionColor
