@@ -56,9 +56,11 @@ namespace Solletra.Win.Controls
 
             // Unlike the clickable painter, the icon is recoloured in every state, including
             // disabled.
-            Bitmap image = new Bitmap(e.Button.ImageOptions.Image).ChangeColor(colorToChange);
-
-            e.Graphics.DrawImageUnscaledAndClipped(image, rect);
+            using (Bitmap source = new Bitmap(e.Button.ImageOptions.Image))
+            using (Bitmap image = source.ChangeColor(colorToChange))
+            {
+                e.Graphics.DrawImageUnscaledAndClipped(image, rect);
+            }
         }
 
         /// <summary>
