@@ -62,7 +62,7 @@ namespace Solletra.Win.Controls
 				{
 					width += _button.ImageOptions.Image.Width;
 				}
-				return new Rectangle(_button.Location, new Size(width, _button.ClientRectangle.Height));
+				return new Rectangle(_button.ClientRectangle.Location, new Size(width, _button.ClientRectangle.Height));
 			}
 
 			protected override void DrawButton(ObjectInfoArgs e)
