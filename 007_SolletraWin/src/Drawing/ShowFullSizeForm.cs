@@ -213,7 +213,7 @@ namespace Solletra.Win.Drawing
 					// The bitmap and its Graphics are created once and reused on every move. A new
 					// Graphics is made only when a new bitmap replaces the old one.
 					if (_magnifierForm.pbxFullSize.Image == null) {
-						_magnifierForm.pbxFullSize.Image = new Bitmap(SIZE*ZOOM, SIZE*ZOOM, pbxFullSize.Image.PixelFormat);	
+						_magnifierForm.pbxFullSize.Image = new Bitmap(SIZE*ZOOM, SIZE*ZOOM, ((pbxFullSize.Image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0) ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : pbxFullSize.Image.PixelFormat);	
 
 						if (_magnifiedDrawImage != null) {
 							_magnifiedDrawImage.Dispose();
@@ -285,7 +285,7 @@ namespace Solletra.Win.Drawing
 
 		private void pbxFullSize_MouseEnter(Object sender, EventArgs e)
 		{
-			if ((_magnifierForm != null) && (!_magnifierForm.IsDisposed)) {
+			if (this.Magnifier && (_magnifierForm != null) && (!_magnifierForm.IsDisposed)) {
 				_magnifierForm.Show();
 			}
 		}
