@@ -131,7 +131,7 @@ namespace Solletra.Win.Forms
             }
 
             f.Size = new Size(width, height);
-            f.Location = new Point((workingArea.Width - width) / 2, (workingArea.Height - height) / 2);
+            f.Location = new Point(workingArea.X + (workingArea.Width - width) / 2, workingArea.Y + (workingArea.Height - height) / 2);
         }
 		
 		public static void SizeToWorkingAreaWithMaxHeight(this Form f, float workingAreaFraction, int MinWorkingAreaWidth, float preferredAspectRatio, Size maxFormSize)
@@ -142,13 +142,13 @@ namespace Solletra.Win.Forms
 			int height = 0;
 
 			// Only the width is kept from the aspect fit. The height then spans the whole working
-			// area, with the top at 0.
+			// area, with the top at the area's top.
 			f.SizeToWorkingArea(workingAreaFraction, MinWorkingAreaWidth, preferredAspectRatio, maxFormSize);
 			width = f.Width;
 			height = workingArea.Height;
 
 			f.Size = new Size(width, height);
-			f.Location = new Point((workingArea.Width - width) / 2, 0);
+			f.Location = new Point(workingArea.X + (workingArea.Width - width) / 2, workingArea.Y);
 		}
 		public static void CenterInWorkingArea(this Form f, Form screenReferenceForm = null)
 		{
@@ -247,8 +247,8 @@ namespace Solletra.Win.Forms
             
             // The clamp comes after the right and bottom shift, so the top-left edge wins when the
             // form is larger than the area.
-            left = Math.Max(0, left);
-            top = Math.Max(0, top);
+            left = Math.Max(workingArea.Left, left);
+            top = Math.Max(workingArea.Top, top);
 
             form.Location = new Point(left, top);
         }

@@ -264,9 +264,9 @@ namespace Solletra.IncuCyte.Win.JobCommons
             if (control == null)
                 return;
             var workingArea = Screen.GetWorkingArea(control);
-            var destPoint = new System.Drawing.Point(workingArea.Width - control.Width, workingArea.Height);
+            var destPoint = new System.Drawing.Point(workingArea.Right - control.Width, workingArea.Bottom);
             var offset = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
-            destPoint.Y = Math.Max(0, destPoint.Y - (offset * control.Height));
+            destPoint.Y = Math.Max(workingArea.Top, destPoint.Y - (offset * control.Height));
             control.Location = destPoint;
         }
 
