@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -14,6 +15,7 @@ namespace Solletra.Win.Forms
 		private System.ComponentModel.IContainer components = null;
 		private PictureBox _statusSpinner;
 		private LabelControl _statusMessage;
+		private Exception _error;
 
 		/// <summary>
 		/// Blocks until the delegate finishes and the box closes itself. The box is disposed
@@ -23,7 +25,10 @@ namespace Solletra.Win.Forms
 		{
 			using (WaitBox box = new WaitBox(message, showSpinner, processWhileWaiting))
 			{
-				return box.ShowDialog();
+				DialogResult dialogResult = box.ShowDialog();
+				if (box._error != null)
+					throw new TargetInvocationException(box._error);
+				return dialogResult;
 			}
 		}
 		/// <summary>
@@ -64,7 +69,14 @@ namespace Solletra.Win.Forms
 		/// </summary>
 		private void Finished(IAsyncResult result)
 		{
-			this.ToProcess.EndInvoke(result);
+			try
+			{
+				this.ToProcess.EndInvoke(result);
+			}
+			catch (Exception ex)
+			{
+				_error = ex;
+			}
 			BeginInvoke((MethodInvoker)(delegate { Close(); }));
 		}
 
