@@ -123,12 +123,12 @@ namespace Solletra.Win.LocalSystem.OpenWindows {
 		}
 
 		/// <summary>
-		/// When a close action is supplied, closing this form is always cancelled and the action
-		/// runs instead, so the button stays up until the caller decides otherwise.
+		/// When a close action is supplied, closing this form is cancelled and the action runs
+		/// instead, unless the session is ending, so the button stays up until the caller decides otherwise.
 		/// </summary>
 		protected override void OnClosing(CancelEventArgs e) {
 			base.OnClosing(e);
-			if (_closeMainFormAction != null) {
+			if (_closeMainFormAction != null && !SessionEnding) {
 				_closeMainFormAction();
 				e.Cancel = true;
 			}
@@ -371,12 +371,13 @@ namespace Solletra.Win.LocalSystem.OpenWindows {
 		void SuppressOrCloseWindowByTitle(IntPtr hWnd) {
 			if (!OneOfClassHandles(hWnd)) {
 				string windowTitle = OpenWindowHandler.GetWindowText(hWnd);
+				bool allowOnce = _suppressOrCloseAllowOnce == windowTitle;
 				// Suppression by title applies only in no taskbar mode. Closing by title applies
 				// in every mode. Titles must match exactly, and empty titles never match.
 				if (_noTaskbarMode && _suppressWindowsByTitle != null && _suppressWindowsByTitle.Length > 0 && !string.IsNullOrEmpty(windowTitle) && _suppressWindowsByTitle.Contains(windowTitle)) {
-					// An allowed title is let through once. The same title is then reset at most
-					// once more if it is also in the close list.
-					if (_suppressOrCloseAllowOnce != windowTitle) {
+					// An allowed title is let through once, by both the suppress and the close
+					// check.
+					if (!allowOnce) {
 						SnTrace.WriteLine("SuppressOrCloseWindowByTitle(...) - Suppress - \"" + windowTitle + "\"");
 						OpenWindowHandler.HideWindow(hWnd);
 					} else {
@@ -384,7 +385,7 @@ namespace Solletra.Win.LocalSystem.OpenWindows {
 					}
 				}
 				if (_closeWindowsByTitle != null && _closeWindowsByTitle.Length > 0 && !string.IsNullOrEmpty(windowTitle) && _closeWindowsByTitle.Contains(windowTitle)) {
-					if (_suppressOrCloseAllowOnce != windowTitle) {
+					if (!allowOnce) {
 						SnTrace.WriteLine("SuppressOrCloseWindowByTitle(...) - Close - \"" + windowTitle + "\"");
 						OpenWindowHandler.CloseWindow(hWnd);
 						// After closing a window, the user is told that the application is
