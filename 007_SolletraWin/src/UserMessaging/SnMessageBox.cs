@@ -63,7 +63,7 @@ namespace Solletra.Win.UserMessaging
 		
 		public static bool UnderConstruction ( IWin32Window owner, string activityUnderConstruction, string productName )
 		{
-			// The return value is true when Ctrl is not held. In that case the message reports the
+			// The return value is true only when Ctrl is held. Otherwise the message reports the
 			// activity as blocked.
 			bool allowBypass = !SnWin.SnKeys.IsCtrlPressed;
 			
@@ -78,7 +78,7 @@ namespace Solletra.Win.UserMessaging
 			}
 			else
 			{
-				// With Ctrl held, false is returned and the message warns about continuing.
+				// With Ctrl held, true is returned and the message warns about continuing.
 				message += "." + Environment.NewLine + Environment.NewLine + 
 					"Pressing Ctrl allows you to continue *but* this may crash or improperly/incompletely save the results ...";
 				
@@ -88,7 +88,7 @@ namespace Solletra.Win.UserMessaging
 			
 			ServiceContainer.Default.GetRequiredService<IMessageService>().Show( owner, message, caption, MessageButton.OK, icon );
 			
-			return allowBypass;
+			return !allowBypass;
 		}
 	}
 }

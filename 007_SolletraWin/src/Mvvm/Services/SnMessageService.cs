@@ -98,11 +98,11 @@ namespace Solletra.Win.Mvvm.Services
             DialogResult dialogResult = SnMessageForm.CreateForMessage(messageStr, messageTitle, buttons, icon).ShowDialogEx(owner);
 
             // With Cancel allowed, only OK gives true, even while Ctrl is held. Without Cancel,
-            // the result depends on Ctrl alone.
+            // the result is true unless blocked without Ctrl held.
             if (allowCancel)
                 return dialogResult == DialogResult.OK;
 
-            return ctrlNotPressed;
+            return !blocked || !ctrlNotPressed;
         }
 
         #endregion
