@@ -151,7 +151,8 @@ namespace Solletra.Win.PictureShowing
                     // draw from buffer
 
                     if (_finalDrawBufferedGraphics != null && _finalDrawRectanglePair != null &&
-                        _finalDrawRectanglePair.Equals(imageViewportToScreenViewport))
+                        _finalDrawRectanglePair.Equals(imageViewportToScreenViewport) &&
+                        _finalDrawBufferedGraphics.Graphics.VisibleClipBounds.Contains(graphics.VisibleClipBounds))
                     {
                         _finalDrawBufferedGraphics.Render(graphics);
                         return;
