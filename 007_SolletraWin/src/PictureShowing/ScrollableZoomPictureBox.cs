@@ -1111,7 +1111,7 @@ namespace Solletra.Win.PictureShowing
         /// <summary>
         /// Drags out a disposable copy of the image in the chosen form, with the control disabled
         /// meanwhile. A missing filename throws in the file modes. The copy is disposed afterwards,
-        /// except in Disallow mode, which returns early.
+        /// also in Disallow mode, which returns early.
         /// </summary>
         private void PerformDragDrop()
         {
@@ -1132,6 +1132,7 @@ namespace Solletra.Win.PictureShowing
                     {
                         case DragDropMode.Disallow:
                             {
+                                imageToSend.SafeDisposeCollect();
                                 return;
                             }
                         case DragDropMode.Bitmap:
