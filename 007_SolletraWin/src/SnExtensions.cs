@@ -23,7 +23,7 @@ namespace Solletra.Win
             Bitmap cursorBitmap = new Bitmap(maxX, maxY);
             Graphics g = Graphics.FromImage(cursorBitmap);
             Rectangle r = new Rectangle(0, 0, maxX, maxY);
-            Cursor.Current.Draw(g, r);
+            c.Draw(g, r);
 
             Color c_alpha = Color.FromArgb(0, 0, 0, 0);
 
