@@ -14,9 +14,8 @@ public class VesselSizeOnDisk
 
         #region public properties
         /// <summary>
-        /// Adds up only the analysis job directories; SdtDirSizes are not counted, so an empty
-        /// AlysJobs gives 0 however large the scans are. Example: jobs of 100 and 250 bytes give
-        /// 350.
+        /// Adds up the scan directories and the analysis job directories. Example: no scans and
+        /// jobs of 100 and 250 bytes give 350.
         /// </summary>
         public long Size_bytes
         {
@@ -24,6 +23,10 @@ public class VesselSizeOnDisk
             {
                 long    result = 0;
 
+                foreach ( VesselSdtDirSize vsds in SdtDirSizes )
+                {
+                    result += vsds.Size_bytes;
+                }
                 foreach ( AlysJobDirSize ajds in AlysJobs )
                 {
                     result += ajds.Size_bytes;
