@@ -305,8 +305,8 @@ namespace Solletra.IncuCyte.Data.SqlServers
 
         /// <summary>
         /// Runs the creation script as a hidden child process and records its output and exit code.
-        /// Stdout is read to the end before stderr, so a script that fills the stderr pipe first
-        /// can block both processes.
+        /// Stderr is read in the background while stdout is read to the end, so neither pipe can
+        /// fill and block both processes.
         /// </summary>
         private void EnsureDbsCreated(string scriptFileName, DatabasesLog log)
         {
@@ -321,8 +321,9 @@ namespace Solletra.IncuCyte.Data.SqlServers
                 process.StartInfo.CreateNoWindow = true;
 
                 process.Start();
+                var stdErrorPreTask = process.StandardError.ReadToEndAsync();
                 log.StdOutPre = process.StandardOutput.ReadToEnd();
-                log.StdErrorPre = process.StandardError.ReadToEnd();
+                log.StdErrorPre = stdErrorPreTask.Result;
                 process.WaitForExit();
                 log.ProcessExitCode = process.ExitCode;
                 // These second reads come after the streams were already read to the end, so they
