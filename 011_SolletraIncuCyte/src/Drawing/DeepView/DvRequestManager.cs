@@ -122,6 +122,12 @@ namespace Solletra.IncuCyte.Drawing.DeepView
                 return;
             }
             _initialized = _uiState != null && ScanVessel.ID() == state.ScanVessel.ID();
+            if (_uiState != null)
+            {
+                _uiState.VesselChanged -= _uiState_VesselChanged;
+                _uiState.ScanAdded -= _uiState_ScanAdded;
+                _uiState.ColorMapShown -= _uiState_ColorMapShown;
+            }
             _uiState = state;
             _uiState.DrawPreviewBackBuffer = true;
             _uiState.VesselChanged += _uiState_VesselChanged;
@@ -220,6 +226,8 @@ namespace Solletra.IncuCyte.Drawing.DeepView
             VesselDescription.BackgroundPyramidDecription = new DvPyramidLevelDescription();//not using a background image type.
             VesselDescription.Scans = _scanDescriptions.ToList();
             VesselDescription.OpticsConfig = _uiState.ScanVessel.OpticsConfig;
+            _engine?.Dispose();
+            _currentViews = new List<DvViewableImageSite>();//sites hold the engine they were made with
             _engine = factory.Create(VesselDescription, limits, _tender);
         }
 
@@ -491,22 +499,22 @@ namespace Solletra.IncuCyte.Drawing.DeepView
                 {
                     if(Job.ScanDateTimes.Contains(time))
                     {
-                        _sortedScanDateTimes.Add(time);
                         var pattern = Job.ScanPattern(time);
                         var dsd = CreateScanDescription(pattern);
                         if (dsd != null)
                         {
+                            _sortedScanDateTimes.Add(time);
                             yield return dsd;
                         }
                     }
                 }
                 else
                 {
-                    _sortedScanDateTimes.Add(time);
                     var pattern = dict[time];
                     var dsd = CreateScanDescription(pattern);
                     if(dsd != null)
                     {
+                        _sortedScanDateTimes.Add(time);
                         yield return dsd;
                     }
                 }
