@@ -51,7 +51,8 @@ namespace Solletra.IncuCyte.Drawing.DeepView
                 _currentRequestedTooltipInfo = tInfo;
                 var id = CreateImageID(inf);
                 _engine?.RequestMouseover(id, inf.ImagePointInPercentOfImage);
-                if (Job != null)
+                var job = Job;
+                if (job != null)
                 {
                     // Object info is fetched on the thread pool, so the event may be raised off
                     // the UI thread. Async lambdas here are fire-and-forget, so any exception from
@@ -59,9 +60,9 @@ namespace Solletra.IncuCyte.Drawing.DeepView
                     ThreadPool.QueueUserWorkItem(async (a) =>
                     {
                         var imgStack = new ScanVesselImageStackIdentifier(_uiState.ScanVessel.ID(), _uiState.ScanVessel.ScanTime(), inf.Swell, inf.Site);
-                        // Falls back to 0 when Job has been cleared since the request was queued.
-                        var jId = Job?.ID ?? 0;
-                        var spec = new DvMaskObjectDataRequestSpec(new ImageStackIdentifierState(new ImageStackIdentifier(imgStack, jId)), JobImageTypes.Select(j => j.TypeCode).ToList(), Job.JobType.TypeCode);
+                        // Uses the job captured when the request was queued.
+                        var jId = job.ID;
+                        var spec = new DvMaskObjectDataRequestSpec(new ImageStackIdentifierState(new ImageStackIdentifier(imgStack, jId)), JobImageTypes.Select(j => j.TypeCode).ToList(), job.JobType.TypeCode);
 
                         var data = await _fetcher.FetchAlysJobObjectInfo(spec);
                         _currentObjectTooltipInfo.SetMaskObjectData(data);
