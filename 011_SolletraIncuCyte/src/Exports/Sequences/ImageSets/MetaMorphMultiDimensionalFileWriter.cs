@@ -339,6 +339,7 @@ namespace Solletra.IncuCyte.Exports.Sequences.ImageSets
 
         public override void Finish()
         {
+            if (_stopped) return; // We are stopped!
             // With no files or wavelengths written, nothing can be indexed, so the run ends as
             // canceled.
             if (_writtenFilenames == null || !_writtenFilenames.Any() || _ndWaveNames == null || !_ndWaveNames.Any())
@@ -354,7 +355,8 @@ namespace Solletra.IncuCyte.Exports.Sequences.ImageSets
                     string ndFilename = GetImagePerSwellSiteNdFilename(ndWaveNameIndex);
                     string comment = "Exported as \"" + DisplayName + "\"";
 
-                    MetaImagingSeriesTiffHandler.WriteNdFile(ndFilename, comment, _ndWaveNames, _ndStageLabels, _ndNTimePoints, false);
+                    List<string> siteStageLabels = _ndStageLabelSet ? new List<string> { _ndStageLabels.Last() } : _ndStageLabels;
+                    MetaImagingSeriesTiffHandler.WriteNdFile(ndFilename, comment, _ndWaveNames, siteStageLabels, _ndNTimePoints, false);
                     if (_writtenFilenames == null)
                         _writtenFilenames = new List<string>();
                     _writtenFilenames.Add(ndFilename);
