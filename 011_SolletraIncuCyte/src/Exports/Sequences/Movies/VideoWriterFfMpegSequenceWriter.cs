@@ -116,6 +116,8 @@ namespace Solletra.IncuCyte.Exports.Sequences.Movies
                 {
                     SnTrace.WriteLine(ex);
                     OnSequenceErrored(new System.EventArgs());
+                    IsStopped = true;
+                    return;
                 }
                 // An aborted run still closes the file but raises canceled instead of completed.
                 if (!IsStoppedEarly)
