@@ -28,7 +28,7 @@ namespace Solletra.IncuCyte.IO
         public void Upload(Stream stream, String destinationUri)
         {
             SnAssert.NotNull(stream);
-            var data = new byte[stream.Length];
+            var data = new byte[stream.Length - stream.Position];
             stream.Read(data, 0, data.Length);
             Upload(data, destinationUri);
         }
