@@ -791,8 +791,8 @@ namespace Solletra.IncuCyte
 					return 1;
 				else if ((isXNum == true) && (isYNum == true))
 				{
-					Int32 iX = Convert.ToInt32(x);
-					Int32 iY = Convert.ToInt32(y);
+					Double iX = Double.Parse(x, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture);
+					Double iY = Double.Parse(y, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture);
 					// Only the sign of the difference matters here, so the result is -1, 0 or 1
 					// rather than the raw difference.
 					if ((iX - iY) > 0)

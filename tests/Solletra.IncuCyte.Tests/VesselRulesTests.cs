@@ -42,5 +42,11 @@ namespace Solletra.IncuCyte.Tests
             wells.Sort(SortBy.Column);
             Assert.Equal(new[] { "A1", "B1", "A2" }, wells.ConvertAll(s => s.Description));
         }
+
+        [Fact]
+        public void NumericVesselTypeNamesPastTheIntRangeStillSortAsNumbers()
+        {
+            Assert.Equal(1, IncuCyteConstants.Comparers.AlphaNumericCompare("3000000000", "10"));
+        }
     }
 }
