@@ -727,7 +727,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
             }
         }
 
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_ParentAlysJobID", DbType = "INT NOT NULL")]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_ParentAlysJobID", DbType = "Int")]
         public System.Nullable<int> ParentAlysJobID
         {
             get
