@@ -199,6 +199,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
                 {
                     this.SendPropertyChanging();
                     this._PhaseSegmentDef.Entity = value;
+                    this._CountingProcDefPhaseID = value?.PhaseEngDefID;
                     this.SendPropertyChanged("PhaseEngDef");
                 }
             }
