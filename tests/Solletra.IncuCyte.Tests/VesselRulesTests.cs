@@ -1,4 +1,5 @@
 using System;
+using Solletra.IncuCyte.Models.Data.EntityFramework.Extensions;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Xunit;
 
@@ -47,6 +48,17 @@ namespace Solletra.IncuCyte.Tests
         public void NumericVesselTypeNamesPastTheIntRangeStillSortAsNumbers()
         {
             Assert.Equal(1, IncuCyteConstants.Comparers.AlphaNumericCompare("3000000000", "10"));
+        }
+
+        [Fact]
+        public void AVesselTypeWithoutAFlaskLipDepthGetsAnInsertCommand()
+        {
+            var plate = new Models.Data.EntityFramework.VesselType { VesselTypeID = 7, Name = "Plate 96", PlateWellDepth = 10.5f };
+
+            string sql = plate.GetInsertCommand();
+
+            Assert.StartsWith("INSERT INTO VesselTypes (", sql);
+            Assert.Contains("'Plate 96', NULL, 0, 0, NULL, 10.5, NULL,", sql);
         }
     }
 }

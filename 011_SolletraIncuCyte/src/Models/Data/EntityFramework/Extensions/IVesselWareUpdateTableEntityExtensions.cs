@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Data.Linq.Mapping;
 using System.Linq;
+using System.Globalization;
 
 namespace Solletra.IncuCyte.Models.Data.EntityFramework.Extensions
 {
@@ -187,18 +188,20 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework.Extensions
 
                 if (propertyAttr != null && !propertyAttr.IsDbGenerated)
                 {
-                    string value = info.GetValue(entity, null).ToString();
+                    object rawValue = info.GetValue(entity, null);
+                    string value = rawValue == null ? "NULL" : Convert.ToString(rawValue, CultureInfo.InvariantCulture);
+                    Type propertyType = Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType;
 
-                    if (info.PropertyType == typeof(string))
+                    if (rawValue != null && info.PropertyType == typeof(string))
                     {
                         value = "'{0}'".FormatSafe(value.Replace("'", "''"));
                     }
-                    if (info.PropertyType == typeof(bool)) 
+                    if (rawValue != null && propertyType == typeof(bool)) 
                     {
                         value = Convert.ToBoolean(value).ToInt().ToString();
                     }
 
-                    if (info.PropertyType == typeof(DateTime))
+                    if (rawValue != null && propertyType == typeof(DateTime))
                     {
                         throw new UnexpectedCaseException("Add handling for date time");
                     }
