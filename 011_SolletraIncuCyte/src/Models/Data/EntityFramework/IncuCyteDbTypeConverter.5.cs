@@ -506,18 +506,21 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         }
 
         /// <summary>
-        /// Unlike the spheroid variants, the organoid bright-field row is always created and
-        /// filled, whatever the bright-field flag; the state's BrightField must therefore not be
-        /// null here.
+        /// Unlike the spheroid variants, the organoid bright-field row is created and filled
+        /// whatever the bright-field flag, whenever the state's BrightField is set; a null
+        /// BrightField leaves the stored row as it is.
         /// </summary>
         public void Apply(OqcProcDefState source, int? creatorUserId_PASS_NULL_FOR_UPDATE, int stackSetID, int phaseModelID_icdb, OqcProcDef sink, bool alysJobCopy)
         {
             this.Apply(source: source, sink: sink.ProcDef, creatorUserId_PASS_NULL_FOR_UPDATE: creatorUserId_PASS_NULL_FOR_UPDATE, stackSetID: stackSetID, alysJobCopy: alysJobCopy);
-            if (sink.OqcBrightFieldEngDef == null)
+            if (source.BrightField != null)
             {
-                sink.OqcBrightFieldEngDef = new OqcBrightFieldEngDef();
+                if (sink.OqcBrightFieldEngDef == null)
+                {
+                    sink.OqcBrightFieldEngDef = new OqcBrightFieldEngDef();
+                }
+                Apply(source.BrightField, sink.OqcBrightFieldEngDef);
             }
-            Apply(source.BrightField, sink.OqcBrightFieldEngDef);
         }
 
         /// <summary>
