@@ -53,10 +53,10 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		}
 		
 		/// <summary>
-		/// NText. WhenChanged puts this column in the concurrency check only when its value has
-		/// been edited.
+		/// NText. This column is never part of the concurrency check, since NText cannot be
+		/// compared for equality.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Description", DbType="NText", UpdateCheck=UpdateCheck.WhenChanged)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Description", DbType="NText", UpdateCheck=UpdateCheck.Never)]
 		public string Description
 		{
 			get
