@@ -92,7 +92,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		{
 			get
 			{
-				// True exactly when at least one of colors 1 and 2 is on with a back-subtracting
+				// True exactly when at least one of colors 1, 2 and 3 is on with a back-subtracting
 				// segmentation type.
 				return ExpectedImageHistogramsPerTask != 0;
 			}
@@ -106,16 +106,19 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		{
 			get
 			{
-				// Sums at most one histogram per enabled back-subtraction color from colors 1 and
-				// 2, so the result is in 0..2. For example, if only color 2 does back-sub, the
-				// result is 1. If neither does, it is 0 and HasHistograms is false.
+				// Sums at most one histogram per enabled back-subtraction color from colors 1, 2
+				// and 3, so the result is in 0..3. For example, if only color 2 does back-sub, the
+				// result is 1. If none does, it is 0 and HasHistograms is false.
 				int expected = 0;
 
-				// Color analysis -> up to two color histograms can be created (one per color analysis).
+				// Color analysis -> up to three color histograms can be created (one per color analysis).
 				if (this.AnalyzesColor1WithBackSub)
 					expected += 1;
 
 				if (this.AnalyzesColor2WithBackSub)
+					expected += 1;
+
+				if (this.AnalyzesColor3WithBackSub)
 					expected += 1;
 
 				return expected;

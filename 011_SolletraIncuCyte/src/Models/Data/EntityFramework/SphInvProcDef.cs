@@ -38,10 +38,10 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
     public bool AnalyzesColor3WithBackSub{ get{ return Color3On && PartialTypesUtils.SegmentationTypeDoesBackSub(Color3EngDef.ColorSegmentationEngDef); } }
     public bool HasHistograms { get { return ExpectedImageHistogramsPerTask > 0; } }
     /// <summary>
-    /// Only channels 1 and 2 are counted, so channel 3 never adds to the total. With all three
-    /// channels using background subtraction the result is 2, and with only channel 3 it is 0.
+    /// Channels 1, 2 and 3 are each counted when they use background subtraction. With all three
+    /// channels using background subtraction the result is 3, and with only channel 3 it is 1.
     /// </summary>
-    public int ExpectedImageHistogramsPerTask { get { int c = 0; if(AnalyzesColor1WithBackSub) { ++c; }   if(AnalyzesColor2WithBackSub) { ++ c; }   return c; } }
+    public int ExpectedImageHistogramsPerTask { get { int c = 0; if(AnalyzesColor1WithBackSub) { ++c; }   if(AnalyzesColor2WithBackSub) { ++ c; }   if(AnalyzesColor3WithBackSub) { ++ c; }   return c; } }
     /// <summary>
     /// Both brightfield IDs must be set. With only one of them assigned, phase is reported as off.
     /// </summary>

@@ -48,8 +48,8 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		}
 
 		/// <summary>
-		/// Counts colours 1 and 2 only when each is analysed with BackSub, so the result is 0 to 2.
-		/// For example, colour 1 with it and colour 2 without gives 1.
+		/// Counts colours 1, 2 and 3 only when each is analysed with BackSub, so the result is 0 to
+		/// 3. For example, colour 1 with it and colour 2 without gives 1.
 		/// </summary>
 		public int ExpectedImageHistogramsPerTask
 		{
@@ -59,6 +59,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 
 				if (AnalyzesColor1WithBackSub)	++ret;
 				if (AnalyzesColor2WithBackSub)	++ret;
+				if (AnalyzesColor3WithBackSub)	++ret;
 
 				return ret;
 			}
