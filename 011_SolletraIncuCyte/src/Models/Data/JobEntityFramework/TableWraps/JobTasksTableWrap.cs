@@ -69,7 +69,8 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps
             // FirstOrDefault returns null when no task matches. There is no OrderBy, so when
             // several rows match, which one comes back is not fixed.
             return Table.Where                
-                ( jt => jt.ScanDateTime == scanDateTime && 
+                ( jt => jt.JobID == jobID &&
+                        jt.ScanDateTime == scanDateTime && 
                         jt.SwellRow0 == swRow0 &&
                         jt.SwellColumn0 == swCol0 &&
                         jt.SwellSite0 == swSite0 
@@ -82,7 +83,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps
             // ToList runs the query at once. It returns an empty list, never null, when nothing
             // matches.
             return Table
-            .Where(jt => jt.ScanDateTime == scanDateTime)
+            .Where(jt => jt.JobID == jobID && jt.ScanDateTime == scanDateTime)
             .ToList();
         }
 
@@ -134,7 +135,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps
             var swSite0 = Convert.ToByte(swellSite.ValueZeroBased);
             
             // GetImageAnalysisTasks returns IEnumerable, so this Where and FirstOrDefault run in
-            // memory over every image analysis task read from the table.
+            // memory over every image analysis task of the job read from the table.
             return GetImageAnalysisTasks(jobID).Where
                 (t    => t.ScanDateTime == scanDateTime &&
                         t.SwellRow0 == swRow0 &&
@@ -152,7 +153,7 @@ namespace Solletra.IncuCyte.Models.Data.JobEntityFramework.TableWraps
             var imageAnalysisTaskTypeID = DbEnumTypeConverter.ToAlysJobTaskTypeCodeValue(
                 AlysJobTaskTypeCode.ImageAnalysis);
 
-            return Table.Where(t => t.AlysJobTaskTypeID == imageAnalysisTaskTypeID);
+            return Table.Where(t => t.JobID == jobID && t.AlysJobTaskTypeID == imageAnalysisTaskTypeID);
         }
 
         #endregion
