@@ -281,17 +281,22 @@ Bias REAL not null
                             "WHERE CONSTRAINT_TYPE='PRIMARY KEY' AND TABLE_NAME='SubPopMetrics'");
                         // TOP(1) limits this to at most one drop. If no key exists, nothing is
                         // dropped.
+                        string constraintName = null;
                         while (primaryKeyConstraintName.Read())
                         {
-                            var constraintName = primaryKeyConstraintName.GetString(0);
+                            constraintName = primaryKeyConstraintName.GetString(0);
+                        }
+
+                        // The reader must be closed before the command can run the next steps.
+                        primaryKeyConstraintName.Close();
+
+                        if (constraintName != null)
+                        {
                             // Brackets are put around the name, and any ] inside it is doubled so
                             // the name stays a single identifier. For example, a]b becomes [a]]b].
                             var quotedConstraintName = "[" + constraintName.Replace("]", "]]") + "]";
                             ExecuteNonQuery(cmd, $"ALTER TABLE SubPopMetrics DROP CONSTRAINT {quotedConstraintName};");
                         }
-
-                        // The reader must be closed before the command can run the next steps.
-                        primaryKeyConstraintName.Close();
                     },
                     cmd =>
                     {
