@@ -51,14 +51,17 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.AlysJobjectDBs.R
                     {
                         // These ALTER COLUMN steps depend on the ADD COLUMN steps above for the
                         // same table having already run.
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannelObjects SET FLR1IntegratedIntensity = 0 WHERE FLR1IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannelObjects ALTER COLUMN FLR1IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannelObjects SET FLR2IntegratedIntensity = 0 WHERE FLR2IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannelObjects ALTER COLUMN FLR2IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannelObjects SET FLR3IntegratedIntensity = 0 WHERE FLR3IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannelObjects ALTER COLUMN FLR3IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
@@ -77,14 +80,17 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.AlysJobjectDBs.R
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel13Objects SET FLR1IntegratedIntensity = 0 WHERE FLR1IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel13Objects ALTER COLUMN FLR1IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel13Objects SET FLR2IntegratedIntensity = 0 WHERE FLR2IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel13Objects ALTER COLUMN FLR2IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel13Objects SET FLR3IntegratedIntensity = 0 WHERE FLR3IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel13Objects ALTER COLUMN FLR3IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
@@ -103,14 +109,17 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.AlysJobjectDBs.R
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel23Objects SET FLR1IntegratedIntensity = 0 WHERE FLR1IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel23Objects ALTER COLUMN FLR1IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel23Objects SET FLR2IntegratedIntensity = 0 WHERE FLR2IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel23Objects ALTER COLUMN FLR2IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel23Objects SET FLR3IntegratedIntensity = 0 WHERE FLR3IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel23Objects ALTER COLUMN FLR3IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
@@ -129,14 +138,17 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.AlysJobjectDBs.R
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel123Objects SET FLR1IntegratedIntensity = 0 WHERE FLR1IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel123Objects ALTER COLUMN FLR1IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel123Objects SET FLR2IntegratedIntensity = 0 WHERE FLR2IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel123Objects ALTER COLUMN FLR2IntegratedIntensity REAL NOT NULL;");
                     },
                     cmd =>
                     {
+                        ExecuteNonQuery(cmd, "UPDATE BaCrossChannel123Objects SET FLR3IntegratedIntensity = 0 WHERE FLR3IntegratedIntensity IS NULL;");
                         ExecuteNonQuery(cmd, "ALTER TABLE BaCrossChannel123Objects ALTER COLUMN FLR3IntegratedIntensity REAL NOT NULL;");
                     }
                 },
