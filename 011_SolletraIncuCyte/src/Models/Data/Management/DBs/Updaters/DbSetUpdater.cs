@@ -120,9 +120,9 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
         {
             var icDbResult = result.GetUpdateIncuCyteDbResult();
 
-            // If the main database result itself is null (for example after a totally unexpected
-            // exception), this dereference throws.
-            if (icDbResult.Ex == null && alysJobIDs != null && alysJobIDs.Any())
+            // The main database result is null after a totally unexpected exception; the job
+            // databases are then left alone.
+            if (icDbResult != null && icDbResult.Ex == null && alysJobIDs != null && alysJobIDs.Any())
             {
                 try
                 {

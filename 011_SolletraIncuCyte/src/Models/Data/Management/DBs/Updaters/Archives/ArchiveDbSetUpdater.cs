@@ -47,8 +47,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.Archives
                 result.TotallyUnexpectedUpdateIncuCyteDbEx = ex;
             }
 
-            // If UpdateIcDB throws, icDbTaskResult stays null and this line dereferences it.
-            this.DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, icDbTaskResult.AlysJobIDs);
+            // If UpdateIcDB throws, icDbTaskResult stays null and no job IDs are passed.
+            this.DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, icDbTaskResult != null ? icDbTaskResult.AlysJobIDs : null);
 
             return result;
         }
