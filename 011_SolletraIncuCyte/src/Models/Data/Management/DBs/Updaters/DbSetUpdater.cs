@@ -357,9 +357,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
 
 
         /// <summary>
-        /// This is false when a totally unexpected exception was recorded. HasAnyError then does
-        /// not count that exception, so it alone does not block finalization or mark the report as
-        /// failed.
+        /// This is false when a totally unexpected exception was recorded. HasAnyError counts that
+        /// exception separately.
         /// </summary>
         public bool HasIncuCyteDbErr
         {
@@ -398,6 +397,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
             get
             {
                 if (HasIncuCyteDbErr) return true;
+                if (this.TotallyUnexpectedUpdateIncuCyteDbEx != null) return true;
+                if (HasUtilityDbErr || this.TotallyUnexpectedUpdateUtilityDbEx != null) return true;
                 if (this.TotallyUnexpectedUpdateJobDbSetEx != null) return true;
 
                 if (this.UpdateJobDbSetResults != null &&
