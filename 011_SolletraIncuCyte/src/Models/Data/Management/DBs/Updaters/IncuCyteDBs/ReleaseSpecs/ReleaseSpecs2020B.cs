@@ -183,7 +183,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                     {
                         while (read.Read())
                         {
-                            ids.Add(read.GetInt32(0));
+                            if (!read.IsDBNull(0))
+                                ids.Add(read.GetInt32(0));
                         }
                     }
                     qry.Add("SET IDENTITY_INSERT OverlapFilters ON;");
@@ -192,8 +193,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                         // Only area limits carry over; all intensity limits start as NULL.
                         qry.Add(string.Format("INSERT INTO OverlapFilters (OverlapFilterID, MinArea, MaxArea) " +
                                                         "SELECT ColorFilterID, MinArea_um2, MaxArea_um2 FROM ColorFilters WHERE ColorFilterID = {0};", i));
-                        // A NULL OverlapFilterID makes this a delete and insert that match no
-                        // rows.
+                        // Definitions with a NULL OverlapFilterID were skipped above, as they
+                        // have no filter to move.
                         qry.Add(string.Format("DELETE FROM ColorFilters WHERE ColorFilterID = {0};", i));
                     }
                     qry.Add("SET IDENTITY_INSERT OverlapFilters OFF;");
@@ -306,22 +307,21 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                 cmd => {
                     List<string> qry = new List<string>();
                     List<int> ids = new List<int>();
-                    using(var read = ExecuteQuery(cmd, "SELECT ColorEngDefID FROM ProcDefColors WHERE ColorEngDefID IS NOT NULL AND ColorAlysChannelTypeID IN (201, 202, 203, 204);"))
+                    using(var read = ExecuteQuery(cmd, "SELECT DISTINCT ColorEngDefID FROM ProcDefColors WHERE ColorEngDefID IS NOT NULL AND ColorAlysChannelTypeID IN (201, 202, 203, 204);"))
                     {
                         while (read.Read())
                             ids.Add(read.GetInt32(0));
                     }
                     foreach (int i in ids)
                     {
-                        // Stays null when no ColorEngDefs row matches; with several matches the
-                        // last one read wins.
+                        // Stays null when no ColorEngDefs row matches or its ColorFilterID is NULL;
+                        // with several matches the last one read wins.
                         int? filId = null;
                         using (var read = ExecuteQuery(cmd, string.Format("SELECT ColorFilterID FROM ColorEngDefs WHERE ColorEngDefID = {0};", i)))
                             while (read.Read())
-                                filId = read.GetInt32(0);
-                        // A null filId formats as an empty string, so the VALUES list then has an
-                        // empty second item.
-                        qry.Add(string.Format("INSERT INTO OverlapEngDefs (OverlapEngDefID, OverlapFilterID) VALUES({0}, {1});", i, filId));
+                                filId = read.IsDBNull(0) ? (int?)null : read.GetInt32(0);
+                        // A null filId is written as NULL in the VALUES list.
+                        qry.Add(string.Format("INSERT INTO OverlapEngDefs (OverlapEngDefID, OverlapFilterID) VALUES({0}, {1});", i, filId.HasValue ? filId.Value.ToString() : "NULL"));
                         // Every ProcDefColors row using this engine definition is switched over,
                         // not only rows on channel types 201 to 204.
                         qry.Add(string.Format("UPDATE ProcDefColors SET OverlapEngDefID = {0} WHERE ColorEngDefID = {1};", i, i));
@@ -330,8 +330,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.IncuCyteDBs.Rele
                         qry.Add(string.Format("UPDATE ProcDefColors SET ColorEngDefID = null WHERE OverlapEngDefID = {0};", i));
                         qry.Add(string.Format("DELETE FROM ColorEngDefs WHERE ColorEngDefID = {0};", i));
                     }
-                    // A definition shared by several rows appears more than once in ids and yields
-                    // a duplicate primary key insert.
+                    // A definition shared by several rows appears only once in ids, so each is
+                    // inserted once.
                     qry.ForEach(x => ExecuteNonQuery(cmd, x));
                 }
             }, Release);
