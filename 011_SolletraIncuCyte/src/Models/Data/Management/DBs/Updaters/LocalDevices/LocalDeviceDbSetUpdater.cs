@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
 
             // The utility DB is updated only when the IncuCyte update was skipped or finished
             // without an error, since later updates may depend on it.
-            if(updateUtilDb && (!updateIcdb || result.GetUpdateIncuCyteDbResult().Ex == null))
+            if(updateUtilDb && (!updateIcdb || (result.GetUpdateIncuCyteDbResult() != null && result.GetUpdateIncuCyteDbResult().Ex == null)))
             {
                 try
                 {
@@ -66,11 +66,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
             }
 
             // Runs whether or not the IncuCyte update succeeded (taskResult is still null if the
-            // exception came before UpdateIcDB returned), after the utility DB so the report it
-            // logs holds that result too.
+            // exception came before UpdateIcDB returned, and no job IDs are passed), after the
+            // utility DB so the report it logs holds that result too.
             if (updateIcdb)
             {
-                DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, taskResult.AlysJobIDs);
+                DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, taskResult?.AlysJobIDs);
             }
 
             return result;

@@ -39,10 +39,11 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters.LocalDevices
                     SnTrace.WriteLine(ex);
                     result.TotallyUnexpectedUpdateIncuCyteDbEx = ex;
                 }
-                this.DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, icDbUpdateTaskResult.AlysJobIDs);
+                if (icDbUpdateTaskResult != null)
+                    this.DoAllAbsentUpdatesCommonAfterUpdateIcDbTask(result, icDbUpdateTaskResult.AlysJobIDs);
             }
-            // UtilityDB is updated only when the IncuCyteDB result reports no exception.
-            if (updateUtilDb && result.GetUpdateIncuCyteDbResult().Ex == null)
+            // UtilityDB is updated only when IncuCyteDB was not requested or its result reports no exception.
+            if (updateUtilDb && (!updateIcdb || (result.GetUpdateIncuCyteDbResult() != null && result.GetUpdateIncuCyteDbResult().Ex == null)))
             {
                 try
                 {
