@@ -513,6 +513,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
             else
             {
                 sb.AppendLine("Failed to get IncuCyteDB results");
+                if (this.TotallyUnexpectedUpdateIncuCyteDbEx != null)
+                {
+                    sb.AppendLine(this.TotallyUnexpectedUpdateIncuCyteDbEx.GetFullReport());
+                }
                 sb.AppendLine();
             }
 
@@ -557,6 +561,10 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
                 else
                 {
                     sb.AppendLine("Failed to get UtilityDB results");
+                    if (this.TotallyUnexpectedUpdateUtilityDbEx != null)
+                    {
+                        sb.AppendLine(this.TotallyUnexpectedUpdateUtilityDbEx.GetFullReport());
+                    }
                     sb.AppendLine();
                 }
             }

@@ -82,7 +82,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
 
         /// <summary>
         /// The unexpected IncuCyteDB and UtilityDB exceptions and the UtilityDB result error are
-        /// not counted here, so a run that failed only in those places is reported as successful in
+        /// counted here as well, so a run that failed only in those places is reported as failed in
         /// the heading.
         /// </summary>
         public bool HasAnyError
@@ -90,6 +90,12 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
             get
             {
                 if (this.HasIncuCyteDbErr)
+                    return true;
+                if (this.TotallyUnexpectedUpdateIncuCyteDbEx != null)
+                    return true;
+                if (this.HasUtilityDbErr)
+                    return true;
+                if (this.TotallyUnexpectedUpdateUtilityDbEx != null)
                     return true;
                 if (this.TotallyUnexpectedUpdateJobDbSetEx != null)
                     return true;
@@ -174,6 +180,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
             else
             {
                 sb.AppendLine("Failed to get IncuCyteDB results");
+                if (this.TotallyUnexpectedUpdateIncuCyteDbEx != null)
+                    sb.AppendLine(this.TotallyUnexpectedUpdateIncuCyteDbEx.GetFullReport());
                 sb.AppendLine();
             }
             if (this.TotallyUnexpectedUpdateJobDbSetEx != null)
@@ -207,6 +215,8 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Updaters
                 else
                 {
                     sb.AppendLine("Failed to get UtilityDB results");
+                    if (this.TotallyUnexpectedUpdateUtilityDbEx != null)
+                        sb.AppendLine(this.TotallyUnexpectedUpdateUtilityDbEx.GetFullReport());
                     sb.AppendLine();
                 }
             }
