@@ -82,9 +82,9 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 
 				using (var commander = new SqlCommand(latestScheduleId, connection))
 				{
-					// MAX over no rows returns DBNull, which fails this cast. At least one
-					// matching schedule must exist.
-					scheduleId = (int)commander.ExecuteScalar();
+					// MAX over no rows returns DBNull, which leaves the id at 0 so every
+					// matching schedule is watched.
+					scheduleId = commander.ExecuteScalar() as int? ?? 0;
 				}
 
 				// The schedule id fills the {0} placeholder left in commandText.
@@ -172,8 +172,8 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 
 				using (var commander = new SqlCommand(latestScheduleId, connection))
 				{
-					// As above, a missing type-1 schedule yields DBNull and the cast fails.
-					scheduleId = (int)commander.ExecuteScalar();
+					// As above, a missing type-1 schedule yields DBNull and the id stays 0.
+					scheduleId = commander.ExecuteScalar() as int? ?? 0;
 				}
 
 				using (var command = new SqlCommand(commandText.FormatSafe(scheduleId), connection))
@@ -255,9 +255,9 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 
 				using (var commander = new SqlCommand(latestScheduleId, connection))
 				{
-					// An empty Cell schedule set makes this cast fail, as in the other
+					// An empty Cell schedule set leaves the id at 0, as in the other
 					// registrations.
-					scheduleId = (int)commander.ExecuteScalar();
+					scheduleId = commander.ExecuteScalar() as int? ?? 0;
 				}
 
 				using (var command = new SqlCommand(commandText.FormatSafe(scheduleId), connection))
@@ -337,7 +337,7 @@ namespace Solletra.IncuCyte.Models.Data.Notifications
 
 				using (var commander = new SqlCommand(latestScheduleId, connection))
 				{
-					scheduleId = (int)commander.ExecuteScalar();
+					scheduleId = commander.ExecuteScalar() as int? ?? 0;
 				}
 
 				using (var command = new SqlCommand(commandText.FormatSafe(scheduleId), connection))
