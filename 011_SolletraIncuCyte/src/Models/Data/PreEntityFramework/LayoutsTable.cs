@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 
 					string vesselPosition = GetVesselPositionDescription(layout, vessel);
 					// Only updates that came back with field errors are returned.
-					if (applyScheduleJobResult.ApplyErrorFieldMessages != null)
+					if (applyScheduleJobResult.ApplyErrorFieldMessages != null && applyScheduleJobResult.ApplyErrorFieldMessages.Any())
 					{
 						applyScheduleJobResults.Add(vesselPosition, applyScheduleJobResult);
 					}
