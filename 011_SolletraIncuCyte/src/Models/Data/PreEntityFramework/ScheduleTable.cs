@@ -365,11 +365,11 @@ namespace Solletra.IncuCyte.Models.Data.PreEntityFramework
 
                             // When the applied config has no objective, the magnification check is
                             // skipped.
-                            if (opticsConfig.Objective != null && opticsConfig.Objective.ObjectiveMagnificationTypeID != vessel.ScanOpticsConfig.Objective.ObjectiveMagnificationTypeID)
+                            if (opticsConfig.Objective != null && (vessel.ScanOpticsConfig.Objective == null || opticsConfig.Objective.ObjectiveMagnificationTypeID != vessel.ScanOpticsConfig.Objective.ObjectiveMagnificationTypeID))
                             {
                                 throw new OpticsMismatchException(
                                     "ScanOnDemand: existing ScheduleOpticsConfig ObjectiveMagnificationTypeID={0} does not match the applied ObjectiveMagnificationTypeID={1}.",
-                                    vessel.ScanOpticsConfig.Objective.ObjectiveMagnificationTypeID, opticsConfig.Objective.ObjectiveMagnificationTypeID
+                                    vessel.ScanOpticsConfig.Objective == null ? (object)null : vessel.ScanOpticsConfig.Objective.ObjectiveMagnificationTypeID, opticsConfig.Objective.ObjectiveMagnificationTypeID
                                 );
                             }
                         }
