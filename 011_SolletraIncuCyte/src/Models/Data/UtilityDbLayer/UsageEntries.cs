@@ -91,7 +91,7 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
         public byte[] GetOpenRowSetCsvContentBytes(bool compressed, bool clearUsageEntries = false)
         {
             // there is a corresponding .fmt format file with the same filename as the .CSV file
-            var x = GetOpenRowSetCsvContent(clearUsageEntries);
+            var x = GetOpenRowSetCsvContent(clearUsageEntries) ?? string.Empty;
             // ASCII encoding turns any non-ASCII character into '?'.
             var x2 = System.Text.Encoding.ASCII.GetBytes(x);
             return compressed
