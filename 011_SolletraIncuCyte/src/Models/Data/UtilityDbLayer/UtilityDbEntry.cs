@@ -36,7 +36,7 @@ namespace Solletra.IncuCyte.Models.Data.UtilityDbLayer
             {
                 return "null";
             }
-            return "" + val;
+            return val.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
         protected string ToDbStr(int? val)
         {
