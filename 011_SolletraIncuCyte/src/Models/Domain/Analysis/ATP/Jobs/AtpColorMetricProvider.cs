@@ -67,10 +67,10 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs {
                 .WithMetricValue(MetricValue.PerMmSq, i => TotalIntegratedIntensity(i) / ProcessedArea_mmSq(i))
                 .WithNormalizationMetrics(GetFundamentalIntegratedIntensityNormalizationIdentifiers());
 
-            // The projected per-well value is cast to int, so any fraction is dropped and very
-            // large totals can overflow.
+            // The projected per-well value is truncated to a whole number, so any fraction is
+            // dropped.
             if (IncludeScaledPerWellValue) {
-                metric = metric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(TotalIntegratedIntensity(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
+                metric = metric.WithMetricValue(MetricValue.PerWellProjected, i => (float)Math.Truncate(TotalIntegratedIntensity(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
             }
 
             yield return metric;

@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
 				.WithMetricValue(MetricValue.PerMmSq, a => AtpObjectCount(a) / ProcessedArea_mmSq(a))
                 .WithNormalizationMetrics(GetFundamentalCountNormalizationIdentifiers());
             if (MetricMode.IncludeScaledPerWellValue)
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, a => (int)(AtpObjectCount(a) * ImageToSwellScaleFactor(Job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, a => float.IsNaN(AtpObjectCount(a)) ? float.NaN : (int)(AtpObjectCount(a) * ImageToSwellScaleFactor(Job)));
             yield return countMetric;
 
             yield return new FundamentalMetric()

@@ -58,7 +58,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
       if (IncludeScaledPerWellValue)
       {
         countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected,
-          i => (int)(ObjectCount(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
+          i => float.IsNaN(ObjectCount(i)) ? float.NaN : (int)(ObjectCount(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
       }
       yield return countMetric;
 

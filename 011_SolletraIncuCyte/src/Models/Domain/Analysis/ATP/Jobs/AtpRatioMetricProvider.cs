@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs {
 
             if (MetricMode.IncludeScaledPerWellValue) {
                 // The cast to int truncates toward zero, so 12.9 projected objects become 12.
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, a => (int)(ObjectCount(a) * ImageToSwellScaleFactor(Job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, a => float.IsNaN(ObjectCount(a)) ? float.NaN : (int)(ObjectCount(a) * ImageToSwellScaleFactor(Job)));
             }
 
             yield return countMetric;

@@ -158,12 +158,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Jobs
         }
 
         /// <summary>
-        /// The count is truncated to an int before scaling, so the result is a whole count times
-        /// the image-to-well factor; for example a count of 12 with a factor of 3.5 gives 42.
+        /// The result is the whole count times the image-to-well factor, or NaN for an image with
+        /// no metrics; for example a count of 12 with a factor of 3.5 gives 42.
         /// </summary>
         private float BF_Count_projwell(ScanVesselImageStackIdentifier i)
         {
-            return (int)GetMetric(i, m => m.Count) * ChannelMetricProvider.ImageToSwellScaleFactor(Job);
+            return GetMetric(i, m => m.Count) * ChannelMetricProvider.ImageToSwellScaleFactor(Job);
         }
 
         private float BF_Eccentricity_avg(ScanVesselImageStackIdentifier i)

@@ -74,10 +74,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
             return GetMetric(i, m => m.MeanArea);
         }
 
-        private int ObjectCount(IScanVesselImageStackIdentifier i)
+        private float ObjectCount(IScanVesselImageStackIdentifier i)
         {
-            // The metric is held as a float and truncated to an int count.
-            return (int)GetMetric(i, m => m.Count);
+            return GetMetric(i, m => m.Count);
         }
 
         private float ProcessedArea_umSq(IScanVesselImageStackIdentifier i)
@@ -129,7 +128,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                 // Projected per-well count is truncated toward zero by the int cast, so for
                 // example 12 objects times a scale factor of 3.5 gives 42, and 2.9 projected
                 // objects report as 2.
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(ObjectCount(i) * ImageToSwellScaleFactor(Job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => float.IsNaN(ObjectCount(i)) ? float.NaN : (int)(ObjectCount(i) * ImageToSwellScaleFactor(Job)));
             }
 
             yield return countMetric;
@@ -160,9 +159,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
 
             if (IncludeScaledPerWellValue)
             {
-                // Truncated the same way as the projected count; integrated intensities too large
-                // for int overflow the cast rather than saturating.
-                metric = metric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(TotalIntegratedIntensity(i) * ImageToSwellScaleFactor(Job)));
+                // Truncated toward zero the same way as the projected count.
+                metric = metric.WithMetricValue(MetricValue.PerWellProjected, i => (float)Math.Truncate(TotalIntegratedIntensity(i) * ImageToSwellScaleFactor(Job)));
             }
 
             yield return metric;

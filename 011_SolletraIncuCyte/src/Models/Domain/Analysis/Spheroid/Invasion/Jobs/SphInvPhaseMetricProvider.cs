@@ -71,7 +71,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                 // rounded. For example, 3 objects with a scale factor of 4.6 gives 13.8, which is
                 // reported as 13. This value is only offered when IncludeScaledPerWellValue is
                 // set.
-                if (IncludeScaledPerWellValue) tm = tm.WithMetricValue(MetricValue.PerWellProjected, i => (int)(BfObjectCount(i, GetWholeBrightFieldMetrics(i)) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
+                if (IncludeScaledPerWellValue) tm = tm.WithMetricValue(MetricValue.PerWellProjected, i => float.IsNaN(BfObjectCount(i, GetWholeBrightFieldMetrics(i))) ? float.NaN : (int)(BfObjectCount(i, GetWholeBrightFieldMetrics(i)) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
 
                 r.Add(tm);
 
@@ -109,7 +109,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Jobs
                         .WithMetricValue(MetricValue.PerMmSq, i => BfObjectCount(i, GetInvBrightFieldMetrics(i)) / BfProcessedArea_mmSq(i, GetInvBrightFieldMetrics(i)))
                         .WithNormalizationMetrics(FundamentalAreaIdentifiers.Concat(FundamentalCountIdentifiers));
 
-                if (IncludeScaledPerWellValue) tm = tm.WithMetricValue(MetricValue.PerWellProjected, i => (int)(BfObjectCount(i, GetInvBrightFieldMetrics(i)) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
+                if (IncludeScaledPerWellValue) tm = tm.WithMetricValue(MetricValue.PerWellProjected, i => float.IsNaN(BfObjectCount(i, GetInvBrightFieldMetrics(i))) ? float.NaN : (int)(BfObjectCount(i, GetInvBrightFieldMetrics(i)) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
     
                 r.Add(tm);
 
