@@ -442,6 +442,18 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
+        // A definition on a two-colour stack set whose user declines nuclei analyses only its tube colour.
+        [Fact]
+        public void An_angiogenesis_definition_without_nuclei_on_two_colours_analyses_only_its_tube_colour()
+        {
+            var cube = Cube();
+            var procDef = new AngProcDef(StackSet(JobTypeCode.Angiogenesis, false, true, true), "Tubes", User,
+                new AngChannelSelections(cube.Colors.Color1, false, null, cube), BuildTypeCode.Standard3Colors.ToBuildType());
+
+            Assert.True(procDef.AnalyzesColor1);
+            Assert.False(procDef.AnalyzesColor2);
+        }
+
         [Fact]
         public void A_chemotaxis_top_task_finds_the_phase_and_fluorescence_objects_of_the_top_plane()
         {

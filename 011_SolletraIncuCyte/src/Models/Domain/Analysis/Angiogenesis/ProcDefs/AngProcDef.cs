@@ -33,6 +33,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.ProcDefs
                 NucleusCubeColor = channelSelections.NucleusColor;
 
             EngineDef = new AngEngDef(aStackSet);
+            EngineDef.NucleusOn = Cube.Colors.Has2Colors && channelSelections.NucleusYes;
         }
 
         /// <summary>
