@@ -162,7 +162,15 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ArchiveDemos
             {
                 throw new OtherArchiveDemoAlreadyAnalyzingException();
             }
-            Engine.Start();
+            try
+            {
+                Engine.Start();
+            }
+            catch
+            {
+                ResetGuard();
+                throw;
+            }
             return;
         }
     }
