@@ -115,7 +115,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Archives
 			// reported as another archive already analysing, and the engine is not started.
 			try { Guard = ArchiveActivitySingletonGuard.AcquireAnyArchiveAnalysisRights(); }
 			catch (SingletonProcessException) { throw new OtherArchiveAlreadyAnalyzingException(); }
-			Engine.Start();
+			try { Engine.Start(); }
+			catch { ResetGuard(); throw; }
 		}
 	}
 }
