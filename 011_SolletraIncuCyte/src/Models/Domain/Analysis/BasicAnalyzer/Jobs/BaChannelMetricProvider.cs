@@ -55,10 +55,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
         private float TotalArea(ScanVesselImageStackIdentifier i) { return GetMetric(i, (m) => m.TotalArea); }
         private float Confluence(ScanVesselImageStackIdentifier i) { return GetMetric(i, (m) => m.Confluence_Percent); }
         /// <summary>
-        /// Count comes back as a float from GetMetric and is cast, so any fractional part is
-        /// dropped.
+        /// Count comes back as a float from GetMetric, NaN for an image with no metrics.
         /// </summary>
-        private int ObjectCount(ScanVesselImageStackIdentifier i) { return (int)GetMetric(i, (m) => m.Count); }
+        private float ObjectCount(ScanVesselImageStackIdentifier i) { return GetMetric(i, (m) => m.Count); }
         private float ProcessedArea_umSq(ScanVesselImageStackIdentifier i) { return GetMetric(i, (m) => m.ProcessedArea_umSq); }
         private float ProcessedArea_mmSq(ScanVesselImageStackIdentifier i) { 
             // Per-mm² rates divide by this value, so an image with zero processed area yields
@@ -113,7 +112,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
             // ADD SCALED WELL AREA IF REQUESTED
             if (IncludeScaledPerWellValue)
                 countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected,
-                    (serp) => { return (int)(ObjectCount(serp) * ImageToSwellScaleFactor(Job)); });
+                    (serp) => { return float.IsNaN(ObjectCount(serp)) ? float.NaN : (int)(ObjectCount(serp) * ImageToSwellScaleFactor(Job)); });
 
             // The projected count truncates toward zero after scaling, e.g. 37 objects with a
             // scale factor of 12.5 gives 462, not 462.5.

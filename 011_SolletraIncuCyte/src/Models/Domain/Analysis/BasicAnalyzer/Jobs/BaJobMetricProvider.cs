@@ -89,7 +89,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
                     var scaleFactor = _job.Vessel.GetNonAcquiresEntireSwellImageToSwellScaleFactor();
                     // Projects the per-image count onto the whole well by a vessel-level factor,
                     // then truncates. 120 times 25.5 gives 3060.
-                    yield return new DelegateJobTimePlotMetric(metricDesc.CountSwellProjected, null, typical, "F0", _job, scanDateTime, null, UserPrefs, i => (int)(PhaseObjectCount(i) * scaleFactor), phaseMetricGroup, true);
+                    yield return new DelegateJobTimePlotMetric(metricDesc.CountSwellProjected, null, typical, "F0", _job, scanDateTime, null, UserPrefs, i => (float)Math.Truncate(PhaseObjectCount(i) * scaleFactor), phaseMetricGroup, true);
                 }
                 yield return new DelegateJobTimePlotMetric(metricDesc.AvgArea, null, typical, "F1", _job, scanDateTime, null, UserPrefs, i => PhaseMeanArea(i), phaseMetricGroup, true);
                 yield return new DelegateJobTimePlotMetric(metricDesc.AvgEccentricity, null, typical, "F2", _job, scanDateTime, null, UserPrefs, i => PhaseMeanEccentricity(i), phaseMetricGroup, true);
@@ -125,9 +125,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
                 if (MetricMode.IncludeScaledPerWellValue)
                 {
                     var scaleFactor = _job.Vessel.GetNonAcquiresEntireSwellImageToSwellScaleFactor();
-                    // The scaled count is cast to int, dropping the fraction. 15 objects times 8.5
+                    // The scaled count is truncated, dropping the fraction. 15 objects times 8.5
                     // gives 127.
-                    yield return new DelegateJobTimePlotMetric(metricDesc.CountSwellProjected, null, typical, "F0", _job, scanDateTime, null, UserPrefs, i => (int)(CrossChannelCount(i) * scaleFactor), phaseMetricGroup, true);
+                    yield return new DelegateJobTimePlotMetric(metricDesc.CountSwellProjected, null, typical, "F0", _job, scanDateTime, null, UserPrefs, i => (float)Math.Truncate(CrossChannelCount(i) * scaleFactor), phaseMetricGroup, true);
                 }
                 yield return new DelegateJobTimePlotMetric(metricDesc.AvgArea, null, typical, "F1", _job, scanDateTime, null, UserPrefs, i => CrossChannelAverageArea(i), phaseMetricGroup, true);
                 // Overlap total area is derived from confluence and processed area rather than
@@ -570,9 +570,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
 
             if (MetricMode.IncludeScaledPerWellValue)
             {
-                // The whole-well count is truncated to int after scaling, matching the time-plot
+                // The whole-well count is truncated to a whole number after scaling, matching the time-plot
                 // projection.
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(PhaseObjectCount(i) * ImageToSwellScaleFactor(_job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => (float)Math.Truncate(PhaseObjectCount(i) * ImageToSwellScaleFactor(_job)));
             }
             yield return countMetric;
 
@@ -623,7 +623,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
 
             if (MetricMode.IncludeScaledPerWellValue)
             {
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(CrossChannelCount(i) * ImageToSwellScaleFactor(_job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, i => (float)Math.Truncate(CrossChannelCount(i) * ImageToSwellScaleFactor(_job)));
             }
 
             yield return countMetric;
@@ -875,9 +875,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
 
                 if (MetricMode.IncludeScaledPerWellValue)
                 {
-                    // The projected integrated intensity is truncated to an int like the projected
+                    // The projected integrated intensity is truncated to a whole number like the projected
                     // counts. Any fractional part of the scaled value is dropped.
-                    integratedIntensityMetric = integratedIntensityMetric.WithMetricValue(MetricValue.PerWellProjected, i => (int)(TotalIntegratedIntensity(GetMetrics(i)) * ImageToSwellScaleFactor(Job)));
+                    integratedIntensityMetric = integratedIntensityMetric.WithMetricValue(MetricValue.PerWellProjected, i => (float)Math.Truncate(TotalIntegratedIntensity(GetMetrics(i)) * ImageToSwellScaleFactor(Job)));
                 }
                 yield return integratedIntensityMetric;
             }

@@ -147,7 +147,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs
                 // Scales the per-image count to the whole well and truncates toward zero, e.g. 37
                 // objects times 12.5 gives 462, not 462.5.
                 countMetric = countMetric
-                    .WithMetricValue(MetricValue.PerWellProjected, i => (int)(ObjectCount(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
+                    .WithMetricValue(MetricValue.PerWellProjected, i => float.IsNaN(ObjectCount(i)) ? float.NaN : (int)(ObjectCount(i) * ChannelMetricProvider.ImageToSwellScaleFactor(Job)));
             }
 
             yield return countMetric;

@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs {
 				WithMetricValue(MetricValue.PerMmSq, i => PhaseObjectCount(i) / ProcessedArea_mmSq(i)).
 				WithNormalizationMetrics(FundamentalAreaIdentifiers.Concat(FundamentalCountIdentifiers));
 			if (MetricMode.IncludeScaledPerWellValue)
-				objectCountGroup = objectCountGroup.WithMetricValue(MetricValue.PerWellProjected, i => (int)(PhaseObjectCount(i) * ImageToSwellScaleFactor(Job)));
+				objectCountGroup = objectCountGroup.WithMetricValue(MetricValue.PerWellProjected, i => float.IsNaN(PhaseObjectCount(i)) ? float.NaN : (int)(PhaseObjectCount(i) * ImageToSwellScaleFactor(Job)));
 			yield return objectCountGroup;
 
 			// Eccentricity passes no normalization metrics, so it offers none of the area or count
