@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Histograms.Tasks
         }
 
         public HistogramTask(HistogramTaskSpec val) :
-            this(val.DeviceActivity, val.JobID, val.JobTaskID, val.JobTaskID, val.ScanDateTime, val.ZoomMachineName)
+            this(val.DeviceActivity, val.JobID, val.JobTaskID, val.RemainingJobTaskCount, val.ScanDateTime, val.ZoomMachineName)
         {
         }
 
