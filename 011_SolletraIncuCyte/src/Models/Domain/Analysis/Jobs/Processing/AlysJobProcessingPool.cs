@@ -163,8 +163,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
 			}
 
 			// item stays null when the processor is not found in the pool, for example when
-			// FinishTask runs a second time for the same processor, and then this line throws.
-			RaiseTaskComplete(item.TaskID);
+			// FinishTask runs a second time for the same processor, and then nothing is raised.
+			if(item != null)
+			{
+				RaiseTaskComplete(item.TaskID);
+			}
 		}
 
 		/// <summary>
