@@ -163,6 +163,14 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
 
                     _pool.TaskComplete += del;
 
+                    lock (_currentJobAndTaskGroupLock)
+                    {
+                        if (_currentJob != job || _pool.NumTasksInPool == 0)
+                        {
+                            doneWaiting.Set();
+                        }
+                    }
+
                     doneWaiting.WaitOne();
 
                     _pool.TaskComplete -= del;
@@ -420,6 +428,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
                     _currentJob = _queue.GetFirstPendingJob();
                     _currentJob.Status = TaskQueueItemStatus.Started;
                     Log.Info($"{_services?.SessionDescriptor}: Starting next JobID={_currentJob.JobID}");
+                    OnCurrentJobChanged();
                     StartNextTaskGroup();
                     return;
                 }
@@ -428,6 +437,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
                 // raises AllJobsComplete; Stop is posted first, so it runs before handlers.
                 _currentJob = null;
                 OnAllJobsComplete();
+                OnCurrentJobChanged();
             }
         }
 
