@@ -118,7 +118,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.Previews
 					// IndexOf then returns -1.
 					if (rowValues.Count == Columns.Count)
 					{
-						rowValues[Columns.IndexOf(ImageChannel)] = "Nuclei";
+						if (Columns.Contains(ImageChannel))
+							rowValues[Columns.IndexOf(ImageChannel)] = "Nuclei";
 						rowValues[Columns.IndexOf(NucleusCount)] = nucleusMetrics.NucleusCount_mmSq.ToFormattedString();
 						rowValues[Columns.IndexOf(Confluence)] = nucleusMetrics.Confluence_Percent.ToFormattedString();
 						rowValues[Columns.IndexOf(AvgArea)] = nucleusMetrics.MeanArea.ToFormattedString();
