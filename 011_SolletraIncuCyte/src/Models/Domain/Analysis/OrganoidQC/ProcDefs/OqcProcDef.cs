@@ -228,7 +228,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC.ProcDefs
             {
             // The engine definition inherits the read-only state set by the base constructor, so
             // the base call must run first.
-            EngineDef = new OrganoidBrightfieldEngDef(aState.BrightField, this.ReadOnly);
+            EngineDef = OrganoidBrightfieldEngDef.CreateOrganoidBrightFieldEngDef(aState.BrightField, this.ReadOnly);
             }
 
         public override Domain.Jobs.JobType JobType => JobTypeCode.OrganoidQC.ToJobType();
