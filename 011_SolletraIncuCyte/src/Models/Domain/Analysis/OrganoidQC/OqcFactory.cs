@@ -26,9 +26,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.OrganoidQC
 		    // The 'as' cast gives null for any other proc def type, and that null is handed on to
 		    // the config unchanged.
 		    var pdc = pd  as OqcProcDef;
-		    // The all-well flag of the acquisition is passed as the well-masked setting; the
-		    // wellMasked parameter of this method is not passed on.
-		    return new OqcTaskProcessorConfig(v, pdc, at.AllWell, size, counts, sleepAfterLoadEx, controllerSerialNum, sysId, pdExportXml);
+		    return new OqcTaskProcessorConfig(v, pdc, wellMasked, size, counts, sleepAfterLoadEx, controllerSerialNum, sysId, pdExportXml);
 	    }
 	    public override JobTaskSpec CreateTaskSpec(IScanVesselImageFactory sviFactory, IJobImageFactory jiFactory, ImageAnalysisJobTaskSpecState state,
 		    bool rejectInjectedImages, int parentJobId) => new OqcJobTaskSpec(sviFactory, state, rejectInjectedImages);

@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth
             var c1 = GetColor1Config(sph, o, vt, at, wideMode);
             var c2 = GetColor2Config(sph, o, vt, at, wideMode);
             // Only colour channels 1 and 2 get a config here.
-            return new SphTaskProcessorConfig(v, sph, at.AllWell, size, c1, c2, counts, sleepAfterLoadEx, controllerSerialNum, sysId, pdExportXml);
+            return new SphTaskProcessorConfig(v, sph, wellMasked, size, c1, c2, counts, sleepAfterLoadEx, controllerSerialNum, sysId, pdExportXml);
         }
 
         public override JobTaskSpec CreateTaskSpec(IScanVesselImageFactory sviFactory, IJobImageFactory jiFactory, ImageAnalysisJobTaskSpecState state, bool rejectInjectedImages, int parentJobId)

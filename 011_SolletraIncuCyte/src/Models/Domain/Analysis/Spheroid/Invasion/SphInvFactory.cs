@@ -50,7 +50,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion
             var color2 = GetColor2Config(typedPd, o, vt, at, wideMode);
             return new SphInvTaskProcessorConfig(v,
                                                          typedPd,
-                                                         at.AllWell,
+                                                         wellMasked,
                                                          size,
                                                          color1,
                                                          color2,
