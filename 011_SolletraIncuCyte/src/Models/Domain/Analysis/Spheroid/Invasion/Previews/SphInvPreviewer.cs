@@ -213,10 +213,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.Previews
             this.Add(preview);
 
             // Payloads are cleared under the same flags that loaded them. The bright-field and
-            // standard deviation images loaded with phase are not cleared here.
+            // standard deviation images loaded with phase are cleared with it.
             if (this.Config.ProcDef.AnalyzesPhase)
             {
                 phase.ClearPayload();
+                bf.ClearPayload();
+                bfStdDev.ClearPayload();
             }
 
             if (this.Config.ProcDef.AnalyzesColor1)
