@@ -200,6 +200,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Previews
                 if(Config.ProcDef.AnalyzesPhase)
                 {
                     pci.ClearPayload();
+                    bfsp.ClearPayload();
+                    bfz.ClearPayload();
                 }
                 if (Config.ProcDef.AnalyzesColor1)
                 {
