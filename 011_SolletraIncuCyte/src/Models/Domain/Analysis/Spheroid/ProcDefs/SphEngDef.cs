@@ -63,7 +63,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
 		public SphEngDef(bool bfOn, bool c1On, bool c2On, SphBrightFieldEngDef bf, ColorEngDef c1, ColorEngDef c2, int processingKeepoutUnbiased, bool readOnly)
 			: base(readOnly)
 		{
-			BrightFieldOn = bfOn;
+			this._BrightFieldOn = bfOn;
 			this._Color1On = c1On;
 			this._Color2On = c2On;
 			BrightField = bf;
