@@ -87,11 +87,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
             var gatingMetrics = GetSubPopGatingMetrics(imageStackIdentifier);
             if (gatingMetrics != null)
             {
-                // The per-subpopulation value from GetSubPopMeanIntegratedIntensity is summed
-                // without weighting by Count, unlike CMeanIntensity_au, and the sum is then
+                // The per-subpopulation value from GetSubPopMeanIntegratedIntensity is weighted
+                // by Count, as in CMeanIntensity_au, and the sum is then
                 // divided by the total object count.
                 var totalPopSum = gatingMetrics.GatingMetrics.Where(metricFilter)
-                                   .Select(AlysChannelType.GetSubPopMeanIntegratedIntensity).Sum();
+                                   .Select(metric => AlysChannelType.GetSubPopMeanIntegratedIntensity(metric) * metric.Count).Sum();
                 var numObjectsSum = gatingMetrics.GatingMetrics.Where(metricFilter).Select(metric => metric.Count).Sum();
 
                 return IcMath.MetricDivideByZeroBehavior(totalPopSum, numObjectsSum);
