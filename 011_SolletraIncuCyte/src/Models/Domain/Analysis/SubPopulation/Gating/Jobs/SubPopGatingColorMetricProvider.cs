@@ -45,10 +45,10 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
             {
                 return float.NaN;
             }
-            // First() throws if no subpopulation matches the filter, even though GatingMetrics
-            // itself is not empty. Every subpopulation's processed area is taken to be the same
-            // image area, so whichever passes the filter first supplies it.
-            return gatingMetrics.GatingMetrics.Where(metricFilter).Select(metric => new ImageAreaMicronsSq(metric.ProcessedArea_umSq).Value).First();
+            // Every subpopulation's processed area is taken to be the same image area, so whichever
+            // passes the filter first supplies it; if none passes, the image's first entry does.
+            return gatingMetrics.GatingMetrics.Where(metricFilter).Select(metric => new ImageAreaMicronsSq(metric.ProcessedArea_umSq).Value)
+                                .DefaultIfEmpty(new ImageAreaMicronsSq(gatingMetrics.GatingMetrics.First().ProcessedArea_umSq).Value).First();
         }
 
         private float ProcessedArea_mmSq(ScanVesselImageStackIdentifier i, Func<ISubPopMetrics, bool> metricFilter)

@@ -543,9 +543,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs {
 
             // ProcessedArea_umSq is treated as an image-wide value shared by every gating entry,
             // so the first entry that passes the filter supplies it. If entries exist but none
-            // pass the filter, First throws InvalidOperationException instead of returning NaN;
-            // the Any check only covers an empty list.
-            return m.GatingMetrics.Where(metricFilter).Select(metric => new ImageAreaMicronsSq(metric.ProcessedArea_umSq).Value).First();
+            // pass the filter, the first entry of the image supplies it.
+            return m.GatingMetrics.Where(metricFilter).Select(metric => new ImageAreaMicronsSq(metric.ProcessedArea_umSq).Value)
+                    .DefaultIfEmpty(new ImageAreaMicronsSq(m.GatingMetrics.First().ProcessedArea_umSq).Value).First();
         }
 
         private float ProcessedArea_mmSq(ScanVesselImageStackIdentifier i, Func<ISubPopMetrics, bool> metricFilter) {

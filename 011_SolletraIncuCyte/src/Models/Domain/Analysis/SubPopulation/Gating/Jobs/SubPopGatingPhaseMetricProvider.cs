@@ -165,7 +165,9 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
             if (MetricMode.IncludeScaledPerWellValue)
             {
                 countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected,
-                                                          i => (int)(ObjectCount(i, filter) * ImageToSwellScaleFactor(Job)));
+                                                          i => float.IsNaN(ObjectCount(i, filter))
+                                                                   ? float.NaN
+                                                                   : (int)(ObjectCount(i, filter) * ImageToSwellScaleFactor(Job)));
             }
             yield return countMetric;
 
@@ -400,11 +402,12 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
             }
             // Processed area is the same value for every gate region of one image, so only the
             // first entry that passes the filter is read. If the filter matches no entry (a gate
-            // region with no rows), First throws InvalidOperationException rather than returning
-            // NaN; the Any check above covers only an entirely empty list.
+            // region with no rows), the first entry of the image is read instead; the Any check
+            // above guarantees one exists.
             return subPopData.GatingMetrics
                              .Where(metricFilter)
                              .Select(metric => new ImageAreaMicronsSq(metric.ProcessedArea_umSq).Value)
+                             .DefaultIfEmpty(new ImageAreaMicronsSq(subPopData.GatingMetrics.First().ProcessedArea_umSq).Value)
                              .First();            
         }      
         private float ProcessedArea_mmSq(ScanVesselImageStackIdentifier i,
