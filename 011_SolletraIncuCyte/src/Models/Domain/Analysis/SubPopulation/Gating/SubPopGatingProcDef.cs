@@ -20,13 +20,13 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating
 	[JsonObject]
     public class SubPopGatingProcDef : ProcDef
     {
-		private bool _analyzePhase;
-	    private bool _analyzeColor1;
-	    private bool _analyzeColor2;
-	    private bool _analyzeColor3;
-	    private bool _analyzeC1WithBacksub;
-        private bool _analyzeC2WithBacksub;
-        private bool _analyzeC3WithBacksub; 
+		[JsonProperty] private bool _analyzePhase;
+	    [JsonProperty] private bool _analyzeColor1;
+	    [JsonProperty] private bool _analyzeColor2;
+	    [JsonProperty] private bool _analyzeColor3;
+	    [JsonProperty] private bool _analyzeC1WithBacksub;
+        [JsonProperty] private bool _analyzeC2WithBacksub;
+        [JsonProperty] private bool _analyzeC3WithBacksub; 
 
 
         /// <summary>
