@@ -148,11 +148,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 			// PerWellProjected on every run.
 			if (IncludeScaledPerWellValue)
 			{
-				// The cast to int truncates the fractional part, e.g. 1234.7 au × a scale factor
-				// of 4 gives 4938.8, stored as 4938. Values beyond the int range do not fit.
+				// The fractional part is kept, e.g. 1234.7 au × a scale factor
+				// of 4 gives 4938.8.
 				metric2 = metric2.WithMetricValue(
 					MetricValue.PerWellProjected,
-					i => (int) (TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(Job)));
+					i => (float) (TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(Job)));
 			}
 
 			yield return metric2;

@@ -642,7 +642,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 				.WithNormalizationMetrics(new FundamentalMetricIdentifier[] { });
 
 			if (this.MetricMode.IncludeScaledPerWellValue)
-				iiMetric = iiMetric.WithMetricValue(MetricValue.PerWellProjected, (i) => (int)(C2TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(_job)));
+				iiMetric = iiMetric.WithMetricValue(MetricValue.PerWellProjected, (i) => C2TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(_job));
 
 			yield return iiMetric;
 		}
@@ -666,7 +666,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 				.WithNormalizationMetrics(new FundamentalMetricIdentifier[] { });
 
 			if (this.MetricMode.IncludeScaledPerWellValue)
-				iiMetric = iiMetric.WithMetricValue(MetricValue.PerWellProjected, (i) => (int)(C1TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(_job)));
+				iiMetric = iiMetric.WithMetricValue(MetricValue.PerWellProjected, (i) => C1TotalIntegratedIntensity_au(i) * ImageToSwellScaleFactor(_job));
 
 			yield return iiMetric;
 		}

@@ -234,8 +234,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Gating.Jobs
                 i => IcMath.MetricDivideByZeroBehavior(this.CTotalIntegratedIntensity_au(i, filter),
                                                        this.ProcessedArea_mmSq(i, filter));
             ValueDelegate valueFunctionIntegratedIntensityPer1000Images =
-                i => (int)(this.CTotalIntegratedIntensity_au(i, filter) *
-                           ChannelMetricProvider.ImageToSwellScaleFactor(this.Job));
+                i => this.CTotalIntegratedIntensity_au(i, filter) *
+                     ChannelMetricProvider.ImageToSwellScaleFactor(this.Job);
 
             var metrics = this;
 
