@@ -164,7 +164,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 					float scaleFactor = _job.Vessel.GetNonAcquiresEntireSwellImageToSwellScaleFactor();
 
 					yield return new DelegateJobTimePlotMetric(desc.CountSwellProjected, null, typical, "F0",
-						_job, scanDateTime, null, UserPrefs, (i) => (int)(ObjectCount(i) * scaleFactor),
+						_job, scanDateTime, null, UserPrefs, (i) => (float)Math.Truncate(ObjectCount(i) * scaleFactor),
 								  group, true, desc.CountSwellProjectedShort);
 				}
 
@@ -593,7 +593,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 				.WithNormalizationMetrics(new FundamentalMetricIdentifier[] { });
 
 			if (this.MetricMode.IncludeScaledPerWellValue)
-				area = area.WithMetricValue(MetricValue.PerWellProjected, (i) => PhaseConfluence(i) * SwellAreaMicronsSq(_job));
+				area = area.WithMetricValue(MetricValue.PerWellProjected, (i) => PhaseConfluence(i) / 100f * SwellAreaMicronsSq(_job));
 
 			yield return area;
 
@@ -605,7 +605,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 				.WithNormalizationMetrics(new FundamentalMetricIdentifier[] { });
 
 			if (this.MetricMode.IncludeScaledPerWellValue)
-				count = count.WithMetricValue(MetricValue.PerWellProjected, (i) => (int)(ObjectCount(i) * ImageToSwellScaleFactor(_job)));
+				count = count.WithMetricValue(MetricValue.PerWellProjected, (i) => (float)Math.Truncate(ObjectCount(i) * ImageToSwellScaleFactor(_job)));
 
 			yield return count;
 

@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
 
             if (IncludeScaledPerWellValue) {
                 //PerWell - Projected Projected up to well by multiply by SwellDetail.ImagesPerSwell.
-                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, (image) => (int)(ObjectCount(image) * ImageToSwellScaleFactor(Job)));
+                countMetric = countMetric.WithMetricValue(MetricValue.PerWellProjected, (image) => (float)Math.Truncate(ObjectCount(image) * ImageToSwellScaleFactor(Job)));
             }
             yield return countMetric;
             //--------------------------------------------Obj3-----------------------
