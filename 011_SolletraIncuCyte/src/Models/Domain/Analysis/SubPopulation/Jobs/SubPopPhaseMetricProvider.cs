@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Jobs
             // callers must not assume every area metric has a PerWellProjected value.
             if (IncludeScaledPerWellValue) {
                 //PerWell  - useful for plotting average values with units of um.
-                areaMetric = areaMetric.WithMetricValue(MetricValue.PerWellProjected, (image) => PhaseConfluence(image) * SwellAreaMicronsSq(Job));
+                areaMetric = areaMetric.WithMetricValue(MetricValue.PerWellProjected, (image) => PhaseConfluence(image) / 100.0f * SwellAreaMicronsSq(Job));
             }
             yield return areaMetric;
             //--------------------------------------------Obj2-----------------------
