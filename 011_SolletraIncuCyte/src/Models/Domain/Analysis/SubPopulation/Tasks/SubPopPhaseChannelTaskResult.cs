@@ -29,8 +29,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks
         {
             get
             {
-                // Built on first access from the first label image and cached. It is not refreshed
-                // when Update replaces the objects.
+                // Built on first access from the first label image and cached. It is rebuilt
+                // after Update replaces the objects.
                 if ( _phaseMask == null )
                 {
                     Fi32Labeled img = LabelsContext.Images.First();
@@ -45,11 +45,16 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Tasks
         public List<SubPopObject> SubPopObjects { get; private set; }
 
         /// <summary>
-        /// Replaces the objects without invalidating the cached PhaseMask.
+        /// Replaces the objects and invalidates the cached PhaseMask.
         /// </summary>
         public void Update( List<SubPopObject> objects )
         {
             SubPopObjects = objects;
+            if ( _phaseMask != null )
+            {
+                _phaseMask.Dispose();
+                _phaseMask = null;
+            }
         }
 
         public SubPopMetrics SubPopMetrics { get; private set; }
