@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Solletra.IncuCyte.Models.Data.EntityFramework;
 using Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates;
@@ -38,7 +39,7 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.IncuCyteDBs.
                 var last = dt.Max();
                 var vesselId = int.Parse(predicates.VesselIdPredicates.First().SqlValue);
                 yield return
-                    $"update Vessels set FirstScanDateTime = '{first}', LastScanDateTime = '{last}' where VesselID = {vesselId};";
+                    $"update Vessels set FirstScanDateTime = '{first.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)}', LastScanDateTime = '{last.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)}' where VesselID = {vesselId};";
             }
         }
     }
