@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.MdfMetas
                 // The filter is on the table name only, not the schema, so two tables with the
                 // same name in different schemas would have their columns merged.
                 columnNamesCommand.CommandText =
-                    "SELECT COLUMN_NAME, IS_NULLABLE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName";
+                    "SELECT COLUMN_NAME, IS_NULLABLE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName";
                 columnNamesCommand.Parameters.AddWithValue("@tableName", (object)tableName ?? DBNull.Value);
                 using (var dataReader = columnNamesCommand.ExecuteReader())
                 {
@@ -68,11 +68,19 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.MdfMetas
                         var isNullable = dataReader.GetString(1).Equals("YES", StringComparison.CurrentCultureIgnoreCase);
                         var dataTypeBase = dataReader.GetString(2);
                         var maximumLen = dataReader.GetValue(3);
+                        var numericPrecision = dataReader.GetValue(4);
+                        var numericScale = dataReader.GetValue(5);
+                        var isExactNumeric = dataTypeBase.Equals("decimal", StringComparison.CurrentCultureIgnoreCase) || dataTypeBase.Equals("numeric", StringComparison.CurrentCultureIgnoreCase);
                         returnValue.Add(new MdfDbColumn
                         {
                             ColumnName = columnName,
                             IsNullable = isNullable,
-                            DataType = dataTypeBase + ((maximumLen is DBNull || !CanSetPrecisionForType(dataTypeBase)) ? "" : "(" + maximumLen + ")"),
+                            DataType = isExactNumeric
+                                ? dataTypeBase + "(" + numericPrecision + "," + numericScale + ")"
+                                : (maximumLen is DBNull || !CanSetPrecisionForType(dataTypeBase)) ? dataTypeBase
+                                // A length of -1 is a (max) type, which the archive database takes as ntext or image.
+                                : Convert.ToInt32(maximumLen) == -1 ? (dataTypeBase.EndsWith("binary", StringComparison.CurrentCultureIgnoreCase) ? "image" : "ntext")
+                                : dataTypeBase + "(" + maximumLen + ")",
                         });
                     }
                 }
@@ -82,12 +90,12 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.MdfMetas
         }
 
         /// <summary>
-        /// ntext and image report a character length but do not accept one in a type declaration,
+        /// text, ntext and image report a character length but do not accept one in a type declaration,
         /// so no length is appended for them.
         /// </summary>
         private bool CanSetPrecisionForType(string typeName)
         {
-            return !typeName.Equals("ntext", StringComparison.CurrentCultureIgnoreCase) && !typeName.Equals("image", StringComparison.CurrentCultureIgnoreCase);
+            return !typeName.Equals("text", StringComparison.CurrentCultureIgnoreCase) && !typeName.Equals("ntext", StringComparison.CurrentCultureIgnoreCase) && !typeName.Equals("image", StringComparison.CurrentCultureIgnoreCase);
         }
 
         public List<string> GetTableNames()
