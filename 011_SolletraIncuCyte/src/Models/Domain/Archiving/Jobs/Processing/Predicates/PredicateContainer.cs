@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates
@@ -100,9 +101,9 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing.Predicates
 
 			this._jobIdPredicates.AddRange( jobIds.Select( c => new ArchivePredicate( ( c ).ToString() ) ).ToList() );
 
-			// DateTime.ToString uses the current culture, so the text form of scan times depends
-			// on machine settings.
-			this._scanDateTimeArchivePredicates.AddRange( scanDateTimes.Select( c => new ArchivePredicate( c.ToString() ) ).ToList() );
+			// Scan times are written as invariant text with milliseconds, so the text form
+			// does not depend on machine settings.
+			this._scanDateTimeArchivePredicates.AddRange( scanDateTimes.Select( c => new ArchivePredicate( c.ToString( "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture ) ) ).ToList() );
 		}
 
 		/// <summary>
