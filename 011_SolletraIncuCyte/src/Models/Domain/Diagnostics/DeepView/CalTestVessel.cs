@@ -72,18 +72,21 @@ namespace Solletra.IncuCyte.Models.Domain.Diagnostics.DeepView
 
             // Both colour channels get the same display colour, units and name, so either channel
             // renders identically.
-            opticsConfig.Cube.Colors.Color1.DisplayColorARGB = ColorWavelengthConverter.WavelengthToColor(Int32.MinValue).ToArgb();
-            opticsConfig.Cube.Colors.Color2.DisplayColorARGB = ColorWavelengthConverter.WavelengthToColor(Int32.MinValue).ToArgb();
+            if (opticsConfig.Cube != null)
+            {
+                opticsConfig.Cube.Colors.Color1.DisplayColorARGB = ColorWavelengthConverter.WavelengthToColor(Int32.MinValue).ToArgb();
+                opticsConfig.Cube.Colors.Color2.DisplayColorARGB = ColorWavelengthConverter.WavelengthToColor(Int32.MinValue).ToArgb();
 
 
-            opticsConfig.Cube.Colors.Color1.Units = "CU";
-            opticsConfig.Cube.Colors.Color2.Units = "CU";
+                opticsConfig.Cube.Colors.Color1.Units = "CU";
+                opticsConfig.Cube.Colors.Color2.Units = "CU";
 
-            opticsConfig.Cube.Colors.Color1.Name = "Color LED";
-            opticsConfig.Cube.Colors.Color2.Name = "Color LED";
+                opticsConfig.Cube.Colors.Color1.Name = "Color LED";
+                opticsConfig.Cube.Colors.Color2.Name = "Color LED";
 
-            // The return value is not used here.
-            CalTestImageSite.GetUnits(opticsConfig, calTestImageSiteIdentifier);
+                // The return value is not used here.
+                CalTestImageSite.GetUnits(opticsConfig, calTestImageSiteIdentifier);
+            }
 
             var scanState   = new ScanVesselState()
             {
