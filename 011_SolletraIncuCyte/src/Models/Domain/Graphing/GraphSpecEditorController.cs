@@ -225,7 +225,7 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
 			{
 				SnAssert.NotNull(value);
 				_plateMapReplicates = value;
-				updateFromGrouping();
+				updateFromRegion();
 			}
 		}
 
