@@ -796,7 +796,7 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
             if (rhs._filters.Count != this._filters.Count)
                 return false;
             for (int outer = 0; outer < this._filters.Count; outer++)
-                if (rhs._filters[outer] != this._filters[outer])
+                if (!Object.Equals(rhs._filters[outer], this._filters[outer]))
                     return false;
             return true;
         }
@@ -863,7 +863,7 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
             if (rhs._filters.Count != this._filters.Count)
                 return false;
             for (int outer = 0; outer < this._filters.Count; outer++)
-                if (rhs._filters[outer] != this._filters[outer])
+                if (!Object.Equals(rhs._filters[outer], this._filters[outer]))
                     return false;
             return true;
         }
@@ -927,7 +927,7 @@ namespace Solletra.IncuCyte.Models.Domain.Graphing
             VesselAreaInverse rhs = other as VesselAreaInverse;
             if (rhs == null)
                 return false;
-            return rhs._filter == this._filter;
+            return Object.Equals(rhs._filter, this._filter);
         }
 
         #endregion
