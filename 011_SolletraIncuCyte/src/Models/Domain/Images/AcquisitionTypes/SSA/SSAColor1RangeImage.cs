@@ -8,7 +8,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA
     {
         public SSAColor1RangeImage(IScanVesselImageServices aServices,
             ScanVesselImageStackIdentifier aIdentifier, IReadOnlyRetrySpec retrySpec, ProcDefImageUseConfig aProcDefImageUseConfig = null) :
-            base(aServices, aIdentifier, retrySpec, aProcDefImageUseConfig) { }
+            base(aServices, aIdentifier, retrySpec, FileNameImageTypeComponent, aProcDefImageUseConfig) { }
 
         /// <summary>
         /// Static, so the file-name tag is readable without an instance.
