@@ -16,8 +16,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
 	public class PhaseCalTestImage : CalTestImage, Models.Domain.Images.CalTests.IPhaseCalTestImage
 	{
 		/// <summary>
-		/// Stays null until a full image load through DoLoadImage; the other LoadImage overload
-		/// does not set it.
+		/// Stays null until a full image load through DoLoadImage or the other LoadImage overload
+		/// sets it.
 		/// </summary>
 		private CalTestImageInfo _imageInfo;
 
@@ -72,6 +72,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.CalTests
 		public void LoadImage(CalTestImageInfo info, string stagePosition, byte[] imageBytes)
 		{
 			SetAfterLoad(info, stagePosition);
+			_imageInfo = info;
 			Image = LoadFlipFi8Gray(imageBytes);
 		}
 
