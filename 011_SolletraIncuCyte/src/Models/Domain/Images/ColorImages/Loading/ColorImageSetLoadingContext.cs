@@ -153,6 +153,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages.Loading
 
                     //release the required and not desired payloads              
                     TrxState.RequiredNotDesiredImagesDisposedAfterUnmix = Worker.ReleaseRequiredNotDesiredImagesAfterUnmix(flipped, DesiredChannelTypeCodes);
+                    TrxState.LoadEx = null;
                     TrxState.IsLoaded = true;
 
                 }
