@@ -35,11 +35,16 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
         protected IncuCyteUserPreferences UserPrefs { get; private set; }
 
         /// <summary>
-        /// Every read goes through the filter, so callers and channel indexing see the filtered
-        /// view, not the raw stored list.
+        /// Every read goes through the filter, so callers see the filtered view, not the raw
+        /// stored list.
         /// </summary>
         [JsonIgnore]
         public IEnumerable<T> ChannelConfigs => FilteredConfigList(_channelConfigs);
+
+        /// <summary>
+        /// The raw stored list, including entries the filter hides.
+        /// </summary>
+        protected IEnumerable<T> AllChannelConfigs => _channelConfigs;
 
         protected DvEngineChannelConfigList()
         {
@@ -194,15 +199,14 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 
         private void Add(IDvColorImageImageType iType)
         {
-            // Counting the filtered view means the ID can match an ID already held by a hidden,
-            // uncollected entry.
-            var channelIndex = ChannelConfigs.Count();
+            // Counting all stored entries, including hidden uncollected ones, keeps IDs distinct.
+            var channelIndex = AllChannelConfigs.Count();
             Add(new DvEngineColorChannelConfiguration(channelIndex, iType, _scanVessel, _job, UserPrefs));
         }
 
         public bool AddIfAbsent(ColorImageType iType)
         {
-            if (ChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
+            if (AllChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
                               .Where(p => p.ImageType.Equals(iType))
                               .FirstOrDefault()
                 == null)
@@ -216,7 +220,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
         
         public bool AddIfAbsent(AtpRatioImageType iType)
         {
-            if (ChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
+            if (AllChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
                               .Where(p => p.ImageType.Equals(iType))
                               .FirstOrDefault() == null)
             {
@@ -228,7 +232,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 
         public bool AddIfAbsent(AtpRatioCorrectedImageType iType)
         {
-            if (ChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
+            if (AllChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
                               .Where(p => p.ImageType.Equals(iType))
                               .FirstOrDefault() == null)
             {
@@ -240,7 +244,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 
         public bool AddIfAbsent(ChemoColorPreProcImageType iType)
         {
-            if (ChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
+            if (AllChannelConfigs.Cast<DvEngineColorChannelConfiguration>()
                               .Where(p => p.ImageType.Equals(iType))
                               .FirstOrDefault()
                 == null)
