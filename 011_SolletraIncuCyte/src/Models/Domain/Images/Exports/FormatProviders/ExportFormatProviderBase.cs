@@ -151,7 +151,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
 				Image overlayImage = null;
 				// Indexed bitmaps cannot back a Graphics object, so they are copied to a new
 				// Bitmap and their TIFF tags are carried over via Tag.
-				if(preOverlayImage.PixelFormat == PixelFormat.Indexed || preOverlayImage.PixelFormat == PixelFormat.Format8bppIndexed)
+				if((preOverlayImage.PixelFormat & PixelFormat.Indexed) == PixelFormat.Indexed || preOverlayImage.PixelFormat == PixelFormat.Format8bppIndexed)
 				{
 					overlayImage = new Bitmap(preOverlayImage);
 					overlayImage.Tag = preOverlayImage.GetSnTiffTags();
