@@ -65,10 +65,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
 					throw new InvalidOperationException("This IExportFormatProvider cannot produce an image.");
 				}
 				// A new Bitmap is decoded on every read and the caller owns it.
-				using (System.IO.MemoryStream ms = new System.IO.MemoryStream(BaseBytes))
-				{
-					return new Bitmap(ms);
-				}
+				// The stream must stay open for the lifetime of the Bitmap.
+				System.IO.MemoryStream ms = new System.IO.MemoryStream(BaseBytes);
+				return new Bitmap(ms);
 			}
 		}
 
