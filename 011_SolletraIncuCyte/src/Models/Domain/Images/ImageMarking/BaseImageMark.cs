@@ -77,9 +77,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageMarking
 
             if (imageSpaceFlippedAlongXYAxis)
             {
-                // When flipped, the mark's own stored Location is swapped and the given location
-                // is ignored, which drops any unitFactor scaling.
-                actualLocation = new PointF(this.Location.Y, this.Location.X);
+                // When flipped, the given location is swapped along the XY axis.
+                actualLocation = new PointF(location.Y, location.X);
             }
 
             return PointMapper.MapPoint(actualLocation, rectanglePair.SourceRect, rectanglePair.DestinationRect);
