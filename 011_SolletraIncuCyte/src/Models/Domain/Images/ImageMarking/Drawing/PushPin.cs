@@ -452,6 +452,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageMarking.Drawing
             using (Matrix matrix = new Matrix())
             {
                 RectangleF circlePath = ComputePinHead(location, scale, rotation).GetBounds();
+                _pinHeadMappedRect = circlePath;
                 RectangleF rect = ComputeLabelRectangle(false, g, circlePath, labelText);
 
                 // When a right-side label would pass the viewport's right edge it is placed on the
