@@ -144,9 +144,11 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 
         public System.Drawing.Size Size_pixels
         {
-            get;
-            set;
+            get { return _Size_pixels; }
+            set { _Size_pixels = value; _Deriv = null; }
         }
+
+        private System.Drawing.Size _Size_pixels;
 
         [JsonIgnore()]
         public int PixelCount
@@ -154,7 +156,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images
             get { return Size_pixels.Width * Size_pixels.Height; }
         }
 
-        public float MicronsPerPixel { get; set; }
+        public float MicronsPerPixel { get { return _MicronsPerPixel; } set { _MicronsPerPixel = value; _Deriv = null; } }
+
+        private float _MicronsPerPixel;
 
         [JsonIgnore()]
         public string FullDescription { get { return "{0} (pix) @{1} mpp {2} (mm) {3} mmSq".FormatSafe(Size_pixels, MicronsPerPixel, Size_mm, Area_mmSq); } }
