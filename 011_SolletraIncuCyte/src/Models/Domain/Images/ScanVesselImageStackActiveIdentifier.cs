@@ -135,12 +135,11 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 			{
 				this.Swell.SetValue(scanPattern.Swells.First<Swell>());
 			}
-			// The site is clamped to ImagesPerSwell, a count. A zero-based value equal to that
-			// count is not reduced. For example, with 4 images per swell a site of 5 becomes 4,
-			// and 4 stays 4.
-			if (this.SwellSite.ValueZeroBased > scanPattern.ImagesPerSwell)
+			// The site is clamped to the last zero-based index below ImagesPerSwell, a count.
+			// For example, with 4 images per swell a site of 5 becomes 3, and 4 becomes 3.
+			if (this.SwellSite.ValueZeroBased >= scanPattern.ImagesPerSwell)
 			{
-				this.SwellSite.SetValueZeroBased(scanPattern.ImagesPerSwell);
+				this.SwellSite.SetValueZeroBased(scanPattern.ImagesPerSwell - 1);
 			}
 			this.StartListening();
 			// Loaded is raised before ScanDateTimeChanged, so date listeners already see the new
