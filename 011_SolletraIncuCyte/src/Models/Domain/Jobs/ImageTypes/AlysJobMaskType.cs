@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
         }
 
         public sealed override int GetPassingObjectCount(JobTaskResult taskResult) {
-            return AlysChannelType.GetTaskResult<TObject, TMetrics>(taskResult).Metrics.Count;
+            return AlysChannelType.GetTaskResult<TObject, TMetrics>(taskResult)?.Metrics.Count ?? 0;
         }
 
         public override void FetchAlysPreviewObjectInfo(JobTaskResult result, DvAlysJobObjectToolTipInfo inf, ProcDef pdef) {
