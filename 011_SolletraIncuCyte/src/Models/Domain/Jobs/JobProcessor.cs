@@ -461,6 +461,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
             LogIt("create task - begin");
             JobTask imageAnalysisTask = null;
             HistogramTask histogramTask = null;
+            System.Threading.Tasks.Task timedOutProcessingTask = null;
             try
             {
                 if (TaskType.IsImageAnalysis)
@@ -625,6 +626,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
                             // task may still write to the old one, and the new result is the one
                             // that gets saved.
                             FailTask(imageAnalysisTask, histogramTask, JobTaskStatusTypeCode.Timeout.ToJobTaskStatus());
+                            timedOutProcessingTask = imageProcessingTask;
                             LogIt("JobProcessor.ProcessTaskCore exceeded TaskProcessorWaitLoopMaxWait_ms end");
                             break;
                         }
@@ -788,11 +790,19 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
                 {
                     // Result can be null for analysis tasks, so it is disposed before the task
                     // itself. Histogram tasks own nothing that needs disposing here.
-                    if (imageAnalysisTask.Result != null)
+                    if (timedOutProcessingTask != null)
                     {
-                        imageAnalysisTask.Result.Dispose();
+                        var abandonedTask = imageAnalysisTask;
+                        timedOutProcessingTask.ContinueWith(t => { abandonedTask.Result?.Dispose(); abandonedTask.Dispose(); });
                     }
-                    imageAnalysisTask?.Dispose();
+                    else
+                    {
+                        if (imageAnalysisTask.Result != null)
+                        {
+                            imageAnalysisTask.Result.Dispose();
+                        }
+                        imageAnalysisTask?.Dispose();
+                    }
                 }
                 else if (TaskType.IsHistogram)
                 {
@@ -1063,7 +1073,15 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs
         protected void SaveTaskResults(JobTask task)
         {
             FlipImages(task);
-            this.Services.SaveTaskResult(Spec.JobID, task);
+            try
+            {
+                this.Services.SaveTaskResult(Spec.JobID, task);
+            }
+            catch
+            {
+                FlipImages(task);
+                throw;
+            }
         }
 
         private UnexpectedCaseException GetUnexpectedTaskTypeEx()
