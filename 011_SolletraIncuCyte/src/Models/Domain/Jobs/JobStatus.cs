@@ -173,7 +173,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
         public override string Description { get { return "Continuing..."; } }
 
         /// <summary>Is some complete for now. </summary>
-        public override bool IsSomeCompleteForNow { get { return false; } }
+        public override bool IsSomeCompleteForNow { get { return true; } }
 
         /// <summary>Has errors. </summary>
         public override bool? HasErrors { get { return null; } }
