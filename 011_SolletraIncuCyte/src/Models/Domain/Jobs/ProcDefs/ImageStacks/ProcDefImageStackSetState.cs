@@ -103,7 +103,8 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks
             Name = name;
             User = new UserState(user);
             JobType = jt.TypeCode;
-            CubeID = pdiss.Cube.ID;
+            if (pdiss.Cube != null)
+                CubeID = pdiss.Cube.ID;
             InitialStack = pdiss.GetInitialAddProcDefImageStack();
         }
     }
