@@ -79,8 +79,9 @@ namespace Solletra.IncuCyte.Tests
             var drug = new Compound("Camptothecin", "CMP", Color.Red);
             map.ReferenceItemManager.Add(drug);
 
-            // An L shape has rows of uneven length; A1 and A3 are even but leave a gap.
-            foreach (var area in new[] { new[] { A1, A2, B1 }, new[] { A1, A3 } })
+            // An L shape has rows of uneven length; A1 and A3 are even but leave a gap; A2 and B1
+            // are even and adjacent but fill only half of their 2x2 bounds.
+            foreach (var area in new[] { new[] { A1, A2, B1 }, new[] { A1, A3 }, new[] { A2, B1 } })
             {
                 map.WellSetEditor.LoadWells(area);
                 Assert.Throws<InvalidOperationException>(() =>

@@ -51,7 +51,8 @@ namespace Solletra.IncuCyte.Models.Domain.PlateMaps
 
 			// Uniform counts alone still allow gaps, such as rows 0 and 2. The adjacency check
 			// rejects those.
-			return AreRowsAdjacent && AreColsAdjacent;
+			return AreRowsAdjacent && AreColsAdjacent
+				&& _area.Select(s => new { s.RowZeroBased, s.ColumnZeroBased }).Distinct().Count() == _rows.Count * _cols.Count;
 		}
 
 		void LoadRowColDictionaries()
