@@ -85,11 +85,11 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
         /// </summary>
         protected override bool GetIsLabelEmpty()
         {
-            if (Value.Contains(Labels.MetricLabel) && Metric != null) // to eliminate the dead space created by showing metric when there is no metric
+            Metric m = Value.Contains(Labels.MetricLabel) && Metric != null ? Metric.GetMetric() : null;
+            if (Value.Contains(Labels.MetricLabel) && m != null) // to eliminate the dead space created by showing metric when there is no metric
             {
-                // Unlike the drawing path, this assumes GetMetric returns a non-null metric; it
+                // Like the drawing path, a null metric falls through to the no-metrics check; this
                 // appends Metric.Text rather than the metric type name.
-                Metric m = Metric.GetMetric();
                 string meanFormatted = string.Format(m.FormatProvider, "{0:" + m.FormatString + "}", m.GetMean());
                 string toDisplay = string.Format("{0} {1}", meanFormatted, Metric.Text).Trim();
                 if (IsValidLabel(toDisplay))
