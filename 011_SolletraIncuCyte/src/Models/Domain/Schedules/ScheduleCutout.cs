@@ -229,8 +229,8 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
         /// <returns> The empty copy. </returns>
         /// <remarks> This method helps when it comes time to display after deserialization. </remarks>
         public ScheduleCutout CreateEmptyCopy() {
-            // Unavailable is not passed, so the copy always takes the default of false.
-            return new ScheduleCutout(Name, _Vertices, Orientation, _CutoutVesselTypes, null, EmptyReason);
+            // Unavailable is passed, so the copy keeps this cutout's availability.
+            return new ScheduleCutout(Name, _Vertices, Orientation, _CutoutVesselTypes, null, EmptyReason, Unavailable);
         }
     } ////end of ScheduleCutout
 
