@@ -234,7 +234,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
             var allWellSelected = this.AcquisitionType().AllWell;
 
             // set to sample pattern
-            if (useSamplScanPattern || !IsValidScanPattern(this.ScanPattern())) {
+            if (useSamplScanPattern || this.ScanPattern() == null || !IsValidScanPattern(this.ScanPattern())) {
                 var newScanPattern = allScanPatterns.GetSamplePatternByVesselTypeID(this.VesselType().ID, this.OpticsConfig.Objective.Magnification, allWellSelected);
                 SetScanPattern(newScanPattern);
                 }
