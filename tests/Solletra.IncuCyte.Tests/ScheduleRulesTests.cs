@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Drawers;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Xunit;
@@ -95,6 +97,19 @@ namespace Solletra.IncuCyte.Tests
             // A time of day already past comes round again tomorrow.
             Assert.Equal(now.AddHours(22), schedule.ScheduleGroups[2].GetNextScanDateTime());
             Assert.Equal(DateTime.MinValue, schedule.ScheduleGroups[3].GetNextScanDateTime());
+        }
+
+        // A save that changes a scanned vessel's objective is refused with a report naming it.
+        [Fact]
+        public void RefusedObjectiveChangeIsNamedInTheReport()
+        {
+            var channels = new ImageChannelOnSet(new ImageChannelColorOnSet(false, false, false), new ImageChannelOn(true));
+            var standard = AcquisitionTypeCode.Standard.ToAcquisitionType();
+            var reporter = new ScheduleVesselImmutablesEqualityReporter(
+                new ScheduleVesselImmutables(1, standard, false, 1, channels), new ScheduleVesselImmutables(1, standard, false, 2, channels));
+
+            Assert.Equal("Unchangeable vessel property changed: Objective (10x -> 20x).",
+                reporter.GetDifferenceDescription(id => "96 well", id => id == 1 ? "10x" : "20x"));
         }
     }
 }

@@ -292,6 +292,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules {
             if (!ObjectiveIdEqual) {
                 var name1 = getObjectiveNameById(A.ObjectiveID);
                 var name2 = getObjectiveNameById(B.ObjectiveID);
+                differentiators.Add(new ObjectiveIdDiff(name1, name2));
             }
 
             if (!PhaseChannelEqual) {
