@@ -273,8 +273,8 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling
 		{
 			if (input == null)
 				return null;
-			// Works on a copy, so the caller's list is left as it was.
-			var items = new BindingList<SchedulingItem>(input);
+			// Works on a copy without placeholder items, so the caller's list is left as it was.
+			var items = new BindingList<SchedulingItem>(input.Where(i => !(i is EmptySchedulingItem)).ToList());
 			var destination = new List<ScheduleVessel>();
 			if (items.Count == 0)
 				return destination;
