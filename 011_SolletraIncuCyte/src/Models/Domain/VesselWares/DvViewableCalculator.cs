@@ -27,12 +27,12 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 		public static ImageSite ImageSiteFromIndex(uint index, int heightSwells, int widthSwells, int imagesPerWell)
 		{
 			// The index is a one based number, and is decomposed as a well number Wn, and a view number Vn
-			int wn = (int)(index / (widthSwells * imagesPerWell));
-			long re = index - (wn * widthSwells * imagesPerWell);
+			int wn = (int)(((long)index - 1) / (widthSwells * imagesPerWell));
+			long re = ((long)index - 1) - (wn * widthSwells * imagesPerWell);
 			int vn = (int)(re / imagesPerWell);
-			// Subtracting one turns the one-based remainder into a zero-based site; a remainder of
-			// 0 yields -1.
-			long revn = re - ((vn) * imagesPerWell) - 1;
+			// The index is made zero-based before decomposing, so the remainder is the zero-based
+			// site.
+			long revn = re - ((vn) * imagesPerWell);
 			int row = wn;
 			int col = vn;
 			return new ImageSite(row, col, (int)revn);
