@@ -1197,12 +1197,12 @@ namespace Solletra.IncuCyte.Win.VesselWares
       {
         // Numeric ordering applies only when both names start with "Tray ", so "Tray 2" sorts
         // before "Tray 10" (2 < 10), where a plain string compare would put "Tray 10" first. If
-        // either name lacks the prefix, a culture string compare is used instead. A prefixed name
-        // whose remainder is not an integer throws.
-        if (x.IndexOf(TRAY) == 0 && y.IndexOf(TRAY) == 0)
+        // either name lacks the prefix, or a prefixed name's remainder is not an integer, a culture
+        // string compare is used instead.
+        Int32 xTrayStr, yTrayStr;
+        if (x.IndexOf(TRAY) == 0 && y.IndexOf(TRAY) == 0
+          && Int32.TryParse(x.Substring(TRAY.Length), out xTrayStr) && Int32.TryParse(y.Substring(TRAY.Length), out yTrayStr))
         {
-          Int32 xTrayStr = Int32.Parse(x.Substring(TRAY.Length));
-          Int32 yTrayStr = Int32.Parse(y.Substring(TRAY.Length));
           return xTrayStr.CompareTo(yTrayStr);
         }
         return x.CompareTo(y);

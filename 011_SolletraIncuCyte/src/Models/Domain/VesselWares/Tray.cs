@@ -437,11 +437,11 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
             // comparison.
             if (x.IndexOf(TRAY) == 0 && y.IndexOf(TRAY) == 0)
             {
-                // int.Parse throws FormatException when the text after the prefix is not a whole
-                // number, e.g. "Tray A".
-                int px = int.Parse(x.Substring(TRAY.Length));
-                int py = int.Parse(y.Substring(TRAY.Length));
-                return px.CompareTo(py);
+                // When the text after the prefix is not a whole number, e.g. "Tray A", the names
+                // fall back to string comparison.
+                int px, py;
+                if (int.TryParse(x.Substring(TRAY.Length), out px) && int.TryParse(y.Substring(TRAY.Length), out py))
+                    return px.CompareTo(py);
             }
 
             return x.CompareTo(y);
