@@ -135,6 +135,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 				new Point(r.X, r.Y + r.Height + 2),
 				new Point(r.X + r.Width, r.Y + r.Height + 2)
 				);
+			p.Dispose();
 
 			// set the clip Rectangle 
 			Rectangle rClip = r;
