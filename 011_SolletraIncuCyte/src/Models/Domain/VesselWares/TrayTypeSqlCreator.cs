@@ -54,11 +54,12 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 			AccumulateTrayDef(AddUniqueIdBitsAndTrayIdCheck(tt.TrayTypeID, tt.IDBits));
 			AccumulateTrayDef(tt.GetUpsertCommand(new ColumnNameValuePair(tt.GetColumnNameForProperty(() => tt.TrayTypeID), tt.TrayTypeID.ToString())));
 
-			// Before we upsert cutouts, delete cutout vessel types for the given tray.
+			// Before we upsert cutouts, delete cutout vessel types for the given tray unless they are upserted.
 			CutoutVesselType cvt = new CutoutVesselType();
-			// Cutout vessel types are deleted before cutouts are upserted, so rows for positions
+			// Outside upsert mode, cutout vessel types are deleted before cutouts are upserted, so rows for positions
 			// no longer in the XML do not remain.
-			AccumulateTrayDef(cvt.GetDeleteCommand(new ColumnNameValuePair(cvt.GetColumnNameForProperty(() => cvt.TrayTypeID), tt.TrayTypeID.ToString())));
+			if(!_upsertVesselTypes)
+				AccumulateTrayDef(cvt.GetDeleteCommand(new ColumnNameValuePair(cvt.GetColumnNameForProperty(() => cvt.TrayTypeID), tt.TrayTypeID.ToString())));
 			UpsertCutouts(tray);
 
 		}
