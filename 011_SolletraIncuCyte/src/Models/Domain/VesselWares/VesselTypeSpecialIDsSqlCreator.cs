@@ -51,6 +51,11 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
             sSQLLine = "INSERT INTO VesselTypeSpecialEnableds SELECT VesselTypeID, 0 FROM #TempVesselTypeIDs WHERE #TempVesselTypeIDs.VesselTypeID NOT IN (SELECT VesselTypeID FROM VesselTypeSpecialEnableds)";
             // Existing IDs keep their current row; new ones are added with 0 as the second column.
             WriteFile(sSQLLine);
+
+            // Remove the Temporary Table and end the batch so the next element in the same script can create it again;
+            // SQL Server refuses a second create of the same temporary table within one batch.
+            WriteFile("DROP TABLE #TempVesselTypeIDs");
+            WriteFile("GO");
 		} 
 
 		//-------------------------

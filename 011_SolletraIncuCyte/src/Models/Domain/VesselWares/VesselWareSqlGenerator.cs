@@ -58,8 +58,8 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 				throw new Exception("The Version in VesselWare.xml file is not valid.");
 
 			IEnumerable<XElement> vesselTypeSpecialIDsEnumerator = xRoot.Elements("vesselTypeSpecialIDs");
-			// Special IDs are optional and go before vessel types; the temp table they create
-			// lives for the rest of the script's session.
+			// Special IDs are optional and go before vessel types; each element drops the temp
+			// table it creates and ends its batch.
 			if (vesselTypeSpecialIDsEnumerator != null && vesselTypeSpecialIDsEnumerator.Count() > 0)
 			{
 				VesselTypeSpecialIDsSqlCreator vesselTypeSpecialIDs = new VesselTypeSpecialIDsSqlCreator(sqlFile);
