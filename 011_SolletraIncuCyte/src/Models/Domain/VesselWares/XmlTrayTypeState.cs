@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using Solletra.IncuCyte.Texts;
 using System.Xml;
 using System.Drawing;
+using System.Globalization;
 
 namespace Solletra.IncuCyte.Models.Domain.VesselWares
 {
@@ -178,11 +179,13 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 							);
 					float xOffset =
 						float.Parse(
-							sParser.NextWord()
+							sParser.NextWord(),
+							CultureInfo.InvariantCulture
 							);
 					float yOffset =
 						float.Parse(
-							sParser.NextWord()
+							sParser.NextWord(),
+							CultureInfo.InvariantCulture
 							);
 					ctstate.Offset =
 						new PointF(
@@ -223,11 +226,13 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
 			{
 				float x =
 					float.Parse(
-						p.NextWord()
+						p.NextWord(),
+						CultureInfo.InvariantCulture
 						);
 				float y =
 					float.Parse(
-						p.NextWord()
+						p.NextWord(),
+						CultureInfo.InvariantCulture
 						);
 				PointF
 					point =
