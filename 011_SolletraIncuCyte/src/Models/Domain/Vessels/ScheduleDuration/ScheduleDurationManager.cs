@@ -100,28 +100,32 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration {
         }
 
         private void UpdateVesselDurationTimers(IEnumerable<ScheduleVesselState> durationVessels) {
-            // Every refresh discards all existing timers and rebuilds them from the current
-            // schedule.
-            CleanUpDurationTimers();
+            lock (_durationTimers) {
+                // Every refresh discards all existing timers and rebuilds them from the current
+                // schedule.
+                CleanUpDurationTimers();
 
-            foreach (var vessel in durationVessels) {
-                var elapseInterval = CalculateExpirationSpan(vessel);
-                // The timer is created disarmed and armed only after it is in the dictionary. The
-                // callback looks itself up by vessel ID, and a zero interval could fire it before
-                // the Add.
-                var timer = new System.Threading.Timer(DurationTimerElasped, vessel, System.Threading.Timeout.InfiniteTimeSpan, System.Threading.Timeout.InfiniteTimeSpan);
-                _durationTimers.Add(vessel.ID.Value, timer);
+                foreach (var vessel in durationVessels) {
+                    var elapseInterval = CalculateExpirationSpan(vessel);
+                    // The timer is created disarmed and armed only after it is in the dictionary. The
+                    // callback looks itself up by vessel ID, and a zero interval could fire it before
+                    // the Add.
+                    var timer = new System.Threading.Timer(DurationTimerElasped, vessel, System.Threading.Timeout.InfiniteTimeSpan, System.Threading.Timeout.InfiniteTimeSpan);
+                    _durationTimers.Add(vessel.ID.Value, timer);
 
-                SnTrace.WriteLine("ScheduleDurationManager.UpdateVesselDurationTimers :: start timer for VID {0} ending in {1}", vessel.ID.Value, elapseInterval.ToAbbreviatedFriendlyString());
-                timer.Change(elapseInterval, System.Threading.Timeout.InfiniteTimeSpan);
+                    SnTrace.WriteLine("ScheduleDurationManager.UpdateVesselDurationTimers :: start timer for VID {0} ending in {1}", vessel.ID.Value, elapseInterval.ToAbbreviatedFriendlyString());
+                    timer.Change(elapseInterval, System.Threading.Timeout.InfiniteTimeSpan);
+                }
             }
         }
 
         private void CleanUpDurationTimers() {
             // Timers are disarmed, not disposed, and a callback already running may still
             // complete.
-            _durationTimers.Values.ForEach(timer => timer.Change(System.Threading.Timeout.InfiniteTimeSpan, System.Threading.Timeout.InfiniteTimeSpan));
-            _durationTimers.Clear();
+            lock (_durationTimers) {
+                _durationTimers.Values.ForEach(timer => timer.Change(System.Threading.Timeout.InfiniteTimeSpan, System.Threading.Timeout.InfiniteTimeSpan));
+                _durationTimers.Clear();
+            }
         }
 
         /// <summary>
@@ -137,7 +141,12 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration {
             var delayTime = CalculateExpirationSpan(vessel);
             if (delayTime > TimeSpan.Zero) {
                 SnTrace.WriteLine("ScheduleDurationManager.DurationTimerElasped :: reset timer for VID {0} ending in {1}", vessel.ID.Value, delayTime.ToAbbreviatedFriendlyString());
-                _durationTimers[vessel.ID.Value].Change(delayTime, System.Threading.Timeout.InfiniteTimeSpan);
+                System.Threading.Timer timer;
+                lock (_durationTimers) {
+                    if (_durationTimers.TryGetValue(vessel.ID.Value, out timer)) {
+                        timer.Change(delayTime, System.Threading.Timeout.InfiniteTimeSpan);
+                    }
+                }
             } else {
                 try {
                     using (var deviceRepositorySet = new DeviceRepositorySet()) {
@@ -152,7 +161,9 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels.ScheduleDuration {
                             // The entry is removed only after a successful apply. Otherwise it
                             // stays, and the one-shot timer does not fire again until the next
                             // refresh.
-                            _durationTimers.Remove(vessel.ID.Value);
+                            lock (_durationTimers) {
+                                _durationTimers.Remove(vessel.ID.Value);
+                            }
                         }
                     }
                 } catch (Exception ex) {
