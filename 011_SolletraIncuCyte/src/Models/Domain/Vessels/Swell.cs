@@ -220,9 +220,13 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
         {
             var lhsIsNull = (lhs == null);
             var rhsIsNull = (rhs == null);
-            if (!Sn.NullMatch(lhsIsNull, rhsIsNull))
+            if (lhsIsNull != rhsIsNull)
             {
                 return false;
+            }
+            if (lhsIsNull)
+            {
+                return true;
             }
             if (lhs.Count() != rhs.Count())
             {
