@@ -28,7 +28,8 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
 
 		public override bool Equals(object obj)
 		{
-			return new SwellSite(this).Equals(obj);
+			var other = obj as SwellSiteState;
+			return new SwellSite(this).Equals(other != null ? new SwellSite(other) : obj);
 		}
 
 		public override int GetHashCode()
