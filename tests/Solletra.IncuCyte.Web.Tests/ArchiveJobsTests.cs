@@ -64,6 +64,21 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(new[] { "A1-1-P.png" }, task.Value.RelativeFileNames);
         }
     
+        // An estimate of an analysis job's chosen scans with no well chosen counts those scans' files.
+        [Fact]
+        public void EstimateOfChosenScansOfAnAnalysisJobCountsTheirFiles()
+        {
+            var scan = new ScanDateTimeState(new System.DateTime(2026, 12, 1, 10, 0, 0));
+            string dir = SpecialIO.CreateForLocalDevice().FormAlysJobScanFolderPath(7701, scan.ToDateTime());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "A1-1-Mask.png"), "12345");
+
+            var estimate = new ArchiveJobs().EstimateAlysJobArchSize(7701, new[] { scan }, null);
+
+            Assert.Equal("Succeeded", estimate.Status);
+            Assert.Equal(5, estimate.Value.Size_bytes);
+        }
+
         // The README's unsigned licence (limited edition, the installed 10x objective) reads back on
         // the device: demo archives are refused rather than the licence file failing to parse.
         [Fact]

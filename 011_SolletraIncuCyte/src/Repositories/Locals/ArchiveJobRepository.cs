@@ -240,14 +240,18 @@ namespace Solletra.IncuCyte.Repositories.Locals
                     foreach (Uri scanUri in scanUris)
                     {
                         var scanDi = new DirectoryInfo(scanUri.LocalPath);
-                        // When scan times are chosen but no swell filter is given, nothing is
-                        // added, and the size comes out as 0.
+                        // When scan times are chosen but no swell filter is given, the whole
+                        // scan dir is added.
                         if (wildcardSwells != null)
                         {
                             foreach (string wcSwell in wildcardSwells)
                             {
                                 size += SnIO.GetDirSizeFileFilter_bytes(scanDi, true, wcSwell, "Fail");   // excluding swim failures - false?
                             }
+                        }
+                        else
+                        {
+                            size += SnIO.GetDirSize_bytes(scanDi, true, "Fail");  // excluding swim failures - false?
                         }
                     }
                     result.Size_bytes = size;
