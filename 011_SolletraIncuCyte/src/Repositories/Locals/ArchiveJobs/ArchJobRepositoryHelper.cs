@@ -209,9 +209,9 @@ namespace Solletra.IncuCyte.Repositories.Locals.ArchiveJobs
 
 				result.VesselDocumentationIDs.Add ( v.VesselDocumentationID );
 
-				// VesselDocumentation is dereferenced without a null check here, unlike in
+				// A plate without VesselDocumentation has no plate map, as in
 				// GetCreateArchiveJobVesselSet.
-				if ( v.VesselDocumentation.PlateMapInfoID.HasValue )
+				if ( v.VesselDocumentation != null && v.VesselDocumentation.PlateMapInfoID.HasValue )
 				{
 					result.PlateMapIDs.Add ( v.VesselDocumentation.PlateMapInfoID.Value );
 				}
