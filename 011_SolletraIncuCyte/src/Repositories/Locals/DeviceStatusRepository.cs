@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					// Subscribe to the SqlDependency event.
 					dependency.OnChange += new OnChangeEventHandler(DeviceActivityDependency_OnChange);
 					// Execute the command.
-					command.ExecuteXmlReader();
+					command.ExecuteReader().Dispose();
 				}
 			}
 		}
