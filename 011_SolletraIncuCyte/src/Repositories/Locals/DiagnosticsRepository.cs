@@ -530,13 +530,17 @@ namespace Solletra.IncuCyte.Repositories.Locals
             var itid = IcDbTypeConverter.Convert(CalTestImageTypeCode.CalTestColor);
             var cttid = IcDbTypeConverter.Convert(id.TestType);
             // The Scale and Bias come from the colour image record that matches this test, test
-            // type and site. FirstOrDefault gives null when there is no such record, and the lines
-            // that follow read it without a check.
+            // type and site. FirstOrDefault gives null when there is no such record, and then
+            // CalTestImageNotFoundException is thrown.
             var idskey = (from ii in MainEntityDB.CalTestImageInfos
                           select ii).Where(ii => ii.ImageTypeID == itid && ii.CalTestTypeID == cttid && ii.CalTestID == id.CalTestID
                               && ii.CalTestImageSites.CalTestImageSiteFilePrefix == id.CalTestImageSiteFilePrefix
                               && ii.CalTestImageSites.CalTestImageSiteFriendlyName == id.CalTestImageSiteFriendlyName)
                           .FirstOrDefault();
+            if (idskey == null)
+            {
+                throw new CalTestImageNotFoundException("Image was not found for Cal Test with ID = {0}".FormatSafe(id.CalTestID));
+            }
             // The level is divided by Scale and then Bias is added. For example, level 1000 with
             // Scale 4 and Bias 10 gives 260.
             float a = minPixelValue / idskey.Scale.Value + idskey.Bias.Value;
