@@ -526,10 +526,13 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 					// references.
 					if (multiTiffUri != localUri)
 					{
-						multiTiffUri = localUri;
-						// When the URI changes, the previous Tiff is replaced without being
-						// closed; only the last one opened is closed after the loop.
+						multiTiffUri = null;
+						// When the URI changes, the previous Tiff is closed before the next one is
+						// opened; the last one opened is closed after the loop.
+						if (currentTiff != null) currentTiff.Close();
+						currentTiff = null;
 						currentTiff = TiffHandler.LoadAndTileCalTestImage(localUri.LocalPath);
+						multiTiffUri = localUri;
 					}
 					// If the reader's result is not an ILockingImage8uC1Data, the 'as' cast adds
 					// null, the same as a failed read.
@@ -556,8 +559,11 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 				try {
 					Uri localUri = dataSpec.CreateUri(ResUriMaker);
 					if (multiTiffUri != localUri) {
-						multiTiffUri = localUri;
+						multiTiffUri = null;
+						if (currentTiff != null) currentTiff.Close();
+						currentTiff = null;
 						currentTiff = TiffHandler.LoadAndTileCalTestImage(localUri.LocalPath);
+						multiTiffUri = localUri;
 					}
 					CompressedTiffTileData res = TiffTileReader.LoadTiffTileCompressedDataCommon(currentTiff, dataSpec.TileId, (Int16)dataSpec.PyramidLevel, (Int16)8);
 					retVal.Add(res);
@@ -578,8 +584,11 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 				try {
 					Uri localUri = dataSpec.CreateUri(ResUriMaker);
 					if (multiTiffUri != localUri) {
-						multiTiffUri = localUri;
+						multiTiffUri = null;
+						if (currentTiff != null) currentTiff.Close();
+						currentTiff = null;
 						currentTiff = TiffHandler.LoadAndTileCalTestImage(localUri.LocalPath);
+						multiTiffUri = localUri;
 					}
 					var res = TiffTileReader.GetTiffTileRawDataCommon(currentTiff, dataSpec.TileId, (Int16)dataSpec.PyramidLevel, (Int16)16) as ILockingImage16uC1Data;
 					retVal.Add(res);
@@ -600,8 +609,11 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 				try {
 					Uri localUri = dataSpec.CreateUri(ResUriMaker);
 					if (multiTiffUri != localUri) {
-						multiTiffUri = localUri;
+						multiTiffUri = null;
+						if (currentTiff != null) currentTiff.Close();
+						currentTiff = null;
 						currentTiff = TiffHandler.LoadAndTileCalTestImage(localUri.LocalPath);
+						multiTiffUri = localUri;
 					}
 					CompressedTiffTileData res = TiffTileReader.LoadTiffTileCompressedDataCommon(currentTiff, dataSpec.TileId, (Int16)dataSpec.PyramidLevel, (Int16)16);
 					retVal.Add(res);
