@@ -622,7 +622,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
                     AlysJobTaskTypeID = DbEnumTypeConverter.ToAlysJobTaskTypeCodeValue(AlysJobTaskTypeCode.HistogramAggregation),
                     JobID = job.AlysJobID,
                     JobTaskStatusID = incomplete,
-                    JobJobTaskIndex = index + 1,
+                    JobJobTaskIndex = index,
                     ScanDateTime = dt,
                 });
             }

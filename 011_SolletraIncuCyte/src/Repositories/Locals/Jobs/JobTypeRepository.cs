@@ -537,7 +537,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
                             AlysJobTaskTypeID = DbEnumTypeConverter.ToAlysJobTaskTypeCodeValue(AlysJobTaskTypeCode.HistogramAggregation),
                             JobID = jobID,
                             JobTaskStatusID = incompleteJobTaskStatusID,
-                            JobJobTaskIndex = jobTaskIndex + 1,
+                            JobJobTaskIndex = jobTaskIndex++,
                             ScanDateTime = sdt.ToDateTime()
                         };
 
