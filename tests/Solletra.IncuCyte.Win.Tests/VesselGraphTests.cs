@@ -115,5 +115,15 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(new object[] { 6.0, 8.0, from, from.AddHours(4) }, new object[] { axis.MinValue, axis.MaxValue, axis.DateFrom, axis.DateTo });
             }
         }
+
+        /// <summary>D17: the graphs' Save Graph window (the gating histograms' export) has its view model, which the windowing service reads.</summary>
+        [Fact]
+        public void TheGraphImageExporterHasItsViewModel()
+        {
+            using (var view = new GraphImageExporterView())
+            {
+                Assert.Equal("png", view.ViewModel.SelectedImageFormatType);
+            }
+        }
     }
 }

@@ -48,6 +48,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         private SnComboBoxEdit _sizeComboBoxEdit;
         private SnDirectoryInputControl _directoryInputControl;
 
+        public GraphImageExporterView()
+        {
+            ViewModel = _mvvmContext.GetViewModel<GraphImageExporterViewModel>();
+            _mvvmContext.RegisterService(this);
+
+            var fluentApi = _mvvmContext.OfType<GraphImageExporterViewModel>();
+            InitializeBindings(fluentApi);
+            BindCommands(fluentApi);
+            InitializeStyles();
+            InitializeEventing();
+        }
+
         private void InitializeStyles()
         {
             _imgTypeLabel.ApplyStandardLookAndFeel();

@@ -65,7 +65,6 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         {
             var codeInspectionFluentApi = _mvvmContext.OfType<Client.Mvvm.ViewModels.GraphingExporting.VesselGraphViewModel>();
 
-            codeInspectionFluentApi.BindCommand(_saveAsBarButtonItem, vm => vm.SaveAs());
             codeInspectionFluentApi.BindCommand(_closeBarButtonItem, vm => vm.Close());
 
             codeInspectionFluentApi.BindCommand(_titlesBarButtonItem, vm => vm.ShowTitleEditor());
@@ -125,7 +124,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             _vesselGraph.SaveAs();
         }
         /// <summary>
-        /// Print and preview call the graph control directly and have no view model command.
+        /// Save as image, print and preview call the graph control directly and have no view model command.
         /// </summary>
         void _printBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
