@@ -170,6 +170,40 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>
+        /// D15: Customize Chart lists the axes by their titles (the chart's layout keeps its
+        /// diagram), and a click on an element shows that element's options.
+        /// </summary>
+        [Fact]
+        public void TheCustomizationListNamesTheAxesAndAClickShowsAnElementsOptions()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var chart = new ChartControl();
+            var series = new Series("A1", ViewType.Line);
+            series.Points.Add(new SeriesPoint(0d, 6d));
+            chart.Series.Add(series);
+            ((XYDiagram)chart.Diagram).AxisX.Title.Text = "Time (Hours)";
+            ((XYDiagram)chart.Diagram).AxisY.Title.Text = "Count";
+            var prefs = new IncuCyteUserPreferences(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "GraphWindowTests.prefs"), skipLoad: true);
+            using (var graph = new GraphView())
+            using (var form = new Form { Size = new System.Drawing.Size(1300, 800) })
+            using (var view = new GraphCustomizationView { Dock = DockStyle.Fill })
+            {
+                ((DevExpress.Mvvm.ISupportParentViewModel)view.ViewModel).ParentViewModel = graph.ViewModel;
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel.Initialize(prefs, new GraphCustomizationData(chart.SerializeChartLayout(), null, null, null, null));
+                Application.DoEvents();
+
+                var tree = (DevExpress.XtraTreeList.TreeList)view.Controls.Find("_elementTreeList", true)[0];
+                var axes = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0) as string == "Axes");
+                Assert.Equal(new[] { "Time (Hours)", "Count" }, axes.Nodes.Select(n => n.GetValue(0)));
+                var row = Enumerable.Range(0, tree.Height).First(y => tree.CalcHitInfo(new System.Drawing.Point(60, y)).Node == axes.FirstNode);
+                typeof(Control).GetMethod("OnMouseDown", flags).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 60, row, 0) });
+                Assert.Equal("Axis Options", ((DevExpress.XtraLayout.LayoutControlItem)typeof(GraphCustomizationView).GetField("_optionsLayoutControlItem", flags).GetValue(view)).Text);
+            }
+        }
+
         /// <summary>Issue 67.4: the Export menu's title showed Mono's item hint ("&amp;Export") over its opened menu.</summary>
         [Fact]
         public void TheExportMenuTitleShowsNoHint()

@@ -435,7 +435,19 @@ namespace DevExpress.XtraCharts
             VisualRange = new Range { Axis = this };
         }
 
-        internal XYDiagram2D Diagram { get; set; }
+        private XYDiagram2D _diagram;
+
+        /// <summary>The axis's diagram; the axis's ranges and title tell the diagram's chart of their changes.</summary>
+        internal XYDiagram2D Diagram
+        {
+            get => _diagram;
+            set
+            {
+                _diagram = value;
+                WholeRange.Owner = VisualRange.Owner = Title.Owner = value?.Owner;
+            }
+        }
+
         internal new ChartControl Owner => Diagram?.Owner;
         internal bool IsArgumentAxis { get; set; }
 
@@ -2499,7 +2511,7 @@ namespace DevExpress.XtraCharts
         /// <summary>The properties written: a control's own ones only; Auto last, since setting a range's values clears it.</summary>
         private static IEnumerable<PropertyInfo> Properties(Type type)
             => type.GetProperties(BindingFlags.Public | BindingFlags.Instance | (typeof(Control).IsAssignableFrom(type) ? BindingFlags.DeclaredOnly : 0))
-                .Where(p => p.GetIndexParameters().Length == 0 && (!Skipped.Contains(p.Name) || type == typeof(ChartControl) && p.Name == "Legend"))
+                .Where(p => p.GetIndexParameters().Length == 0 && (!Skipped.Contains(p.Name) || type == typeof(ChartControl) && (p.Name == "Legend" || p.Name == "Diagram")))
                 .OrderBy(p => p.Name == "Auto");
 
         /// <summary>An element of an object: its simple writable values as attributes, its chart elements and lists as child elements.</summary>
@@ -2557,6 +2569,8 @@ namespace DevExpress.XtraCharts
                 object value = property.GetValue(target);
                 if (value is IList list && !(value is Array))
                 {
+                    // The layout's items replace the list's own.
+                    list.Clear();
                     foreach (XElement itemElement in child.Elements("Item"))
                     {
                         object item = Create(itemElement);

@@ -3,7 +3,7 @@
 // Clicking focuses and selects nodes (several with Ctrl when MultiSelect), the expand buttons
 // and double clicks expand and collapse them (BeforeExpand/BeforeCollapse may refuse), and the
 // focus, selection and custom-draw events follow. A cell whose editor is a button edit shows
-// its buttons; clicking one raises the editor's ButtonPressed.
+// its buttons; clicking one raises the editor's ButtonPressed, clicking the cell its Click.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1015,14 +1015,7 @@ namespace DevExpress.XtraTreeList
                     g.DrawImage(image, cell.Left, cell.Top + (cell.Height - Math.Min(cell.Height, image.Height)) / 2, Math.Min(image.Width, cell.Height), Math.Min(image.Height, cell.Height));
                     cell = Rectangle.FromLTRB(cell.Left + Math.Min(image.Width, cell.Height) + 3, cell.Top, cell.Right, cell.Bottom);
                 }
-                RepositoryItem item = column.ColumnEdit;
-                if (CustomNodeCellEdit != null)
-                {
-                    var edit = new GetCustomNodeCellEditEventArgs(node, column, item);
-                    CustomNodeCellEdit(this, edit);
-                    item = edit.RepositoryItem;
-                }
-                if (item is RepositoryItemButtonEdit buttons)
+                if (CellEdit(node, column) is RepositoryItemButtonEdit buttons)
                     foreach (EditorButton button in buttons.Buttons.Reverse().Where(b => b.Visible))
                     {
                         int w = button.Width > 0 ? button.Width : 20;
@@ -1044,6 +1037,14 @@ namespace DevExpress.XtraTreeList
                 g.DrawLine(SystemPens.ControlLight, row.Left, row.Bottom - 1, row.Right, row.Bottom - 1);
             if (node == _focused && Focused && OptionsView.FocusRectStyle != DrawFocusRectStyle.None)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.FromLTRB(textLeft, row.Top, row.Right, row.Bottom));
+        }
+
+        /// <summary>The cell's editor: the column's, or the one CustomNodeCellEdit gives.</summary>
+        private RepositoryItem CellEdit(TreeListNode node, TreeListColumn column)
+        {
+            var edit = new GetCustomNodeCellEditEventArgs(node, column, column.ColumnEdit);
+            CustomNodeCellEdit?.Invoke(this, edit);
+            return edit.RepositoryItem;
         }
 
         private Image StateImage(int index)
@@ -1105,8 +1106,8 @@ namespace DevExpress.XtraTreeList
             }
             SetFocusedNode(hit.Node);
             Selection.Set(hit.Node);
-            foreach (RepositoryItem item in _buttons.Where(b => b.Node == hit.Node).Select(b => b.Item).Distinct())
-                item.RaiseClick(this);
+            if (hit.Column != null)
+                CellEdit(hit.Node, hit.Column)?.RaiseClick(this);
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
