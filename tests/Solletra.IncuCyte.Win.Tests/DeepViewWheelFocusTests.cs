@@ -111,5 +111,32 @@ namespace Solletra.IncuCyte.Win.Tests
                 edit.ClosePopup();
             }
         }
+
+        // D6: choosing a metric in the open list with the mouse set the box but left the list open.
+        [Fact]
+        public void AMetricChosenByMouseClosesTheList()
+        {
+            using (var form = new Form())
+            {
+                var dropDown = new Solletra.IncuCyte.Win.Controls.DropDownTreeViewControl();
+                form.Controls.Add(dropDown);
+                form.Show();
+                var group = new Solletra.IncuCyte.Models.Domain.UIs.CustomTreeGroup("Green Disc");
+                dropDown.LoadContext(new[] { "Count", "Total Area" }.Select(t => Moq.Mock.Of<Solletra.IncuCyte.Models.Domain.UIs.ICustomTreeNodeBase>(n => n.Text == t && n.Group == group)).ToList(), true);
+                var edit = (DevExpress.XtraEditors.PopupContainerEdit)typeof(Solletra.IncuCyte.Win.Controls.DropDownTreeViewControl)
+                    .GetField("_popupContainerEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dropDown);
+                edit.ShowPopup();
+                var tree = ((Solletra.IncuCyte.Win.Controls.CustomTreeViewWithCloseButton)typeof(Solletra.IncuCyte.Win.Controls.DropDownTreeViewControl)
+                    .GetField("_customTreeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dropDown)).CustomTreeView;
+                tree.ExpandAll();
+                var bounds = tree.Nodes[0].Nodes[1].Bounds;
+                var click = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + bounds.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { click });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { click });
+
+                Assert.Equal("Total Area", edit.EditValue);
+                Assert.False(edit.IsPopupOpen);
+            }
+        }
     }
 }

@@ -32,6 +32,7 @@ namespace Solletra.IncuCyte.Win.Controls
             InitializeStyles();
 
             _customTreeView.CustomTreeView.SelectedNodeChanged += _customTreeView_SelectedNodeChanged;
+            _customTreeView.CustomTreeView.AfterSelect += _customTreeView_AfterSelect;
 
             _popupContainerEdit.Popup += _popupContainerEdit_Popup;
 
