@@ -490,10 +490,11 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity
 
                             if (includeObjectIntensities)
                             {
-                                // The indexer throws KeyNotFoundException if this object has no
-                                // intensity rows. InsertSsaObjectIntensities writes no rows for an
-                                // object whose Intensity sequence is empty.
-                                ssaObject.Intensity = intensitiesByObject[objId];
+                                // An object with no intensity rows gets an empty list.
+                                // InsertSsaObjectIntensities writes no rows for an object whose
+                                // Intensity sequence is empty.
+                                List<float> objIntensities;
+                                ssaObject.Intensity = intensitiesByObject.TryGetValue(objId, out objIntensities) ? objIntensities : new List<float>();
                             }
 
                             yield return ssaObject;
@@ -704,8 +705,8 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity
         /// <summary>
         /// Lazily pairs each analysis task's color metrics with that site's mean intensity trace,
         /// keeping only sites whose well is in swells. The trace table is read in full before the
-        /// first task is examined. A site with stored metrics but no stored trace makes the
-        /// dictionary lookup throw KeyNotFoundException.
+        /// first task is examined. A site with stored metrics but no stored trace gets an empty
+        /// trace.
         /// </summary>
         public IEnumerable<MetricSetState<ISsaMetrics>> GetSsaColorMetricsWithMeanIntensities(int jobID, DateTime scanDateTime, SwellList swells)
         {
@@ -727,7 +728,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.SpontaneousSynapticActivity
 
                     if (swells.Any(s => s.Equals(swellSitePair.Swell)))
                     {
-                        values = meanIntensitiesBySwellSite[swellSitePair];
+                        if (!meanIntensitiesBySwellSite.TryGetValue(swellSitePair, out values)) values = new List<float>();
                         ISsaMetrics ssaMetrics = JDbTypeConverter.Convert(metrics, values);
                         yield return new MetricSetState<ISsaMetrics>(ids, ssaMetrics);
                     }
