@@ -466,7 +466,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 		}
 		public override LocalRepositorySet NewSet(int? jobID)
 		{
-			return new DeviceRepositorySet(jobID);
+			return new DeviceRepositorySet(MainDbConnectionString, jobID, ArchiveJobDbConnectionString);
 		}
 	}
 	#endregion // DEVICE_SET
