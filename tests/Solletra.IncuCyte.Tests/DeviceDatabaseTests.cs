@@ -127,5 +127,25 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(16f, Convert.ToSingle(Scalar("SELECT MinFlux_numPerMs FROM CubeColorObjectiveFlrCalTestPassCriterias WHERE ObjectiveID = 1 AND CubeColorID = 12")));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM DbUpdates WHERE UpdateName = @t", "2020Breleases20B1"));
         }
+
+        // Removing an image-stack set also removes its stacks' colour-unmix rows, which reference
+        // the stacks (FK_ProcDefImageStackUnmixes_ProcDefImageStacks on a device).
+        [Fact]
+        public void Removing_an_image_stack_set_removes_its_stacks_unmix_rows()
+        {
+            string name = "set " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int setId = Convert.ToInt32(Scalar("INSERT INTO ProcDefImageStackSets (Name, CubeID, ObjectiveMagnificationID, JobTypeID, UserID, AllChips, PhaseOn, Width_pixels, Height_pixels, MicronsPerPixel, AlysJobCopy) VALUES (@t, 1, 1, 1, 1, 0, 1, 100, 100, 1, 0); SELECT MAX(ProcDefImageStackSetID) FROM ProcDefImageStackSets", name));
+            Scalar("INSERT INTO ProcDefImageStacks (ProcDefImageStackSetID, VesselID, ScanDateTime, SwellColumn, SwellRow, ImageIndex) VALUES (" + setId + ", 1, '2031-05-06 07:00:00.000', 0, 0, 0)");
+            Scalar("INSERT INTO ProcDefImageStackUnmixes (ProcDefImageStackID, ContributorColorChannelTypeID, RecipientColorChannelTypeID, Value_ratio) SELECT ProcDefImageStackID, 1, 2, 0.5 FROM ProcDefImageStacks WHERE ProcDefImageStackSetID = " + setId);
+
+            using (var set = new DeviceRepositorySet())
+            {
+                set.ImageStacks.RemoveSet(setId);
+                set.Commit();
+            }
+
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM ProcDefImageStackSets WHERE Name = @t", name));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM ProcDefImageStackUnmixes WHERE ProcDefImageStackID NOT IN (SELECT ProcDefImageStackID FROM ProcDefImageStacks)", ""));
+        }
     }
 }

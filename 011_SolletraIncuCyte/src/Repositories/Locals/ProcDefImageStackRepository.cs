@@ -446,7 +446,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         public IEnumerable<ProcDefImageStackSetState> GetCompatibleSets(int cubeID, ObjectiveMagnificationCode omc, JobTypeCode jtc)
         {
             var sets =
-                (from s in MatchingSets(omc, jtc)
+                (from s in MatchingSets(cubeID, omc, jtc)
                 where s.ProcDefImageStacks.Any() && !s.AlysJobCopy
                 orderby s.ProcDefImageStackSetID descending
                 select s);
@@ -475,6 +475,13 @@ namespace Solletra.IncuCyte.Repositories.Locals
                 where removedStackIDs.Contains(s.ProcDefImageStackID)
                 select s;
 
+            var removingUnmixes =
+                from s in MainEntityDB.ProcDefImageStackUnmixes
+                where removedStackIDs.Contains(s.ProcDefImageStackID)
+                select s;
+
+            MainEntityDB.ProcDefImageStackUnmixes.DeleteAllOnSubmit(removingUnmixes);
+
             MainEntityDB.ProcDefImageStacks.DeleteAllOnSubmit(removingStacks);
         }
 
@@ -495,6 +502,13 @@ namespace Solletra.IncuCyte.Repositories.Locals
                 where s.ProcDefImageStackSetID == imageStackSetID
                 select s;
 
+            var unmixToDelete =
+                from u in MainEntityDB.ProcDefImageStackUnmixes
+                where stackToDelete.Select(s => s.ProcDefImageStackID).Contains(u.ProcDefImageStackID)
+                select u;
+
+            MainEntityDB.ProcDefImageStackUnmixes.DeleteAllOnSubmit(unmixToDelete);
+
             MainEntityDB.ProcDefImageStacks.DeleteAllOnSubmit(stackToDelete);
 
             MainEntityDB.ProcDefImageStackSets.DeleteOnSubmit(ss);
@@ -511,6 +525,13 @@ namespace Solletra.IncuCyte.Repositories.Locals
                     from s in MainEntityDB.ProcDefImageStacks
                     where s.ProcDefImageStackSetID == imageStackSetID
                     select s;
+
+                var unmixToDelete =
+                    from u in MainEntityDB.ProcDefImageStackUnmixes
+                    where stackToDelete.Select(s => s.ProcDefImageStackID).Contains(u.ProcDefImageStackID)
+                    select u;
+
+                MainEntityDB.ProcDefImageStackUnmixes.DeleteAllOnSubmit(unmixToDelete);
 
                 MainEntityDB.ProcDefImageStacks.DeleteAllOnSubmit(stackToDelete);
 
