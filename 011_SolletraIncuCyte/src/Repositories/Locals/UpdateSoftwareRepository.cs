@@ -252,7 +252,14 @@ namespace Solletra.IncuCyte.Repositories.Locals
         {
             public void Callback(IAsyncResult ar)
             {
-                ((ActionWrapper)ar.AsyncState).Action.EndInvoke(ar);
+                try
+                {
+                    ((ActionWrapper)ar.AsyncState).Action.EndInvoke(ar);
+                }
+                catch (Exception exception)
+                {
+                    SnTrace.WriteLine(exception);
+                }
             }
         }
 
