@@ -66,8 +66,8 @@ namespace Solletra.IncuCyte.Repositories.Locals
             
             if (StringComparer.OrdinalIgnoreCase.Equals(userName, "SavedGraphUser"))
             {
-                // If Graph service then always login the user
-                lUsers = MainEntityDB.Users.Where(u => (u.UserName == userName && u.Available == true)).FirstOrDefault();
+                // Graph service user must also match its password
+                lUsers = MainEntityDB.Users.Where(u => (u.UserName == userName && u.Password == password && u.Available == true)).FirstOrDefault();
             }
             else
             {
