@@ -549,7 +549,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 				{
 					// The date time is quoted here so the list can be placed straight into the SQL
 					// IN clauses of DeleteVesselAndAlysJobsFromDB.
-					result.DeleteSdtList.Add(string.Format("'{0}'", scan.ScanDateTime));
+					result.DeleteSdtList.Add(string.Format("'{0}'", scan.ScanDateTime.ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)));
 					path = this.RepositorySet.SpecialIO.FormScanFolderPath(scan.ScanDateTime);
 					result.DeleteVesselScanDirs.Dirs.Add(path);
 				}
@@ -577,6 +577,9 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
 			if (vessel == null)
 				return null;
+
+			// Runs before any rows are deleted, so a blocked vessel throws here with its data intact.
+			AssertDeleteAttempt(vesselID);
 
 			var user = RepositorySet.Users.TableWrap.GetUser(deletingUserID);
 
@@ -627,11 +630,6 @@ namespace Solletra.IncuCyte.Repositories.Locals
 					"User '{0}' deleted Vessel ID {1}, FirstScanDateTime '{2}', LastScanDateTime '{3}', Label '{4}'.",
 					user.UserName, vesselID, vessel.FirstScanDateTime, vessel.LastScanDateTime, vessel.VesselDocumentation.Name
 				);
-
-			// Runs after the rows above have been deleted but before DeletedAt is set, so a
-			// blocked vessel throws here with its related rows already gone and never gets marked
-			// deleted.
-			AssertDeleteAttempt(vesselID);
 
 			// The vessel row is soft-deleted; the other tables above are hard-deleted.
 			vessel.DeletedAt = DateTime.Now;
@@ -837,10 +835,13 @@ namespace Solletra.IncuCyte.Repositories.Locals
 			}
 
 			layoutVessels = layoutVessels.Where(l => !l.Vessel.DeletedAt.HasValue);
-			// This dereferences conf.Objective even though the filters above allow it to be null.
-			byte magTypeID = IcDbTypeConverter.Convert(conf.Objective.MagnificationCode);
+			// The magnification filter applies only when the current configuration has an objective.
+			if (conf.Objective != null)
+			{
+				byte magTypeID = IcDbTypeConverter.Convert(conf.Objective.MagnificationCode);
 
-			layoutVessels = layoutVessels.Join(MainEntityDB.VesselTypeObjectiveMagnificationTypes, l => l.Vessel.VesselTypeID, v => v.VesselTypeID, (l, v) => new { l, v }).Where(a => (a.v.ObjectiveMagnificationTypeID == magTypeID) && a.v.Available == true).Select(a => a.l);
+				layoutVessels = layoutVessels.Join(MainEntityDB.VesselTypeObjectiveMagnificationTypes, l => l.Vessel.VesselTypeID, v => v.VesselTypeID, (l, v) => new { l, v }).Where(a => (a.v.ObjectiveMagnificationTypeID == magTypeID) && a.v.Available == true).Select(a => a.l);
+			}
 
 
 			// Distinct follows the ordering, so the descending first-scan order is not guaranteed
