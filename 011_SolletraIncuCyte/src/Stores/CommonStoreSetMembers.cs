@@ -210,13 +210,13 @@ namespace Solletra.IncuCyte.Stores
             {
                 throw SnExFactory.NewInvalidOperationException("Couldn't find {0} application.", procTypeDescriptionForErrMsg);
             }
-            // Standard output is redirected but never read here, and the process is not waited
-            // for.
+            // Standard output is redirected and read asynchronously without being kept, and the
+            // process is not waited for.
             ProcessStartInfo psi = new ProcessStartInfo(p.FullName, procArgs);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             SnTrace.WriteLine("CommonStoreMembers.LaunchProcessor path={0}", p.FullName);
-            Process.Start(psi);
+            Process.Start(psi).BeginOutputReadLine();
         }
 
         public Objective GetObjective(ObjectiveMagnification mag, IStoreSet set)
