@@ -38,7 +38,7 @@ namespace Solletra.IncuCyte.Stores
 			var pair = await getDeviceStatusUpdatePair(thumbprint);
 			RefineNextScan(pair);
 			cache.DeviceStatusUpdate(pair);
-			setNextScan(pair.Update.DeviceStatus.NextScanInfo.NextScan);
+			setNextScan(pair.Update.DeviceStatus.NextScanInfo?.NextScan);
 			return pair.Update;
 		}
 
