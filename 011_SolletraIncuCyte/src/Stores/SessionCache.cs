@@ -94,18 +94,18 @@ namespace Solletra.IncuCyte.Stores
 
         /// <summary>
         /// Schedule and vessel-ware timestamps are kept from the previous state when the update
-        /// omits them. On the very first update _State is null, so such an omission would throw.
+        /// omits them. On the very first update _State is null, so such an omission leaves them unset.
         /// </summary>
         public void DeviceStatusUpdate(DeviceStatusUpdatePair p)
         {
             var st = new SessionCacheState
             {
                 DeviceStatus = p.Update.DeviceStatus,
-                VesselWareLastUpdated = p.State.VesselWare?.LastUpdated ?? _State.VesselWareLastUpdated,
+                VesselWareLastUpdated = p.State.VesselWare?.LastUpdated ?? (_State == null ? default : _State.VesselWareLastUpdated),
                 VesselWare = p.Update.Workload.VesselWare,
                 ValidAcquisitionTypes = p.Update.ValidAcquisitionTypes,
-                RepeatingScheduleState = p.State.RepeatingSchedule ?? _State.RepeatingScheduleState,
-                OnDemandScheduleState = p.State.OnDemandSchedule ?? _State.OnDemandScheduleState,
+                RepeatingScheduleState = p.State.RepeatingSchedule ?? _State?.RepeatingScheduleState,
+                OnDemandScheduleState = p.State.OnDemandSchedule ?? _State?.OnDemandScheduleState,
                 ScheduleOpticsConfig = p.Update.Workload.OpticsConfig
             };
             _State = st;
