@@ -319,7 +319,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
       // Alt+B always means Back, whatever the button text says.
       if (keyData == (Keys.B | Keys.Alt))
       {
-        TryGoPrevious();
+        if (!CurrentStep.IsFirstStep)
+          TryGoPrevious();
         return true;
       }
 
