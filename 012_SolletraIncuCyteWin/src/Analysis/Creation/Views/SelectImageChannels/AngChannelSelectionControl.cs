@@ -116,7 +116,8 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views.SelectImageChannels
             var selectedNucleiColor = GetComboBoxValue(_nucleiComboBoxEdit);
 
             // A nuclei choice of None cannot clash with tube, so the tube pick stays as it is.
-            if (selectedNucleiColor == CubeColorComboBoxItem.Empty)
+            // An unselected tube cannot clash with nuclei either.
+            if (selectedNucleiColor == CubeColorComboBoxItem.Empty || selectedTubeColor == CubeColorComboBoxItem.Empty)
                 return;
 
             // When nuclei takes the tube channel, tube moves to the first other channel. The tube
