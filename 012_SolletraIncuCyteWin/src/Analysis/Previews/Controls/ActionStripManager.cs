@@ -539,6 +539,11 @@ namespace Solletra.IncuCyte.Win.Analysis.Previews.Controls
                 {
                     if (pbc.Visible)
                     {
+                        if (pbc.Tag is AccordionControlElement)
+                        {
+                            Sb_Click(pbc, EventArgs.Empty);
+                            break;
+                        }
                         MarkActionsAsInactive(pbc);
                         OpenFlyoutFromAction(pbc);
                         break;
