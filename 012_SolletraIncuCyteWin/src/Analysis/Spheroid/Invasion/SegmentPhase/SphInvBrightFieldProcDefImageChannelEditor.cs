@@ -23,6 +23,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
         bool _analyzeColor1, _analyzeColor2, _analyzeColor3;
         string _color3Name, _color1Name, _color2Name;
         User _currentUser;
+        int? _coreContainerBaseHeight, _invadingContainerBaseHeight;
 
         /// <summary>
         /// The empty delegate means Invoke never meets a null event, even with no subscribers.
@@ -775,6 +776,13 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
             _invadingColor2MeanMinMax.LoadContext(_EngDef.InvadingCellsFilters.C2MeanIntensity.Min.Value, _EngDef.InvadingCellsFilters.C2MeanIntensity.Max.Value, _ReadOnly);
             _invadingColor1MeanMinMax.LoadContext(_EngDef.InvadingCellsFilters.C1MeanIntensity.Min.Value, _EngDef.InvadingCellsFilters.C1MeanIntensity.Max.Value, _ReadOnly);
             int heightChange = (_analyzeColor1 ? 1 : 0) * _color2Panel.Height + (_analyzeColor2 ? 1 : 0) * _color1Panel.Height + (_analyzeColor3 ? 1 : 0) * _color1Panel.Height;
+            if (_coreContainerBaseHeight == null)
+            {
+                _coreContainerBaseHeight = _coreAccordionContentContainer1.Height;
+                _invadingContainerBaseHeight = _invadingAccordionContentContainer2.Height;
+            }
+            _coreAccordionContentContainer1.Height = _coreContainerBaseHeight.Value;
+            _invadingAccordionContentContainer2.Height = _invadingContainerBaseHeight.Value;
             // Each colour's labels and visibility are set on the core and invading panels
             // together, so both filter sets always show the same channels.
             if (_analyzeColor1)
