@@ -313,6 +313,11 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 
         private void InitCleanup()
         {
+            // Without a colour definition, InitEngineDef registers no editor, so there is nothing
+            // to update.
+            if (_colorEngDef == null)
+                return;
+
             // Requires an editor already registered under the current selection; the dictionary
             // indexer throws when the key is missing.
             if (_segmentationControlList[SegmentationComboBoxSelection] is RelativeSegmentationEditor)
