@@ -95,10 +95,13 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
                 return;
             }
 
-            // The designer starts both axis editors disabled. OnLoad runs once, so Enabled
-            // reflects the gates present at first load only.
-            ManageEnabledMetricX();
-            ManageEnabledMetricY();
+            // The designer starts both axis editors disabled. Enabled is also refreshed each time
+            // a definition is loaded, so it follows the gates present in the current definition.
+            if (_procDef != null)
+            {
+                ManageEnabledMetricX();
+                ManageEnabledMetricY();
+            }
         }
 
         public void ExpandFirstAvailableSegment(bool maintainLastExpandedState)
@@ -207,6 +210,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
             bool looksLikeMetricX = _procDef.XGate != null;
 
             _metricXAccordionElement.Visible = looksLikeMetricX;
+            ManageEnabledMetricX();
 
             if (looksLikeMetricX)
             {
@@ -216,6 +220,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation.Gating
             bool looksLikeMetricY = _procDef.YGate != null;
 
             _metricYAccordionElement.Visible = looksLikeMetricY;
+            ManageEnabledMetricY();
 
             if (looksLikeMetricY)
             {
