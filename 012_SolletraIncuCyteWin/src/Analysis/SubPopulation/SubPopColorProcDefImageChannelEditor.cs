@@ -101,6 +101,8 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
 
             // Raised once on load so listeners can check ValidPreview and ValidSave straight away.
             ChildProcDefChanged(); // initial raise event to set save button
+            if (SegmentationComboBoxSelection == null)
+                return;
             
             _segmentationControlList[SegmentationComboBoxSelection] =
                 IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
