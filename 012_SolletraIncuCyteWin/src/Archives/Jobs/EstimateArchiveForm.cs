@@ -317,6 +317,12 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs
                 return;
             }
 
+            if(e.Error != null) {
+                Text = "Incomplete Archive Estimation";
+                _statusLabel.Text = "Estimation failed: {0}".FormatSafe(e.Error.Message);
+                return;
+            }
+
             Estimate  = (ArchEst)e.Result;
             int vesselCount = VesselIDs.Count();
             // An estimate with errors is still used for the time estimate, and Continue is still
