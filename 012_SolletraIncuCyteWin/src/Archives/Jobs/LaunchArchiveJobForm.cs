@@ -440,9 +440,9 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs
 
                 // Taken once here, so every check below uses the same drive values.
                 var archDriveInfo = SelectedArchiveDrive;
-                long estimatedSize = Estimate.EstimateTotal_bytes;
+                long estimatedSize = Estimate?.EstimateTotal_bytes ?? 0;
 
-                bool deviceFits = false;
+                bool deviceFits = _alreadyCheckedVirtualSpace;
                 try
                     {
                     if(_deviceRadioButton.Checked)
@@ -454,8 +454,8 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs
                         // you should break up the archives into individually do-able sessions.
                         if(!_alreadyCheckedVirtualSpace)
                             {
-                            _alreadyCheckedVirtualSpace = true;
                             deviceFits = _api.VirtualDriveAvailableBytesGreatEnough(archDriveInfo.AvailableFreeSpace_bytes, estimatedSize);
+                            _alreadyCheckedVirtualSpace = deviceFits;
                             }
                         if(!deviceFits)
                             {
@@ -497,7 +497,7 @@ namespace Solletra.IncuCyte.Win.Archives.Jobs
                         return;
                     }
 
-                if(Estimate.HasAnyErrors && (!DevExpress.Mvvm.ServiceContainer.Default.GetRequiredService<IArchiveMessageService>().ContinueDespiteIncompleteArchiveEstimate(this)))
+                if(Estimate != null && Estimate.HasAnyErrors && (!DevExpress.Mvvm.ServiceContainer.Default.GetRequiredService<IArchiveMessageService>().ContinueDespiteIncompleteArchiveEstimate(this)))
                     return;
 
                 // Tests the parent folder, not the new archive folder. An archive may not be
