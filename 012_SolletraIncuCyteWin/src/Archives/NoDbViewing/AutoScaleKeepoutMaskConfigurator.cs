@@ -34,6 +34,7 @@ namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
     /// InitializeFromParameters passes true to sync the controls.
     /// </summary>
     private void Enable(bool enabled, bool updateSelector = false) {
+      _parameters.IsEnabled = enabled;
       _panelOptions.Enabled = enabled;
 
       if (updateSelector) {
