@@ -85,7 +85,7 @@ namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
 
             this.Key = flrParameters.Key;
 
-            this.SetWeight(flrParameters.Weight, false);
+            this.SetWeight(flrParameters.Weight, true);
             this.Enable(flrParameters.IsEnabled, true);
 
             this.AutoScale(flrParameters.AutoScaleIntensity, true);
