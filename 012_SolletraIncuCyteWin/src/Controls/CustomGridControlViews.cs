@@ -208,15 +208,17 @@ namespace Solletra.IncuCyte.Win.Controls
                 // We don't know what underlying objects the GridView holds, so we can't safely check if an
                 // item is still relevant. When refreshing we clear the selected item. The UI needs to retrieve
                 // access to the updated object and re-select it.
-                SelectedItem = null;
-
                 //Give the Control to the U.I. thread, to maintain thread safety requirements.
                 try
                 {
                     // BeginInvoke posts the handlers to the UI thread and returns at once, so a
                     // slow refresh never blocks the timer; with AutoReset true the next tick still
                     // fires after the interval.
-                    g.BeginInvoke(RefreshDataRequested);
+                    g.BeginInvoke(new System.Action(() =>
+                    {
+                        SelectedItem = null;
+                        RefreshDataRequested();
+                    }));
                 }
                 catch (Exception error)
                 {
