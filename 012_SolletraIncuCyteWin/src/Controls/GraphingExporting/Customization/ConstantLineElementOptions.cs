@@ -125,6 +125,11 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
 
         private void _textMemoEdit_EditValueChanged(object sender, System.EventArgs e)
         {
+            if (_isInitializing)
+            {
+                return;
+            }
+
             ConstantLineElement.Title.Text = _textMemoEdit.Text;
             IsDirty = true;
         }
