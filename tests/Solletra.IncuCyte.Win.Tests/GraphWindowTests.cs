@@ -204,6 +204,22 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>Issue 72: a font size typed into a chart element's Size box (text, not a listed size) reaches the element's font.</summary>
+        [Fact]
+        public void AFontSizeTypedInTheSizeBoxReachesTheElementsFont()
+        {
+            using (var options = new Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization.FontOptions())
+            {
+                System.Drawing.Font changed = null;
+                options.InitializeFontOptions(new System.Drawing.Font("Tahoma", 10f), System.Drawing.Color.Black, (f, c) => changed = f);
+                var size = (DevExpress.XtraEditors.ComboBoxEdit)options.Controls.Find("_sizeComboBoxEdit", true)[0];
+
+                size.EditValue = "13";
+
+                Assert.Equal(13f, changed.Size);
+            }
+        }
+
         /// <summary>Issue 67.4: the Export menu's title showed Mono's item hint ("&amp;Export") over its opened menu.</summary>
         [Fact]
         public void TheExportMenuTitleShowsNoHint()

@@ -89,9 +89,9 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
             if (_underlineCheckButton.Checked)
                 fontStyle |= FontStyle.Underline;
 
-            // The unboxing cast needs EditValue to hold an int, which the items added from
-            // FontSizes are. The size is taken in points.
-            var font = new Font(_fontEdit.EditValue.ToString(), (int)_sizeComboBoxEdit.EditValue, fontStyle);
+            // EditValue holds an int for the items added from FontSizes, or text typed into the
+            // box; both convert to a float. The size is taken in points.
+            var font = new Font(_fontEdit.EditValue.ToString(), Convert.ToSingle(_sizeComboBoxEdit.EditValue), fontStyle);
             FontOptionsChanged?.Invoke(font, _colorPicker.Color);
         }
 
@@ -102,8 +102,8 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
             _isInitializing = true;
             _fontEdit.SelectedItem = font.Name;
             // font.Size is a float, so only an exact listed size matches (10f selects 10). Any
-            // other size, such as 10.5f, yields 0, the default of int.
-            _sizeComboBoxEdit.SelectedItem = FontSizes.FirstOrDefault(s => s == font.Size);
+            // other size, such as 10.5f, is kept as the float itself.
+            _sizeComboBoxEdit.SelectedItem = FontSizes.Any(s => s == font.Size) ? (object)FontSizes.First(s => s == font.Size) : font.Size;
             _colorPicker.Color = color;
             _boldCheckButton.Checked = font.Bold;
             _italicCheckButton.Checked = font.Italic;
