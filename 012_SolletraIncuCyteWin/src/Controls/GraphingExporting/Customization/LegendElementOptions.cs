@@ -172,7 +172,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization {
 			_backColorPicker.Color = LegendElement.BackColor;
 			_legendFontOptions.InitializeFontOptions( LegendElement.Font, LegendElement.TextColor, OnLegendFontOptionsChanged );
 			if ( SupportsLegendTitle ) {
-				_titleVisibleCheckEdit.Checked = true;
+				_titleVisibleCheckEdit.Checked = LegendElement.Title.Visible;
 				_titleMemoEdit.Text = LegendElement.Title.Text;
 				_titleFontOptions.InitializeFontOptions( LegendElement.Title.Font, LegendElement.Title.TextColor, OnLegendTitleFontOptionsChanged );
 				// Read from Tag, which DeserializeExtendedProperties has just parsed or reset.
