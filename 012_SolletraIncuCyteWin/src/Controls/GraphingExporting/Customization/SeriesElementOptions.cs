@@ -510,6 +510,7 @@ namespace Solletra.IncuCyte.Win.Controls.GraphingExporting.Customization
 				// a CheckEdit.
 				var senderCheckBox = (CheckEdit)sender;
 				new KineticEc50Series().UpdateDrawCustomAmbiguousPoints(SeriesElement, senderCheckBox.Checked);
+				IsDirty = true;
 			}
 			catch (Exception ex)
 			{
