@@ -148,7 +148,7 @@ namespace Solletra.IncuCyte.Win.Controls
 
                 List<string> colLayout = ColumnLayoutCacheDict[view];
 
-                foreach (GridColumn col in view.Columns)
+                foreach (GridColumn col in view.Columns.OrderBy(c => colLayout.IndexOf(c.Name)).ToList())
                 {
 
                     int idx = colLayout.IndexOf(col.Name);
