@@ -254,6 +254,11 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
                 SizeF size = g.MeasureString("Empty", font16);
                 g.DrawString("Empty", font16, brushTray,
                     Width / 2 - size.Width / 2f, Height / 2 - size.Height / 2f);
+                if (Tray == null)
+                {
+                    base.OnPaint(e);
+                    return;
+                }
             }
 
             // The blockout tray is cleared to the parent's background so it blends in, which also
