@@ -59,6 +59,10 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
                 }
                 if (e.Cutout != null)
                 {
+                    if (CutoutSelectionMode && e.Cutout.Vessel != null)
+                    {
+                        return;
+                    }
                     // SelectionChanging handlers can veto. On cancel we return before trayControl
                     // is touched, though _selectedContext may already hold the tray from the step
                     // above.
