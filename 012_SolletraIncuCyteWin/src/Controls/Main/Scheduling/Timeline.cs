@@ -303,14 +303,20 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
             // will terminate.
             if (event1.End > End)
             {
-                // The shifted start is assigned to the event passed in, not to a copy.
+                // The shifted start is assigned to the event passed in and restored afterwards.
+                var event1Start = event1.Start;
                 event1.Start = event1.Start.Subtract(End - Start);
-                return OverlapsExist(event1, event2);
+                var result1 = OverlapsExist(event1, event2);
+                event1.Start = event1Start;
+                return result1;
             }
             if (event2.End > End)
             {
+                var event2Start = event2.Start;
                 event2.Start = event2.Start.Subtract(End - Start);
-                return OverlapsExist(event1, event2);
+                var result2 = OverlapsExist(event1, event2);
+                event2.Start = event2Start;
+                return result2;
             }
 
             return false;
@@ -682,7 +688,7 @@ namespace Solletra.IncuCyte.Win.Controls.Main.Scheduling
                 // Step is 24 / TicksPerDay hours in integer division. Example: 12 gives a tick
                 // every 2 hours (0, 2, ..., 24), all long and labelled; 24 adds short unlabelled
                 // ticks on odd hours.
-                if (i % (24 / this.TicksPerDay) != 0) continue;
+                if (this.TicksPerDay == 0 || i % Math.Max(1, 24 / this.TicksPerDay) != 0) continue;
 
                 bool longTick = (i % 2 == 0);
                 g.DrawLine(TimePen, new Point(i * 60, TimelineBaseline - (longTick ? 30 : 10)), new Point(i * 60, TimelineBaseline));
