@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Win.Controls
                 for(int i = 1; i < master.VisibleColumns.Count; i++)
                 {
                     GridColumn gc = master.VisibleColumns[i];
-                    if(!headerCopied)
+                    if(rowHandle == 0)
                     {
                         header.Append(gc.GetCaption());
                         header.Append(colSeparator);
