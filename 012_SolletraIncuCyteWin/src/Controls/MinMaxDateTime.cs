@@ -45,15 +45,14 @@ namespace Solletra.IncuCyte.Win.Controls
 
         public DateTime Min
         {
-            // This assumes the editor holds a DateTime; a cleared (null) value makes the cast
-            // throw.
-            get { return (DateTime)_minTimeEdit.EditValue; }
+            // A cleared (null) editor value is read as DateTime.MinValue.
+            get { return _minTimeEdit.EditValue as DateTime? ?? DateTime.MinValue; }
             set { _minTimeEdit.EditValue = value; }
         }
 
         public DateTime Max
         {
-            get { return (DateTime)_maxTimeEdit.EditValue; }
+            get { return _maxTimeEdit.EditValue as DateTime? ?? DateTime.MinValue; }
             set { _maxTimeEdit.EditValue = value; }
         }
 
@@ -61,7 +60,7 @@ namespace Solletra.IncuCyte.Win.Controls
         {
             // The check is strict: equal times count as invalid. For example, Min 10:00 and Max
             // 10:00 gives false.
-            get { return Max > Min; }
+            get { return _minTimeEdit.EditValue is DateTime && _maxTimeEdit.EditValue is DateTime && Max > Min; }
         }
 
         protected override void Dispose(bool disposing)
