@@ -99,13 +99,13 @@ namespace Solletra.IncuCyte.Win.Controls
 
         void _maxChkBox_CheckedChanged(object sender, EventArgs e)
         {
-            _max.Enabled = _maxChkBox.Checked;
+            _max.Enabled = _maxChkBox.Checked && !_readOnly;
             EditorChanged();
         }
 
         void _minChkBox_CheckedChanged(object sender, EventArgs e)
         {
-            _min.Enabled = _minChkBox.Checked;
+            _min.Enabled = _minChkBox.Checked && !_readOnly;
             EditorChanged();
         }
         /// <summary>
