@@ -129,6 +129,23 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>Issue 72: Select All in the grouped Select Scan list selects every scan (group rows are no scans).</summary>
+        [Fact]
+        public void SelectAllInTheGroupedScanListSelectsEveryScan()
+        {
+            using (var specification = new GraphSpecificationView())
+            {
+                var picker = (Solletra.IncuCyte.Win.Controls.SnDateTimePicker)specification.Controls.Find("_dateTimePicker", true)[0];
+                var scans = new[] { new ScanDateTime(2026, 12, 1, 10, 0), new ScanDateTime(2026, 12, 2, 14, 0) };
+                picker.LoadContext(scans, scans[0]);
+                typeof(Solletra.IncuCyte.Win.Controls.SnDateTimePicker).GetMethod("GroupByAbsolute", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(picker, null);
+
+                picker.SelectAll();
+
+                Assert.Equal(scans, picker.SelectedScanDateTimes.OrderBy(t => t));
+            }
+        }
+
         /// <summary>D16: the Concentration Response tab selects the dose-response graph (its button's Selected is bound both ways).</summary>
         [Fact]
         public void ConcentrationResponseTabSelectsTheDoseResponseGraph()

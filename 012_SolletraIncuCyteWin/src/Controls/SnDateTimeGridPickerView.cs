@@ -413,9 +413,9 @@ namespace Solletra.IncuCyte.Win.Controls
             int lastSelectedHandle = -1;
             var selectedTimes = new HashSet<ScanDateTime>(times ?? new List<ScanDateTime>());
             GridView.ClearSelection();
-            // Only row handles 0 to RowCount - 1 are scanned, which are data rows; group rows have
+            // Only row handles 0 to DataRowCount - 1 are scanned, which are data rows; group rows have
             // negative handles and are never matched.
-            for (int x = 0; x < GridView.RowCount; x++)
+            for (int x = 0; x < GridView.DataRowCount; x++)
             {
                var wrapper = GridView.GetRow(x) as IScanDateTimeTreeWrapper;
                if (selectedTimes.Contains(wrapper.ScanDateTime))
@@ -461,7 +461,7 @@ namespace Solletra.IncuCyte.Win.Controls
          {
             GridView.BeginUpdate();
             var times = new List<ScanDateTime>();
-            for (int x = 0; x < GridView.RowCount; x++)
+            for (int x = 0; x < GridView.DataRowCount; x++)
             {
                var wrapper = GridView.GetRow(x) as IScanDateTimeTreeWrapper;
                times.Add(wrapper.ScanDateTime);
