@@ -136,6 +136,7 @@ namespace Solletra.IncuCyte.Win.Controls {
             LayoutView.Columns[2].Visible = false;
             LayoutView.Columns[3].Visible = false;
             LayoutView.Columns[4].Visible = true;
+            LayoutView.Columns[5].Visible = false;
 
             LayoutView.Columns[4].LayoutViewField.TextVisible = false;
 
