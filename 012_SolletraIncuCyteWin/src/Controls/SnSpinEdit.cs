@@ -178,6 +178,8 @@ namespace Solletra.IncuCyte.Win.Controls
 
 				ServiceContainer.Default.GetRequiredService<IGeneralMessageService>().InvalidInputReverted(this);
 			}
+
+			base.OnValidating(e);
 		}
 
 		protected override void OnValidated(EventArgs e)
