@@ -144,10 +144,14 @@ namespace Solletra.IncuCyte.Win.Controls
 			// Text that does not fit inside the thumb label, less 2 px in width or 1 px in height,
 			// drops to the 6.5 pt fallback; the fallback is not measured again.
 			if (textSize.Width > thumbLabelRect.Width - ThumbLabelBuffer || textSize.Height > thumbLabelRect.Height - ThumbTextIndent)
+			{
+				sizedFont.Dispose();
 				sizedFont = SizeFontForValueLabel(6.5f);
+			}
 
 			using (SolidBrush valueTextBrush = new SolidBrush(this.ValueTextColor))
 				e.Graphics.DrawString(value, sizedFont, valueTextBrush, thumbLabelRect, ThumbLabelStringFormat);
+			sizedFont.Dispose();
 		}
 
 		private void DrawThumbNeedle(Graphics graphics,RectangleF virtualThumbBounds)
