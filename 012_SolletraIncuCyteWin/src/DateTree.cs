@@ -290,7 +290,7 @@ namespace Solletra.IncuCyte.Win
         {
             if (!suppressNodeExistenceCheck)
             {
-                if (ContainsDateTime(dt))
+                if (ContainsDateTime(dt) && dateTimeTreeNodes.ContainsKey(dt))
                     return (DateTimeDateTreeNode)dateTimeTreeNodes[dt];
             }
 
@@ -575,7 +575,7 @@ namespace Solletra.IncuCyte.Win
                 {
                     if (dtNode is DayDateTreeNode)
                     {
-                        RemoveNode((DayDateTreeNode)dtNode);
+                        RemoveDay((DayDateTreeNode)dtNode);
                     }
                 }
             }

@@ -35,5 +35,36 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.False(tree.SelectDateTime(early.AddMinutes(1)));
             }
         }
+
+        [Fact]
+        public void TimeInTheSameMinuteAsAStoredOneIsAddedBesideIt()
+        {
+            using (var tree = new DateTree())
+            {
+                var first = new DateTime(2020, 5, 3, 10, 0, 0);
+                var second = first.AddSeconds(30);
+                tree.Add(first);
+
+                Assert.Equal(second, tree.Add(second).DateTime);
+                Assert.Equal(2, tree.Count);
+            }
+        }
+
+        [Fact]
+        public void RemovingAMonthDropsItsTimes()
+        {
+            using (var tree = new DateTree())
+            {
+                var time = new DateTime(2020, 5, 3, 10, 0, 0);
+                tree.Add(time);
+                tree.Add(new DateTime(2020, 6, 1, 8, 0, 0));
+
+                tree.RemoveMonth(2020, 5);
+
+                Assert.Equal(1, tree.Count);
+                Assert.Equal(time, tree.Add(time).DateTime);
+                Assert.True(tree.SelectDateTime(time));
+            }
+        }
     }
 }
