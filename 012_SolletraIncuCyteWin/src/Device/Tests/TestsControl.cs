@@ -66,6 +66,7 @@ namespace Solletra.IncuCyte.Win.Device.Tests
 
         private void _refreshButton_Click(object sender, EventArgs e)
         {
+            if (_api == null) return;
             RefreshContext();
         }
 
