@@ -201,7 +201,7 @@ namespace Solletra.IncuCyte.Win
         {
             try
             {
-                thread.Abort();
+                if (Thread.CurrentThread != thread) thread.Abort();
             }
             catch (System.Threading.ThreadAbortException abortException)
             {
