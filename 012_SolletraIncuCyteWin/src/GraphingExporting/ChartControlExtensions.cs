@@ -138,9 +138,10 @@ namespace Solletra.IncuCyte.Win.GraphingExporting
             /// the LoadFromXmlDocument interface implemented.
             using (MemoryStream stream = new MemoryStream())
             {
-                // The saved document is loaded straight from the stream with no position reset
+                // The saved document is loaded from the stream after the position is reset
                 // between Save and LoadFromStream.
                 doc.Save(stream);
+                stream.Position = 0;
                 chart.LoadFromStream(stream);
             }
 
