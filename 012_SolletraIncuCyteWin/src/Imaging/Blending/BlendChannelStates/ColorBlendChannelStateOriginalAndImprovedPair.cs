@@ -197,7 +197,7 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
         /// </summary>
         public void UpdateImages(ColorImageKeepoutMaskPair orig, ColorImageKeepoutMaskPair improved, IIncuCyteImageBlender blender, string colorName, IncuCyteUserPreferences prefs)
         {
-            var origExpandedState = this.Expanded;
+            var origExpandedState = (Original != null) ? this.Expanded : (Improved != null && Improved.Expanded);
             var ctype = this.BlendChannelEnabled;
 
             if (orig.ColorImage != null)
@@ -233,7 +233,12 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
             }
             else
             {
+                var improvedWasCurrent = (Improved != null && Current == Improved);
                 Improved = null;
+                if (improvedWasCurrent && Original != null)
+                {
+                    UseImprovedImageState = false;
+                }
             }
         }
 
