@@ -32,10 +32,11 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
 
 		/// <summary>
 		/// Settings copy that bypasses the setters, so nothing is written to preferences; the
-		/// display mode is not copied and stays at its zero value.
+		/// display mode is copied as well.
 		/// </summary>
 		private PhaseBlendChannelState( PhaseBlendChannelState orig )
 		{
+			_displayMode = orig._displayMode;
 			_phaseBrightness = orig._phaseBrightness;
 			_phaseContrast = orig._phaseContrast;
 			_blendChannelWeight = orig._blendChannelWeight;
@@ -144,11 +145,11 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
 		#region Implementation of IBlendChannelState
 
 		/// <summary>
-		/// Throws if no phase image is set, since the name is read from the image's type.
+		/// The name is read from the image's type, and is empty if no phase image is set.
 		/// </summary>
 		public string CompactCheckboxText
 		{
-			get { return "{0} {1}".FormatSafe( Image.ImageType.FriendlyName, IsErrorState ? IncuCyteConstants.Blender.ImageNotFoundText : string.Empty ); }
+			get { return "{0} {1}".FormatSafe( Image != null ? Image.ImageType.FriendlyName : string.Empty, IsErrorState ? IncuCyteConstants.Blender.ImageNotFoundText : string.Empty ); }
 		}
 
 		#endregion
