@@ -272,6 +272,8 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             ClearAndDisposeState(_phaseSingle);
             ClearAndDisposeState(_phaseTop);
             ClearAndDisposeState(_phaseBottom);
+            _phaseSingle = _phaseTop = _phaseBottom = null;
+            PhaseBlendChannelState = null;
         }
 
         /// <summary>
@@ -292,6 +294,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             ClearAndDisposeState(_color1BlendChannelStatePairSingle);
             ClearAndDisposeState(_color1BlendChannelStatePairTop);
             ClearAndDisposeState(_color1BlendChannelStatePairBottom);
+            _color1BlendChannelStatePairSingle = _color1BlendChannelStatePairTop = _color1BlendChannelStatePairBottom = null;
         }
 
         private void ClearAndDisposeColor2()
@@ -299,11 +302,12 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             ClearAndDisposeState(_color2BlendChannelStatePairSingle);
             ClearAndDisposeState(_color2BlendChannelStatePairTop);
             ClearAndDisposeState(_color2BlendChannelStatePairBottom);
+            _color2BlendChannelStatePairSingle = _color2BlendChannelStatePairTop = _color2BlendChannelStatePairBottom = null;
         }
 
         /// <summary>
-        /// Setting the parameter to null affects only the local copy. The caller's field still
-        /// references the disposed state.
+        /// Setting the parameter to null affects only the local copy, so the callers clear their
+        /// fields themselves.
         /// </summary>
         private void ClearAndDisposeState(BlendChannelStateBase state)
         {
@@ -314,7 +318,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
         }
 
         /// <summary>
-        /// As above: only the local reference is cleared, the field keeps the disposed pair.
+        /// As above: only the local reference is cleared here.
         /// </summary>
         private void ClearAndDisposeState(IColorBlendChannelStateOriginalAndImprovedPair state)
         {
@@ -1437,8 +1441,9 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             }
             else if (pt != null && pb != null)
             {
-                // For dual-plane stacks the previous choice is kept. Top is the default.
-                if (PhaseBlendChannelState == null)
+                // For dual-plane stacks a previous top or bottom choice is kept. Top is the default.
+                if (PhaseBlendChannelState == null ||
+                    (PhaseBlendChannelState != _phaseTop && PhaseBlendChannelState != _phaseBottom))
                     PhaseBlendChannelState = _phaseTop != null ? _phaseTop : _phaseBottom;
             }
             else
