@@ -96,9 +96,10 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections {
             PreviewJob pJob = null;
             JobTaskResult currentTaskResult = null;
             var currentPreviewResults = _controller.GetPreviewResult(currentStack);
-            // A preview job is built only when the stack has analysis job images or a preview
-            // background in any channel; otherwise pJob and the task result stay null.
-            if (currentStack.HasAlysJobImages() || currentPreviewResults?.TaskResult.PreviewC1Background != null || currentPreviewResults?.TaskResult.PreviewC2Background != null || currentPreviewResults?.TaskResult.PreviewC3Background != null)
+            // A preview job is built only when a preview result exists and the stack has analysis
+            // job images or a preview background in any channel; otherwise pJob and the task
+            // result stay null.
+            if (currentPreviewResults != null && (currentStack.HasAlysJobImages() || currentPreviewResults.TaskResult.PreviewC1Background != null || currentPreviewResults.TaskResult.PreviewC2Background != null || currentPreviewResults.TaskResult.PreviewC3Background != null))
             {
                 currentTaskResult = currentPreviewResults.TaskResult;
                 pJob = new PreviewJob(pdef, pVess, currentPreviewResults);
