@@ -116,7 +116,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
 
                     _imageCollectionComboBox.SelectedItem = value;
                     // Each call adds another subscription to this handler; after it, any selection
-                    // change collapses the list to one string entry.
+                    // change collapses the list to the selected entry.
                     _imageCollectionComboBox.Properties.SelectedValueChanged += Properties_SelectedValueChanged;
                     this.ImageStackSetChosen(value);
                 }
@@ -125,9 +125,12 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
 
         void Properties_SelectedValueChanged(object sender, System.EventArgs e)
         {
-            // Replaces the entry with its text, so SelectedItem is no longer an ImageStackSet and
-            // the ImageStackSet casts elsewhere would fail.
-            string content = _imageCollectionComboBox.SelectedItem.ToString();
+            // Collapses the list to the selected entry, keeping it as the original item.
+            object content = _imageCollectionComboBox.SelectedItem;
+            if (content == null)
+            {
+                return;
+            }
             _imageCollectionComboBox.ClearItemsSetSelectedNull();
             _imageCollectionComboBox.Properties.Items.Add(content);
         }
