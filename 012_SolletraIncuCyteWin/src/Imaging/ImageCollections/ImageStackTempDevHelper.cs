@@ -41,7 +41,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             {
                 //create empty grey image and add it to the list
                 var grayImage = new Bitmap(orderedImageSize.Width, orderedImageSize.Height);
-                var grayImageDrawer = Graphics.FromImage(grayImage);
+                using (var grayImageDrawer = Graphics.FromImage(grayImage))
                 grayImageDrawer.FillRectangle(Brushes.LightGray, new Rectangle(0, 0, grayImage.Width, grayImage.Height));
                 imagesInOrder.Add(grayImage);
             }
@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
                 var colorImage2 = new Bitmap(orderedImageSize.Width, orderedImageSize.Height);
                 using (var theBrush = new SolidBrush(c))
                 {
-                    var drawer = Graphics.FromImage(colorImage2);
+                    using (var drawer = Graphics.FromImage(colorImage2))
                     drawer.FillRectangle(theBrush, new Rectangle(0, 0, colorImage2.Width - 0, colorImage2.Height - 0));
                     imagesInOrder.Add(colorImage2);
                 }
@@ -77,8 +77,8 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
                 var colorImage2 = new Bitmap(orderedImageSize.Width, orderedImageSize.Height);
                 using (var theBrush = new SolidBrush(svgColor))
                 {
-                    var maskedImage = new Bitmap(Solletra.IncuCyte.Win.Properties.Resources.MaskIcon, colorImage2.Size);
-                    var drawer = Graphics.FromImage(colorImage2);
+                    using (var maskedImage = new Bitmap(Solletra.IncuCyte.Win.Properties.Resources.MaskIcon, colorImage2.Size))
+                    using (var drawer = Graphics.FromImage(colorImage2))
                     drawer.DrawImage(maskedImage, 0, 0);
                     imagesInOrder.Add(colorImage2);
                 }
@@ -89,14 +89,23 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             {
                 var image = imagesInOrder[i];
                 //we must draw differently if there is nothing there!?
-                var thumbnail = image != null ? new Bitmap(image, outputSize) : EmptyBitmap(outputSize);
-                imageDrawer.DrawImage(thumbnail, new Point(i * imageOffset, i * imageOffset));
+                using (var thumbnail = image != null ? new Bitmap(image, outputSize) : EmptyBitmap(outputSize))
+                {
+                    imageDrawer.DrawImage(thumbnail, new Point(i * imageOffset, i * imageOffset));
+                }
+                if (image != null)
+                {
+                    image.Dispose();
+                }
             }
 
 
             // The padded canvas is scaled back down to outputSize, so every layer comes out a
             // little smaller than the output.
-            return new Bitmap(orderedStackRepImage, outputSize);
+            imageDrawer.Dispose();
+            var result = new Bitmap(orderedStackRepImage, outputSize);
+            orderedStackRepImage.Dispose();
+            return result;
         }
 
         private static Image EmptyBitmap(Size outputSize)
