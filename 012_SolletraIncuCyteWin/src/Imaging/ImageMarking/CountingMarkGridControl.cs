@@ -49,6 +49,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
         private IncuCyteUserPreferences _userPrefs;
         private User _currUser;
         private bool _isWellVessel;
+        private bool _isArchive;
 
         private IContainer components;
         private CustomGridControl _marksGrid;
@@ -157,7 +158,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 			{
 				// The grid becomes read-only on rows the current user may not edit, so their
 				// delete check box cannot be toggled.
-				MarksGridView.OptionsBehavior.Editable = SelectedGridItem.CanEditMarks(_currUser);
+				MarksGridView.OptionsBehavior.Editable = !_isArchive && SelectedGridItem.CanEditMarks(_currUser);
 				SelectedMarkChanged.Invoke(SelectedGridItem);
 			}		
 		}
@@ -187,7 +188,8 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
                 MarksGridView.OptionsBehavior.Editable = !isArchive;
 
 				this._marks = marks;
-                this._filteredRows = _marks;
+                this._isArchive = isArchive;
+                this._filteredRows = new List<VesselImageMark>(_marks);
                 this._userPrefs = prefs;
                 this._currUser = currUser;
 
@@ -228,6 +230,9 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 			using (new Mute(ValueChanged))
 			{
 				_marks.Add(mark);
+                System.Collections.IList rows = _marksGrid.DataSource as System.Collections.IList;
+                if (rows != null)
+                    rows.Add(mark);
                 _marksGrid.RefreshDataSource();
                 SelectMarkInGrid(mark);
             }
@@ -479,12 +484,18 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
             using (new Mute(ValueChanged))
             {
                 _marks.Add(mark);
+                System.Collections.IList rows = (System.Collections.IList)_marksGrid.DataSource;
+                rows.Add(mark);
+                _marksGrid.RefreshDataSource();
 
                 this.ApplyFilterToMarks();
 
                 bool isFiltered = mark.Filtered;
 
                 _marks.Remove(mark);
+                rows.Remove(mark);
+                _filteredRows.Remove(mark);
+                _marksGrid.RefreshDataSource();
 
                 return isFiltered;
             }
