@@ -94,8 +94,10 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 
         private void _saveBtn_Click(object sender, System.EventArgs e)
         {
-            Save();
-            _showExitMessage = false;
+            if (Save())
+            {
+                _showExitMessage = false;
+            }
         }
 
         private bool IsExistingName(string name)
@@ -149,11 +151,11 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 
         private void _deleteBtn_Click(object sender, System.EventArgs e)
         {
-            _showExitMessage = false;
-
             if (ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>(ServiceSearchMode.PreferLocal)
                        .ConfirmMarkGroupDelete(this))
             {
+                _showExitMessage = false;
+
                 // Save Form Cursor setting
                 var curFormCursor = this.Cursor;
                 // Show wait cursor while deleting
@@ -187,9 +189,9 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
                     // Declining the prompt closes the form without saving.
                     e.Cancel = false;
                 }
-
-                base.OnFormClosing(e);
             }
+
+            base.OnFormClosing(e);
         }
 
         protected override void Dispose(bool disposing)
