@@ -131,6 +131,16 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
             using (new Mute(ValueChanged))
             {
                 _marks.Add(mark);
+                if (_IsWellVessel)
+                {
+                    var source = _pmGridControl.DataSource as List<IPrintingMarkWellVesselImageMark>;
+                    if (source != null) source.Add(mark as IPrintingMarkWellVesselImageMark);
+                }
+                else
+                {
+                    var source = _pmGridControl.DataSource as List<IPrintingMarkSectorVesselImageMark>;
+                    if (source != null) source.Add(mark as IPrintingMarkSectorVesselImageMark);
+                }
                 _pmGridControl.RefreshDataSource();
                 SelectMarkInGrid(mark);
             }
@@ -259,7 +269,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageMarking
 
         private void _gv_ColumnFilterChanged(object sender, EventArgs e)
         {
-            _filteredRows.Clear();
+            _filteredRows = new List<PrintingMark>();
             // DataRowCount counts only rows passing the current filter.
             for (int x = 0; x < PrintingMarksGridView.DataRowCount; x++)
             {
