@@ -202,6 +202,10 @@ namespace Solletra.IncuCyte.Win.Imaging
             if (!_showPoisChk.Checked)
             {
                 ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>().UnableToAddPOI(this);
+                using (new Mute(ValueChanged))
+                {
+                    _cMsChk.Checked = false;
+                }
                 return;
             }
 

@@ -89,10 +89,13 @@ namespace Solletra.IncuCyte.Win.Imaging {
         }
 
         private void _squarePm_CheckedChanged(object sender, EventArgs e) {
-            // While marks are hidden, a toggle only shows a message. Listeners are not notified
-            // and the other shape is left unchanged.
+            // While marks are hidden, checking a shape only shows a message and unchecks it again.
+            // Listeners are not notified and the other shape is left unchanged.
             if (!_showPrintingMarksChk.Checked) {
-                ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>().UnableToAddPrintingMark(this);
+                if (_squarePmChk.Checked) {
+                    ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>().UnableToAddPrintingMark(this);
+                    _squarePmChk.Checked = false;
+                }
                 return;
             }
 
@@ -106,7 +109,10 @@ namespace Solletra.IncuCyte.Win.Imaging {
 
         private void _circlePmChk_CheckedChanged(object sender, EventArgs e) {
             if (!_showPrintingMarksChk.Checked) {
-                ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>().UnableToAddPrintingMark(this);
+                if (_circlePmChk.Checked) {
+                    ServiceContainer.Default.GetRequiredService<IVesselViewMessageService>().UnableToAddPrintingMark(this);
+                    _circlePmChk.Checked = false;
+                }
                 return;
             }
             if (_circlePmChk.Checked) {
