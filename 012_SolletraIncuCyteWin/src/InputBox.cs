@@ -117,8 +117,8 @@ namespace Solletra.IncuCyte.Win
         {
             if (e.KeyCode == Keys.Return)
             {
-                // Return closes the dialog without setting DialogResult, so the caller gets
-                // whatever result the form already has rather than OK.
+                // Return confirms the input and closes the dialog with OK.
+                DialogResult = DialogResult.OK;
                 Close();
             }
         }
