@@ -66,8 +66,12 @@ namespace Solletra.IncuCyte.Win.JobCommons
         private void LowerPriority()
         {
             // Signals that arrive before ViewLoaded creates the processing thread are ignored.
+            // A thread that has already ended cannot take a new priority, so that case is ignored.
             if (ProcessingThread != null)
-                ProcessingThread.Priority = ThreadPriority.Lowest;
+            {
+                try { ProcessingThread.Priority = ThreadPriority.Lowest; }
+                catch (ThreadStateException) { }
+            }
         }
 
         private void RestorePrioritySignalObserver()
@@ -91,7 +95,10 @@ namespace Solletra.IncuCyte.Win.JobCommons
         {
             // The default here is BelowNormal, the same as the non-reduced start priority.
             if (ProcessingThread != null)
-                ProcessingThread.Priority = ThreadPriorityDefault;
+            {
+                try { ProcessingThread.Priority = ThreadPriorityDefault; }
+                catch (ThreadStateException) { }
+            }
         }
 
         /// <summary>
