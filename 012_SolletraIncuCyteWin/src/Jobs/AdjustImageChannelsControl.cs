@@ -1058,18 +1058,21 @@ namespace Solletra.IncuCyte.Win.Jobs
 		}
 
 		/// <summary>
-		/// The global mask control is rebuilt on every bind, and its weight and mode are taken from
-		/// the controller's global mask state. The section is always collapsed.
+		/// The global mask control is rebuilt on the first bind only, and its weight and mode are taken
+		/// from the controller's global mask state. The section is always collapsed.
 		/// </summary>
 		private void BindMaskGlobalValues()
 		{
 			this.BindMaskHeader();
 			this._controller.GlobalMaskState.Expanded = false;
-			// A fresh control and handler are created here each time, replacing the ones built
-			// during initialization.
-			this.InitGlobalMaskControl();
+			// A fresh control and handler are created only while no header element exists yet,
+			// replacing the ones built during initialization.
 			var globalMaskAccordElement = this.accordionControl1.Elements.
 				Where(n => n.Name == "MaskGlobal").FirstOrDefault();
+			if (globalMaskAccordElement == null)
+			{
+				this.InitGlobalMaskControl();
+			}
 
 			if (globalMaskAccordElement != null)
 			{
@@ -1814,7 +1817,8 @@ namespace Solletra.IncuCyte.Win.Jobs
 				}
 			}
 
-			if (disableCount >= 6)
+			int channelCount = this._maskControlPairs.Count + this._phaseControlPairs.Count + this._color1Controls.Count + this._color2Controls.Count;
+			if (iType != null && channelCount > 0 && disableCount >= channelCount)
 			{
 				throw new IncuCyteImageException("Unknown Image Type");
 			}
