@@ -298,6 +298,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
 
             _segmentationTypeTooltip = new SuperToolTip();
 
+            _segmentationControlList.Clear();
             this.CreateSegmentationTypeEditor(_segmentationTypeTooltip);
 
             UpdateVisibilityBasedOnSegmentationType();

@@ -104,6 +104,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SubPopulation
             if (SegmentationComboBoxSelection == null)
                 return;
             
+            _segmentationControlList.Clear();
             _segmentationControlList[SegmentationComboBoxSelection] =
                 IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef,
                     SegmentationComboBoxSelection.TypeCode, null);

@@ -525,6 +525,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Angio {
             // change even with the handlers detached.
             cntrl_ProcDefChanged();
 
+            _segmentationControlList.Clear();
             _segmentationControlList[SegmentationComboBoxSelection] = IncuCyteWinHelper.CreateLoadedEditor(_engDef.SegmentationDef, SegmentationComboBoxSelection.TypeCode);
 
             CreateSegmentationTypeEditor();

@@ -192,6 +192,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
             // The editor for the loaded type is cached up front, so CreateSegmentationTypeEditor
             // finds it and does not reset the loaded values.
             ChildProcDefChanged();
+            _segmentationControlList.Clear();
             _segmentationControlList[SegmentationComboBoxSelection] =
                 IncuCyteWinHelper.CreateLoadedEditor(_engDef.ColorNeurites.SegmentationDef, SegmentationComboBoxSelection.TypeCode, null);
 

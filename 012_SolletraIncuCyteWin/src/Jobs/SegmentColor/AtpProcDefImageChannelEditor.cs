@@ -369,6 +369,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 			// The editor for the loaded type is registered here first. That way
 			// CreateSegmentationTypeEditor finds it cached and does not overwrite the loaded
 			// values with defaults.
+			this._segmentationControlList.Clear();
 			this._segmentationControlList[this.SegmentationComboBoxSelection] = IncuCyteWinHelper.CreateLoadedEditor(this._engDef.Color2.SegmentationDef,
 				this.SegmentationComboBoxSelection.TypeCode, this._segmentationInfoTooltip);
 			this.CreateSegmentationTypeEditor(this._segmentationInfoTooltip);

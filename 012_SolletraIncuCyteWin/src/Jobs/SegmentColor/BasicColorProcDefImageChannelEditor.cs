@@ -368,6 +368,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
             // The editor for the loaded type is cached before CreateSegmentationTypeEditor runs.
             // That call then finds the key and does not reset the loaded radius, threshold and
             // factor to defaults.
+            _segmentationControlList.Clear();
             _segmentationControlList[this.SegmentationComboBoxSelection] = _engDef.SegmentationDef.CreateLoadedEditor(SegmentationComboBoxSelection.TypeCode, containerDefinedTooltip);
             CreateSegmentationTypeEditor(containerDefinedTooltip);
         }
