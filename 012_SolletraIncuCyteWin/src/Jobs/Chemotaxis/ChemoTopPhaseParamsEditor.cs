@@ -167,7 +167,8 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
             ProcDefImageStackSet stackSet = SelectedTrainingImageStackSet;
 
             return  _topProcDef.PhaseModelStackSet.RequiresTrainingDueToImageStack(stackSet) || 
-                    _topProcDef.EngineDef.Phase.PhaseModel.RequiresTraining(null, processingKeepoutBiased_pixels);
+                    (_topProcDef.EngineDef != null && _topProcDef.EngineDef.Phase != null &&
+                     _topProcDef.EngineDef.Phase.PhaseModel.RequiresTraining(null, processingKeepoutBiased_pixels));
         }
 
         public PhaseRetrainingResponse GetPhaseRetrainingAvailable()
