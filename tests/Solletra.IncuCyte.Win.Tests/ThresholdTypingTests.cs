@@ -57,6 +57,28 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        [Fact]
+        public void TheSeedThresholdIsStoredBeforeListenersHear()
+        {
+            var parms = new ColorSegmentationEngDef(ColorSegmentationTypeCode.HysteresisThreshold, 0, 2f);
+            using (var form = new Form())
+            using (var editor = new Solletra.IncuCyte.Win.Jobs.Chemotaxis.HysteresisSegmentationEditor(null))
+            {
+                var elsewhere = new TextBox();
+                editor.LoadContext(parms);
+                form.Controls.AddRange(new Control[] { editor, elsewhere });
+                form.Show();
+                float heard = -1;
+                editor.ProcDefChanged += () => heard = parms.BackgroundThreshold1;
+                var entry = editor.Controls.OfType<SnSpinEdit>().Single().Controls.OfType<NumericUpDown>().Single().Controls.OfType<TextBox>().Single();
+                entry.Focus();
+                entry.Text = "7";
+                elsewhere.Focus();
+                Assert.Equal(7f, parms.BackgroundThreshold1);
+                Assert.Equal(7f, heard);
+            }
+        }
+
         /// <summary>Each key as the box gets it: its key press first, then the character, unless the press was handled.</summary>
         private static void Type(TextBox entry, string keys)
         {

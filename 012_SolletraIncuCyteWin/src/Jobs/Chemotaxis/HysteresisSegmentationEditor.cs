@@ -68,10 +68,10 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis {
 		private void _highSpinEdit_ValueChanged() {
 			// Listeners hear of every edit, but the threshold keeps its last value while the text
 			// is not a valid number.
-			ProcDefChanged();
 			if (_highSpinEdit.IsValidInput) {
 				_params.BackgroundThreshold1 = _highSpinEdit.GetFloat();
 			}
+			ProcDefChanged();
 		}
 
 		void InitParams() {
