@@ -290,11 +290,11 @@ namespace Solletra.IncuCyte.Win.Jobs
 			{
 				if (value)
 				{
-					_backSubTabPage.Select ();
+					SelectTabPage (_backSubTabPage);
 				}
 				else
 				{
-					_origTabPage.Select ();
+					SelectTabPage (_origTabPage);
 				}
 			}
 		}
@@ -433,7 +433,7 @@ namespace Solletra.IncuCyte.Win.Jobs
 					FLRColorPickerColor									= state.Current.FlrImage.ChannelColor;
 					// If the current image failed to load but the other image of the pair loaded,
 					// the picker shows the other image's channel colour.
-					if (state.Current.FlrImage.HasLoadException && state.Other != null && !state.Other.FlrImage.HasLoadException)
+					if (state.Current.FlrImage.HasLoadException && state.Other != null && state.Other.FlrImage != null && !state.Other.FlrImage.HasLoadException)
 					{
 						FLRColorPickerColor									= state.Other.FlrImage.ChannelColor;
 					}
@@ -548,9 +548,9 @@ namespace Solletra.IncuCyte.Win.Jobs
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (components != null))
+			if (disposing)
 			{
-				components.Dispose();
+				components?.Dispose();
 				// The colour adjustment handlers passed to InitControl are owned and released
 				// here.
 				_originalEventHandler?.Dispose();
