@@ -86,6 +86,8 @@ namespace Solletra.IncuCyte.Win.Jobs
             _colorDialog.DefaultColor = _initialColor;
             _mask.Text = maskName;
             _maskColorButton.Color = initialColor;
+            _maskOutlines.CheckedChanged += _maskOutlines_CheckedChanged;
+            _mask.CheckEdit.CheckedChanged += _mask_CheckedChanged;
             initialHeight = Height;
             _collapsedHeight = _mask.Location.Y + _mask.Height;
             SetupGroupBox();
