@@ -172,6 +172,11 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
 
         private void InitCleanup()
         {
+            if (_engDef == null || _engDef.ColorNeurites == null)
+            {
+                return;
+            }
+
             _adjustSize.SetInt(_engDef.ColorNeurites.SizeAdjustment);
             _holeFill.SetFloat(_engDef.ColorNeurites.HoleFillArea);
         }
