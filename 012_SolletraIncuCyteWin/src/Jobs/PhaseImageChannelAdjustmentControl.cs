@@ -165,7 +165,7 @@ namespace Solletra.IncuCyte.Win.Jobs
         
         /// <summary>
         /// Puts the upper-cased error into the checkbox text and disables both the panel and the
-        /// checkbox. StandardState re-enables the checkbox but leaves the panel as it is.
+        /// checkbox. StandardState re-enables both the checkbox and the panel.
         /// </summary>
         public void ErrorState(string errorString)
         {
@@ -178,6 +178,7 @@ namespace Solletra.IncuCyte.Win.Jobs
         public void StandardState()
         {
             _phaseCheck.Text = ChannelName;
+            _controlPanel.Enabled = true;
             _phaseCheck.Enabled = true;
         }
 
