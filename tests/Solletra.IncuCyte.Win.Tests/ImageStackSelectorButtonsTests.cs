@@ -99,9 +99,14 @@ namespace Solletra.IncuCyte.Win.Tests
             // Its banner's Preview Current has no image to preview.
             form.Controls.Find("previewerControl1", true).OfType<PreviewerControl>().Single().PreviewCurrent();
 
-            // File -> Close and the window's close both come here; the editor shows "1 of 0".
+            // File -> Close and the window's close both come here; the editor shows "1 of 0". The
+            // new definition is unsaved, so the close asks once whether to lose it; yes closes.
+            var asked = 0;
+            answers["ProcDefReturnToEditorToPreviewToSave"] = a => { asked++; return false; };
+            DevExpress.Mvvm.ServiceContainer.Default.RegisterService(Fake<Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IAnalysisJobMessageService>(answers));
             form.Close();
             Assert.True(form.IsDisposed);
+            Assert.Equal(1, asked);
         }
 
         private static T Fake<T>(Dictionary<string, Func<object[], object>> answers)

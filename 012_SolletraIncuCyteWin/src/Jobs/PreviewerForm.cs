@@ -390,7 +390,7 @@ namespace Solletra.IncuCyte.Win.Jobs
             bool isAdmin = upl.IsAdmin;
 
             // Necessary Unsaved chg check.
-            if (!previewerControl1.ValidPreview || AcceptUnsavedProcDefChangesLoss )
+            if (AcceptUnsavedProcDefChangesLoss)
             {
                 return false;
             }
