@@ -1,3 +1,8 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.Mvvm;
+using Moq;
+using Solletra.IncuCyte.Client.Mvvm.Services.Messaging;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Processing;
 using Solletra.IncuCyte.Win.Jobs.Processing;
@@ -27,6 +32,23 @@ namespace Solletra.IncuCyte.Win.Tests
 
             var missing = new AlysJobProcessorArgsParser().Parse(new[] { "--jobtype", "BasicAnalyzer" });
             Assert.Equal("Missing required JobID", missing.Error);
+        }
+
+        [Fact]
+        public void AWindowWhoseDeviceCannotBeReachedCanBeClosed()
+        {
+            ServiceContainer.Default.RegisterService(new Mock<IAnalysisJobMessageService>().Object);
+            var args = new AlysJobProcessorArgsParser().Parse(new[] { "--sessiondescriptor", "localhost:1", "--jobtype", "BasicAnalyzer", "--jobid", "3", "--taskidsfile", "tasks.txt" });
+            using (var window = new JobTaskProcessorWindow(args))
+            {
+                window.Show();
+                Assert.False(window.ControlBox);
+                var end = DateTime.Now.AddSeconds(30);
+                while (window.Text == "Initializing..." && DateTime.Now < end)
+                    Application.DoEvents();
+                Assert.NotEqual("Initializing...", window.Text);
+                Assert.True(window.ControlBox);
+            }
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
          Text = "Initializing...";
          Status = "Opening connection and preparing to process...";
          // The window cannot be closed until ProcessingLoop has built the processor and hooked its
-         // events, which is when it turns the control box back on.
+         // events, or until a finish status is shown, which is when the control box comes back on.
          this.ControlBox = false;
 
          _preferences = new IncuCyteUserPreferences( IncuCyteWinConstants.FilenamesAndPaths.User.UserPrefsPath, null, null, null, false );
@@ -189,7 +189,14 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
          // If the processing thread priority is set to anything higher than lowest, set it to lowest.
          if( _processingThread != null )
          {
-            _processingThread.Priority = ThreadPriority.Lowest;
+            try
+            {
+               _processingThread.Priority = ThreadPriority.Lowest;
+            }
+            catch( ThreadStateException )
+            {
+               // The processing thread has already ended.
+            }
          }
       }
 
@@ -218,7 +225,14 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
          // Restore the priority.
          if( _processingThread != null )
          {
-            _processingThread.Priority = ThreadPriority.BelowNormal; // Default.
+            try
+            {
+               _processingThread.Priority = ThreadPriority.BelowNormal; // Default.
+            }
+            catch( ThreadStateException )
+            {
+               // The processing thread has already ended.
+            }
          }
       }
 
@@ -612,6 +626,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Processing
       {
          this.BeginInvoke( (MethodInvoker)delegate
          {
+            this.ControlBox = true;
             // When KeepGoing is already false, the stop was requested, so the job is shown as
             // terminated and reported as unfinished whatever the processor said.
             if( KeepGoing )
