@@ -28,6 +28,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
         private string _color2Name;
         private string _color3Name;
         private User _currentUser;
+        private double[] _designRowHeights;
 
         /// <summary>
         /// Starts with an empty handler so the event can be raised without a null check when
@@ -175,9 +176,21 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
                 InitFilters();
 
                 // With the designer rows of 120, 97, 95 and 105 this sums to 417.
+                if (_designRowHeights == null)
+                {
+                    _designRowHeights = new double[_rootLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions.Count];
+                    for (int i = 0; i < _designRowHeights.Length; ++i)
+                        _designRowHeights[i] = _rootLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions[i].Height;
+                }
                 double allRows = 0.0;
                 for (int i = 0; i < _rootLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions.Count; ++i)
+                {
+                    _rootLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions[i].Height = _designRowHeights[i];
                     allRows += _rootLayoutControlGroup.OptionsTableLayoutGroup.RowDefinitions[i].Height;
+                }
+                _color1LayoutControlItem.Visibility = LayoutVisibility.Always;
+                _color2LayoutControlItem.Visibility = LayoutVisibility.Always;
+                _color3LayoutControlItem.Visibility = LayoutVisibility.Always;
 
                 // Row indices 1 to 3 must match each colour item's RowIndex in the designer. A
                 // hidden row is shrunk to 1 rather than removed, but its full height is taken out
