@@ -74,6 +74,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
             this.ThreshAboveBkg = Convert.ToInt32(this._threshAboveBkgVal);
 
             _trackBarValueLabel.Text = ThreshAboveBkgValueString();
+            this._threshAboveBkg.Enabled = !_ReadOnly;
         }
 
         public string BackgroundLabelText
