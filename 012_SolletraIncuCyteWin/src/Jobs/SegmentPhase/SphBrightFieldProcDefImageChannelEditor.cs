@@ -385,6 +385,8 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
     {
       _adjustSize.SetInt(_EngDef.SizeAdjustment);
       _holeFill.SetFloat( _EngDef.HoleFillArea );
+      _adjustSize.Properties.ReadOnly = _ReadOnly;
+      _holeFill.Properties.ReadOnly = _ReadOnly;
     }
 
     private void InitFilters()
