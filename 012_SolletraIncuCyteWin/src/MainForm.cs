@@ -423,6 +423,8 @@ namespace Solletra.IncuCyte.Win {
             ((DisposableBase)HubClientManager.Instance).Dispose();
 
             DisposeCallbackClients();
+
+            base.OnFormClosed(e);
         }
 
         private void HostClosed() {
@@ -844,7 +846,10 @@ namespace Solletra.IncuCyte.Win {
                 }
             }
 
-            Invoke(new Action(aap));
+            if (InvokeRequired)
+                Invoke(new Action(aap));
+            else
+                aap();
         }
 
         private void HandleEditionChanged() {
@@ -1499,9 +1504,9 @@ namespace Solletra.IncuCyte.Win {
                         ? status.NextScanInfo.NextScan.ToDateTime()
                         : DateTime.MinValue;
                     result.Workload = deviceStatusUpdate.Workload;
-                    result.SetBy = status.NextScanInfo.UserName;
+                    result.SetBy = status.NextScanInfo?.UserName;
 
-                    if (status.NextScanInfo.LastModified != null) {
+                    if (status.NextScanInfo != null && status.NextScanInfo.LastModified != null) {
                         result.SetAt =
                             $"{status.NextScanInfo.LastModified.ToShortDateString()} {status.NextScanInfo.LastModified.ToShortTimeString()}";
                     }
@@ -1940,7 +1945,7 @@ namespace Solletra.IncuCyte.Win {
                 return;
             }
 
-            await Task.Factory.StartNew(() =>
+            await Task.Run(() =>
             {
                 return ProcessForcedDeviceStatusRefresh(1);
             });
