@@ -141,7 +141,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
     /// </summary>
     private void RefreshSelectedPage() {
       // Skipped while LoadContext rebuilds the tabs, when the selected page can be transient.
-      if (_loadingContext) {
+      if (_loadingContext || _Api == null) {
         return;
       }
 
