@@ -205,7 +205,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer
 			{
 				var element = (_accordion.GetViewInfo() as AccordionControlViewInfo).GetElementInfo(_currentElement);
 
-				if (e.NewState == AccordionElementState.Expanded)
+				if (e.NewState == AccordionElementState.Collapsed)
 				{
 					_gridElement.ContentContainer.Height =
 									_accordion.Height -
