@@ -74,7 +74,12 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
         {
             // async void: an exception from the awaited task is not caught here and surfaces on
             // the UI thread.
-            await this._controller?.CheckFilterModuleAndPromptUserForAnyActions();
+            if (this._controller == null)
+            {
+                return;
+            }
+
+            await this._controller.CheckFilterModuleAndPromptUserForAnyActions();
         }
 
         //
