@@ -228,6 +228,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.CalTestViewer
 
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			customGridView1.LayoutChanged();
 		}
 
