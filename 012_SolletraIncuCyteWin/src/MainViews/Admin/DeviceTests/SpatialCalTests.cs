@@ -154,6 +154,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin.DeviceTests
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
             gridView1.LayoutChanged();
         }
 
