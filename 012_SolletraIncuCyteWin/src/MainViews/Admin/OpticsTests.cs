@@ -150,6 +150,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
             // Have the view recompute its layout each time visibility changes.
             gridView1.LayoutChanged();
         }
