@@ -82,7 +82,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Device.Administer.SetActiveObjective
             // _importantNoteLabelControl
             // 
             this._importantNoteLabelControl.Appearance.Options.UseTextOptions = true;
-            this._importantNoteLabelControl.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.NoWrap;
+            this._importantNoteLabelControl.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this._importantNoteLabelControl.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this._importantNoteLabelControl.Location = new System.Drawing.Point(15, 68);
             this._importantNoteLabelControl.MaximumSize = new System.Drawing.Size(340, 45);
