@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Moq;
 using Solletra.IncuCyte.Apis;
+using Solletra.Drawing.Sizes;
+using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Solletra.IncuCyte.Win.MainViews.Admin;
 using Solletra.IncuCyte.Win.MainViews.Device.Administer.SetActiveObjective;
@@ -39,6 +41,23 @@ namespace Solletra.IncuCyte.Win.Tests
                 var administer = pages.Single(p => p.Text == "Administer");
                 Assert.Single(Descendants(administer).OfType<SetActiveObjectiveActionControl>());
                 api.Verify(a => a.DeviceAdministerApi(), Times.Once);
+            }
+        }
+
+        /// <summary>
+        /// #72: Set Active Objective opens while the schedule has no optics configuration, with no
+        /// objective selected.
+        /// </summary>
+        [Fact]
+        public void SetActiveObjectiveOpensWithNoScheduleOpticsConfig()
+        {
+            var api = new Mock<ISetActiveObjectiveApi>();
+            api.Setup(a => a.ValidObjectives()).Returns(new[] { new Objective(2, new SnSizeF(1.2f, 0.9f), "10x", ObjectiveMagnificationCode.x10, 10f, 1, true) });
+
+            using (var form = new SetActiveObjectiveForm())
+            {
+                form.LoadContext(api.Object);
+                Assert.Null(Descendants(form).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedItem);
             }
         }
     }

@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Device.Administer.SetActiveObjective
             var currentOC = this.Api.CurrentScheduleOpticsConfig();
             // Matched by ID, not by reference, since the schedule's objective is a separate
             // object. If no valid objective has that ID, the combo box is left with no selection.
-            var currentObj = validObjs.Where(obj => obj.ID == currentOC.Objective.ID).FirstOrDefault();
+            var currentObj = currentOC == null ? null : validObjs.Where(obj => obj.ID == currentOC.Objective.ID).FirstOrDefault();
             if (currentObj != null)
                 this._objectiveComboBox.SelectedItem = currentObj;
         }
