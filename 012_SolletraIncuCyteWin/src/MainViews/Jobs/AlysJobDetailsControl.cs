@@ -195,6 +195,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Jobs
             }
             else
             {
+                _procErrorsGridControl.DataSource = null;
                 _procErrorsGridView.EmptyTextString = "No Processing Errors";
 
                 _processingErrorsSimpleButton.Selected = false;
