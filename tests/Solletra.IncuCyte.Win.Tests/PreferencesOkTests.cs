@@ -75,6 +75,24 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
+        /// #72: loaded first with no cube colours ("None"), then with a colour band, the Black
+        /// Level slider is usable again.
+        /// </summary>
+        [Fact]
+        public void TheBlackLevelSliderIsUsableOnceColourBandsFollowNone()
+        {
+            var cube = new Cube(1, new CubeColorSet(null, null, null, null), "Cube");
+            var colours = new[] { new CubeColor(1, "Green", "GCU", 525, 0, 1, 1000, 300, ColorChannelTypeCode.C1.ToColorChannelType(), cube, null) };
+            var prefs = new IncuCyteUserPreferences(Path.GetTempFileName(), skipLoad: true);
+            using (var control = new ColorBandDisplayLevelsControl())
+            {
+                control.LoadContext(prefs, null);
+                control.LoadContext(prefs, colours);
+                Assert.True(control.Controls.Find("_displayLevelsBlackSnTrackBar", true)[0].Enabled);
+            }
+        }
+
+        /// <summary>
         /// D4: the Color Band caption shows whole where Mono's font is wider than the designer's
         /// stored text size (56): the combo moves right of it.
         /// </summary>

@@ -193,6 +193,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Preferences {
                 // This is the inverse of the trackbar handler: 0.10 * 100 / 2 = 5. Convert.ToInt32
                 // rounds to the nearest step, so a stored level between steps is shown at the
                 // closest 2 percent.
+                _displayLevelsBlackSnTrackBar.Enabled = true;
                 _displayLevelsBlackSnTrackBar.Value = Convert.ToInt32((currentValues.CurrentColorLevels.BlackLevel * 100.0f) / 2.0f);
                 _displayLevelsWhiteNumericUpDown.Value = Convert.ToDecimal(currentValues.CurrentColorLevels.WhiteLevel * 100.0f);
             }
