@@ -85,6 +85,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Search
       }
 
       _sessionIdentifer = _api.SessionIdentifier();
+      ClearContext();
 
       // Clearing and re-adding pages changes the selection and raises SelectedPageChanged; this
       // flag makes RefreshSelectedPage return early until the tab set is complete.
