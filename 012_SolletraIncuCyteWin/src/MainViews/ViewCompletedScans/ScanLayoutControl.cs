@@ -104,7 +104,7 @@ namespace Solletra.IncuCyte.Win.MainViews.ViewCompletedScans
                 tc.Enabled = tc.Tray == ScanTray.Empty ? false : true;
                 // One tray that does not fit exactly three per drawer switches the whole panel to
                 // the triple-wide arrangement.
-                if (new Drawer().FitsHowMany(tc.Tray) != 3)
+                if (trayControlsInUse.Contains(tc) && new Drawer().FitsHowMany(tc.Tray) != 3)
                     tripleWide = true;
             }
 
