@@ -248,5 +248,16 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(string.Empty, typeof(ToolStripItem).GetMethod("GetToolTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(export, null) ?? string.Empty);
             }
         }
+
+        /// <summary>#72: a cell-trace graph with no traces exports its header row alone.</summary>
+        [Fact]
+        public void ACellTraceGraphWithNoTracesExportsItsHeaderAlone()
+        {
+            var rawData = new Solletra.IncuCyte.Win.Models.GraphingExporting.CellTraceRawDataBuilder()
+                .SetIsSummaryTrace(true)
+                .SetCellTraces(new System.Collections.Generic.List<CellTrace>())
+                .Build().RawData;
+            Assert.Equal("trace," + Environment.NewLine, rawData);
+        }
     }
 }

@@ -78,8 +78,8 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                 throw WasNotCalledException("SetCellTraces");
             }
 
-            // An empty trace list makes Max throw, so at least one trace is required.
-            var maxTraceLength = _traces.Select(f => f.Points.Count).Max();
+            // An empty trace list gives a length of zero, so only the header row is written.
+            var maxTraceLength = _traces.Select(f => f.Points.Count).DefaultIfEmpty(0).Max();
 
             string rowToken = "";
             string rowTokenAbbreviation = "";
