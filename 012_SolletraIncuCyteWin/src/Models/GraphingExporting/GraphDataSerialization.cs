@@ -5,6 +5,7 @@ using Solletra.IncuCyte.Models.Domain.Graphing;
 using Solletra.IncuCyte.Models.Domain.Licenses;
 using Solletra.IncuCyte.Models.Domain.Users;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -43,7 +44,8 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
 
 		private static JsonSerializerSettings GetDefaultJsonSettings() =>
 			new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All /* for serializing derived type instances */,
-				ReferenceLoopHandling = ReferenceLoopHandling.Serialize, PreserveReferencesHandling = PreserveReferencesHandling.Objects };
+				ReferenceLoopHandling = ReferenceLoopHandling.Serialize, PreserveReferencesHandling = PreserveReferencesHandling.Objects,
+				SerializationBinder = new GraphDataTypeBinder() };
 
 		public string SerializeToString()
 		{
@@ -187,6 +189,30 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
 		class SerializeMarkerSize
 		{
 			public int markerSize;
+		}
+
+		private sealed class GraphDataTypeBinder : DefaultSerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				var type = base.BindToType(assemblyName, typeName);
+				if (!IsAllowed(type))
+					throw new JsonSerializationException($"Type '{typeName}' is not permitted in graph data.");
+				return type;
+			}
+
+			private static bool IsAllowed(Type type)
+			{
+				if (type.IsArray)
+					return IsAllowed(type.GetElementType());
+				if (type.IsGenericType && !type.IsGenericTypeDefinition)
+					return IsAllowed(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed);
+				return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+					|| type == typeof(Guid) || type == typeof(DateTime) || type == typeof(TimeSpan)
+					|| type == typeof(Color) || type == typeof(Nullable<>)
+					|| type.Namespace == "System.Collections.Generic"
+					|| (type.Namespace != null && type.Namespace.StartsWith("Solletra."));
+			}
 		}
 	}
 
