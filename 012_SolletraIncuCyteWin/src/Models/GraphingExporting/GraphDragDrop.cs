@@ -374,7 +374,10 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
                     using (var imageStream = new System.IO.MemoryStream())
                     {
                         _chart.ExportToImage(imageStream, System.Drawing.Imaging.ImageFormat.Png);
-                        chartImage = Image.FromStream(imageStream);
+                        using (var decodedImage = Image.FromStream(imageStream))
+                        {
+                            chartImage = new Bitmap(decodedImage);
+                        }
                     }
                     _chart.DoImageLossless(chartImage);
                 }
