@@ -163,7 +163,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingExporting
         {
             DataRow row = _dataTable.NewRow();
             // A Guid? with no value stored here gives DBNull in the row.
-            row["GraphID"] = _graphID;
+            row["GraphID"] = (object)_graphID ?? DBNull.Value;
 
             DateTime? scan = dataPoint.Field<DateTime?>("Scan");
             float? value = dataPoint.Field<float?>("Value");
