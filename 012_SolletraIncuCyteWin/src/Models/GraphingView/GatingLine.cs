@@ -283,6 +283,7 @@ namespace Solletra.IncuCyte.Win.Models.GraphingView
 			if (_draggingX || _draggingY) return;
 
 			DiagramCoordinates pointCoordinates = Diagram.PointToDiagram(e.Location);
+			if (pointCoordinates.IsEmpty) return;
 
 			// A plain click moves both gates to the clicked point, with argument and value swapped
 			// on a rotated chart.
@@ -337,8 +338,8 @@ namespace Solletra.IncuCyte.Win.Models.GraphingView
 			// gate on a non-numeric axis throws here.
 			double lineValue = (double)_gateX.AxisValue;
 
-			double diagramMinY = (double)Diagram.AxisX.VisualRange.MinValue;
-			double diagramMaxY = (double)Diagram.AxisX.VisualRange.MaxValue;
+			double diagramMinY = (double)Diagram.AxisY.VisualRange.MinValue;
+			double diagramMaxY = (double)Diagram.AxisY.VisualRange.MaxValue;
 			// Only one pixel axis is compared below, so the other coordinate just has to land on
 			// the diagram. A range of 0 to 100 gives 50.
 			double lineYCoord = new double[] { diagramMinY, diagramMaxY }.Average();
@@ -373,8 +374,8 @@ namespace Solletra.IncuCyte.Win.Models.GraphingView
 
 			double lineValue = (double)_gateY.AxisValue;
 
-			double diagramMinX = (double)Diagram.AxisY.VisualRange.MinValue;
-			double diagramMaxX = (double)Diagram.AxisY.VisualRange.MaxValue;
+			double diagramMinX = (double)Diagram.AxisX.VisualRange.MinValue;
+			double diagramMaxX = (double)Diagram.AxisX.VisualRange.MaxValue;
 			double lineXCoord = new double[] { diagramMinX, diagramMaxX }.Average();
 			Point linePoint = Diagram.DiagramToPoint((double)lineXCoord, (double)lineValue).Point;
 
