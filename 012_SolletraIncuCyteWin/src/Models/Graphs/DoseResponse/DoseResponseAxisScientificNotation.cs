@@ -169,15 +169,16 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
             // Get diagram
             var diagram = this.GetDiagram<XYDiagram>(chart);
 
+            // Starts true so the result is the logical AND of all series of this data source: one
+            // series without scientific notation turns it off. No such series leaves it true.
+            var seriesScientificNotation = true;
+
             // Save from axis
             foreach (var axisY in this.GetAllAxisY(diagram))
             {
-                // Series are grouped by the axis they plot against; every one of them must carry a
-                // JSON Tag with the key, or deserialising or the indexer throws.
-                var seriesList = chart.Series.OfType<Series>().Where(p => (p.View as XYDiagramSeriesViewBase).AxisY == axisY).ToList();
-                // Starts true so the result is the logical AND of all series: one series without
-                // scientific notation turns it off. An axis with no series leaves it true.
-                var seriesScientificNotation = true;
+                // Series of this data source are grouped by the axis they plot against; every one of
+                // them must carry a JSON Tag with the key, or deserialising or the indexer throws.
+                var seriesList = chart.Series.OfType<Series>().Where(p => this.GetSeriesDataSourceID(p) == dataSource.DataSourceID && (p.View as XYDiagramSeriesViewBase).AxisY == axisY).ToList();
                 foreach (var p in seriesList)
                 {
                     // Get config
@@ -185,10 +186,10 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
                     seriesScientificNotation &= (bool)tagInfo[ScientificNotationKey];
                 }
 
-                // The data source is overwritten for each axis in turn, so only the last axis
-                // visited decides the final value.
-                dataSource.ScientificNotationAxisY = seriesScientificNotation;
             }
+
+            // The data source takes the combined value of all its axes.
+            dataSource.ScientificNotationAxisY = seriesScientificNotation;
         }
 
         /// <summary>
@@ -209,7 +210,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
                 throw new ArgumentNullException();
             }
 
-            // Each entry is read from the whole chart, not only from its own series.
+            // Each entry is read from its own series only.
             foreach (var p in dataSourceList)
             {
                 this.SaveToDataSource(chart, p);
