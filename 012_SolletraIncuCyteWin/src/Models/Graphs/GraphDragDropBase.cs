@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs
         {
             try
             {
-				// The rectangle is centred on the press point; a move that stays inside it starts
+				// The rectangle is centred on the press point; a move that leaves it starts
 				// the drag.
 				int left = e.X - SystemInformation.DragSize.Width / 2;
 				int top = e.Y - SystemInformation.DragSize.Height / 2;
@@ -104,11 +104,11 @@ namespace Solletra.IncuCyte.Win.Models.Graphs
                     return;
                 }
 
-                // Dragging starts only while the pointer is still inside the system drag box
-                // around the press point, not once it leaves.
+                // Dragging starts only once the pointer leaves the system drag box
+                // around the press point, not while it is still inside.
                 var inMouseArea = _mouseDragRect.Contains(e.X, e.Y);
 
-                if (!inMouseArea)
+                if (inMouseArea)
                 {
                     return;
                 }
