@@ -23,9 +23,12 @@ namespace Solletra.IncuCyte.Win.Models.Graphs
             {
                 // The chart is rendered as PNG so the dragged image stays lossless.
                 chart.ExportToImage(stream, ImageFormat.Png);
-                // The image is created while the stream is open; GDI+ may need the stream to stay
-                // open for the image's lifetime, and it is disposed right after this block.
-                image = Image.FromStream(stream);
+                // GDI+ needs the stream to stay open for a stream-backed image's lifetime, so the
+                // image is copied into a bitmap that does not depend on the stream.
+                using (Image streamImage = Image.FromStream(stream))
+                {
+                    image = new Bitmap(streamImage);
+                }
             }
 
             IcDragDrops.DoImageLossless(chart, image);
