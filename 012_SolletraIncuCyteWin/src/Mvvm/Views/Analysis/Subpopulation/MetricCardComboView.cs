@@ -153,8 +153,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
         #region --> Helper Methods
         private void AddMetricCardGroups(List<GatingMetricGroup> groups)
         {
-            // Dispose the old image list.
-            (_replicateComboBoxEdit.Properties.SmallImages as ImageList)?.Dispose();
+            // Clear the old swatches from the image list.
+            _replicateColorImageList.Images.Clear();
 
             // Build the edit values and Images.
             foreach (GatingMetricGroup group in groups)
