@@ -110,7 +110,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             // An empty tooltip clears any earlier warning when the check passes.
             var toolTip = "";
 
-            if (!lci.Text.IsValidForXml())
+            if (!lci.Control.Text.IsValidForXml())
             {
                 // Invalid name.
                 labelText += INVALID_VALUE_PREFIX;

@@ -152,7 +152,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
         private void CheckInvalidChars(DevExpress.XtraLayout.LayoutControlItem lci, string labelText)
         {
             string toolTipText = "";
-            if (!lci.Text.IsValidForXml())
+            if (!lci.Control.Text.IsValidForXml())
             {
                 labelText += INVALID_VALUE_PREFIX;
                 toolTipText = "This field contains invalid characters. Please remove these characters before continuing.";
