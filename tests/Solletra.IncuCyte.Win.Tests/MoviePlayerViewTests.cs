@@ -24,5 +24,23 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(10, player.ViewModel.FPS);
             }
         }
+
+        /// <summary>#72: closing the player while the movie plays stops its frame timer.</summary>
+        [Fact]
+        public void ClosingThePlayerWhilePlayingStopsItsTimer()
+        {
+            Timer timer;
+            using (var form = new Form())
+            {
+                var player = new MoviePlayerView();
+                form.Controls.Add(player);
+                form.Show();
+                player.ViewModel.FPS = 10;
+                Application.DoEvents();
+                timer = (Timer)typeof(MoviePlayerView).GetField("_playingTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
+                Assert.True(timer.Enabled);
+            }
+            Assert.False(timer.Enabled);
+        }
     }
 }

@@ -272,6 +272,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if(disposing)
+            {
+                _playingTimer.Stop();
+                _playingTimer.Dispose();
+                _settings.Dispose();
+            }
+
             if(disposing && components != null)
             {
                 components.Dispose();
