@@ -41,6 +41,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         /// </summary>
         private List<Color> _customPalette;
         private GraphCustomizationData _graphCustomizations;
+        private Form _closingHostForm;
 
         #endregion
 
@@ -62,9 +63,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 
             var fluentApi = this._mvvmContext.OfType<CellTraceGraphViewModel>();
 
+            InitializeDragAndDrop();
             InitializeBindings( fluentApi );
             BindCommands( fluentApi );
-            InitializeDragAndDrop();
         }
 
         private void InitializeStyles()
@@ -263,7 +264,17 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         {
             // Hooks the hosting form's closing so the series data is cleared when that form
             // closes.
-            this.ParentForm.FormClosing += ParentForm_FormClosing;
+            if ( _closingHostForm != null )
+            {
+                _closingHostForm.FormClosing -= ParentForm_FormClosing;
+            }
+
+            _closingHostForm = this.ParentForm;
+
+            if ( _closingHostForm != null )
+            {
+                _closingHostForm.FormClosing += ParentForm_FormClosing;
+            }
         }
 
         private void ParentForm_FormClosing( object sender, FormClosingEventArgs e )
@@ -454,17 +465,26 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 
         private void _graphOnGraphBarCheckItem_CheckedChanged( object sender, ItemClickEventArgs e )
         {
-            this.ViewModel.DragDropValue = DragDropBarValue.GraphOnGraph;
+            if ( this._graphOnGraphBarCheckItem.Checked )
+            {
+                this.ViewModel.DragDropValue = DragDropBarValue.GraphOnGraph;
+            }
         }
 
         private void _imageToDocumentBarCheckItem_CheckedChanged( object sender, ItemClickEventArgs e )
         {
-            this.ViewModel.DragDropValue = DragDropBarValue.ImageToDocument;
+            if ( this._imageToDocumentBarCheckItem.Checked )
+            {
+                this.ViewModel.DragDropValue = DragDropBarValue.ImageToDocument;
+            }
         }
 
         private void _rawDataToDocumentBarCheckItem_CheckedChanged( object sender, ItemClickEventArgs e )
         {
-            this.ViewModel.DragDropValue = DragDropBarValue.RawDataToDocument;
+            if ( this._rawDataToDocumentBarCheckItem.Checked )
+            {
+                this.ViewModel.DragDropValue = DragDropBarValue.RawDataToDocument;
+            }
         }
 
         private void GraphTitle_Changed( string title )
@@ -673,7 +693,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             using ( MemoryStream ms = new MemoryStream() )
             {
                 this._cellTraceChartControl.ExportToImage( ms, ImageFormat.Bmp );
-                this.ViewModel.GraphImage = Image.FromStream( ms );
+                ms.Position = 0;
+                using ( Image image = Image.FromStream( ms ) )
+                {
+                    this.ViewModel.GraphImage = new Bitmap( image );
+                }
             }
         }
 
