@@ -642,7 +642,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             {
                 // The BMP bytes are read back as an Image, which the view model receives.
                 _chart.ExportToImage(stream, ImageFormat.Bmp);
-                img = Image.FromStream(stream);
+                stream.Position = 0;
+                using (var streamImage = Image.FromStream(stream))
+                {
+                    img = new Bitmap(streamImage);
+                }
             }
 
             ViewModel.SaveAsImage(img);
