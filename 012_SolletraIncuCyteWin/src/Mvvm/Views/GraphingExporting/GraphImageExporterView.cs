@@ -197,7 +197,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
         {
             foreach (var v in _imgTypeComboBoxEdit.Properties.Items)
             {
-                if (v.ToString().Contains(ViewModel.SelectedImageFormatType.ToString()))
+                if (v.ToString().Contains(ViewModel.SelectedImageFormatType.ToString().ToUpper()))
                 {
                     _imgTypeComboBoxEdit.SelectedItem = v;
                     break;
@@ -215,7 +215,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 
             foreach (var v in ViewModel.AvailableImageExportFormats)
             {
-                _imgTypeComboBoxEdit.Properties.Items.Add(v.ToString());
+                _imgTypeComboBoxEdit.Properties.Items.Add(v.Key.ToString().ToUpper() + ": " + v.Value);
             }
 
             if (_imgTypeComboBoxEdit.Properties.Items.Count > 0)
