@@ -182,6 +182,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             UpdateTabVisibility();
         }
 
+        private Point? _objectTracesOriginalLocation;
+
         private void UpdateTabVisibility()
         {
             // When there is no vessel, both comparisons are false and both buttons are hidden.
@@ -191,8 +193,16 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             // Move _objectTracesSimpleButton if only tab visible
             if (_objectTracesSimpleButton.Visible && !_doseResponseSimpleButton.Visible)
             {
+                if (_objectTracesOriginalLocation == null)
+                {
+                    _objectTracesOriginalLocation = _objectTracesSimpleButton.Location;
+                }
                 // The button takes the dose response slot so no gap is left.
                 _objectTracesSimpleButton.Location = new Point(_doseResponseSimpleButton.Location.X, _doseResponseSimpleButton.Location.Y);
+            }
+            else if (_objectTracesOriginalLocation.HasValue)
+            {
+                _objectTracesSimpleButton.Location = _objectTracesOriginalLocation.Value;
             }
         }
 
