@@ -71,6 +71,12 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
             fluentApi.SetTrigger(vm => vm.IsMicroplateVessel, OnIsMicroplateVesselChanged);
         }
         
-        private decimal SaveConvertFromFloat(float input) => (decimal)input; 
+        private decimal SaveConvertFromFloat(float input)
+        {
+            if (float.IsNaN(input)) return 0m;
+            if (input >= (float)decimal.MaxValue) return decimal.MaxValue;
+            if (input <= (float)decimal.MinValue) return decimal.MinValue;
+            return (decimal)input;
+        }
     }
 }
