@@ -480,7 +480,11 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			using (MemoryStream memory = new MemoryStream())
 			{
 				this._chart.ExportToImage(memory, ImageFormat.Png);
-				image = Image.FromStream(memory);
+				memory.Position = 0;
+				using (Image streamImage = Image.FromStream(memory))
+				{
+					image = new Bitmap(streamImage);
+				}
 			}
 
 			if (image == null)
