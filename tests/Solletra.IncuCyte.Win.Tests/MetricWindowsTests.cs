@@ -96,6 +96,29 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>
+        /// #72: with no classifications the Normalize to Scan and Display as boxes leave the hidden
+        /// classification column, but not for column 0, where their row labels stand.
+        /// </summary>
+        [Fact]
+        public void WithoutClassificationsTheScanAndUnitsBoxesKeepClearOfTheirLabels()
+        {
+            using (var create = new CreateCustomMetricView { Dock = DockStyle.Fill })
+            using (var form = new Form { ClientSize = create.Size })
+            {
+                create.ViewModel.Initialize(NewProvider(out _), null, null);
+                form.Controls.Add(create);
+                form.Show();
+                Application.DoEvents();
+                Assert.False(create.ViewModel.HasClassifications);
+                foreach (var (box, label) in new[] { ("_scansLayoutControlItem", "simpleLabelItem7"), ("_displayUnitsLayoutControlItem", "simpleLabelItem8") })
+                    Assert.NotEqual(Item(create, label).OptionsTableLayoutItem.ColumnIndex, Item(create, box).OptionsTableLayoutItem.ColumnIndex);
+            }
+        }
+
+        static DevExpress.XtraLayout.BaseLayoutItem Item(CreateCustomMetricView view, string name) =>
+            (DevExpress.XtraLayout.BaseLayoutItem)typeof(CreateCustomMetricView).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+
         static CustomMetricProvider NewProvider(out BaProcDef def)
         {
             var user = new User(1, "admin", "", UserPermissionLevelTypeCode.Admin, true, false);

@@ -78,7 +78,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
     /// </summary>
     private readonly int ClassificationColumnIndex = 1;
     private readonly double ClassificationColumnWidthPercent = 25;
-    private readonly int AltClassificationColumnIndex = 0;
+    private readonly int AltClassificationColumnIndex = 2;
     #endregion
 
     #region Initialization
@@ -276,7 +276,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
       _denomClassLayoutControlItem.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
 
       // The scan and display-units items sit in column 1 beside the classification combos. With
-      // classifications hidden they move to column 0 so they do not stay in the collapsed column.
+      // classifications hidden they move to column 2 so they do not stay in the collapsed column.
       _scansLayoutControlItem.OptionsTableLayoutItem.ColumnIndex = visible ? ClassificationColumnIndex : AltClassificationColumnIndex;
       _displayUnitsLayoutControlItem.OptionsTableLayoutItem.ColumnIndex = visible ? ClassificationColumnIndex : AltClassificationColumnIndex;
 
