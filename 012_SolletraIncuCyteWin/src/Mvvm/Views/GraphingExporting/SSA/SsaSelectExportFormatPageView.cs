@@ -72,10 +72,15 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.SSA
         {
             // The format list is rebuilt on each activation, so it is cleared first to avoid
             // duplicate entries.
+            int selectedFormatIndex = _fileFormatComboBox.SelectedIndex;
             _fileFormatComboBox.Properties.Items.Clear();
             foreach (ObjectDataExportType exportType in ViewModel.ExportTypes)
             {
                 _fileFormatComboBox.Properties.Items.Add(exportType);
+            }
+            if (selectedFormatIndex >= 0 && selectedFormatIndex < _fileFormatComboBox.Properties.Items.Count)
+            {
+                _fileFormatComboBox.SelectedIndex = selectedFormatIndex;
             }
 
             // PopulateUI runs on every activation, so saved preferences are applied only the first
