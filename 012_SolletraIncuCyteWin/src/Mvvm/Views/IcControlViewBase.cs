@@ -126,10 +126,17 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views
 
             // ConfigureAwait(false) means the close below can run off the UI thread; the splash
             // manager then has to handle it.
-            bool didSucceed = await process.StartAsync().ConfigureAwait( false );
-            // The form may already be closed, so it is only closed while still visible.
-            if( _progressSplashScreenManager.IsSplashFormVisible )
-                _progressSplashScreenManager.CloseWaitForm();
+            bool didSucceed;
+            try
+            {
+                didSucceed = await process.StartAsync().ConfigureAwait( false );
+            }
+            finally
+            {
+                // The form may already be closed, so it is only closed while still visible.
+                if( _progressSplashScreenManager.IsSplashFormVisible )
+                    _progressSplashScreenManager.CloseWaitForm();
+            }
 
             return didSucceed;
         }
