@@ -130,12 +130,12 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                 _vesselSwellSelectionControl.AvailableSectors.Add(swell);
             }
 
-            // The selection is rebuilt from the control's own vessel pattern; when that pattern is
+            // The selection is rebuilt from the view model's modified pattern; when that pattern is
             // null, nothing is selected.
             _vesselSwellSelectionControl.SelectedSwells.Clear();
-            if (_vesselSwellSelectionControl.Vessel.ScanPattern() != null)
+            if (ViewModel.ModifiedScanPattern != null)
             {
-                foreach (var swell in _vesselSwellSelectionControl.Vessel.ScanPattern().Swells)
+                foreach (var swell in ViewModel.ModifiedScanPattern.Swells)
                 {
                     _vesselSwellSelectionControl.SelectedSwells.Add(swell);
                 }
