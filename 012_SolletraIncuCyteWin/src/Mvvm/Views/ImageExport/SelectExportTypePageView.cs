@@ -194,7 +194,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
       // _asStoredBtn
       // 
       this._asStoredBtn.AllowFocus = false;
-      this._asStoredBtn.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+      this._asStoredBtn.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
       this._asStoredBtn.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
       this._asStoredBtn.Appearance.Font = new System.Drawing.Font("Arial", 10F);
       this._asStoredBtn.Appearance.Options.UseBackColor = true;
@@ -218,7 +218,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
       // _asDisplayedBtn
       // 
       this._asDisplayedBtn.AllowFocus = false;
-      this._asDisplayedBtn.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+      this._asDisplayedBtn.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
       this._asDisplayedBtn.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
       this._asDisplayedBtn.Appearance.Font = new System.Drawing.Font("Arial", 10F);
       this._asDisplayedBtn.Appearance.Options.UseBackColor = true;

@@ -197,7 +197,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 			// _copyCurrentCheckButton
 			//
 			this._copyCurrentCheckButton.AllowFocus = false;
-			this._copyCurrentCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+			this._copyCurrentCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
 			this._copyCurrentCheckButton.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
 			this._copyCurrentCheckButton.Appearance.Font = new System.Drawing.Font("Arial", 10F);
 			this._copyCurrentCheckButton.Appearance.Options.UseBackColor = true;
@@ -253,7 +253,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 			// _restoreCheckButton
 			//
 			this._restoreCheckButton.AllowFocus = false;
-			this._restoreCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+			this._restoreCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
 			this._restoreCheckButton.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
 			this._restoreCheckButton.Appearance.Font = new System.Drawing.Font("Arial", 10F);
 			this._restoreCheckButton.Appearance.Options.UseBackColor = true;
@@ -279,7 +279,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 			// _copyPreviousCheckButton
 			//
 			this._copyPreviousCheckButton.AllowFocus = false;
-			this._copyPreviousCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+			this._copyPreviousCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
 			this._copyPreviousCheckButton.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
 			this._copyPreviousCheckButton.Appearance.Font = new System.Drawing.Font("Arial", 10F);
 			this._copyPreviousCheckButton.Appearance.Options.UseBackColor = true;
@@ -305,7 +305,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
 			// _createCheckButton
 			//
 			this._createCheckButton.AllowFocus = false;
-			this._createCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+			this._createCheckButton.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
 			this._createCheckButton.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
 			this._createCheckButton.Appearance.Font = new System.Drawing.Font("Arial", 10F);
 			this._createCheckButton.Appearance.Options.UseBackColor = true;
