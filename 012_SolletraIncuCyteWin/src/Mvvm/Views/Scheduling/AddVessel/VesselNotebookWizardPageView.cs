@@ -195,20 +195,25 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
         {
             if (ViewModel.SupportsPlateMap && ViewModel.PlateMap != null)
             {
-                Size size = ViewModel.PlateMap.Size;
-                _plateMapGrid = new PlateMapGrid(size.Width, size.Height); 
-                _plateMapGrid.ShowHeaders = true;
-                _plateMapGrid.HeaderSelectionEnabled = true;
-                _plateMapGrid.HideAllSelector = true;
-                // A plate map that exists but is invalid is also drawn as empty. The next line
-                // flags it as invalid as well.
-                _plateMapGrid.IsEmptyPlateMap = !ViewModel.PlateMapExistsAndIsValid;
-                _plateMapGrid.IsInvalidPlateMap = ViewModel.PlateMapExists && !ViewModel.PlateMapIsValid;
-                _plateMapGrid.Font = RegistryPreferences.One.PlateMapEditorFont;
+                CreatePlateMapGrid();
                 // This must run after the grid is created, because it fills _plateMapGrid.
                 this.UpdatePlateMap();
             }
             _nameTextEdit.Focus();
+        }
+
+        private void CreatePlateMapGrid()
+        {
+            Size size = ViewModel.PlateMap.Size;
+            _plateMapGrid = new PlateMapGrid(size.Width, size.Height); 
+            _plateMapGrid.ShowHeaders = true;
+            _plateMapGrid.HeaderSelectionEnabled = true;
+            _plateMapGrid.HideAllSelector = true;
+            // A plate map that exists but is invalid is also drawn as empty. The next line
+            // flags it as invalid as well.
+            _plateMapGrid.IsEmptyPlateMap = !ViewModel.PlateMapExistsAndIsValid;
+            _plateMapGrid.IsInvalidPlateMap = ViewModel.PlateMapExists && !ViewModel.PlateMapIsValid;
+            _plateMapGrid.Font = RegistryPreferences.One.PlateMapEditorFont;
         }
 
         #endregion
@@ -256,6 +261,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
         {
             if (ViewModel.SupportsPlateMap && ViewModel.PlateMap != null)
             {
+                if (_plateMapGrid == null)
+                {
+                    CreatePlateMapGrid();
+                }
                 WellDescriptionGenerator.ApplyPlateMapToGrid(ViewModel.PlateMap, _plateMapGrid);
                 _plateMapDoubleBufferedPictureBox.Invalidate();
             }
