@@ -162,7 +162,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
                 // view's sorting and filtering into account.
                 var indexOf = ViewModel.SearchVesselTypes.IndexOf(ViewModel.SelectedVesselType);
                 var rowHandle = _vesselTypeGridView.GetRowHandle(indexOf);
-                _vesselTypeGridView.SelectRow(rowHandle);
+                _vesselTypeGridView.FocusedRowHandle = rowHandle;
                 _vesselTypeGridView.MakeRowVisible(rowHandle);
             }
             _vesselTypeGridControl.Focus();
