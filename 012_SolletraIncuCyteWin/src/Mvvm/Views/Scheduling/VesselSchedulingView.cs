@@ -336,7 +336,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling
 
         private void _gridView_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            var item = _gridView.GetRow(e.FocusedRowHandle) as SchedulingItem;
+            var item = _gridView.GetRow(_gridView.IsGroupRow(e.FocusedRowHandle) ?
+                                        _gridView.GetDataRowHandleByGroupRowHandle(e.FocusedRowHandle) :
+                                        e.FocusedRowHandle) as SchedulingItem;
 
             if (item == null)
             {
