@@ -171,7 +171,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 e.DisplayText = value ? "Yes" : "No";
                 e.Appearance.ForeColor = value ? Color.Green : Color.Black;
             }
-            else if (e.CellValue is string && sv.AcquisitionType.ToAcquisitionType().IsQcType())
+            else if (e.CellValue is string && sv != null && sv.AcquisitionType.ToAcquisitionType().IsQcType())
             {
                 var passFail = GetCellPassFail(e.CellValue as string);
                 switch (passFail)
