@@ -363,9 +363,22 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         /// </summary>
         private void StatusTimer_Tick(object state)
         {
+            if (IsDisposed || Disposing || !IsHandleCreated)
+            {
+                return;
+            }
             if (InvokeRequired)
             {
-                BeginInvoke(new InvokeDelegate(RefreshView));
+                try
+                {
+                    BeginInvoke(new InvokeDelegate(RefreshView));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
 
@@ -423,6 +436,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                StopStatusTimer();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

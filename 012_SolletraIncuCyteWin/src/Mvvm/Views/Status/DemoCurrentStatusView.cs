@@ -470,9 +470,22 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         {
             // Threading timer callbacks arrive on a pool thread. BeginInvoke posts the refresh to
             // the UI thread without making the pool thread wait for it.
+            if (IsDisposed || Disposing || !IsHandleCreated)
+            {
+                return;
+            }
             if (InvokeRequired)
             {
-                BeginInvoke(new Action(RefreshView));
+                try
+                {
+                    BeginInvoke(new Action(RefreshView));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
             RefreshView();
@@ -503,6 +516,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                StopStatusTimer();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
