@@ -559,7 +559,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
                 // Both positions are zero-based indexes into the layout's Trays and Cutouts
                 // sequences. This returns null for no selection (-1), for an out-of-range index,
                 // or for an empty cutout.
-                if (_scan != null && _scan.ScanLayout != null && cutoutPos > -1 && _scan.ScanLayout.Trays.Count() > trayPos && _scan.ScanLayout.Trays.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanTray>(trayPos).Cutouts.Count() > cutoutPos && _scan.ScanLayout.Trays.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanTray>(trayPos).Cutouts.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanCutout>(cutoutPos).Vessel != null)
+                if (_scan != null && _scan.ScanLayout != null && trayPos > -1 && cutoutPos > -1 && _scan.ScanLayout.Trays.Count() > trayPos && _scan.ScanLayout.Trays.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanTray>(trayPos).Cutouts.Count() > cutoutPos && _scan.ScanLayout.Trays.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanTray>(trayPos).Cutouts.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanCutout>(cutoutPos).Vessel != null)
                 {
                     return _scan.ScanLayout.Trays.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanTray>(trayPos).Cutouts.ElementAt<Solletra.IncuCyte.Models.Domain.Scans.ScanCutout>(cutoutPos).Vessel;
                 }
