@@ -153,9 +153,8 @@ namespace Solletra.IncuCyte.Win {
         public bool EnableTreeAfterLoad { get; set; }
 
         public void RefreshTree() {
-            // Passing an empty list replaces every loaded time, so the tree is cleared rather than
-            // reloaded.
-            FinishLoadScanTree(new List<DateTime>(), Tree.SelectedDateTime);
+            // Passing the loaded times rebuilds the tree from them without reloading.
+            FinishLoadScanTree(_allTimes, Tree.SelectedDateTime);
         }
 
         /// <summary>
