@@ -137,8 +137,8 @@ namespace Solletra.IncuCyte.Win.PlateMaps
 				if( SelectedFormat.Equals( ImageFormat.Tiff ) ) {
 					dlg.Filter = "TIFF Images (*.tif;*.tiff)|*.tif;*.tiff" ;
 				}
-				// Picking an existing file brings no overwrite prompt.
-				dlg.OverwritePrompt = false ;
+				// Picking an existing file brings an overwrite prompt.
+				dlg.OverwritePrompt = true ;
 				dlg.Title = title ;
 				if( dlg.ShowDialog( this ) == DialogResult.OK ) {
 					return dlg.FileName ;
