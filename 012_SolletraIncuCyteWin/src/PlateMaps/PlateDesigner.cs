@@ -1337,6 +1337,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
+            _animateTimer.Stop();
             // Detaching from the actioneer's events means it no longer holds this form. A new
             // delegate built from the same method on this instance compares equal to the original,
             // so -= removes the original subscription.
@@ -1513,8 +1514,9 @@ namespace Solletra.IncuCyte.Win.PlateMaps
 
         protected override void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PlateDesigner));
-            this._animateTimer = new System.Windows.Forms.Timer();
+            this._animateTimer = new System.Windows.Forms.Timer(this.components);
             this._compoundList = new DevExpress.XtraEditors.ListBoxControl();
             this._cellTypeList = new DevExpress.XtraEditors.ListBoxControl();
             this._growthConditionList = new DevExpress.XtraEditors.ListBoxControl();
