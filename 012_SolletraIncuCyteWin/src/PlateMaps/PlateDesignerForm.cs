@@ -265,6 +265,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
 
         private void _newCompoundBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (this._currentPlateMap == null) return;
             var compound = this._currentPlateMap.CreateCompound();
             if (compound != null)
             {
@@ -314,6 +315,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
 
         private void _newCellBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (this._currentPlateMap == null) return;
             var cellType = this._currentPlateMap.CreateCell();
             if (cellType != null)
             {
@@ -367,34 +369,36 @@ namespace Solletra.IncuCyte.Win.PlateMaps
         private void _fontBarEditItem_EditValueChanged(object sender, EventArgs e)
         {
             // Skips values set during tab activation; only user edits reach the map.
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
             this._currentPlateMap.UpdateFont(this._fontBarEditItem.EditValue.ToString());   
         }
 
         private void _fontSizeBarEditItem_EditValueChanged(object sender, EventArgs e)
         {
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
             // The size combo holds text such as "11.5", so the value is parsed to a float. Only
             // the size is passed; the other font parts are null.
-            this._currentPlateMap.UpdateFont(null, float.Parse(this._fontSizeBarEditItem.EditValue.ToString()));   
+            float size;
+            if (!float.TryParse(this._fontSizeBarEditItem.EditValue.ToString(), out size)) return;
+            this._currentPlateMap.UpdateFont(null, size);
         }
 
         private void _boldBarCheckItem_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
             // Only bold is passed; the name, size and other styles are passed as null.
             this._currentPlateMap.UpdateFont(null, null,  bold: this._boldBarCheckItem.Checked);   
         }
 
         private void _italicBarCheckItem_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
             this._currentPlateMap.UpdateFont(null, null, null, italic: this._italicBarCheckItem.Checked);  
         }
 
         private void _underlineBarCheckItem_CheckedChanged(object sender, ItemClickEventArgs e)
         {
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
             this._currentPlateMap.UpdateFont(null, null, null, null, underline: this._underlineBarCheckItem.Checked);  
         }
 
@@ -417,7 +421,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
         {
             // Without this guard, loading another map's notes into the memo would overwrite the
             // active map's notes.
-            if (_handlingDocumentActivation) return;
+            if (_handlingDocumentActivation || this._currentPlateMap == null) return;
 
             // Characters invalid in XML are stripped before the text is stored on the map.
             this._currentPlateMap.Map.Notes = this._notesBarEditItem.EditValue.ToString().FilterOutCharsInvalidForXml();
