@@ -63,6 +63,11 @@ namespace Solletra.IncuCyte.Win.Controls
             {
                 return;
             }
+            gridView.CustomDrawCell -= GridView_CustomDrawCell;
+            gridView.DataSourceChanged -= GridView_DataSourceChanged;
+            gridView.RowCellStyle -= GridView_RowCellStyle;
+            gridView.CustomDrawFilterPanel -= GridView_CustomDrawFilterPanel;
+            gridView.CustomDrawColumnHeader -= GridView_CustomDrawColumnHeader;
             gridView.CustomDrawCell += GridView_CustomDrawCell;
             gridView.DataSourceChanged += GridView_DataSourceChanged;
             gridView.RowCellStyle += GridView_RowCellStyle;
@@ -228,7 +233,7 @@ namespace Solletra.IncuCyte.Win.Controls
         {
             if (_gridControl.HasCustomExpandColumn)
             {
-                if (view != null)
+                if (view != null && view.Columns.ColumnByName(_gridControl.ExpandColumnCaption) == null)
                 {
                     // The column is unbound, so the caption also serves as its name.
                     view.Columns.Add(new GridColumn { Fixed = FixedStyle.Left, Caption = _gridControl.ExpandColumnCaption, Name = _gridControl.ExpandColumnCaption, Visible = true });
@@ -303,13 +308,14 @@ namespace Solletra.IncuCyte.Win.Controls
                 // For a 16x16 image, the offset is -8,-8.
                 mid.Offset(-changedImage.Width / 2, -changedImage.Height / 2);
                 
-                // Wipes the drawing area with the cell background so that the default button does
+                // Wipes the cell area with the cell background so that the default button does
                 // not show through.
-                e.Graphics.Clear(e.Appearance.BackColor);
+                using (var backBrush = new SolidBrush(e.Appearance.BackColor)) { e.Graphics.FillRectangle(backBrush, e.Bounds); }
                                                 
                 e.Graphics.DrawImageUnscaled(changedImage, mid);
                 copy.Dispose();
                 changedImage.Dispose();
+                oldImage.Dispose();
                                 
                                 
                 // The clear also erased the cell text, so the text is drawn again.
