@@ -208,6 +208,7 @@ namespace Solletra.IncuCyte.Win.Controls
                 startDrawingPoint.X += (customArrow.Width + 2);
                 copy.Dispose();
                 customArrow.Dispose();
+                icon.Dispose();
             }
 
             if(e.Node is CustomGatingTreeNode gatingNode)
