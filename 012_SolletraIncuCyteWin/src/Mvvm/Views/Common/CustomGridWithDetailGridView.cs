@@ -407,7 +407,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
                     _mainGridView.Columns.Remove(column);
                 }
             }
-            _expanderColumn.VisibleIndex = 1;
+            _expanderColumn.VisibleIndex = 0;
         }
 
         private void ClearDetailViewColumns()
@@ -595,7 +595,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
             // only for a non-empty master row that has detail items.
             var cellInfo = e.Cell as GridCellInfo;
             cellInfo.CellButtonRect = Rectangle.Empty;
-            e.Graphics.FillRectangle(new SolidBrush(containsSelectedMainItem ? SolletraWinConstants.Grid.FocusedRow.BackColor : SolletraWinConstants.Grid.Row.BackColor),cellInfo.Bounds);
+            using (var backBrush = new SolidBrush(containsSelectedMainItem ? SolletraWinConstants.Grid.FocusedRow.BackColor : SolletraWinConstants.Grid.Row.BackColor))
+                e.Graphics.FillRectangle(backBrush, cellInfo.Bounds);
             if (!_mainGridView.IsMasterRowEmpty(e.RowHandle) && containsClassificationEvent)
             {
                 var expanded = _mainGridView.GetMasterRowExpanded(cellInfo.RowHandle);
@@ -828,9 +829,9 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Common
                 id = ViewModel.GetDetailObjectIDToMainObject(ViewModel.SelectedDetailItem);
             }
 
-            // Whenever an ID resolves, focus goes to the auto-filter row and the first row becomes
-            // selected. The FindRow path below is reached only when no ID came back.
-            if (!string.IsNullOrEmpty(id))
+            // When no ID resolves, focus goes to the auto-filter row and the first row becomes
+            // selected. The FindRow path below is reached only when an ID came back.
+            if (string.IsNullOrEmpty(id))
             {
                 SetFocusToFirstMainItem();
                 return;
