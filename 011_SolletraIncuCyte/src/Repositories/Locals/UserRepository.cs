@@ -62,17 +62,8 @@ namespace Solletra.IncuCyte.Repositories.Locals
         // returns null if no "UserName" user is found or if the passwords do not match
         public UserState GetUser(string userName, string password)
         {
-            Models.Data.EntityFramework.User lUsers;
-            
-            if (StringComparer.OrdinalIgnoreCase.Equals(userName, "SavedGraphUser"))
-            {
-                // Graph service user must also match its password
-                lUsers = MainEntityDB.Users.Where(u => (u.UserName == userName && u.Password == password && u.Available == true)).FirstOrDefault();
-            }
-            else
-            {
-                lUsers = MainEntityDB.Users.Where(u => (u.UserName == userName && u.Password == password && u.Available == true)).FirstOrDefault();
-            }
+            // The graph service user (SavedGraphUser) must match its password as well.
+            Models.Data.EntityFramework.User lUsers = MainEntityDB.Users.Where(u => (u.UserName == userName && u.Password == password && u.Available == true)).FirstOrDefault();
 
             return IcDbTypeConverter.Convert(lUsers);
         }
