@@ -100,7 +100,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             SizeF delta1 = new SizeF(epsolon.X - centerOfMass.X, epsolon.Y - centerOfMass.Y);
             SizeF delta2 = new SizeF(epsliney.X - centerOfMass.X, epsliney.Y - centerOfMass.Y);
 
-            return LengthSq(delta1) < LengthSq(delta2);
+            return LengthSq(delta2) < LengthSq(delta1);
         }
 
         /// <summary>
