@@ -366,7 +366,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             // group and the buttons are anchored to the bottom. Example: height 439 with the color
             // group at 300 gives a 139 strip. With the lowest list group ending at 180, the form
             // becomes 180 + 16 + 139 = 335.
-            this.Height = (growthItemCount == 0 && cellItemCount == 0 && compoundItemCount == 0 ? this._customLabelBox.Bottom : maxBottom) + 16 + (this.Height - this._wellColorGroupBox.Top);
+            this.Height = (growthItemCount == 0 && cellItemCount == 0 && compoundItemCount == 0 && sensorItemCount == 0 ? this._customLabelBox.Bottom : maxBottom) + 16 + (this.Height - this._wellColorGroupBox.Top);
 
             this.Invalidate();
         }
