@@ -528,7 +528,7 @@ namespace Solletra.IncuCyte.Win
 			UpdateNavigationButtons();
 			// Syncs the combo box with the tree's mode. If no item matches, for example when that
 			// mode was excluded, the selection becomes null.
-			this._rangeType.SelectedItem = this._rangeType.Properties.Items.Cast<ComboBoxEnumItem>()
+			this._rangeType.SelectedItem = this._rangeType.Properties.Items.OfType<ComboBoxEnumItem>()
 				.Where( item => (RangeMode)item.value == this.rangeDateTree.RangeMode )
 				.FirstOrDefault();
 			// A mode change always returns selection to the start boundary.
