@@ -247,12 +247,17 @@ namespace Solletra.IncuCyte.Win
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.DrawRectangle(penBorder1, 0, 0, Width, Height);
 
-            // Draws the placeholder text but does not return; drawing goes on, and a null Tray
-            // would throw at the cutout loop below.
+            // Draws the placeholder text; drawing goes on unless Tray is null, in which case
+            // there is nothing more to draw.
             if ((Tray == null) || (Tray.ID == 0))
             {
                 SizeF sf = g.MeasureString("Empty", font16);
                 g.DrawString("Empty", font16, brushTray, Width/2 - sf.Width/2, Height/2 - sf.Height/2);
+                if (Tray == null)
+                {
+                    base.OnPaint(e);
+                    return;
+                }
             }
 
             PointF center = new PointF(0, 0);
