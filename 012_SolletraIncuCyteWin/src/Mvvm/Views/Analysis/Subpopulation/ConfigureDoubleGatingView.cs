@@ -242,7 +242,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             Func<object, double> toDoubleFunc = (s) =>
             {
                 var val = 0.0;
-                double.TryParse(s.ToString(), out val);
+                double.TryParse(Convert.ToString(s), out val);
                 return val;
             };
 

@@ -105,7 +105,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
             // the view model then holds 0 for that bound.
             Func<object, double> parse = s => {
                 double result = 0;
-                double.TryParse(s.ToString(), out result); return result;
+                double.TryParse(Convert.ToString(s), out result); return result;
                 };
 
             fluentApi.SetBinding(_metricNameXSimpleLabelItem, f => f.Text, vm => vm.MetricNameX);
