@@ -221,6 +221,45 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        /// <summary>
+        /// Issue 74: the remove button on a title's node takes the title off the chart and its
+        /// node out of the list (the node sits under "Titles", not at the list's top).
+        /// </summary>
+        [Fact]
+        public void RemovingATitleTakesItsNodeOutOfTheList()
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var chart = new ChartControl();
+            var series = new Series("A1", ViewType.Line);
+            series.Points.Add(new SeriesPoint(0d, 6d));
+            chart.Series.Add(series);
+            chart.Titles.Add(new ChartTitle { Text = "Growth" });
+            var prefs = new IncuCyteUserPreferences(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "GraphWindowTests.prefs"), skipLoad: true);
+            using (var graph = new GraphView())
+            using (var form = new Form { Size = new System.Drawing.Size(1300, 800) })
+            using (var view = new GraphCustomizationView { Dock = DockStyle.Fill })
+            {
+                ((DevExpress.Mvvm.ISupportParentViewModel)view.ViewModel).ParentViewModel = graph.ViewModel;
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel.Initialize(prefs, new GraphCustomizationData(chart.SerializeChartLayout(), null, null, null, null));
+                Application.DoEvents();
+
+                var tree = (DevExpress.XtraTreeList.TreeList)view.Controls.Find("_elementTreeList", true)[0];
+                var titles = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => n.GetValue(0) as string == "Titles");
+                var title = titles.Nodes.Single();
+                var row = Enumerable.Range(0, tree.Height).First(y => tree.CalcHitInfo(new System.Drawing.Point(60, y)).Node == title);
+                typeof(Control).GetMethod("OnMouseDown", flags).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 60, row, 0) });
+                tree.Refresh();
+                var buttons = (System.Collections.IEnumerable)typeof(DevExpress.XtraTreeList.TreeList).GetField("_buttons", flags).GetValue(tree);
+                var remove = buttons.Cast<(DevExpress.XtraTreeList.Nodes.TreeListNode Node, DevExpress.XtraEditors.Controls.EditorButton Button, DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit Item, System.Drawing.Rectangle Bounds)>().Single(b => b.Node == title).Bounds;
+                typeof(Control).GetMethod("OnMouseDown", flags).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, remove.X + remove.Width / 2, remove.Y + remove.Height / 2, 0) });
+
+                Assert.Empty(view.Chart.Titles);
+                Assert.Empty(titles.Nodes);
+            }
+        }
+
         /// <summary>Issue 72: a font size typed into a chart element's Size box (text, not a listed size) reaches the element's font.</summary>
         [Fact]
         public void AFontSizeTypedInTheSizeBoxReachesTheElementsFont()

@@ -1167,7 +1167,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting
 			UpdateSelectedElement(nodeToSelect);
 			// The element leaves the chart through its options before its node leaves the tree.
 			elementOptions.RemoveElement(elementToRemove);
-			_elementTreeList.Nodes.Remove(nodeToRemove);
+			nodeToRemove.ParentNode.Nodes.Remove(nodeToRemove);
 		}
 
 		private bool CanSelectNode(TreeListNode node)
