@@ -89,12 +89,14 @@ namespace Solletra.IncuCyte.Win.Temperatures
                 return;
             }
 
-            // Elapsed runs on a thread-pool thread. The chart rebuild is marshalled to the UI
-            // thread with BeginInvoke.
-            this.PopulateTemperatureHistory();
-
+            // Elapsed runs on a thread-pool thread. The fetch and chart rebuild are marshalled to
+            // the UI thread with BeginInvoke.
             this.temperatureHistoryChart.BeginInvoke(
-                new Action(this.PopulateTemperatureHistoryChart)
+                new Action(() =>
+                {
+                    this.PopulateTemperatureHistory();
+                    this.PopulateTemperatureHistoryChart();
+                })
             );
         }
         public void LoadContext(ITemperatureMonitorApi api)
@@ -279,7 +281,7 @@ namespace Solletra.IncuCyte.Win.Temperatures
 
                 var chartDiagram = (XYDiagram) this.temperatureHistoryChart.Diagram;
                 chartDiagram.AxisX.WholeRange.Auto = false;
-                chartDiagram.AxisX.WholeRange.SetMinMaxValues(start, indexEnd);
+                chartDiagram.AxisX.WholeRange.SetMinMaxValues(rangeStart, indexEnd);
                 chartDiagram.AxisX.VisualRange.Auto = true;
                 chartDiagram.AxisY.VisualRange.Auto = true;
                 // The side margin is 1% of the axis span, which is about 14.4 minutes for the
