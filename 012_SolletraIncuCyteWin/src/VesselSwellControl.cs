@@ -61,7 +61,12 @@ namespace Solletra.IncuCyte.Win {
                     VesselType type = this.Vessel.VesselType();
                     _vesselPainter = this.Vessel.VesselType().CreatePainter(false);
                     this.AvailableSectors.Clear();
-                    this.AvailableSectors.AddRange( this.Vessel.ScanPattern().Swells );
+                    if (this.Vessel.ScanPattern() != null) {
+                        this.AvailableSectors.AddRange( this.Vessel.ScanPattern().Swells );
+                    }
+                    if (this.SelectedSector != null && !this.AvailableSectors.Contains( this.SelectedSector )) {
+                        this.SelectedSector = null;
+                    }
                     ScanPatternColor         = ScanPatternColor        .Equals( default(Color) ) ?           _vesselPainter.ScanPatternColor        : ScanPatternColor;
                     ScanPatternOutlineColor  = ScanPatternOutlineColor .Equals( default(Color) ) ?           _vesselPainter.ScanPatternOutlineColor : ScanPatternOutlineColor;
                     // The cast relies on a well vessel type creating a WellVesselTypePainter,

@@ -449,8 +449,9 @@ namespace Solletra.IncuCyte.Win
                         Vessel.DrawScanPattern(e.Graphics, ScanPatternOverride, AvailableSectors, false, this.Vessel.ImageSites, _vesselPainter);
                     }
                 }
-                else
+                else if (Vessel.ScanPattern() != null)
                 {
+                    // A vessel without a scan pattern has no image sites and draws no pattern.
                     Vessel.DrawScanPattern(e.Graphics, Vessel.ScanPattern(), AvailableSectors, false, this.Vessel.ImageSites, _vesselPainter);
                 }
 

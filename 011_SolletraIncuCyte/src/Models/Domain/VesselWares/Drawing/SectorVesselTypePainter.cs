@@ -262,9 +262,9 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares.Drawing
 
     public override void DrawForWholeWellAcquisitionType(Graphics g, ScanPattern scanPattern, IEnumerable<Swell> availableSwells, bool drawTransparent, IVesselGeometryProvider geometryProvider)
     {
-      // Returns early when the pattern has no sectors. Otherwise the whole inner well is filled
-      // once.
-      if (scanPattern.Swells.Count() == 0) return;
+      // Returns early when there is no pattern or it has no sectors. Otherwise the whole inner
+      // well is filled once.
+      if (scanPattern == null || scanPattern.Swells.Count() == 0) return;
 
       // store off current clipping region
       Region originalClip = g.Clip;
