@@ -100,6 +100,7 @@ namespace Solletra.IncuCyte.Win {
                 paintContext.DrawSwellLegend(graphics, this.VesselLabelColor, v);
             }
             var m = metric.GetMetric();
+            if (Vessel.ScanPattern() == null) { return; }
             foreach (Swell sector in Vessel.ScanPattern().Swells) {
                 float v2 = m.GetMean(sector);
                 // Fixed-range metrics use the type's range; others use the data's min and max.
