@@ -34,7 +34,7 @@ namespace Solletra.IncuCyte.Win
             InitializeComponent();
             BuildContextMenu();
             // DashStyle.Dash gives the band its dashed outline. The pen is disposed in Dispose.
-            selectionPen = new Pen(Color.Black, -1f);
+            selectionPen = new Pen(Color.Black, 1f);
             selectionPen.DashStyle = DashStyle.Dash;
             IsScanPatternManagerUse = false;
             AllowRubberBandSelection = true;
