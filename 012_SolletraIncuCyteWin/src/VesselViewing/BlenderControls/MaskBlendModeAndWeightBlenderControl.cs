@@ -106,9 +106,10 @@ namespace Solletra.IncuCyte.Win.VesselViewing.BlenderControls
             // and bold text actually drawn, so the centring leans slightly left.
             int totalStringCurrentWidth = ComputeTextWidth(totalString, boldFont);
 
-            // Abs keeps X non-negative when the text is wider than the area. For example, text 120
-            // px wide in a 100 px area gives X = 10, and the text then overflows on the right.
-            var startPoint = new Point(System.Math.Abs(totalStringCurrentWidth - controlRectangle.Width) / 2,
+            // Abs keeps the offset from the left edge non-negative when the text is wider than the
+            // area. For example, text 120 px wide in a 100 px area gives an offset of 10, and the
+            // text then overflows on the right.
+            var startPoint = new Point(controlRectangle.X + System.Math.Abs(totalStringCurrentWidth - controlRectangle.Width) / 2,
                 controlRectangle.Center().Y);
 
             startPoint = DrawString(textPrefix, regularFont, startPoint, e, centredFormat);
