@@ -113,6 +113,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             Messenger.Default.Unregister<ProcDef>(this,
                 MessageIdentifiers.AnalysisDefinitionObjectNameUpdate,
                 OnAnalysisDefinitionObjectNameUpdate);
+            UnhookConfigManager();
         }
 
 
@@ -132,6 +133,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             _searchJob = job;
             _vesselId = vesselId;
             SnAssert.NotNull(state);
+            UnhookConfigManager();
             _uiState = state;
 
             _uiState.ConfigManager.AutoScaleValuesUpdated += ConfigManager_AutoScaleValuesUpdated;
@@ -208,6 +210,14 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             UpdateFromConfigs();
         }
 
+        private void UnhookConfigManager()
+        {
+            if (_uiState?.ConfigManager == null)
+                return;
+            _uiState.ConfigManager.AutoScaleValuesUpdated -= ConfigManager_AutoScaleValuesUpdated;
+            _uiState.ConfigManager.ConfigsNeedRebindForDefaults -= ConfigManager_RebindForPreviewDefaults;
+        }
+
         public void UpdateSelectionInfos(List<DvImageCollectionSelectionInfo> selectionInfos)
         {
             _selectionInfos = selectionInfos;
@@ -255,6 +265,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
             // groups.
             UpdateConfigs();
             Controls.Clear();
+            _controlList = new DvBlendControlList(_uiState.ConfigManager);
             _imageChannels?.DisposeElements();
             _masks?.DisposeElements();
             // The loop only ends if disposing an element also removes it from the collection,
