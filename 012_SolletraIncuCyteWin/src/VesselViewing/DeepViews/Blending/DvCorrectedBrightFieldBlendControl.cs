@@ -405,11 +405,11 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
           if (thisConfig == null)
             throw new UnexpectedCaseException("No Configuration exists for this control.");
           var otherConfig = configManager.GetConfigurationForImageType(Other) as DvEnginePhaseChannelConfiguration;
-          if (otherConfig == null)
+          if (otherConfig == null && _jType != null)
             throw new UnexpectedCaseException("No Configuration exists for this control.");
           // If both types are on, the other one is switched off, so the config matches the single
           // choice the panel can show.
-          if (thisConfig.On && otherConfig.On)
+          if (otherConfig != null && thisConfig.On && otherConfig.On)
             otherConfig.On = false;
 
           DvEnginePhaseChannelConfiguration config = null;
