@@ -128,7 +128,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 
 	    private void _maskOutlines_CheckedChanged()
         {
-			_maskOutlineWidth.Enabled = _maskOutlines.Checked;
+			_maskOutlineWidth.Enabled = Mask.Checked && _maskOutlines.Checked;
 			FireControlChanged();
 		}
 
@@ -167,7 +167,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 			EnableControls(Mask.Checked);
 			// This must run after EnableControls so that the width slider stays disabled in fill
 			// mode even when the rest of the panel is enabled.
-			_maskOutlineWidth.Enabled = _maskOutlines.Checked;
+			_maskOutlineWidth.Enabled = Mask.Checked && _maskOutlines.Checked;
         }
 
         /// <summary>

@@ -159,8 +159,8 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 
         private void _maskOutlines_CheckedChanged()
         {
-            // The outline width can only be edited while outlines are on.
-            _maskOutlineWidth.Enabled = _maskOutlines.Checked;
+            // The outline width can only be edited while the mask and outlines are on.
+            _maskOutlineWidth.Enabled = Mask.Checked && _maskOutlines.Checked;
             FireBlendControlChanged();
         }
 
@@ -219,9 +219,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         private void EnableSubControlsAppropriately()
         {
             EnableControls(Mask.Checked);
-            // This runs after EnableControls, so the outline toggle decides the width slider's
-            // state. The slider stays disabled while outlines are off.
-            _maskOutlineWidth.Enabled = _maskOutlines.Checked;
+            // This runs after EnableControls, so the width slider stays disabled while the mask or
+            // outlines are off.
+            _maskOutlineWidth.Enabled = Mask.Checked && _maskOutlines.Checked;
         }
 
         public bool IsInputEnabled
