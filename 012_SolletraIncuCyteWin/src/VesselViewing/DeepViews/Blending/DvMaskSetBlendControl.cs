@@ -279,7 +279,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         {
             foreach(var item in _accordionElements.Values)
             {
-                DisposeElements(item.Item1.Elements);
+                DisposeElements(item.Item2.Elements);
             }
         }
 
