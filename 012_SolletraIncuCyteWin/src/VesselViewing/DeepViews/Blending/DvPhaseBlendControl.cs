@@ -370,7 +370,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 			this._phaseBrightnessTrackBar.TrackBarMin = -10;
 			this._phaseBrightnessTrackBar.TrackbarThickness = 2;
 			this._phaseBrightnessTrackBar.TrackbarThumbDiameter = 12;
-			this._phaseBrightnessTrackBar.Value = -10;
+			this._phaseBrightnessTrackBar.Value = 0;
 			// 
 			// DvPhaseBlendControl
 			// 
