@@ -442,10 +442,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 AccordionElement.Expanded = config.Expanded;
                 using (new Mute(_internalMute))
                 {
-                    // Tested before the toggle is refreshed below, so this uses the toggle state
-                    // from before the load. The range is loaded only while manual scaling was
-                    // showing.
-                    if ( !_autoScaleToggle.Checked )
+                    // The range is loaded when manual scaling was showing or the stored mode is
+                    // manual.
+                    if ( !_autoScaleToggle.Checked || config.ColorConfig.AutoScaleMode == DvAutoScaleModeCode.Off )
                     {
                         _colorMin.Value = Convert.ToDecimal(config.ColorConfig.Range.Min);
                         _colorMax.Value = Convert.ToDecimal(config.ColorConfig.Range.Max);

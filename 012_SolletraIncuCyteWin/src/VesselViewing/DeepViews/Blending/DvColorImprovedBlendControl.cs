@@ -665,7 +665,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                     if (otherImg != null && otherImg.ColorConfig.On) img = otherImg;
                     
                     this.AccordionElement.Expanded = img.Expanded;
-                    if (!_autoScaleToggle.Checked)
+                    if (!_autoScaleToggle.Checked || img.ColorConfig.AutoScaleMode == DvAutoScaleModeCode.ManualScale)
                     {
                         _colorMin.Value = Convert.ToDecimal(img.ColorConfig.Range.Min);
                         _colorMax.Value = Convert.ToDecimal(img.ColorConfig.Range.Max);

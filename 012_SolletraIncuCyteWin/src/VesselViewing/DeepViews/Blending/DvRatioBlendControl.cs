@@ -350,9 +350,9 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
                 AccordionElement.Expanded = config.Expanded;
                 using (new Mute(_internalMute))
                 {
-                    // Uses the toggle state from before this update, so the range is loaded only
-                    // while the panel is already in manual mode.
-                    if (!_autoScaleToggle.Checked)
+                    // The range is loaded when the panel is already in manual mode or the stored
+                    // mode is manual.
+                    if (!_autoScaleToggle.Checked || config.ColorConfig.AutoScaleMode == DvAutoScaleModeCode.Manual)
                     {
                         _colorMin.Value = Convert.ToDecimal(config.ColorConfig.Range.Min);
                         _colorMax.Value = Convert.ToDecimal(config.ColorConfig.Range.Max);
