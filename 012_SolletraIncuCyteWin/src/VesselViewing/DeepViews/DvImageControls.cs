@@ -26,6 +26,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             _slideShow = new DvFlyoutButtonImageManager();
 
         private IVesselImageControlsContext _uiState;
+        private int _slideShowButtonIndex;
         private ToolTipController _tt;
 
         public DvImageControls()
@@ -138,10 +139,17 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews
             // gap. If the first and last time are the same, there is nothing to step through.
             if (!_uiState.ShowSlideshowButton)
             {
+                if (_flowLayout.Controls.Contains(_slideShowButton))
+                    _slideShowButtonIndex = _flowLayout.Controls.GetChildIndex(_slideShowButton);
                 _flowLayout.Controls.Remove(_slideShowButton);
-            } else if(_uiState.AtFirstTime && _uiState.AtLastTime)
+            } else
             {
-                _slideShowButton.Enabled = false;
+                if (!_flowLayout.Controls.Contains(_slideShowButton))
+                {
+                    _flowLayout.Controls.Add(_slideShowButton);
+                    _flowLayout.Controls.SetChildIndex(_slideShowButton, _slideShowButtonIndex);
+                }
+                _slideShowButton.Enabled = !(_uiState.AtFirstTime && _uiState.AtLastTime);
             }
 
             // Unhook the old manager before replacing it so that its Next no longer steps this
