@@ -375,6 +375,11 @@ namespace Solletra.IncuCyte.Win.VesselViewing
             ProcDef procDef = null,
             ProcDefImageStack procDefImageStack = null)
         {
+            if (_searchJob?.IsOpenEnded == true)
+            {
+                OnHubClientManagerDisconnecting(this, EventArgs.Empty);
+            }
+
             _searchJob = searchJob;
             _previewControl = pControl;
             Api = api;
