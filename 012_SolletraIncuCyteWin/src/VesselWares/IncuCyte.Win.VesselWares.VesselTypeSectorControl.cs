@@ -310,7 +310,8 @@ namespace Solletra.IncuCyte.Win.VesselWares
                     {
                         _vesselPainter.DrawScanPattern(g,
                             ScanPattern.Create(scanPatternState),
-                            _vesselWrapper.VesselType.ValidSwells.Select(v => new Swell(v)),
+                            // A null list leaves every swell of the pattern available, as the painter documents.
+                            _vesselWrapper.VesselType.ValidSwells?.Select(v => new Swell(v)),
                             _imageSize,
                             _imageSites,
                             VesselType);
