@@ -35,6 +35,9 @@ namespace Solletra.IncuCyte.Win.VesselWares
         {
             base.OnLoad(e);
 
+            if (_maxSize.HasValue)
+                MaximumSize = _maxSize.Value;
+
             CenterToParent();
             // Queued so the search box is focused after load handling has finished.
             BeginInvoke(new Action(_vesselTypeBrowserGrid.FindVesselsGridView.FocusFindEdit));
