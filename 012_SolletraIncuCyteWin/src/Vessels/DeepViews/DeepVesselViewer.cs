@@ -131,7 +131,8 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
                 // Example: level 4 plus delta 1 gives 5, then 5/3 adds 1 for 6; the result is
                 // never below 1.
                 _zoomLevel += value;
-                _zoomLevel += _zoomLevel / 3;
+                if (value >= 0)
+                    _zoomLevel += _zoomLevel / 3;
                 _zoomLevel = Math.Max(1, ZoomLevel);
                 
                 // Resizes even when the level did not change.
