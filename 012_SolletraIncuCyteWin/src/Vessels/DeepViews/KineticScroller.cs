@@ -54,9 +54,9 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 
             var now = CurrentMilliseconds;
 
-            // The step uses the time since the last drag point, not since the previous tick.
-            _kineticPosition.X += (int)(_currentVelocityX * (now - _t2));
-            _kineticPosition.Y += (int)(_currentVelocityY * (now - _t2));
+            // The step uses the timer interval, the time since the previous tick.
+            _kineticPosition.X += (int)(_currentVelocityX * _timer.Interval);
+            _kineticPosition.Y += (int)(_currentVelocityY * _timer.Interval);
 
             KineticScroll(_kineticPosition);
         }
