@@ -125,8 +125,10 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
         /// </summary>
         public void Dispose()
         {
-            _defaultBrush.Dispose();
-            _mouseOverBrush.Dispose();
+            if (_defaultBrush != null)
+                _defaultBrush.Dispose();
+            if (_mouseOverBrush != null)
+                _mouseOverBrush.Dispose();
             _dvControl.LostFocus -= _dvControl_LostFocus;
             _dvControl.MouseLeave -= _dvControl_MouseLeave;
             _dvControl.MouseClick -= _dvControl_MouseClick;
