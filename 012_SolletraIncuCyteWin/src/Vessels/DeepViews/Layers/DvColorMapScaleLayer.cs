@@ -58,7 +58,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
                 return;
             }
 
-            var engineConfig = _uIState.ConfigManager.GetConfigForColormap();
+            var engineConfig = _uIState?.ConfigManager.GetConfigForColormap();
             if (engineConfig is not null)
             {
                 // Color list is fetched once and kept, so later colormap changes made after the
