@@ -132,7 +132,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Layers
         
             // Eight characters are a fixed width sample, so every site is drawn at the same size
             // whatever its value.
-            Font fSizeMatch = FindFont(g, "XXXXXXXX", vesselSize);
+            using (Font fSizeMatch = FindFont(g, "XXXXXXXX", vesselSize))
 
 
             using (SolidBrush b =
