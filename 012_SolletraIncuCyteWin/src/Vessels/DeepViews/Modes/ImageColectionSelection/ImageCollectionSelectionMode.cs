@@ -379,8 +379,8 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Modes.ImageColectionSelection
 			{
 				ImageSite imageSiteToSelect = sitesToSelect[sitesToSelectIndex];
 
-				// Sites are added only when SelectAllImagesInWell is true. Otherwise nothing is
-				// stored, but the message still counts sitesToSelect.
+				// With SelectAllImagesInWell every image in the well is added. Otherwise only the
+				// given site is added.
 				if (SelectAllImagesInWell)
 				{
 					Swell swell = imageSiteToSelect.Swell;
@@ -408,6 +408,21 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews.Modes.ImageColectionSelection
 						_uiState.SelectionInfos[time].Add(new DvImageCollectionSelectionInfo(_uiState.ScanVessel, siteToAdd, bounds, chipSizePixels));
 					}
 
+					_uiState.AddExportSite(imageSiteToSelect);
+				}
+				else
+				{
+					RectangleF bounds = RectangleF.Empty;
+					Size chipSizePixels = Size.Empty;
+
+					if (_uiState.ScanVessel.AcquisitionType().AllWell)
+					{
+						PointF loqc = _uiState.ScanVessel.GeometryProvider.SwellToPointF(imageSiteToSelect.Swell);
+						bounds = _uiState.ScanVessel.SwellInfoFromPoint(loqc).ImageSiteBounds;
+						chipSizePixels = _uiState.ChipSize.Size_pixels;
+					}
+
+					AddSingleImage(time, new DvImageCollectionSelectionInfo(_uiState.ScanVessel, imageSiteToSelect, bounds, chipSizePixels));
 					_uiState.AddExportSite(imageSiteToSelect);
 				}
 			}
