@@ -450,6 +450,8 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 				return;
 			}
 
+			if (_uiState.Job == null) return;
+
 			var mask = ((SsaProcDef)_uiState.Job.ProcDef).JobImageType as SsaC1C2C3MaskImageType;
 			var copyString = mask.FormatObjectInfoForClipboard(data, _uiState.Job.ProcDef);
 
@@ -1634,6 +1636,13 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 					_uiState.ShowLabelsChanged -= _uiState_ShowLabelsChanged;
 					_uiState.PackedViewChanged -= _uiState_PackedViewChanged;
 					_uiState.ExportDiagnosticRequested -= _uiState_ExportDiagnosticRequested;
+					_uiState.VesselChanged -= _uiState_VesselChanged;
+					_uiState.ZoomFullVesselRequested -= _uiState_ZoomFullVesselRequested;
+					_uiState.ZoomInRequested -= _uiState_ZoomInRequested;
+					_uiState.ZoomOutRequested -= _uiState_ZoomOutRequested;
+					_uiState.AutoScaleRangeRequested -= _uiState_AutoScaleRangeRequested;
+					_uiState.BsAutoScaleRangeRequested -= _uiState_BsAutoScaleRangeRequested;
+					_uiState.ScaledAutoScaleRangeRequested -= _uiState_ScaledAutoScaleRangeRequested;
 				}
 
 				_uiState = state;
@@ -1641,8 +1650,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 				_uiState.ShowLabelsChanged += _uiState_ShowLabelsChanged;
 				_uiState.PackedViewChanged += _uiState_PackedViewChanged;
 				// VesselChanged, the zoom requests and the autoscale requests are attached here
-				// but are not among the handlers detached above. Loading the same state again adds
-				// those handlers again.
+				// and are among the handlers detached above.
 				_uiState.VesselChanged += _uiState_VesselChanged;
 				_uiState.ExportDiagnosticRequested += _uiState_ExportDiagnosticRequested;
 				_uiState.ZoomFullVesselRequested += _uiState_ZoomFullVesselRequested;
