@@ -73,8 +73,24 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
             float timeInScrollProcess_s = (float) t.TotalSeconds;
 
             float timeInScrollProcess_s2 = timeInScrollProcess_s * timeInScrollProcess_s;
-            // Constant-acceleration distance a/2·t²: at 2 mm/s² after 3 s this is 9 mm.
-            float distanceTraveled_mm = Acceleration / 2 * timeInScrollProcess_s2;
+            // Constant-acceleration distance a/2·t² up to half the distance (at 2 mm/s² after 3 s
+            // this is 9 mm), then the mirror image, braking to a stop at the end.
+            float halfTime_s = (float)Math.Sqrt(_fullDistance / BaseAcceleration_mm_s);
+            float distanceTraveled_mm;
+            if (timeInScrollProcess_s <= halfTime_s)
+            {
+                distanceTraveled_mm = BaseAcceleration_mm_s / 2 * timeInScrollProcess_s2;
+            }
+            else if (timeInScrollProcess_s < 2 * halfTime_s)
+            {
+                float remainingTime_s = 2 * halfTime_s - timeInScrollProcess_s;
+                distanceTraveled_mm = _fullDistance - BaseAcceleration_mm_s / 2 * remainingTime_s * remainingTime_s;
+            }
+            else
+            {
+                IsScrolling = false;
+                return _end_mm;
+            }
 
             PointF directionVector = new PointF(_end_mm.X - _start_mm.X, _end_mm.Y - _start_mm.Y);
             float distance = _fullDistance;
