@@ -1,10 +1,14 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using System.Windows.Forms;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
+using Solletra.IncuCyte.Models.Domain.Scans;
+using Solletra.IncuCyte.Client.Models.Vessels;
 using Solletra.IncuCyte.Win.Vessels;
 using Xunit;
 
@@ -63,6 +67,32 @@ namespace Solletra.IncuCyte.Win.Tests
                 Assert.Equal(0m, Descendants(editor).OfType<NumericUpDown>().Single().Value);
                 Assert.Empty(reported);
             }
+        }
+
+        // Issue 74: a new data source for the vessel (another scan time) keeps an unsaved unmix edit.
+        [Fact]
+        public void AnEditOutlivesANewDataSourceForTheVessel()
+        {
+            var vessel = TwoColourVessel();
+            using (var editor = new UnmixEditor())
+            {
+                var api = DefinitionPreviewTests.Fake<Solletra.IncuCyte.Apis.IUnmixEditorApi>(new Dictionary<string, System.Func<object[], object>>());
+                editor.LoadContext(api, new ScanVesselUnmixEditorDataSource(vessel), vessel.AcquisitionType());
+                var spinner = Descendants(editor).OfType<NumericUpDown>().First();
+                spinner.UpButton();
+                var edited = editor.UnmixData.ColorUnmixes.Select(p => p.ValueRatio).ToArray();
+
+                editor.UpdateDataSourceIfSafe(new ScanVesselUnmixEditorDataSource(TwoColourVessel()));
+
+                Assert.Equal(edited, editor.UnmixData.ColorUnmixes.Select(p => p.ValueRatio).ToArray());
+            }
+        }
+
+        private static ScanVessel TwoColourVessel()
+        {
+            var dir = Path.GetDirectoryName(new System.Uri(typeof(UnmixEditorTests).Assembly.CodeBase).LocalPath);
+            var xml = File.ReadAllText(Path.Combine(dir, "..", "..", "..", "..", "Solletra.IncuCyte.Client.Tests", "Models", "TwoColourScanVessel.xml"));
+            return new ScanVessel((ScanVesselState)new XmlSerializer(typeof(ScanVesselState), new XmlRootAttribute("Value")).Deserialize(new StringReader("<Value>" + xml + "</Value>")));
         }
 
         private static IEnumerable<Control> Descendants(Control c)

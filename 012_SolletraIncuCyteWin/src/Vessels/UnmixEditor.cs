@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Win.Vessels
 
       public void SetDisableControlSet( ControlSet set )
       {
-         foreach ( var item in this.Controls )
+         foreach ( var item in this._unmixEditorPanel.Controls )
          {
             if ( item is UnmixEditorChannelEditor )
             {
@@ -86,7 +86,7 @@ namespace Solletra.IncuCyte.Win.Vessels
 
       void LoadContext( IEnumerable<VesselUnmixPair> unmixPairs )
       {
-         SnAssert.NotNull( this.Api );
+         SnAssert.IsTrue( ( this.Api != null ) || ( this._DataSource == null ) || ( this._DataSource.Editable == false ) );
          SnAssert.NotNull( this._DataSource );
          // The old editors are removed first, so reloading does not add a second set of editors.
          this._unmixEditorPanel.Controls.Clear();
@@ -115,8 +115,12 @@ namespace Solletra.IncuCyte.Win.Vessels
          {
             return;
          }
+         // Unsaved edits carry over; a job's pairs are never copied into the vessel's own.
+         if ( ( this._DataSource != null ) && this._DataSource.Editable )
+         {
+            aDataSource.SetUnmix( this._DataSource.ColorUnmixes );
+         }
          this._DataSource = aDataSource;
-         this._DataSource.SetUnmix( this.DataSource.ColorUnmixes );
       }
 
       public IUnmixEditorDataSourceReadOnly DataSource
@@ -128,7 +132,7 @@ namespace Solletra.IncuCyte.Win.Vessels
       {
          this.Api = null;
          this._DataSource = null;
-         foreach ( var item in this.Controls )
+         foreach ( var item in this._unmixEditorPanel.Controls )
          {
             if ( item is UnmixEditorChannelEditor )
             {
@@ -156,6 +160,7 @@ namespace Solletra.IncuCyte.Win.Vessels
          this.ActivateSaveButton();
          this.ActivateRestoreButton();
          this.HasUnsavedUnmixChanges = true;
+         this.UnmixNeedsSavingChanged();
          this.UnmixValuesChanged();
       }
 
