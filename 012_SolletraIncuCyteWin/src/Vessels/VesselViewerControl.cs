@@ -69,6 +69,7 @@ namespace Solletra.IncuCyte.Win.Vessels
 
         // Dropping the cached bitmap forces a redraw for the new vessel even if the size is
         // unchanged.
+        if (_currentBitmap != null) _currentBitmap.Dispose();
         _currentBitmap = null;
         Invalidate();
       }
@@ -107,6 +108,7 @@ namespace Solletra.IncuCyte.Win.Vessels
       }
 
       // Without this, the previous vessel's bitmap would keep being drawn at the same size.
+      if (_currentBitmap != null) _currentBitmap.Dispose();
       _currentBitmap = null;
       Invalidate();
     }
@@ -127,7 +129,10 @@ namespace Solletra.IncuCyte.Win.Vessels
         if (AvailableSectors.Contains(value))
         {
           selectedSector = value;
-          Invalidate();
+          if (_currentBitmap != null) _currentBitmap.Dispose();
+          _currentBitmap = null;
+          // The vessel is drawn in the picture box, which Invalidate() alone does not repaint.
+          Invalidate(true);
         }
       }
     }
@@ -170,6 +175,7 @@ namespace Solletra.IncuCyte.Win.Vessels
       // The cache is checked against size only, so any other change to the drawing needs
       // _currentBitmap cleared to show up.
       if (_currentBitmap != null && _currentBitmap.Size == _vesselViewBox.Size) return _currentBitmap;
+      if (_currentBitmap != null) _currentBitmap.Dispose();
       _currentBitmap = new Bitmap(_vesselViewBox.Width, _vesselViewBox.Height);
       var g = Graphics.FromImage(_currentBitmap);
       g.FillRectangle(new SolidBrush(BackColor), _vesselViewBox.ClientRectangle);
@@ -285,11 +291,11 @@ namespace Solletra.IncuCyte.Win.Vessels
 
     private Swell PointFToSector(PointF pt)
     {
-      var pts = new PointF[] { pt };
+      var pts = new PointF[] { new PointF(pt.X - _vesselViewBox.Left, pt.Y - _vesselViewBox.Top) };
       var vt = Vessel.VesselType();
       using (var g = CreateGraphics())
       {
-        _vesselPainter.SetupGraphicsCoords(g, ClientRectangle, vt.Bounds);
+        _vesselPainter.SetupGraphicsCoords(g, _vesselViewBox.ClientRectangle, vt.Bounds);
         // Turns the mouse position back into vessel coordinates so the painter can find the swell
         // under it.
         g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
