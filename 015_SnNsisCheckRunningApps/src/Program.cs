@@ -44,8 +44,7 @@ namespace SnNsisCheckRunningApps
                         continue;
 
                     if ((processLocation == locationToCheck)
-                        || (processLocation.StartsWith(locationToCheck))
-                        || (locationToCheck.StartsWith(processLocation)))
+                        || (processLocation.StartsWith(locationToCheck)))
                     {
                         Environment.ExitCode = 1;
                         Console.Out.WriteLine(process.MainModule.FileName);

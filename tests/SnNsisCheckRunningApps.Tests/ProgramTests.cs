@@ -35,6 +35,32 @@ namespace SnNsisCheckRunningApps.Tests
             Directory.Delete(folder, true);
         }
 
+        // A process running from a parent folder of the checked location does not use that location.
+        [Fact]
+        public void IgnoresAProcessStartedFromAParentFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "n1-" + Guid.NewGuid().ToString("N"));
+            var location = Path.Combine(folder, "app");
+            Directory.CreateDirectory(location);
+            var sleeper = Path.Combine(folder, "sleep");
+            File.Copy("/bin/sleep", sleeper);
+            Process.Start("chmod", "+x " + sleeper).WaitForExit();
+
+            var running = Process.Start(sleeper, "60");
+            try
+            {
+                var (output, exitCode) = Check(location);
+                Assert.DoesNotContain(sleeper, output);
+                Assert.Equal(0, exitCode);
+            }
+            finally
+            {
+                running.Kill();
+                running.WaitForExit();
+                Directory.Delete(folder, true);
+            }
+        }
+
         private static (string output, int exitCode) Check(string folder)
         {
             var exe = typeof(Program).Assembly.Location;
