@@ -130,10 +130,14 @@ namespace FrontPanel.Dialogs
         }
 
         /// <summary>
-        /// Dismissal is passed on only when the root fragment implements IDialogInterface.
+        /// Dismissal is passed on only when the root fragment implements IDialogInterface. Only the
+        /// closing of this fragment's own dialog reaches the base, which removes the fragment; callers
+        /// also call this before Show, when the fragment is not added yet.
         /// </summary>
         public override void OnDismiss(IDialogInterface dialog)
         {
+            if (dialog == Dialog)
+                base.OnDismiss(dialog);
             (RootFragment as IDialogInterface)?.Dismiss();
         }
 
