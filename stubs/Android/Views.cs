@@ -86,6 +86,20 @@ namespace Android.Views
         }
 
         /// <summary>
+        /// Queues the action to run on the main thread; false when there is no main loop to take it.
+        /// </summary>
+        public bool Post(Action action)
+        {
+            var looper = Android.OS.Looper.MainLooper;
+            if (looper == null)
+            {
+                return false;
+            }
+            looper.Post(action);
+            return true;
+        }
+
+        /// <summary>
         /// Calls the click listeners, as a tap does; true when there was one.
         /// </summary>
         public virtual bool PerformClick()

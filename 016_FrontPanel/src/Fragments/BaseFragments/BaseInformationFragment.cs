@@ -120,7 +120,7 @@ namespace FrontPanel.Fragments.BaseFragments
             _scrollTimer = null;
 
             _scrollTimer = new Timer(300);
-            _scrollTimer.Elapsed += (sender, args) => ChangePage(scrollDirection);
+            _scrollTimer.Elapsed += (sender, args) => _scrollView.Post(() => ChangePage(scrollDirection));
             _scrollTimer.Start();
         }
 
