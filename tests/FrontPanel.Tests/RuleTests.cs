@@ -125,6 +125,33 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
+        public void ResultsScreenResumedTwiceRefreshesOncePerTap()
+        {
+            const string fetch = "GET /incucytews/Api/FrontPanel/CalibrationResults/Optics";
+            _panel.Site.Json("Api/FrontPanel/CalibrationResults/Optics", new TestResultsDto { Results = { new ResultInformationDto { Magnification = 3, Status = TestResultStatus.Pass, ResultDetails = "4x in focus" } } });
+            _panel.Open<AdministerMenuFragment>(view => view.FindViewById(Resource.Id.administer_button));
+            _panel.OpenMenuItem<TestsMenuFragment>(1);
+            _panel.OpenMenuItem<OpticsTestMenuFragment>(0);
+            var results = _panel.OpenMenuItem<OpticsTestResultsFragment>(1);
+            _panel.WaitForText(Resource.Id.result_text, "Pass");
+
+            // Paused and resumed, as when the panel goes to the background and comes back: the results load again.
+            var fetches = _panel.Site.Requests.Count(r => r == fetch);
+            _panel.Ui(() => { results.OnPause(); results.OnResume(); });
+            WaitForLoad(fetch, fetches + 1);
+
+            _panel.Ui(() => _panel.Shown.View.FindViewById(Resource.Id.FooterInformationFragment).PerformClick());
+            WaitForLoad(fetch, fetches + 2);
+            Assert.Equal(fetches + 2, _panel.Site.Requests.Count(r => r == fetch));
+        }
+
+        private void WaitForLoad(string fetch, int fetches)
+        {
+            _panel.WaitFor(() => _panel.Site.Requests.Count(r => r == fetch) >= fetches && _panel.Activity.FragmentManager.FindFragmentByTag("StatusDialog") == null, "the results to load");
+            _panel.Ui(() => true);
+        }
+
+        [Fact]
         public void FailingSiteCallShowsTheCommunicationFailure()
         {
             _panel.Site.Answer("Api/FrontPanel/SystemStatus/RaidStatus", 500, "text/plain", new byte[0]);

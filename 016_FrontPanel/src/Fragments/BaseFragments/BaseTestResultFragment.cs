@@ -25,6 +25,9 @@ namespace FrontPanel.Fragments.BaseFragments
 		private RadioButton _4XButton;
 		private RadioButton _10XButton;
 		private RadioButton _20XButton;
+		private EventHandler _4XClick;
+		private EventHandler _10XClick;
+		private EventHandler _20XClick;
 		private RadioGroup _tabGroup;
 		private View _footerButton;
 		/// <summary>
@@ -171,9 +174,10 @@ namespace FrontPanel.Fragments.BaseFragments
 					var _4xPosition = count;
 					_4XButton.Enabled = true;
 					_4XButton.Visibility = ViewStates.Visible;
-					// Each call adds another handler, so repeated loads stack handlers on the same
-					// button.
-					_4XButton.Click += (sender, args) => ShowFragment(sender, _4xPosition);
+					// The handler from the previous load is replaced, so only one stays on the button.
+					if (_4XClick != null) _4XButton.Click -= _4XClick;
+					_4XClick = (sender, args) => ShowFragment(sender, _4xPosition);
+					_4XButton.Click += _4XClick;
 					_4XButton.Checked = true;
 					_4XButton.Typeface = Typeface.DefaultBold;
 					_currentFragmentPosition = _4xPosition;
@@ -185,7 +189,9 @@ namespace FrontPanel.Fragments.BaseFragments
 					var _10xPosition = count;
 					_10XButton.Enabled = true;
 					_10XButton.Visibility = ViewStates.Visible;
-					_10XButton.Click += (sender, args) => ShowFragment(sender, _10xPosition);
+					if (_10XClick != null) _10XButton.Click -= _10XClick;
+					_10XClick = (sender, args) => ShowFragment(sender, _10xPosition);
+					_10XButton.Click += _10XClick;
 					// The lowest available magnification is selected first.
 					if (!isSelectionMade)
 					{
@@ -201,7 +207,9 @@ namespace FrontPanel.Fragments.BaseFragments
 					var _20xPosition = count;
 					_20XButton.Enabled = true;
 					_20XButton.Visibility = ViewStates.Visible;
-					_20XButton.Click += (sender, args) => ShowFragment(sender, _20xPosition);
+					if (_20XClick != null) _20XButton.Click -= _20XClick;
+					_20XClick = (sender, args) => ShowFragment(sender, _20xPosition);
+					_20XButton.Click += _20XClick;
 					if (!isSelectionMade)
 					{
 						_20XButton.Checked = true;
@@ -258,6 +266,7 @@ namespace FrontPanel.Fragments.BaseFragments
 			Activity.RunOnUiThread(() =>
 			{
 				_footerButton.Enabled = true;
+				_footerButton.Click -= FooterButtonOnClick;
 				_footerButton.Click += FooterButtonOnClick;
 			});
 		}
