@@ -143,7 +143,7 @@ namespace FrontPanel.Fragments.BaseFragments
 
             _scrollTimer = new Timer(300);
             // Elapsed fires on a thread pool thread, not the UI thread.
-            _scrollTimer.Elapsed += (sender, args) => ChangePage(scrollDirection);
+            _scrollTimer.Elapsed += (sender, args) => Activity?.RunOnUiThread(() => ChangePage(scrollDirection));
             _scrollTimer.Start();
         }
     }
