@@ -125,6 +125,18 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
+        public void DashboardShowsAFailedModuleDetectionAndPollsOn()
+        {
+            // The status answers, but detecting the optical module fails: the dashboard shows the error and
+            // comes back once the detection answers again.
+            _panel.Site.Answer("Api/FrontPanel/SystemTools/getdetectedfiltermodule", 500, "text/plain", new byte[0]);
+            _panel.WaitForText(Resource.Id.last_scan_text, "Check the controller");
+
+            _panel.Site.Json("Api/FrontPanel/SystemTools/getdetectedfiltermodule", new DetectFilterModuleDto { DetectedCube = "S3 Optical Module", ExpectedCube = "S3 Optical Module" });
+            _panel.WaitForText(Resource.Id.last_scan_text, "No scan errors");
+        }
+
+        [Fact]
         public void ResultsScreenResumedTwiceRefreshesOncePerTap()
         {
             const string fetch = "GET /incucytews/Api/FrontPanel/CalibrationResults/Optics";

@@ -421,7 +421,9 @@ namespace FrontPanel.Fragments
             lock (lockObject)
             {
                 // Without this stop, a 2 s tick could fire again while the previous request is
-                // still outstanding.
+                // still outstanding. The timer may already be gone if OnPause ran first.
+                if (_statusTimer == null)
+                    return;
                 _statusTimer.Stop();
             }
             await GetDeviceStatusFromServer();
@@ -442,10 +444,20 @@ namespace FrontPanel.Fragments
                 }
                 else
                 {
-                    _deviceStatus = data.Result;
                     // The module name is fetched only after the status succeeds, so a cached
                     // status and name always come from the same round.
-                    _opticalModuleName = ((await _systemToolsService.DetectFilterModule()).DetectedCube);
+                    string opticalModuleName;
+                    try
+                    {
+                        opticalModuleName = ((await _systemToolsService.DetectFilterModule()).DetectedCube);
+                    }
+                    catch (Exception)
+                    {
+                        DashboardError();
+                        return;
+                    }
+                    _deviceStatus = data.Result;
+                    _opticalModuleName = opticalModuleName;
 
                     Activity.RunOnUiThread(() =>
                     {
@@ -1078,7 +1090,7 @@ namespace FrontPanel.Fragments
                 }
                 // The next data tick will dismiss this through UpdateStatus, or through
                 // DashboardError if that fetch fails.
-                ShowRetrievingInfoDialog();
+                Activity.RunOnUiThread(ShowRetrievingInfoDialog);
             }
 
             // Restarts in both cases: with the data handler after a successful probe, or with the
