@@ -107,7 +107,7 @@ namespace FrontPanel
                     // Runs pm install -r under su so the newer build replaces this app in place
                     // with no user prompt; the process is not waited on before its error stream is
                     // read.
-                    Java.Lang.Process p = Java.Lang.Runtime.GetRuntime().Exec(new[] { "/system/xbin/su", "-c", "pm",  "install", "-r", filePath });
+                    Java.Lang.Process p = Java.Lang.Runtime.GetRuntime().Exec(new[] { "/system/xbin/su", "-c", "pm install -r \"" + filePath + "\"" });
                     // The \A delimiter makes Next return the whole error stream as one token; an
                     // empty stream counts as success.
                     Java.Util.Scanner s = new Java.Util.Scanner(p.ErrorStream).UseDelimiter("\\A");
