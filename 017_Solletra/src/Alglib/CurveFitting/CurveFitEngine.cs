@@ -116,9 +116,9 @@ namespace Solletra.Alglib.CurveFitting
             // The inflection point may move 10 decades beyond the data; the 4PL fit allows 5.
             var minLogConcentration = x.Cast<double>().Min() - 10;
             var maxLogConcentration = x.Cast<double>().Max() + 10;
-            // Only four bounds for five parameters, so the asymmetry term is not bounded here.
-            var lowerBoundCorrection = new[] { bottomBounds[0], topBounds[0], minLogConcentration, hillSlopeBounds[0] };
-            var upperBoundCorrection = new[] { bottomBounds[1], topBounds[1], maxLogConcentration, hillSlopeBounds[1] };
+            // The asymmetry term gets infinite bounds, so it is not bounded here.
+            var lowerBoundCorrection = new[] { bottomBounds[0], topBounds[0], minLogConcentration, hillSlopeBounds[0], double.NegativeInfinity };
+            var upperBoundCorrection = new[] { bottomBounds[1], topBounds[1], maxLogConcentration, hillSlopeBounds[1], double.PositiveInfinity };
             var retCode = CalculateFit(CurveFitWeight.None, x, metricData, guess, lowerBoundCorrection, upperBoundCorrection, out fitParameters, out rSquared);
             var inflectionPointLog = fitParameters[2];
             // The inflection point goes back to linear concentration, e.g. log 2 becomes 100.
