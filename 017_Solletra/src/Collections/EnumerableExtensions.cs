@@ -71,7 +71,8 @@ namespace Solletra.Collections
             {
                 if (property.CanRead)
                 {
-                    result.Columns.Add(property.Name, property.PropertyType);
+                    result.Columns.Add(property.Name,
+                        Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
                 }
             }
 
@@ -83,7 +84,7 @@ namespace Solletra.Collections
                 {
                     if (property.CanRead)
                     {
-                        row[property.Name] = property.GetValue(item, null);
+                        row[property.Name] = property.GetValue(item, null) ?? DBNull.Value;
                     }
                 }
 
