@@ -18,9 +18,8 @@ namespace Solletra.Collections
                 throw new ArgumentNullException();
             if (end == null)
                 throw new ArgumentNullException();
-            // Only a CompareTo result of exactly 1 is rejected, so comparers returning other
-            // positive values let start > end through.
-            if (start.CompareTo(end) == 1)
+            // Any positive CompareTo result means start > end and is rejected.
+            if (start.CompareTo(end) > 0)
                 throw new ArgumentException("Start cannot be greater than end");
             _start = start;
             _end = end;
@@ -70,9 +69,9 @@ namespace Solletra.Collections
             }
             else
             {
-                // Exclusive: endpoints are left out, and the check needs CompareTo to return
-                // exactly -1 and 1; a degenerate range with start equal to end contains nothing.
-                if (Start.CompareTo(value) == -1 && End.CompareTo(value) == 1)
+                // Exclusive: endpoints are left out, and only the sign of CompareTo is used;
+                // a degenerate range with start equal to end contains nothing.
+                if (Start.CompareTo(value) < 0 && End.CompareTo(value) > 0)
                 {
                     return true;
                 }
