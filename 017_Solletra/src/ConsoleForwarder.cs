@@ -90,7 +90,7 @@ namespace Solletra
         // With no console attached, output only goes to event listeners.
         if (Console.OpenStandardOutput() != Stream.Null)
         {
-          _standardOutput = new StreamWriter(Console.OpenStandardOutput());
+          _standardOutput = new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true };
         }
       }
 
