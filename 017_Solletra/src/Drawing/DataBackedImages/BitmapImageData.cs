@@ -84,7 +84,16 @@ namespace Solletra.Drawing.DataBackedImages
         {
             // Release the unmanaged memory of the bitmap, for some reason it doesn't get released otherwise.
             if (_isLocked)
-                Unlock();
+            {
+                try
+                {
+                    Unlock();
+                }
+                catch (Exception)
+                {
+                    // The bitmap may already have been finalized; nothing more can be released here.
+                }
+            }
         }
 
         protected abstract PixelFormat PixelFormat { get; }
