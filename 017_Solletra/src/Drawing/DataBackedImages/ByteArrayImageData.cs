@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 
 namespace Solletra.Drawing.DataBackedImages
@@ -131,10 +132,16 @@ namespace Solletra.Drawing.DataBackedImages
 
         /// <summary>
         /// The pointer is serialized, but any value that comes back from JSON means nothing in a
-        /// new process and would make the buffer look locked.
+        /// new process, so it is cleared after deserialization.
         /// </summary>
         [JsonProperty]
         private IntPtr _pData = IntPtr.Zero;
+
+        [OnDeserialized]
+        private void OnDeserializedClearPointer(StreamingContext context)
+        {
+            _pData = IntPtr.Zero;
+        }
 
         #endregion
     }
