@@ -44,8 +44,8 @@ namespace Solletra.Drawing.Extensions
             // The simple calc, add/subtract bleed.
             var x = Math.Max(0, source.X - bleed);
             var y = Math.Max(0, source.Y - bleed);
-            var width = Math.Min(boundingBox.Width, source.Width + (bleed * 2));
-            var height = Math.Min(boundingBox.Height, source.Height + (bleed * 2));
+            var width = Math.Min(boundingBox.Width, source.Right + bleed) - x;
+            var height = Math.Min(boundingBox.Height, source.Bottom + bleed) - y;
 
             // But watch out for the right and bottom
             if (width + x > boundingBox.Width)
