@@ -208,14 +208,18 @@ namespace FreeImageAPI
 
         public static bool FlipVertical(FIBITMAP dib) => FreeImage_FlipVertical(dib.Handle) != 0;
 
-        /// <summary>
-        /// Copies raw rows into a new bitmap: 16 bits per pixel become one unsigned 16-bit sample
-        /// (FIT_UINT16), other depths a standard bitmap. With topdown the first row in memory is
-        /// the top row of the image.
-        /// </summary>
+        /// <summary>Copies raw rows into a new standard bitmap (FIT_BITMAP), as FreeImage does.</summary>
         public static FIBITMAP ConvertFromRawBits(IntPtr bits, int width, int height, int pitch, uint bpp, uint red_mask, uint green_mask, uint blue_mask, bool topdown)
         {
-            FREE_IMAGE_TYPE type = bpp == 16 ? FREE_IMAGE_TYPE.FIT_UINT16 : FREE_IMAGE_TYPE.FIT_BITMAP;
+            return ConvertFromRawBits(bits, FREE_IMAGE_TYPE.FIT_BITMAP, width, height, pitch, bpp, red_mask, green_mask, blue_mask, topdown);
+        }
+
+        /// <summary>
+        /// Copies raw rows into a new bitmap of the given type, e.g. FIT_UINT16 for one unsigned
+        /// 16-bit sample a pixel. With topdown the first row in memory is the top row of the image.
+        /// </summary>
+        public static FIBITMAP ConvertFromRawBits(IntPtr bits, FREE_IMAGE_TYPE type, int width, int height, int pitch, uint bpp, uint red_mask, uint green_mask, uint blue_mask, bool topdown)
+        {
             FIBITMAP dib = AllocateT(type, width, height, (int)bpp, red_mask, green_mask, blue_mask);
             if (dib.IsNull)
             {

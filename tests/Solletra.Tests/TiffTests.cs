@@ -91,6 +91,33 @@ namespace Solletra.Tests
             }
         }
     
+        // 16-bit gray pixels handed over as raw memory make a 16-bit gray image, which a 16-bit
+        // PNG keeps.
+        [Fact]
+        public void Fi16GrayFromRawPixelsSavesAsA16BitGrayPng()
+        {
+            string file = Path.Combine(_folder, "raw.png");
+            ushort[] pixels = { 1000, 2000, 3000, 40000, 50000, 60000 };
+            var handle = System.Runtime.InteropServices.GCHandle.Alloc(pixels, System.Runtime.InteropServices.GCHandleType.Pinned);
+            try
+            {
+                using (var image = new Fi16Gray(handle.AddrOfPinnedObject(), 2, 3, 6))
+                {
+                    Assert.True(image.IsGreyscale());
+                    image.Save(Solletra.Drawing.SaveFormat16BitGray.Gray16Png, false, file);
+                }
+            }
+            finally
+            {
+                handle.Free();
+            }
+
+            using (Fi16Gray read = Fi16Gray.FromFilename(file))
+            {
+                Assert.Equal((ushort)40000, read.GetPixel(0, 0));
+            }
+        }
+
         // An exported image comes out as the bytes of a TIFF (with the compression asked for), a
         // PNG or a JPEG file of the same size.
         [Fact]

@@ -52,7 +52,7 @@ namespace Solletra.Drawing.FreeImages
 		/// </summary>
 		public Fi16Gray(IntPtr pData, uint nRows, uint nCols, int stepBytes)
 		{
-			_fiBitmap = FreeImage.ConvertFromRawBits(pData, Convert.ToInt32(nCols), Convert.ToInt32(nRows), stepBytes, Convert.ToUInt32(this.BitsPerPixel), 0, 0, 0, true);
+			_fiBitmap = FreeImage.ConvertFromRawBits(pData, FREE_IMAGE_TYPE.FIT_UINT16, Convert.ToInt32(nCols), Convert.ToInt32(nRows), stepBytes, Convert.ToUInt32(this.BitsPerPixel), 0, 0, 0, true);
 		}
 
 		#endregion
@@ -252,6 +252,7 @@ namespace Solletra.Drawing.FreeImages
 			// The pair is recorded only after the scan has finished, so a scan that throws partway
 			// is not marked as done.
 			if (_replacedColors == null) { _replacedColors = new List<Tuple<ushort, ushort>>(); }
+			_replacedColors.RemoveAll(replaced => replaced.Item1 == newColor);
 			_replacedColors.Add(new Tuple<ushort, ushort>(oldColor, newColor));
 		}
 		#endregion
