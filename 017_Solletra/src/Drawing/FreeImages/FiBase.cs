@@ -369,7 +369,7 @@ namespace Solletra.Drawing.FreeImages
 		{
 			AssertNotDisposed();
 
-			FreeImage.Save(parameters.fif, _fiBitmap, filename, parameters.flags);
+			if (!FreeImage.Save(parameters.fif, _fiBitmap, filename, parameters.flags)) { throw new InvalidOperationException(string.Format("Unable to save image to file \"{0}\".", filename)); }
 		}
 
 		protected void Save(SnTiffHandler.TiffImageType tiffImageType, bool attemptCompression, string filename, TiffHandler.TiffCompression tiffType = TiffHandler.TiffCompression.AdobeDeflate, bool tiffTiles = true)
@@ -391,7 +391,7 @@ namespace Solletra.Drawing.FreeImages
 
 			// Allocate an FreeImage-owned memory stream
 			FIMEMORY hmem = FreeImage.OpenMemory(IntPtr.Zero, 0);
-			FreeImage.SaveToMemory(parameters.fif, _fiBitmap, hmem, parameters.flags);
+			if (!FreeImage.SaveToMemory(parameters.fif, _fiBitmap, hmem, parameters.flags)) { FreeImage.CloseMemory(hmem); throw new InvalidOperationException("Unable to save image to memory."); }
 
 			uint bufferNumBytes = 0;
 			IntPtr imageData = new IntPtr();
