@@ -92,9 +92,8 @@ namespace Solletra.Drawing
             g.DrawString(text, font, outline, p);
             p.Offset(-2*d, 0);
             g.DrawString(text, font, outline, p);
-            // The foreground lands at one pixel right and one pixel up from the starting point,
-            // not exactly where it started.
-            p.Offset(1, -1);
+            // The foreground lands exactly at the starting point.
+            p.Offset(d, -d);
             g.DrawString(text, font, foreground, p);
         }
 
