@@ -118,6 +118,35 @@ namespace Solletra.Tests
             }
         }
 
+        // The float props of a Meta Imaging Series page keep a decimal point on a machine whose
+        // culture writes decimal commas.
+        [Fact]
+        public void MetaSeriesFloatPropsUseADecimalPointInEveryCulture()
+        {
+            string name = Path.Combine(_folder, "series");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var writer = new MetaImagingSeriesTiffFileWriter(name, false))
+                using (var image = new Fi16Gray(40, 30))
+                {
+                    writer.AddPlane(image, MetaImagingSeriesTiffHandler.PlaneType.plane, "series", null, null, null, null, null, null, null, 1.5f,
+                        null, null, null, null, null, null, false, 0, 99);
+                    writer.Close();
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            using (Tiff tiff = Tiff.Open(MetaImagingSeriesTiffFileWriter.GetFilename(name, 0), "r"))
+            {
+                Assert.Contains("\"z-position\" type=\"float\" value=\"1.5\"", tiff.GetField(TiffTag.IMAGEDESCRIPTION)[0].ToString());
+            }
+        }
+
         // An exported image comes out as the bytes of a TIFF (with the compression asked for), a
         // PNG or a JPEG file of the same size.
         [Fact]

@@ -658,9 +658,8 @@ namespace Solletra.Drawing.Tiffs
             XmlElement tag = xmlDocument.CreateElement("prop");
             tag.SetAttribute("id", id);
             tag.SetAttribute("type", "float");
-            // ToString uses the current culture, so the decimal separator follows the machine's
-            // settings.
-            tag.SetAttribute("value", value.ToString());
+            // The invariant culture keeps the decimal separator a period on every machine.
+            tag.SetAttribute("value", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             return tag;
         }
