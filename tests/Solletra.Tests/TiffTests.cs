@@ -91,31 +91,28 @@ namespace Solletra.Tests
             }
         }
     
-        // 16-bit gray pixels handed over as raw memory make a 16-bit gray image, which a 16-bit
-        // PNG keeps.
+        // A deflate-tiled 8-bit file without the optional Orientation and SampleFormat tags
+        // (their defaults are what the reader expects) gives its tiles.
         [Fact]
-        public void Fi16GrayFromRawPixelsSavesAsA16BitGrayPng()
+        public void TilesLoadFromAFileThatLeavesOptionalTagsAtTheirDefaults()
         {
-            string file = Path.Combine(_folder, "raw.png");
-            ushort[] pixels = { 1000, 2000, 3000, 40000, 50000, 60000 };
-            var handle = System.Runtime.InteropServices.GCHandle.Alloc(pixels, System.Runtime.InteropServices.GCHandleType.Pinned);
-            try
+            string file = Path.Combine(_folder, "plain.tif");
+            using (Tiff tiff = Tiff.Open(file, "w"))
             {
-                using (var image = new Fi16Gray(handle.AddrOfPinnedObject(), 2, 3, 6))
-                {
-                    Assert.True(image.IsGreyscale());
-                    image.Save(Solletra.Drawing.SaveFormat16BitGray.Gray16Png, false, file);
-                }
-            }
-            finally
-            {
-                handle.Free();
+                tiff.SetField(TiffTag.IMAGEWIDTH, 16);
+                tiff.SetField(TiffTag.IMAGELENGTH, 16);
+                tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tiff.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+                tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tiff.SetField(TiffTag.COMPRESSION, Compression.ADOBE_DEFLATE);
+                tiff.SetField(TiffTag.TILEWIDTH, 16);
+                tiff.SetField(TiffTag.TILELENGTH, 16);
+                tiff.WriteEncodedTile(0, new byte[16 * 16], 16 * 16);
             }
 
-            using (Fi16Gray read = Fi16Gray.FromFilename(file))
-            {
-                Assert.Equal((ushort)40000, read.GetPixel(0, 0));
-            }
+            CompressedTiffTileData raw = TiffTileReader.LoadTiffTileCompressedData(file, 0, 0, 8);
+            Assert.Equal(16, raw.ImageWidth);
         }
 
         // The float props of a Meta Imaging Series page keep a decimal point on a machine whose
@@ -144,6 +141,33 @@ namespace Solletra.Tests
             using (Tiff tiff = Tiff.Open(MetaImagingSeriesTiffFileWriter.GetFilename(name, 0), "r"))
             {
                 Assert.Contains("\"z-position\" type=\"float\" value=\"1.5\"", tiff.GetField(TiffTag.IMAGEDESCRIPTION)[0].ToString());
+            }
+        }
+
+        // 16-bit gray pixels handed over as raw memory make a 16-bit gray image, which a 16-bit
+        // PNG keeps.
+        [Fact]
+        public void Fi16GrayFromRawPixelsSavesAsA16BitGrayPng()
+        {
+            string file = Path.Combine(_folder, "raw.png");
+            ushort[] pixels = { 1000, 2000, 3000, 40000, 50000, 60000 };
+            var handle = System.Runtime.InteropServices.GCHandle.Alloc(pixels, System.Runtime.InteropServices.GCHandleType.Pinned);
+            try
+            {
+                using (var image = new Fi16Gray(handle.AddrOfPinnedObject(), 2, 3, 6))
+                {
+                    Assert.True(image.IsGreyscale());
+                    image.Save(Solletra.Drawing.SaveFormat16BitGray.Gray16Png, false, file);
+                }
+            }
+            finally
+            {
+                handle.Free();
+            }
+
+            using (Fi16Gray read = Fi16Gray.FromFilename(file))
+            {
+                Assert.Equal((ushort)40000, read.GetPixel(0, 0));
             }
         }
 

@@ -162,7 +162,7 @@ namespace Solletra.Drawing.Tiffs
                     throw new InvalidOperationException("Unexpected value for Compression.");
                 }
 
-                if (image.GetField(TiffTag.ORIENTATION)[0].ToShort() != (short) 1)
+                if (image.GetFieldDefaulted(TiffTag.ORIENTATION)[0].ToShort() != (short) 1)
                 {
                     throw new InvalidOperationException("Unexpected value for Orientation.");
                 }
@@ -177,7 +177,7 @@ namespace Solletra.Drawing.Tiffs
                     throw new InvalidOperationException("Unexpected value for Planar Config.");
                 }
 
-                if (image.GetField(TiffTag.SAMPLEFORMAT)[0].ToShort() != (short) 1)
+                if (image.GetFieldDefaulted(TiffTag.SAMPLEFORMAT)[0].ToShort() != (short) 1)
                 {
                     throw new InvalidOperationException("Unexpected value for Sample Format.");
                 }
