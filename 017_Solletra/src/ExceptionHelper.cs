@@ -24,7 +24,7 @@ namespace Solletra
                 //HResult is a "private protected" field that has moved around in various versions of the .net framework 
                 //This is a future proofing hack to get the right value irregardless which place HResult is stored on at runtime
                 var property = ex.GetType().GetProperty("HResult",
-                        BindingFlags.Instance | BindingFlags.NonPublic);
+                        BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 
                 if (property != null)
                 {
@@ -95,9 +95,9 @@ namespace Solletra
             
             if (soapEx != null)
             {
-                // This reads the message of the top-level exception's inner exception, not of the
-                // SoapException that was found, and it removes the standard ASP.NET server prefix.
-                return ex.InnerException.Message.Replace("Server was unable to process request. ---> ", null);
+                // This reads the message of the SoapException that was found, and it removes the
+                // standard ASP.NET server prefix.
+                return soapEx.Message.Replace("Server was unable to process request. ---> ", null);
             }
             else
             {
