@@ -16,6 +16,7 @@ namespace Solletra.FlowControl
         private ProcessStatus _status;
         private ProcessAbortedInitiator _abortInitiator;
         private object _lock = new object();
+        private bool _stepDone;
         private string _abortReason = "Unknown problem during process!";
         IEnumerable<IIncrementalProcess> _steps;
         /// <summary>
@@ -80,8 +81,9 @@ namespace Solletra.FlowControl
 
         private void ThreadProc()
         {
-            // The lock is held for the whole loop and released by Wait, so a child finishing
-            // cannot pulse before this thread is waiting.
+            // The lock is held for the whole loop and released by Wait. A child that finishes on
+            // this same thread inside Start re-enters the lock and pulses before the Wait, which
+            // is why the wait also checks _stepDone.
             System.Threading.Monitor.Enter(_lock);
             foreach (var process in _steps)
             {
@@ -103,10 +105,14 @@ namespace Solletra.FlowControl
                     continue;
                 }
 
+                _stepDone = false;
                 process.Start();
-                // Blocks until childFinished or childAborted pulses. A child that never raises
-                // either event hangs this thread.
-                System.Threading.Monitor.Wait(_lock);
+                // Blocks until childFinished or childAborted sets _stepDone. A child that never
+                // raises either event hangs this thread.
+                while (!_stepDone)
+                {
+                    System.Threading.Monitor.Wait(_lock);
+                }
                 Detatch(process);
             }
             System.Threading.Monitor.Exit(_lock);
@@ -146,6 +152,7 @@ namespace Solletra.FlowControl
             // A child setting Finished here can be overwritten later by FireAborted if a later
             // step aborts.
             _status = ProcessStatus.Finished;
+            _stepDone = true;
             System.Threading.Monitor.Pulse(_lock);
             System.Threading.Monitor.Exit(_lock);
         }
@@ -159,6 +166,7 @@ namespace Solletra.FlowControl
             _abortReason = description;
 
             _status = ProcessStatus.Aborted;
+            _stepDone = true;
             System.Threading.Monitor.Pulse(_lock);
             System.Threading.Monitor.Exit(_lock);
         }
