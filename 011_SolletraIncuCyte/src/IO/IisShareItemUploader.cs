@@ -22,14 +22,23 @@ namespace Solletra.IncuCyte.IO
 
 
         /// <summary>
-        /// Reads the whole stream from its current position in one Read call, so the stream must be
-        /// seekable for Length.
+        /// Reads the whole stream from its current position, so the stream must be seekable for
+        /// Length.
         /// </summary>
         public void Upload(Stream stream, String destinationUri)
         {
             SnAssert.NotNull(stream);
             var data = new byte[stream.Length - stream.Position];
-            stream.Read(data, 0, data.Length);
+            int offset = 0;
+            int read;
+            while (offset < data.Length && (read = stream.Read(data, offset, data.Length - offset)) > 0)
+            {
+                offset += read;
+            }
+            if (offset < data.Length)
+            {
+                Array.Resize(ref data, offset);
+            }
             Upload(data, destinationUri);
         }
     }

@@ -98,7 +98,16 @@ namespace Solletra.IO
 				byte[] buffer = new byte[stream.Length];
 				// A single Read call is not guaranteed to fill the buffer, which is the reason its
 				// result matters.
-				stream.Read(buffer, 0, buffer.Length);
+				int offset = 0;
+				int read;
+				while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+				{
+					offset += read;
+				}
+				if (offset < buffer.Length)
+				{
+					Array.Resize(ref buffer, offset);
+				}
 				return buffer;
 			}
 		}
