@@ -388,7 +388,7 @@ namespace Solletra.IO
         public static FileInfo PrefixSuffixFilename(FileInfo fi, string prefix, string suffix = null)
         {
             // remove the extension from the filename
-            string sWithoutExtension = fi.Name.Replace(fi.Extension, null);
+            string sWithoutExtension = Path.GetFileNameWithoutExtension(fi.Name);
 
             // add the prefix and suffix
             string sNewFileName = StringExtensions.FormatSafe("{0}{1}{2}", prefix, sWithoutExtension, suffix);
@@ -1063,9 +1063,11 @@ namespace Solletra.IO
                 if (ExcludedInputDriveNames == null) return directory;
 
                 var drives = GetReadableDrives(ExcludedInputDriveNames);
-                // Only the drive list matters here: when any drive qualifies, the first one found
-                // replaces the supplied directory whatever its drive is, so the result is a drive
-                // root such as "C:\", not the caller's folder.
+                // A directory on a qualifying drive is kept; otherwise the first drive found
+                // replaces the supplied directory, so the result is a drive root such as "C:\".
+                var root = string.IsNullOrEmpty(directory) ? null : Path.GetPathRoot(directory);
+                if (drives != null && !string.IsNullOrEmpty(root) && drives.Contains(root, StringComparer.OrdinalIgnoreCase))
+                    return directory;
                 if (drives != null && drives.Any())
                     return drives.First();
 
@@ -1081,10 +1083,12 @@ namespace Solletra.IO
             {
                 if (ExcludedOutputDriveNames == null) return directory;
 
-                // Only the drive list matters here: when any drive qualifies, the first one found
-                // replaces the supplied directory whatever its drive is, so the result is a drive
-                // root, not the caller's folder.
+                // A directory on a qualifying drive is kept; otherwise the first drive found
+                // replaces the supplied directory, so the result is a drive root.
                 var drives = GetWritableDrives(ExcludedOutputDriveNames);
+                var root = string.IsNullOrEmpty(directory) ? null : Path.GetPathRoot(directory);
+                if (drives != null && !string.IsNullOrEmpty(root) && drives.Contains(root, StringComparer.OrdinalIgnoreCase))
+                    return directory;
                 if (drives != null && drives.Any())
                     return drives.First();
 
