@@ -132,7 +132,7 @@ namespace Solletra.Models
 		{
 			// Removes every occurrence of the unit, not just the last. For example, "5 um" with
 			// unit "um" gives "5".
-			return (withUnit.Replace(alternativeUnit, "").Trim());
+			return ((alternativeUnit.Length == 0 ? withUnit : withUnit.Replace(alternativeUnit, "")).Trim());
 		}
 
 		private static bool NoopConverter(String input, out String result)
