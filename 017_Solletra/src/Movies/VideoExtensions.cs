@@ -11,7 +11,7 @@ namespace Solletra.Movies
             switch (encoding)
             {
                 case VideoWriter.Encoding.AviMpeg4:
-                    return "mp4";
+                    return "avi";
                 case VideoWriter.Encoding.Mpeg4:
                     return "mp4";
                 case VideoWriter.Encoding.AviUncompressed:
