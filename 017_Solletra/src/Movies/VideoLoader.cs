@@ -155,7 +155,12 @@ namespace Solletra.Movies
                 if (_reader != null)
                     if (_reader.IsOpen && FrameCount > 0)
                         while (CurrentFrameNumber != frameNumber)
+                        {
+                            long framesBefore = CurrentFrameNumber;
                             NextFrame();
+                            if (CurrentFrameNumber == framesBefore)
+                                break;
+                        }
             }
         }
 
