@@ -145,7 +145,7 @@ namespace Solletra.Movies
                     _writer = null;
                 }
                 // After the move both names are equal, so a second Close does nothing.
-                if (Filename != _internalFilename)
+                if (Filename != _internalFilename && File.Exists(_internalFilename))
                 {
                     File.Move(_internalFilename, Filename);
                     _internalFilename = Filename;
