@@ -21,6 +21,8 @@ namespace Solletra.Net.FilesDownloaders
             Tuple<Uri, Stream>[] localFiles = files.ToArray();
 
             var tcs = new TaskCompletionSource<object>();
+            if (localFiles.Length == 0)
+                tcs.TrySetResult(null);
             var syncRoot = new object();
             var count = 0;
             foreach (var file in localFiles)
@@ -35,7 +37,7 @@ namespace Solletra.Net.FilesDownloaders
                         var content = downloader.DownloadData(parameters.Item1);
                         parameters.Item2.Write(content, 0, content.Length);
                         // The counter is shared by all threads; the task completes only when every
-                        // download has been written, so an empty input never completes the task.
+                        // download has been written; an empty input completes the task at once.
                         lock (syncRoot)
                             if (++count == localFiles.Length)
                                 tcs.TrySetResult(null);
