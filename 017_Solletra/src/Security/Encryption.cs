@@ -47,7 +47,7 @@ namespace Solletra.Security
       String sEncryptionIv  = IVOfRightLen(ENCRYPTION_IV);
       byte[] iv  = System.Text.Encoding.Default.GetBytes(sEncryptionIv);
       byte[] key = System.Text.Encoding.Default.GetBytes(sEncryptionKey);
-      byte[] data = DataOfRightLen(OrigStream.ToArray());
+      byte[] data = OrigStream.ToArray();
       CryptoStream crypto;
 
       RijndaelManaged rijndael = new RijndaelManaged( );
