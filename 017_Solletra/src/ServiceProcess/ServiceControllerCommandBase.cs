@@ -66,7 +66,22 @@ namespace Solletra.ServiceProcess
 				return;
 			}
 			RequestStatus(sc);
-			sc.WaitForStatus(Status);
+			while(true)
+			{
+				try
+				{
+					sc.WaitForStatus(Status, System.TimeSpan.FromMilliseconds(TransitionStatusWaitSleepMilllisec));
+					break;
+				}
+				catch(System.ServiceProcess.TimeoutException)
+				{
+					sc.Refresh();
+					if(! Helper.IsTransitionStatus(sc))
+					{
+						break;
+					}
+				}
+			}
 		}
     }
 }
