@@ -16,13 +16,13 @@ namespace Solletra
         public static bool TraceToConsole { get { return _TraceToConsole; } set { _TraceToConsole = value; } }
 
         /// <summary>
-        /// The greedy ".*" after Password= runs to the last ";" that still has text after it, so in
-        /// "Data Source=x;Password=p;Timeout=5" only "p" is replaced. Without a later ";" nothing
-        /// matches and the text is returned unchanged.
+        /// The value after Password= runs up to the next ";" or the end of the text, so in
+        /// "Data Source=x;Password=p;Timeout=5" only "p" is replaced. A password at the end of the
+        /// text, or without a preceding Data Source key, is replaced as well.
         /// </summary>
         public static string SuppressPassword(string input)
         {
-            return Regex.Replace(input, "(Data Source=.*Password=)(.*)(;.*)", "$1[REDACTED]$3");
+            return Regex.Replace(input, "(Password=)([^;]*)", "$1[REDACTED]");
         }
 
         public static void WriteLineUnexpectedCase(string format, params object[] args)
