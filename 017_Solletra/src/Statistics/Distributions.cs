@@ -108,9 +108,8 @@ namespace Solletra.Statistics
 		public static float StandardError(this IEnumerable<float> floats)
 		{
 			var sd = StandardDeviation(floats);
-			// N includes NaN entries, so NaNs make the error smaller than a count of valid values
-			// would.
-			var count = floats.Count(); // count of data points, even NaNs which would have been ignored in StandardDeviation()
+			// N counts only valid values, so NaNs do not change the error.
+			var count = floats.Count(f => !float.IsNaN(f)); // count of valid data points, matching those used in StandardDeviation()
 			if (sd == float.NaN || count == 0)
 			{
 				return float.NaN;
