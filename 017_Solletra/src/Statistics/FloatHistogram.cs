@@ -70,7 +70,7 @@ namespace Solletra.Statistics
 				if (_binSeparation != 0)
 				{
 					// find the right bin where the value lies.
-					bin = (int)((value - min) / _binSeparation);
+					bin = (int)Math.Floor((value - min) / _binSeparation);
 				}
 				// Values outside the bins are dropped silently and are not added to ItemCount.
 				if (bin >= 0 && bin <= _bins.Length - 1)
