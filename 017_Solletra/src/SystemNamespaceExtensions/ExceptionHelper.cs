@@ -37,12 +37,12 @@ namespace Solletra.SystemNamespaceExtensions
         /// <returns></returns>
         public int GetHResult(Exception ex)
         {
-            // This reads the HResult property through reflection and asks only for non-public
-            // instance members. If no such property is found, the result is 0.
+            // This reads the HResult property through reflection and asks for public and
+            // non-public instance members. If no such property is found, the result is 0.
             int hResult;
             if (ex != null)
             {
-                var hrFi = ex.GetType().GetProperty("HResult", BindingFlags.NonPublic | BindingFlags.Instance);
+                var hrFi = ex.GetType().GetProperty("HResult", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
                 if (hrFi != null)
                 {
                     // If the read or the conversion to int throws, the error is swallowed and the
@@ -136,15 +136,16 @@ namespace Solletra.SystemNamespaceExtensions
         /// <returns></returns>
         public string GetPrefixlessFirstSoapMessage(Exception ex)
         {
-            // The test looks for a SoapException anywhere in the chain, but the message below is
-            // always read from ex.InnerException.
-            if (GetFirstSoapException(ex) != null)
+            // The test looks for a SoapException anywhere in the chain, and the message below is
+            // read from that SoapException.
+            var soapEx = GetFirstSoapException(ex);
+            if (soapEx != null)
             {
                 // Process exception.La excepción siempre debería de ser SOAPException.
                 const string prefix = "Server was unable to process request. ---> ";
                 // Replace with null removes every occurrence of the prefix. For example, "Server
                 // was unable to process request. ---> Item missing" becomes "Item missing".
-                return ex.InnerException.Message.Replace(prefix, null);
+                return soapEx.Message.Replace(prefix, null);
             }
             else
             {
