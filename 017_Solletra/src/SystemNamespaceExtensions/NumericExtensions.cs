@@ -50,8 +50,8 @@ namespace Solletra.SystemNamespaceExtensions
 		}
 
 		/// <summary>
-		/// Rounds the fraction half-up: 1.234 with 2 places gives 1.23. Negative fractions truncate
-		/// toward zero after the 0.5 is added, so -1.26 gives -1.2.
+		/// Rounds the fraction half-up: 1.234 with 2 places gives 1.23. Negative fractions round
+		/// down after the 0.5 is added, so -1.26 gives -1.3.
 		/// </summary>
 		public static float Nearest(this float f, int placesAfterTheDecimal)
 		{
@@ -66,7 +66,7 @@ namespace Solletra.SystemNamespaceExtensions
 				multiplier = multiplier * 10.0f;
 			}
 
-			long decimalNumberNearest = (long)(((double)decimalNumber * multiplier) + 0.5);
+			long decimalNumberNearest = (long)Math.Floor(((double)decimalNumber * multiplier) + 0.5);
 			float numberNearest = wholeNumber + (decimalNumberNearest / multiplier);
 
 			return numberNearest;
