@@ -59,14 +59,14 @@ namespace Solletra.SystemNamespaceExtensions
 		}
 
 		/// <summary>
-		/// Compares lhs's type with this helper's type, not with rhs.
+		/// Compares lhs's type with rhs's type.
 		/// </summary>
 		public bool EqualsBase(object lhs, object rhs)
 		{
 			if (Object.ReferenceEquals(lhs, rhs)) { return true; }
 			if (lhs == null || rhs == null) { return false; }
 
-			return lhs.GetType().Equals(this.GetType());
+			return lhs.GetType().Equals(rhs.GetType());
 		}
 	}
 
