@@ -31,18 +31,18 @@ namespace Solletra.SystemNamespaceExtensions
 			}
 
 			/// <summary>
-			/// The selector's result must not be null, or Equals throws.
+			/// Null selector results are treated as equal to each other.
 			/// </summary>
 			public bool Equals(T x, T y)
 			{
 				TResult u = _selector(x);
 				TResult v = _selector(y);
-				return u.Equals(v);
+				return EqualityComparer<TResult>.Default.Equals(u, v);
 			}
 
 			public int GetHashCode(T obj)
 			{
-				return _selector(obj).GetHashCode();
+				return EqualityComparer<TResult>.Default.GetHashCode(_selector(obj));
 			}
 		}
 
