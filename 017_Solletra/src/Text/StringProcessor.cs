@@ -72,9 +72,10 @@ namespace Solletra.Text
 			if (obj == null)
 			{ return false; }
 
-			// Compares the wrapped object to obj itself, not to obj's wrapped object, so two
-			// wrappers of equal values are not equal.
-			return ToStringSource.Equals(obj);
+			// When obj is also a wrapper, its wrapped object is compared, so two wrappers of
+			// equal values are equal.
+			ToStringSourceAndProcessor other = obj as ToStringSourceAndProcessor;
+			return ToStringSource.Equals(other != null ? other.ToStringSource : obj);
 		}
 
 		public override int GetHashCode()
