@@ -35,7 +35,7 @@ namespace WebServices.IncuCyteWS.Standard {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
         public System.Drawing.PointF Offset {
             get {
                 return this.offsetField;
