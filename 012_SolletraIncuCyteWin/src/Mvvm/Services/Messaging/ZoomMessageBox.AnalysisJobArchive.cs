@@ -216,18 +216,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 		{
 			// The lower-cased form is used in the running text, so mixed-case input still reads as
 			// a lower-case noun.
-			string text = item.ToLower();
+			string lowerItem = item.ToLower();
 			// The item must be non-empty, because an empty string makes ToCharArray()[0] throw.
 			// Only the first character is upper-cased and the rest stays lower case, so "archive"
 			// gives "Archive" and the caption "Instructions for Opening Archives".
-			string arg = text.ToCharArray()[0].ToString().ToUpper() + text.Substring(1);
+			string capitalizedItem = lowerItem.ToCharArray()[0].ToString().ToUpper() + lowerItem.Substring(1);
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("Browse to a folder where IncuCyte " + text + "s have been written.  The specified folder and <i>all its sub-folders</i> will be automatically searched for " + text + "s.");
+			stringBuilder.Append("Browse to a folder where IncuCyte " + lowerItem + "s have been written.  The specified folder and <i>all its sub-folders</i> will be automatically searched for " + lowerItem + "s.");
 			stringBuilder.Append("<br>");
 			stringBuilder.Append("<br>    • When complete, a grid containing the discovered " + item + "s will appear.");
-			stringBuilder.Append("<br>    • Double-click a row in the grid to view the vessel(s) in the " + text + ".");
-			string item2 = "Instructions for Opening " + $"{arg}s";
-			return new Tuple<string, string>(stringBuilder.ToString(), item2);
+			stringBuilder.Append("<br>    • Double-click a row in the grid to view the vessel(s) in the " + lowerItem + ".");
+			string caption = "Instructions for Opening " + $"{capitalizedItem}s";
+			return new Tuple<string, string>(stringBuilder.ToString(), caption);
 		}
 
 		void IArchiveMessageService.ViewDeviceAttachedArchivedVesselsFailed(object owner, Exception ex)
