@@ -301,7 +301,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
             // The no-selection caption uses the font meant for empty-state text.
             _noSelectionSimpleLabelItem.AppearanceItemCaption.Font = EmptyStringFont;
 
-            ((LayoutControl)_layoutControl).ApplyStandardLookAndFeel();
+            _layoutControl.ApplyStandardLookAndFeel();
         }
 
         /// <summary>
