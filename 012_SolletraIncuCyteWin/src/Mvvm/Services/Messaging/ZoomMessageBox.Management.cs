@@ -277,8 +277,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 			// OKCancel buttons: only OK returns true. Cancel or closing the dialog returns false,
 			// and the time zone is left as it was.
 			var result = MessageService.ShowMessage(owner, sb.ToString(), "Synchronize Time Zone", DevExpress.Mvvm.MessageButton.OKCancel, DevExpress.Mvvm.MessageIcon.Information);
-			var isOK = result == DevExpress.Mvvm.MessageResult.OK;
-			return isOK;
+			return result == DevExpress.Mvvm.MessageResult.OK;
 		}
 
 		// Caption and message come from the caller unchanged. Note the order: the caption comes
@@ -507,8 +506,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 			// Only OK returns true. Cancel or closing the dialog returns false, and the time is
 			// not synchronized.
 			var result = MessageService.ShowMessage(owner, "You are about to synchronize the controller time.", "Synchronize Time", DevExpress.Mvvm.MessageButton.OKCancel, DevExpress.Mvvm.MessageIcon.Information);
-			var isOK = result == DevExpress.Mvvm.MessageResult.OK;
-			return isOK;
+			return result == DevExpress.Mvvm.MessageResult.OK;
 		}
 	}
 }
