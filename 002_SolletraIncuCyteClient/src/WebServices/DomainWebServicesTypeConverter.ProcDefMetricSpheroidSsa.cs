@@ -283,8 +283,7 @@ namespace Solletra.IncuCyte.Client.WebServices
             // A null array throws, but null entries come back as null list items, so the list
             // length always equals the array length. For example, three objects with one null give
             // a list of three with one null.
-            var ret = objects.Select(s => Convert(s)).ToList();
-            return ret;
+            return objects.Select(s => Convert(s)).ToList();
         }
 
         IncuCyte.Models.Domain.Analysis.SSA.SegmentColor.SsaObject Convert(StandardWebServices.SsaObject val)
