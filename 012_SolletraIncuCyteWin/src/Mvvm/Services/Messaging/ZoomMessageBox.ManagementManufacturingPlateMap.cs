@@ -359,24 +359,24 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging
 
         void IManagementMessageService.SetActiveObjectiveCubeException(object owner)
         {
-            const string str5x = "The schedule cannot be applied because the Optical Module has been changed." +
+            const string message = "The schedule cannot be applied because the Optical Module has been changed." +
                                  "<br><br>Use <b>Device | Administer | Configuration</b> to accept the new Optical Module.";
 
-            const string title5X =
+            const string title =
                 "Failed to change the Active Objective";
 
-            MessageService.ShowMessage(owner, str5x, title5X, MessageButton.OK, MessageIcon.Error);
+            MessageService.ShowMessage(owner, message, title, MessageButton.OK, MessageIcon.Error);
 
         }
 
         void IManagementMessageService.SetActiveObjectiveGeneralException(object owner)
         {
-            const string str5x = "An unexpected error occurred";
+            const string message = "An unexpected error occurred";
 
-            const string title5X =
+            const string title =
                 "Failed to change the Active Objective";
 
-            MessageService.ShowMessage(owner, str5x, title5X, MessageButton.OK, MessageIcon.Error);
+            MessageService.ShowMessage(owner, message, title, MessageButton.OK, MessageIcon.Error);
         }
 
         /// <summary>
