@@ -427,14 +427,14 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.Messaging {
 		bool Solletra.IncuCyte.Client.Mvvm.Services.Messaging.IManagementMessageService.ShutdownRestartConfirm(object owner, bool clientRunningOnController, string controllerMachineName, bool isIdle, string actionDescriptionFirstLetterCapital) {
 			// When the device is idle the prefix is null, so the question starts with no warning
 			// sentence.
-			var sq = isIdle ? null : "The IncuCyte is not idle. ";
+			var notIdlePrefix = isIdle ? null : "The IncuCyte is not idle. ";
 
 			// The action text is lowercased for the sentence and kept as given for the caption.
 			// For example, "Restart" gives "Are you sure you want to restart the IncuCyte?" with
 			// the caption "Restart". The argument must not be null because ToLower is called on
 			// it.
 			var actionDescription = actionDescriptionFirstLetterCapital.ToLower();
-			var message = "{0}Are you sure you want to {1} the IncuCyte?".FormatSafe(sq, actionDescription);
+			var message = "{0}Are you sure you want to {1} the IncuCyte?".FormatSafe(notIdlePrefix, actionDescription);
 
 			// There are three branches. A session that is not local only warns about dropped
 			// connections, and it adds the console note when a client runs on the controller. A
