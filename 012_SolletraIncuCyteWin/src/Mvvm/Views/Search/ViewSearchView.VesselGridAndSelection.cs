@@ -333,8 +333,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 {
                     // Vessels whose jobs have sub-jobs use the job grid, which can expand further;
                     // all others use the flat sub-job grid.
-                    var useJoJobGrid = ViewModel.DoesVesselHaveSubJobs(sv.VesselID);
-                    e.RelationName = useJoJobGrid ? JobRelationGridName : SubJobRelationGridName;
+                    var useJobGrid = ViewModel.DoesVesselHaveSubJobs(sv.VesselID);
+                    e.RelationName = useJobGrid ? JobRelationGridName : SubJobRelationGridName;
                     return;
                 }
             }

@@ -233,7 +233,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
 
         void InitializeGridHierarchy()
         {
-            var jobLevelLevelNode = new GridLevelNode
+            var jobLevelNode = new GridLevelNode
             {
                 LevelTemplate = _jobGridView,
                 RelationName = JobRelationGridName
@@ -252,7 +252,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
             // Clears any levels set at design time, so only the job and sub-job levels built here
             // exist. Each node is matched to its child rows through its RelationName.
             _vesselGridControl.LevelTree.Nodes.Clear();
-            _vesselGridControl.LevelTree.Nodes.AddRange(new [] { jobLevelLevelNode, subJobLevelNode});
+            _vesselGridControl.LevelTree.Nodes.AddRange(new [] { jobLevelNode, subJobLevelNode});
 
             _vesselGridControl.LevelTree.Nodes[0].Nodes.AddRange(new[] { subJobLevelNode2});
         }
