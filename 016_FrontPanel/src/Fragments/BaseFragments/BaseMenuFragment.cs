@@ -44,8 +44,8 @@ namespace FrontPanel.Fragments.BaseFragments
 
                 // A copy per iteration so each click handler gets its own index and not the final
                 // count.
-                int index1 = index;
-                menuItemView.Click += (sender, args) => MenuListOnItemClick(index1);
+                int itemIndex = index;
+                menuItemView.Click += (sender, args) => MenuListOnItemClick(itemIndex);
 
                 MenuList.AddView(menuItemView);
 
