@@ -46,12 +46,12 @@ namespace FrontPanel.Fragments.Raid
 
 		protected override int GetHeaderTextResource()
 		{
-			return 2131034287;
+			return Resource.String.RaidStatusHeader;
 		}
 
 		protected override int GetLoadingTextResourceId()
 		{		
-			return 2131034278;
+			return Resource.String.RetrievingRaidStatus;
 		}
 
 		protected override int GetLayoutResourceId()

@@ -19,7 +19,7 @@ namespace FrontPanel.Fragments.Raid
 
 		protected override int GetHeaderTextResource()
 		{
-			return 2131034117;
+			return Resource.String.SilenceRaidActionHeader;
 		}
 
 		protected override void SetUpDescription(View view)

@@ -34,7 +34,7 @@ namespace FrontPanel.Fragments.Tools
 
         protected override int GetHeaderTextResource()
         {
-            return 2131034152;
+            return Resource.String.FilterModuleResetHeader;
         }
 
         protected override void SetUpDescription(View view)
