@@ -95,12 +95,12 @@ namespace FrontPanel
             file.SetReadable(true, false);
 
             PackageInfo installedInfo = _fragment.Activity.PackageManager.GetPackageInfo(_fragment.Activity.PackageName, PackageInfoFlags.Signatures);
-            int pm = installedInfo.VersionCode;
+            int installedVersionCode = installedInfo.VersionCode;
 
             // Installs only when the archive parsed, carries a higher version code than the
             // running build and matches its package name and signatures; an archive that is
             // missing or failed to parse is left in place.
-            if (apkInfo != null && apkInfo.VersionCode > pm && IsSameSignedPackage(apkInfo, installedInfo))
+            if (apkInfo != null && apkInfo.VersionCode > installedVersionCode && IsSameSignedPackage(apkInfo, installedInfo))
             {
                 try
                 {
