@@ -135,13 +135,12 @@ namespace WebServices.Implementations
             _standardWs.Connection.GetDeviceActivityCompleted += ConnectionOnGetDeviceActivityCompleted;
             _standardWs.Connection.GetDeviceActivityAsync();
 
-            var notIdleTypeCodes = activeTypeCodes;
             // Completes only when the event handler sets a result, cancellation or error; there is
             // no timeout here.
             var systemIdelType = await _systemIdleStateTcs.Task;
             // The device is idle for this purpose when its single current activity is absent from
             // the given list; an empty list always yields true.
-            return !notIdleTypeCodes.Contains(systemIdelType);
+            return !activeTypeCodes.Contains(systemIdelType);
         }
 
         public async Task<OpticsTestResults> GetStatusResultsOfOpticsTest()
