@@ -27,9 +27,9 @@ namespace FrontPanel.Activities
             // observed by any caller. MainActivity is started only after every fragment below
             // exists.
             await InitializeFragments();            
-            var _startIntent = new Intent(Application.Context, typeof(MainActivity));
-            _startIntent.AddFlags(ActivityFlags.NoAnimation);
-            StartActivity(_startIntent);
+            var startIntent = new Intent(Application.Context, typeof(MainActivity));
+            startIntent.AddFlags(ActivityFlags.NoAnimation);
+            StartActivity(startIntent);
         }
 
         private Task InitializeFragments()
