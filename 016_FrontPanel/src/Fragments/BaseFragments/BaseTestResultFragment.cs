@@ -132,15 +132,15 @@ namespace FrontPanel.Fragments.BaseFragments
 				var magnification = result.Magnification;
 				// Code 3 is shown as 4X, code 2 as 10X and code 1 as 20X. Other values still get a
 				// fragment but no tab.
-				if (magnification == 3)
+				if (magnification == (int)ObjectiveMagnificationCode.x04)
 				{
 					_4xAvailable = true;
 				}
-				if (magnification == 2)
+				if (magnification == (int)ObjectiveMagnificationCode.x10)
 				{
 					_10xAvailable = true;
 				}
-				if (magnification == 1)
+				if (magnification == (int)ObjectiveMagnificationCode.x20)
 				{
 					_20xAvailable = true;
 				}
