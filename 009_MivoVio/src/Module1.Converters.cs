@@ -1,4 +1,4 @@
-// Module1's managed converters and flag packing, moved here from Module1.5.cs and Module1.cs (whose
+// Module1's managed converters and flag packing, moved here from Module1.EngineHandoverAndExitCleanups.cs and Module1.cs (whose
 // decompiled runtime stays out of the build) so that 009 compiles them as the assembly has them.
 using System;
 using System.Runtime.InteropServices;
