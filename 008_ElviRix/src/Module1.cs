@@ -324,22 +324,22 @@ internal partial class Module1
 		er(t);
 	}
 
-	internal unsafe static std.Hasher* CopyStdRHandle([In] std.RefHolder* t, [In] std.Hasher* A_1)
+	internal unsafe static std.Hasher* CopyStdRHandle([In] std.RefHolder* t, [In] std.Hasher* destination)
 	{
-		*(long*)A_1 = *(long*)t;
-		return A_1;
+		*(long*)destination = *(long*)t;
+		return destination;
 	}
 
-	internal unsafe static std.Deleter* CopyStdSHandle([In] std.StringHolder* t, [In] std.Deleter* A_1)
+	internal unsafe static std.Deleter* CopyStdSHandle([In] std.StringHolder* t, [In] std.Deleter* destination)
 	{
-		*(long*)A_1 = *(long*)t;
-		return A_1;
+		*(long*)destination = *(long*)t;
+		return destination;
 	}
 
-	internal unsafe static std.StreamBuffer* CopyStdUHandle([In] std.VectorHolder* t, [In] std.StreamBuffer* A_1)
+	internal unsafe static std.StreamBuffer* CopyStdUHandle([In] std.VectorHolder* t, [In] std.StreamBuffer* destination)
 	{
-		*(long*)A_1 = *(long*)t;
-		return A_1;
+		*(long*)destination = *(long*)t;
+		return destination;
 	}
 
 	internal unsafe static void ReleaseStdAhBuffer([In] std.NodeHandle* t)
@@ -577,7 +577,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
 	[SecurityCritical]
-	internal static void OnAppDomainUnload([In] object A_0, [In] EventArgs A_1)
+	internal static void OnAppDomainUnload([In] object sender, [In] EventArgs args)
 	{
 		// UnloadHandlerCount must be nonzero and the guard exchange must return 0, so the exit
 		// callbacks run at most once per domain even if unload is raised more than once or on
@@ -586,9 +586,9 @@ internal partial class Module1
 		{
 			// The decrement is taken before the callbacks run, and ic is reached only when this
 			// was the last holder of cq, pairing with the increment in InitializeModuleLoad.
-			bool flag = Interlocked.Decrement(ref cq) == 0;
+			bool isLastReference = Interlocked.Decrement(ref cq) == 0;
 			RunAppExitCallback();
-			if (flag)
+			if (isLastReference)
 			{
 				ic();
 			}
@@ -605,9 +605,9 @@ internal partial class Module1
 			// This repeats the unload steps for a load that failed after cq was raised, so the
 			// count stays balanced. A failure here is wrapped together with the original exception
 			// rather than replacing it.
-			bool flag = Interlocked.Decrement(ref cq) == 0;
+			bool isLastReference = Interlocked.Decrement(ref cq) == 0;
 			RunAppExitCallback();
-			if (flag)
+			if (isLastReference)
 			{
 				ic();
 			}
@@ -625,10 +625,10 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static LanguageSupport* CreateLanguageSupportHandle([In] LanguageSupport* A_0)
+	internal unsafe static LanguageSupport* CreateLanguageSupportHandle([In] LanguageSupport* handle)
 	{
-		AllocateEmptyHandle((HandleInfo*)A_0);
-		return A_0;
+		AllocateEmptyHandle((HandleInfo*)handle);
+		return handle;
 	}
 
 	[SecurityCritical]
@@ -642,7 +642,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void InitializeModuleLoad([In] LanguageSupport* t)
 	{
-		bool flag = false;
+		bool countRaised = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -650,7 +650,7 @@ internal partial class Module1
 			// stage that was running when loading failed.
 			SetHandleTarget((HandleInfo*)t, "The C++ module failed to load.\n");
 			// The increment sits in a finally inside a constrained region, so it cannot be
-			// interrupted between the increment and setting flag. That keeps flag true exactly
+			// interrupted between the increment and setting countRaised. That keeps countRaised true exactly
 			// when cq was raised and has to be undone.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
@@ -659,7 +659,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref cq);
-				flag = true;
+				countRaised = true;
 			}
 			hz(t);
 		}
@@ -667,7 +667,7 @@ internal partial class Module1
 		{
 			// HandleUnloadFailure runs only when cq was actually incremented, so a failure before
 			// that point does not lower the count.
-			if (flag)
+			if (countRaised)
 			{
 				HandleUnloadFailure(t, ex);
 			}
@@ -677,7 +677,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (countRaised)
 			{
 				HandleUnloadFailure(t, null);
 			}
@@ -816,10 +816,10 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
+		bool entered = true;
 		int result = 0;
-		flag = TryEnterAtExitScope();
-		if (flag == true)
+		entered = TryEnterAtExitScope();
+		if (entered == true)
 		{
 			// 256 bytes hold 32 eight-byte function pointers, which is why the capacity is set to
 			// 32. The begin and end pointers are stored encoded and start out equal, which means
@@ -837,9 +837,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		flag = TryEnterAtExitScope();
-		if (flag == true)
+		bool entered = true;
+		entered = TryEnterAtExitScope();
+		if (entered == true)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());

@@ -363,16 +363,16 @@ internal partial class Module1
 
     internal static unsafe char* CopyBstr(ATL.CComBSTR* self)
     {
-        ulong text = (ulong)(*(long*)self);
+        ulong bstr = (ulong)(*(long*)self);
         // A null BSTR copies to null; any other value is duplicated byte for byte using its stored
         // byte length, so embedded nulls and odd byte counts are preserved.
-        if ((byte)(text == 0 ? 1 : 0) != 0)
+        if ((byte)(bstr == 0 ? 1 : 0) != 0)
         {
             return null;
         }
-        if (text != 0)
+        if (bstr != 0)
         {
-            return SysAllocStringByteLen((sbyte*)(*(long*)self), SysStringByteLen((char*)text));
+            return SysAllocStringByteLen((sbyte*)(*(long*)self), SysStringByteLen((char*)bstr));
         }
         return SysAllocStringByteLen((sbyte*)(0), 0);
     }

@@ -110,8 +110,8 @@ internal partial class Module1
     /// </summary>
     internal static ulong GetImageWrapperAllocationSize(ulong _Count)
     {
-        bool flag = _Count > 288230376151711743ul;
-        if (flag)
+        bool countTooLarge = _Count > 288230376151711743ul;
+        if (countTooLarge)
         {
             fyz();
         }
@@ -645,8 +645,8 @@ internal partial class Module1
     /// </summary>
     internal static ulong GetImageBzAllocationSize(ulong _Count)
     {
-        bool flag = _Count > 329406144173384850ul;
-        if (flag)
+        bool countTooLarge = _Count > 329406144173384850ul;
+        if (countTooLarge)
         {
             fyz();
         }

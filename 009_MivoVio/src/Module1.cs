@@ -321,13 +321,13 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImageRef(ImageRefPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     // Reports only whether the stored pointer is nonzero; the object it points to is not checked.
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
@@ -356,12 +356,12 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImage32uRef(Image32uRefPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
@@ -389,12 +389,12 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImageView(ImageViewPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
@@ -422,12 +422,12 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImage32fRef(Image32fRefPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
@@ -453,12 +453,12 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImage8uView(Image8uViewPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
@@ -486,12 +486,12 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool HasImage16uView(Image16uViewPtr* self)
   {
-    byte flag;
+    byte hasPointer;
     if (*(long*) self == 0)
-        flag = 0;
+        hasPointer = 0;
       else
-        flag = 1;
-    byte result = flag;
+        hasPointer = 1;
+    byte result = hasPointer;
     return result != 0;
   }
 
