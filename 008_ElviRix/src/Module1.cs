@@ -761,8 +761,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = 1;
-			result = num;
+			result = 1;
 		}
 		return (byte)result != 0;
 	}
@@ -779,8 +778,7 @@ internal partial class Module1
 			AtExitDepth = 0;
 		}
 		int depth = AtExitDepth;
-		int num = 1;
-		AtExitDepth = depth + num;
+		AtExitDepth = depth + 1;
 	}
 
 	[SecurityCritical]
@@ -788,8 +786,7 @@ internal partial class Module1
 	internal static void ExitAtExitScope()
 	{
 		int depth = AtExitDepth;
-		int num = -1;
-		AtExitDepth = depth + num;
+		AtExitDepth = depth - 1;
 		if (AtExitDepth == 0)
 		{
 			iu();

@@ -327,8 +327,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock32C* GetImageRefPtr(ImageRefPtr* self)
@@ -361,8 +360,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock56C* GetImage32uRef(Image32uRefPtr* self)
@@ -394,8 +392,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock32D* GetImageView(ImageViewPtr* self)
@@ -427,8 +424,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock56D* GetImage32fRef(Image32fRefPtr* self)
@@ -458,8 +454,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock32B* GetImage8uView(Image8uViewPtr* self)
@@ -491,8 +486,7 @@ internal partial class Module1
         hasPointer = 0;
       else
         hasPointer = 1;
-    byte result = hasPointer;
-    return result != 0;
+    return hasPointer != 0;
   }
 
   internal static unsafe ImagingBlock56B* GetImage16uView(Image16uViewPtr* self)
