@@ -187,8 +187,6 @@ namespace VelveVo
 
             Bitmap bitmap = _data;
 
-            int nCols1 = (int) nCols;
-
             // When the size matches, the current bitmap and its lock are kept, so pixels already
             // written survive.
             if (bitmap != null && bitmap.Height == (int) nRows)
@@ -207,7 +205,7 @@ namespace VelveVo
 
             }
 
-            Bitmap bitmap1 = new Bitmap (nCols1, (int) nRows, PixelFormat.Format32bppArgb);
+            Bitmap bitmap1 = new Bitmap ((int) nCols, (int) nRows, PixelFormat.Format32bppArgb);
 
             // The new bitmap is created and locked before the old one is unlocked and disposed. If
             // either step throws, the current bitmap and lock stay in place.

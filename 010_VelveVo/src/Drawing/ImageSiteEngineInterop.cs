@@ -105,10 +105,9 @@ namespace VelveVo.Drawing
         /// </summary>
         unsafe private void DeleteEngine ()
         {
-            ImageSiteEngine* pisc4R = this.engine;
-            if (pisc4R != null)
+            ImageSiteEngine* pImageSiteEngine = this.engine;
+            if (pImageSiteEngine != null)
             {
-                ImageSiteEngine* pImageSiteEngine = pisc4R;
                 Module1.cbz (pImageSiteEngine);
                 Module1.delete ((void *) pImageSiteEngine, 288UL);
             }
