@@ -205,11 +205,11 @@ namespace VelveVo
 
             }
 
-            Bitmap bitmap1 = new Bitmap ((int) nCols, (int) nRows, PixelFormat.Format32bppArgb);
+            Bitmap newBitmap = new Bitmap ((int) nCols, (int) nRows, PixelFormat.Format32bppArgb);
 
             // The new bitmap is created and locked before the old one is unlocked and disposed. If
             // either step throws, the current bitmap and lock stay in place.
-            BitmapData bitmapData = bitmap1.LockBits (new Rectangle (0, 0, bitmap1.Width, bitmap1.Height), ImageLockMode.ReadWrite, bitmap1.PixelFormat);
+            BitmapData bitmapData = newBitmap.LockBits (new Rectangle (0, 0, newBitmap.Width, newBitmap.Height), ImageLockMode.ReadWrite, newBitmap.PixelFormat);
 
             UnlockBits ();
 
@@ -223,7 +223,7 @@ namespace VelveVo
 
             }
 
-            _data = bitmap1;
+            _data = newBitmap;
 
             _info = bitmapData;
 
