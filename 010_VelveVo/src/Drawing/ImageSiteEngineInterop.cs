@@ -259,7 +259,7 @@ namespace VelveVo.Drawing
         public void Dispose ()
         {
             this.Dispose (true);
-            GC.SuppressFinalize ((object) this);
+            GC.SuppressFinalize (this);
         }
 
     }

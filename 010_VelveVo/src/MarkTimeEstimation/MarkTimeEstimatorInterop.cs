@@ -99,7 +99,7 @@ namespace VelveVo.MarkTimeEstimation
         public void Dispose ()
         {
             this.Dispose (true);
-            GC.SuppressFinalize ((object) this);
+            GC.SuppressFinalize (this);
         }
 
 

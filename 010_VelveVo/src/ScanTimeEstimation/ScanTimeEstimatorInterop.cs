@@ -264,7 +264,7 @@ namespace VelveVo.ScanTimeEstimation
         public void Dispose ()
         {
             this.Dispose (true);
-            GC.SuppressFinalize ((object) this);
+            GC.SuppressFinalize (this);
         }
    }
 
