@@ -212,7 +212,7 @@ namespace MivoVio
         }
 
         /// <summary>
-        /// The background as object 0 (label 0, not passed), then Objects: the first commit's object
+        /// The background as object 0 (label 0, not passed), then Objects: the job's object
         /// tables keep the background in row 0 and count it in (a job mask passes labels 1 to their
         /// count less 1; a label at or above the count shows as filtered out).
         /// </summary>
