@@ -377,62 +377,62 @@ internal partial class Module1
 		{
 			// Type code 1 maps to native mode 4, and the mode values in the following cases are
 			// not in type-code order, so each case must keep its own value.
-			FLRSegmentationMode.Enum enum3 = (FLRSegmentationMode.Enum)4;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)4;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
 			// Each case hands the same settings to CreateSegmentationEngine and differs only in
 			// the native segmentation mode, so any new type code needs a case here or it reaches
 			// the default throw. The switch subtracts one from the type code, so type code 1
 			// selects case 0 and type code 0 lands in the default.
-			CreateSegmentationEngine(t, enum3, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 1:
 		{
-			FLRSegmentationMode.Enum enum2 = (FLRSegmentationMode.Enum)0;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)0;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum2, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 2:
 		{
-			FLRSegmentationMode.Enum enum5 = (FLRSegmentationMode.Enum)9;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)9;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum5, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 3:
 		{
-			FLRSegmentationMode.Enum enum4 = (FLRSegmentationMode.Enum)1;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)1;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum4, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 4:
 		{
-			FLRSegmentationMode.Enum enum1 = (FLRSegmentationMode.Enum)3;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)3;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum1, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 5:
 		{
-			FLRSegmentationMode.Enum enum6 = (FLRSegmentationMode.Enum)12;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)12;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum6, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 6:
 		{
-			FLRSegmentationMode.Enum enum7 = (FLRSegmentationMode.Enum)2;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)2;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum7, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		case 7:
 		{
-			FLRSegmentationMode.Enum enum8 = (FLRSegmentationMode.Enum)11;
+			FLRSegmentationMode.Enum mode = (FLRSegmentationMode.Enum)11;
 			double backgroundThreshold1 = source.BackgroundThreshold1;
-			CreateSegmentationEngine(t, enum8, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
+			CreateSegmentationEngine(t, mode, source.BackgroundThreshold1, (float)(source.HysteresisFactor * backgroundThreshold1 / 100.0), 0f, 0f, source.BackgroundThreshold1, (uint)((double)source.BackgroundSubRadius / (double)micronsPerPixel + 0.5));
 			return t;
 		}
 		default:
