@@ -691,8 +691,8 @@ internal partial class Module1
 		// The first 8 bytes of t hold a GCHandle made by AllocateEmptyHandle. The handle must
 		// still be allocated, since casting a freed handle throws.
 		IntPtr ptr = new IntPtr(*(long*)t);
-		GCHandle gCHandle = (GCHandle)ptr;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)ptr;
+		return (string)handle.Target;
 	}
 
 	[SecurityCritical]
@@ -700,8 +700,8 @@ internal partial class Module1
 	internal unsafe static HandleInfo* SetHandleTarget([In] HandleInfo* t, [In] string o)
 	{
 		IntPtr ptr = new IntPtr(*(long*)t);
-		GCHandle gCHandle = (GCHandle)ptr;
-		gCHandle.Target = o;
+		GCHandle handle = (GCHandle)ptr;
+		handle.Target = o;
 		return t;
 	}
 
@@ -710,10 +710,10 @@ internal partial class Module1
 	internal unsafe static void FreeHandle([In] HandleInfo* t)
 	{
 		IntPtr ptr = new IntPtr(*(long*)t);
-		GCHandle gCHandle = (GCHandle)ptr;
+		GCHandle handle = (GCHandle)ptr;
 		// The stored word is zeroed after Free, so the freed handle value is not left in place for
 		// a later read.
-		gCHandle.Free();
+		handle.Free();
 		*(long*)t = 0L;
 	}
 
@@ -821,8 +821,8 @@ internal partial class Module1
 			// 256 bytes hold 32 eight-byte function pointers, which is why the capacity is set to
 			// 32. The begin and end pointers are stored encoded and start out equal, which means
 			// the list is empty.
-			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			dh = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(256);
+			dh = (delegate*<void>*)EncodePointer(exitList.ToPointer());
 			dl = dh;
 			di = 32uL;
 			result = 1;
@@ -838,8 +838,8 @@ internal partial class Module1
 		entered = TryEnterAtExitScope();
 		if (entered == true)
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			IntPtr exitList = Marshal.AllocHGlobal(256);
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(exitList.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32uL;
 		}
