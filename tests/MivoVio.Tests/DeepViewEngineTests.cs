@@ -134,7 +134,7 @@ namespace MivoVio.Tests
         [Fact]
         public void AColourChannelsMinShowsAtItsBlackLevel()
         {
-            // D6: Green's black level 0.20 (Preferences) reaches the channel as its display calibration's Low.
+            // Green's black level 0.20 (Preferences) reaches the channel as its display calibration's Low.
             var tender = new Tender();
             using (IDvEngine engine = CreateEngine(tender))
             {
@@ -177,7 +177,7 @@ namespace MivoVio.Tests
         [Fact]
         public void ColourChannelsAreUnmixedByTheVesselsUnmixValues()
         {
-            // D7: green (C1, left half) and red (C2, top half) with the vessel's rows after "% G
+            // Green (C1, left half) and red (C2, top half) with the vessel's rows after "% G
             // contributes to R" is saved as 50, as the unmix editor hands them to the channel configs.
             var tender = new Tender();
             using (IDvEngine engine = CreateEngine(tender))

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VelveVo.Tests
 {
-    // E3: image sites as 011's ImageSiteEngine asks for them (objective, vessel type, acquisition type,
+    // Image sites as 011's ImageSiteEngine asks for them (objective, vessel type, acquisition type,
     // wide mode; rotate 90 = false, flip X = false, flip Y = true).
     public class SiteGeometryTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace VelveVo.Tests
 {
-    // E3: scan, mark and calibration time estimates, called the way 011's estimators call them.
+    // Scan, mark and calibration time estimates, called the way 011's estimators call them.
     public unsafe class TimeEstimateTests
     {
         private const int BuildType = 2, Standard = 1;
