@@ -838,7 +838,7 @@ internal partial class Module1
         {
             return -2147024362;
         }
-        *(ulong*)(ptResult) = tLeft + tRight;
+        *ptResult = tLeft + tRight;
         return 0;
     }
 
@@ -967,7 +967,7 @@ internal partial class Module1
         // A zero left operand is handled first because the overflow test below divides by it.
         if (tLeft == 0)
         {
-            *(ulong*)(ptResult) = 0;
+            *ptResult = 0;
             return 0;
         }
         // Dividing the maximum value by the left operand gives the largest right operand that
@@ -976,7 +976,7 @@ internal partial class Module1
         {
             return -2147024362;
         }
-        *(ulong*)(ptResult) = tLeft * tRight;
+        *ptResult = tLeft * tRight;
         return 0;
     }
 
@@ -1007,7 +1007,7 @@ internal partial class Module1
         {
             return -2147024362;
         }
-        *(uint*)(ptResult) = tLeft + tRight;
+        *ptResult = tLeft + tRight;
         return 0;
     }
 

@@ -485,7 +485,7 @@ internal partial class Module1
     {
         // The range's address is reinterpreted as its allocator, so the allocator state must sit
         // at the start of RangeTz.
-        return ((NativeLayouts.ScanAllocatorVy*)(((NativeLayouts.RangeTz*)range)));
+        return ((NativeLayouts.ScanAllocatorVy*)range);
     }
 
     internal static unsafe void ReserveScanDescriptions(NativeLayouts.RangeTz* range,
@@ -496,7 +496,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.PyramidAllocatorVz* AsPyramidAllocator(NativeLayouts.RangeTj* range)
     {
-        return ((NativeLayouts.PyramidAllocatorVz*)(((NativeLayouts.RangeTj*)range)));
+        return ((NativeLayouts.PyramidAllocatorVz*)range);
     }
 
     internal static unsafe void ReservePyramidDescriptions(NativeLayouts.RangeTj* range,
@@ -507,7 +507,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScaledColorAllocatorWa* AsScaledColorAllocator(NativeLayouts.RangeTi* range)
     {
-        return ((NativeLayouts.ScaledColorAllocatorWa*)(((NativeLayouts.RangeTi*)range)));
+        return ((NativeLayouts.ScaledColorAllocatorWa*)range);
     }
 
     internal static unsafe void ReserveScaledColorDescriptions(NativeLayouts.RangeTi* range,
@@ -518,7 +518,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.BsColorAllocatorWb* AsBsColorAllocator(NativeLayouts.RangeTh* range)
     {
-        return ((NativeLayouts.BsColorAllocatorWb*)(((NativeLayouts.RangeTh*)range)));
+        return ((NativeLayouts.BsColorAllocatorWb*)range);
     }
 
     internal static unsafe void ReserveBsColorDescriptions(NativeLayouts.RangeTh* range,
@@ -529,7 +529,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ImageViewAllocatorAfk* AsImageViewAllocator(NativeLayouts.ImageViewListAfh* list)
     {
-        return ((NativeLayouts.ImageViewAllocatorAfk*)(((NativeLayouts.ImageViewListAfh*)list)));
+        return ((NativeLayouts.ImageViewAllocatorAfk*)list);
     }
 
     internal static unsafe void ReserveImageViews(NativeLayouts.ImageViewListAfh* list,
@@ -540,7 +540,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.UlongAllocatorWm* AsUlongAllocator(NativeLayouts.NativeRecord32* range)
     {
-        return ((NativeLayouts.UlongAllocatorWm*)(((NativeLayouts.NativeRecord32*)range)));
+        return ((NativeLayouts.UlongAllocatorWm*)range);
     }
 
     internal static unsafe void ReserveUlongs(NativeLayouts.NativeRecord32* range,
@@ -551,12 +551,12 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ChannelPartnerAllocatorWq* AsChannelPartnerAllocator(NativeLayouts.RangeTx* range)
     {
-        return ((NativeLayouts.ChannelPartnerAllocatorWq*)(((NativeLayouts.RangeTx*)range)));
+        return ((NativeLayouts.ChannelPartnerAllocatorWq*)range);
     }
 
     internal static unsafe NativeLayouts.HistogramAllocatorWr* AsHistogramAllocator(NativeLayouts.RangeTy* range)
     {
-        return ((NativeLayouts.HistogramAllocatorWr*)(((NativeLayouts.RangeTy*)range)));
+        return ((NativeLayouts.HistogramAllocatorWr*)range);
     }
 
     internal static unsafe void ReserveColorChannelHistogramSpecs(NativeLayouts.RangeTy* range,
@@ -567,12 +567,12 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScanAllocatorVy* AsScanProxy(NativeLayouts.ScanProxyWt* proxy)
     {
-        return ((NativeLayouts.ScanAllocatorVy*)(((NativeLayouts.ScanProxyWt*)proxy)));
+        return ((NativeLayouts.ScanAllocatorVy*)proxy);
     }
 
     internal static unsafe NativeLayouts.SpriteAllocatorWu* AsSpriteAllocator(NativeLayouts.RangeUa* range)
     {
-        return ((NativeLayouts.SpriteAllocatorWu*)(((NativeLayouts.RangeUa*)range)));
+        return ((NativeLayouts.SpriteAllocatorWu*)range);
     }
 
     internal static unsafe void ReserveSpriteDescriptions(NativeLayouts.RangeUa* range,
@@ -583,7 +583,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.PyramidAllocatorVz* AsPyramidProxy(NativeLayouts.PyramidProxyWv* proxy)
     {
-        return ((NativeLayouts.PyramidAllocatorVz*)(((NativeLayouts.PyramidProxyWv*)proxy)));
+        return ((NativeLayouts.PyramidAllocatorVz*)proxy);
     }
 
     internal static unsafe void ReservePyramidRange(NativeLayouts.RangeTj* range,
@@ -594,7 +594,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScaledColorAllocatorWa* AsScaledColorProxy(NativeLayouts.ScaledColorProxyWx* proxy)
     {
-        return ((NativeLayouts.ScaledColorAllocatorWa*)(((NativeLayouts.ScaledColorProxyWx*)proxy)));
+        return ((NativeLayouts.ScaledColorAllocatorWa*)proxy);
     }
 
     internal static unsafe void ReserveScaledColorRange(NativeLayouts.RangeTi* range,
@@ -605,7 +605,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.BsColorAllocatorWb* AsBsColorProxy(NativeLayouts.BsColorProxyWz* proxy)
     {
-        return ((NativeLayouts.BsColorAllocatorWb*)(((NativeLayouts.BsColorProxyWz*)proxy)));
+        return ((NativeLayouts.BsColorAllocatorWb*)proxy);
     }
 
     internal static unsafe void ReserveBsColorRange(NativeLayouts.RangeTh* range,
@@ -616,37 +616,37 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.KeyValueMaskAllocatorXb* AsKeyValueMaskAllocator(NativeLayouts.RangeUb* range)
     {
-        return ((NativeLayouts.KeyValueMaskAllocatorXb*)(((NativeLayouts.RangeUb*)range)));
+        return ((NativeLayouts.KeyValueMaskAllocatorXb*)range);
     }
 
     internal static unsafe NativeLayouts.ImageViewAllocatorAfk* AsImageViewAllocatorFromList(NativeLayouts.ImageViewListAfl* list)
     {
-        return ((NativeLayouts.ImageViewAllocatorAfk*)(((NativeLayouts.ImageViewListAfl*)list)));
+        return ((NativeLayouts.ImageViewAllocatorAfk*)list);
     }
 
     internal static unsafe NativeLayouts.UlongAllocatorWm* AsUlongAllocatorFromProxy(NativeLayouts.UlongProxyXh* proxy)
     {
-        return ((NativeLayouts.UlongAllocatorWm*)(((NativeLayouts.UlongProxyXh*)proxy)));
+        return ((NativeLayouts.UlongAllocatorWm*)proxy);
     }
 
     internal static unsafe NativeLayouts.ChannelPartnerAllocatorWq* AsChannelPartnerAllocatorFromProxy(NativeLayouts.ChannelPartnerProxyXi* proxy)
     {
-        return ((NativeLayouts.ChannelPartnerAllocatorWq*)(((NativeLayouts.ChannelPartnerProxyXi*)proxy)));
+        return ((NativeLayouts.ChannelPartnerAllocatorWq*)proxy);
     }
 
     internal static unsafe NativeLayouts.HistogramAllocatorWr* AsHistogramAllocatorFromProxy(NativeLayouts.HistogramProxyXj* proxy)
     {
-        return ((NativeLayouts.HistogramAllocatorWr*)(((NativeLayouts.HistogramProxyXj*)proxy)));
+        return ((NativeLayouts.HistogramAllocatorWr*)proxy);
     }
 
     internal static unsafe NativeLayouts.SpriteAllocatorWu* AsSpriteAllocatorFromProxy(NativeLayouts.SpriteProxyXk* proxy)
     {
-        return ((NativeLayouts.SpriteAllocatorWu*)(((NativeLayouts.SpriteProxyXk*)proxy)));
+        return ((NativeLayouts.SpriteAllocatorWu*)proxy);
     }
 
     internal static unsafe NativeLayouts.KeyValueMaskAllocatorXb* AsKeyValueMaskAllocatorFromProxy(NativeLayouts.KeyValueMaskProxyXl* proxy)
     {
-        return ((NativeLayouts.KeyValueMaskAllocatorXb*)(((NativeLayouts.KeyValueMaskProxyXl*)proxy)));
+        return ((NativeLayouts.KeyValueMaskAllocatorXb*)proxy);
     }
 
     internal static unsafe void ReserveUints(NativeLayouts.RawBufferCu* buffer,
@@ -1049,7 +1049,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScanAllocatorVy* AsScanAllocatorAlt(NativeLayouts.RangeTz* range)
     {
-        return ((NativeLayouts.ScanAllocatorVy*)(((NativeLayouts.RangeTz*)range)));
+        return ((NativeLayouts.ScanAllocatorVy*)range);
     }
 
     internal static unsafe void MoveScanDescriptionsAlloc(NativeLayouts.RangeTz* range,
@@ -1077,7 +1077,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.PyramidAllocatorVz* AsPyramidAllocatorAlt(NativeLayouts.RangeTj* range)
     {
-        return ((NativeLayouts.PyramidAllocatorVz*)(((NativeLayouts.RangeTj*)range)));
+        return ((NativeLayouts.PyramidAllocatorVz*)range);
     }
 
     internal static unsafe void MovePyramidDescriptionsAlloc(NativeLayouts.RangeTj* range,
@@ -1099,7 +1099,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScaledColorAllocatorWa* AsScaledColorAllocatorAlt(NativeLayouts.RangeTi* range)
     {
-        return ((NativeLayouts.ScaledColorAllocatorWa*)(((NativeLayouts.RangeTi*)range)));
+        return ((NativeLayouts.ScaledColorAllocatorWa*)range);
     }
 
     internal static unsafe void MoveScaledColorDescriptionsAlloc(NativeLayouts.RangeTi* range,
@@ -1121,7 +1121,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.BsColorAllocatorWb* AsBsColorAllocatorAlt(NativeLayouts.RangeTh* range)
     {
-        return ((NativeLayouts.BsColorAllocatorWb*)(((NativeLayouts.RangeTh*)range)));
+        return ((NativeLayouts.BsColorAllocatorWb*)range);
     }
 
     internal static unsafe void MoveBsColorDescriptionsAlloc(NativeLayouts.RangeTh* range,
@@ -1161,22 +1161,22 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ScanAllocatorVy* AsScanProxyAlt(NativeLayouts.ScanProxyWt* proxy)
     {
-        return ((NativeLayouts.ScanAllocatorVy*)(((NativeLayouts.ScanProxyWt*)proxy)));
+        return ((NativeLayouts.ScanAllocatorVy*)proxy);
     }
 
     internal static unsafe NativeLayouts.PyramidAllocatorVz* AsPyramidProxyAlt(NativeLayouts.PyramidProxyWv* proxy)
     {
-        return ((NativeLayouts.PyramidAllocatorVz*)(((NativeLayouts.PyramidProxyWv*)proxy)));
+        return ((NativeLayouts.PyramidAllocatorVz*)proxy);
     }
 
     internal static unsafe NativeLayouts.ScaledColorAllocatorWa* AsScaledColorProxyAlt(NativeLayouts.ScaledColorProxyWx* proxy)
     {
-        return ((NativeLayouts.ScaledColorAllocatorWa*)(((NativeLayouts.ScaledColorProxyWx*)proxy)));
+        return ((NativeLayouts.ScaledColorAllocatorWa*)proxy);
     }
 
     internal static unsafe NativeLayouts.BsColorAllocatorWb* AsBsColorProxyAlt(NativeLayouts.BsColorProxyWz* proxy)
     {
-        return ((NativeLayouts.BsColorAllocatorWb*)(((NativeLayouts.BsColorProxyWz*)proxy)));
+        return ((NativeLayouts.BsColorAllocatorWb*)proxy);
     }
 
     internal static unsafe NativeLayouts.PyramidAllocatorVz* PassThroughPyramidAllocatorAlt(NativeLayouts.PyramidAllocatorVz* _Arg)
