@@ -659,12 +659,12 @@ internal partial class Module1
     {
         // The value is 2^62 − 1, the largest count of 4-byte elements whose byte size fits in a
         // ulong.
-        return ((ulong)(((ulong)(4611686018427387903UL))));
+        return (4611686018427387903UL);
     }
 
     internal static unsafe ulong GetSizeMaxSize(NativeLayouts.SizeFr* size)
     {
-        return ((ulong)(((ulong)(4611686018427387903UL))));
+        return (4611686018427387903UL);
     }
 
     internal static uint RoundToUint(float x)
@@ -842,7 +842,7 @@ internal partial class Module1
     {
         // This must match the cap checked in AllocScanDescriptions. A larger reported maximum
         // would let callers request counts that reach fyz.
-        return ((ulong)(((ulong)(576460752303423487UL))));
+        return (576460752303423487UL);
     }
 
     internal static unsafe SolletraLib.DeepView.DvScanDescription* AllocScanDescriptions(NativeLayouts.ScanAllocatorVy* allocator,
@@ -852,7 +852,7 @@ internal partial class Module1
         // description: 576460752303423487 × 32 = 18446744073709551584, just under 2^64. Larger
         // counts go to fyz before any multiplication, so byteCount below can never wrap to a small
         // value and yield an undersized block.
-        if ((_Count > ((ulong)(576460752303423487UL))))
+        if ((_Count > 576460752303423487UL))
             fyz();
         ulong byteCount = (_Count * 32UL);
         // The path depends on the byte size. Blocks of 4096 bytes or more come from gun, smaller
@@ -860,7 +860,7 @@ internal partial class Module1
         // allocating. With 32-byte descriptions, 127 items are 4064 bytes and take the small path,
         // while 128 items are exactly 4096 bytes and take the gun path. Whatever releases these
         // blocks must pick the matching path from the same byte size.
-        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(((ulong)byteCount)))) : (((void*)null)))));
+        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(byteCount))) : (((void*)null)))));
         return ((SolletraLib.DeepView.DvScanDescription*)block);
     }
 
@@ -889,7 +889,7 @@ internal partial class Module1
     internal static unsafe ulong GetPyramidRangeMaxSize(NativeLayouts.RangeTj* range)
     {
         // This is kept equal to the cap in AllocPyramidDescriptions, for 32-byte items.
-        return ((ulong)(((ulong)(576460752303423487UL))));
+        return (576460752303423487UL);
     }
 
     internal static unsafe SolletraLib.DeepView.DvPyramidDescription* AllocPyramidDescriptions(NativeLayouts.PyramidAllocatorVz* allocator,
@@ -897,12 +897,12 @@ internal partial class Module1
     {
         // This is the same overflow guard as for scan descriptions: 32 bytes per pyramid
         // description, so 576460752303423487 × 32 still fits in a ulong.
-        if ((_Count > ((ulong)(576460752303423487UL))))
+        if ((_Count > 576460752303423487UL))
             fyz();
         ulong byteCount = (_Count * 32UL);
         // Same size split as for scan descriptions. 128 pyramid descriptions (4096 bytes) go to
         // gun, 1 to 127 go to AllocateMemoryBlock, and 0 returns null.
-        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(((ulong)byteCount)))) : (((void*)null)))));
+        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(byteCount))) : (((void*)null)))));
         return ((SolletraLib.DeepView.DvPyramidDescription*)block);
     }
 
@@ -930,7 +930,7 @@ internal partial class Module1
     internal static unsafe ulong GetScaledColorRangeMaxSize(NativeLayouts.RangeTi* range)
     {
         // This is kept equal to the cap in AllocScaledColorDescriptions, for 4-byte items.
-        return ((ulong)(((ulong)(4611686018427387903UL))));
+        return (4611686018427387903UL);
     }
 
     internal static unsafe SolletraLib.DeepView.DvScaledColorDescription* AllocScaledColorDescriptions(NativeLayouts.ScaledColorAllocatorWa* allocator,
@@ -938,12 +938,12 @@ internal partial class Module1
     {
         // Scaled color descriptions are 4 bytes each, so the cap is 4611686018427387903 (2^62 −
         // 1). Times 4 that is 18446744073709551612, the largest multiple of 4 below 2^64.
-        if ((_Count > ((ulong)(4611686018427387903UL))))
+        if ((_Count > 4611686018427387903UL))
             fyz();
         ulong byteCount = (_Count * 4UL);
         // With 4-byte items the gun path starts at 1024 descriptions (4096 bytes). 1023
         // descriptions (4092 bytes) use AllocateMemoryBlock, and 0 returns null.
-        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(((ulong)byteCount)))) : (((void*)null)))));
+        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(byteCount))) : (((void*)null)))));
         return ((SolletraLib.DeepView.DvScaledColorDescription*)block);
     }
 
@@ -971,7 +971,7 @@ internal partial class Module1
     internal static unsafe ulong GetBsColorRangeMaxSize(NativeLayouts.RangeTh* range)
     {
         // This is kept equal to the cap in AllocBsColorDescriptions, for 12-byte items.
-        return ((ulong)(((ulong)(1537228672809129301UL))));
+        return (1537228672809129301UL);
     }
 
     internal static unsafe SolletraLib.DeepView.DvBsColorDescription* AllocBsColorDescriptions(NativeLayouts.BsColorAllocatorWb* allocator,
@@ -979,12 +979,12 @@ internal partial class Module1
     {
         // BsColor descriptions are 12 bytes each. 1537228672809129301 × 12 = 18446744073709551612,
         // so any count above this would overflow the byte size.
-        if ((_Count > ((ulong)(1537228672809129301UL))))
+        if ((_Count > 1537228672809129301UL))
             fyz();
         ulong byteCount = (_Count * 12UL);
         // With 12-byte items, 341 descriptions are 4092 bytes and use AllocateMemoryBlock, while
         // 342 descriptions are 4104 bytes and go to gun. A zero count returns null.
-        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(((ulong)byteCount)))) : (((void*)null)))));
+        void* block = ((byteCount >= 4096UL) ? (((void*)gun(byteCount))) : (((byteCount != 0u) ? (((void*)AllocateMemoryBlock(byteCount))) : (((void*)null)))));
         return ((SolletraLib.DeepView.DvBsColorDescription*)block);
     }
 
@@ -1066,7 +1066,7 @@ internal partial class Module1
     internal static unsafe ulong GetScanAllocatorMaxSize(NativeLayouts.ScanAllocatorVy* allocator)
     {
         // This is the same limit as GetScanRangeMaxSize; the two must change together.
-        return ((ulong)(((ulong)(576460752303423487UL))));
+        return (576460752303423487UL);
     }
 
     internal static unsafe void ClearSpriteRange(NativeLayouts.RangeUa* range,
@@ -1094,7 +1094,7 @@ internal partial class Module1
     internal static unsafe ulong GetPyramidAllocatorMaxSize(NativeLayouts.PyramidAllocatorVz* allocator)
     {
         // This is the same limit as GetPyramidRangeMaxSize; the two must change together.
-        return ((ulong)(((ulong)(576460752303423487UL))));
+        return (576460752303423487UL);
     }
 
     internal static unsafe NativeLayouts.ScaledColorAllocatorWa* AsScaledColorAllocatorAlt(NativeLayouts.RangeTi* range)
@@ -1116,7 +1116,7 @@ internal partial class Module1
     internal static unsafe ulong GetScaledColorAllocatorMaxSize(NativeLayouts.ScaledColorAllocatorWa* allocator)
     {
         // This is the same limit as GetScaledColorRangeMaxSize; the two must change together.
-        return ((ulong)(((ulong)(4611686018427387903UL))));
+        return (4611686018427387903UL);
     }
 
     internal static unsafe NativeLayouts.BsColorAllocatorWb* AsBsColorAllocatorAlt(NativeLayouts.RangeTh* range)
@@ -1138,7 +1138,7 @@ internal partial class Module1
     internal static unsafe ulong GetBsColorAllocatorMaxSize(NativeLayouts.BsColorAllocatorWb* allocator)
     {
         // This is the same limit as GetBsColorRangeMaxSize; the two must change together.
-        return ((ulong)(((ulong)(1537228672809129301UL))));
+        return (1537228672809129301UL);
     }
 
     internal static unsafe void ClearKeyValueMaskRange(NativeLayouts.RangeUb* range,
