@@ -476,7 +476,7 @@ internal partial class Module1
         // GCHandle.Alloc with no type makes a Normal handle. It keeps the factory alive but does
         // not pin it, so the object can still move. Each call must be balanced by FreeGcHandle on
         // the same holder, or the factory stays rooted for the life of the process.
-        System.IntPtr ptr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)t));
+        System.IntPtr ptr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
         *((long**)holder) = ((long*)ptr.ToPointer());
         return (holder);
     }

@@ -195,7 +195,7 @@ internal partial class Module1
   {
     // Allocates a new normal handle without freeing any handle already in the slot, so an occupied
     // slot must be freed first or that handle leaks.
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle;
     return self;
   }
@@ -254,7 +254,7 @@ internal partial class Module1
   internal static unsafe db* SetLockingImage16uList(db* self, ILockingImage16uC1List t)
   {
     // Like the 32u setter, an existing handle in the slot is overwritten, not freed.
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle;
     return self;
   }
@@ -313,7 +313,7 @@ internal partial class Module1
   internal static unsafe de* SetLockingImage8uList(de* self, ILockingImage8uC1List t)
   {
     // Like the 32u setter, an existing handle in the slot is overwritten, not freed.
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle;
     return self;
   }
@@ -545,7 +545,7 @@ internal partial class Module1
 
   internal static unsafe dl* SetLockingData(dl* self, ILockingData t)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle;
     return self;
   }
