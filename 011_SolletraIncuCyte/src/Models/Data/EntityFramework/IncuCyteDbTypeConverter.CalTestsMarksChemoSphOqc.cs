@@ -76,22 +76,19 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         {
             // The cast does not check the byte; a code with no matching enum member passes through
             // as an unnamed value.
-            CalTestImageTypeCode result = (CalTestImageTypeCode)code;
-            return result;
+            return (CalTestImageTypeCode)code;
         }
 
         public byte Convert(CalTestImageTypeCode calTestImageTypeId)
         {
             // System.Convert.ToByte throws OverflowException for an enum value outside 0 to 255
             // instead of wrapping it.
-            byte result = System.Convert.ToByte(calTestImageTypeId);
-            return result;
+            return System.Convert.ToByte(calTestImageTypeId);
         }
 
         public byte Convert(CalTestTypeCode calTestTypeId)
         {
-            byte result = System.Convert.ToByte(calTestTypeId);
-            return result;
+            return System.Convert.ToByte(calTestTypeId);
         }
 
         public CalTestImageStackIdentifierState ConvertToCalTestImageStackIdentifier(int calTestId, string calTestImageSiteFilePrefix, string calTestImageSiteFriendlyName, CalTestImageTypeCode imageType, DateTime dt,  CalTestTypeCode calTestType)
@@ -128,8 +125,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 
         private PrintingMarkTypeCode ConvertPrintingMarkShapeID(byte value)
         {
-            PrintingMarkTypeCode result = (PrintingMarkTypeCode)value;
-            return result;
+            return (PrintingMarkTypeCode)value;
         }
 
         #endregion // Printing Mark
@@ -604,8 +600,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 
         public PhaseModelTypeCode ConvertPhaseModeTypelID(int value)
         {
-            PhaseModelTypeCode result = DbEnumTypeConverter.ToPhaseModeTypeCode(value);
-            return result;
+            return DbEnumTypeConverter.ToPhaseModeTypeCode(value);
         }
 
         /// <summary>

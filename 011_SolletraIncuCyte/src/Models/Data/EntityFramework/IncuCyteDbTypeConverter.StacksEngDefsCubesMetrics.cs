@@ -691,8 +691,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		{
 			// The argument order must match the ProcessingModel constructor: valid, memory,
 			// processing, save, load, calc.
-			var m = new ProcessingModel( existing.IsValid, existing.Memory_MB, existing.Processing_millisec, existing.Save_millisec, existing.LoadExistingValues_millisec, existing.CalcThis_millisec );
-			return m;
+			return new ProcessingModel( existing.IsValid, existing.Memory_MB, existing.Processing_millisec, existing.Save_millisec, existing.LoadExistingValues_millisec, existing.CalcThis_millisec );
 		}
 
 		#endregion ProcessingModel

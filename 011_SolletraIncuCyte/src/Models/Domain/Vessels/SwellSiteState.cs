@@ -48,9 +48,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
 			if (values == null || !values.Any())
 				return null;
 
-			var rVal = new SwellSite(values.Max(ss => ss.ValueZeroBased));
-
-			return rVal;
+			return new SwellSite(values.Max(ss => ss.ValueZeroBased));
 		}
 	}
 }

@@ -128,8 +128,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.ImageTypes {
             SnAssert.IsFalse(JobTypes.Any(jt => jt.TypeCode == JobTypeCode.Atp));
             var colortype = (ColorChannelType)GetSourceImageType().ChannelType;
             var cubecolor = colors[colortype];
-            var cubeColorDisplayName = cubecolor?.GetDisplayName(notAtp: true);
-            return cubeColorDisplayName;
+            return cubecolor?.GetDisplayName(notAtp: true);
         }
 
         protected string GetColorObjectMaskDisplayName(CubeColorSet colors) {
