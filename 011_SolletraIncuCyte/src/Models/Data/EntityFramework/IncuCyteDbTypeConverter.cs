@@ -339,9 +339,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 
         public ScanVesselImageInfoState Convert(ScanVesselImageInfo value, ImageSizeState aSize, ColorCalValSets colorCalValSets, ImageSizePixelsState aChipSizeOptional)
         {
-            // The cast to byte keeps only the low byte of the stored image type ID. Any value
-            // above 255 would wrap into an unrelated code.
-            var imageTypeCode = ConvertImageTypeID((byte)value.ImageTypeID);
+            var imageTypeCode = ConvertImageTypeID(value.ImageTypeID);
 
             var retValue = new ScanVesselImageInfoState
             {

@@ -72,7 +72,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
         public override string ToString()
         {
             // Shown one-based: 0 gives "1".
-            return ((int)this.ValueZeroBased + 1).ToString();
+            return (this.ValueZeroBased + 1).ToString();
         }
 
         public override bool Equals(object obj)
