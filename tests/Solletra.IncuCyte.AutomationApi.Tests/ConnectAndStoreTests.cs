@@ -14,8 +14,8 @@ using Xunit;
 namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     /// <summary>
-    /// D1: the connect screens' ConnectThread reports each outcome of a login by its own event;
-    /// the device client tells an older device by its missing Connections routes; D14: the
+    /// The connect screens' ConnectThread reports each outcome of a login by its own event;
+    /// the device client tells an older device by its missing Connections routes; the
     /// general store puts the device's three database backups into one archive.
     /// </summary>
     public class ConnectAndStoreTests

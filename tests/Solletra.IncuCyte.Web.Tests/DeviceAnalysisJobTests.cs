@@ -48,7 +48,7 @@ namespace Solletra.IncuCyte.Web.Tests
             return resp.Data;
         }
 
-        // D19, D23, D34: a launched job is listed with its one task waiting, opens with its details and
+        // A launched job is listed with its one task waiting, opens with its details and
         // its first task, and once deleted is gone from the lists and the disk.
         [Fact]
         public void Launched_job_is_listed_opened_and_deleted()

@@ -10,7 +10,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Web.Tests
 {
     /// <summary>
-    /// D8 on the device: a counting mark saved on the scanned vessel's image, after which the
+    /// On the device: a counting mark saved on the scanned vessel's image, after which the
     /// vessel still opens (its scan carries the mark group's count, which reads the scan pattern's
     /// images per well as the tinyint the column holds).
     /// </summary>

@@ -19,7 +19,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Web.Tests
 {
     /// <summary>
-    /// D15 on the device: a finished Basic Analyzer job's metrics as its time plot reads them
+    /// On the device: a finished Basic Analyzer job's metrics as its time plot reads them
     /// through the site's Jobs GetMetrics route.
     /// </summary>
     public class DeviceJobMetricsTests

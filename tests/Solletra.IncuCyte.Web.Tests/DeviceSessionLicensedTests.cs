@@ -37,7 +37,7 @@ namespace Solletra.IncuCyte.Web.Tests
             _site.Dispose();
         }
 
-        // D24: Manage's Edit opens only definitions of a job type the device's licence allows; without
+        // Manage's Edit opens only definitions of a job type the device's licence allows; without
         // a licence that is the Basic Analyzer alone, so a Scratch Wound definition gets the licence message.
         [Fact]
         public void Valid_job_types_are_those_the_devices_licence_allows()
@@ -47,7 +47,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(new[] { JobTypeCode.BasicAnalyzer }, valid);
         }
 
-        // D30: the viewer's image stack loads a calibration test's phase image: its metadata from the
+        // The viewer's image stack loads a calibration test's phase image: its metadata from the
         // device's Standard service, its bytes from the device's Cal/ share.
         [Fact]
         public void Cal_test_image_is_loaded_from_the_device()
@@ -74,7 +74,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("10x", ((CalTestImageInfo)image.Info).AcquisitionObjective.Name);
         }
 
-        // D27, D19: the job types a restored vessel can take, a colour's focus offset and an
+        // The job types a restored vessel can take, a colour's focus offset and an
         // objective's standard chip size, as the device answers them.
         [Fact]
         public void Schedule_focus_offset_and_chip_size_come_from_the_device()
@@ -99,7 +99,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.True(chip.Size_pixels.Width > 0);
         }
 
-        // D18: a custom metric made in the Deep View's Create Metric is saved to its definition on the
+        // A custom metric made in the Deep View's Create Metric is saved to its definition on the
         // device and comes back with the definition's cube, as the Graph Metrics list shows it.
         [Fact]
         public void Custom_metric_is_saved_to_the_device_and_comes_back()

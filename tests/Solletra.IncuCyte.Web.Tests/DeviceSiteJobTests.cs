@@ -132,7 +132,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(IncuCyte.Models.Devices.DeviceActivityTypeCode.Idle, info.CurrentDeviceStatus);
         }
 
-        // D25: the security settings the desktop program saves are the ones the device answers.
+        // The security settings the desktop program saves are the ones the device answers.
         [Fact]
         public void Saved_security_settings_are_read_back()
         {

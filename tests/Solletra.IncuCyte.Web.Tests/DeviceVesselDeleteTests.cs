@@ -4,7 +4,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Web.Tests
 {
     /// <summary>
-    /// The desktop's vessel-delete grid (D24) on the device: a copy of the scanned vessel, never
+    /// The desktop's vessel-delete grid on the device: a copy of the scanned vessel, never
     /// archived, as the site reports and deletes it.
     /// </summary>
     public class DeviceVesselDeleteTests
@@ -13,7 +13,7 @@ namespace Solletra.IncuCyte.Web.Tests
             + "[ImageMirrored], [ImageRotation], [DeletedAt], [ScanOpticsConfigID], [ObjectiveID], [Width_pixels], [Height_pixels], [MicronsPerPixel], [PhaseOn], "
             + "[ImmutablesOn], [AdherentCellByCell], [NonAdherentCellByCell], [IsAutomation], [CreatedAt], [ScheduleDurationMode], [IsScheduleDurationExpired]";
 
-        // D24: the grid marks a never archived vessel so, and the delete soft-deletes its row.
+        // The grid marks a never archived vessel so, and the delete soft-deletes its row.
         [Fact]
         public void Never_archived_vessel_is_reported_and_deleted()
         {

@@ -67,7 +67,7 @@ namespace Solletra.IncuCyte.Web.Tests
             }
         }
 
-        // D14 Export Scan Diagnostics: the general store posts a scan's time as BSON to
+        // Export Scan Diagnostics: the general store posts a scan's time as BSON to
         // api/General/GetDiagnostics; the device answers that scan's Diag.zip, and no data for a scan
         // without one (which the export skips).
         [Fact]

@@ -26,7 +26,7 @@ namespace Solletra.IncuCyte.Client.Tests
             return new IncuCyteDeviceClient(new IncuCyteDeviceUri(device.Descriptor), new User(new UserState { ID = 3, UserName = "anna" }), TimeSpan.Zero, prefs, null);
         }
 
-        // D29: the estimate plan and database estimate of a vessel, then the archive job of it.
+        // The estimate plan and database estimate of a vessel, then the archive job of it.
         [Fact]
         public void ArchiveTabEstimatesAndLaunchesAnArchiveJobOnTheDevice()
         {
@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        // D29: the archives the device holds, as the DeviceArchives service lists them.
+        // The archives the device holds, as the DeviceArchives service lists them.
         [Fact]
         public void ArchiveTabListsTheDevicesArchives()
         {

@@ -57,7 +57,7 @@ namespace Solletra.IncuCyte.Client.Tests
             };
         }
 
-        // D24: the Manage view lists the device's definitions, opens one as its job type's definition and
+        // The Manage view lists the device's definitions, opens one as its job type's definition and
         // removes it on the device.
         [Fact]
         public void DefinitionsAreListedOpenedAndRemovedOnTheDevice()
@@ -84,7 +84,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        // D19, D34: a launched job reaches the device with its vessel, definition and scan times, and the
+        // A launched job reaches the device with its vessel, definition and scan times, and the
         // status view's delete names the deleting user.
         [Fact]
         public void JobIsLaunchedAndDeletedOnTheDevice()

@@ -12,7 +12,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests
 {
     /// <summary>
-    /// D8 on the device: the marks' counts that the device gives with a scanned vessel are the
+    /// On the device: the marks' counts that the device gives with a scanned vessel are the
     /// Deep View's Image Metrics (its mark metric provider over the vessel), per well at the scan.
     /// </summary>
     public class DeviceImageMarkMetricsTests

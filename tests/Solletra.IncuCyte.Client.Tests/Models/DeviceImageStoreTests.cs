@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Client.Tests
             return FakeDevice.SoapEnvelope(StandardNs, operation, "<Status>Succeeded</Status>" + xml);
         }
 
-        // D6: the Deep View's tiles come from the device deflated as stored in the scan's TIFF and are
+        // The Deep View's tiles come from the device deflated as stored in the scan's TIFF and are
         // inflated in the session; a tile the device could not read stays empty. The request names
         // each spec's type, as the device binds abstract specs.
         [Fact]
@@ -91,7 +91,7 @@ namespace Solletra.IncuCyte.Client.Tests
             File.Delete(file);
         }
 
-        // D8, D10, D11: an image's metadata comes from the device's Standard service with its cube's
+        // An image's metadata comes from the device's Standard service with its cube's
         // colours intact, its bytes from the device's web share where the scan wrote them.
         [Fact]
         public void ScanImagePayloadJoinsTheDevicesMetadataAndItsSharedFile()
@@ -126,7 +126,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Contains("<ColumnZeroBased>1</ColumnZeroBased>", _device.Requests.First().Item2);
         }
 
-        // D11 As Stored with a job open: a mask's payload comes from the device's api/Payloads in the site's
+        // As Stored with a job open: a mask's payload comes from the device's api/Payloads in the site's
         // untyped answer (WebResponse<JobImagePayload>, type names on), its labels from the job's folder on the web share.
         [Fact]
         public void JobMaskPayloadComesFromTheDevicesUntypedAnswerWithItsLabels()
@@ -147,7 +147,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Equal("TIFF", Encoding.UTF8.GetString(payload.TaskResult.Labels));
         }
 
-        // J1 on a Scratch Wound job: a later scan's task needs the first scan's wound mask, its values
+        // On a Scratch Wound job: a later scan's task needs the first scan's wound mask, its values
         // from the device's Standard service, its mask from the job's SWIM folder on the web share.
         [Fact]
         public void LaterScratchWoundTaskLoadsTheFirstScansWoundMaskFromTheDevice()
@@ -172,7 +172,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Equal("Jobs/3/SWIM/A2-1.tif", _device.Requests.Last().Item1);
         }
 
-        // D11 on a device job: a job image's metadata and stage position come from the device's
+        // On a device job: a job image's metadata and stage position come from the device's
         // Payloads route, named by the job task and the image type.
         [Fact]
         public void JobImagePayloadComesFromTheDevicesPayloadsRoute()
@@ -189,7 +189,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Contains("\"JobID\":3", sent.Item2);
         }
 
-        // D9: a note saved in the vessel details goes to the device with the documentation it was
+        // A note saved in the vessel details goes to the device with the documentation it was
         // edited from, and the device's stored documentation comes back.
         [Fact]
         public void SavedNoteGoesToTheDeviceWithItsBaseline()
@@ -208,7 +208,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Contains("<Version>AAAACA==</Version>", sent);
         }
 
-        // D9, D28: a vessel's plate map is read from the device under its ID; an ID the device does
+        // A vessel's plate map is read from the device under its ID; an ID the device does
         // not know gives no map.
         [Fact]
         public void PlateMapIsReadFromTheDevice()

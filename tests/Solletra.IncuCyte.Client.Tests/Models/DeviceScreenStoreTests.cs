@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Client.Tests
             device.Route("soap:" + operation, body => Tuple.Create(200, FakeDevice.SoapEnvelope(StandardNs, operation, resultXml)));
         }
 
-        /// <summary>D34: the scan history's calendar and a scan's layout come from the device.</summary>
+        /// <summary>The scan history's calendar and a scan's layout come from the device.</summary>
         [Fact]
         public void ScanHistoryReadsTheDevicesScanCalendarAndScan()
         {
@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Client.Tests
         }
 
         /// <summary>
-        /// D3, D4, D31: the device's cubes and objectives; only an installed objective can be chosen,
+        /// The device's cubes and objectives; only an installed objective can be chosen,
         /// and the device is asked once.
         /// </summary>
         [Fact]
@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        /// <summary>D31: the active objective is set on the device in the name of the session's user.</summary>
+        /// <summary>The active objective is set on the device in the name of the session's user.</summary>
         [Fact]
         public void SetActiveObjectiveNamesTheObjectiveAndTheUser()
         {
@@ -93,7 +93,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        /// <summary>D32: a licence file goes to the device with its signature; the device's refusal reaches the caller.</summary>
+        /// <summary>A licence file goes to the device with its signature; the device's refusal reaches the caller.</summary>
         [Fact]
         public void UpdateLicensesSendsTheFileAndReportsTheDevicesRefusal()
         {
@@ -112,7 +112,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        /// <summary>D32: the device's time and time zone, and its machine name for shutdown or restart.</summary>
+        /// <summary>The device's time and time zone, and its machine name for shutdown or restart.</summary>
         [Fact]
         public void DeviceTimeAndMachineNameComeFromTheStandardService()
         {
@@ -132,7 +132,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        /// <summary>D34: the log entries of one day are the device's.</summary>
+        /// <summary>The log entries of one day are the device's.</summary>
         [Fact]
         public void LogEntriesOfADayComeFromTheDevice()
         {

@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Client.Tests
             return (T)new XmlSerializer(typeof(T), new XmlRootAttribute(name) { Namespace = StandardNs }).Deserialize(new XmlNodeReader(node));
         }
 
-        // D7: the unmix editor's pairs of a two-colour vessel (as the device answers it) are all saved
+        // The unmix editor's pairs of a two-colour vessel (as the device answers it) are all saved
         // on the device, in the list of pairs its service takes.
         [Fact]
         public void EditedUnmixPairsOfATwoColourVesselAreSavedOnTheDevice()
@@ -77,7 +77,7 @@ namespace Solletra.IncuCyte.Client.Tests
             Assert.Contains("<vesselID>3</vesselID>", sent.Item2);
         }
 
-        // D20/D19: a new image collection reaches the device with its channels and its first stack's
+        // A new image collection reaches the device with its channels and its first stack's
         // unmix pairs, and comes back with its colour cube's channels.
         [Fact]
         public void NewImageCollectionCarriesItsChannelsAndComesBackWithItsCube()

@@ -9,7 +9,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Models
 {
     /// <summary>
-    /// D6: the vessel information view shows the vessel's plate map on a plate map grid.
+    /// The vessel information view shows the vessel's plate map on a plate map grid.
     /// </summary>
     public class WellDescriptionGeneratorTests
     {

@@ -28,7 +28,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D27: the add-vessel wizard opened on a scheduled vessel edits a copy; completing it puts the
+    /// The add-vessel wizard opened on a scheduled vessel edits a copy; completing it puts the
     /// copy, with the same vessel ID, in the vessel's place as an unsaved schedule change.
     /// </summary>
     public class AddVesselWizardTests

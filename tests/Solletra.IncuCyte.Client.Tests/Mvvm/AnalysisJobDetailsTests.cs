@@ -20,7 +20,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D23: View Analysis Details on the View list shows the selected analysis's details, read when
+    /// View Analysis Details on the View list shows the selected analysis's details, read when
     /// the analysis is selected; an analysis whose details do not load is reported instead.
     /// </summary>
     public class AnalysisJobDetailsTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D11: the export wizard's page views read the export context as they are shown (the scan list of
+    /// The export wizard's page views read the export context as they are shown (the scan list of
     /// the chosen sites) and write their choices into it as they are left (the sites, the blender).
     /// </summary>
     public class ImageExportWizardTests
@@ -36,7 +36,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
         }
 
         /// <summary>
-        /// D11: Finish on the file page with the folder box still at its directive text (the box
+        /// Finish on the file page with the folder box still at its directive text (the box
         /// never reads empty) asks for a folder and exports nothing; with a folder it exports.
         /// </summary>
         [Fact]
@@ -75,7 +75,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
         }
 
         /// <summary>
-        /// D11: Next on the sites page with no well chosen says so and stays; with A1 it goes on.
+        /// Next on the sites page with no well chosen says so and stays; with A1 it goes on.
         /// </summary>
         [Fact]
         public void NextWithoutASiteAsksForOneAndStays()

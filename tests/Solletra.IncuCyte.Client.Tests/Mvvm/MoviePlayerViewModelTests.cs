@@ -99,7 +99,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.False(vm.Playing);
         }
 
-        // D10: the status window is closed before the "open the folder?" box, which would keep it open on Mono.
+        // The status window is closed before the "open the folder?" box, which would keep it open on Mono.
         [Fact]
         public void LaunchExport_closes_the_status_window_before_the_finished_box_shows()
         {

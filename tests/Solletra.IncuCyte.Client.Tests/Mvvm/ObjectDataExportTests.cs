@@ -15,7 +15,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D13: the object data export names one file per chosen scan time from the prefix, the time
+    /// The object data export names one file per chosen scan time from the prefix, the time
     /// since the first scan and the file format picked on the format page, and cannot complete
     /// without a format.
     /// </summary>
@@ -47,7 +47,7 @@ namespace Solletra.IncuCyte.Client.Tests.Mvvm
             Assert.False(manager.CanComplete());
         }
 
-        // D13: an export whose data can't be had shows the error and closes its progress window, as a finished one does.
+        // An export whose data can't be had shows the error and closes its progress window, as a finished one does.
         [Fact]
         public void AFailedExportClosesItsProgressWindow()
         {

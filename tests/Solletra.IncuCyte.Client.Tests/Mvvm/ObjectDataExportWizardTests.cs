@@ -7,7 +7,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D13: the folder, prefix and format chosen on the object data export wizard's format page
+    /// The folder, prefix and format chosen on the object data export wizard's format page
     /// make the wizard check its Finish again (the wizard activating a shown page's view is
     /// ImageExportWizardTests').
     /// </summary>

@@ -23,7 +23,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D28: a plate map made in the vessel details is saved on the device with the vessel's
+    /// A plate map made in the vessel details is saved on the device with the vessel's
     /// documentation.
     /// </summary>
     public class PlateMapSaveTests : IDisposable

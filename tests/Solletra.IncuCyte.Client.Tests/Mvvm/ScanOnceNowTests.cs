@@ -31,7 +31,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D27: a vessel added to scan once now goes to the device's on-demand schedule, alone on a
+    /// A vessel added to scan once now goes to the device's on-demand schedule, alone on a
     /// copy of its tray at the place chosen, and is sent to the device at once.
     /// </summary>
     public class ScanOnceNowTests

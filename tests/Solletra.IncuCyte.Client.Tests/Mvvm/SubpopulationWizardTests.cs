@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
-    /// <summary>D22: the gating wizard, from the deep view's LoadContext to Apply on its last page.</summary>
+    /// <summary>The gating wizard, from the deep view's LoadContext to Apply on its last page.</summary>
     public class SubpopulationWizardTests
     {
         private static T Bare<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));

@@ -15,7 +15,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Client.Tests.Mvvm
 {
     /// <summary>
-    /// D26: scans added, moved and deleted on the schedule timeline become the group's scan times.
+    /// Scans added, moved and deleted on the schedule timeline become the group's scan times.
     /// </summary>
     public class TimelineViewModelTests
     {

@@ -8,7 +8,7 @@ using Solletra.IncuCyte.Models.Domain.Users;
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 {
     /// <summary>
-    /// The cell-trace graph window (D17): the intensity traces of one object, or of every object
+    /// The cell-trace graph window: the intensity traces of one object, or of every object
     /// of a site (a summary trace), over the movie's elapsed seconds.
     /// </summary>
     public class CellTraceGraphViewModel : GraphViewModelBase

@@ -20,7 +20,7 @@ using Solletra.IncuCyte.Models.Domain.Vessels;
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 {
     /// <summary>
-    /// The dose-response graph window (D16): either one concentration-response graph per data
+    /// The dose-response graph window: either one concentration-response graph per data
     /// source (<see cref="DataSourceList"/>) or, for kinetic EC50, EC50 over time
     /// (<see cref="KineticEcDataSourceList"/>). The view draws them through
     /// <see cref="IDoseResponseGraphViewService"/>.

@@ -11,7 +11,7 @@ using Solletra.Mvvm.Services;
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 {
     /// <summary>
-    /// The graph customization dialog (D15): loads the parent graph's layout into the editor and,
+    /// The graph customization dialog: loads the parent graph's layout into the editor and,
     /// on Save, takes back the edited layout once every axis range is valid and a series is
     /// still visible.
     /// </summary>

@@ -18,7 +18,7 @@ using Solletra.IncuCyte.Models.Domain.Graphing;
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 {
     /// <summary>
-    /// The time-plot or histogram graph window (D15): holds the graph data, the display settings
+    /// The time-plot or histogram graph window: holds the graph data, the display settings
     /// the view's menus bind to, and saves, opens, prints and exports the graph.
     /// </summary>
     public class GraphViewModel : GraphViewModelBase

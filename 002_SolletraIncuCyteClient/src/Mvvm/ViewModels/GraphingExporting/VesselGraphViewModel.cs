@@ -4,7 +4,7 @@ using Solletra.IncuCyte.Client.Mvvm.ViewModels.Common;
 namespace Solletra.IncuCyte.Client.Mvvm.ViewModels.GraphingExporting
 {
     /// <summary>
-    /// The vessel graph window (D17): a small trace per well laid out like the plate, with its
+    /// The vessel graph window: a small trace per well laid out like the plate, with its
     /// display options and the title and axis editors.
     /// </summary>
     public class VesselGraphViewModel : IcViewModelBase
