@@ -71,7 +71,7 @@ namespace Solletra.IncuCyte.Web.Tests
 
             Assert.Equal(new Size(64, 48), stack.ImageSize.Size_pixels);
             Assert.Equal(48, image.Image.Height);
-            Assert.Equal("10x", ((CalTestImageInfo)image.Info).AcquisitionObjective.Name);
+            Assert.Equal("10x", image.Info.AcquisitionObjective.Name);
         }
 
         // The job types a restored vessel can take, a colour's focus offset and an
