@@ -34,8 +34,7 @@ namespace Solletra.IncuCyte.Server
 
                 System.Version execAssmVersion = execAssmName.Version;
 
-                string s = execAssmVersion.ToString();
-                return s;
+                return execAssmVersion.ToString();
             }
         }
 

@@ -1618,8 +1618,7 @@ namespace Solletra.IncuCyte.Server.ComInterop
                 {
                     var lc = dev.Schedules.CurrentOpticsConfig;
                     // Returns 0 when no objective is configured.
-                    var o = lc.Objective == null ? 0 : lc.Objective.ID;
-                    return o;
+                    return lc.Objective == null ? 0 : lc.Objective.ID;
                 }
             }
             catch (Exception ex)

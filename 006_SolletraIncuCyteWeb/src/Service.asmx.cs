@@ -113,8 +113,7 @@ namespace Solletra.IncuCyte.Web
         public string PrepareDatabaseBackup(string connectionServerName)
         {
             var w = new IncuCyteSqlServerDbSetBackuper();
-            var ret = w.PrepareBackup(connectionServerName);
-            return ret;
+            return w.PrepareBackup(connectionServerName);
         }
 
         /// <summary>

@@ -42,8 +42,7 @@ namespace SqlServerStandIn
 
         public SqliteSession Open(string database)
         {
-            var s = new SqliteSession(FileOf(database), database, 30000, "Wal") { Host = this, Committed = Notifications.Changed };
-            return s;
+            return new SqliteSession(FileOf(database), database, 30000, "Wal") { Host = this, Committed = Notifications.Changed };
         }
 
         public void Use(SqliteSession session, string database)

@@ -61,15 +61,13 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
 
         ICopyJobDbTaskReportState[] IArchJobReportState.CopyJobDBs {
             get {
-                ICopyJobDbTaskReportState[] ret = this.CopyJobDBs;
-                return ret;
+                return this.CopyJobDBs;
             }
         }
         
         ICopyJobScanDirTaskReportState[] IArchJobReportState.CopyJobScanDirs {
             get {
-                ICopyJobScanDirTaskReportState[] ret = this.CopyJobScanDirs;
-                return ret;
+                return this.CopyJobScanDirs;
             }
         }
         
@@ -81,22 +79,19 @@ namespace Solletra.IncuCyte.Client.ArchiveJobWebServices {
         
         ICopyScanDirTaskReportState[] IArchJobReportState.CopyScanDirs {
             get {
-                ICopyScanDirTaskReportState[] ret = this.CopyScanDirs;
-                return ret;
+                return this.CopyScanDirs;
             }
         }
         
         ICopyScanVesselDirTaskReportState[] IArchJobReportState.CopyScanVesselDirs {
             get {
-                ICopyScanVesselDirTaskReportState[] ret = this.CopyScanVesselDirs;
-                return ret;
+                return this.CopyScanVesselDirs;
             }
         }
 
         ICopySwimDirTaskReportState[] IArchJobReportState.CopySwimDirs {
             get {
-                ICopySwimDirTaskReportState[] ret = this.CopySwimDirs;
-                return ret;
+                return this.CopySwimDirs;
             }
         }
 

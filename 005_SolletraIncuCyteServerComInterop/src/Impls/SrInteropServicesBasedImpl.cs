@@ -56,8 +56,7 @@ namespace Solletra.IncuCyte.Server.ComInterop.Impls
 
             // Exactly one of valid models or a non-null exception is expected by the caller's
             // parser.
-            var res = SrInteropConvert.EntityTypes.ToString(retPreModel, retPostModel, exceptionToReport);
-            return res;
+            return SrInteropConvert.EntityTypes.ToString(retPreModel, retPostModel, exceptionToReport);
         }
     }
 }

@@ -118,8 +118,7 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public byte[] GetDiagnostics(DateTime scanDateTime, RetrySpec retrySpec)
         {
             var reqParams = new GetDiagnosticsReqParams(scanDateTime, retrySpec);
-            var ret = MakeWebApiRequest<GetDiagnosticsReq, byte[]>(reqParams, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            return MakeWebApiRequest<GetDiagnosticsReq, byte[]>(reqParams, WebApiRequestHandler.WebApiFormat.Bson, 120);
         }
 
         /// <summary>
@@ -187,14 +186,12 @@ namespace Solletra.IncuCyte.Client.Stores.RemoteDeviceClients
         public byte[] GetJobWizardSummaries(int count)
         {
             // The count is sent directly as the request parameter.
-            var ret = MakeWebApiRequest<GetJobWizardSummariesReq, byte[]>(count, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            return MakeWebApiRequest<GetJobWizardSummariesReq, byte[]>(count, WebApiRequestHandler.WebApiFormat.Bson, 120);
         }
 
         public byte[] GetScheduleWizardSummaries(int count)
         {
-            var ret = MakeWebApiRequest<GetScheduleWizardSummariesReq, byte[]>(count, WebApiRequestHandler.WebApiFormat.Bson, 120);
-            return ret;
+            return MakeWebApiRequest<GetScheduleWizardSummariesReq, byte[]>(count, WebApiRequestHandler.WebApiFormat.Bson, 120);
         }
         #endregion ----- IGeneralStore -----
     }
