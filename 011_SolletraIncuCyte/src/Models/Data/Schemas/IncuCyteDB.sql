@@ -1,5 +1,5 @@
 -- Base schema of the device SQL Server database IncuCyteDB,
--- written from the LINQ to SQL mappings of IncuCyteDbDataContext (src/Models/Data/EntityFramework, src/Solletra/PelreVia/Models/Data/EntityFramework) and, for AlysJobDeleteBlocks, VesselDeleteBlocks and SubPopVersions, from the DbUpdater steps that add them.
+-- written from the LINQ to SQL mappings of IncuCyteDbDataContext (src/Models/Data/EntityFramework) and, for AlysJobDeleteBlocks, VesselDeleteBlocks and SubPopVersions, from the DbUpdater steps that add them.
 CREATE TABLE [dbo].[AdherentSubPopProcDefs] (
     [ProcDefID] INT NOT NULL,
     [PhaseEngDefID] INT NOT NULL,
