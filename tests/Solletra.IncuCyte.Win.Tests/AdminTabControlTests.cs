@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D32: the device's admin screen offers the optical module and calibration test pages to
+    /// The device's admin screen offers the optical module and calibration test pages to
     /// administrators only; every user gets support and administer (time, restart, updates).
     /// </summary>
     public class AdminTabControlTests

@@ -24,7 +24,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D11: As Stored lists the stored image types of a site (phase, each colour uncalibrated and calibrated)
+    /// As Stored lists the stored image types of a site (phase, each colour uncalibrated and calibrated)
     /// and selects one; the Deep View's right-click exports give the file format page the formats of their type.
     /// </summary>
     public class AsStoredImageExportTests

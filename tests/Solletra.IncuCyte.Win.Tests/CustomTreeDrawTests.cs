@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D6: the lists built on CustomTree (the Deep View's Image Metrics drop-down among them) show
+    /// The lists built on CustomTree (the Deep View's Image Metrics drop-down among them) show
     /// their entries when painted as Mono paints a tree.
     /// </summary>
     public class CustomTreeDrawTests

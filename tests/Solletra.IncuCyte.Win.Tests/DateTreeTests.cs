@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D6: the scan browser's date tree files each scan time under its year, month and day, keeps
+    /// The scan browser's date tree files each scan time under its year, month and day, keeps
     /// a day's times in order and selects a time only when the tree holds it.
     /// </summary>
     public class DateTreeTests

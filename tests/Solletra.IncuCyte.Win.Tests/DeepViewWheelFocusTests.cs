@@ -93,7 +93,7 @@ namespace Solletra.IncuCyte.Win.Tests
 
         private static IEnumerable<Form> Tip() => Application.OpenForms.Cast<Form>().Where(f => f is DevExpress.Utils.Win.ToolTipControllerBaseWindow && f.Visible);
 
-        // D6: the Deep View's metric drop-down (Tools > Image Metrics) showed an empty list when opened again, then threw ObjectDisposedException.
+        // The Deep View's metric drop-down (Tools > Image Metrics) showed an empty list when opened again, then threw ObjectDisposedException.
         [Fact]
         public void TheMetricDropDownOpensAgainWithItsList()
         {
@@ -112,7 +112,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // D6: choosing a metric in the open list with the mouse set the box but left the list open.
+        // Choosing a metric in the open list with the mouse set the box but left the list open.
         [Fact]
         public void AMetricChosenByMouseClosesTheList()
         {

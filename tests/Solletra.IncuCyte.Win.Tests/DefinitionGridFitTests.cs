@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D24: Manage's Analysis Definitions grid ends inside its page, with no page scroll bar, also after the
+    /// Manage's Analysis Definitions grid ends inside its page, with no page scroll bar, also after the
     /// page shrinks (the navigation header shown, a smaller window).
     /// </summary>
     public class DefinitionGridFitTests

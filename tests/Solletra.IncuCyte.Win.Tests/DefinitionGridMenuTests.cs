@@ -17,7 +17,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D24/D20: a right-click on a definition row in Manage opens the definition's menu, with
+    /// A right-click on a definition row in Manage opens the definition's menu, with
     /// Edit..., and no other menu stays open over it.
     /// </summary>
     public class DefinitionGridMenuTests

@@ -21,7 +21,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20/D23: the Basic Analyzer panel shows the definition it is given (the colour's object
+    /// The Basic Analyzer panel shows the definition it is given (the colour's object
     /// name and its area filter) in the panel the user sees.
     /// </summary>
     public class DefinitionPanelTests

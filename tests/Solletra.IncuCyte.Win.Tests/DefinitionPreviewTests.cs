@@ -30,7 +30,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20: the definition editor's Preview runs its job type's preview controller, which trains
+    /// The definition editor's Preview runs its job type's preview controller, which trains
     /// the definition's phase model on its image collection and runs the job type's task processor
     /// on each stack, so each stack gets its masks and metrics for the editor to show.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D31: detecting the optical module. A changed module the user accepts resets the device and
+    /// Detecting the optical module. A changed module the user accepts resets the device and
     /// runs the optics check; the device status the check reports decides the result shown.
     /// </summary>
     public class DetectFilterModuleTests

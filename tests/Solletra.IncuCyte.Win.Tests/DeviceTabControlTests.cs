@@ -14,7 +14,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D30-D32: the main window's Device view, loaded from the session's device API, shows the admin
+    /// The main window's Device view, loaded from the session's device API, shows the admin
     /// pages (calibration tests, support, administer) with the active objective's action.
     /// </summary>
     public class DeviceTabControlTests

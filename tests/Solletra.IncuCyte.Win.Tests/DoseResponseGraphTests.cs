@@ -9,7 +9,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D16: the graph specification hands its Concentration Response page's view model to its own,
+    /// The graph specification hands its Concentration Response page's view model to its own,
     /// and the dose-response window draws a compound's fitted curve with its EC50.
     /// </summary>
     public class DoseResponseGraphTests

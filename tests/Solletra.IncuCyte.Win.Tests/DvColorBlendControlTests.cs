@@ -13,7 +13,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D6: a colour channel with autoscale on is switched off and on again by its header's check
+    /// A colour channel with autoscale on is switched off and on again by its header's check
     /// button; its min/max editors keep showing "Auto" and the program goes on.
     /// </summary>
     public class DvColorBlendControlTests
@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // D6: a manual range of 2.5 (an ATP ratio's) showed as "3" and became 3 once the box was left: the "G1" mask's place was lost.
+        // A manual range of 2.5 (an ATP ratio's) showed as "3" and became 3 once the box was left: the "G1" mask's place was lost.
         [Fact]
         public void AManualRangeKeepsItsTenths()
         {
@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // D6: "2000" typed over a manual Max ended "2.0", "20.0" or "0002.0": each key's new step rewrote the text under the caret.
+        // "2000" typed over a manual Max ended "2.0", "20.0" or "0002.0": each key's new step rewrote the text under the caret.
         [Fact]
         public void ANumberTypedIntoMaxIsKept()
         {
@@ -96,7 +96,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // D6: Tab pressed while the Deep View repainted (its timer's DoEvents hands keys to the box without dialog-key processing) left the focus in Max.
+        // Tab pressed while the Deep View repainted (its timer's DoEvents hands keys to the box without dialog-key processing) left the focus in Max.
         [Fact]
         public void TabLeavesMaxAlsoDuringARepaint()
         {
@@ -117,7 +117,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // D6: the ATP ratio layer's Max spin-up did nothing while Min (or another control) had the focus: the layer keeps a
+        // The ATP ratio layer's Max spin-up did nothing while Min (or another control) had the focus: the layer keeps a
         // range as the user's only while its editor is the active control, and Mono's spinner left the focus where it was.
         [Fact]
         public void RatioMaxSpinsUpWithoutTheFocus()

@@ -12,7 +12,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D30: the fluorescence calibration starts on the device only while its activity allows a
+    /// The fluorescence calibration starts on the device only while its activity allows a
     /// calibration and the user confirms the tray; the user is told how long it takes.
     /// </summary>
     public class FlrCalTestTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D15: Graph Metrics opens the graph specification, and Graph opens the graph window; both
+    /// Graph Metrics opens the graph specification, and Graph opens the graph window; both
     /// views are made with their view models and bound, the graph's menus showing its settings.
     /// </summary>
     public class GraphWindowTests
@@ -33,7 +33,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D15: a histogram's x axis spans its bins' values once its window is shown (no time units to convert).</summary>
+        /// <summary>A histogram's x axis spans its bins' values once its window is shown (no time units to convert).</summary>
         [Fact]
         public void HistogramXAxisSpansItsBinsInItsWindow()
         {
@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D15: a time plot's x axis spans its scans, in hours (09:00 to 13:00 is 4 h), once its window is shown, and in days once they are chosen.</summary>
+        /// <summary>A time plot's x axis spans its scans, in hours (09:00 to 13:00 is 4 h), once its window is shown, and in days once they are chosen.</summary>
         [Fact]
         public void TimePlotXAxisSpansItsScansInItsWindow()
         {
@@ -99,7 +99,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D15: bins typed by hand reach the graph specification (the box's value, as its spinner commits it).</summary>
+        /// <summary>Bins typed by hand reach the graph specification (the box's value, as its spinner commits it).</summary>
         [Fact]
         public void HistogramBinsTypedInTheBoxReachTheSpecification()
         {
@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D15: the Select Scan list shows each scan in one cell, its time from the first scan (14:00 after 10:00: "0d 4h 0m"), not three cells "0…".</summary>
+        /// <summary>The Select Scan list shows each scan in one cell, its time from the first scan (14:00 after 10:00: "0d 4h 0m"), not three cells "0…".</summary>
         [Fact]
         public void TheSelectScanListShowsEachScansTimeInOneCell()
         {
@@ -146,7 +146,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D16: the Concentration Response tab selects the dose-response graph (its button's Selected is bound both ways).</summary>
+        /// <summary>The Concentration Response tab selects the dose-response graph (its button's Selected is bound both ways).</summary>
         [Fact]
         public void ConcentrationResponseTabSelectsTheDoseResponseGraph()
         {
@@ -160,7 +160,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D15: Export Data's destinations show their texts and take a click on them: the choice
+        /// Export Data's destinations show their texts and take a click on them: the choice
         /// under the click is checked and the others are not.
         /// </summary>
         [Fact]
@@ -188,7 +188,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D15: Customize Chart lists the axes by their titles (the chart's layout keeps its
+        /// Customize Chart lists the axes by their titles (the chart's layout keeps its
         /// diagram), and a click on an element shows that element's options.
         /// </summary>
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D6/D20: Layers lists the image channels under "Image Channels" also where the group offers
+    /// Layers lists the image channels under "Image Channels" also where the group offers
     /// no colour autoscale switch (the definition editor's preview).
     /// </summary>
     public class ImageChannelsLayerTests

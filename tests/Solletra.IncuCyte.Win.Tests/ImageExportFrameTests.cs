@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D11: a frame of the image export (series or movie, as displayed) is the designer's crop of the
+    /// A frame of the image export (series or movie, as displayed) is the designer's crop of the
     /// displayed image stretched to the export size, with the scan's elapsed time stamped on it.
     /// </summary>
     public class ImageExportFrameTests

@@ -34,7 +34,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20: a definition opened with no images gets its stack buttons back once images are added,
+    /// A definition opened with no images gets its stack buttons back once images are added,
     /// so the user can step between the added images.
     /// </summary>
     public class ImageStackSelectorButtonsTests

@@ -24,7 +24,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D19: the launch-analysis wizard's last step hands its launch to the LaunchAnalysisJobService
+    /// The launch-analysis wizard's last step hands its launch to the LaunchAnalysisJobService
     /// that the main form registers. In an archive the job is added, the archive's own analysis
     /// processor is started, the user is told and the job status view opens; a failed launch
     /// starts nothing and reports the failure.

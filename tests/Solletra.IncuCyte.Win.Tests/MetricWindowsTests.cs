@@ -23,7 +23,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D12, D15-D18: the window service builds the Deep View's Graph Metrics window and its Edit
+    /// The window service builds the Deep View's Graph Metrics window and its Edit
     /// Metric and Create Metric dialogs from their views and reads each view's view model; the
     /// Create Metric dialog offers the job's scans for normalization as scan wrappers.
     /// </summary>
@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D18: Edit Metrics lists the proc def's stored custom metrics when it opens (its list filled
+        /// Edit Metrics lists the proc def's stored custom metrics when it opens (its list filled
         /// only on an activation nobody made, so it stayed empty).
         /// </summary>
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D10 movie export: the export's status window stays open while the frames are written from the
+    /// Movie export: the export's status window stays open while the frames are written from the
     /// export's worker thread, and closes once the export completes.
     /// </summary>
     public class MovieExportStatusTests

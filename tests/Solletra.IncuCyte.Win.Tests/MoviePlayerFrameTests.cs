@@ -10,7 +10,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D10 on the device: an 8-bit stare-mode movie played between the deep view's autoscale bounds (levels of
+    /// On the device: an 8-bit stare-mode movie played between the deep view's autoscale bounds (levels of
     /// the 16-bit still image) shows its frames on the player's screen, not a black one.
     /// </summary>
     public class MoviePlayerFrameTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D10: View Movie opens the movie player in a form; its view is made with its bound view
+    /// View Movie opens the movie player in a form; its view is made with its bound view
     /// model, whose triggers (frame rate, playing) reach the view once it has its window.
     /// </summary>
     public class MoviePlayerViewTests

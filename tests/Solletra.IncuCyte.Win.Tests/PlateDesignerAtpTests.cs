@@ -7,7 +7,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D28: an ATP plate map's designer keeps its lists beside the plate, and the indicators' guide, a label that
+    /// An ATP plate map's designer keeps its lists beside the plate, and the indicators' guide, a label that
     /// grows downwards, shows all its text inside the window.
     /// </summary>
     public class PlateDesignerAtpTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D28: the plate designer's actioneer lays out a plate from its well count, undoes and redoes
+    /// The plate designer's actioneer lays out a plate from its well count, undoes and redoes
     /// the user's actions, and saves the map to its file.
     /// </summary>
     public class PlateMapActioneerTests

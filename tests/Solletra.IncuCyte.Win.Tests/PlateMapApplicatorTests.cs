@@ -10,7 +10,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D28: the plate map editor's cell type dialog puts the passage the user types
+    /// The plate map editor's cell type dialog puts the passage the user types
     /// into the wells, without the box losing focus first.
     /// </summary>
     public class PlateMapApplicatorTests

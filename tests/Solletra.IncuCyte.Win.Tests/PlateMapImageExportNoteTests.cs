@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D28: the Plate Map Image Export note, a label that grows downwards, is tall enough for all its lines in its own font.
+    /// The Plate Map Image Export note, a label that grows downwards, is tall enough for all its lines in its own font.
     /// </summary>
     public class PlateMapImageExportNoteTests
     {

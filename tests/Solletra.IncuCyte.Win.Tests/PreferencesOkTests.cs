@@ -16,7 +16,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D9: Preferences' OK after a typed change saves it and closes without asking to abandon it.
+    /// Preferences' OK after a typed change saves it and closes without asking to abandon it.
     /// </summary>
     public class PreferencesOkTests
     {
@@ -93,7 +93,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D4: the Color Band caption shows whole where Mono's font is wider than the designer's
+        /// The Color Band caption shows whole where Mono's font is wider than the designer's
         /// stored text size (56): the combo moves right of it.
         /// </summary>
         [Fact]
@@ -112,7 +112,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D4: the Black Level slider and its "Bright" caption sit at the right of their items (ControlAlignment TopRight),
+        /// The Black Level slider and its "Bright" caption sit at the right of their items (ControlAlignment TopRight),
         /// so "Dark" and "Bright" lie under the slider's two ends.
         /// </summary>
         [Fact]
@@ -130,7 +130,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D4: the Auto Scale "Use Defaults" boxes (SnCheckEdit, Style14, 14 high) draw their check box, not an empty picture button.</summary>
+        /// <summary>The Auto Scale "Use Defaults" boxes (SnCheckEdit, Style14, 14 high) draw their check box, not an empty picture button.</summary>
         [Fact]
         public void TheAutoScaleUseDefaultsBoxesShowACheckBox()
         {
@@ -144,7 +144,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// D1: the connect dialog's captions take the 10 pt bold font of the root group around their group,
+        /// The connect dialog's captions take the 10 pt bold font of the root group around their group,
         /// not the view's 20 pt one, so the Connect button stays inside the view.
         /// </summary>
         [Fact]
@@ -161,7 +161,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D1: the connect dialog's two choices show SnRadioButton's round pictures of their state.</summary>
+        /// <summary>The connect dialog's two choices show SnRadioButton's round pictures of their state.</summary>
         [Fact]
         public void TheConnectChoicesShowTheirRoundPictures()
         {
@@ -180,7 +180,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D1: in "Open an Archive" mode the disabled server box loses its white like User Name and Password.</summary>
+        /// <summary>In "Open an Archive" mode the disabled server box loses its white like User Name and Password.</summary>
         [Fact]
         public void TheServerBoxLooksDisabledInArchiveMode()
         {
@@ -200,7 +200,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D1: the connect dialog's User Name and Password edits are as high as their boxes, so no border is cut.</summary>
+        /// <summary>The connect dialog's User Name and Password edits are as high as their boxes, so no border is cut.</summary>
         [Fact]
         public void TheConnectViewsTextBoxesAreWhole()
         {

@@ -19,10 +19,10 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D34: the Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
+    /// The Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
     /// keeps its status grids inside it, and Logs, opened from the status page, its search box.
     /// #67.3: the disk donut, whose series is not shown in the legend, draws no legend.
-    /// D33: each temperature reading is its own thin bar at its time (the X axis' measure unit is a second).
+    /// Each temperature reading is its own thin bar at its time (the X axis' measure unit is a second).
     /// </summary>
     public class StatusPageFitTests
     {

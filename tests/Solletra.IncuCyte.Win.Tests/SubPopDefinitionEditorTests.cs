@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20: a stored Non-Adherent Cell-by-Cell definition opens in its editor: each colour's editor shows
+    /// A stored Non-Adherent Cell-by-Cell definition opens in its editor: each colour's editor shows
     /// the definition's segmentation type as chosen (its combo box stores that type as a new item), so
     /// the definition can be previewed.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D20: a number typed into the definition editor's Threshold box reaches the definition; text that is
+    /// A number typed into the definition editor's Threshold box reaches the definition; text that is
     /// no number gives the program's own message and the box goes back to the last valid value.
     /// </summary>
     public class ThresholdTypingTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D7: a step of an unmix pair's percentage spinner reaches the pair with the value the spinner
+    /// A step of an unmix pair's percentage spinner reaches the pair with the value the spinner
     /// now shows, so the value saved is the one on screen.
     /// </summary>
     public class UnmixEditorTests

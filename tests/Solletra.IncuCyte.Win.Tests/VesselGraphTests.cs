@@ -26,7 +26,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D17: the vessel (microplate) graph of a plate whose scan pattern leaves wells unscanned is
+    /// The vessel (microplate) graph of a plate whose scan pattern leaves wells unscanned is
     /// drawn; the unscanned wells are empty cells.
     /// </summary>
     public class VesselGraphTests
@@ -85,7 +85,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D17: once the microplate graph window has its graph, its Edit menu offers Axis Scales.</summary>
+        /// <summary>Once the microplate graph window has its graph, its Edit menu offers Axis Scales.</summary>
         [Fact]
         public void TheEditMenuOffersAxisScalesOnceTheGraphIsGiven()
         {
@@ -100,7 +100,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D17: the microplate graph's axis, which the Axis Scales editor opens with, is the graph's own range.</summary>
+        /// <summary>The microplate graph's axis, which the Axis Scales editor opens with, is the graph's own range.</summary>
         [Fact]
         public void TheGraphsAxisIsItsOwnRange()
         {
@@ -116,7 +116,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>D17: the graphs' Save Graph window (the gating histograms' export) has its view model, which the windowing service reads.</summary>
+        /// <summary>The graphs' Save Graph window (the gating histograms' export) has its view model, which the windowing service reads.</summary>
         [Fact]
         public void TheGraphImageExporterHasItsViewModel()
         {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// D9: opening a section of the Deep View's vessel information (which first collapses the
+    /// Opening a section of the Deep View's vessel information (which first collapses the
     /// others) shows that section's content: the notebook with the vessel's documentation.
     /// </summary>
     public class VesselInformationViewTests

@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// menu (Open Analysis), not the vessel's; so does one right after the vessel row is expanded,
     /// before the job rows are painted. A sub-analysis shows under its parent and opens its menu too.
     /// An expanded vessel's jobs stay under that vessel when a find text or a sort moves its row.
-    /// The vessel grid fits the page (D2), also after the window was taller.
+    /// The vessel grid fits the page, also after the window was taller.
     /// </summary>
     public class ViewSearchJobMenuTests
     {

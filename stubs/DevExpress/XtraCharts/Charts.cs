@@ -266,8 +266,8 @@ namespace DevExpress.XtraCharts
         public double SideMarginsValue { get; set; }
 
         /// <summary>
-        /// A number set on a numeric axis reads back as the axis's own type, a double (D15's histogram
-        /// sets its float bounds and the graph reads them back as doubles); dates and categories
+        /// A number set on a numeric axis reads back as the axis's own type, a double (the histogram graph
+        /// sets its float bounds and reads them back as doubles); dates and categories
         /// read back as set.
         /// </summary>
         public object MinValue
