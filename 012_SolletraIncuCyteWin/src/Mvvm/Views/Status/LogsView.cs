@@ -330,7 +330,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
                 return;
             }
             
-            // issue 19134: Display a dialog box to allow an admin to type a free text entry in the logs.
+            // Display a dialog box to allow an admin to type a free text entry in the logs.
             string entry = null;
             Solletra.Mvvm.Services.IWindowingService windowService = DevExpress.Mvvm.ServiceContainerExtensions.GetRequiredService<Solletra.Mvvm.Services.IWindowingService>(DevExpress.Mvvm.ServiceContainer.Default);
             if (windowService != null)
