@@ -291,7 +291,7 @@ namespace Solletra.IncuCyte.Win
             if (!suppressNodeExistenceCheck)
             {
                 if (ContainsDateTime(dt) && dateTimeTreeNodes.ContainsKey(dt))
-                    return (DateTimeDateTreeNode)dateTimeTreeNodes[dt];
+                    return dateTimeTreeNodes[dt];
             }
 
             // AddDay creates any missing year and month ancestors first, so the whole path exists

@@ -294,7 +294,7 @@ namespace Solletra.IncuCyte.Win
 
 		private int RowIndex(Swell sector, Metric metric)
 		{
-		    var rowIndex = metric.DataSet.Tables[0].DefaultView.Find((object[])metric.PrimaryKey(sector));
+		    var rowIndex = metric.DataSet.Tables[0].DefaultView.Find(metric.PrimaryKey(sector));
 		    return rowIndex;
 		}
 

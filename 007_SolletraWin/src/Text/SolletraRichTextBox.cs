@@ -223,9 +223,9 @@ namespace Solletra.Win.Text
             
             // Paste is enabled when the clipboard holds data in any format, not just text.
             this._pasteBarButtonItem.Enabled = (formats.Length != 0) && !base.ReadOnly;
-            this._cutBarButtonItem.Enabled = (bool)(hasSelection && !base.ReadOnly);
-            this._copyBarButtonItem.Enabled = (bool)hasSelection;
-            this._deleteBarButtonItem.Enabled = (bool)(hasSelection && !base.ReadOnly);
+            this._cutBarButtonItem.Enabled = hasSelection && !base.ReadOnly;
+            this._copyBarButtonItem.Enabled = hasSelection;
+            this._deleteBarButtonItem.Enabled = hasSelection && !base.ReadOnly;
 		}
 
 		void SolletraRichTextBox_ContentChanged(object sender, EventArgs e)

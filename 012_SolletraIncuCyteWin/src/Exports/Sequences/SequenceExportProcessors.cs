@@ -418,7 +418,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
                 graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                 graphics.CompositingQuality = CompositingQuality.HighQuality;
                 RectangleF rect = new RectangleF(Point.Empty, dimensions);
-                legend.Draw(graphics, true, font, new RectanglePair() { SourceRect = (RectangleF)rect, DestinationRect = (RectangleF)rect }, 1, false, unitsPerPixel);
+                legend.Draw(graphics, true, font, new RectanglePair() { SourceRect = rect, DestinationRect = rect }, 1, false, unitsPerPixel);
             }
         }
 

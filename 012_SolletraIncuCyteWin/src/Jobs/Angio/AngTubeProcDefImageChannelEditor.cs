@@ -457,25 +457,25 @@ namespace Solletra.IncuCyte.Win.Jobs.Angio {
             // Stored lengths are divided back to the GUI's unit, e.g. 2500 becomes 2.5 mm. The
             // handlers multiply by 1000 on the way back.
             _lengthEditor.LoadContext(
-                (filters.MinLength != null ? (float?)(filters.MinLength/1000) : null),
-                (filters.MaxLength != null ? (float?)(filters.MaxLength / 1000) : null)
+                (filters.MinLength != null ? (filters.MinLength/1000) : null),
+                (filters.MaxLength != null ? (filters.MaxLength / 1000) : null)
                 , _readOnly
                 );
             _avgTubeWidthEditor.LoadContext( filters.MinWidth, filters.MaxWidth , _readOnly);
             _branchPtsEditor.LoadContext(
-                (filters.MinBranchPointCount != null ? (int?)filters.MinBranchPointCount : null),
-                (filters.MaxBranchPointCount != null ? (int?)filters.MaxBranchPointCount : null)
+                (filters.MinBranchPointCount != null ? filters.MinBranchPointCount : null),
+                (filters.MaxBranchPointCount != null ? filters.MaxBranchPointCount : null)
                 , _readOnly
                 );
             _widthUniformityEditor.LoadContext( filters.MinWidthUniformity, filters.MaxWidthUniformity, _readOnly );
             _lengthPerNucEditor.LoadContext(
-                (filters.MinLengthPerNucleus != null ? (float?)(filters.MinLengthPerNucleus/1000) : null),
-                (filters.MaxLengthPerNucleus != null ? (float?)(filters.MaxLengthPerNucleus / 1000) : null)
+                (filters.MinLengthPerNucleus != null ? (filters.MinLengthPerNucleus/1000) : null),
+                (filters.MaxLengthPerNucleus != null ? (filters.MaxLengthPerNucleus / 1000) : null)
                 , _readOnly
                 );
             _nucCountEditor.LoadContext(
-                (filters.MinNucleusCount != null ? (int?)filters.MinNucleusCount : null),
-                (filters.MaxNucleusCount != null ? (int?)filters.MaxNucleusCount : null)
+                (filters.MinNucleusCount != null ? filters.MinNucleusCount : null),
+                (filters.MaxNucleusCount != null ? filters.MaxNucleusCount : null)
                 , _readOnly
                 );
         }

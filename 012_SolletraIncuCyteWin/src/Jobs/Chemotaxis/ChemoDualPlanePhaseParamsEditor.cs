@@ -61,7 +61,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
             label6.SetSuperTip(superTip);
             label7.SetSuperTip(superTip);
 
-            this._HysteresisFactorTrackBar.Value = (int)IncuCyteWinHelper.HysteresisFactorFromDomain( aPhaseEngDef.HysteresisFactor);
+            this._HysteresisFactorTrackBar.Value = IncuCyteWinHelper.HysteresisFactorFromDomain( aPhaseEngDef.HysteresisFactor);
             this._highThresholdTrackBar.Value =  HighThresholdFromDomain();
             this._poreSizeSpinEdit.SetInt(aPhaseEngDef.PoreSizeAdjustment);
 

@@ -256,7 +256,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
             {
                 // Designer limits this spinner to -10..10 pixels. The description says positive
                 // values grow the mask and negative values shrink it.
-                _procDef.EngineDef.PhaseNeurites.SizeAdjustment = (int)_adjustSize.GetInt32();
+                _procDef.EngineDef.PhaseNeurites.SizeAdjustment = _adjustSize.GetInt32();
             }
         }
 

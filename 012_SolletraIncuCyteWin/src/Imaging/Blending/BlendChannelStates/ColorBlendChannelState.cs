@@ -90,8 +90,8 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
         {
             if (!ColorBlendChannelIntensityAutoScale) { return; }
 
-            _colorBlendChannelMinIntensity = blender.GetFLRMinIntensity((int)ColorBlendChannelImageIndex);
-            _colorBlendChannelMaxIntensity = blender.GetFLRMaxIntensity((int)ColorBlendChannelImageIndex);
+            _colorBlendChannelMinIntensity = blender.GetFLRMinIntensity(ColorBlendChannelImageIndex);
+            _colorBlendChannelMaxIntensity = blender.GetFLRMaxIntensity(ColorBlendChannelImageIndex);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
         /// </summary>
         public void AlignWithAutoScaleTurnedOff(IIncuCyteImageBlender blender)
         {
-            SnAssert.IsFalse(blender.GetFLRIntensityAutoScale((int)ColorBlendChannelImageIndex));
+            SnAssert.IsFalse(blender.GetFLRIntensityAutoScale(ColorBlendChannelImageIndex));
             _colorBlendChannelIntensityAutoscale = false;
         }
 
@@ -124,7 +124,7 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
 
         public void Unbind(IIncuCyteImageBlender blender)
         {
-            blender.EnableFLR((int)ColorBlendChannelImageIndex, false);
+            blender.EnableFLR(ColorBlendChannelImageIndex, false);
         }
 
         public abstract bool UseBackSub { get; }
@@ -159,7 +159,7 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
                     IsErrorState = false;
                     // The color is only pushed once the image is known to have loaded without
                     // error.
-                    blender.SetFLRColor((int)ColorBlendChannelImageIndex, FlrImage.ChannelColor);
+                    blender.SetFLRColor(ColorBlendChannelImageIndex, FlrImage.ChannelColor);
                 }
             }
         }
@@ -220,20 +220,20 @@ namespace Solletra.IncuCyte.Win.Imaging.Blending.BlendChannelStates
             {
                 other.BlendChannelEnabled = this.BlendChannelEnabled;
             }
-            blender.EnableFLR((int)ColorBlendChannelImageIndex, IsBlenderBindable);
-            blender.SetFLRWeight((int)ColorBlendChannelImageIndex, _blendChannelWeight);
-            blender.SetFLRMinIntensity((int)ColorBlendChannelImageIndex, _colorBlendChannelMinIntensity);
-            blender.SetFLRMaxIntensity((int)ColorBlendChannelImageIndex, _colorBlendChannelMaxIntensity);
-            blender.SetFLRIntensityAutoScale((int)ColorBlendChannelImageIndex, _colorBlendChannelIntensityAutoscale);
-            blender.SetFLRAutoScaleThreshold((int)ColorBlendChannelImageIndex, this.AutoScaleLowerThreshold(), this.AutoScaleUpperThreshold());
+            blender.EnableFLR(ColorBlendChannelImageIndex, IsBlenderBindable);
+            blender.SetFLRWeight(ColorBlendChannelImageIndex, _blendChannelWeight);
+            blender.SetFLRMinIntensity(ColorBlendChannelImageIndex, _colorBlendChannelMinIntensity);
+            blender.SetFLRMaxIntensity(ColorBlendChannelImageIndex, _colorBlendChannelMaxIntensity);
+            blender.SetFLRIntensityAutoScale(ColorBlendChannelImageIndex, _colorBlendChannelIntensityAutoscale);
+            blender.SetFLRAutoScaleThreshold(ColorBlendChannelImageIndex, this.AutoScaleLowerThreshold(), this.AutoScaleUpperThreshold());
 
             // The black and white levels come from prefs per color name, so both states of one
             // color share them.
-            blender.SetFLRDisplayCalibrationRange((int)ColorBlendChannelImageIndex, DisplayBlackLevel(), DisplayWhiteLevel());
+            blender.SetFLRDisplayCalibrationRange(ColorBlendChannelImageIndex, DisplayBlackLevel(), DisplayWhiteLevel());
 
             if (FlrImage != null)
             {
-                blender.SetFLRColor((int)ColorBlendChannelImageIndex, FlrImage.ChannelColor);
+                blender.SetFLRColor(ColorBlendChannelImageIndex, FlrImage.ChannelColor);
             }
 
 

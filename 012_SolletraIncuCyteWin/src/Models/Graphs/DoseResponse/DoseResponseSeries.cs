@@ -201,13 +201,13 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
         {
             var originalColor = dataSource.SelectedCompoundColor;
 
-            var allColors = ((DataTable)dataSource.ConcentrationMeanDataSource).AsEnumerable()
+            var allColors = dataSource.ConcentrationMeanDataSource.AsEnumerable()
                 .Select(row => row.Field<Color>("Color")).ToList();
 
-            var allColors2 = ((DataTable)dataSource.WellMeanDataSource).AsEnumerable()
+            var allColors2 = dataSource.WellMeanDataSource.AsEnumerable()
                 .Select(row => row.Field<Color>("Color")).ToList();
 
-            var allColors3 = ((DataTable)dataSource.FitCurveDataSource).AsEnumerable()
+            var allColors3 = dataSource.FitCurveDataSource.AsEnumerable()
                 .Select(row => row.Field<Color>("Color")).ToList();
 
             var isCustomColor = allColors.Union(allColors2).Union(allColors3).ToList().Where(p => p == originalColor).Any();

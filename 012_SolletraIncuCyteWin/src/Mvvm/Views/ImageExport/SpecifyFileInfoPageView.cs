@@ -24,7 +24,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.ImageExport {
         private bool _firstLoad = true;
 
         public SpecifyFileInfoPageView() {
-            ViewModel = (SpecifyFileInfoPageViewModel)_mvvmContext.GetViewModel<SpecifyFileInfoPageViewModel>();
+            ViewModel = _mvvmContext.GetViewModel<SpecifyFileInfoPageViewModel>();
 
             // Registers the view with the MVVM context so the view model can reach it as a
             // service.

@@ -470,7 +470,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
         {
             this.InitializeEventing();
 
-            this.ViewModel = (Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistoryViewModel)this._mvvmContext.GetViewModel<Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistoryViewModel>();
+            this.ViewModel = this._mvvmContext.GetViewModel<Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistoryViewModel>();
             this._mvvmContext.RegisterService(this);
 
             DevExpress.Utils.MVVM.MVVMContextFluentAPI<Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistoryViewModel> fluentApi = this._mvvmContext.OfType<Solletra.IncuCyte.Client.Mvvm.ViewModels.Status.ScanHistoryViewModel>();

@@ -164,7 +164,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
                 if (labelValue.Length < _fixedLabelWidth)
                 {
                     var pad = _fixedLabelWidth - labelValue.Length;
-                    var padString = new string(' ', (int) pad);
+                    var padString = new string(' ', pad);
                     labelValue = labelValue.Insert(0, padString);
                 }
 
