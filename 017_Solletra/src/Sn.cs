@@ -13,8 +13,7 @@ namespace Solletra
         {
             if (args == null || args.Length < 2) return true;
             var nullNonNullPair = GetNullNonNullListPair(args);
-            var result = (nullNonNullPair.Item1.Count == 0 || nullNonNullPair.Item2.Count == 0);
-            return result;
+            return (nullNonNullPair.Item1.Count == 0 || nullNonNullPair.Item2.Count == 0);
         }
 
         public static bool AnyNull(params object[] args)
@@ -22,8 +21,7 @@ namespace Solletra
             // A null array counts as "no nulls"; note that calling with a single null literal
             // binds args itself to null.
             if (args == null) return false;
-            var result = GetNullNonNullListPair(args).Item1.Any();
-            return result;
+            return GetNullNonNullListPair(args).Item1.Any();
         }
 
         public static bool AllNull(params object[] args)
@@ -32,8 +30,7 @@ namespace Solletra
             // values.
             if (args == null) return false;
             var nullNonNullPair = GetNullNonNullListPair(args);
-            var result = nullNonNullPair.Item1.Any() && !nullNonNullPair.Item2.Any();
-            return result;
+            return nullNonNullPair.Item1.Any() && !nullNonNullPair.Item2.Any();
         }
 
         //*******************  HasValueMatch (Nullable Bools)  *************************

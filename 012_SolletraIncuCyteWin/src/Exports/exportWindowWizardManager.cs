@@ -182,8 +182,7 @@ namespace Solletra.IncuCyte.Win.Exports
 			bool estimatedCount = factory.IsFileCountEstimated(exportFilenameContext);
 			// An estimated count of 3 gives "≈3 files" and a count of 1 gives "1 file". Only
 			// counts above 1 get the "s", so 0 gives "0 file".
-			string result = string.Format("{0}{1} file{2}", estimatedCount ? '\u2248'.ToString() : string.Empty, count, count > 1 ? "s" : string.Empty);
-			return result;
+			return string.Format("{0}{1} file{2}", estimatedCount ? '\u2248'.ToString() : string.Empty, count, count > 1 ? "s" : string.Empty);
 		}
 
 		public bool IsMovie { get; set; }

@@ -1108,8 +1108,7 @@ namespace Solletra.IncuCyte.Win.Jobs
 		{
 			// The float weight is scaled by 10 and truncated toward zero to fit the integer track
 			// bar. 1.0 gives 10, 0.55 gives 5, 0.99 gives 9.
-			var val = (int)(i * 10.0f);
-			return val;
+			return (int)(i * 10.0f);
 		}
 
 		private void BindPhase(IBlenderPhaseImage img)

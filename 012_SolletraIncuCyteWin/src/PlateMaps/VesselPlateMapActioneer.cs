@@ -182,8 +182,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             int Rows = Vessel.VesselType().SizeInSwells.Height;
             int Cols = Vessel.VesselType().SizeInSwells.Width;
             bool supportsATP = Vessel.AcquisitionType().RequiresAtpSensorsInPlateMaps;
-            var pm = new PlateMap(Rows, Cols, supportsATP);
-            return pm;
+            return new PlateMap(Rows, Cols, supportsATP);
         }
 
 

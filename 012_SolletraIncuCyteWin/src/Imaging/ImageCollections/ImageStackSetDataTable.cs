@@ -44,8 +44,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
             {
                 // Built from the builder just captured, so each item gets its own builder; per the
                 // note above, rows must not be cached.
-                ImageStackSetGridItem isgi = new ImageStackSetGridItem(lastRowBuilder, stack, representativeSize);
-                return isgi;
+                return new ImageStackSetGridItem(lastRowBuilder, stack, representativeSize);
             }
             catch (System.Exception)
             {

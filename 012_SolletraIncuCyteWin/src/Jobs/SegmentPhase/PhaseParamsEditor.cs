@@ -59,8 +59,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
             // Slider steps are tenths: step 15 shows "1.5", so the 0 to 20 range shows 0 to 2.
             // ToString uses the current culture, so the decimal separator may be a comma.
             var a = idx / 10.0F;
-            var s = a.ToString();
-            return s;
+            return a.ToString();
         }
 
         public void LoadContext(PhaseEngDef engDef, PhaseModelStackSetInfo pmStackSet,

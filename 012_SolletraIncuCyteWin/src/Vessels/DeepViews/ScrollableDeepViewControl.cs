@@ -1112,9 +1112,7 @@ namespace Solletra.IncuCyte.Win.Vessels.DeepViews
 				float x = vesselBounds.X + Unzoom(HorizontalScroll.Value);
 				float y = vesselBounds.Y + Unzoom(VerticalScroll.Value);
 
-				var r = new RectangleF(new PointF(x, y), rects.SourceRect.Size);
-
-				return r;
+				return new RectangleF(new PointF(x, y), rects.SourceRect.Size);
 			}
 		}
 

@@ -58,8 +58,7 @@ namespace Solletra.Drawing.Extensions
                 height = boundingBox.Height - y;
             }
 
-            var r = new Rectangle(x, y, width, height);
-            return r;
+            return new Rectangle(x, y, width, height);
         }
 
         public static Rectangle Inflate(
@@ -118,8 +117,7 @@ namespace Solletra.Drawing.Extensions
 
             var destinationLocation = new Point(destination.Location.X - source.Location.X, destination.Location.Y - source.Location.Y);
             var destinationSize = destination.Size;
-            var r = new Rectangle(destinationLocation, destinationSize);
-            return r;
+            return new Rectangle(destinationLocation, destinationSize);
         }
 
         #endregion

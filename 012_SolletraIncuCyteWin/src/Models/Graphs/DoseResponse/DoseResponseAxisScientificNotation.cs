@@ -231,8 +231,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
             }
 
             // Get value
-            var value = this.GetTagPropertyValue<bool>(axisY, ScientificNotationKey);
-            return value;
+            return this.GetTagPropertyValue<bool>(axisY, ScientificNotationKey);
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
 
         public override bool CanDrag()
         {
-            var result = base.CanDrag();
-            return result;
+            return base.CanDrag();
         }
 
         public override void Drop(ChartControl chart, string text)

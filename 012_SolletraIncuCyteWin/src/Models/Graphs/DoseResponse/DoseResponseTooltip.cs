@@ -98,8 +98,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.DoseResponse
             // Header shows time since the first scan and then the absolute time, for example a
             // 2-hour span with the scan's short date and time in brackets.
             var scanSpan = scanTime - firstScanTime;
-            var result = $"{IcTimeSpanExtensions.FormatRelativeTime(scanSpan, false, false, true)} ({scanTime:g})";
-            return result;
+            return $"{IcTimeSpanExtensions.FormatRelativeTime(scanSpan, false, false, true)} ({scanTime:g})";
         }
 
         /// <summary>

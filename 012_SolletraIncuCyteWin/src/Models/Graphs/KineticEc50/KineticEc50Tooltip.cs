@@ -80,9 +80,7 @@ namespace Solletra.IncuCyte.Win.Models.Graphs.KineticEc50
             // time in the general date format.
             var firstScanTime = GetSeriesFirstScanTime(series);
             var relativeTime = scanTime - firstScanTime;
-            var result = string.Format("{0} ({1:g})", relativeTime.FormatRelativeTime(false, false, true), scanTime);
-
-            return result;
+            return string.Format("{0} ({1:g})", relativeTime.FormatRelativeTime(false, false, true), scanTime);
         }
 
         public string GetCrosshairElementText(Series series, SeriesPoint point)
