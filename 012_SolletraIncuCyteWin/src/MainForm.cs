@@ -1497,7 +1497,7 @@ namespace Solletra.IncuCyte.Win {
 
                     // A successful status read puts the polling interval back to 20 seconds,
                     // undoing any back-off from earlier failures.
-                    IntervalMilliseconds = 20000;
+                    IntervalMilliseconds = StartingIntervalMilliseconds;
 
                     _statusDateTime = status.DateTime;
                     result.NextScan = status.NextScanInfo != null && status.NextScanInfo.NextScan != null

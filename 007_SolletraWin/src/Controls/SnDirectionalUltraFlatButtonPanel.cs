@@ -22,8 +22,8 @@ namespace Solletra.Win.Controls
     public class SnDirectionalUltraFlatButtonPainter : EditorButtonPainter
     {
         /// <summary>
-        /// CornerDiameter and ButtonIndent must match the 6 and 9 hard-coded in the path builders
-        /// below.
+        /// CornerDiameter and ButtonIndent are the corner arcs' diameter and the arrow tip's indent
+        /// that the path builders below draw with.
         /// </summary>
         internal const int CornerDiameter = 6;
         internal const int ButtonIndent = 9;
@@ -164,10 +164,10 @@ namespace Solletra.Win.Controls
         private GraphicsPath GetNormalPath(Rectangle rect)
         {
             GraphicsPath path = new GraphicsPath();
-            path.AddArc(rect.X, rect.Y, 6, 6, 180, 90);
-            path.AddArc(rect.X + rect.Width - 6, rect.Y, 6, 6, 270, 90);
-            path.AddArc(rect.X + rect.Width - 6, rect.Y + rect.Height - 6, 6, 6, 0, 90);
-            path.AddArc(rect.X, rect.Y + rect.Height - 6, 6, 6, 90, 90);
+            path.AddArc(rect.X, rect.Y, CornerDiameter, CornerDiameter, 180, 90);
+            path.AddArc(rect.X + rect.Width - CornerDiameter, rect.Y, CornerDiameter, CornerDiameter, 270, 90);
+            path.AddArc(rect.X + rect.Width - CornerDiameter, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 0, 90);
+            path.AddArc(rect.X, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 90, 90);
             return path;
         }
 
@@ -178,11 +178,11 @@ namespace Solletra.Win.Controls
         private GraphicsPath GetForwardPath(Rectangle rect)
         {
             GraphicsPath path = new GraphicsPath();
-            path.AddArc(rect.X, rect.Y, 6, 6, 180, 90);
-            path.AddArc(rect.X + rect.Width - 6 - 9, rect.Y, 6, 6, 270, 45);
-            path.AddArc(rect.X + rect.Width - 6, (rect.Y + rect.Height) / 2, 6, 6, 315, 90);
-            path.AddArc(rect.X + rect.Width - 6 - 9, rect.Y + rect.Height - 6, 6, 6, 45, 45);
-            path.AddArc(rect.X, rect.Y + rect.Height - 6, 6, 6, 90, 90);
+            path.AddArc(rect.X, rect.Y, CornerDiameter, CornerDiameter, 180, 90);
+            path.AddArc(rect.X + rect.Width - CornerDiameter - ButtonIndent, rect.Y, CornerDiameter, CornerDiameter, 270, 45);
+            path.AddArc(rect.X + rect.Width - CornerDiameter, (rect.Y + rect.Height) / 2, CornerDiameter, CornerDiameter, 315, 90);
+            path.AddArc(rect.X + rect.Width - CornerDiameter - ButtonIndent, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 45, 45);
+            path.AddArc(rect.X, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 90, 90);
             return path;
         }
 
@@ -193,11 +193,11 @@ namespace Solletra.Win.Controls
         private GraphicsPath GetBackwardPath(Rectangle rect)
         {
             GraphicsPath path = new GraphicsPath();
-            path.AddArc(rect.X + rect.Width - 6, rect.Y + rect.Height - 6, 6, 6, 0, 90);
-            path.AddArc(rect.X + 9, rect.Y + rect.Height - 6, 6, 6, 90, 45);
-            path.AddArc(rect.X, (rect.Y + rect.Height) / 2, 6, 6, 135, 90);
-            path.AddArc(rect.X + 9, rect.Y, 6, 6, 225, 45);
-            path.AddArc(rect.X + rect.Width - 6, rect.Y, 6, 6, 270, 90);
+            path.AddArc(rect.X + rect.Width - CornerDiameter, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 0, 90);
+            path.AddArc(rect.X + ButtonIndent, rect.Y + rect.Height - CornerDiameter, CornerDiameter, CornerDiameter, 90, 45);
+            path.AddArc(rect.X, (rect.Y + rect.Height) / 2, CornerDiameter, CornerDiameter, 135, 90);
+            path.AddArc(rect.X + ButtonIndent, rect.Y, CornerDiameter, CornerDiameter, 225, 45);
+            path.AddArc(rect.X + rect.Width - CornerDiameter, rect.Y, CornerDiameter, CornerDiameter, 270, 90);
             return path;
         }
     }
