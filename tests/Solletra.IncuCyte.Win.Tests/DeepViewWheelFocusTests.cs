@@ -21,7 +21,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// Issue 49.3: the Deep View keeps the focus, to which Mono sends the wheel and the keys, while
+    /// The Deep View keeps the focus, to which Mono sends the wheel and the keys, while
     /// its tool tip shows what lies under the resting mouse (the tip's window took it, so neither
     /// zoomed the view).
     /// </summary>
@@ -68,7 +68,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 67.4: a Deep View hint ("Image: B2"), shown with no control named, stayed on screen after its window closed.
+        // A Deep View hint ("Image: B2"), shown with no control named, stayed on screen after its window closed.
         [Fact]
         public void TheDeepViewsToolTipGoesWithItsWindow()
         {

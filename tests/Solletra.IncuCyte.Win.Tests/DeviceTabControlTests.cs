@@ -45,7 +45,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #72: Set Active Objective opens while the schedule has no optics configuration, with no
+        /// Set Active Objective opens while the schedule has no optics configuration, with no
         /// objective selected.
         /// </summary>
         [Fact]

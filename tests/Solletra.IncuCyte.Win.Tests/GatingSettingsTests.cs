@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// Issue 74: a gating plot's min and max boxes take an empty value (null input is allowed);
+    /// A gating plot's min and max boxes take an empty value (null input is allowed);
     /// the bound of a cleared box becomes 0, as the view promises, instead of failing.
     /// </summary>
     public class GatingSettingsTests

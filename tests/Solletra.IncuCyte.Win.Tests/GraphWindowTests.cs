@@ -129,7 +129,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>Issue 72: Select All in the grouped Select Scan list selects every scan (group rows are no scans).</summary>
+        /// <summary>Select All in the grouped Select Scan list selects every scan (group rows are no scans).</summary>
         [Fact]
         public void SelectAllInTheGroupedScanListSelectsEveryScan()
         {
@@ -222,7 +222,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// Issue 74: the remove button on a title's node takes the title off the chart and its
+        /// The remove button on a title's node takes the title off the chart and its
         /// node out of the list (the node sits under "Titles", not at the list's top).
         /// </summary>
         [Fact]
@@ -260,7 +260,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>Issue 72: a font size typed into a chart element's Size box (text, not a listed size) reaches the element's font.</summary>
+        /// <summary>A font size typed into a chart element's Size box (text, not a listed size) reaches the element's font.</summary>
         [Fact]
         public void AFontSizeTypedInTheSizeBoxReachesTheElementsFont()
         {
@@ -276,7 +276,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>Issue 67.4: the Export menu's title showed Mono's item hint ("&amp;Export") over its opened menu.</summary>
+        /// <summary>The Export menu's title showed Mono's item hint ("&amp;Export") over its opened menu.</summary>
         [Fact]
         public void TheExportMenuTitleShowsNoHint()
         {
@@ -288,7 +288,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>#72: a cell-trace graph with no traces exports its header row alone.</summary>
+        /// <summary>A cell-trace graph with no traces exports its header row alone.</summary>
         [Fact]
         public void ACellTraceGraphWithNoTracesExportsItsHeaderAlone()
         {

@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 58.2: in the Deep View's 265 px Layers panel, taller than its view, the green row's Max spin buttons and
+        // In the Deep View's 265 px Layers panel, taller than its view, the green row's Max spin buttons and
         // its expand button lay under the vertical scroll bar, reachable only by scrolling sideways.
         [Fact]
         public void GreenMaxAndExpandButtonShowBesideTheLayersScrollBar()

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// Issue 61.1: a mask's colour circle after its name in Layers was a 1 px wide column, so
+    /// A mask's colour circle after its name in Layers was a 1 px wide column, so
     /// its colour dialog could not be opened.
     /// </summary>
     public class MaskColorPickerTests
@@ -37,7 +37,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 61.1: with its mask switched on the circle stayed disabled, so a click opened no colour dialog.
+        // With its mask switched on the circle stayed disabled, so a click opened no colour dialog.
         [Fact]
         public void AMasksColourCircleIsEnabledWithItsMask()
         {
@@ -52,7 +52,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 61.1: the circle's tooltip stayed on screen after its click's colour dialog, which left it no MouseLeave.
+        // The circle's tooltip stayed on screen after its click's colour dialog, which left it no MouseLeave.
         [Fact]
         public void AMasksColourCircleHidesItsTooltipWhenPressed()
         {
@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 64.4: clicked before its hover delay ran out, the circle's tooltip showed after the click (beside the colour dialog).
+        // Clicked before its hover delay ran out, the circle's tooltip showed after the click (beside the colour dialog).
         [Fact]
         public void AMasksColourCircleShowsNoTooltipFromAHoverPendingBeforeItsPressButAgainAfterALeave()
         {
@@ -82,7 +82,7 @@ namespace Solletra.IncuCyte.Win.Tests
                 Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
                 Raise("OnMouseHover", System.EventArgs.Empty);
                 Assert.DoesNotContain(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
-                // Issue 67.4: after the press, leaving and coming back to the press's pixel shows the tooltip again.
+                // After the press, leaving and coming back to the press's pixel shows the tooltip again.
                 Raise("OnMouseLeave", System.EventArgs.Empty);
                 Raise("OnMouseHover", System.EventArgs.Empty);
                 Assert.Contains(Application.OpenForms.OfType<DevExpress.Utils.Win.ToolTipControllerBaseWindow>(), f => f.Visible);
@@ -90,7 +90,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 67.4: a tooltip up when its window closed (no MouseLeave) stayed on screen.
+        // A tooltip up when its window closed (no MouseLeave) stayed on screen.
         [Fact]
         public void AMasksColourCircleTooltipGoesWithItsWindow()
         {

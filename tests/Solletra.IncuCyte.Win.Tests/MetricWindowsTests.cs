@@ -44,7 +44,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #64.2: a Metric change refills "Normalized to" (cleared, then filled); with no normalization
+        /// A Metric change refills "Normalized to" (cleared, then filled); with no normalization
         /// set it shows <None> again, not an empty box.
         /// </summary>
         [Fact]
@@ -79,7 +79,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #67.2: Create Metric's OK button (AutoWidthInLayoutControl, its item designed 25 wide) shows its
+        /// Create Metric's OK button (AutoWidthInLayoutControl, its item designed 25 wide) shows its
         /// whole caption at the dialog's size, not "…".
         /// </summary>
         [Fact]
@@ -97,7 +97,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #72: with no classifications the Normalize to Scan and Display as boxes leave the hidden
+        /// With no classifications the Normalize to Scan and Display as boxes leave the hidden
         /// classification column, but not for column 0, where their row labels stand.
         /// </summary>
         [Fact]

@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        /// <summary>#72: closing the player while the movie plays stops its frame timer.</summary>
+        /// <summary>Closing the player while the movie plays stops its frame timer.</summary>
         [Fact]
         public void ClosingThePlayerWhilePlayingStopsItsTimer()
         {

@@ -29,7 +29,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// Issue 46.1: the Deep View of a Basic Analyzer job whose definition has an overlap of its
+    /// The Deep View of a Basic Analyzer job whose definition has an overlap of its
     /// green and red objects offers the overlap's mask under "Overlap Masks".
     /// </summary>
     public class OverlapMaskLayerTests

@@ -48,7 +48,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #61.2: the colour band combo, filled again when the page loads, leaves the Black Level
+        /// The colour band combo, filled again when the page loads, leaves the Black Level
         /// slider usable, and OK stores the level set on it for that band.
         /// </summary>
         [Fact]
@@ -75,7 +75,7 @@ namespace Solletra.IncuCyte.Win.Tests
         }
 
         /// <summary>
-        /// #72: loaded first with no cube colours ("None"), then with a colour band, the Black
+        /// Loaded first with no cube colours ("None"), then with a colour band, the Black
         /// Level slider is usable again.
         /// </summary>
         [Fact]

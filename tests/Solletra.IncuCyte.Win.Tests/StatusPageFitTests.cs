@@ -21,7 +21,7 @@ namespace Solletra.IncuCyte.Win.Tests
     /// <summary>
     /// The Status page fits a smaller page, also after a resize: the current status (designed 1128x820)
     /// keeps its status grids inside it, and Logs, opened from the status page, its search box.
-    /// #67.3: the disk donut, whose series is not shown in the legend, draws no legend.
+    /// The disk donut, whose series is not shown in the legend, draws no legend.
     /// Each temperature reading is its own thin bar at its time (the X axis' measure unit is a second).
     /// </summary>
     public class StatusPageFitTests

@@ -40,7 +40,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 61.4: a wheel step over the focused spinner (which the editor guards) left an InvalidCastException in the log and stepped it.
+        // A wheel step over the focused spinner (which the editor guards) left an InvalidCastException in the log and stepped it.
         [Fact]
         public void AWheelStepLeavesTheGuardedSpinner()
         {
@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
-        // Issue 74: a new data source for the vessel (another scan time) keeps an unsaved unmix edit.
+        // A new data source for the vessel (another scan time) keeps an unsaved unmix edit.
         [Fact]
         public void AnEditOutlivesANewDataSourceForTheVessel()
         {

@@ -8,7 +8,7 @@ namespace Solletra.Win.Tests
 {
     public class SnColorDialogTests
     {
-        // Issue 61.1: after one use the dialog kept 16 custom colours, a new default made 17, and every later
+        // After one use the dialog kept 16 custom colours, a new default made 17, and every later
         // opening failed, so a mask's colour circle went dead after its first colour.
         [Fact]
         public void TheDialogOpensAgainAfterItsFirstUse()
