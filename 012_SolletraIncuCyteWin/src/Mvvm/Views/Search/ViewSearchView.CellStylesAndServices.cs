@@ -30,7 +30,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
             // The auto-filter row always gets the plain row colour and skips the selection logic.
             if (e.RowHandle == GridControl.AutoFilterRowHandle)
             {
-                e.Appearance.BackColor = SolletraWinConstants.Grid.Row.BackColor; //SEE #247
+                e.Appearance.BackColor = SolletraWinConstants.Grid.Row.BackColor;
                 return;
             }
             // Colour, phase and empty columns keep their own appearance and are never recoloured.
@@ -46,7 +46,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 // With a vessel selected, only its row gets the focused colours and other rows
                 // keep the default look. With none selected, every cell is reset to the plain row
                 // colours. SelectedVessel must be non-null whenever IsVesselSelected is true.
-                if (ViewModel.IsVesselSelected)   //SEE #246
+                if (ViewModel.IsVesselSelected)
                 {
                     if (((GridSearchVessel)_vesselGridView.GetRow(e.RowHandle)).VesselID == ViewModel.SelectedVessel.VesselID)
                     {
@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Search
                 return;
             }
             // Rows only change when a job is selected; otherwise they keep the default appearance.
-            if (e.RowHandle >= 0 && ViewModel.IsJobSelected)   //SEE #246
+            if (e.RowHandle >= 0 && ViewModel.IsJobSelected)
             {
                 if (((DisplaySearchJob)(sender as GridView).GetRow(e.RowHandle)).JobID == ViewModel.SelectedJob.JobID)
                 {

@@ -74,7 +74,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports
             get { AssertNotDisposed(); return _ImageSize; }
         }
         /// <summary>
-        /// Initial selection rect. #60354
+        /// Initial selection rect.
         /// </summary>
         public RectangleF InitialSourceRect
         {
@@ -175,7 +175,6 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports
 
         /// <summary>
         /// Gets a single composite export services implementor based on the description provider, caching the result for GC efficiency.
-        /// #77616
         /// </summary>
         /// <param name="description"></param>
         /// <returns></returns>

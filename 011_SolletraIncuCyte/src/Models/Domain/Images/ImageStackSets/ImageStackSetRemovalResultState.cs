@@ -18,7 +18,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageStackSets
         /// </summary>
         public int ImageStackSetID { get; set; }
         /// <summary>
-        /// The list of offending ProcDefs #70931
+        /// The list of offending ProcDefs
         /// Applies to JobType.BasicAnalyzer
         /// </summary>
         public SearchProcDef[] OffendingProcDefs { get; set; }

@@ -11,7 +11,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.PyramidLevels
     public class ImagePyramidLevel
     {
         /// <summary>
-        /// Tile size for levels is implied. If this changes, we have to deal with storage etc.#28728
+        /// Tile size for levels is implied. If this changes, we have to deal with storage etc.
         /// </summary>
         private SnSize _TileSize;
         /// <summary>
