@@ -8,7 +8,7 @@ using Xunit;
 namespace FrontPanel.Tests
 {
     /// <summary>
-    /// F3: the spatial calibration screen of a standard build offers the three trays by name, and the
+    /// The spatial calibration screen of a standard build offers the three trays by name, and the
     /// confirm-tests choice says what it does.
     /// </summary>
     [Collection("Front panel")]

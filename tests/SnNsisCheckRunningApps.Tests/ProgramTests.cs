@@ -7,7 +7,7 @@ namespace SnNsisCheckRunningApps.Tests
 {
     public class ProgramTests
     {
-        // N1: the program lists the processes started from the folder and exits 1 while one runs.
+        // The program lists the processes started from the folder and exits 1 while one runs.
         [Fact]
         public void ListsAProcessStartedFromTheFolderOnlyWhileItRuns()
         {

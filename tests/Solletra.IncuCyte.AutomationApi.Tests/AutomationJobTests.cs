@@ -13,7 +13,7 @@ using Xunit;
 namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     /// <summary>
-    /// L1a: the public AutomationClient logs in to a device and drives it through the client
+    /// The public AutomationClient logs in to a device and drives it through the client
     /// library's IcAutomationClient and the device's api/utils and api/Automation routes.
     /// </summary>
     public class AutomationJobTests

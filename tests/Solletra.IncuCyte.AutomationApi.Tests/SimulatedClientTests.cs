@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     /// <summary>
-    /// L1b: 020's in-memory client and its ManualScanner steps.
+    /// 020's in-memory client and its ManualScanner steps.
     /// </summary>
     public class SimulatedClientTests
     {

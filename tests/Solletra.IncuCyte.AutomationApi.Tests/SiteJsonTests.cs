@@ -7,7 +7,7 @@ using Xunit;
 namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     /// <summary>
-    /// L1a against the site's own JSON, which names each object's type: the actions the device answers with a
+    /// The automation API against the site's own JSON, which names each object's type: the actions the device answers with a
     /// plain WebResponse (automation mode, drawer, stop) are read as one.
     /// </summary>
     public class SiteJsonTests

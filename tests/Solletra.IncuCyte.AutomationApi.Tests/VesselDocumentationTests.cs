@@ -5,7 +5,7 @@ using Xunit;
 namespace Solletra.IncuCyte.AutomationApi.Tests
 {
     /// <summary>
-    /// L1a vessel documentation: a vessel created by automation and not yet scanned is no search
+    /// Vessel documentation: a vessel created by automation and not yet scanned is no search
     /// vessel, so its documentation is read from its schedule vessel.
     /// </summary>
     public class VesselDocumentationTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Server.ComInterop.Tests
 {
     /// <summary>
-    /// S13: the acquisition program reports the device activity through the COM server, which
+    /// The acquisition program reports the device activity through the COM server, which
     /// writes it to the device database in the SQL Server stand-in.
     /// </summary>
     public class DeviceActivityTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Server.ComInterop.Tests
 {
     /// <summary>
-    /// S11/S13: a device activity that the acquisition program writes through the COM server reaches the
+    /// A device activity that the acquisition program writes through the COM server reaches the
     /// site's device status notification (which DeviceStatusHubManager pushes to the hub's clients) through the
     /// database's query notifications, started by SqlDependencyManager as the site starts it.
     /// </summary>

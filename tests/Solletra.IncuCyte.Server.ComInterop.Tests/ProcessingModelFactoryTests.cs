@@ -33,7 +33,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Server.ComInterop.Tests
 {
     /// <summary>
-    /// E1: the server asks the processing-model factory for each analysis type's memory and time
+    /// The server asks the processing-model factory for each analysis type's memory and time
     /// estimate from its task configuration.
     /// </summary>
     public class ProcessingModelFactoryTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Server.ComInterop.Tests
 {
     /// <summary>
-    /// S13: the acquisition program reads the next scan's schedule with its layout.
+    /// The acquisition program reads the next scan's schedule with its layout.
     /// </summary>
     public class UpcomingScanTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D19: the launch-analysis wizard goes past its image-channel step only when the job type's
+    /// The launch-analysis wizard goes past its image-channel step only when the job type's
     /// required channels are among those chosen for analysis.
     /// </summary>
     public class AnalysisJobChannelRulesTests

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Solletra.IncuCyte.Tests
 {
-    /// <summary>D10 on a local archive: View Movie reads a well's stare-mode movie from the archive's scan folder.</summary>
+    /// <summary>On a local archive: View Movie reads a well's stare-mode movie from the archive's scan folder.</summary>
     public partial class ArchiveSessionTests
     {
         [Fact]

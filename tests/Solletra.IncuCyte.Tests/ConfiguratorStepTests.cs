@@ -19,7 +19,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// C1: the configurator's steps through its manager classes, run in a folder laid down as 021's build
+    /// The configurator's steps through its manager classes, run in a folder laid down as 021's build
     /// lays the program down (Data/Cal, Data/DB with the schemas, D:/SolletraFiles/Settings), with the
     /// settings of 021's App.config, against the SQL Server stand-in.
     /// </summary>

@@ -107,7 +107,7 @@ namespace Solletra.IncuCyte.Tests
             }
         }
     
-        // C1: the configurator's "Update Database Structure" runs the code's absent DbUpdater steps on
+        // The configurator's "Update Database Structure" runs the code's absent DbUpdater steps on
         // the device's databases; on an IncuCyteDB one step behind (the 2020B release step not
         // recorded, its pass criterion at the older value) it applies and records that step.
         [Fact]

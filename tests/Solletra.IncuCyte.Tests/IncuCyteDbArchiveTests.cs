@@ -54,13 +54,13 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(new[] { "3" }, SdfTemplates.Column(sdf, "SELECT [LayoutID] FROM [LayoutVessels] WHERE [VesselID] = 1"));
             Assert.Equal(new[] { "Well A1" }, SdfTemplates.Column(sdf, "SELECT [Name] FROM [ScanPatterns]"));
             Assert.Equal(0, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [LogEntries]")));
-            // An archived colour vessel reads its cube colours' focus offsets when it opens (D29).
+            // An archived colour vessel reads its cube colours' focus offsets when it opens.
             Assert.Equal(1, Convert.ToInt32(SdfTemplates.Scalar(sdf, "SELECT COUNT(*) FROM [FocusOffsets]")));
             // The vessel not archived comes along as deleted; the archived one does not.
             Assert.Equal(new[] { "2" }, SdfTemplates.Column(sdf, "SELECT [VesselID] FROM [Vessels] WHERE [DeletedAt] IS NOT NULL"));
         }
 
-        // D21: a definition imported into an archive is checked against the archive's schedule optics,
+        // A definition imported into an archive is checked against the archive's schedule optics,
         // which its session reads with the device status (SessionCache); the seeded optics rows
         // named a user no archive has (NullReferenceException, "cannot be imported").
         [Fact]
@@ -79,7 +79,7 @@ namespace Solletra.IncuCyte.Tests
             }
         }
 
-        // D29: the device's archive target drives (and the drives searched for its attached
+        // The device's archive target drives (and the drives searched for its attached
         // archives) leave out its system drive.
         [Fact]
         public void DeviceArchiveDrivesLeaveOutTheSystemDrive()

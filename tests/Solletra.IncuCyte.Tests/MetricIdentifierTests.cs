@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D18/D15: custom metrics are stored by the identifiers of their fundamental metrics and found
+    /// Custom metrics are stored by the identifiers of their fundamental metrics and found
     /// again by them when a graph or the metric editor is built.
     /// </summary>
     public class MetricIdentifierTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D28: plate maps are designed through the map's WellSetEditor, stored as XML bytes and loaded
+    /// Plate maps are designed through the map's WellSetEditor, stored as XML bytes and loaded
     /// back for viewing (replicates) and graphing.
     /// </summary>
     public class PlateMapTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D21: an exported definition file is a copy of the export template (the IncuCyteDB schema
+    /// An exported definition file is a copy of the export template (the IncuCyteDB schema
     /// as an .sdf) holding the definition; importing it reads the definition back with its cube.
     /// </summary>
     public class ProcDefImportExportTests : IDisposable

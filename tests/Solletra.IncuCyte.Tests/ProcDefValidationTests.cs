@@ -8,7 +8,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D20/D19: a processing definition is restored from its stored state before an analysis job
+    /// A processing definition is restored from its stored state before an analysis job
     /// runs or the editor shows it; these are the rules that restoring and editing rest on.
     /// </summary>
     public class ProcDefValidationTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Tests
 {
     /// <summary>
-    /// D26: rules the schedule timeline and its save rest on (the schedule repository runs the
+    /// Rules the schedule timeline and its save rest on (the schedule repository runs the
     /// helper on every save).
     /// </summary>
     public class ScheduleRulesTests

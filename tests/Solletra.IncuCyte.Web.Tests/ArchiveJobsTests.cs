@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.Web.Tests
             DeviceSite.Start();
         }
 
-        // S3: a scanned vessel's estimate plan names its scan; its new archive job's database copy
+        // A scanned vessel's estimate plan names its scan; its new archive job's database copy
         // task is marked started and done through the task tables.
         [Fact]
         public void NewArchiveJobOfAScannedVesselRunsItsDatabaseCopyTask()
@@ -41,7 +41,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("Succeeded", completed.Status);
         }
 
-        // A1: an archive of one well of a scanned vessel hands the processor its scan vessel folder
+        // An archive of one well of a scanned vessel hands the processor its scan vessel folder
         // with that well's files only (its filter "A1-*" is joined in SQL by T-SQL's string +).
         [Fact]
         public void ArchiveOfOneWellCopiesThatWellsFiles()

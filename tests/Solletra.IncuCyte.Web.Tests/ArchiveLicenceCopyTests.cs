@@ -5,7 +5,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Web.Tests
 {
     /// <summary>
-    /// The device stages its licence files for an archive job (A1's "Authorizing archive" step).
+    /// The device stages its licence files for an archive job (its "Authorizing archive" step).
     /// </summary>
     public class ArchiveLicenceCopyTests
     {

@@ -22,7 +22,7 @@ namespace Solletra.IncuCyte.Web.Tests
             DeviceSite.Start();
         }
 
-        // S1: the desktop program's login goes through FastInitialConnection to the Users table.
+        // The desktop program's login goes through FastInitialConnection to the Users table.
         [Fact]
         public void DoUserLogin_answers_the_user_only_for_the_right_password()
         {
@@ -39,7 +39,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Null(wrong.Value);
         }
 
-        // S2: Standard's hardware configuration is the active row the installer wrote.
+        // Standard's hardware configuration is the active row the installer wrote.
         [Fact]
         public void Standard_GetHardwareConfig_reads_the_active_configuration()
         {
@@ -49,7 +49,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(1, resp.Value.BuildTypeID);
         }
 
-        // S6: creating a vessel through the automation route is refused on a build without automation,
+        // Creating a vessel through the automation route is refused on a build without automation,
         // and the refusal comes back in the response rather than as a server error.
         [Fact]
         public void CreateVessel_is_refused_on_a_build_without_automation()
@@ -62,7 +62,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(0, resp.Data);
         }
 
-        // S6: on an automation build, CreateVessel copies a scanned vessel and its analysis onto a new
+        // On an automation build, CreateVessel copies a scanned vessel and its analysis onto a new
         // on-demand schedule: a new automation vessel with the given label and a schedule job.
         [Fact]
         public void CreateVessel_copies_a_scanned_vessel_onto_the_on_demand_schedule()
@@ -87,7 +87,7 @@ namespace Solletra.IncuCyte.Web.Tests
             }
         }
 
-        // S2: Standard's vessel and scan calls read the scanned vessel's rows.
+        // Standard's vessel and scan calls read the scanned vessel's rows.
         [Fact]
         public void Standard_vessel_and_scan_calls_read_the_scanned_vessel()
         {
@@ -107,7 +107,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal("Plate 6", search.Value.VesselTypeName);
         }
 
-        // F1/S7: the front panel's dashboard reads the device status, the repeating schedule (none
+        // The front panel's dashboard reads the device status, the repeating schedule (none
         // to scan) and the optics of the schedule the installer wrote.
         [Fact]
         public void Dashboard_shows_the_status_row_and_the_default_schedule_optics()
@@ -121,7 +121,7 @@ namespace Solletra.IncuCyte.Web.Tests
             Assert.Equal(global::WebServices.DTO.DeviceActivityTypeCode.Idle, dto.SystemStatus.PrimaryStatus);
         }
 
-        // S12: the controller overview reads the device details lines and the device status row.
+        // The controller overview reads the device details lines and the device status row.
         [Fact]
         public void ControllerInfo_reads_versions_and_status()
         {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Solletra.IncuCyte.Web.Tests
 {
-    /// <summary>S12: Home.aspx's status square keeps the colour its page gives it after the markup's own style.</summary>
+    /// <summary>Home.aspx's status square keeps the colour its page gives it after the markup's own style.</summary>
     public class HomePageTests
     {
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Web.Tests
 {
     /// <summary>
-    /// S5: the Service web service's support downloads, zipped from the device's log and setup files.
+    /// The Service web service's support downloads, zipped from the device's log and setup files.
     /// </summary>
     public class SupportFilesTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// P8's start: IncuCyteAnalysisJobProcessor.exe parses its arguments and opens the job's
+    /// The analysis job processor's start: IncuCyteAnalysisJobProcessor.exe parses its arguments and opens the job's
     /// processor window, which shows that it is preparing (the processing starts once it shows);
     /// arguments without a job ID are refused with the error the program prints under its usage.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
-    /// A1's crash: the archive job processor's window presenter runs the job, and an exception the
+    /// The archive job processor's window presenter runs the job, and an exception the
     /// processor does not handle ends in "Processor crashed." and a crash log entry for the job.
     /// </summary>
     public class ArchiveJobProcessorCrashTests

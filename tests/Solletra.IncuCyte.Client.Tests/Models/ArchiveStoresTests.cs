@@ -84,7 +84,7 @@ namespace Solletra.IncuCyte.Client.Tests
             }
         }
 
-        // A1: the processor copies the archive database the device made in the job's staging
+        // The processor copies the archive database the device made in the job's staging
         // folder; a staging file the device does not have fails the step.
         [Fact]
         public void ProcessorCopiesTheDevicesStagedArchiveFilesIntoTheArchiveFolder()
