@@ -23,7 +23,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F3_SpatialCalibrationScreenShowsLabelledTrays()
+        public void SpatialCalibrationScreenShowsLabelledTrays()
         {
             _panel.DeviceActivity("Idle");
             _panel.Open<AdministerMenuFragment>(view => view.FindViewById(Resource.Id.administer_button));

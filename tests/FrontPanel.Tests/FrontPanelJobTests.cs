@@ -32,7 +32,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F1_DashboardShowsThePolledStatusAndStopsTheActivity()
+        public void DashboardShowsThePolledStatusAndStopsTheActivity()
         {
             _panel.ServeDashboard(DeviceActivityTypeCode.Scanning, remainingSeconds: 3690);
             _panel.Site.Json("Api/FrontPanel/SystemTools/getdetectedfiltermodule", new DetectFilterModuleDto { DetectedCube = "Green/Orange/NIR StandS4 Alpha Optical Module" });
@@ -55,7 +55,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F2_AdministerMenuOpensTheDeviceInformation()
+        public void AdministerMenuOpensTheDeviceInformation()
         {
             _panel.Site.Json("Api/FrontPanel/SystemStatus/DeviceInfo", new DeviceInformationDto { MacAddress = "00-11-22-33-44-55", IpAddress = "10.0.0.7", ResultDetails = "Controller 2024A" });
 
@@ -68,7 +68,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F3_OpticsTestRunsOnAnIdleDevice()
+        public void OpticsTestRunsOnAnIdleDevice()
         {
             _panel.DeviceActivity("Idle");
             _panel.Site.Soap("RunOpticsCalTests", "<Status>Succeeded</Status>");
@@ -87,7 +87,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F3_ResultsScreenShowsEachObjectivesResult()
+        public void ResultsScreenShowsEachObjectivesResult()
         {
             _panel.Site.Json("Api/FrontPanel/CalibrationResults/Optics", new TestResultsDto
             {
@@ -116,7 +116,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F4_ToolsWarmUpRunsOnAnIdleDevice()
+        public void ToolsWarmUpRunsOnAnIdleDevice()
         {
             _panel.DeviceActivity("Idle");
 
@@ -131,7 +131,7 @@ namespace FrontPanel.Tests
         }
 
         [Fact]
-        public void F5_RaidStatusThenSilence()
+        public void RaidStatusThenSilence()
         {
             _panel.Site.Json("Api/FrontPanel/SystemStatus/RaidStatus", new RaidStatusDto { RaidStatus = RaidStatus.SubOptimal, ResultDetails = "Disk 2 rebuilding" });
 
