@@ -429,7 +429,7 @@ namespace Solletra.IncuCyte.Win
             {
                 // Painting stops after the base paint when no vessel is set. This also guards the
                 // Vessel calls below.
-                if (Vessel == null) return;	// WARE-258
+                if (Vessel == null) return;
 
                 //Paint the selected sectors in the SelectedSectorsColor property
                 foreach (Swell s in selectedSwells)

@@ -7,7 +7,7 @@ namespace Solletra.IncuCyte.Hubs {
     public class QueryStringParameters {
 
         /// <summary>
-        /// VSNC-740 IC project file is locked when navigating to the editor. We will pass in this parameter for any open() call for any JSProxy.
+        /// IC project file is locked when navigating to the editor. We will pass in this parameter for any open() call for any JSProxy.
         /// </summary>
         public const string ConsoleUserMode = "consoleUserMode";
     }

@@ -150,7 +150,7 @@ namespace Solletra.Alglib.CurveFitting
             rSquared = fitReport.r2;
 
             /*
-             * BUILD-250 Test each parameter one at at time to see if a lock on some bounds 
+             * Test each parameter one at at time to see if a lock on some bounds 
              * + the others unlocked will result in better outcome, if not return error 3
              */
             if (retCode == 2 || retCode == 7)
@@ -292,7 +292,7 @@ namespace Solletra.Alglib.CurveFitting
             rSquared = fitReport.r2;
 
             /*
-             * BUILD-250 Test each parameter one at at time to see if a lock on some bounds 
+             * Test each parameter one at at time to see if a lock on some bounds 
              * + the others unlocked will result in better outcome, if not return error 3
              */
             if (retCode == 2 || retCode == 7)

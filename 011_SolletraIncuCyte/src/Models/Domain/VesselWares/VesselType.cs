@@ -43,7 +43,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares
    * because we exceeded the region of interest (e.g ROI) inscribed my the vessel. 
    * 
    * NOTES
-   * A. DPSB-71: Image Sequence Num & Scan Pattern -- removed the ImageSiteResolution 
+   * A. Image Sequence Num & Scan Pattern -- removed the ImageSiteResolution 
    * property because the datatype was hard to read to work with and was not east to map 
    * into the ImageSiteGeometry which is an IEnumeration upon returning all sites. In addition
    * with the data structures in place as they are (cell image resolution) it seemed the 

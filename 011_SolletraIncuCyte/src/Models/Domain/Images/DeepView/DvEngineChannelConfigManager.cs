@@ -379,8 +379,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView {
 
                 // add configs for job outputs
                 List<IImageType> jobTypes = jTypes.Where(c =>
-                       !(c is ChemoColorPreProcImageType) //3320: chemotaxis preproc color images
-                    && !(c is CorrectedBrightFieldImageType))  // 4161: handled after preproc
+                       !(c is ChemoColorPreProcImageType) //chemotaxis preproc color images
+                    && !(c is CorrectedBrightFieldImageType))  // handled after preproc
                     .ToList(); // remove preproc color images, corr bf until last to order correctly
                 List<ChemoColorPreProcImageType> preProcJobTypes = jTypes
                     .Where(c => c is ChemoColorPreProcImageType)

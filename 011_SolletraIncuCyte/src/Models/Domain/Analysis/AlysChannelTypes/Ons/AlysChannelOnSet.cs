@@ -91,7 +91,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes.Ons
         }
 
         // For deserialization of PDEFs created before alys issues were resolved
-        // and worked around CDS-495/CDS-502.  The file being deserialized should
+        // and worked around.  The file being deserialized should
         // then never see the writing.  Unfortunately, this means that files are
         // getting loaded with this ctor before the workaround code can see the
         // stateset, so everything backs up on this setter and then has to be
