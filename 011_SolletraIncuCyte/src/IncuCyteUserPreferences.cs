@@ -275,7 +275,7 @@ public class IncuCyteUserPreferences
 
     public string GetMaskBlendMode(string defaultVal)
     {
-        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.MaskBlendMode, (string)defaultVal);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.MaskBlendMode, defaultVal);
     }
 
     public void SetMaskBlendMode(string val)
@@ -292,7 +292,7 @@ public class IncuCyteUserPreferences
         // "Phase." followed by the MaskTypeOutlines partial. Changing the separator or the partial
         // orphans every value already stored.
         var fullKey = keyPreface + "." + subKey;
-        return StaticUserPreferences.GetPref(fullKey, (bool)defaultVal);
+        return StaticUserPreferences.GetPref(fullKey, defaultVal);
     }
 
     public void SetMaskTypeOutlines(string keyPreface, bool val)
@@ -309,7 +309,7 @@ public class IncuCyteUserPreferences
         // The same prefix scheme as the outline flag, with a different partial, so one prefix
         // groups all mask settings of a type.
         var fullKey = keyPrefix + "." + subKey;
-        return StaticUserPreferences.GetPref(fullKey, (int)defaultVal);
+        return StaticUserPreferences.GetPref(fullKey, defaultVal);
     }
     
     public void SetMaskTypeOutlineWidth(string keyPrefix, int val)
@@ -380,7 +380,7 @@ public class IncuCyteUserPreferences
         // Colours are persisted as a single ARGB int, alpha included. For example, opaque red is
         // stored as ToArgb() = 0xFFFF0000, which is -65536 as a signed int.
         var defaultVal = defaultColor.ToArgb();
-        return System.Drawing.Color.FromArgb(StaticUserPreferences.GetPref(key, (int)defaultVal));
+        return System.Drawing.Color.FromArgb(StaticUserPreferences.GetPref(key, defaultVal));
     }
 
     public Color GetColor(string keyPrefix, Color defaultColor)
@@ -414,7 +414,7 @@ public class IncuCyteUserPreferences
         var val = (int)defaultMode;
         // Enum settings are persisted as their int values. Reordering or renumbering
         // UserPrefAutoScaleModeCode changes the meaning of values already saved.
-        return (UserPrefAutoScaleModeCode)StaticUserPreferences.GetPref(AutoScaleModeKey, (int)val);
+        return (UserPrefAutoScaleModeCode)StaticUserPreferences.GetPref(AutoScaleModeKey, val);
     }
 
     private string GetColormapKey(string imageTypeFriendlyName)
@@ -560,7 +560,7 @@ public class IncuCyteUserPreferences
 
     public bool ShowImageLegend
     {
-        get { return StaticUserPreferences.GetPref(ShowImageLegendKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(ShowImageLegendKey, true); }
         set
         {
             StaticUserPreferences.SetPref(ShowImageLegendKey, value);
@@ -695,7 +695,7 @@ public class IncuCyteUserPreferences
     //------------------------------------------------------------
     public bool FluorescenceImageAlwaysAutoScale
     {
-        get { return StaticUserPreferences.GetPref(FluorescenceImageAlwaysAutoscaleKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(FluorescenceImageAlwaysAutoscaleKey, true); }
         set
         {
             StaticUserPreferences.SetPref(FluorescenceImageAlwaysAutoscaleKey, value);
@@ -741,7 +741,7 @@ public class IncuCyteUserPreferences
     public int MoviePlayerFrameRate
     {
         // Default playback rate is 18 frames per second.
-        get { return StaticUserPreferences.GetPref(MoviePlayerFrameRateKey, (int)18); }
+        get { return StaticUserPreferences.GetPref(MoviePlayerFrameRateKey, 18); }
         set
         {
             StaticUserPreferences.SetPref(MoviePlayerFrameRateKey, value);
@@ -753,7 +753,7 @@ public class IncuCyteUserPreferences
 
     public bool ExportShowTimestamp
     {
-        get { return StaticUserPreferences.GetPref(ExportShowTimestampKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(ExportShowTimestampKey, true); }
         set
         {
             StaticUserPreferences.SetPref(ExportShowTimestampKey, value);
@@ -765,7 +765,7 @@ public class IncuCyteUserPreferences
 
     public bool ExportShowLegend
     {
-        get { return StaticUserPreferences.GetPref(ExportShowLegendKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(ExportShowLegendKey, true); }
         set
         {
             StaticUserPreferences.SetPref(ExportShowLegendKey, value);
@@ -775,7 +775,7 @@ public class IncuCyteUserPreferences
 
     public bool ExportShowPois
     {
-        get { return StaticUserPreferences.GetPref(ExportShowPoisKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(ExportShowPoisKey, false); }
         set
         {
             StaticUserPreferences.SetPref(ExportShowPoisKey, value);
@@ -927,7 +927,7 @@ public class IncuCyteUserPreferences
 
     public bool SsaExportUseAbsTime
     {
-        get { return StaticUserPreferences.GetPref(SsaExportUseAbsTimeKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(SsaExportUseAbsTimeKey, false); }
         set
         {
             StaticUserPreferences.SetPref(SsaExportUseAbsTimeKey, value);
@@ -953,7 +953,7 @@ public class IncuCyteUserPreferences
 
     public bool MetricLayoutShowLabels
     {
-        get { return StaticUserPreferences.GetPref(MetricLayoutShowLabelsKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(MetricLayoutShowLabelsKey, true); }
         set
         {
             StaticUserPreferences.SetPref(MetricLayoutShowLabelsKey, value);
@@ -1013,7 +1013,7 @@ public class IncuCyteUserPreferences
 
     public bool MetricIncludeHeader
     {
-        get { return StaticUserPreferences.GetPref(MetricIncludeHeaderKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(MetricIncludeHeaderKey, false); }
         set
         {
             StaticUserPreferences.SetPref(MetricIncludeHeaderKey, value);
@@ -1037,7 +1037,7 @@ public class IncuCyteUserPreferences
 
     public bool MetricIndividualImages
     {
-        get { return StaticUserPreferences.GetPref(MetricIndividualImagesKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(MetricIndividualImagesKey, false); }
         set
         {
             StaticUserPreferences.SetPref(MetricIndividualImagesKey, value);
@@ -1049,7 +1049,7 @@ public class IncuCyteUserPreferences
 
     public bool MetricErrorPerImage
     {
-        get { return StaticUserPreferences.GetPref(MetricErrorPerImageKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(MetricErrorPerImageKey, true); }
         set
         {
             StaticUserPreferences.SetPref(MetricErrorPerImageKey, value);
@@ -1073,7 +1073,7 @@ public class IncuCyteUserPreferences
 
     public bool BlobCountingShowBlobCenters
     {
-        get { return StaticUserPreferences.GetPref(BlobCountingShowBlobCentersKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(BlobCountingShowBlobCentersKey, true); }
         set
         {
             StaticUserPreferences.SetPref(BlobCountingShowBlobCentersKey, value);
@@ -1085,7 +1085,7 @@ public class IncuCyteUserPreferences
 
     public bool BlobCountingHideFiltered
     {
-        get { return StaticUserPreferences.GetPref(BlobCountingHideFilteredKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(BlobCountingHideFilteredKey, true); }
         set
         {
             StaticUserPreferences.SetPref(BlobCountingHideFilteredKey, value);
@@ -1105,7 +1105,7 @@ public class IncuCyteUserPreferences
 
     public bool AngiogenesisHideFiltered
     {
-        get { return StaticUserPreferences.GetPref(AngiogenesisHideFilteredKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(AngiogenesisHideFilteredKey, true); }
         set
         {
             StaticUserPreferences.SetPref(AngiogenesisHideFilteredKey, value);
@@ -1125,7 +1125,7 @@ public class IncuCyteUserPreferences
 
     public bool AngiogenesisShowTubeSkeletons
     {
-        get { return StaticUserPreferences.GetPref(AngiogenesisShowTubeSkeletonsKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(AngiogenesisShowTubeSkeletonsKey, true); }
         set
         {
             StaticUserPreferences.SetPref(AngiogenesisShowTubeSkeletonsKey, value);
@@ -1263,7 +1263,7 @@ public class IncuCyteUserPreferences
     private int VesselLabelsSpecInt
     {
         // Label flags are stored as an int, defaulting to 0.
-        get { return StaticUserPreferences.GetPref(ViewLabelsKey, (int)0); }
+        get { return StaticUserPreferences.GetPref(ViewLabelsKey, 0); }
         set
         {
             StaticUserPreferences.SetPref(ViewLabelsKey, value);
@@ -1354,7 +1354,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowLoseCustomPaletteMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowLoseCustomPaletteMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowLoseCustomPaletteMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowLoseCustomPaletteMessageAgainKey, value);
@@ -1365,7 +1365,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowCantOpenVesselFromGraph
     {
-        get { return StaticUserPreferences.GetPref(DontShowCantOpenVesselFromGraphKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowCantOpenVesselFromGraphKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowCantOpenVesselFromGraphKey, value);
@@ -1375,7 +1375,7 @@ public class IncuCyteUserPreferences
     
     public bool ShowExperimentNameInTraces
     {
-        get { return StaticUserPreferences.GetPref(ShowExperimentNameInTracesKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(ShowExperimentNameInTracesKey, false); }
         set
         {
             StaticUserPreferences.SetPref(ShowExperimentNameInTracesKey, value);
@@ -1420,7 +1420,7 @@ public class IncuCyteUserPreferences
 
     public bool AutoCoolAllowReordering
     {
-        get { return StaticUserPreferences.GetPref(AutoCoolAllowReorderingKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(AutoCoolAllowReorderingKey, true); }
         set
         {
             StaticUserPreferences.SetPref(AutoCoolAllowReorderingKey, value);
@@ -1433,7 +1433,7 @@ public class IncuCyteUserPreferences
     public int AutoCoolRoundUpMinutes
     {
         // Rounding defaults to 15 minutes.
-        get { return StaticUserPreferences.GetPref(AutoCoolRoundUpMinutesKey, (int)15); }
+        get { return StaticUserPreferences.GetPref(AutoCoolRoundUpMinutesKey, 15); }
         set
         {
             StaticUserPreferences.SetPref(AutoCoolRoundUpMinutesKey, value);
@@ -1482,7 +1482,7 @@ public class IncuCyteUserPreferences
     public int HistogramBinCountBox
     {
         // With no stored count, the default is a single bin.
-        get { return StaticUserPreferences.GetPref(HistogramKey + "Count", (int)1); }
+        get { return StaticUserPreferences.GetPref(HistogramKey + "Count", 1); }
         set { StaticUserPreferences.SetPref(HistogramKey + "Count", value); }
     }
 
@@ -1490,7 +1490,7 @@ public class IncuCyteUserPreferences
 
     public bool UseHistogramMinimum
     {
-        get { return StaticUserPreferences.GetPref(HistogramKey + "UseMin", (bool)false); }
+        get { return StaticUserPreferences.GetPref(HistogramKey + "UseMin", false); }
         set { StaticUserPreferences.SetPref(HistogramKey + "UseMin", value); }
     }
 
@@ -1498,7 +1498,7 @@ public class IncuCyteUserPreferences
 
     public bool UseHistogramMaximum
     {
-        get { return StaticUserPreferences.GetPref(HistogramKey + "UseMax", (bool)false); }
+        get { return StaticUserPreferences.GetPref(HistogramKey + "UseMax", false); }
         set { StaticUserPreferences.SetPref(HistogramKey + "UseMax", value); }
     }
 
@@ -1506,7 +1506,7 @@ public class IncuCyteUserPreferences
 
     public bool UseHistogramBinCount
     {
-        get { return StaticUserPreferences.GetPref(HistogramKey + "UseCount", (bool)false); }
+        get { return StaticUserPreferences.GetPref(HistogramKey + "UseCount", false); }
         set { StaticUserPreferences.SetPref(HistogramKey + "UseCount", value); }
     }
 
@@ -1514,7 +1514,7 @@ public class IncuCyteUserPreferences
 
     public bool UseHistogramAutoscale
     {
-        get { return StaticUserPreferences.GetPref(HistogramKey + "UseAutoscale", (bool)false); }
+        get { return StaticUserPreferences.GetPref(HistogramKey + "UseAutoscale", false); }
         set { StaticUserPreferences.SetPref(HistogramKey + "UseAutoscale", value); }
     }
 
@@ -1599,7 +1599,7 @@ public class IncuCyteUserPreferences
     /// </summary>
     public bool DontShowAlysJobCreatedMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowAlysJobCreatedMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowAlysJobCreatedMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowAlysJobCreatedMessageAgainKey, value);
@@ -1613,7 +1613,7 @@ public class IncuCyteUserPreferences
     /// </summary>
     public bool DontShowViaClientArchJobCreatedMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowViaClientArchJobCreatedMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowViaClientArchJobCreatedMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowViaClientArchJobCreatedMessageAgainKey, value);
@@ -1627,7 +1627,7 @@ public class IncuCyteUserPreferences
     /// </summary>
     public bool DontShowViaDeviceArchJobCreatedMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowViaDeviceArchJobCreatedMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowViaDeviceArchJobCreatedMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowViaDeviceArchJobCreatedMessageAgainKey, value);
@@ -1637,7 +1637,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowBrowseArchJobInstructionMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowBrowseArchJobInstructionMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowBrowseArchJobInstructionMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowBrowseArchJobInstructionMessageAgainKey, value);
@@ -1647,7 +1647,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowBrowseDemoInstructionMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowBrowseDemoInstructionMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowBrowseDemoInstructionMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowBrowseDemoInstructionMessageAgainKey, value);
@@ -1657,7 +1657,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowBrowseArchJobDestinationInstructionMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowBrowseArchJobDestinationInstructionMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowBrowseArchJobDestinationInstructionMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowBrowseArchJobDestinationInstructionMessageAgainKey, value);
@@ -1668,7 +1668,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowDeviceArchJobInstructionMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowDeviceArchJobInstructionMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowDeviceArchJobInstructionMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowDeviceArchJobInstructionMessageAgainKey, value);
@@ -1678,7 +1678,7 @@ public class IncuCyteUserPreferences
 
     public bool ShowExtendedVesselViewFormText
     {
-        get { return StaticUserPreferences.GetPref(ShowExtendedVesselViewFormTextKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(ShowExtendedVesselViewFormTextKey, false); }
         set 
         {
             StaticUserPreferences.SetPref(ShowExtendedVesselViewFormTextKey, value);
@@ -1727,7 +1727,7 @@ public class IncuCyteUserPreferences
     {
         // The default depends on the build. Debug builds suppress this warning until the user
         // stores a choice; other builds show it. A stored value overrides this either way.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, (bool)SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellViewVesselWarningMessageAgainKey, value);
@@ -1741,7 +1741,7 @@ public class IncuCyteUserPreferences
     public bool DontShowWholeWellImageExportSizeWarningMessageAgain
     {
         // Same build-dependent default as the whole-well view warning.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, (bool)SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellImageExportSizeWarningMessageAgainKey, value);
@@ -1755,7 +1755,7 @@ public class IncuCyteUserPreferences
     public bool DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgain
     {
         // Same build-dependent default as the whole-well view warning.
-        get { return StaticUserPreferences.GetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, (bool)SnDev.IsDebug); }
+        get { return StaticUserPreferences.GetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, SnDev.IsDebug); }
         set
         {
             StaticUserPreferences.SetPref(DontShowWholeWellMovieOrImageSetExportSizeWarningMessageAgainKey, value);
@@ -1768,7 +1768,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowColumnFiltersAppliedWarningMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowColumnFiltersAppliedWarningMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowColumnFiltersAppliedWarningMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowColumnFiltersAppliedWarningMessageAgainKey, value);
@@ -1779,7 +1779,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowColumnFiltersDeleteWarningMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowColumnFiltersDeleteWarningMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowColumnFiltersDeleteWarningMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowColumnFiltersDeleteWarningMessageAgainKey, value);
@@ -1789,7 +1789,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowPOIButtonClickMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowPOIButtonClickMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowPOIButtonClickMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowPOIButtonClickMessageAgainKey, value);
@@ -1799,7 +1799,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowPrintingMarkButtonClickMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowPrintingMarkButtonClickMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowPrintingMarkButtonClickMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowPrintingMarkButtonClickMessageAgainKey, value);
@@ -1809,7 +1809,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowPOISetStartTimeMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowPOISetStartTimeMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowPOISetStartTimeMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowPOISetStartTimeMessageAgainKey, value);
@@ -1819,7 +1819,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowPOISetEndTimeMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowPOISetEndTimeMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowPOISetEndTimeMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowPOISetEndTimeMessageAgainKey, value);
@@ -1829,7 +1829,7 @@ public class IncuCyteUserPreferences
 
     public bool DontShowChippingMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowChippingMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowChippingMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowChippingMessageAgainKey, value);
@@ -1840,7 +1840,7 @@ public class IncuCyteUserPreferences
     
     public bool DontShowMemoryLimitMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowMemoryLimitMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowMemoryLimitMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowMemoryLimitMessageAgainKey, value);
@@ -1849,7 +1849,7 @@ public class IncuCyteUserPreferences
     }
     public bool DontShowArchiveRemovesByScanMetricsIfScanNotArchivedMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowArchiveRemovesByScanMetricsIfScanNotArchivedMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowArchiveRemovesByScanMetricsIfScanNotArchivedMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowArchiveRemovesByScanMetricsIfScanNotArchivedMessageAgainKey, value);
@@ -2003,7 +2003,7 @@ public class IncuCyteUserPreferences
     //------------------------------------------------------------
     public bool DontShowAddProcDefIn32BitRestrictionMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowAddProcDefIn32BitRestrictionMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowAddProcDefIn32BitRestrictionMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowAddProcDefIn32BitRestrictionMessageAgainKey, value);
@@ -2026,7 +2026,7 @@ public class IncuCyteUserPreferences
     //------------------------------------------------------------
     public bool DontShowNoScheduledScansForVesselMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowNoScheduledScansForVesselMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowNoScheduledScansForVesselMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowNoScheduledScansForVesselMessageAgainKey, value);
@@ -2039,7 +2039,7 @@ public class IncuCyteUserPreferences
     //------------------------------------------------------------
     public bool DontShowUseSamplePatternMessageAgain
     {
-        get { return StaticUserPreferences.GetPref(DontShowUseSamplePatternMessageAgainKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(DontShowUseSamplePatternMessageAgainKey, false); }
         set
         {
             StaticUserPreferences.SetPref(DontShowUseSamplePatternMessageAgainKey, value);
@@ -2070,19 +2070,19 @@ public class IncuCyteUserPreferences
     /// </summary>
     public bool ShowFpsPreview
     {
-        get { return StaticUserPreferences.GetPref(ShowFpsPreviewMovieKey, (bool)true); }
+        get { return StaticUserPreferences.GetPref(ShowFpsPreviewMovieKey, true); }
         set { StaticUserPreferences.SetPref(ShowFpsPreviewMovieKey, value); }
     }
 
     public bool AlignExportTimeStampWithExperiment
     {
-        get { return StaticUserPreferences.GetPref(AlignTimeStampWithExperimentKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(AlignTimeStampWithExperimentKey, false); }
         set { StaticUserPreferences.SetPref(AlignTimeStampWithExperimentKey, value); }
     }
 
     public bool ShowApsoluteTimesInFilenames
     {
-        get { return StaticUserPreferences.GetPref(ShowAbsoluteTimesInFileNamesKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(ShowAbsoluteTimesInFileNamesKey, false); }
         set { StaticUserPreferences.SetPref(ShowAbsoluteTimesInFileNamesKey, value); }
     }
 
@@ -2095,7 +2095,7 @@ public class IncuCyteUserPreferences
     {
         // Graph export type and size are strings supplied and read back by the caller, with no
         // validation here.
-        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GraphImageExportFileType, (string)defaultVal);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GraphImageExportFileType, defaultVal);
     }
 
     public void SetGraphImageExportType(string val)
@@ -2107,7 +2107,7 @@ public class IncuCyteUserPreferences
 
     public string GetGraphImageExportSize(string defaultVal)
     {
-        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GraphImageExportFileSize, (string)defaultVal);
+        return StaticUserPreferences.GetPref(IncuCyteConstants.UserPrefs.Keys.GraphImageExportFileSize, defaultVal);
     }
 
     public void SetGraphImageExportSize(string val)
@@ -2154,7 +2154,7 @@ public class IncuCyteUserPreferences
     public bool ExportShowColormap
     {
         // The colour map scale is off by default in exports, unlike timestamp and legend.
-        get { return StaticUserPreferences.GetPref(ExportShowColormapKey, (bool)false); }
+        get { return StaticUserPreferences.GetPref(ExportShowColormapKey, false); }
         set
         {
             StaticUserPreferences.SetPref(ExportShowColormapKey, value);
