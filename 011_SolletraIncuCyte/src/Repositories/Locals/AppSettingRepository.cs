@@ -489,7 +489,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       // an archive job after completion starts.
       get
       {
-        return (long)GetOrCreateInt64("ArchiveHardSizeLimit", 3000000000000L);
+        return GetOrCreateInt64("ArchiveHardSizeLimit", 3000000000000L);
       }
     }
 
@@ -502,7 +502,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       // ArchiveHardSizeLimit stops scanning.
       get
       {
-        return (long)GetOrCreateInt64("ArchiveSoftSizeLimit", 750000000000L);
+        return GetOrCreateInt64("ArchiveSoftSizeLimit", 750000000000L);
       }
     }
 
@@ -521,7 +521,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       get
       {
         var result = new ProcDefExportMeta(
-          (int)GetInt32OrNullIfAbsent("ProcDefExport-OriginalProcDefID").GetValueOrDefault(),
+          GetInt32OrNullIfAbsent("ProcDefExport-OriginalProcDefID").GetValueOrDefault(),
           GetStringOrNullIfAbsent("ProcDefExport-OriginalUserName"),
           GetStringOrNullIfAbsent("ProcDefExport-ControllerMachineName"),
           GetStringOrNullIfAbsent("ProcDefExport-ControllerSerialNumber"),

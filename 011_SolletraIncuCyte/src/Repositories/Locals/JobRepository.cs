@@ -241,7 +241,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         /// <summary>True once the job's status (main database) says some or all of it is done.</summary>
         public bool IsSomeCompleteForNow(int jobID)
         {
-            return ((int)TableWrap.GetJobAsserted(jobID, true).AlysJobStatusID).ToJobStatusTypeCode().ToJobStatus().IsSomeCompleteForNow;
+            return TableWrap.GetJobAsserted(jobID, true).AlysJobStatusID.ToJobStatusTypeCode().ToJobStatus().IsSomeCompleteForNow;
         }
 
         /// <summary>

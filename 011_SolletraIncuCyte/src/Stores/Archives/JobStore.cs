@@ -162,7 +162,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 						state.CreatedAt = aj.CreatedAt;
 						try
 						{
-							var jobID = new JobID((int)aj.AlysJobID);
+							var jobID = new JobID(aj.AlysJobID);
 
 							// The next call can throw an exception if the job does not exist because we called
 							// IN GetProcessPendingAlysJobs() above and then the job was removed outside this IncuCyteService process; in this case we just 

@@ -284,7 +284,7 @@ namespace Solletra.IncuCyte.Models.Domain.Metrics
 			// add the rows
 			for (int r = 0; r < rows.Count; ++r)
 			{
-                Swell sector = (Swell)rows[r];
+                Swell sector = rows[r];
 				if (sector != null)
 				{
 					DataRow row = table.NewRow();

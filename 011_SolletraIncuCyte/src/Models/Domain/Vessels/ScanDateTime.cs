@@ -124,7 +124,7 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
         /// <summary>
         /// January 1, 0:00 midnight.
         /// </summary>
-        public ScanDateTime() : this((int)1,1,1,0,0)
+        public ScanDateTime() : this(1,1,1,0,0)
         {
         }
 

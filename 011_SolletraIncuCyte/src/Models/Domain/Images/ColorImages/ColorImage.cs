@@ -350,7 +350,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages {
             } else { LoadImage(); }
             // Indices 3 and below are delegated to the base class's common providers; only the
             // higher indices are handled here.
-            if ((int)description.Index <= 3)
+            if (description.Index <= 3)
                 ifp = CommonExportFormatProvider(description, calibration, stamp, imageWithAdjustment);
             else
                 switch ((ExportFormatProviderTypes)description.Index) {

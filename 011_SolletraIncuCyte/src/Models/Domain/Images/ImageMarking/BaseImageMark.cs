@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageMarking
             PointF[] newpoints = { dragUnflipped };
             matrix.TransformPoints(newpoints);
 
-            Location = (PointF)newpoints[0];
+            Location = newpoints[0];
             DragLocation = newLocation;
         }
 

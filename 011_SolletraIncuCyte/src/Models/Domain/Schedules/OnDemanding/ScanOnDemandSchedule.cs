@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding
             // one being estimated.
             var overheadSeconds = vsde.GetScanOverhead(Mgr.Schedule.Layout.ScanLayout.Vessels);
             var paddedSeconds = 1.1f * (overheadSeconds + seconds);
-            var paddedMinutes = (int) IcUtil.ConvertTotalScanMinutesToInt(paddedSeconds / 60);
+            var paddedMinutes = IcUtil.ConvertTotalScanMinutesToInt(paddedSeconds / 60);
             var paddedPlusMinutes = (paddedMinutes + 2);
             return TimeSpan.FromMinutes(paddedPlusMinutes);
         }
@@ -80,8 +80,8 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding
             }
             var vsde = new VesselScanDurationEstimator(buildType);
             var seconds = vsde.EstimateVesselSeconds(Layout.Vessel);
-            var minutes = (int)IcUtil.ConvertTotalScanMinutesToInt(seconds / 60f);
-            return TimeSpan.FromMinutes((int) minutes);
+            var minutes = IcUtil.ConvertTotalScanMinutesToInt(seconds / 60f);
+            return TimeSpan.FromMinutes(minutes);
         }
 
         public bool IsExistingVesselDeleted
