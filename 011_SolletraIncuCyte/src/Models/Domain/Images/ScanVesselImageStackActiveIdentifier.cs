@@ -120,7 +120,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 			this.StopListening();
 			// The date is compared before loading, because the load itself overwrites ScanDateTime
 			// on the reference.
-			bool flag = !ScanDateTime.Equals(this.ScanVessel.ScanDateTime, sdt);
+			bool dateChanged = !ScanDateTime.Equals(this.ScanVessel.ScanDateTime, sdt);
 			this._scanVessel.LoadScanVessel(sdt, abortIfLoaded);
 			ScanPattern scanPattern = this.ScanVessel.Vessel.ScanPattern();
 			if (preferredSwell != null)
@@ -145,7 +145,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 			// Loaded is raised before ScanDateTimeChanged, so date listeners already see the new
 			// vessel.
 			this.OnScanVesselLoaded();
-			if (flag)
+			if (dateChanged)
 			{
 				this.OnScanDateTimeChanged();
 			}

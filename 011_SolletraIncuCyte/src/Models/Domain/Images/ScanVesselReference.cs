@@ -127,19 +127,19 @@ namespace Solletra.IncuCyte.Models.Domain.Images
 
 		private void SetLoaded(ScanVessel sv)
 		{
-			bool flag = false;
+			bool dateChanged = false;
 			// The loader may return a scan at a time other than the one requested. The reference
 			// adopts the vessel's actual time and reports it as a date change.
 			if (!ScanDateTime.Equals(this.ScanDateTime, sv.ScanTime()))
 			{
 				this.ScanDateTime = sv.ScanTime();
-				flag = true;
+				dateChanged = true;
 			}
 			this.Vessel = sv;
 			// Every newly loaded vessel gets the outlier removal method stored at construction.
 			this.Vessel.SetMetricOutlierRemovalMethod(this._outlierRemovalStyle);
 			this.OnScanVesselLoaded();
-			if (flag)
+			if (dateChanged)
 			{
 				this.OnScanDateTimeChanged();
 			}
