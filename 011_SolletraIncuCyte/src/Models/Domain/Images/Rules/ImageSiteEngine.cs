@@ -134,26 +134,26 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Rules
 			{
 				// The engine is addressed by the density's position in the set as built in engine
 				// order, not in sorted order.
-				int num = this.ValidImageDensitySet.IndexOf(imageDensity);
-				VelveVo.Drawing.TotalSitesResult totalSites = this._engine.GetTotalSites(num);
+				int imageDensityIndex = this.ValidImageDensitySet.IndexOf(imageDensity);
+				VelveVo.Drawing.TotalSitesResult totalSites = this._engine.GetTotalSites(imageDensityIndex);
 				if (!totalSites.succeeded)
 				{
 					throw new IncuCyteException(string.Format("GetTotalSites in GetImageSites failed for imageDensity={0}.", imageDensity), new object[0]);
 				}
-				List<PointF> list = new List<PointF>(totalSites.totalSites);
-				List<Point> list2 = new List<Point>(totalSites.totalSites);
+				List<PointF> sites = new List<PointF>(totalSites.totalSites);
+				List<Point> siteIndices = new List<Point>(totalSites.totalSites);
 				for (int i = 0; i < totalSites.totalSites; i++)
 				{
-					VelveVo.Drawing.SpecificSiteResult specificSite = this._engine.GetSpecificSite(num, i);
+					VelveVo.Drawing.SpecificSiteResult specificSite = this._engine.GetSpecificSite(imageDensityIndex, i);
 					if (!specificSite.succeeded)
 					{
-						throw new IncuCyteException(string.Format("GetSpecificSite in GetImageSites failed for imageDensity={0} imageDensityIndex={1} siteIndex={2}.", imageDensity, num, i), new object[0]);
+						throw new IncuCyteException(string.Format("GetSpecificSite in GetImageSites failed for imageDensity={0} imageDensityIndex={1} siteIndex={2}.", imageDensity, imageDensityIndex, i), new object[0]);
 					}
-					list.Add(new PointF((float)specificSite.X, (float)specificSite.Y));
-					list2.Add(new Point(specificSite.xSiteIndex, specificSite.ySiteIndex));
+					sites.Add(new PointF((float)specificSite.X, (float)specificSite.Y));
+					siteIndices.Add(new Point(specificSite.xSiteIndex, specificSite.ySiteIndex));
 				}
-				this._imageSitesForImageDensity[imageDensity] = list;
-				this._imageSiteIndiciesForImageDensity[imageDensity] = list2;
+				this._imageSitesForImageDensity[imageDensity] = sites;
+				this._imageSiteIndiciesForImageDensity[imageDensity] = siteIndices;
 				return;
 			}
 			// An unknown density throws instead of returning an empty list.
@@ -177,8 +177,8 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Rules
 		private Size GetImageSize_pixels(ScanVesselImageTypeCode itc)
 		{
 			base.AssertNotDisposed();
-			int num = ImageSiteEngineEnumConverter.Convert(itc);
-			VelveVo.Drawing.ImageSize_pixels savedImageSize_pixels = this._engine.GetSavedImageSize_pixels(num);
+			int imageType = ImageSiteEngineEnumConverter.Convert(itc);
+			VelveVo.Drawing.ImageSize_pixels savedImageSize_pixels = this._engine.GetSavedImageSize_pixels(imageType);
 			return new Size(savedImageSize_pixels.Width, savedImageSize_pixels.Height);
 		}
 
