@@ -38,8 +38,8 @@ namespace Solletra.IncuCyte.Models.Domain.Diagnostics
         /// </summary>
         public override bool Equals(object obj)
         {
-            var obj2 = obj as CalTestType;
-            return obj2 != null && obj2.TypeCode == TypeCode;
+            var other = obj as CalTestType;
+            return other != null && other.TypeCode == TypeCode;
         }
 
         /// <summary>

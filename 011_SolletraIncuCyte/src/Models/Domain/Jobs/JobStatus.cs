@@ -69,11 +69,11 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
         public override bool Equals(object obj) {
             // Equality depends only on TypeCode, so two separately built instances of the same
             // status are equal; this is what makes comparisons with freshly built statuses work.
-            var obj2 = obj as JobStatus;
-            if (obj2 == null) {
+            var other = obj as JobStatus;
+            if (other == null) {
                 return false;
             }
-            return Object.Equals(TypeCode, obj2.TypeCode);
+            return Object.Equals(TypeCode, other.TypeCode);
         }
 
         /// <summary>Hash code. </summary>

@@ -87,11 +87,11 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
 
         /// <summary>True means equal. </summary>
         public override bool Equals(object obj) {
-            var obj2 = obj as JobTaskStatus;
-            if (obj2 == null) { return false; }
+            var other = obj as JobTaskStatus;
+            if (other == null) { return false; }
             // Equality ignores Description, so two statuses with the same code but different user
             // texts are still equal.
-            return Object.Equals(TypeCode, obj2.TypeCode);
+            return Object.Equals(TypeCode, other.TypeCode);
         }
 
         /// <summary>Hash code. </summary>
