@@ -91,9 +91,9 @@ namespace Solletra.IncuCyte.Models.Domain.FolderStructure
                         x =>
                         {
                             int? channelNumber = null;
-                            int num;
-                            if (int.TryParse(x.NameParts[2].Substring(1), out num))
-                                channelNumber = num;
+                            int parsed;
+                            if (int.TryParse(x.NameParts[2].Substring(1), out parsed))
+                                channelNumber = parsed;
                             return new {x.File, ChannelNumber = channelNumber};
                         })
                     .Where(x => x.ChannelNumber.HasValue)

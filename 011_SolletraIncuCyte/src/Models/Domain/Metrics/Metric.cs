@@ -75,23 +75,23 @@ namespace Solletra.IncuCyte.Models.Domain.Metrics
             SortedDictionary<Swell, Dictionary<SwellSite, float>> dictionary = new SortedDictionary<Swell, Dictionary<SwellSite, float>>(new SwellList.SwellComparer());
             foreach (SwellMetricValuesState value in m.MetricDataSet.Values)
             {
-                Swell key = new Swell(value.Row, value.Column);
-                SwellSite key2 = new SwellSite(value.Site);
-                if (!dictionary.TryGetValue(key, out var value2))
+                Swell swell = new Swell(value.Row, value.Column);
+                SwellSite site = new SwellSite(value.Site);
+                if (!dictionary.TryGetValue(swell, out var siteValues))
                 {
-                    value2 = new Dictionary<SwellSite, float>();
-                    dictionary.Add(key, value2);
+                    siteValues = new Dictionary<SwellSite, float>();
+                    dictionary.Add(swell, siteValues);
                 }
 
                 // A repeated row, column and site overwrites the earlier value, so the last one
                 // wins.
-                if (value2.ContainsKey(key2))
+                if (siteValues.ContainsKey(site))
                 {
-                    value2[key2] = value.Value;
+                    siteValues[site] = value.Value;
                 }
                 else
                 {
-                    value2.Add(key2, value.Value);
+                    siteValues.Add(site, value.Value);
                 }
             }
 
@@ -458,9 +458,9 @@ namespace Solletra.IncuCyte.Models.Domain.Metrics
         {
             // Values too large or too small, including every negative value, are never shown as
             // they are.
-            int num = ((val >= 10000f || val < 0.001) ? 1 : 0);
-            int num2 = ((val % 1f == 0f) ? 1 : 0);
-            return num == 0 && num2 != 0;
+            int tooLargeOrSmall = ((val >= 10000f || val < 0.001) ? 1 : 0);
+            int wholeNumber = ((val % 1f == 0f) ? 1 : 0);
+            return tooLargeOrSmall == 0 && wholeNumber != 0;
         }
 
         /// <summary>

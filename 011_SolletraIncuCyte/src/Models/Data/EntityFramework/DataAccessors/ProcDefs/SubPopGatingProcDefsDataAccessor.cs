@@ -75,15 +75,15 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework.DataAccessors.ProcDefs
                     // gates match any candidate that also has none.
                     if ( srcGates.Length == gates.Length )
                     {
-                        int num = 0;
+                        int matchedGateCount = 0;
                         foreach ( var s in srcGates )
                         {
                             if ( gates.Where ( c => s.GatingTypeID == c.GatingTypeID && s.MetricAxisID == c.MetricAxisID ).Any() )
                             {
-                                num += 1;
+                                matchedGateCount += 1;
                             }
                         }
-                        if (num == srcGates.Length)
+                        if (matchedGateCount == srcGates.Length)
                         {
                             yield return candidate;
                         }
