@@ -160,8 +160,7 @@ namespace Solletra.IncuCyte
         {
             get
             {
-                var result = this.MyStores.AlysJobProcessor;
-                return result;
+                return this.MyStores.AlysJobProcessor;
             }
         }
 

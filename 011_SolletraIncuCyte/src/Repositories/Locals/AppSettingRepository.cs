@@ -106,8 +106,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
       try
       {
-        var result = int.Parse(value);
-        return result;
+        return int.Parse(value);
       }
       catch (Exception exc)
       { 
@@ -202,8 +201,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     public int GetCurrentSrStopAllowance_ms()
     {
       var currentActivity = RepositorySet.DeviceStatuses.CurrentDeviceActivity.ToDeviceActivity();
-      var result = currentActivity.GetSrStopAllowance_ms(this);
-      return result;
+      return currentActivity.GetSrStopAllowance_ms(this);
     }
 
     /// <summary>
@@ -318,8 +316,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       var query =
         from s in MainEntityDB.AppSettings where s.Name == name select s;
 
-      var result = query.FirstOrDefault();
-      return result;
+      return query.FirstOrDefault();
     }
 
     /// <summary>
@@ -357,8 +354,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     private int GetOrCreateInt32(string name, int defaultValue)
     {
       var value = GetOrCreateSettingEntity(name, defaultValue.ToString()).Value;
-      var result = int.Parse(value);
-      return result;
+      return int.Parse(value);
     }
 
     /// <summary>
@@ -371,8 +367,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
       if (setting != null)
       {
-        var result = int.Parse(setting.Value);
-        return result;
+        return int.Parse(setting.Value);
       }
 
       return default(int?);
@@ -391,8 +386,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     private long GetOrCreateInt64(string name, long defaultValue)
     {
       var value = GetOrCreateSettingEntity(name, defaultValue.ToString()).Value;
-      var result = long.Parse(value);
-      return result;
+      return long.Parse(value);
     }
 
     private bool GetOrCreateBool(string name, bool defaultValue)
@@ -400,8 +394,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       // bool.ToString writes "True" or "False", which bool.Parse reads back; any other stored text
       // throws.
       var value = GetOrCreateSettingEntity(name, defaultValue.ToString()).Value;
-      var result = bool.Parse(value);
-      return result;
+      return bool.Parse(value);
     }
 
     private bool? GetBoolOrNullIfAbsent(string name)
@@ -409,8 +402,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       var setting = GetSettingEntity(name);
       if (setting != null)
       {
-        var result = bool.Parse(setting.Value);
-        return result;
+        return bool.Parse(setting.Value);
       }
 
       return default(bool?);
@@ -459,8 +451,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
       if (setting != null)
       {
-        var result = DateTimeState.ParseInvariant(setting.Value);
-        return result;
+        return DateTimeState.ParseInvariant(setting.Value);
       }
 
       return null;

@@ -180,8 +180,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 		public HardwareConfigState GetHardwareConfig()
 		{
 			var hwsE = DbContext.MainDbContext.TableWraps.HardwareConfigs.GetCurrentHardwareConfig();
-			var result = IcDbTypeConverter.ConvertHardwareConfig(hwsE);
-			return result;
+			return IcDbTypeConverter.ConvertHardwareConfig(hwsE);
 		}
 
 		/// <summary>

@@ -437,13 +437,11 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
 		public static DeviceRepositorySet CreateForSpecificDbName(string incuCyteDbName, int? aJobID = null)
 		{
-			var result = new DeviceRepositorySet(IcConnectionString.SqlServer.GetIncuCyteDB(incuCyteDbName), aJobID, IcConnectionString.SqlServer.ArchiveJobDB);
-			return result;
+			return new DeviceRepositorySet(IcConnectionString.SqlServer.GetIncuCyteDB(incuCyteDbName), aJobID, IcConnectionString.SqlServer.ArchiveJobDB);
 		}
 		protected override IConnectionContextFactory CreateConnectionContextFactory()
 		{
-			var result = new SqlServerConnectionContextFactory();
-			return result;
+			return new SqlServerConnectionContextFactory();
 		}
 		public override bool UsesCachedSqlCeConnections
 		{
@@ -484,8 +482,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 		public string ArchiveDir { get; private set; }
 		protected override IConnectionContextFactory CreateConnectionContextFactory()
 		{
-			var result = new SqlCeConnectionContextFactory(UsesCachedSqlCeConnections);
-			return result;
+			return new SqlCeConnectionContextFactory(UsesCachedSqlCeConnections);
 		}
 		public override bool UsesCachedSqlCeConnections
 		{

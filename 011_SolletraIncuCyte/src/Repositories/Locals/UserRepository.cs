@@ -72,14 +72,12 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
         public IEnumerable<UserState> GetUsers()
         {
-            var result = MainEntityDB.Users.Where(u => u.Available).Select(u => IcDbTypeConverter.Convert(u));
-            return result;
+            return MainEntityDB.Users.Where(u => u.Available).Select(u => IcDbTypeConverter.Convert(u));
         }
 
         public IEnumerable<UserState> GetUsersUncloaked()
         {
-            var result = MainEntityDB.Users.Where(u => u.Available && !u.Cloaked).Select(u => IcDbTypeConverter.Convert(u));
-            return result;
+            return MainEntityDB.Users.Where(u => u.Available && !u.Cloaked).Select(u => IcDbTypeConverter.Convert(u));
         }
 
         #region object manipulation

@@ -800,8 +800,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
 		public TimeRangeScanPatternSet GetScanPatternSetForVessel(int vesselID)
 		{
-			var result = new TimeRangeScanPatternSet(RepositorySet.Vessels.GetTimeRangeScanPatterns(vesselID));
-			return result;
+			return new TimeRangeScanPatternSet(RepositorySet.Vessels.GetTimeRangeScanPatterns(vesselID));
 		}
 
 		public VesselDataRow GetVesselRow(int vesselID)
@@ -810,8 +809,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
 			if (vessel == null)
 				return null;
-			var result = new VesselDataRow(vessel);
-			return result;
+			return new VesselDataRow(vessel);
 		}
 
 		/// <summary>

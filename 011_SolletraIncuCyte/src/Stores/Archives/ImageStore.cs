@@ -616,8 +616,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetPhaseSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetPhaseSourceData(dataSpecs);
 				}
 			});
 		}
@@ -635,8 +634,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetColorSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetColorSourceData(dataSpecs);
 				}
 			});
 		}
@@ -655,8 +653,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetLabledSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetLabledSourceData(dataSpecs);
 				}
 			});
 		}
@@ -675,8 +672,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetMaskSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetMaskSourceData(dataSpecs);
 				}
 			});
 		}
@@ -693,8 +689,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 				// loads, which use the default set.
 				using (var rSet = CreateRepoSet(spec.JobID))
 				{
-					var r = rSet.Images.GetColorMetaData(spec);
-					return r;
+					return rSet.Images.GetColorMetaData(spec);
 				}
 			});
 		}
@@ -777,8 +772,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetColorBackgroundData(specs);
-					return r;
+					return rSet.Images.GetColorBackgroundData(specs);
 				}
 			});
 		}
@@ -801,8 +795,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetCalTestPhaseSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetCalTestPhaseSourceData(dataSpecs);
 				}
 			});
 		}
@@ -820,8 +813,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetCalTestColorSourceData(dataSpecs);
-					return r;
+					return rSet.Images.GetCalTestColorSourceData(dataSpecs);
 				}
 			});
 		}
@@ -836,8 +828,7 @@ namespace Solletra.IncuCyte.Stores.Archives
 			{
 				using (var rSet = CreateRepoSet())
 				{
-					var r = rSet.Images.GetCalTestColorMetaData(req);
-					return r;
+					return rSet.Images.GetCalTestColorMetaData(req);
 				}
 			});
 		}

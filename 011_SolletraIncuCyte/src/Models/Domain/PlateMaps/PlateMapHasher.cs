@@ -13,8 +13,7 @@ namespace Solletra.IncuCyte.Models.Domain.PlateMaps
             using (var h = new IncuCyteHasher())
             {
                 h.Add(serializedPlateMap);
-                var result = h.GetBase64EncodedHash();
-                return result;
+                return h.GetBase64EncodedHash();
             }
         }
     }

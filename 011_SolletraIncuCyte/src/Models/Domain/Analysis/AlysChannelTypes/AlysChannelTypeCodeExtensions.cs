@@ -20,8 +20,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.AlysChannelTypes
         /// code should map to exactly one type.
         /// </summary>
         public static AlysChannelType ToAlysChannelType(this AlysChannelTypeCode code) {
-            var rslt = TypeHelper.ToTypeFromTypeCode_Cached<AlysChannelType, AlysChannelTypeCode>(code, x => x.Code);
-            return rslt;
+            return TypeHelper.ToTypeFromTypeCode_Cached<AlysChannelType, AlysChannelTypeCode>(code, x => x.Code);
         }
         /// <summary>
         /// Every enum value is enumerated on each call, so an int with no matching member, such as

@@ -52,8 +52,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         {
             get
             {
-                var result = (ColorChannelType)base.ChannelType;
-                return result;
+                return (ColorChannelType)base.ChannelType;
             }
         }
 
@@ -129,8 +128,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         public IColorImage CreateColorImageForAlysJob(IScanVesselImageFactory f, ColorImageSetLoadingContext loadContext,ScanVesselImageStackIdentifier i, AcquisitionType acqT, CubeColorSet colors, IEnumerable<VesselUnmixPair> unmixes, IReadOnlyRetrySpec retrySpec)
         {
             var name = acqT.GetCubeColorDisplayName(colors[ChannelType]);
-            var r = CreateColorImage(f.Services,loadContext, i, name, retrySpec);
-            return r;
+            return CreateColorImage(f.Services,loadContext, i, name, retrySpec);
         }
 
 
@@ -140,8 +138,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
             var cubeColor = colors[ChannelType];
             // The load context is built here, so as-saved export needs no context from the caller.
             var loadContext=ColorImageSetLoadingContext.CreateForAsSavedExport(f.Services,this, unmixes, acqT, i, retrySpec);
-            var r = CreateColorImage(f.Services,loadContext, i, cubeColorName: acqT.GetCubeColorDisplayName(cubeColor),retrySpec:retrySpec);
-            return r;
+            return CreateColorImage(f.Services,loadContext, i, cubeColorName: acqT.GetCubeColorDisplayName(cubeColor),retrySpec:retrySpec);
 
         }
 
@@ -214,8 +211,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ColorImages
         public Dv1DHistogramRequestSpec Create1DHistogramRequestSpec(int vesselID, int jobID, ScanDateTime scanDateTime, DvDataRequestType dataRequestType)
         {
 
-            var r = new Dv1DScanVesselHistogramRequestSpec(vesselID, scanDateTime, TypeCode.ToColorImageTypeCode(), dataRequestType);
-            return r;
+            return new Dv1DScanVesselHistogramRequestSpec(vesselID, scanDateTime, TypeCode.ToColorImageTypeCode(), dataRequestType);
         }
 
         /// <summary>

@@ -231,14 +231,12 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView {
         public DvEngineChannelConfiguration GetConfigurationForImageType (IImageType iType) {
             if (iType == null)
                 return null;
-            var ret = iType.GetConfigListForType(this).GetConfigs().Where(l => l.ImageType.EqualTypes(iType)).FirstOrDefault();
-            return ret;
+            return iType.GetConfigListForType(this).GetConfigs().Where(l => l.ImageType.EqualTypes(iType)).FirstOrDefault();
         }
 
         public DvEngineChannelConfiguration GetConfigurationForImageTypeAndIndex(ImageType iType, int channelIndex)
         {
-            var ret = iType.GetConfigListForType(this).GetConfigs().Where(l => (object)l.ImageType == (object)iType && l.ChannelID == channelIndex).FirstOrDefault();
-            return ret;
+            return iType.GetConfigListForType(this).GetConfigs().Where(l => (object)l.ImageType == (object)iType && l.ChannelID == channelIndex).FirstOrDefault();
         }
 
         private IEnumerable<IDvEngineChannelConfigList> AllLists {

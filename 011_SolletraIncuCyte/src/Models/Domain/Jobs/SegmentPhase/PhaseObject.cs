@@ -58,8 +58,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.SegmentPhase
         /// </summary>
         public static PhaseObject ToConfluenceObjectFast(IPhaseObject obj)
         {
-            var result = (obj as PhaseObject) ?? new PhaseObject(obj);
-            return result;
+            return (obj as PhaseObject) ?? new PhaseObject(obj);
         }
         public override string ToString()
         {

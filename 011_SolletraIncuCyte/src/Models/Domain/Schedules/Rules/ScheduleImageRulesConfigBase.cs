@@ -11,8 +11,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.Rules
             get
             {
                 // A null acquisition type falls back to Standard for engine lookups.
-                var result = AcquisitionType.GetValueOrDefault(AcquisitionTypeCode.Standard);
-                return result;
+                return AcquisitionType.GetValueOrDefault(AcquisitionTypeCode.Standard);
             }
         }
     }

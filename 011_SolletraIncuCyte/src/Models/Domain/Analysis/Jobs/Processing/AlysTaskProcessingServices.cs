@@ -72,8 +72,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
         {
             var js = JobStore();
             var taskType = js.GetTaskType(alysJobId, taskId);
-            var ret = js.GetProcessingModel(alysJobId, taskType);
-            return ret;
+            return js.GetProcessingModel(alysJobId, taskType);
         }
 
         void IAlysTaskProcessingEngineServices.MarkJobAsCatastrophicFailure(int jobID)

@@ -69,8 +69,7 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs.Processing.TaskDurationEstimation
             var temp1 = srKillTime_ms/4;
             var temp2 = processingDuration_millisec/20;
             var temp3 = temp2 < temp1 ? temp2 : temp1;
-			var ret = temp3 > 10000 ? 10000 : (temp3 < 250 ? 250 : temp3);
-            return ret;
+            return temp3 > 10000 ? 10000 : (temp3 < 250 ? 250 : temp3);
 
         }
 
