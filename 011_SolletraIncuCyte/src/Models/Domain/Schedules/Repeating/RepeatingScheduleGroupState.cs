@@ -49,8 +49,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.Repeating
 				return result.Add(dt.TimeOfDay);
 			}
 			// Convert to the same whole stored time.
-			DateTime result2 = nowMinusOneMinute.Date;
-			return result2.Add(dt.TimeOfDay);
+			return nowMinusOneMinute.Date.Add(dt.TimeOfDay);
 		}
 	}
 

@@ -24,8 +24,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Metrics.Sets
 			foreach (SphColorMetricSetState value in values)
 			{
 				SwellSitePair key = new SwellSitePair(value.SwellSitePair);
-				SphColorMetrics value2 = new SphColorMetrics(value.Metrics);
-				dictionary.Add(key, value2);
+				dictionary.Add(key, new SphColorMetrics(value.Metrics));
 			}
 			return dictionary;
 		}
