@@ -144,7 +144,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     {
       // With 4 attempts and a 4000 ms sleep, deletion waits at most about 12 s, sleeping three
       // times between attempts.
-      get { return GetOrCreateInt32("DeleteVesselScanDirAttemptCountMax", 4); }
+      get { return GetOrCreateInt32("DeleteVesselScanDirAttemptCountMax", IncuCyteConstants.AppSettings.DefaultValues.DeleteVesselScanDirAttemptCountMax); }
       set { SetInt32("DeleteVesselScanDirAttemptCountMax", value); }
     }
 
@@ -153,7 +153,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int DeleteVesselScanDirSleepBetweenAttempts_ms
     {
-      get { return GetOrCreateInt32("DeleteVesselScanDirSleepBetweenAttempts_ms", 4000); }
+      get { return GetOrCreateInt32("DeleteVesselScanDirSleepBetweenAttempts_ms", IncuCyteConstants.AppSettings.DefaultValues.DeleteVesselScanDirSleepBetweenAttempts_ms); }
       set { SetInt32("DeleteVesselScanDirSleepBetweenAttempts_ms", value); }
     }
 
@@ -162,7 +162,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int DeleteAlysJobDirAttemptCountMax
     {
-      get { return GetOrCreateInt32("DeleteAlysJobDirAttemptCountMax", 4); }
+      get { return GetOrCreateInt32("DeleteAlysJobDirAttemptCountMax", IncuCyteConstants.AppSettings.DefaultValues.DeleteAlysJobDirAttemptCountMax); }
       set { SetInt32("DeleteAlysJobDirAttemptCountMax", value); }
     }
 
@@ -172,7 +172,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     public int DeleteAlysJobDirSleepBetweenAttempts_ms
     {
       // With 4 attempts at 8000 ms this is about 24 s at most before giving up on the directory.
-      get { return GetOrCreateInt32("DeleteAlysJobDirSleepBetweenAttempts_ms", 8000); }
+      get { return GetOrCreateInt32("DeleteAlysJobDirSleepBetweenAttempts_ms", IncuCyteConstants.AppSettings.DefaultValues.DeleteAlysJobDirSleepBetweenAttempts_ms); }
       set { SetInt32("DeleteAlysJobDirSleepBetweenAttempts_ms", value); }
     }
 
@@ -181,7 +181,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int SrLongStopAllowance_ms
     {
-      get { return GetOrCreateInt32("SrLongStopAllowance_ms", 15000); }
+      get { return GetOrCreateInt32("SrLongStopAllowance_ms", IncuCyteConstants.AppSettings.DefaultValues.SrLongStopAllowance_ms); }
       set { SetInt32("SrLongStopAllowance_ms", value); }
     }
 
@@ -190,7 +190,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int SrShortStopAllowance_ms
     {
-      get { return GetOrCreateInt32("SrShortStopAllowance_ms", 5000); }
+      get { return GetOrCreateInt32("SrShortStopAllowance_ms", IncuCyteConstants.AppSettings.DefaultValues.SrShortStopAllowance_ms); }
       set { SetInt32("SrShortStopAllowance_ms", value); }
     }
 
@@ -209,7 +209,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int TaskProcessorSleepAfterImageLoadException_ms
     {
-      get { return GetOrCreateInt32("TaskProcessorSleepAfterImageLoadException_ms", 3000); }
+      get { return GetOrCreateInt32("TaskProcessorSleepAfterImageLoadException_ms", IncuCyteConstants.AppSettings.DefaultValues.TaskProcessorSleepAfterImageLoadException_ms); }
       set { SetInt32("TaskProcessorSleepAfterImageLoadException_ms", value); }
     }
 
@@ -218,7 +218,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     public int JobProcessorTaskSeenCountLimit
     {
-      get { return GetOrCreateInt32("JobProcessorTaskSeenCountLimit", 5); }
+      get { return GetOrCreateInt32("JobProcessorTaskSeenCountLimit", IncuCyteConstants.AppSettings.DefaultValues.JobProcessorTaskSeenCountLimit); }
       set { SetInt32("JobProcessorTaskSeenCountLimit", value); }
     }
 
@@ -250,7 +250,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
     public int StaleJobjectDbThreshold_ms
     {
-      get { return GetOrCreateInt32("StaleJobjectDbThreshold_ms", 2000); }
+      get { return GetOrCreateInt32("StaleJobjectDbThreshold_ms", IncuCyteConstants.AppSettings.DefaultValues.StaleJobjectDbThreshold_ms); }
       set { SetInt32("StaleJobjectDbThreshold_ms", value); }
     }
 
@@ -277,7 +277,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     {
       // The setting name lacks "Time", so stored rows use the key OrphanedArchiveJobCutoffHours
       // and not the property name.
-      get { return GetOrCreateInt32("OrphanedArchiveJobCutoffHours", 24); }
+      get { return GetOrCreateInt32("OrphanedArchiveJobCutoffHours", IncuCyteConstants.AppSettings.DefaultValues.OrhanedArchiveJobCutoffHours); }
       set { SetInt32("OrphanedArchiveJobCutoffHours", value); }
     }
 
@@ -480,7 +480,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       // an archive job after completion starts.
       get
       {
-        return GetOrCreateInt64("ArchiveHardSizeLimit", 3000000000000L);
+        return GetOrCreateInt64("ArchiveHardSizeLimit", IncuCyteConstants.AppSettings.DefaultValues.ArchiveHardSizeLimit);
       }
     }
 
@@ -493,7 +493,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
       // ArchiveHardSizeLimit stops scanning.
       get
       {
-        return GetOrCreateInt64("ArchiveSoftSizeLimit", 750000000000L);
+        return GetOrCreateInt64("ArchiveSoftSizeLimit", IncuCyteConstants.AppSettings.DefaultValues.ArchiveSoftSizeLimit);
       }
     }
 
@@ -563,7 +563,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     public int AutomationVesselUnscannedMaxAge_hours
     {
       // Unlike the GetOrCreate readers, the default of 24 is returned without being stored.
-      get { return GetInt32OrNullIfAbsent("AutomationVesselUnscannedMaxAge_hours") ?? 24; }
+      get { return GetInt32OrNullIfAbsent("AutomationVesselUnscannedMaxAge_hours") ?? IncuCyteConstants.AppSettings.DefaultValues.AutomationVesselUnscannedMaxAge_hours; }
       set { SetInt32("AutomationVesselUnscannedMaxAge_hours", value); }
     }
 
