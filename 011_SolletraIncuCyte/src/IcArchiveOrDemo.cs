@@ -191,7 +191,7 @@ namespace Solletra.IncuCyte
         /// </summary>
         public override long IncuCyteDbMaxSize_bytes
         {
-            get { return 4L * 1024 * 1024 * 1024; }
+            get { return IncuCyteConstants.SqlCeDbMaxSize_bytes; }
         }
 
         /// <summary>

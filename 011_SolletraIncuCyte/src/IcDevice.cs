@@ -219,7 +219,7 @@ namespace Solletra.IncuCyte
 
         public override long IncuCyteDbMaxSize_bytes
         {
-            get { return 10L * 1024 * 1024 * 1024; }
+            get { return IncuCyteConstants.SqlServerDbMaxSize_bytes; }
         }
 
         public override bool AnalysisRejectsInjectedImages

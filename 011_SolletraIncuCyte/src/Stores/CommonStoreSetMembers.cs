@@ -292,7 +292,7 @@ namespace Solletra.IncuCyte.Stores
         {
             Process p = Process.GetCurrentProcess();
             // This "working set" thing comes only from the documentation to PeakWorkingSet64.
-            int result = Convert.ToInt32(p.PeakWorkingSet64 / 1048576);
+            int result = Convert.ToInt32(p.PeakWorkingSet64 / IncuCyteConstants.MB);
             if (result < 1)
             {
                 return 1;
