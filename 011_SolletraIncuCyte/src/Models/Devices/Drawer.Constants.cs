@@ -33,7 +33,7 @@ namespace Solletra.IncuCyte.Models.Devices
         new ScanTray(
             0,
             "Empty ScanTray",
-            new SizeF(271.42f, 124.968f),
+            new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm),
             new ScanCutoutList());
 
     //-------------------------------------------------------------------------------
@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Models.Devices
           Cutouts = new List<ScheduleCutoutState>(),
           ID = 0, IdBits = 0,
           Name = "Empty ScheduleTray",
-          Size = new SizeF(271.42f, 124.968f)
+          Size = new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm)
         };
 
     //-------------------------------------------------------------------------------
@@ -55,7 +55,7 @@ namespace Solletra.IncuCyte.Models.Devices
           Cutouts = new List<TrayTypeCutoutState>(),
           ID = 0, IdBits = 0,
           Name = "Empty TrayType",
-          Size = new SizeF(271.42f, 124.968f),
+          Size = new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm),
           Thickness = 1.08f };
 
     //-------------------------------------------------------------------------------

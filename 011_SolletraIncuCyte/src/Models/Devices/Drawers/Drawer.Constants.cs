@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Models.Devices.Drawers
         public static readonly ScanTray EmptyScanTray =
             new ScanTray(0,
                          "Empty ScanTray",
-                         new SizeF(271.42f, 124.968f),
+                         new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm),
                          new ScanCutoutList());
 
         public static readonly ScheduleTrayState EmptyScheduleTrayState = new ScheduleTrayState
@@ -62,7 +62,7 @@ namespace Solletra.IncuCyte.Models.Devices.Drawers
                 ID = 0,
                 IdBits = IcIdBits.None,
                 Name = "Empty ScheduleTray",
-                Size = new SizeF(271.42f, 124.968f)
+                Size = new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm)
             };
 
         /// <summary>
@@ -72,9 +72,9 @@ namespace Solletra.IncuCyte.Models.Devices.Drawers
         public static readonly ScheduleTrayState BlockoutTray = new ScheduleTrayState
             {
                 Cutouts = new List<ScheduleCutoutState>(),
-                ID = 941974,
+                ID = IncuCyteConstants.BlockoutTrayID,
                 IdBits = IcIdBits.None,
-                Size = new SizeF(271.42f, 249.936f)
+                Size = new SizeF(IncuCyteConstants.BlockoutTrayWidth, IncuCyteConstants.BlockoutTrayHeight)
             };
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Solletra.IncuCyte.Models.Devices.Drawers
                 ID = 0,
                 IdBits = IcIdBits.None,
                 Name = "Empty TrayType",
-                Size = new SizeF(271.42f, 124.968f),
+                Size = new SizeF(IncuCyteConstants.EmptyTrayWidth_mm, IncuCyteConstants.EmptyTrayHeight_mm),
                 Thickness = 1.08f
             };
 
