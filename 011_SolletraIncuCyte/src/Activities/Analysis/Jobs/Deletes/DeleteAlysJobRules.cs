@@ -22,7 +22,7 @@ public static class DeleteAlysJobRules
                             (                                                                                               // mainline  OR
                                 false == st.DeleteAlysConsidersAlysJobID                                                    //      device, demo, ArchiveJobDB
                                 ||
-                                false == (jobID < 1000000000)
+                                false == (jobID < IncuCyteConstants.ArchiveDemo.ArchiveDbAppendSeed)
                             );
 
             return result;

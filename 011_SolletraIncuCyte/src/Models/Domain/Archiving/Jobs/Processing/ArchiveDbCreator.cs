@@ -349,7 +349,7 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing
                 if (column.IsNullable) nodestr = "NULL";
                 string ident = "";
                 // Identity columns are seeded at 1000000000 with an increment of 1.
-                if (table.IdentityColumns.Contains(column.ColumnName)) ident = "IDENTITY({0},1)".FormatSafe(1000000000);
+                if (table.IdentityColumns.Contains(column.ColumnName)) ident = "IDENTITY({0},1)".FormatSafe(IncuCyteConstants.ArchiveDemo.ArchiveDbAppendSeed);
                 str += "{0} {1} {2} {3}".FormatSafe(column.ColumnName, column.DataType, nodestr, ident);
                 if (i < table.Columns.Count - 1) str += ", ";
             }
