@@ -47,7 +47,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.NeuroTrack.SegmentNucleus
 		{
 			// Compared with a float tolerance because the stored sentinel may not round-trip
 			// exactly.
-			return IcMath.FloatEquals(dbValue, -9999f) ? float.NaN : dbValue;
+			return IcMath.FloatEquals(dbValue, IncuCyteConstants.DB.AlysJobDB.MetricBackFillDefaultValue) ? float.NaN : dbValue;
 		}
 
 		/// <summary>
