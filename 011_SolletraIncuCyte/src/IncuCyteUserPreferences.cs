@@ -1918,7 +1918,7 @@ public class IncuCyteUserPreferences
         // Defaults for the plain thresholds: 0.35 lower, 0.997 upper. This setter writes directly
         // and raises no AutoScaleThresholdChanged event; use SetAutoScaleThresholdPrefs for
         // notification.
-        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdKey, (float)0.35); }
+        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdKey, IncuCyteConstants.ColorImageAutoScaleLowerThreshold); }
         set {StaticUserPreferences.SetPref(AutoScaleLowerThresholdKey, value);}
     }
 
@@ -1926,7 +1926,7 @@ public class IncuCyteUserPreferences
 
     public float AutoScaleUpperThreshold
     {
-        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdKey, (float)0.997); }
+        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdKey, IncuCyteConstants.ColorImageAutoScaleUpperThreshold); }
         // A direct set bypasses change detection and the event.
         set {StaticUserPreferences.SetPref(AutoScaleUpperThresholdKey, value);}
     }
@@ -1937,14 +1937,14 @@ public class IncuCyteUserPreferences
     {
         // Read-only here; the value is written through SetAutoScaleThresholdBackSubPrefs. Its
         // defaults (0 and 0.997) differ from the plain pair's lower default.
-        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdImprovedKey, (float) 0); }
+        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdImprovedKey, IncuCyteConstants.ColorImageAutoScaleLowerThresholdImproved); }
     }
 
     //------------------------------------------------------------
 
     public float AutoScaleUpperThresholdImproved
     {
-        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdImprovedKey, (float) 0.997); }
+        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdImprovedKey, IncuCyteConstants.ColorImageAutoScaleUpperThresholdImproved); }
     }
 
     //------------------------------------------------------------
@@ -1953,14 +1953,14 @@ public class IncuCyteUserPreferences
     {
         // Read-only with no writer in this class, so it returns the stored value or the 0.01 /
         // 0.99 defaults.
-        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdScaledKey, (float)0.01); }
+        get { return StaticUserPreferences.GetPref(AutoScaleLowerThresholdScaledKey, IncuCyteConstants.ColorImageAutoScaleLowerThresholdScaled); }
     }
 
     //------------------------------------------------------------
 
     public float AutoScaleUpperThresholdScaled
     {
-        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdScaledKey, (float)0.99); }
+        get { return StaticUserPreferences.GetPref(AutoScaleUpperThresholdScaledKey, IncuCyteConstants.ColorImageAutoScaleUpperThresholdScaled); }
     }
 
 
