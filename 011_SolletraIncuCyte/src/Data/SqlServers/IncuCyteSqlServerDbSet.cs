@@ -437,17 +437,17 @@ namespace Solletra.IncuCyte.Data.SqlServers
 
         public static void BackupIncuCyteDB(string fileName)
         {
-            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("IncuCyteDB"), fileName, 116);
+            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("IncuCyteDB"), fileName, IncuCyteConstants.BackupDatabaseCommandTimeoutSeconds);
         }
 
         public static void BackupArchiveJobDB(string fileName)
         {
-            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("ArchiveJobDB"), fileName, 116);
+            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("ArchiveJobDB"), fileName, IncuCyteConstants.BackupDatabaseCommandTimeoutSeconds);
         }
 
         public static void BackupUtilityDB(string fileName)
         {
-            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("UtilityDB"), fileName, 116);
+            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe("UtilityDB"), fileName, IncuCyteConstants.BackupDatabaseCommandTimeoutSeconds);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace Solletra.IncuCyte.Data.SqlServers
         public static void BackupDB(string dbName, string fileName)
         {
             SnAssert.IsTrue(new[] { "IncuCyteDB", "ArchiveJobDB", "UtilityDB" }.Contains(dbName));
-            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe(dbName), fileName, 116);
+            ExecuteBackupDB(BackupDatabaseCommandFormat.FormatSafe(dbName), fileName, IncuCyteConstants.BackupDatabaseCommandTimeoutSeconds);
         }
 
         #endregion
