@@ -19,12 +19,12 @@ namespace Solletra.IncuCyte {
             // One frame per 333 ms, with truncating integer division. Example: 10 s gives
             // 10000/333 = 30 frames. Overflows when stareTime_sec is greater than about 2.1
             // million.
-            return (stareTime_sec * 1000)/ 333;
+            return (stareTime_sec * 1000)/ IncuCyteConstants.Acquisitions.Ssa.FrameInterval_ms;
         }
         
         public static Int32 CalcSsaMovieStareTime_sec(Int32 frameCount) {
             
-            var frameMaxTime_s = 333 / 1000.0;
+            var frameMaxTime_s = IncuCyteConstants.Acquisitions.Ssa.FrameInterval_ms / 1000.0;
             var framesPerSecond = 1.0/ frameMaxTime_s;
 
             // The inverse of the frame count, rounded up. Example: 30 frames gives 30/3.003 =

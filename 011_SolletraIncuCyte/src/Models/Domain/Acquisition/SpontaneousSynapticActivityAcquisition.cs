@@ -199,7 +199,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
 		{
 			get
 			{
-				return 333;
+				return IncuCyteConstants.Acquisitions.Ssa.FrameInterval_ms;
 			}
 		}
 
