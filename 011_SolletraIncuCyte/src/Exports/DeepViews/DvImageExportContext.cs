@@ -115,7 +115,7 @@ namespace Solletra.IncuCyte.Exports.DeepViews
                 {
                     // Movies are capped. The four values are passed as they stand to
                     // ExportSizeLimits.
-                    _movieSizeLimits = new ExportSizeLimits(2048, 2048, 1280, 1024);
+                    _movieSizeLimits = new ExportSizeLimits(IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.MaxWidth, IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.MaxHeight, IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.HighDefinitionLimitWidth, IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.HighDefinitionLimitHeight);
                 }
                 return _movieSizeLimits;
             }
