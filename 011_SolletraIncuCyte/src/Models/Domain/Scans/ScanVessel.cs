@@ -85,7 +85,7 @@ namespace Solletra.IncuCyte.Models.Domain.Scans
 
 			// We are still using a spacing adjustment that matches what engine view was doing
 			// for phase and mark marking a scan  thumbnail with a tiny gap between cells
-			var airGap_mm = new SizeF(this.DrawingOrientedImageSize_mm.Width * 0.025f, this.DrawingOrientedImageSize_mm.Height * 0.025f);
+			var airGap_mm = new SizeF(this.DrawingOrientedImageSize_mm.Width * IncuCyteConstants.DeepView.PackedModeIntraWellImageSpacingFactor, this.DrawingOrientedImageSize_mm.Height * IncuCyteConstants.DeepView.PackedModeIntraWellImageSpacingFactor);
 			var swells_mm = new SizeF((DrawingOrientedImageSize_mm.Width + airGap_mm.Width) * cols - airGap_mm.Width,
 									(DrawingOrientedImageSize_mm.Height + airGap_mm.Height) * rows - airGap_mm.Height);
 

@@ -99,7 +99,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares.Drawing
       get
       {
         // The separation is always 10% of SwellSize. For example, a 20x30 area gives a 2x3 gap.
-        return new SizeF((SwellSize.Width * 0.1f), (SwellSize.Height * 0.1f));
+        return new SizeF((SwellSize.Width * IncuCyteConstants.DeepView.PackedModeWellSpacingFactor), (SwellSize.Height * IncuCyteConstants.DeepView.PackedModeWellSpacingFactor));
       }
     }
 
@@ -176,7 +176,7 @@ namespace Solletra.IncuCyte.Models.Domain.VesselWares.Drawing
           if (indicies.Where(i => i.X == xSite && i.Y == ySite).Any())
           {
             //calculate the corner of an image were it positioned in the top left corner of the well
-            var cornerPlace = new PointF((xSite * imgSize.Width) + (xSite * imgSize.Width * 0.025f), (ySite * imgSize.Height) + (ySite * imgSize.Height * 0.025f));
+            var cornerPlace = new PointF((xSite * imgSize.Width) + (xSite * imgSize.Width * IncuCyteConstants.DeepView.PackedModeIntraWellImageSpacingFactor), (ySite * imgSize.Height) + (ySite * imgSize.Height * IncuCyteConstants.DeepView.PackedModeIntraWellImageSpacingFactor));
             // Images are laid out from the top-left corner with a 2.5% gap per step. For example,
             // with width 4, xSite 2 puts the corner at 8 + 0.2 = 8.2.
             var centeredPlace = new PointF(cornerPlace.X + imgCenter.Width, cornerPlace.Y + imgCenter.Height);
