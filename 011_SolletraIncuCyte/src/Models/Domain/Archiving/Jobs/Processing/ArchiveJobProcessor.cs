@@ -368,7 +368,7 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Processing
 
 				// Polls every 30 seconds, so cancellation is noticed up to 30 seconds late. At
 				// most about 60 polls fit within the limit.
-				Thread.Sleep(30000);
+				Thread.Sleep(IncuCyteConstants.Sleeps.ArchiveCreateIcDbTask_msec);
 
 				if (IsCanceled)
 				{
