@@ -12,19 +12,19 @@ namespace Solletra.IncuCyte.Models.Domain.Archiving.Jobs.Estimating.Durations
         {
             // Arguments are the minimum, maximum and typical MB/s; only the typical rate sets the
             // time, and the other two only appear in the text.
-            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, 15, 25, 18, " using USB 2.0");
+            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, IncuCyteConstants.ViaDeviceUsb2ThroughputMin, IncuCyteConstants.ViaDeviceUsb2ThroughputMax, IncuCyteConstants.ViaDeviceUsb2TypicalThroughput, " using USB 2.0");
             return new ArchJobTimeEstimate(v.Item1, v.Item2, v.Item3);
         }
 
         public static ArchJobTimeEstimate CreateViaDeviceUsb3(double sizeBytes)
         {
-            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, 35, 55, 45, " using USB 3.0");
+            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, IncuCyteConstants.ViaDeviceUsb3ThroughputMin, IncuCyteConstants.ViaDeviceUsb3ThroughputMax, IncuCyteConstants.ViaDeviceUsb3TypicalThroughput, " using USB 3.0");
             return new ArchJobTimeEstimate(v.Item1, v.Item2, v.Item3);
         }
 
         public static ArchJobTimeEstimate CreateViaClient(double sizeBytes)
         {
-            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, 10, 20, 15);
+            Tuple<TimeSpan, string, bool> v = Calc(sizeBytes, IncuCyteConstants.ViaClientThroughputMin, IncuCyteConstants.ViaClientThroughputMax, IncuCyteConstants.ViaClientTypicaThroughput);
             return new ArchJobTimeEstimate(v.Item1, v.Item2, v.Item3);
         }
 
