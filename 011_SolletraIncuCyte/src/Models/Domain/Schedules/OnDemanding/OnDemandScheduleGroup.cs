@@ -121,7 +121,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.OnDemanding
 
             var nowDT = DateTime.Now;
             var oldness = nowDT - sdt;
-            var maxAge = TimeSpan.FromMinutes(2.5);
+            var maxAge = TimeSpan.FromMinutes(IncuCyteConstants.OnDemandOrphanedScanAgeThreshold);
             return oldness.HasValue
                    && oldness.Value >= maxAge;
         }

@@ -467,10 +467,10 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.VesselScheduling
 			// missing acquisition type, allows 45.
 			if (Vessel?.AcquisitionType()?.TypeCode == AcquisitionTypeCode.SpontaneousSynapticActivity)
 			{
-				_maxHeatedMinutes = 300;
+				_maxHeatedMinutes = IncuCyteConstants.MaxSsaHeatedMinutes;
 				return;
 			}
-			_maxHeatedMinutes = 45;
+			_maxHeatedMinutes = IncuCyteConstants.MaxHeatedMinutes;
 		}
 	}
 }
