@@ -64,7 +64,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
 		/// <summary>
 		/// Defaults to 90, matching the quality the shorter constructor passes on.
 		/// </summary>
-		private int _jpegQuality = 90;
+		private int _jpegQuality = IncuCyteConstants.Exports.Images.JpegDefaultQuality;
 
 
 		/// <summary>
@@ -121,7 +121,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders
 		/// <param name="dateTime"></param>
 		public JpegExportProvider(Image image, string typeGroup, string typeCode,
 			string sourceDescription, string imageDescription, ImageCalibration calibration, DateTime? dateTime)
-			: this(image, typeGroup, typeCode, sourceDescription, imageDescription, calibration, dateTime, 90)
+			: this(image, typeGroup, typeCode, sourceDescription, imageDescription, calibration, dateTime, IncuCyteConstants.Exports.Images.JpegDefaultQuality)
 		{
 		}
 
