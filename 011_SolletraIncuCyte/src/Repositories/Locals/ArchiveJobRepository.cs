@@ -1623,7 +1623,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
         #region Helpers
         private int ErrMaxLength
-        { get { return 4000; } }
+        { get { return IncuCyteConstants.DB.ArchiveJobDB.ErrorMaxLength; } }
 
         private string RightSizeErr(string error)
         {
