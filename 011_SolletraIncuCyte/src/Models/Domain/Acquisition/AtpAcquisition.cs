@@ -121,7 +121,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
 		{
 			get
 			{
-				return new int?(700);
+				return new int?(IncuCyteConstants.Acquisitions.Atp.Color1DefaultAcquisitionTime);
 			}
 		}
 
@@ -129,7 +129,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
 		{
 			get
 			{
-				return new int?(300);
+				return new int?(IncuCyteConstants.Acquisitions.Atp.Color1MinAcquisitionTime);
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
 		{
 			get
 			{
-				return new int?(700);
+				return new int?(IncuCyteConstants.Acquisitions.Atp.Color2DefaultAcquisitionTime);
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace Solletra.IncuCyte.Models.Domain.Acquisition
 		{
 			get
 			{
-				return new int?(300);
+				return new int?(IncuCyteConstants.Acquisitions.Atp.Color2MinAcquisitionTime);
 			}
 		}
 
