@@ -16,6 +16,6 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.Jobs {
 		/// versions do not.
 		/// </summary>
 		public bool HasUpdatedOverlapObjectsMetrics { get { return GetHasUpdatedOverlapObjectsMetrics(this.Version.ID); } }
-		public static bool GetHasUpdatedOverlapObjectsMetrics(int jobVersionID) { return jobVersionID >= 34; }
+		public static bool GetHasUpdatedOverlapObjectsMetrics(int jobVersionID) { return jobVersionID >= IncuCyteConstants.Analysis.Ba.OverlapJobEngVersion; }
 	}
 }
