@@ -145,8 +145,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.ProcDefs
         /// </summary>
         public int ProcessingKeepoutEngineBiased
             {
-            get { return ProcessingKeepoutUnbiased + 125; }
-            private set { _ProcessingKeepoutUnbiased = value - 125; }
+            get { return ProcessingKeepoutUnbiased + IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias; }
+            private set { _ProcessingKeepoutUnbiased = value - IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias; }
             }
         }
     }

@@ -156,8 +156,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.BasicAnalyzer.ProcDefs
         /// </summary>
         public int ProcessingKeepoutEngineBiased
         {
-            get => this.ProcessingKeepoutUnbiased + 125;
-            private set => this._ProcessingKeepoutUnbiased = value - 125;
+            get => this.ProcessingKeepoutUnbiased + IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias;
+            private set => this._ProcessingKeepoutUnbiased = value - IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias;
         }
     }
 }

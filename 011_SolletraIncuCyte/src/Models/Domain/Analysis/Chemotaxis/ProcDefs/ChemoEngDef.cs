@@ -57,10 +57,10 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs
 		{
 			// The engine works with the keep-out offset by 125 pixels. For example, an unbiased
 			// value of 0 is stored as 125, and a stored 140 reads back as 15.
-			get { return ProcessingKeepoutUnbiased + 125; }
+			get { return ProcessingKeepoutUnbiased + IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias; }
 			// The setter is private so that only restore goes through it. It removes the same 125
 			// offset and skips the hook.
-			private set { _ProcessingKeepoutUnbiased = value - 125; }
+			private set { _ProcessingKeepoutUnbiased = value - IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias; }
 		}
 
 		/// <summary>

@@ -101,11 +101,11 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
         {
             get
             {
-                return ProcessingKeepoutUnbiased + 125;
+                return ProcessingKeepoutUnbiased + IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias;
             }
             private set
             {
-                _ProcessingKeepoutUnbiased = value - 125;
+                _ProcessingKeepoutUnbiased = value - IncuCyteConstants.Analysis.ProcDefs.ProcessingKeepoutEngineBias;
             }
         }
 
