@@ -181,7 +181,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 	    /// </summary>
 	    private static void SetColor1Defaults(this DvColorChannelConfig config, IEnumerable<float> unmix, DvColorDisplayCalibration dispCal, float blackLevel)
 	    {
-	        config.Range = new DvColorRange(-101f, -100f);
+	        config.Range = new DvColorRange(IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin, IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax);
 	        config.UnmixingCoeff = unmix;
 	        // Writes into the calibration object passed in, which callers take from
 	        // config.DisplayCalibration, so the black level must be set after that calibration is
@@ -191,14 +191,14 @@ namespace Solletra.IncuCyte.Models.Domain.Images.DeepView
 
 	    private static void SetColor2Defaults(this DvColorChannelConfig config, IEnumerable<float> unmix, DvColorDisplayCalibration dispCal, float blackLevel)
 	    {
-	        config.Range = new DvColorRange(-101f, -100f);
+	        config.Range = new DvColorRange(IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin, IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax);
 	        config.UnmixingCoeff = unmix;
 	        dispCal.Low = blackLevel;
 	    }
 
 	    private static void SetColor3Defaults(this DvColorChannelConfig config, IEnumerable<float> unmix, DvColorDisplayCalibration dispCal, float blackLevel)
 	    {
-	        config.Range = new DvColorRange(-101f, -100f);
+	        config.Range = new DvColorRange(IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin, IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax);
 	        config.UnmixingCoeff = unmix;
 	        dispCal.Low = blackLevel;
 	    }
