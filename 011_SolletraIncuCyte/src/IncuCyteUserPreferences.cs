@@ -1146,7 +1146,7 @@ public class IncuCyteUserPreferences
     public float VesselViewSlideShowAdvanceIntervalSeconds
     {
         // The slide show advances every 1.5 seconds by default.
-        get { return StaticUserPreferences.GetPref(VesselViewSlideShowAdvanceIntervalSecondsKey, (float)1.5); }
+        get { return StaticUserPreferences.GetPref(VesselViewSlideShowAdvanceIntervalSecondsKey, IncuCyteConstants.SlideShowAdvanceIntervalSecondsDefault); }
         set
         {
             StaticUserPreferences.SetPref(VesselViewSlideShowAdvanceIntervalSecondsKey, value);
