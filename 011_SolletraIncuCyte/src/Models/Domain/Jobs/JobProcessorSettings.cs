@@ -95,10 +95,10 @@ namespace Solletra.IncuCyte.Models.Domain.Jobs {
         /// <summary> Default constructor. </summary>
         public JobProcessorSettings() : this(
             aJobProcessorID: null,
-            aTaskSeenCountLimit: 5,
+            aTaskSeenCountLimit: IncuCyteConstants.AppSettings.DefaultValues.JobProcessorTaskSeenCountLimit,
             aEngineThreadCounts: null,
             aRemainingTaskCountStopThreshold: null,
-            aSleepAfterImageLoadException_ms: 3000,
+            aSleepAfterImageLoadException_ms: IncuCyteConstants.AppSettings.DefaultValues.TaskProcessorSleepAfterImageLoadException_ms,
             aJobTaskIdsFileName: null,
             aForceTaskTimeout: false
         ) { }
