@@ -442,7 +442,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
     /// </summary>
     private void SetValueLimited(AppSetting setting, string val)
     {
-      setting.Value = val.Limit(500);
+      setting.Value = val.Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.AppSettings.Columns.Value.MaxLen);
     }
 
     private DateTimeState GetDateTimeStateOrNullIfAbsent(string name)

@@ -118,8 +118,8 @@ namespace Solletra.IncuCyte.Models.Domain.Vessels
             // overflowing.
             set 
             {
-                value = Math.Max(0, value);
-                value = Math.Min(9999, value);
+                value = Math.Max(IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MinValueDomain, value);
+                value = Math.Min(IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MaxValue, value);
 
                 _Passage = value; 
             }
