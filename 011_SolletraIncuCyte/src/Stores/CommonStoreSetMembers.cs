@@ -269,7 +269,7 @@ namespace Solletra.IncuCyte.Stores
             }
 
             // The name is cut to 50 characters before saving.
-            state.Name = procDefName.Limit(50);
+            state.Name = procDefName.Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen);
             return Set.ProcDefs().ImportProcDef(state, user.ID, importFromFile)
                 .ToProcDef(null);
         }

@@ -129,11 +129,11 @@ namespace Solletra.IncuCyte.Repositories.Locals
             {
                 pasteVesselReady.Documentation.PlateMap.Bytes = RepositorySet.PlateMaps.GetPlateMapBytes(plateMap.Info.ID);
             }
-            pasteVesselReady.Documentation.Label = vesselName.Limit(50);
+            pasteVesselReady.Documentation.Label = vesselName.Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Name.MaxLen);
             pasteVesselReady.Documentation.Notes = string.Format("Created from Vessel ID={0} and Analysis ID={1} by user {2} on {3}.", sourceVesselID, sourceProcDefID, user.UserName, now);
-            // Limit(50) caps the name at 50 characters, the same bound used for the label, so a
+            // Limit caps the name at 50 characters, the same bound used for the label, so a
             // long timestamp format cannot push it past that length.
-            pasteVesselReady.ScanPattern.Name = string.Format("CopyFrom SpID={0} {1}", pasteVesselReady.ScanPattern.ID, now).Limit(50);
+            pasteVesselReady.ScanPattern.Name = string.Format("CopyFrom SpID={0} {1}", pasteVesselReady.ScanPattern.ID, now).Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.ScanPatterns.Columns.Name.MaxLen);
             // The name is built from the source scan pattern ID before it is reset. Zeroing the ID
             // afterwards makes the apply step treat the pattern as new instead of updating the
             // source pattern.

@@ -143,7 +143,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
             // 200 is the same length RightSizeEntry cuts to. When the full path makes the text too
             // long, it is rebuilt with only the quoted file name. Anything still over the limit is
             // cut when stored.
-            if ( rval.Length > 200 )
+            if ( rval.Length > IncuCyteConstants.DB.IncuCyteDB.Tables.LogShortUniqueEntries.Columns.Name.MaxLen )
             {
                 rval = FormatProdDefImportedEntry( val, importingUser, "'"+importFile.Name+"'" );
             }
@@ -267,7 +267,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
         }
         private string RightSizeEntry( string s )
         {
-            return s.Limit( 200 );
+            return s.Limit( IncuCyteConstants.DB.IncuCyteDB.Tables.LogShortUniqueEntries.Columns.Name.MaxLen );
         }
     }
 }
