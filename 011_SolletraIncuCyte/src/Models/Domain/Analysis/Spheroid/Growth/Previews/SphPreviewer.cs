@@ -69,7 +69,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
             if (Config.ProcDef.AnalyzesPhase)
             {
                 OnProcessingProgressChanged("Loading Phase + Brightfield Image", false);
-                phase = (IPhaseContrastImage)stack.Images.PhaseSinglePlane();
+                phase = stack.Images.PhaseSinglePlane();
                 phase.LoadImage();
                 bfSinglePlane = stack.Images.BrightFieldSinglePlaneImage();
                 bfSinglePlane.LoadImage();
@@ -86,7 +86,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
                 }
 				string color1Name = Cube.Color1NameSafe(Config.ProcDef.Cube);
                 OnProcessingProgressChanged("Loading {0} Image".FormatSafe(color1Name), false);
-                color1 = (IColor1Image)stack.Images.C1SinglePlane();
+                color1 = stack.Images.C1SinglePlane();
                 color1.LoadImage();
             }
             if (Config.ProcDef.AnalyzesColor2)
@@ -98,7 +98,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
                 // This is the only colour-name lookup with an extra true argument.
                 string color2Name = Cube.Color2NameSafe(Config.ProcDef.Cube, true);
                 OnProcessingProgressChanged("Loading {0} Image".FormatSafe(color2Name), false);
-                color2 = (Color2SinglePlaneImage)stack.Images.C2SinglePlane();
+                color2 = stack.Images.C2SinglePlane();
                 color2.LoadImage();
             }
             if (Config.ProcDef.AnalyzesColor3)
@@ -110,7 +110,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.Previews
 
                 string color3Name = Cube.Color3NameSafe(Config.ProcDef.Cube);
                 OnProcessingProgressChanged("Loading {0} Image".FormatSafe(color3Name), false);
-                color3 = (Color3SinglePlaneImage)stack.Images.C3SinglePlane();
+                color3 = stack.Images.C3SinglePlane();
                 color3.LoadImage();
             }
 
