@@ -54,8 +54,7 @@ namespace Solletra.IncuCyte
         public static TimeSpan GetClockDiff(DateTime serverDateTime, DateTime clientDateTime)
         {
             // The result is positive when the server clock is ahead of the client clock.
-            TimeSpan result = serverDateTime - clientDateTime;
-            return result;
+            return serverDateTime - clientDateTime;
         }
 
         public static float CalcImageSize_mmSq(float micronsPerPixel, Size imageSize_pixels)

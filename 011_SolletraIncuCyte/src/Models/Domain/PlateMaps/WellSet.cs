@@ -129,8 +129,7 @@ namespace Solletra.IncuCyte.Models.Domain.PlateMaps {
          get {
             if(_store.Any()) {
                int maxRowIndex = Wells.Select(w => w.Area.RowZeroBased).Max();
-               Size result = new Size(Wells.Select(w => w.Area.ColumnZeroBased).Max() + 1, maxRowIndex + 1);
-               return result;
+               return new Size(Wells.Select(w => w.Area.ColumnZeroBased).Max() + 1, maxRowIndex + 1);
             } else {
                return new Size();
             }

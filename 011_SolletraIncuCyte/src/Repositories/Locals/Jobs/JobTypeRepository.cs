@@ -1654,8 +1654,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
             //Get Job State:
             List<DateTimeScanPatternPair> scanDateTimeScanPatterns = RepositorySet.Jobs.GetTimeRangeScanPatternsForJob(j.AlysJobID, jobIdentity);
 
-            JobState res = this.IcDbTypeConverter.ConvertJob(j, version, procDef, jobIdentity, scanDateTimeScanPatterns);
-            return res;
+            return this.IcDbTypeConverter.ConvertJob(j, version, procDef, jobIdentity, scanDateTimeScanPatterns);
 
         }
 
@@ -1696,8 +1695,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
 
             ScanOpticsConfigState soc = RepositorySet.Vessels.GetScanOpticsConfig(j.VesselID);
 
-            JobDetailsState res = this.IcDbTypeConverter.ConvertJobDetails(j, numberOfTasks, taskErrors, procDef, version, soc, scanDateTimeScanPatterns);
-            return res;
+            return this.IcDbTypeConverter.ConvertJobDetails(j, numberOfTasks, taskErrors, procDef, version, soc, scanDateTimeScanPatterns);
         }
 
         public virtual JobWideSpecState GetJobWideSpec(int jobID)
@@ -1723,8 +1721,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs
             int imageCountSeam = this.RepositorySet.Vessels.GetFrameCount(j.VesselID);
 
             //Get Job State:
-            JobWideSpecState res = this.IcDbTypeConverter.ConvertJobWideSpecState(j, version, procDef, soc, controllerSerialNumber, systemIdenifier, imageCountSeam);
-            return res;
+            return this.IcDbTypeConverter.ConvertJobWideSpecState(j, version, procDef, soc, controllerSerialNumber, systemIdenifier, imageCountSeam);
         }
 
         #region Versions

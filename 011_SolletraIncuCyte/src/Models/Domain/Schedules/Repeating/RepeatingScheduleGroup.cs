@@ -50,8 +50,7 @@ namespace Solletra.IncuCyte.Models.Domain.Schedules.Repeating
 			if (oneScanOnlySeconds <= allSeconds)
 				return 0;
 			// The estimate is 1 minute per 60 seconds.
-			int result = IcUtil.ConvertTotalScanMinutesToInt(oneScanOnlySeconds / 60f);
-			return result;
+			return IcUtil.ConvertTotalScanMinutesToInt(oneScanOnlySeconds / 60f);
 		}
 
 		public RepeatingScheduleGroupApplyState ToApplyState()

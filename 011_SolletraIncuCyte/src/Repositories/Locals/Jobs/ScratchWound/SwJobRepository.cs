@@ -256,8 +256,7 @@ namespace Solletra.IncuCyte.Repositories.Locals.Jobs.ScratchWound
 
         public DateTime GetScratchWoundInitialScanDateTime(int jobID)
         {
-            DateTime result = this.JobEntityDB.JobTasks.Select(t => t.ScanDateTime).Min();
-            return result;
+            return this.JobEntityDB.JobTasks.Select(t => t.ScanDateTime).Min();
         }
 
         /// <summary>

@@ -118,8 +118,7 @@ namespace Solletra.IncuCyte.Models.Data.Management.DBs.Reflections
 				{
 					try
 					{
-						IncuCyteVersion ret = IncuCyteVersion.FromUpdateVersionDescription(latestUpdateName);
-						return ret;
+						return IncuCyteVersion.FromUpdateVersionDescription(latestUpdateName);
 					}
 					catch (Exception ex)
 					{
