@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
             set
             {
                 // Names longer than 50 characters are cut to 50.
-                _Name = value.Limit(50);
+                _Name = value.Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Name.MaxLen);
             }
         }
 
@@ -66,7 +66,7 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
             set
             {
                 // Cell types longer than 50 characters are cut to 50.
-                _CellType = value.Limit(50);
+                _CellType = value.Limit(IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.CellType.MaxLen);
             }
         }
 
@@ -80,8 +80,8 @@ namespace Solletra.IncuCyte.AutomationApi.Implementation
             {
                 // Clamps the passage to 0 through 9999, so for example -3 becomes 0 and 12000
                 // becomes 9999.
-                value = Math.Max(value, 0);
-                value = Math.Min(value, 9999);
+                value = Math.Max(value, IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MinValueDomain);
+                value = Math.Min(value, IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MaxValue);
                 _Passage = value;
             }
         }
