@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.Win.Experiments
 		{		
 			InitializeComponent();
             // Caps cell type entry at 50 characters through the TextEdit MaxLength property.
-            this.Properties.MaxLength = 50;
+            this.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.CellType.MaxLen;
 		}
 
 		/// <summary> 

@@ -19,7 +19,7 @@ namespace Solletra.IncuCyte.Win.Experiments
 		{		
 			InitializeComponent();
             // Caps label entry at 50 characters, the same as the cell type editor.
-            this.Properties.MaxLength = 50;
+            this.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Name.MaxLen;
 		}
 
 		/// <summary> 

@@ -16,8 +16,8 @@ namespace Solletra.IncuCyte.Win.Experiments
 		{
 			InitializeComponent();
             // The spin range is 1 to 9999, so zero and negative passage numbers cannot be entered.
-            Properties.MinValue = 1;
-            Properties.MaxValue = 9999;
+            Properties.MinValue = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MinValueUI;
+            Properties.MaxValue = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MaxValue;
             // The width is fixed here in the constructor rather than left to the layout.
             this.Width = 74;
 		}

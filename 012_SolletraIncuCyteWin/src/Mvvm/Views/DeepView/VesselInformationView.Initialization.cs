@@ -151,18 +151,18 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.DeepView
             _nameLayoutControlItem.AllowHtmlStringInCaption = true;
 
             // Name and cell type are limited to 50 characters at input time.
-            _nameTextEdit.Properties.MaxLength = 50;
+            _nameTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Name.MaxLen;
             // The prompt also shows when the value is an empty string, not only when it is null,
             // so a cleared name still shows "Enter Name".
             _nameTextEdit.Properties.NullValuePromptShowForEmptyValue = true;
             _nameTextEdit.Properties.NullValuePrompt = "Enter Name";
 
-            _cellTypeTextEdit.Properties.MaxLength = 50;
+            _cellTypeTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.CellType.MaxLen;
 
             // Passage is limited to 1 through 9999; zero is outside the range, so clearing uses
             // the delete button rather than entering 0.
-            _passageSpinEdit.Properties.MinValue = (decimal)1;
-            _passageSpinEdit.Properties.MaxValue = (decimal)9999;
+            _passageSpinEdit.Properties.MinValue = (decimal)IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MinValueUI;
+            _passageSpinEdit.Properties.MaxValue = (decimal)IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MaxValue;
 
             // The button index constant must match the designer's button order: index 0 is the
             // combo button and index 1 the delete button. Reordering the buttons in the designer

@@ -66,14 +66,14 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
         {
             _nameLayoutControlItem.AllowHtmlStringInCaption = true;
             // Name and cell type are limited to 50 characters each.
-            _nameTextEdit.Properties.MaxLength = 50;
+            _nameTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Name.MaxLen;
             _nameTextEdit.Properties.NullValuePromptShowForEmptyValue = true;
             _nameTextEdit.Properties.NullValuePrompt = "Enter Name";
-            _cellTypeTextEdit.Properties.MaxLength = 50;
+            _cellTypeTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.CellType.MaxLen;
             // The range only bounds entered numbers. Null input is still allowed through the
             // Delete button.
-            _passageSpinEdit.Properties.MinValue = 1;
-            _passageSpinEdit.Properties.MaxValue = 9999;
+            _passageSpinEdit.Properties.MinValue = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MinValueUI;
+            _passageSpinEdit.Properties.MaxValue = IncuCyteConstants.DB.IncuCyteDB.Tables.VesselDocumentations.Columns.Passage.MaxValue;
         }
 
         private void SetTooltips()
