@@ -94,8 +94,8 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Main
         {
             _btnConnect.ApplyStandardLookAndFeel();
             // Caps typed input at 50 characters for the user name and 2000 for the password.
-            _txtUserName.Properties.MaxLength = 50;
-            _txtPassword.Properties.MaxLength = 2000;
+            _txtUserName.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.UserName.MaxLen;
+            _txtPassword.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
         }
 
         void InitializeConsoleMode()

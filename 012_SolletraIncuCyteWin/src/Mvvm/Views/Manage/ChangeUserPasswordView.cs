@@ -60,13 +60,13 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage
         private void InitializeProperties()
         {
             // Each field is masked and capped at 2000 characters.
-            _password0TextEdit.Properties.MaxLength = 2000;
+            _password0TextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
             _password0TextEdit.Properties.UseSystemPasswordChar = true;
             
-            _password1TextEdit.Properties.MaxLength = 2000;
+            _password1TextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
             _password1TextEdit.Properties.UseSystemPasswordChar = true;
 
-            _password2TextEdit.Properties.MaxLength = 2000;
+            _password2TextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
             _password2TextEdit.Properties.UseSystemPasswordChar = true;
 
             SetPasswordTooltipText();

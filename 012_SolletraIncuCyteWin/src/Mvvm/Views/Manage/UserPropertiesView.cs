@@ -56,10 +56,10 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Manage
 
             // Only maximum lengths are enforced here. The minimums of 3 and 5 appear only in the
             // tooltips and must be kept in step with the checks made on save.
-            _userNameTextEdit.Properties.MaxLength = 50;
-            _passwordTextEdit.Properties.MaxLength = 2000;
+            _userNameTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.UserName.MaxLen;
+            _passwordTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
             _passwordTextEdit.Properties.UseSystemPasswordChar = true;
-            _passwordRepeatTextEdit.Properties.MaxLength = 2000;
+            _passwordRepeatTextEdit.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.Users.Columns.Password.MaxLen;
             _passwordRepeatTextEdit.Properties.UseSystemPasswordChar = true;
 
             SetUserNameTooltipText();
