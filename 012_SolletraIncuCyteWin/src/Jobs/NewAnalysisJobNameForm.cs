@@ -25,7 +25,7 @@ namespace Solletra.IncuCyte.Win.Jobs
         public NewAnalysisJobNameForm(string currentName, string okBtnText = "OK")
         {
             _nameTxt.Text = currentName;
-            _nameTxt.Properties.MaxLength = 100;
+            _nameTxt.Properties.MaxLength = IncuCyteConstants.JobNameMaxLength;
             _nameTxt.Select();
 
             _okBtn.Text = okBtnText;

@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Jobs
         public AlysJobDetailsControl()
         {
             _procErrorsGridView.OptionsFind.AlwaysVisible = false;
-            _notesTextBox.Properties.MaxLength = 2000;
+            _notesTextBox.Properties.MaxLength = IncuCyteConstants.JobNotesLength;
             _notesTextBox.TextChanged += _notes_TextChanged;
             _procDefEditor.ProcDefChanged += _procDefEditor_ProcDefChanged;
             _dateTimePicker.SelectionChanged += _dateTimePicker_SelectionChanged;

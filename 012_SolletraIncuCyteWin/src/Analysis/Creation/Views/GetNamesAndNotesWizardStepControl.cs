@@ -19,7 +19,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
             // The length limits are enforced only by the editors; IsOkToProceedMessaged does not
             // recheck them.
             _procDefNameTextBox.Properties.MaxLength = 50;
-            _jobNotesTextBox.Properties.MaxLength = 2000; 
+            _jobNotesTextBox.Properties.MaxLength = IncuCyteConstants.JobNotesLength; 
 
             _nameAstericLabel.SetSuperTip("A definition name is required.");
         }

@@ -65,7 +65,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Analysis.Subpopulation
         {
             // Input limits: 50 characters for the name, 2000 for the notes.
             _gatingDefNameTextBox.Properties.MaxLength = 50;
-            _jobNotesTextBox.Properties.MaxLength = 2000;
+            _jobNotesTextBox.Properties.MaxLength = IncuCyteConstants.JobNotesLength;
         }
 
         private void InitializeBindings(MVVMContextFluentAPI<Client.Mvvm.ViewModels.Analysis.Subpopulation.SaveAndApplyViewModel> fluentApi)

@@ -476,7 +476,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Scheduling.AddVessel
     }
 
     private void InitializeProperties() {
-      _notesMemoEdit.Properties.MaxLength = 2000;
+      _notesMemoEdit.Properties.MaxLength = IncuCyteConstants.JobNotesLength;
 
       // Lets the HTML markup in the OnIsUnmixingValidChanged caption render. Only row 0 carries
       // the caption; the other rows show " ".
