@@ -42,7 +42,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs
             _allNames = allNames;
             _nameTxt.Text = currentName;
             // This caps typed input at 50 characters.
-            _nameTxt.Properties.MaxLength = 50;
+            _nameTxt.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen;
             // This gives the editor focus so the user can type right away.
             _nameTxt.Select();
 

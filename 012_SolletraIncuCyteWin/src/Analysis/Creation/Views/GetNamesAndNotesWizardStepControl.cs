@@ -18,7 +18,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Creation.Views
 
             // The length limits are enforced only by the editors; IsOkToProceedMessaged does not
             // recheck them.
-            _procDefNameTextBox.Properties.MaxLength = 50;
+            _procDefNameTextBox.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen;
             _jobNotesTextBox.Properties.MaxLength = IncuCyteConstants.JobNotesLength; 
 
             _nameAstericLabel.SetSuperTip("A definition name is required.");

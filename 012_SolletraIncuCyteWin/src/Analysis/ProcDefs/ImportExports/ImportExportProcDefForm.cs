@@ -102,7 +102,7 @@ namespace Solletra.IncuCyte.Win.Analysis.ProcDefs.ImportExports
             SnAssert.NotNull(importExportProcDefFormApi);
 
             _showSearchButton = showSearchButton;
-            _txtName.Properties.MaxLength = 50;
+            _txtName.Properties.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen;
             _api = importExportProcDefFormApi;
             ProcDef = exportProcDef;
             _mode = mode;

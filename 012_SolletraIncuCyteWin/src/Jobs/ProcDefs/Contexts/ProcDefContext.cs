@@ -218,7 +218,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
                                 viewModel.OriginalValue = pd.Name;
                                 viewModel.EditValue = pd.Name;
                                 // Names are limited to 50 characters in the dialog.
-                                viewModel.MaxLength = 50;
+                                viewModel.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen;
                                 viewModel.DataValidation = funcDataValidation;
                             }) == MessageResult.OK)
                     {
@@ -277,7 +277,7 @@ namespace Solletra.IncuCyte.Win.Jobs.ProcDefs.Contexts
                                 viewModel.ButtonAutoSize = asReadOnly;
                                 viewModel.OriginalValue = pd.Name;
                                 viewModel.EditValue = pd.Name;
-                                viewModel.MaxLength = 50;
+                                viewModel.MaxLength = IncuCyteConstants.DB.IncuCyteDB.Tables.ProcDefs.Columns.Name.MaxLen;
                                 viewModel.DataValidation = funcDataValidation;
                             }) == MessageResult.OK)
                     {
