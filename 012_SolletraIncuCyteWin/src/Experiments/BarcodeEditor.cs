@@ -20,7 +20,7 @@ namespace Solletra.IncuCyte.Win.Experiments
 		{		
 			InitializeComponent();
             // Caps barcode entry at 20 characters through the TextEdit MaxLength property.
-            this.Properties.MaxLength = 20;
+            this.Properties.MaxLength = IncuCyteConstants.VesselBarCodeMaxLength;
 		}
 
 		/// <summary> 

@@ -16,7 +16,7 @@ namespace Solletra.IncuCyte.Win.Experiments
         {
             InitializeComponent();
             // Caps the notes rich text box at 3500 characters.
-            this.MaxLength = 3500;
+            this.MaxLength = IncuCyteConstants.ExperimentNotesMaxLength;
         }
 
 

@@ -15,7 +15,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
             : base()
         {
             // Unit names are limited to 25 characters.
-            _customUnitTextBox.Properties.MaxLength = 25;
+            _customUnitTextBox.Properties.MaxLength = IncuCyteConstants.PlateMapCustomUnitNameMaxLength;
             _customUnitTextBox.Select();
             _allUnits = allUnits;
             InitializeStyles();

@@ -345,7 +345,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.Status
                     viewModel.ButtonText = "Add";
                     viewModel.OriginalValue = String.Empty;
                     viewModel.EditValue = String.Empty;
-                    viewModel.MaxLength = 200;
+                    viewModel.MaxLength = IncuCyteConstants.AddHistoryTextLength;
                 }) != DevExpress.Mvvm.MessageResult.OK)
                 {
                     return;

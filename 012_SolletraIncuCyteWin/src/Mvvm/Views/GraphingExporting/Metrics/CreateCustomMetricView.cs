@@ -134,7 +134,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Views.GraphingExporting.Metrics
 
       // This limits only what can be typed into the box. The view model's Name is not
       // length-checked here.
-      _nameTextEdit.Properties.MaxLength = 100;
+      _nameTextEdit.Properties.MaxLength = IncuCyteConstants.MetricNameTextLength;
     }
 
     private void InitializeEventing()
