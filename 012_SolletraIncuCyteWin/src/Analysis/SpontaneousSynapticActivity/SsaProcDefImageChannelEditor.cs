@@ -57,7 +57,7 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
         {
             // Bounds are passed upper first, then lower; eccentricity, for example, is limited to
             // 0..1.
-            _areaFilter.SetBounds(10000000000, 0);
+            _areaFilter.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _areaFilter.SetIncrement(5);
 
             _burstRateFilter.SetBounds(1000000000000, 0);

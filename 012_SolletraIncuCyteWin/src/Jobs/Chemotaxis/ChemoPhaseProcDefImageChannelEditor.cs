@@ -70,7 +70,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         /// </summary>
         public ChemoPhaseProcDefImageChannelEditor()
         {
-            _AreaEditor.SetBounds(1e10m, 0);
+            _AreaEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _AreaEditor.SetIncrement(5f);
 
             _EccentricityEditor.SetMode(LookMode.Spin);

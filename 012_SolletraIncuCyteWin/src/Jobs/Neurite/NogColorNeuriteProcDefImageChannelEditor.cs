@@ -54,7 +54,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
             // This replaces the designer's maximum of 100 for hole fill.
             _holeFill.MaxValue = decimal.MaxValue;
             _areaEditor.SetIncrement(5);
-            _areaEditor.SetBounds(10000000000m, 0);
+            _areaEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _holeFill.SetSuperTip(CleanUpInfo.Text, CleanUpInfo.Title);
             _adjustSize.SetSuperTip(CleanUpInfo.Text, CleanUpInfo.Title);
             _minCellWidth.SetSuperTip(CleanUpInfo.Text, CleanUpInfo.Title);

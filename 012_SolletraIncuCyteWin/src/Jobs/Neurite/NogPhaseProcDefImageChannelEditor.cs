@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Neurite
            
             _areaEditor.SetIncrement(5f);
             // Area bounds passed here: 10000000000 and 0. Increment for the area editor is 5.
-            _areaEditor.SetBounds(10000000000, 0);
+            _areaEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
 
             // The trackbar tooltip asks for its text on demand, so it always reflects the current
             // slider position.

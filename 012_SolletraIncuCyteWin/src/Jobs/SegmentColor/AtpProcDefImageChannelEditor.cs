@@ -31,10 +31,10 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 		/// </summary>
 		public AtpProcDefImageChannelEditor()
 		{
-			this._areaEditor.SetBounds(10000000000m, 0m);
+			this._areaEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0m);
 			this._areaEditor.SetIncrement(5f);
 
-			this._channel2IntegratedIntensityEditor.SetBounds(1000000000000m, 0m);
+			this._channel2IntegratedIntensityEditor.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
 			this._channel2IntegratedIntensityEditor.SetIncrement(20f);
 
 			this._channel2MeanIntensityEditor.SetIncrement(5f);

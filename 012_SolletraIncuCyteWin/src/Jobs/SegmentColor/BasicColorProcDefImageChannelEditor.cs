@@ -44,9 +44,9 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentColor
 
         public BasicColorProcDefImageChannelEditor()
         {
-            _areaEditor.SetBounds(10000000000);
+            _areaEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound);
             _areaEditor.SetIncrement(5);
-            _integratedIntensityEditor.SetBounds(1000000000000);
+            _integratedIntensityEditor.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound);
             _integratedIntensityEditor.SetIncrement(20);
             _meanIntensityEditor.SetIncrement(5);
             // The designer caps hole fill at 100; this lifts the cap.

@@ -44,7 +44,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
             {
                 ProcDefChanged();
             });
-            _Area.SetBounds(10000000000, 0);
+            _Area.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _Area.SetIncrement(5.0f);
 
             _Eccentricity.SetMode(LookMode.Spin);
@@ -53,16 +53,16 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
             _Eccentricity.SetBounds(1, 0);
             _Eccentricity.SetIncrement(0.05f);
 
-            _color1IntensityMinMax.SetBounds(1000000000000, 0);
+            _color1IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0);
             _color1IntensityMinMax.SetIncrement(20.0f);
 
             _color1MeanMinMax.SetIncrement(5.0f);
 
-            _color2IntensityMinMax.SetBounds(1000000000000, 0);
+            _color2IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0);
             _color2IntensityMinMax.SetIncrement(20.0f);
             _color2MeanMinMax.SetIncrement(5.0f);
 
-            _color3IntensityMinMax.SetBounds(1000000000000, 0);
+            _color3IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0);
             _color3IntensityMinMax.SetIncrement(20.0f);
             _color3MeanMinMax.SetIncrement(5.0f);
         }

@@ -31,7 +31,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
         public BasicPhaseProcDefImageChannelEditor()
         {
             // Area accepts values from 0 to 10^10, stepping by 5.
-            _Area.SetBounds(10000000000M, 0);
+            _Area.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _Area.SetIncrement(5f);
             _Eccentricity.SetMode(LookMode.Spin);
             // Eccentricity is limited to the range 0 to 1, stepping by 0.05.

@@ -76,7 +76,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase {
             _edgeSensitivityTrackBar.ToolTipController = new SnTrackBarToolTipController(EdgeSensitivityTrackBarToolTip);
             _edgeSensitivityTrackBar.SetDisplayTextDelegate(GetEdgeSensitivityValue);
             _holeFill.MaxValue = decimal.MaxValue;
-            _areaFilterEditor.SetBounds(10000000000, 0);
+            _areaFilterEditor.SetBounds(IncuCyteConstants.AreaNudUpperBound, 0);
             _areaFilterEditor.SetIncrement(5);
             _eccentricityFilterEditor.SetMode(LookMode.Spin);
             _eccentricityFilterEditor.SetBounds(1, 0);

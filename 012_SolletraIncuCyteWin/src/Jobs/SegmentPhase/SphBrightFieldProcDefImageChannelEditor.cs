@@ -53,22 +53,22 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
     {
       // Bounds are passed as (upper, lower): area runs from 0 to 1e10, eccentricity from 0 to 1.
       // The mean-intensity editors get only an increment here.
-      _Area.SetBounds( new decimal(10000000000), 0 );
+      _Area.SetBounds( IncuCyteConstants.AreaNudUpperBound, 0 );
       _Area.SetIncrement( 5.0f );
 
       _Eccentricity.SetMode( LookMode.Spin );
       _Eccentricity.SetBounds( 1, 0);
       _Eccentricity.SetIncrement( 0.05f );
 
-      _color1IntensityMinMax.SetBounds( new decimal(1000000000000), 0 );
+      _color1IntensityMinMax.SetBounds( IncuCyteConstants.IntegratedIntensityNudUpperBound, 0 );
       _color1IntensityMinMax.SetIncrement( 20.0f );
       _color1MeanMinMax.SetIncrement( 5.0f );
 
-      _color2IntensityMinMax.SetBounds( new decimal(1000000000000), 0 );
+      _color2IntensityMinMax.SetBounds( IncuCyteConstants.IntegratedIntensityNudUpperBound, 0 );
       _color2IntensityMinMax.SetIncrement( 20.0f );
       _color2MeanMinMax.SetIncrement( 5.0f );
 
-      _color3IntensityMinMax.SetBounds( new decimal(1000000000000), 0 );
+      _color3IntensityMinMax.SetBounds( IncuCyteConstants.IntegratedIntensityNudUpperBound, 0 );
       _color3IntensityMinMax.SetIncrement( 20.0f );
       _color3MeanMinMax.SetIncrement( 5.0f );
 

@@ -70,7 +70,7 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
                     () => { ProcDefChanged(); });
 
             // Initialise the restricted range filters
-            _Area.SetBounds(new decimal(10000000000), new decimal(0));
+            _Area.SetBounds(IncuCyteConstants.AreaNudUpperBound, new decimal(0));
             _Area.SetIncrement(5);
 
             _Eccentricity.SetMode(LookMode.Spin);
@@ -78,19 +78,19 @@ namespace Solletra.IncuCyte.Win.Jobs.SegmentPhase
             _Eccentricity.SetBounds(1, 0);
             _Eccentricity.SetIncrement((float) 0.05);
 
-            _color1IntensityMinMax.SetBounds(new decimal(1000000000000), new decimal(0));
+            _color1IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, new decimal(0));
             _color1IntensityMinMax.SetIncrement(20);
 
             // The mean-intensity editors get no SetBounds call, so they keep the MinMaxEditor
             // defaults.
             _color1MeanMinMax.SetIncrement(5);
 
-            _color2IntensityMinMax.SetBounds(new decimal(1000000000000), new decimal(0));
+            _color2IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, new decimal(0));
             _color2IntensityMinMax.SetIncrement(20);
 
             _color2MeanMinMax.SetIncrement(5);
 
-            _color3IntensityMinMax.SetBounds(new decimal(1000000000000), new decimal(0));
+            _color3IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, new decimal(0));
             _color3IntensityMinMax.SetIncrement(20);
 
             _color3MeanMinMax.SetIncrement(5);

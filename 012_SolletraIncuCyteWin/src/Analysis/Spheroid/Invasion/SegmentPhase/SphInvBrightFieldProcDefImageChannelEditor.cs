@@ -34,7 +34,7 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
         public SphInvBrightFieldProcDefImageChannelEditor()
         {
             // Area controls.
-            _coreArea.SetBounds(10_000_000_000m, Decimal.Zero);
+            _coreArea.SetBounds(IncuCyteConstants.AreaNudUpperBound, Decimal.Zero);
             _coreArea.SetIncrement(5f);
 
             // Eccentriciy controls.
@@ -44,22 +44,22 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
             _coreEccentricity.SetIncrement(0.05f);
 
             // Color 3 controls.
-            _coreColor3IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _coreColor3IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _coreColor3IntensityMinMax.SetIncrement(20);
             _coreColor3MeanMinMax.SetIncrement(5);
 
             // Color 2 controls.
-            _coreColor2IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _coreColor2IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _coreColor2IntensityMinMax.SetIncrement(20);
             _coreColor2MeanMinMax.SetIncrement(5);
 
             // Color 1 controls.
-            _coreColor1IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _coreColor1IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _coreColor1IntensityMinMax.SetIncrement(20);
             _coreColor1MeanMinMax.SetIncrement(5);
 
             // Area controls.
-            _invadingCellsArea.SetBounds(10_000_000_000m, Decimal.Zero);
+            _invadingCellsArea.SetBounds(IncuCyteConstants.AreaNudUpperBound, Decimal.Zero);
             _invadingCellsArea.SetIncrement(5f);
 
             // Eccentriciy controls.
@@ -68,17 +68,17 @@ namespace Solletra.IncuCyte.Win.Analysis.Spheroid.Invasion.SegmentPhase
             _invadingCellsEccentricity.SetIncrement(0.05f);
 
             // Color 3 controls.
-            _invadingColor3IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _invadingColor3IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _invadingColor3IntensityMinMax.SetIncrement(20);
             _invadingColor3MeanMinMax.SetIncrement(5);
 
             // Color 2 controls.
-            _invadingColor2IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _invadingColor2IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _invadingColor2IntensityMinMax.SetIncrement(20);
             _invadingColor2MeanMinMax.SetIncrement(5);
 
             // Color 1 controls.
-            _invadingColor1IntensityMinMax.SetBounds(1000_000_000_000m, 0m);
+            _invadingColor1IntensityMinMax.SetBounds(IncuCyteConstants.IntegratedIntensityNudUpperBound, 0m);
             _invadingColor1IntensityMinMax.SetIncrement(20);
             _invadingColor1MeanMinMax.SetIncrement(5);
 
