@@ -53,7 +53,7 @@ namespace Solletra.IncuCyte.Win.Mvvm.Services.VesselViewing {
             }
 
             // We don't support rendering an image larger than 6MP in our 64-bit drivers
-            if (pixelCount > 6291456) {
+            if (pixelCount > IncuCyteConstants.Thresholds.ImagePixelsLimitToViewVessel) {
                 // Over 6291456 pixels only a warning is shown and viewing still goes ahead; this
                 // method returns true on every path.
                 VesselViewMessageService.WholeWellViewVesselWarningMessageIn64Bit(owner, prefs);
