@@ -292,13 +292,13 @@ namespace Solletra.IncuCyte.Win.MainViews.Preferences
         }
 
         /// <summary>
-        /// These literals must match IsDefaultColorImageOriginalAutoScaleThreshold (35 and 99.7),
+        /// These values must match IsDefaultColorImageOriginalAutoScaleThreshold (35 and 99.7),
         /// or ticking Use Defaults would leave the box unticked again.
         /// </summary>
         private void AutoScaleThresholdsOriginal_ResetDefaults()
         {
-            _colorImageDisplayAutoScaleThresholdsOriginalLowerNumericUpDown.Value = ConvertToAutoScaleDisplayValue(0.35f);
-            _colorImageDisplayAutoScaleThresholdsOriginalUpperNumericUpDown.Value = ConvertToAutoScaleDisplayValue(0.997f);
+            _colorImageDisplayAutoScaleThresholdsOriginalLowerNumericUpDown.Value = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleLowerThreshold);
+            _colorImageDisplayAutoScaleThresholdsOriginalUpperNumericUpDown.Value = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleUpperThreshold);
         }
 
         /// <summary>
@@ -320,13 +320,13 @@ namespace Solletra.IncuCyte.Win.MainViews.Preferences
         }
 
         /// <summary>
-        /// These literals must match IsDefaultColorImageBackSubAutoScaleThreshold (0 and 99.7).
+        /// These values must match IsDefaultColorImageBackSubAutoScaleThreshold (0 and 99.7).
         /// This pair differs from the original pair only in the lower value.
         /// </summary>
         private void AutoScaleThresholdsBackSub_ResetDefaults()
         {
-            _colorImageDisplayAutoScaleThresholdsBackSubLowerNumericUpDown.Value = ConvertToAutoScaleDisplayValue(0f);
-            _colorImageDisplayAutoScaleThresholdsBackSubUpperNumericUpDown.Value = ConvertToAutoScaleDisplayValue(0.997f);
+            _colorImageDisplayAutoScaleThresholdsBackSubLowerNumericUpDown.Value = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleLowerThresholdImproved);
+            _colorImageDisplayAutoScaleThresholdsBackSubUpperNumericUpDown.Value = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleUpperThresholdImproved);
         }
 
         private void _minNotifierOriginal_SlackValueChanged(object sender, ChangeArgs<decimal> e)
@@ -403,8 +403,8 @@ namespace Solletra.IncuCyte.Win.MainViews.Preferences
         /// </summary>
         private bool IsDefaultColorImageBackSubAutoScaleThreshold()
         {
-            decimal defaultColorImageAutoScaleLowerThreshold = ConvertToAutoScaleDisplayValue(0f);
-            decimal defaultColorImageAutoScaleUpperThreshold = ConvertToAutoScaleDisplayValue(0.997f);
+            decimal defaultColorImageAutoScaleLowerThreshold = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleLowerThresholdImproved);
+            decimal defaultColorImageAutoScaleUpperThreshold = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleUpperThresholdImproved);
 
             if ((_colorImageDisplayAutoScaleThresholdsBackSubLowerNumericUpDown.Value == defaultColorImageAutoScaleLowerThreshold) &&
                 (_colorImageDisplayAutoScaleThresholdsBackSubUpperNumericUpDown.Value == defaultColorImageAutoScaleUpperThreshold))
@@ -417,8 +417,8 @@ namespace Solletra.IncuCyte.Win.MainViews.Preferences
 
         private bool IsDefaultColorImageOriginalAutoScaleThreshold()
         {
-            decimal defaultColorImageAutoScaleLowerThreshold = ConvertToAutoScaleDisplayValue(0.35f);
-            decimal defaultColorImageAutoScaleUpperThreshold = ConvertToAutoScaleDisplayValue(0.997f);
+            decimal defaultColorImageAutoScaleLowerThreshold = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleLowerThreshold);
+            decimal defaultColorImageAutoScaleUpperThreshold = ConvertToAutoScaleDisplayValue(IncuCyteConstants.ColorImageAutoScaleUpperThreshold);
 
             if ((_colorImageDisplayAutoScaleThresholdsOriginalLowerNumericUpDown.Value == defaultColorImageAutoScaleLowerThreshold) &&
                 (_colorImageDisplayAutoScaleThresholdsOriginalUpperNumericUpDown.Value == defaultColorImageAutoScaleUpperThreshold))
