@@ -139,8 +139,8 @@ namespace Solletra.IncuCyte.Client.DeepView.BlendedImages
             AutoScaleIntensity = true;
             LowDisplayCalibrationRange = 0.08f;
             HighDisplayCalibrationRange = 1f;
-            LowAutoScaleThreshold = 0.35f;
-            HighAutoScaleThreshold = 0.997f;
+            LowAutoScaleThreshold = IncuCyteConstants.ColorImageAutoScaleLowerThreshold;
+            HighAutoScaleThreshold = IncuCyteConstants.ColorImageAutoScaleUpperThreshold;
         }
     }
 }

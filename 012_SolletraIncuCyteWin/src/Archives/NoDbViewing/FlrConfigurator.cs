@@ -406,13 +406,13 @@ namespace Solletra.IncuCyte.Win.Archives.NoDbViewing
             this._parameters.PerformBackgroundSubtraction = performBackgroundSubtraction;
             if (performBackgroundSubtraction)
             {
-                this.SetLowAutoScaleThreshold(0, true);
-                this.SetHighAutoScaleThreshold(0.997f, true);
+                this.SetLowAutoScaleThreshold(IncuCyteConstants.ColorImageAutoScaleLowerThresholdImproved, true);
+                this.SetHighAutoScaleThreshold(IncuCyteConstants.ColorImageAutoScaleUpperThresholdImproved, true);
             }
             else
             {
-                this.SetLowAutoScaleThreshold(0.35f, true);
-                this.SetHighAutoScaleThreshold(0.997f, true);
+                this.SetLowAutoScaleThreshold(IncuCyteConstants.ColorImageAutoScaleLowerThreshold, true);
+                this.SetHighAutoScaleThreshold(IncuCyteConstants.ColorImageAutoScaleUpperThreshold, true);
             }
 
             if (!updateSelector)
