@@ -147,7 +147,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         {
             // Shows "Auto" while autoscale is on, or when the value truncates to -101. The stored
             // value is left as is.
-            if (_autoScaleToggle.Checked || (int)_colorMin.Value == -101)
+            if (_autoScaleToggle.Checked || (int)_colorMin.Value == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin)
             {
                 e.DisplayText = "Auto";
             }
@@ -156,7 +156,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         private void Max_CustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
         {
             // Same as the min editor, but tested against -100.
-            if (_autoScaleToggle.Checked || (int)_colorMax.Value == -100)
+            if (_autoScaleToggle.Checked || (int)_colorMax.Value == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax)
             {
                 e.DisplayText = "Auto";
             }

@@ -172,14 +172,14 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         {
             // Shows "Auto" while autoscale is on or when the value truncates to -101. The int cast
             // truncates toward zero, so -101.5 matches too.
-            if (_autoScaleToggle.Checked || ((int)_colorMin.Value) == -101) e.DisplayText = "Auto";
+            if (_autoScaleToggle.Checked || ((int)_colorMin.Value) == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin) e.DisplayText = "Auto";
 
         }
 
         private void Max_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
             // Same rule as Min_CustomDisplayText, with -100.
-            if (_autoScaleToggle.Checked || ((int)_colorMax.Value) == -100) e.DisplayText = "Auto";
+            if (_autoScaleToggle.Checked || ((int)_colorMax.Value) == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax) e.DisplayText = "Auto";
 
         }
 

@@ -88,7 +88,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
         {
             // Shows "Auto" whenever autoscale is on, so the editor never shows a stale manual
             // number.
-            if (_autoScaleToggle.Checked || (int)_colorMin.Value == -101)
+            if (_autoScaleToggle.Checked || (int)_colorMin.Value == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMin)
             {
                 e.DisplayText = "Auto";
             }
@@ -96,7 +96,7 @@ namespace Solletra.IncuCyte.Win.VesselViewing.DeepViews.Blending
 
         void Max_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
-            if (_autoScaleToggle.Checked || (int)_colorMax.Value == -100)
+            if (_autoScaleToggle.Checked || (int)_colorMax.Value == IncuCyteConstants.DeepView.ColorAutoscaleRangeDefaultMax)
             {
                 e.DisplayText = "Auto";
             }
