@@ -83,7 +83,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
             get
             {
                 return new ExportSizeLimits
-                    (maximumWidth: 2048, maximumHeight: 2048, defaultWidth: 1280, defaultHeight: 1024);
+                    (maximumWidth: IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.MaxWidth, maximumHeight: IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.MaxHeight, defaultWidth: IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.HighDefinitionLimitWidth, defaultHeight: IncuCyteConstants.Exports.Sequences.Movies.SizeLimits.HighDefinitionLimitHeight);
             }
         }
 
