@@ -40,12 +40,12 @@ namespace Solletra.IncuCyte.Client.WebServices.Requests
 
         protected void Use7MinTimeout()
         {
-            Timeout_ms = (int)TimeSpan.FromMinutes(7).TotalMilliseconds;
+            Timeout_ms = IncuCyteConstants.Timeouts.WebClients.SevenMinutes_millisec;
         }
 
         protected void Use20MinClientTimeout()
         {
-            Timeout_ms = (int)TimeSpan.FromMinutes(20).TotalMilliseconds;
+            Timeout_ms = IncuCyteConstants.Timeouts.WebClients.TwentyMinutes_millisec;
         }
 
         protected Standard Services
