@@ -147,5 +147,23 @@ namespace Solletra.IncuCyte.Tests
             Assert.Equal(0, Count("SELECT COUNT(*) FROM ProcDefImageStackSets WHERE Name = @t", name));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM ProcDefImageStackUnmixes WHERE ProcDefImageStackID NOT IN (SELECT ProcDefImageStackID FROM ProcDefImageStacks)", ""));
         }
+
+        // A scan optics row whose cube creation time was never recorded (the column allows NULL)
+        // still loads and converts to its state.
+        [Fact]
+        public void A_scan_optics_row_without_a_cube_creation_time_loads()
+        {
+            string revision = Guid.NewGuid().ToString("N").Substring(0, 7);
+            int id = Convert.ToInt32(Scalar("INSERT INTO ScanOpticsConfigs (CubeID, CubeCreatedAt, ObjectiveID, CubeRevision) VALUES (2, NULL, 2, @t); SELECT MAX(ScanOpticsConfigID) FROM ScanOpticsConfigs", revision));
+
+            using (var set = new DeviceRepositorySet())
+            {
+                var entity = set.DbContext.MainDbContext.DB.ScanOpticsConfigs.Single(o => o.ScanOpticsConfigID == id);
+                var state = set.DbContext.MainDbContext.TypeConverter.Convert(entity, new[] { 2 });
+
+                Assert.Equal(id, state.ID);
+                Assert.Equal(2, state.Cube.ID);
+            }
+        }
     }
 }

@@ -497,7 +497,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
                                      ID = value.ScanOpticsConfigID,
                                      Objective = o,
                                      Cube = c,
-                                     CubeCreatedAt = Ensure(value.CubeCreatedAt),
+                                     CubeCreatedAt = Ensure(value.CubeCreatedAt.GetValueOrDefault()),
                                 };
         }
 

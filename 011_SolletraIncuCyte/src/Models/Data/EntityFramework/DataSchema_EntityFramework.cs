@@ -28,7 +28,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		
 		private int _CubeID;
 		
-		private System.DateTime _CubeCreatedAt;
+		private System.Nullable<System.DateTime> _CubeCreatedAt;
 		
 		private int _ObjectiveID;
 		
@@ -107,7 +107,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CubeCreatedAt", DbType="DateTime")]
-		public System.DateTime CubeCreatedAt
+		public System.Nullable<System.DateTime> CubeCreatedAt
 		{
 			get
 			{

@@ -449,7 +449,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
                 ID = value.ScanOpticsConfigID,
                 Objective = objective,
                 Cube = cube,
-                CubeCreatedAt = Ensure(value.CubeCreatedAt)
+                CubeCreatedAt = Ensure(value.CubeCreatedAt.GetValueOrDefault())
             };
         }
 
