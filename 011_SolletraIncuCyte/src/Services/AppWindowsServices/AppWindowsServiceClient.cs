@@ -14,7 +14,7 @@ namespace Solletra.IncuCyte.Services.AppWindowsServices
 		{
 			SnTrace.WriteLine("AppWindowsServiceClient: ctor: begin");
 
-			ChannelFactory<IAppWindowsService> factory = new ChannelFactory<IAppWindowsService>(new NetNamedPipeBinding(NetNamedPipeSecurityMode.None),
+			ChannelFactory<IAppWindowsService> factory = new ChannelFactory<IAppWindowsService>(new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport),
 				new EndpointAddress("net.pipe://localhost/AppWindowsServices"));
 
 			_service = factory.CreateChannel();

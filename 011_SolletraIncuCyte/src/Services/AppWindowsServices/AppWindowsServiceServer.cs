@@ -27,7 +27,7 @@ namespace Solletra.IncuCyte.Services.AppWindowsServices
 				}
 
 				_host = new ServiceHost(typeof(AppWindowsServiceEngine), new Uri("net.pipe://localhost/AppWindowsServices"));
-				_host.AddServiceEndpoint(typeof(IAppWindowsService), new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), "");
+				_host.AddServiceEndpoint(typeof(IAppWindowsService), new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport), "");
 
 				_host.Open();
 				SnTrace.WriteLine("AppWindowsServiceServer: Started");
