@@ -123,25 +123,25 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis
             if (result is not ChemoTaskResult chemoTaskResult)
                 return null;
 
-            // Note the pairing: when IsBottom is true the Top channel's preprocessed images are
-            // returned, otherwise the Bottom's.
+            // When IsBottom is true the Bottom channel's preprocessed images are returned,
+            // otherwise the Top's.
             if (imageType.IsColor1)
                 {
                 if (imageType.IsBottom)
-                    return chemoTaskResult.ChannelTaskResults.Color1Top.PreProcessedImages;
-                return chemoTaskResult.ChannelTaskResults.Color1Bottom.PreProcessedImages;
+                    return chemoTaskResult.ChannelTaskResults.Color1Bottom.PreProcessedImages;
+                return chemoTaskResult.ChannelTaskResults.Color1Top.PreProcessedImages;
                 }
             if (imageType.IsColor2)
                 {
                 if (imageType.IsBottom)
-                    return chemoTaskResult.ChannelTaskResults.Color2Top.PreProcessedImages;
-                return chemoTaskResult.ChannelTaskResults.Color2Bottom.PreProcessedImages;
+                    return chemoTaskResult.ChannelTaskResults.Color2Bottom.PreProcessedImages;
+                return chemoTaskResult.ChannelTaskResults.Color2Top.PreProcessedImages;
                 }
             if (imageType.IsColor3)
                 {
                 if (imageType.IsBottom)
-                    return chemoTaskResult.ChannelTaskResults.Color3Top.PreProcessedImages;
-                return chemoTaskResult.ChannelTaskResults.Color3Bottom.PreProcessedImages;
+                    return chemoTaskResult.ChannelTaskResults.Color3Bottom.PreProcessedImages;
+                return chemoTaskResult.ChannelTaskResults.Color3Top.PreProcessedImages;
                 }
 
             // Reached only when the type is none of the three colours.
