@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Solletra.IncuCyte.Models.Devices.Drawers;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Images.Channels;
 using Solletra.IncuCyte.Models.Domain.Images.Channels.Ons;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.Unmixing;
+using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.Schedules;
 using Solletra.IncuCyte.Models.Domain.Schedules.Repeating;
 using Xunit;
@@ -110,6 +114,19 @@ namespace Solletra.IncuCyte.Tests
 
             Assert.Equal("Unchangeable vessel property changed: Objective (10x -> 20x).",
                 reporter.GetDifferenceDescription(id => "96 well", id => id == 1 ? "10x" : "20x"));
+        }
+
+        [Fact]
+        public void ChangingARestoredVesselsColourLeavesTheScannedVesselAsItWas()
+        {
+            var scanned = new ScanVesselState();
+            scanned.Channels.Colors.Color1 = new ColorImageChannelState(true, 300, "Green", 0, 1, ColorChannelTypeCode.C1);
+
+            var restored = RestoredScheduleVessel.CreateRestoredScheduleVesselState(scanned, null, 3, DateTime.Today, new VesselUnmixPairState[0]);
+            restored.Channels.Colors.Color1.AcquisitionTime = 400;
+
+            Assert.Equal(300, scanned.Channels.Colors.Color1.AcquisitionTime);
+            Assert.Equal("Green", restored.Channels.Colors.Color1.ColorName);
         }
     }
 }

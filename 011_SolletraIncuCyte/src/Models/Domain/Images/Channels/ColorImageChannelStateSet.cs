@@ -32,7 +32,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Channels
     {
     }
 
-    public ColorImageChannelStateSet(ColorImageChannelStateSet val) : this(val?.Color1,val?.Color2,val?.Color3)
+    public ColorImageChannelStateSet(ColorImageChannelStateSet val) : this(Copy(val?.Color1),Copy(val?.Color2),Copy(val?.Color3))
     {
     }
 
@@ -98,6 +98,23 @@ namespace Solletra.IncuCyte.Models.Domain.Images.Channels
       {
         return All.Where(c=>c.Collected);
       }
+    }
+
+    /// <summary>
+    /// Copies every setting, an uncollected channel's name and timings included, so the new set
+    /// shares no state with the set it was copied from.
+    /// </summary>
+    private static ColorImageChannelState Copy(ColorImageChannelState val)
+    {
+      return val == null ? null : new ColorImageChannelState
+      {
+        Collected = val.Collected,
+        ColorName = val.ColorName,
+        AcquisitionTime = val.AcquisitionTime,
+        StareTime = val.StareTime,
+        FrameCount = val.FrameCount,
+        ChannelType = val.ChannelType
+      };
     }
   }
 }
