@@ -10,6 +10,7 @@ using Solletra.Drawing;
 using Solletra.Drawing.FreeImages;
 using Solletra.Drawing.Tiffs;
 using Solletra.IncuCyte.Drawing.DeepView;
+using Solletra.IncuCyte.Models.Analysis.Metrics.Descriptions.Metrics;
 using Solletra.IncuCyte.Models.Domain.Analysis.ATP.ImageTypes;
 using Solletra.Drawing.Sizes;
 using Solletra.IncuCyte.Client.Models.Domain;
@@ -510,6 +511,28 @@ namespace Solletra.IncuCyte.Client.Tests
                 var phase = task.Result.ChannelTaskResults.Phase;
                 AssertMaskCoversEveryLabelledObject(phase.Labels.First(), phase.Objects.Count());
                 Assert.Equal(2, phase.Metrics.Count);
+            }
+        }
+
+        [Fact]
+        public void A_cell_by_cell_previews_count_per_square_millimetre_is_over_the_processed_image_area()
+        {
+            var services = Services();
+            var procDef = new SubPopProcDef(StackSet(JobTypeCode.SubPopulation, true, false), "Cells", User, BuildTypeCode.Standard3Colors.ToBuildType());
+            var channel = new ColorSegmentChannelConfig(null);
+            var config = new SubPopTaskProcessorConfig(new JobVersion(3, "3"), procDef, ImageSize, channel, channel, new JobEngineThreadCounts(), 0, "", "", "");
+            using (var processor = Processor(JobTypeCode.SubPopulation, config))
+            using (var task = new SubPopTask(Id, new PhaseSinglePlaneImage(services, Id, Retry), null, null, null, false))
+            {
+                processor.Process(task, new JobImageTagsSpec(), null);
+                var optics = new ScanOpticsConfig(1, new Objective(2, new SnSizeF(1.2f, 0.9f), "10x", ObjectiveMagnificationCode.x10, 10f, 1, true), procDef.Cube, new SnDateTime(DateTime.UtcNow));
+                var preview = new PreviewResult(new ImageStack(Id, new IIncuCyteImage[] { task.Phase }, ImageSize, optics), AcquisitionTypeCode.Standard.ToAcquisitionType(), task.Result, procDef.Cube);
+
+                var grid = task.Result.CreatePreviewJobGridDataSource(preview, procDef);
+
+                var metrics = task.Result.ChannelTaskResults.Phase.Metrics;
+                var perMmSq = double.Parse((string)grid.Rows[0][new MetricDescriptionSet(preview.UsePerWellTerminology).Count_mmSq]);
+                Assert.Equal(metrics.Count / (metrics.ProcessedArea_umSq / 1e6), perMmSq, 0);
             }
         }
 

@@ -82,8 +82,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.SubPopulation.Previews
 				// 2,000,000 µm², that area is 2 mm² and the value is 250.
 				if (i.Info != null)
 				{
-					ImageAreaMillimetersSq mm = new ImageAreaMicronsSq(p.TotalArea_umSq).ToArea_mmSq();
-					// A zero total area divides by zero in float and yields infinity or NaN rather
+					ImageAreaMillimetersSq mm = new ImageAreaMicronsSq(p.ProcessedArea_umSq).ToArea_mmSq();
+					// A zero processed area divides by zero in float and yields infinity or NaN rather
 					// than throwing.
 					vals[Columns.IndexOf(metricDesc.Count_mmSq)] = (p.Count / mm.Value).ToFormattedString(true);
 				}
