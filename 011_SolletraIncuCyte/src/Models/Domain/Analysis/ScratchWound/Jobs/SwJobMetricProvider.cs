@@ -115,6 +115,19 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ScratchWound.Jobs
                     yield return m;
                 }
             }
+
+            // Color C3
+
+            if (this._job.ProcDef.AnalyzesColor3)
+            {
+                var provider = new SwColorMetricProvider(ScanVesselColorImageTypeCode.Color3, this._userPrefs, this._job, scanDateTime);
+
+                var metrics = provider.GetTimePlotMetrics(scanDateTime, typical);
+                foreach (var m in metrics)
+                {
+                    yield return m;
+                }
+            }
         }
 
         /// <summary>
