@@ -51,7 +51,7 @@ namespace Solletra.IncuCyte.Server.DAL
 		private const string SQL_INSERT_SCAN_PATTERN
 			=   "INSERT INTO ScanPatterns "
 			+ "( Available, ImagesPerSwell, IsSample, Name, UserID, VesselTypeID, ObjectiveMagnificationTypeID ) "
-			+ "VALUES ( @Available, @ImagesPerSector, @IsSample, @Name, 1, @VesselTypeID, @ObjectiveMagnificationTypeID ) "
+			+ "VALUES ( @Available, @ImagesPerSector, @IsSample, @Name, (SELECT UserID FROM Users WHERE UserName = @UserName AND Available = 1), @VesselTypeID, @ObjectiveMagnificationTypeID ) "
 			+ "SELECT ScanPatternID "
 			+ "FROM ScanPatterns "
 			+ "WHERE ScanPatternID = SCOPE_IDENTITY() "
