@@ -51,13 +51,9 @@ namespace Solletra.Xml
             return GetMaybeElement(path).Select(x => x, (XElement)null);
         }
 
-        /// <summary>
-        /// Despite its name this converts to int, so a value such as "1.5" throws FormatException
-        /// rather than falling back to the alternative.
-        /// </summary>
-        public int GetFloatValue(string path, int alternative = 0)
+        public float GetFloatValue(string path, float alternative = 0)
         {
-            return GetValue(path, x => (int)x, alternative);
+            return GetValue(path, x => (float)x, alternative);
         }
 
         public int GetIntValue(string path, int alternative = 0)
