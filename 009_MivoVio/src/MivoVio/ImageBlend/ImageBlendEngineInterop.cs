@@ -277,7 +277,7 @@ namespace MivoVio.ImageBlend
         /// <summary>Set the FLR image color map.</summary>
         public virtual unsafe void SetFLRColorMap(uint FLRImgNum, ColorMapCode colorMap)
         {
-            Module1.SetMaskColorMap(m_pBlendEngine, FLRImgNum, default(CImageBlendEngine.ColorMap));
+            Module1.SetMaskColorMap(m_pBlendEngine, FLRImgNum, Module1.ConvertColorMapFromCode(colorMap));
         }
 
         /// <summary>Get the FLR image color map.</summary>
