@@ -136,7 +136,7 @@ namespace VelveVo.Processing
 
 
         /// <summary>
-        /// Only unlocks the bits. The bitmap itself is not disposed here.
+        /// Unlocks the bits, then disposes the bitmap the image was made on.
         /// </summary>
         protected virtual void Dispose ([MarshalAs(UnmanagedType.U1)] bool disposing)
 
@@ -147,6 +147,8 @@ namespace VelveVo.Processing
             {
 
                 _data.UnlockBits (_info);
+
+                _data.Dispose ();
 
             }
 
