@@ -212,6 +212,14 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                         {
                             _currentDownloads.Remove(item.Item1);
 
+                            if (t.IsFaulted || t.IsCanceled)
+                            {
+                                // a failed download leaves a partial file: drop it from the buffer so
+                                // the next request downloads it again
+                                _filesBuffer.Unregister(item.Item2);
+                                continue;
+                            }
+
                             var fileInfo = new FileInfo(item.Item3);
                             // register the special download version with local scope
                             _filesBuffer.Register(new BufferInventoryItem(item.Item2, fileInfo.Length,

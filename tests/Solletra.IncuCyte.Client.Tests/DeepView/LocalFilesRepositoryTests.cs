@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Solletra.IncuCyte.Client.DeepView.FileManager;
+using Solletra.Net.FilesDownloaders;
+using Xunit;
+
+namespace Solletra.IncuCyte.Client.Tests.DeepView
+{
+    /// <summary>
+    /// The Deep View's local files: downloaded once into the ring buffer, then served from there.
+    /// </summary>
+    public class LocalFilesRepositoryTests : IDisposable
+    {
+        /// <summary>
+        /// Writes the first half of the content into each stream, then the rest, or fails there.
+        /// </summary>
+        private class HalfwayDownloader : IFilesDownloader
+        {
+            public readonly byte[] Content = Enumerable.Range(0, 64).Select(i => (byte)i).ToArray();
+            public bool Fail;
+
+            public Task DownloadFilesAsync(IEnumerable<Tuple<Uri, Stream>> files, CancellationToken cancellationToken)
+            {
+                var fail = Fail;
+                return Task.Run(() =>
+                {
+                    foreach (var file in files)
+                    {
+                        file.Item2.Write(Content, 0, Content.Length / 2);
+                        if (fail)
+                        {
+                            throw new IOException("The connection was closed.");
+                        }
+                        file.Item2.Write(Content, Content.Length / 2, Content.Length - Content.Length / 2);
+                    }
+                });
+            }
+        }
+
+        private readonly string _location = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_location))
+            {
+                Directory.Delete(_location, true);
+            }
+        }
+
+        [Fact]
+        public void AFileWhoseDownloadFailedIsDownloadedAgainOnTheNextRequest()
+        {
+            var downloader = new HalfwayDownloader();
+            var repository = new LocalFilesRepository(new RingFilesBuffer(_location, 1L << 30, downloader, downloader), downloader);
+            var file = new Uri("http://device/Images/A1-1.tif");
+
+            downloader.Fail = true;
+            Assert.ThrowsAny<Exception>(() => repository.RequestFiles(new[] { file }, CancellationToken.None).Wait());
+
+            downloader.Fail = false;
+            var paths = repository.RequestFiles(new[] { file, new Uri("http://device/Images/A1-2.tif") }, CancellationToken.None).Result;
+            Assert.Equal(downloader.Content, File.ReadAllBytes(paths[file]));
+        }
+    }
+}
