@@ -109,9 +109,9 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
 
         #region Vessel Services
         /// <summary>
-        /// IDs begin at 10 and then go one above the largest key. Keys {} or {3} give 10, and keys
-        /// {10, 12} give 13. When the largest key is exactly 10, the new vessel also gets 10 and
-        /// replaces it. The source vessel and analysis definition arguments are ignored.
+        /// IDs begin at 10 and then go one above the largest key. Keys {} or {3} give 10, keys {10}
+        /// give 11 and keys {10, 12} give 13. The source vessel and analysis definition arguments
+        /// are ignored.
         /// </summary>
         int IAutomationClient.CreateVessel(string vesselName, int sourceVesselID, int sourceAnalysisDefinitionID)
         {
@@ -128,7 +128,7 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
                 VesselName = vesselName,
             };
 
-            var vesselID = (largestVesselID > testBaseVesselID) ? largestVesselID + 1 : testBaseVesselID;
+            var vesselID = (largestVesselID >= testBaseVesselID) ? largestVesselID + 1 : testBaseVesselID;
             TestConfig.VesselByVesselID[vesselID] = vc;
             
             return vesselID;

@@ -46,5 +46,19 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
             // The steps need a pending scan.
             Assert.Throws<InvalidOperationException>(() => sim.ManualScanner.Step1_ToScanning());
         }
+
+        [Fact]
+        public void ASecondVesselGetsItsOwnIDAndLeavesTheFirstInPlace()
+        {
+            var sim = new AutomationClientTest();
+            IAutomationClient client = sim;
+
+            var first = client.CreateVessel("first plate", 0, 0);
+            var second = client.CreateVessel("second plate", 0, 0);
+
+            Assert.NotEqual(first, second);
+            Assert.Equal("first plate", sim.TestConfig.VesselByVesselID[first].VesselName);
+            Assert.Equal("second plate", sim.TestConfig.VesselByVesselID[second].VesselName);
+        }
     }
 }
