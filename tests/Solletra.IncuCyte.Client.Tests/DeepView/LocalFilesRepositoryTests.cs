@@ -22,10 +22,12 @@ namespace Solletra.IncuCyte.Client.Tests.DeepView
         {
             public readonly byte[] Content = Enumerable.Range(0, 64).Select(i => (byte)i).ToArray();
             public bool Fail;
+            public int Downloads;
 
             public Task DownloadFilesAsync(IEnumerable<Tuple<Uri, Stream>> files, CancellationToken cancellationToken)
             {
                 var fail = Fail;
+                Downloads++;
                 return Task.Run(() =>
                 {
                     foreach (var file in files)
@@ -64,6 +66,21 @@ namespace Solletra.IncuCyte.Client.Tests.DeepView
             downloader.Fail = false;
             var paths = repository.RequestFiles(new[] { file, new Uri("http://device/Images/A1-2.tif") }, CancellationToken.None).Result;
             Assert.Equal(downloader.Content, File.ReadAllBytes(paths[file]));
+        }
+
+        [Fact]
+        public void AFileInTheBufferIsServedFromThereWithoutADownload()
+        {
+            var downloader = new HalfwayDownloader();
+            var repository = new LocalFilesRepository(new RingFilesBuffer(_location, 1L << 30, downloader, downloader), downloader);
+            var file = new Uri("http://device/Images/A1-1.tif");
+
+            var first = repository.RequestFiles(new[] { file }, CancellationToken.None).Result[file];
+            var second = repository.RequestFiles(new[] { file }, CancellationToken.None).Result[file];
+
+            Assert.Equal(first, second);
+            Assert.Equal(downloader.Content, File.ReadAllBytes(second));
+            Assert.Equal(1, downloader.Downloads);
         }
     }
 }

@@ -74,6 +74,12 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                     }
                 }
 
+                if (existingTasks.Count == 0)
+                {
+                    // every file is in the buffer already, so there is nothing to wait for
+                    return Task.FromResult(result);
+                }
+
                 // Result holds the files already in the buffer; each continuation adds one
                 // download's entries, and the returned task yields the merged dictionary only
                 // after all of them have run.
