@@ -233,11 +233,11 @@ namespace Solletra.IncuCyte.Client.DeepView.FileManager
                         }
                     }
 
-                    // If the token is cancelled before this runs, the continuation is skipped and
-                    // these files stay in _currentDownloads. A failed download rethrows here.
+                    // Runs even when the request is cancelled, so these files leave _currentDownloads.
+                    // A failed or cancelled download rethrows here.
                     t.Wait();
                     return localFiles.ToDictionary(x => x.Item1, x => x.Item3);
-                }, cancellationToken);
+                }, CancellationToken.None);
             return newTask;
         }
 
