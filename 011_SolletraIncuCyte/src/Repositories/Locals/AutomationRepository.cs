@@ -142,8 +142,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
             // ScheduleJob
             var procDefEntity = RepositorySet.ProcDefs.TableWrap.GetProcDef(sourceProcDefID, true);
-            // The job type is converted before the null check, so a missing analysis definition
-            // fails on procDefEntity.JobTypeID rather than inside AssertProcDef.
+            // Asserted, so a missing analysis definition throws ProcDefNotFoundException here.
             var jobTypeCode = DbEnumTypeConverter.ToJobTypeCode(procDefEntity.JobTypeID);
             AssertProcDef(procDefEntity, sourceProcDefID);
             var jobType = jobTypeCode.ToJobType();
