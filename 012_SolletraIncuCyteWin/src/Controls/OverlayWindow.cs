@@ -214,9 +214,8 @@ namespace Solletra.IncuCyte.Win.Controls
 
         public void HandleMouseUp(MouseButtons button, Point p)
         {
-            // Releasing the left button ends the drag; releasing any other button leaves it armed,
-            // and the cleared offset then pins Location to the cursor on the next move.
-            _mouseDown = button != MouseButtons.Left;
+            // Releasing any button ends the drag; a new drag needs a new left press.
+            _mouseDown = false;
             _mouseOffset = Size.Empty;
         }
 
