@@ -1,6 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using Moq;
 using Solletra.Drawing;
+using Solletra.IncuCyte.Apis;
+using Solletra.IncuCyte.Exports.FormatProviders;
+using Solletra.IncuCyte.Exports.Sequences;
+using Solletra.IncuCyte.Models.Devices.Optics;
+using Solletra.IncuCyte.Models.Domain.Acquisition;
+using Solletra.IncuCyte.Models.Domain.Images;
+using Solletra.IncuCyte.Models.Domain.Images.Exports;
+using Solletra.IncuCyte.Models.Domain.Images.Exports.FormatProviders;
 using Solletra.IncuCyte.Models.Domain.Vessels;
 using Solletra.IncuCyte.Win.Exports.Sequences;
 using Xunit;
@@ -36,6 +46,44 @@ namespace Solletra.IncuCyte.Win.Tests
                         for (int y = 340; y < 400; y++)
                             if (frame.GetPixel(x, y).G < 100) stamp++;
                     Assert.True(stamp > 100, "no time stamp drawn: " + stamp);
+                }
+            }
+        }
+
+        // A movie frame of 1000 px from a 1408 px image at 1.24 µm/px shows 1.7459 µm/px in its scale bar.
+        [Fact]
+        public void MovieFrameScaleBarUsesTheSourceToFrameWidthRatio()
+        {
+            var size = new ImageSize(1408, 1040, 1.24f);
+            var acquisition = AcquisitionTypeCode.Standard.ToAcquisitionType();
+            var scan = new ScanDateTime(2026, 12, 1, 14, 0);
+            var id = new ScanVesselImageStackIdentifier(1, scan, new Swell(0, 0), new SwellSite(0));
+            var api = new Mock<IImageExportApi>().Object;
+            var exportProvider = new ImageExportProvider(new CubeColorSet(null, null, null, null), 1, null, size, new ImageType[0], null,
+                RectangleF.Empty, new Mock<IScanVesselImageFactory>().Object, null, api, null, acquisition);
+            var provider = new SequenceProcessorImageSetProvider(exportProvider,
+                new ImageStackTimeSpaceScope(new[] { scan }, new[] { new Swell(0, 0) }, new[] { new SwellSite(0) }));
+            typeof(SequenceProcessorImageSetProvider).GetProperty("CurrentImageExportProviderState").SetValue(provider,
+                new ImageExportProviderState(exportProvider, api, new ImageStackIdentifier(id, 0),
+                    new OwningImageStack(id, new IPrimaryImage[0], size, acquisition, new Mock<OpticsConfig>().Object), size, RectangleF.Empty, null,
+                    new List<GenericImageFormatProviderDescription>(), null));
+            using (var image = new Bitmap(1000, 740))
+            {
+                var item = new Mock<ISequenceItem>();
+                item.SetupGet(i => i.HasImage).Returns(true);
+                item.SetupGet(i => i.Image).Returns(image);
+                item.SetupGet(i => i.DateTime).Returns(scan.ToDateTime());
+
+                using (var frame = (Bitmap)MovieProcessorBase.GenerateFrame(item.Object, new SequenceSpec(provider, scan, 1, null), false, true, false,
+                    new RectangleF(0, 0, 1, 1), new Size(500, 370), null, ColorMapCode.None, false, null, null, null))
+                using (var expected = (Bitmap)MovieProcessorBase.ProcessImage(image, false, TimeSpan.Zero, scan, true, false, null,
+                    1.24f * 1408 / 1000, "µm", 3f, new Rectangle(0, 0, 1000, 740), new Size(500, 370), ColorMapCode.None, false, null, null, null))
+                {
+                    int differ = 0;
+                    for (int x = 0; x < 500; x++)
+                        for (int y = 0; y < 370; y++)
+                            if (frame.GetPixel(x, y) != expected.GetPixel(x, y)) differ++;
+                    Assert.Equal(0, differ);
                 }
             }
         }

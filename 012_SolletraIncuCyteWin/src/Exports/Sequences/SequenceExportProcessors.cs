@@ -270,7 +270,7 @@ namespace Solletra.IncuCyte.Win.Exports.Sequences
 
             // calculate number of microns per pixel with provided cropping
             float micronsPerPixel = spec.SequenceProvider.CurrentImageExportProviderState.ImageSize.MicronsPerPixel
-                                    * (spec.SequenceProvider.CurrentImageExportProviderState.ImageSize.Size_pixels.Width
+                                    * ((float)spec.SequenceProvider.CurrentImageExportProviderState.ImageSize.Size_pixels.Width
                                       /item.Image.Size.Width);
 
             // calculate crop
