@@ -61,10 +61,6 @@ namespace Solletra.IncuCyte.Win
                 return;
             }
 
-            // The processor is stopped before the export check, so an archive used only by an
-            // export still has its processor stopped but stays in the set.
-            IncuCyteArchiveDemoSet.Instance.StopProcessor( sessionDescriptor );
-
             Boolean isUsedByExport = ((IEnumerable<String>)ServiceContainer.Default.GetRequiredService<ISequenceExportProgressWindowService>().GetSessionDescriptors())
                                          .Where( sd => sd == sessionDescriptor )
                                          .Any();
@@ -73,6 +69,8 @@ namespace Solletra.IncuCyte.Win
             {
                 return;
             }
+
+            IncuCyteArchiveDemoSet.Instance.StopProcessor( sessionDescriptor );
 
             String archiveDir = null;
 
