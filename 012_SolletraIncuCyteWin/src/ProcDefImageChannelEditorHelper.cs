@@ -14,9 +14,6 @@ namespace Solletra.IncuCyte.Win {
         }
 
         public void MinMaxEditorChange(MinMaxEditor mme, NullableFloatAssertEditableMinMaxPair mmp) {
-            // The change callback fires before the pair is written, so a listener that reads the
-            // pair at this point sees the old limits.
-            ProcDefChanged();
             if (mme.MinChecked) {
                 // An unchecked limit clears the stored value, while a checked one with invalid
                 // input keeps the previous value instead of clearing it.
@@ -33,6 +30,9 @@ namespace Solletra.IncuCyte.Win {
             } else {
                 mmp.Max.Value = null;
             }
+            // The change callback fires after the pair is written, so a listener that reads the
+            // pair at this point sees the new limits.
+            ProcDefChanged();
         }
     }
 }

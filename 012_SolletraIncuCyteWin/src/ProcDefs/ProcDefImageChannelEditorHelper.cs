@@ -37,10 +37,6 @@ namespace Solletra.IncuCyte.Win.ProcDefs
 
         public void MinMaxEditorChange( MinMaxEditor mme, NullableFloatAssertEditableMinMaxPair mmp )
         {
-            // The change callback fires before the limits are copied, so a listener reading the
-            // pair sees the values from before this edit.
-            ProcDefChanged();
-
             if( mme.MinChecked )
             {
                 // Invalid input leaves the stored limit as it was rather than clearing it; only
@@ -58,6 +54,10 @@ namespace Solletra.IncuCyte.Win.ProcDefs
             }
             else
                 mmp.Max.Value = null;
+
+            // The change callback fires after the limits are copied, so a listener reading the
+            // pair sees this edit.
+            ProcDefChanged();
         }
         #endregion
     }

@@ -223,14 +223,12 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
         }
 
         /// <summary>
-        /// ProcDefChanged is raised before the model is touched, even when the input is invalid. An
+        /// ProcDefChanged is raised after the model is updated, even when the input is invalid. An
         /// unchecked bound clears the limit to null. A checked but invalid bound leaves the
         /// previously stored value unchanged.
         /// </summary>
         private void HandleMinMaxEditorChanged(MinMaxEditor editor, NullableFloatAssertEditableMinMaxPair update)
         {
-            ProcDefChanged();
-
             if (editor.MinChecked)
             {
                 if (editor.Min.IsValidInput)
@@ -250,6 +248,8 @@ namespace Solletra.IncuCyte.Win.Analysis.SpontaneousSynapticActivity
             {
                 update.Max.Value = null;
             }
+
+            ProcDefChanged();
         }
 
         /// <summary>
