@@ -815,29 +815,31 @@ namespace Solletra.IncuCyte.Win.VesselWares
       // Context is cleared from all three controls so that only the clicked magnification drives
       // the sector control.
       RemoveAllSectorContext();
-      UpdateImageRules();
       x04.LoadContext(_wrapper.X04Wrapper, ObjectiveMagnificationCode.x04);
-      x04.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
       _selectedVesselTypeByMag = x04.VesselType;
+      _selectedMag = new ObjectiveMagnification(ObjectiveMagnificationCode.x04);
+      UpdateImageRules();
+      x04.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
     }
 
     private void x10_UserClicked()
     {
       RemoveAllSectorContext();
-      UpdateImageRules();
       x10.LoadContext(_wrapper.X10Wrapper, ObjectiveMagnificationCode.x10);
-      x10.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
-
       _selectedVesselTypeByMag = x10.VesselType;
+      _selectedMag = new ObjectiveMagnification(ObjectiveMagnificationCode.x10);
+      UpdateImageRules();
+      x10.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
     }
 
     private void x20_UserClicked()
     {
       RemoveAllSectorContext();
-      UpdateImageRules();
       x20.LoadContext(_wrapper.X20Wrapper, ObjectiveMagnificationCode.x20);
-      x20.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
       _selectedVesselTypeByMag = x20.VesselType;
+      _selectedMag = new ObjectiveMagnification(ObjectiveMagnificationCode.x20);
+      UpdateImageRules();
+      x20.GiveSectorContextTo(vesselTypeSectorControl, GetImageSizeMM(), GetImageSites(), GetImagesPerSwell());
     }
 
     private void RemoveAllSectorContext()
