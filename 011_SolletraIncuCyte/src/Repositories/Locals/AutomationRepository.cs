@@ -142,7 +142,7 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
             // ScheduleJob
             var procDefEntity = RepositorySet.ProcDefs.TableWrap.GetProcDef(sourceProcDefID, true);
-            // Asserted, so a missing analysis definition throws ProcDefNotFoundException here.
+            // The lookup above is asserted: a missing analysis definition has thrown ProcDefNotFoundException there.
             var jobTypeCode = DbEnumTypeConverter.ToJobTypeCode(procDefEntity.JobTypeID);
             AssertProcDef(procDefEntity, sourceProcDefID);
             var jobType = jobTypeCode.ToJobType();
