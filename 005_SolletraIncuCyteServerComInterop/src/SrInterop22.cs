@@ -506,15 +506,14 @@ namespace Solletra.IncuCyte.Server.ComInterop
             try
             {
                 Action a = (Action)ar.AsyncState;
-                // EndInvoke rethrows any exception raised by the restart. It is logged and
-                // rethrown on the pool thread, not back to the COM caller.
+                // EndInvoke rethrows any exception raised by the restart. It is logged here, on the
+                // pool thread, where nothing could catch it; it does not reach the COM caller.
                 a.EndInvoke(ar);
             }
             catch (Exception ex)
             {
                 SnTrace.WriteLine(ex);
                 LogErr(ex);
-                throw;
             }
         }
 
