@@ -27,11 +27,11 @@ namespace Solletra.IncuCyte.Web.Hubs
 
         public static void NotifyUserJoined(string userName)
         {
-            // Add throws if the user name is already tracked, so a second join without a leave
-            // fails before the broadcast.
+            // The indexer also takes a user name already tracked, so a second connection of the
+            // same user joins again instead of throwing.
             lock (_lastInteractions)
             {
-                _lastInteractions.Add(userName, DateTime.Now);
+                _lastInteractions[userName] = DateTime.Now;
             }
             _chatUserStateHub.Clients.All.notifyUserJoined(userName);
         }
