@@ -87,6 +87,31 @@ namespace Solletra.IncuCyte.Web.Tests
             }
         }
 
+        // BeginScan answers the new scan's index as the scan time lookups take it: zero-based, so 0
+        // for a vessel with no scans yet.
+        [Fact]
+        public void BeginScan_answers_the_zero_based_index_of_the_new_scan()
+        {
+            int source = DeviceSite.ScannedVessel();
+            DeviceSite.Execute("UPDATE HardwareConfigs SET BuildTypeID = 2 WHERE Active = 1");
+            DeviceSite.Execute("UPDATE DeviceStatuses SET IsAutomationMode = 1");
+            try
+            {
+                var site = new AutomationController();
+                int vessel = ((OkNegotiatedContentResult<WebResponse<int>>)site.CreateVessel(new CreateVesselReqParams("Scan of A", source, 1, 2))).Content.Data;
+
+                var resp = ((OkNegotiatedContentResult<WebResponse<int>>)site.BeginScan(new BeginScanReqParams(vessel, 2))).Content;
+
+                Assert.Equal("Succeeded", resp.Status);
+                Assert.Equal(0, resp.Data);
+            }
+            finally
+            {
+                DeviceSite.Execute("UPDATE DeviceStatuses SET IsAutomationMode = 0");
+                DeviceSite.Execute("UPDATE HardwareConfigs SET BuildTypeID = 1 WHERE Active = 1");
+            }
+        }
+
         // Standard's vessel and scan calls read the scanned vessel's rows.
         [Fact]
         public void Standard_vessel_and_scan_calls_read_the_scanned_vessel()

@@ -293,10 +293,10 @@ namespace Solletra.IncuCyte.Repositories.Locals
 
 
             AddLogEntry(string.Format("Automation Begin Scan requested for vesselID={0}.", vesselID));
-            // The index is one past the scans recorded before this call, so with 3 existing scans
-            // it returns 4. It counts the scan times present now and does not wait for the new
-            // scan to be stored.
-            var nextScanIndex = RepositorySet.Vessels.GetVesselScanTimes(vesselID).Count() + 1;
+            // The index is the new scan's zero-based index, as the scan time and confluence lookups
+            // take it, so with 3 existing scans it returns 3. It counts the scan times present now
+            // and does not wait for the new scan to be stored.
+            var nextScanIndex = RepositorySet.Vessels.GetVesselScanTimes(vesselID).Count();
             return nextScanIndex;
         }
         private void AssertNotNull_BeginScan(object o, string argName)
