@@ -157,8 +157,8 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
 
         /// <summary>
         /// Stores a new copy, so later changes to the caller's object do not reach the stored
-        /// documentation. Notes are only set when an addition is given, so a blank addition clears
-        /// any existing notes in the stored copy.
+        /// documentation. The copy keeps the existing notes, with the addition prefixed when one is
+        /// given.
         /// </summary>
         void IAutomationClient.UpdateVesselDocumentation(IVesselDocumentation value, string noteAdditionOptional)
         {
@@ -167,6 +167,7 @@ namespace IncuCyteAutomationClientTestUI.Implementations.ReferenceTest
             var copy = new VesselDocumentationTest();
             copy.CellType = value.CellType;
             copy.Name = value.Name;
+            copy.Notes = value.Notes;
             if (!string.IsNullOrWhiteSpace(noteAdditionOptional))
             {
                 copy.Notes = Solletra.IncuCyte.Models.Domain.Vessels.VesselDocumentation.CreatePrefixedNote("SomeAutomationUser", noteAdditionOptional, value.Notes);

@@ -60,5 +60,20 @@ namespace Solletra.IncuCyte.AutomationApi.Tests
             Assert.Equal("first plate", sim.TestConfig.VesselByVesselID[first].VesselName);
             Assert.Equal("second plate", sim.TestConfig.VesselByVesselID[second].VesselName);
         }
+
+        [Fact]
+        public void AnUpdateWithNoNoteAdditionKeepsTheExistingNotes()
+        {
+            IAutomationClient client = new AutomationClientTest();
+            var vesselID = client.CreateVessel("plate", 0, 0);
+            client.UpdateVesselDocumentation(client.GetVesselDocumentation(vesselID), "seeded on Monday");
+
+            var doc = client.GetVesselDocumentation(vesselID);
+            doc.Passage = 3;
+            client.UpdateVesselDocumentation(doc);
+
+            Assert.Contains("seeded on Monday", client.GetVesselDocumentation(vesselID).Notes);
+            Assert.Equal(3, client.GetVesselDocumentation(vesselID).Passage);
+        }
     }
 }
