@@ -500,10 +500,8 @@ namespace Solletra.IncuCyte.Repositories.Locals {
 				return calTestImageSite.CalTestImageSiteID;
 			} catch (Exception sex) {
 				SnTrace.WriteLine(sex);
+				throw;
 			}
-			// If lookup or insert fails, the error is traced and ID 1 is returned instead of
-			// throwing.
-			return 1;
 		}
 
 		#endregion HD/Aux
