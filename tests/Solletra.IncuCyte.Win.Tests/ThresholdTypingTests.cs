@@ -79,6 +79,29 @@ namespace Solletra.IncuCyte.Win.Tests
             }
         }
 
+        [Fact]
+        public void ThePoreSizeIsStoredBeforeListenersHear()
+        {
+            var def = new Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs.ChemoDualPlaneEngDef(
+                new Solletra.IncuCyte.Models.Domain.Analysis.Chemotaxis.ProcDefs.ChemoProcDefState { JobType = Solletra.IncuCyte.Models.Domain.Jobs.JobTypeCode.ChemotaxisTopBot });
+            using (var form = new Form())
+            using (var editor = new Solletra.IncuCyte.Win.Jobs.Chemotaxis.ChemoDualPlanePhaseParamsEditor())
+            {
+                var elsewhere = new TextBox();
+                editor.LoadContext(def);
+                form.Controls.AddRange(new Control[] { editor, elsewhere });
+                form.Show();
+                int heard = -1;
+                editor.ProcDefChanged += () => heard = def.PoreSizeAdjustment;
+                var entry = editor.Controls.Find("_poreSizeSpinEdit", true).Single().Controls.OfType<NumericUpDown>().Single().Controls.OfType<TextBox>().Single();
+                entry.Focus();
+                entry.Text = "12";
+                elsewhere.Focus();
+                Assert.Equal(12, def.PoreSizeAdjustment);
+                Assert.Equal(12, heard);
+            }
+        }
+
         /// <summary>Each key as the box gets it: its key press first, then the character, unless the press was handled.</summary>
         private static void Type(TextBox entry, string keys)
         {

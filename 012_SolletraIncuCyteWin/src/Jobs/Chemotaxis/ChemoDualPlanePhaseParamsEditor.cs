@@ -139,12 +139,12 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
         /// </summary>
         void _poreSizeSpinEdit_ValueChanged()
         {
-            ProcDefChanged();
             // Invalid input leaves the stored pore size unchanged.
             if (_poreSizeSpinEdit.IsValidInput)
             {
                 aPhaseEngDef.PoreSizeAdjustment = _poreSizeSpinEdit.GetInt32();
             }
+            ProcDefChanged();
         }
 
         #endregion SpinEdit Event Handlers
