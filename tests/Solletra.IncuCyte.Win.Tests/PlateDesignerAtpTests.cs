@@ -1,5 +1,8 @@
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using Moq;
+using Solletra.IncuCyte.Models.Domain.Scans;
 using Solletra.IncuCyte.Models.Domain.PlateMaps;
 using Solletra.IncuCyte.Win.PlateMaps;
 using Xunit;
@@ -8,7 +11,7 @@ namespace Solletra.IncuCyte.Win.Tests
 {
     /// <summary>
     /// An ATP plate map's designer keeps its lists beside the plate, and the indicators' guide, a label that
-    /// grows downwards, shows all its text inside the window.
+    /// grows downwards, shows all its text inside the window. A vessel's designer keeps its map for the vessel on Ctrl+S.
     /// </summary>
     public class PlateDesignerAtpTests
     {
@@ -36,6 +39,29 @@ namespace Solletra.IncuCyte.Win.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CtrlSInAVesselsDesignerKeepsTheMapForTheVesselInsteadOfWritingItsFile()
+        {
+            var dir = Path.GetDirectoryName(new System.Uri(GetType().Assembly.CodeBase).LocalPath);
+            var xml = File.ReadAllText(Path.Combine(dir, "..", "..", "..", "..", "Solletra.IncuCyte.Client.Tests", "Models", "TwoColourScanVessel.xml"));
+            var vessel = new ScanVessel((ScanVesselState)new XmlSerializer(typeof(ScanVesselState), new XmlRootAttribute("Value")).Deserialize(new StringReader("<Value>" + xml + "</Value>")));
+            var actioneer = new VesselPlateMapActioneer(new Mock<IPlateMapServices>().Object, vessel);
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".platemap");
+            using (var designer = new PlateDesigner(actioneer))
+            {
+                // The map was once opened from a file, so a save to file would write it there.
+                typeof(PlateMapActioneer).GetProperty("FileName").SetValue(actioneer, path);
+                actioneer.Map.Notes = "seeded";
+                actioneer.PlateActionPerformed();
+
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(designer, new object[] { new KeyEventArgs(Keys.Control | Keys.S) });
+
+                Assert.False(actioneer.HasUndoRedoChanges);
+                Assert.False(File.Exists(path));
             }
         }
     }

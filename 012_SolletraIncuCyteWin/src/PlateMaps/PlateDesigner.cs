@@ -1417,7 +1417,7 @@ namespace Solletra.IncuCyte.Win.PlateMaps
                     case Keys.S:
                         // Standalone editors save to file. Otherwise the vessel save path is used,
                         // which returns early for any other actioneer type.
-                        if (_saveMenuItem.IsVisible()) _saveMenuItem_ItemClick(this, null);
+                        if (IsStandAlonePlateMap) _saveMenuItem_ItemClick(this, null);
                         else saveToolStripMenuItem_Click(this, e);
                         break;
                     case Keys.Y:
