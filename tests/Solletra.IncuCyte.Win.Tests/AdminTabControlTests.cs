@@ -39,5 +39,15 @@ namespace Solletra.IncuCyte.Win.Tests
                     PagesFor(control, "device-2", UserPermissionLevelTypeCode.StandardUser));
             }
         }
+
+        [Fact]
+        public void EveryPageGivenToAnAdministratorShows()
+        {
+            using (var control = new AdminTabControl())
+            {
+                PagesFor(control, "device-1", UserPermissionLevelTypeCode.Admin);
+                Assert.All(Descendants(control).OfType<XtraTabControl>().Single().TabPages, p => Assert.True(p.PageVisible, p.Text));
+            }
+        }
     }
 }

@@ -328,7 +328,7 @@ namespace Solletra.IncuCyte.Win.MainViews.Admin {
       // 
       this._filterModuleTabPage.Controls.Add(this._opticsReconfigurationControl);
       this._filterModuleTabPage.Name = "_filterModuleTabPage";
-      this._filterModuleTabPage.PageVisible = false;
+      this._filterModuleTabPage.PageVisible = true;
       this._filterModuleTabPage.Size = new System.Drawing.Size(856, 590);
       this._filterModuleTabPage.Text = "Set by code";
       // 
