@@ -2323,9 +2323,9 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
         private void BindColor1ImageToState(ColorImageKeepoutMaskPair orig, ColorImageKeepoutMaskPair improved,
             ref Color1BlendChannelStateOriginalAndImprovedPair state)
         {
-            // A state is created when either side can bind. Creation and update read
-            // orig.ColorImage, so orig must carry an image.
-            if (OkToBindImage(orig) || OkToBindImage(improved))
+            // A state is created when either side can bind and orig carries an image, which
+            // creation and update read.
+            if (orig.ColorImage != null && (OkToBindImage(orig) || OkToBindImage(improved)))
             {
                 if (state == null)
                 {
@@ -2343,7 +2343,7 @@ namespace Solletra.IncuCyte.Win.Imaging.ImageCollections
         private void BindColor2ImageToState(ColorImageKeepoutMaskPair orig, ColorImageKeepoutMaskPair improved,
             ref Color2BlendChannelStateOriginalAndImprovedPair state)
         {
-            if (OkToBindImage(orig) || OkToBindImage(improved))
+            if (orig.ColorImage != null && (OkToBindImage(orig) || OkToBindImage(improved)))
             {
                 if (state == null)
                 {
