@@ -134,13 +134,12 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
 
 
         /// <summary>
-        /// ProcDefChanged fires before the new bounds are written, so listeners still see the
-        /// previous values. An unchecked bound becomes null, meaning no limit. A checked but
+        /// ProcDefChanged fires after the new bounds are written, so listeners see the new
+        /// values. An unchecked bound becomes null, meaning no limit. A checked but
         /// invalid entry leaves the stored value unchanged.
         /// </summary>
         private void _EccentricityEditor_EditorChanged()
         {
-            ProcDefChanged();
             if (_EccentricityEditor.MinChecked)
             {
                 if (_EccentricityEditor.Min.IsValidInput)
@@ -163,15 +162,15 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
             {
                 _procDef.EngineDef.Phase.ObjectFilters.MaxEccentricity = null;
             }
+            ProcDefChanged();
         }
 
         /// <summary>
-        /// Same rules as the eccentricity handler: notify first, unchecked means null, invalid
+        /// Same rules as the eccentricity handler: notify last, unchecked means null, invalid
         /// input is ignored.
         /// </summary>
         private void _AreaEditor_EditorChanged()
         {
-            ProcDefChanged();
             if (_AreaEditor.MinChecked)
             {
                 if (_AreaEditor.Min.IsValidInput)
@@ -194,6 +193,7 @@ namespace Solletra.IncuCyte.Win.Jobs.Chemotaxis
             {
                 _procDef.EngineDef.Phase.ObjectFilters.MaxArea = null;
             }
+            ProcDefChanged();
         }
 
         /// <summary>
