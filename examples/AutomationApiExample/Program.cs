@@ -41,7 +41,7 @@ namespace AutomationApiExample
                 client.UpdateVesselDocumentation(doc, "Updated by the automation example.");
                 doc = client.GetVesselDocumentation(vesselID);
                 Console.WriteLine("updated: " + doc.Name + ", cell type '" + doc.CellType + "', passage " + doc.Passage + ", notes '" + doc.Notes + "'");
-                Console.WriteLine("scan begun, job: " + client.BeginScan(vesselID));
+                Console.WriteLine("scan begun, scan index: " + client.BeginScan(vesselID));
                 return 0;
             }
             catch (Exception ex) when (ex is AutomationException || ex is OpticsMismatchException || ex is AutomationApplyScheduleException || ex is ArgumentException)
