@@ -56,7 +56,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Automation
         }
 
         /// <summary>
-        ///     Begins a Vessel scan acquisition process. Returns the Vessel's Job ID if the call is successful.
+        ///     Begins a Vessel scan acquisition process. Returns the new scan's index if the call is successful.
         /// </summary>
         [Route("BeginScan")]
         [HttpPost]
@@ -67,7 +67,7 @@ namespace Solletra.IncuCyte.Web.Controllers.Api.Automation
             {
                 using (var deviceServer = new IncuCyte.Repositories.Locals.DeviceRepositorySet())
                 {
-                    // Data holds the job ID only if the call succeeds; on failure it stays 0 and
+                    // Data holds the scan index only if the call succeeds; on failure it stays 0 and
                     // the error is in the response.
                     resp.Data = deviceServer.Automation.BeginScan(val.VesselID, val.AutomationUserID);
                     deviceServer.Commit();
