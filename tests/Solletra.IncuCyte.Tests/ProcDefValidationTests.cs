@@ -88,5 +88,18 @@ namespace Solletra.IncuCyte.Tests
 
             Assert.ThrowsAny<Exception>(() => AngTubeFilters.Create(null, false));
         }
+
+        [Fact]
+        public void TwoStoredAngiogenesisDefinitionsOnOneColourBothKeepThatColour()
+        {
+            var green = new Models.Data.EntityFramework.CubeColor { CubeColorID = 1 };
+            var first = new Models.Data.EntityFramework.AngProcDef { CubeColor = green };
+            var second = new Models.Data.EntityFramework.AngProcDef { CubeColor = green };
+
+            Assert.Equal(1, first.CubeColorID);
+            Assert.Same(green, first.CubeColor);
+            Assert.Same(green, second.CubeColor);
+        }
+
     }
 }

@@ -498,8 +498,8 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 		}
 		
 		/// <summary>
-		/// One-to-one through CubeColor.AngProcDefs, a single reference. NucleusCubeColor uses the
-		/// separate AngProcDefs1 collection, so the two CubeColor links stay distinct.
+		/// Paired with the CubeColor.AngProcDefs collection. NucleusCubeColor uses the separate
+		/// AngProcDefs1 collection, so the two CubeColor links stay distinct.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="CubeColor_AngProcDef", Storage="_CubeColor", ThisKey="CubeColorID", OtherKey="CubeColorID", IsForeignKey=true)]
 		public CubeColor CubeColor
@@ -518,12 +518,12 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 					if ((previousValue != null))
 					{
 						this._CubeColor.Entity = null;
-						previousValue.AngProcDefs = null;
+						previousValue.AngProcDefs.Remove(this);
 					}
 					this._CubeColor.Entity = value;
 					if ((value != null))
 					{
-						value.AngProcDefs = this;
+						value.AngProcDefs.Add(this);
 						this._CubeColorID = value.CubeColorID;
 					}
 					else

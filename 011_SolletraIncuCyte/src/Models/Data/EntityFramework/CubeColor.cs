@@ -80,7 +80,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         
         private EntitySet<CubeColorObjectiveFlrCalTestPassCriteria> _CubeColorObjectiveFlrCalTestPassCriterias;
         
-        private EntityRef<AngProcDef> _AngProcDefs;
+        private EntitySet<AngProcDef> _AngProcDefs;
         
         private EntitySet<AngProcDef> _AngProcDefs1;
         
@@ -119,7 +119,7 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
 	public CubeColor()
         {
             this._CubeColorObjectiveFlrCalTestPassCriterias = new EntitySet<CubeColorObjectiveFlrCalTestPassCriteria>(new Action<CubeColorObjectiveFlrCalTestPassCriteria>(this.attach_CubeColorObjectiveFlrCalTestPassCriterias), new Action<CubeColorObjectiveFlrCalTestPassCriteria>(this.detach_CubeColorObjectiveFlrCalTestPassCriterias));
-            this._AngProcDefs = default(EntityRef<AngProcDef>);
+            this._AngProcDefs = new EntitySet<AngProcDef>(new Action<AngProcDef>(this.attach_AngProcDefs), new Action<AngProcDef>(this.detach_AngProcDefs));
             this._AngProcDefs1 = new EntitySet<AngProcDef>(new Action<AngProcDef>(this.attach_AngProcDefs1), new Action<AngProcDef>(this.detach_AngProcDefs1));
             this._NtProcDefs = new EntitySet<NtProcDef>(new Action<NtProcDef>(this.attach_NtProcDefs), new Action<NtProcDef>(this.detach_NtProcDefs));
             this._NtProcDefs1 = new EntitySet<NtProcDef>(new Action<NtProcDef>(this.attach_NtProcDefs1), new Action<NtProcDef>(this.detach_NtProcDefs1));
@@ -590,39 +590,19 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
         }
         
         /// <summary>
-        /// This is a one-to-one link (IsUnique) whose key is held on the AngProcDef side. This side
-        /// stores no key, so the setter only moves object references.
+        /// Joined on CubeColorID: every definition whose main colour is this one. Its callbacks set
+        /// CubeColor on each child.
         /// </summary>
-        [global::System.Data.Linq.Mapping.AssociationAttribute(Name="CubeColor_AngProcDef", Storage="_AngProcDefs", ThisKey="CubeColorID", OtherKey="CubeColorID", IsUnique=true, IsForeignKey=false)]
-        public AngProcDef AngProcDefs
+        [global::System.Data.Linq.Mapping.AssociationAttribute(Name="CubeColor_AngProcDef", Storage="_AngProcDefs", ThisKey="CubeColorID", OtherKey="CubeColorID")]
+        public EntitySet<AngProcDef> AngProcDefs
         {
             get
             {
-                return this._AngProcDefs.Entity;
+                return this._AngProcDefs;
             }
             set
             {
-                AngProcDef previousValue = this._AngProcDefs.Entity;
-                // As with the exclusions reference, an unloaded reference accepts even null and
-                // counts as assigned afterwards.
-                if (((previousValue != value) 
-                            || (this._AngProcDefs.HasLoadedOrAssignedValue == false)))
-                {
-                    this.SendPropertyChanging();
-                    if ((previousValue != null))
-                    {
-                        // This side is cleared before the old AngProcDef's back-reference. If that
-                        // setter calls back here, it sees matching values and returns.
-                        this._AngProcDefs.Entity = null;
-                        previousValue.CubeColor = null;
-                    }
-                    this._AngProcDefs.Entity = value;
-                    if ((value != null))
-                    {
-                        value.CubeColor = this;
-                    }
-                    this.SendPropertyChanged("AngProcDefs");
-                }
+                this._AngProcDefs.Assign(value);
             }
         }
         
@@ -832,8 +812,20 @@ namespace Solletra.IncuCyte.Models.Data.EntityFramework
             entity.CubeColor = null;
         }
         
+        private void attach_AngProcDefs(AngProcDef entity)
+        {
+            this.SendPropertyChanging();
+            entity.CubeColor = this;
+        }
+        
+        private void detach_AngProcDefs(AngProcDef entity)
+        {
+            this.SendPropertyChanging();
+            entity.CubeColor = null;
+        }
+        
         /// <summary>
-        /// Sets NucleusCubeColor to match this set's join column, whereas AngProcDefs works through
+        /// Sets NucleusCubeColor to match this set's join column, whereas AngProcDefs sets
         /// CubeColor.
         /// </summary>
         private void attach_AngProcDefs1(AngProcDef entity)
