@@ -3,6 +3,9 @@ using System.Linq;
 using Solletra.IncuCyte.Models.Domain.Analysis.Angiogenesis.SegmentTube;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs;
 using Solletra.IncuCyte.Models.Domain.Analysis.ProcDefs.SegmentColor.SegmentationTypes;
+using Newtonsoft.Json;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs;
+using Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField;
 using Xunit;
 
 namespace Solletra.IncuCyte.Tests
@@ -101,5 +104,19 @@ namespace Solletra.IncuCyte.Tests
             Assert.Same(green, second.CubeColor);
         }
 
+        [Fact]
+        public void SpheroidBrightFieldFilterLimitsComeBackFromTheWebApiJson()
+        {
+            var settings = new JsonSerializerSettings();
+            Solletra.RootNamespaceTypes.SnJson.SetSerializerSettingsDefaultsForWebApiResponse(settings);
+            var state = new SphProcDefState { BrightField = new SphBrightFieldEngDefState() };
+            state.BrightField.ObjectFilters.MinEccentricity = 0.2f;
+            state.BrightField.ObjectFilters.MaxC1MeanIntensity = 40f;
+
+            var back = (SphProcDefState)JsonConvert.DeserializeObject<ProcDefState>(JsonConvert.SerializeObject(state, settings), settings);
+
+            Assert.Equal(0.2f, back.BrightField.ObjectFilters.MinEccentricity);
+            Assert.Equal(40f, back.BrightField.ObjectFilters.MaxC1MeanIntensity);
+        }
     }
 }

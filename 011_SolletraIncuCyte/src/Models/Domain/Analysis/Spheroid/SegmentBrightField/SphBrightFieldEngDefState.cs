@@ -71,8 +71,8 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField
     }
 
     /// <summary>
-    /// Serializable min/max pairs for object filters. Only MinArea and MaxArea are DataMembers, so
-    /// the intensity and eccentricity limits are not saved.
+    /// Serializable min/max pairs for object filters. Every limit is a DataMember, so area,
+    /// intensity and eccentricity limits are all saved.
     /// </summary>
     [DataContractAttribute]
     [KnownType("GetKnownTypes")]
@@ -85,22 +85,36 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.SegmentBrightField
         [DataMember]
         public float? MaxArea;
 
+        [DataMember]
         public float? MinC1IntegratedIntensity;
+        [DataMember]
         public float? MaxC1IntegratedIntensity;
+        [DataMember]
         public float? MinC1MeanIntensity;
+        [DataMember]
         public float? MaxC1MeanIntensity;
 
+        [DataMember]
         public float? MinC2IntegratedIntensity;
+        [DataMember]
         public float? MaxC2IntegratedIntensity;
+        [DataMember]
         public float? MinC2MeanIntensity;
+        [DataMember]
         public float? MaxC2MeanIntensity;
 
+        [DataMember]
         public float? MinC3IntegratedIntensity;
+        [DataMember]
         public float? MaxC3IntegratedIntensity;
+        [DataMember]
         public float? MinC3MeanIntensity;
+        [DataMember]
         public float? MaxC3MeanIntensity;
 
+        [DataMember]
         public float? MinEccentricity;
+        [DataMember]
         public float? MaxEccentricity;
 
         public SphBrightFieldObjectFiltersState()

@@ -11,6 +11,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Growth.ProcDefs
     /// </summary>
     public class SphProcDefState : SphBaseProcDefState
     {
+        [System.Runtime.Serialization.DataMember]
         public SphBrightFieldEngDefState BrightField;
 
         public SphProcDefState()

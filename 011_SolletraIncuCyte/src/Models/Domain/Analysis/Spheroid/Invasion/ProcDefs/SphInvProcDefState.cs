@@ -12,6 +12,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.Invasion.ProcDefs
     public class SphInvProcDefState : SphBaseProcDefState
     {
         #region Data
+        [System.Runtime.Serialization.DataMember]
         public SphInvBrightFieldEngDefState
             BrightField;
         #endregion Data
