@@ -72,9 +72,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.ATP.Jobs
 
         protected override JobTask CreateNextTask(JobTaskSpec taskSpec)
         {
-            return ((AtpJobTaskSpec)taskSpec).GetProcessingTask(this.Spec.Vessel.OpticsConfig.Cube,
-                                                            this.Spec.Vessel.C1Unmix,
-                                                            this.Spec.Vessel.C2Unmix,
+            return ((AtpJobTaskSpec)taskSpec).GetProcessingTask(this.Spec.Vessel,
                                                             this.Spec.ProcDef);
         }
 
