@@ -105,16 +105,17 @@ namespace Solletra.IncuCyte.Tests
         }
 
         [Fact]
-        public void SpheroidBrightFieldFilterLimitsComeBackFromTheWebApiJson()
+        public void ASpheroidDefinitionSentAsWebApiJsonKeepsItsNameAndBrightFieldFilterLimits()
         {
             var settings = new JsonSerializerSettings();
             Solletra.RootNamespaceTypes.SnJson.SetSerializerSettingsDefaultsForWebApiResponse(settings);
-            var state = new SphProcDefState { BrightField = new SphBrightFieldEngDefState() };
+            var state = new SphProcDefState { Name = "Spheroids", BrightField = new SphBrightFieldEngDefState() };
             state.BrightField.ObjectFilters.MinEccentricity = 0.2f;
             state.BrightField.ObjectFilters.MaxC1MeanIntensity = 40f;
 
             var back = (SphProcDefState)JsonConvert.DeserializeObject<ProcDefState>(JsonConvert.SerializeObject(state, settings), settings);
 
+            Assert.Equal("Spheroids", back.Name);
             Assert.Equal(0.2f, back.BrightField.ObjectFilters.MinEccentricity);
             Assert.Equal(40f, back.BrightField.ObjectFilters.MaxC1MeanIntensity);
         }

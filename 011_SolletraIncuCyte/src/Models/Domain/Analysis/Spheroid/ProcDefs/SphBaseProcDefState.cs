@@ -13,6 +13,7 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Spheroid.ProcDefs
     /// </summary>
     [DataContractAttribute]
     [KnownType("GetKnownTypes")]
+    [Newtonsoft.Json.JsonObject(Newtonsoft.Json.MemberSerialization.OptOut)]
     public abstract class SphBaseProcDefState : ProcDefState
     {
         #region Relative Child States
