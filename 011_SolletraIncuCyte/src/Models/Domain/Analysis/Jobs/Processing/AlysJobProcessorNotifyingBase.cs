@@ -2,6 +2,7 @@ using System;
 using Solletra.Eventing.EventArguments;
 using Solletra.IncuCyte.Models.Devices;
 using Solletra.IncuCyte.Models.Devices.HardwareControls;
+using Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Eventing;
 using Solletra.IncuCyte.Models.Domain.Images;
 using Solletra.IncuCyte.Models.Domain.Jobs;
 using Solletra.IncuCyte.Models.Domain.Jobs.Specialties;
@@ -70,6 +71,14 @@ namespace Solletra.IncuCyte.Models.Domain.Analysis.Jobs.Processing
         {
             if (Finished != null)
                 Finished(this, new JobProcessFinishedArgs(message, success, notify));
+        }
+
+        public event EventHandler<ConcurrentProcessorCountArgs> RefineConcurrentProcessorCount;
+
+        protected virtual void OnRefineConcurrentProcessorCount(ConcurrentProcessorCountArgs args)
+        {
+            var handler = RefineConcurrentProcessorCount;
+            if (handler != null) handler(this, args);
         }
 
         public event EventHandler<JobTaskExceptionArgs> SaveTaskResultFailed;
