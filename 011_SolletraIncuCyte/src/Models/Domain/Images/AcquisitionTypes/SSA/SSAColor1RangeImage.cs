@@ -25,9 +25,9 @@ namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA
         /// Returns the service call that fetches this image's bytes, bound to the given services
         /// instance rather than a stored one.
         /// </summary>
-        protected override Func<ScanVesselImageStackIdentifier, ImageFileTypeCode, IReadOnlyRetrySpec, ProcDefImageUseConfig, byte[]> GetLoadMethod(IScanVesselImageServices s)
+        protected override Func<ScanVesselImageStackIdentifier, ImageFileTypeCode, IReadOnlyRetrySpec, string, ProcDefImageUseConfig, byte[]> GetLoadMethod(IScanVesselImageServices s)
         {
-            return (s.GetSsaColor1RangeInitialMaskPayload);
+            return (s.GetSsaColorRangeInitialMaskPayload);
         }
     }
 }

@@ -195,7 +195,7 @@ namespace Solletra.IncuCyte.Models.Domain.Images.AcquisitionTypes.SSA
         /// Protected hook choosing which service method fetches the payload bytes. It takes the
         /// file name component and use config as given to the constructor.
         /// </summary>
-        protected Func<ScanVesselImageStackIdentifier, ImageFileTypeCode, IReadOnlyRetrySpec, string, ProcDefImageUseConfig, byte[]>
+        protected virtual Func<ScanVesselImageStackIdentifier, ImageFileTypeCode, IReadOnlyRetrySpec, string, ProcDefImageUseConfig, byte[]>
             GetLoadMethod(IScanVesselImageServices s)
         {
             return s.GetSsaColorRangeInitialMaskPayload;
