@@ -5,6 +5,7 @@ using Solletra.IO;
 using Solletra.IncuCyte.Models.Devices.Optics;
 using Solletra.IncuCyte.Models.Domain.Acquisition;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages;
+using Solletra.IncuCyte.Models.Domain.Images.ColorImages.ChannelTypes;
 using Solletra.IncuCyte.Models.Domain.Images.ColorImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Images.PhaseImages.SinglePlanes;
 using Solletra.IncuCyte.Models.Domain.Jobs.ProcDefs.ImageStacks;
@@ -64,17 +65,18 @@ namespace Solletra.IncuCyte.Models.Domain.Images.ImageStacks.ImageStackTypes
         }
 
         /// <summary>
-        /// Each flagged channel is copied through standardSave with its single-plane image type;
-        /// the chemo mask and range/movie callbacks and checkSourceFileExists are not used here.
+        /// Each flagged phase, color 1 and color 2 channel is copied through standardSave with its
+        /// single-plane image type; this two-colour type has no color 3, and hasC3, the cube, the
+        /// chemo mask and range/movie callbacks and checkSourceFileExists are not used here.
         /// </summary>
         public override void SaveImageStackCopy(
             ScanVesselImageStackIdentifierState id,
-            bool hasC1, bool hasC2, bool hasPh, bool hasAdherent,
-            ProcDefImageStackChipState chip, AcquisitionType acqType,
+            bool hasC1, bool hasC2, bool hasC3, bool hasPh, bool hasAdherent,
+            ProcDefImageStackChipState chip, AcquisitionType acqType, Cube cube,
             Action<ScanVesselImageStackIdentifier, ScanVesselImageStackIdentifierState, ScanVesselImageType, ProcDefImageStackChipState> standardSave,
             Action<ScanVesselImageStackIdentifier> adherentSeedSave,
             Action<ScanVesselImageStackIdentifier> chemoPhaseInitialMasksSave,
-            Action<ScanVesselImageStackIdentifier> ssaRangeAndMovieSave,
+            Action<ScanVesselImageStackIdentifier, ColorChannelType> ssaRangeAndMovieSave,
             Func<ScanVesselImageStackIdentifier, ScanVesselImageStackIdentifierState, ScanVesselImageType, bool> checkSourceFileExists)
         {
             var ident = new ScanVesselImageStackIdentifier(id);
